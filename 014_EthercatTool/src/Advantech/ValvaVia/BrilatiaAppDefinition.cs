@@ -1,0 +1,15 @@
+using Advantech.ValvaVia;
+
+using Advantech.ValvaVia.Extension;
+
+namespace Advantech.ValvaVia
+{
+    /// <summary>
+    /// Suffixes appended to analog output channel names for the raw value and the read-back value.
+    /// </summary>
+    public class BrilatiaAppDefinition
+    {
+        public const string AoChOutAppendedStr = "Raw";
+        public const string AoChReadBackAppendedStr = "ReadBack";
+    }
+}
