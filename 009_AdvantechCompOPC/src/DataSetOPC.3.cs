@@ -305,10 +305,6 @@ namespace Advantech.CompOPC
             }
          }
 
-         public event DataItemsRootRowChangeEventHandler DataItemsRootRowChanging;
-         public event DataItemsRootRowChangeEventHandler DataItemsRootRowChanged;
-         public event DataItemsRootRowChangeEventHandler DataItemsRootRowDeleting;
-         public event DataItemsRootRowChangeEventHandler DataItemsRootRowDeleted;
 
          [DebuggerNonUserCode]
          public void AddDataItemsRootRow(DataItemsRootRow row)

@@ -4,6 +4,14 @@ namespace Advantech.CompOPC
     {
         public partial class DeviceParametersRootDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable
         {
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fa;
+
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fb;
+
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fc;
+
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fd;
+
             [global::System.Diagnostics.DebuggerNonUserCode()]
             public DataSetTCP.DeviceParametersRootRow this[int index]
             {

@@ -602,14 +602,6 @@ namespace Advantech.CompOPC {
                     return this.Rows.Count;
                 }
             }
-            
-            public event DeviceParametersRootRowChangeEventHandler DeviceParametersRootRowChanging;
-            
-            public event DeviceParametersRootRowChangeEventHandler DeviceParametersRootRowChanged;
-            
-            public event DeviceParametersRootRowChangeEventHandler DeviceParametersRootRowDeleting;
-            
-            public event DeviceParametersRootRowChangeEventHandler DeviceParametersRootRowDeleted;
         }
     }
 }

@@ -216,14 +216,6 @@ namespace Advantech.CompOPC {
                 }
             }
             
-            public event DataItemsRootRowChangeEventHandler DataItemsRootRowChanging;
-            
-            public event DataItemsRootRowChangeEventHandler DataItemsRootRowChanged;
-            
-            public event DataItemsRootRowChangeEventHandler DataItemsRootRowDeleting;
-            
-            public event DataItemsRootRowChangeEventHandler DataItemsRootRowDeleted;
-            
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public void AddDataItemsRootRow(DataItemsRootRow row) {
                 // The row must come from NewDataItemsRootRow on this table and must not already be
