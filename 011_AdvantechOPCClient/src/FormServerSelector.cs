@@ -14,6 +14,7 @@ namespace Advantech.OPC.Client
         private System.Windows.Forms.Button btnCancel;
         private TreeNode m_localServers;
         private TreeNode m_localNetwork;
+        private Opc.Server m_server = null;
 
         #region Windows Form Designer generated code
         private void InitializeComponent()
@@ -97,14 +98,14 @@ namespace Advantech.OPC.Client
             OpcDaComponent.GetExpandChilds(m_localServers);
             if (this.ShowDialog() != DialogResult.OK)
                 return null;
-            if (!OpcDaComponent.IsServerNode(this.treeView.SelectedNode))
-                return null;
-            return (Opc.Server)this.treeView.SelectedNode.Tag;
+            return m_server;
         }
 
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            this.btnOK.Enabled = OpcDaComponent.IsServerNode(e.Node);
+            // The choice is kept here: the tree may drop its selection when the dialog closes.
+            m_server = OpcDaComponent.IsServerNode(e.Node) ? (Opc.Server)e.Node.Tag : null;
+            this.btnOK.Enabled = (m_server != null);
         }
 
         private void treeView_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
