@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum Adam4022T_InputRange
+    {
+        N10001000mV = 0,
+    }
+}

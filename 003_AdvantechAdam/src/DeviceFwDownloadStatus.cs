@@ -1,0 +1,8 @@
+namespace Advantech.Adam
+{
+    public enum DeviceFwDownloadStatus
+    {
+        Failed = 0,
+        Finished = 1,
+    }
+}

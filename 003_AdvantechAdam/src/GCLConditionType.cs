@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum GCLConditionType
+    {
+        LatchOn = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Advantech.Adam
+{
+    public enum GCL_InputOperType
+    {
+        ChannelValue = 0,
+        DeviationValue = 1,
+    }
+}

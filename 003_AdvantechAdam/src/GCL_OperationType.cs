@@ -1,0 +1,8 @@
+namespace Advantech.Adam
+{
+    public enum GCL_OperationType
+    {
+        ChannelValue = 0,
+        Deviation = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum MsgCode
+    {
+        BinaryTransErr = 0,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Advantech.Adam
+{
+    public enum NetworkType
+    {
+        EKI_I7000 = 0,
+        WISE_ADAM6000 = 1,
+    }
+}

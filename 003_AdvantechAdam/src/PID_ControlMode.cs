@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum PID_ControlMode
+    {
+        AUTO = 0,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Advantech.Adam
+{
+    public enum PID_Performance
+    {
+        NORMAL = 0,
+        H_HIGH_ALARM = 1,
+        HIGH_ALARM = 2,
+        LOW_ALARM = 3,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum PRODUCT_LINE
+    {
+        eAdam5Family = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum PV_Burnout
+    {
+        ValidRange = 0,
+    }
+}

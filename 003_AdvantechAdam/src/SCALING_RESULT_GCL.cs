@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum SCALING_RESULT_GCL
+    {
+        PERCENT_RESULT = 0,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum StatusBarIndex
+    {
+        PLC = 0,
+    }
+}

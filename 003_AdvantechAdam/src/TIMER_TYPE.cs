@@ -1,0 +1,7 @@
+namespace Advantech.Adam
+{
+    public enum TIMER_TYPE
+    {
+        OFFDELAY = 0,
+    }
+}

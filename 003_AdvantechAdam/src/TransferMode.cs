@@ -1,0 +1,8 @@
+namespace Advantech.Adam
+{
+    public enum TransferMode
+    {
+        ByteArray = 0,
+        FileStream = 1,
+    }
+}

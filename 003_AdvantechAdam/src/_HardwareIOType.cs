@@ -1,0 +1,37 @@
+namespace Advantech.Adam
+{
+    public enum _HardwareIOType
+    {
+        Other = 0,
+        AI = 1,
+        Analog_Input = AI,
+        _AI = AI,
+        _HARDWARE_AI = AI,
+        IDX_HARDWARETYPE_AI = AI,
+        AO = 2,
+        Analog_Output = AO,
+        _AO = AO,
+        _HARDWARE_AO = AO,
+        IDX_HARDWARETYPE_AO = AO,
+        DI = 3,
+        Digital_Input = DI,
+        DO = 4,
+        Discrete_Output = DO,
+        _DO = DO,
+        _HARDWARE_DO = DO,
+        IDX_HARDWARETYPE_DO = DO,
+        CNT = 5,
+        COUNTER = CNT,
+        Counter = CNT,
+        _CNT = CNT,
+        _HARDWARE_CNT = CNT,
+        IDX_HARDWARETYPE_CNT = CNT,
+        PWM = 6,
+        PWM_Output = PWM,
+        serial = 7,
+        QSPI_COM = serial,
+        DIO_ADAM = 8,
+        PWM_32biDI = 9,
+        HIOT_SUB_5081PG_COUNTER = 10,
+    }
+}
