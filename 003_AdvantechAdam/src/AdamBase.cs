@@ -1,0 +1,149 @@
+using System;
+using System.Text;
+using Advantech.Common;
+
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The common part of the device parts (Modbus, Configuration, DigitalInput, ...): the device
+    /// they talk through, an Ethernet module's AdamSocket or a serial port's AdamCom, the module
+    /// address on it and the last error. Parts send ADAM ASCII commands ("$01M\r") and Modbus
+    /// PDUs; the device wraps them in UDP datagrams, Modbus/TCP frames or RTU frames.
+    /// </summary>
+    public class AdamBase
+    {
+        // Error codes of LastError: a Modbus exception reply is ERR_MODBUS_EXCEPTION plus its code.
+        internal const int ERR_NOT_CONNECTED = 0x40010001;
+        internal const int ERR_TIMEOUT = 0x40010002;
+        internal const int ERR_INVALID_REPLY = 0x40010003;
+        internal const int ERR_COMMAND_FAILED = 0x40010004;
+        internal const int ERR_MODBUS_EXCEPTION = 0x40011000;
+
+        protected AdamSocket m_adamSocket;
+        protected AdamCom m_adamCom;
+        protected int m_iAddr;
+        protected ErrorCode m_lastError = ErrorCode.Win32_Error_None;
+
+        protected AdamBase()
+        {
+        }
+
+        protected AdamBase(AdamSocket i_adamSocket)
+        {
+            m_adamSocket = i_adamSocket;
+            m_iAddr = 1;
+        }
+
+        protected AdamBase(AdamCom i_adamCom, int i_iAddr)
+        {
+            m_adamCom = i_adamCom;
+            m_iAddr = i_iAddr;
+        }
+
+        /// <summary>The module address: "01" in the ASCII commands, the unit/slave id in Modbus.</summary>
+        public int Address
+        {
+            get { return m_iAddr; }
+            set { m_iAddr = value; }
+        }
+
+        public ErrorCode LastError
+        {
+            get { return m_lastError; }
+        }
+
+        protected void SetError(int i_iCode)
+        {
+            m_lastError = (ErrorCode)i_iCode;
+            if (m_adamSocket != null)
+                m_adamSocket.SetLastError(i_iCode);
+        }
+
+        /// <summary>"$" + address in two hex digits + i_szBody, e.g. ("$", "M") gives "$01M".</summary>
+        protected string Cmd(string i_szLead, string i_szBody)
+        {
+            return i_szLead + m_iAddr.ToString("X02") + i_szBody;
+        }
+
+        /// <summary>
+        /// Sends one ASCII command (without "\r") and returns the reply without its lead
+        /// character, address and "\r": "$01M" answered by "!01ADAM-6050" gives "ADAM-6050". A
+        /// reply starting with "?" (invalid command) is a failure.
+        /// </summary>
+        protected bool AsciiCommand(string i_szCmd, bool i_bHasAddr, out string o_szData)
+        {
+            o_szData = "";
+            string szRecv;
+            bool bOK;
+            if (m_adamSocket != null)
+                bOK = m_adamSocket.AdamTransaction(i_szCmd + "\r", out szRecv);
+            else if (m_adamCom != null)
+                bOK = m_adamCom.AdamTransaction(i_szCmd + "\r", out szRecv);
+            else
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            if (!bOK)
+            {
+                SetError(ERR_TIMEOUT);
+                return false;
+            }
+            szRecv = szRecv.TrimEnd('\r');
+            if (szRecv.Length < 1 || (szRecv[0] != '!' && szRecv[0] != '>'))
+            {
+                SetError(ERR_COMMAND_FAILED);
+                return false;
+            }
+            int iSkip = (i_bHasAddr && szRecv.Length >= 3) ? 3 : 1;
+            o_szData = szRecv.Substring(iSkip);
+            m_lastError = ErrorCode.Win32_Error_None;
+            return true;
+        }
+
+        /// <summary>
+        /// Sends one Modbus PDU (function code and data) to the module and returns the reply PDU.
+        /// An exception reply sets LastError to ERR_MODBUS_EXCEPTION plus the exception code.
+        /// </summary>
+        protected bool ModbusRequest(byte[] i_byPdu, out byte[] o_byPdu)
+        {
+            bool bOK;
+            if (m_adamSocket != null)
+                bOK = m_adamSocket.ModbusTransaction((byte)m_iAddr, i_byPdu, out o_byPdu);
+            else if (m_adamCom != null)
+                bOK = m_adamCom.ModbusTransaction((byte)m_iAddr, i_byPdu, out o_byPdu);
+            else
+            {
+                o_byPdu = null;
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            if (!bOK || o_byPdu == null || o_byPdu.Length < 2)
+            {
+                SetError(ERR_TIMEOUT);
+                return false;
+            }
+            if (o_byPdu[0] == (i_byPdu[0] | 0x80))
+            {
+                SetError(ERR_MODBUS_EXCEPTION + o_byPdu[1]);
+                return false;
+            }
+            if (o_byPdu[0] != i_byPdu[0])
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            m_lastError = ErrorCode.Win32_Error_None;
+            return true;
+        }
+
+        /// <summary>The ADAM ASCII checksum: the sum of the characters, two hex digits.</summary>
+        public static string GetChecksum(string i_szData)
+        {
+            int iSum = 0;
+            foreach (byte by in Encoding.ASCII.GetBytes(i_szData))
+                iSum += by;
+            return (iSum & 0xFF).ToString("X02");
+        }
+    }
+}

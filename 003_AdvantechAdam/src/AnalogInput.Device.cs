@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The analog inputs of a module. Over Ethernet the raw channel values are the holding
+    /// registers from 40001 (an APAX slot's block from slot x 64 + 1, an ADAM-5000/TCP slot's
+    /// from slot x 8 + 1), scaled by the static range helpers; the range codes come with the
+    /// ASCII command "$AA8Ci". Over a serial port "#AA" gives every channel in engineering units.
+    /// </summary>
+    public partial class AnalogInput : AdamBase
+    {
+        public AnalogInput(AdamSocket i_adamSocket)
+            : base(i_adamSocket)
+        {
+        }
+
+        public AnalogInput(AdamCom i_adamCom, int i_iAddr)
+            : base(i_adamCom, i_iAddr)
+        {
+        }
+
+        private int GetRegStart(int i_iSlot)
+        {
+            if (m_adamSocket.AdamSeriesType.ToString().StartsWith("Apax"))
+                return i_iSlot * 64 + 1;
+            if (m_adamSocket.AdamSeriesType == AdamType.Adam5000TCP)
+                return i_iSlot * 8 + 1;
+            return 1;
+        }
+
+        /// <summary>The raw values of i_iTotal channels of a slot (or of the module).</summary>
+        public bool GetValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
+        {
+            o_usValues = null;
+            int[] iValues;
+            if (m_adamSocket == null || !m_adamSocket.Modbus().ReadHoldingRegs(GetRegStart(i_iSlot), i_iTotal, out iValues))
+                return false;
+            o_usValues = new ushort[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+                o_usValues[i] = (ushort)iValues[i];
+            return true;
+        }
+
+        /// <summary>"$AA8Ci": the range code of channel i; the module answers "!AACiRrrrr" (hex).</summary>
+        public bool GetInputRange(int i_iChannel, out ushort o_usRange)
+        {
+            o_usRange = 0;
+            string szData;
+            if (!AsciiCommand(Cmd("$", "8C" + i_iChannel.ToString("X")), true, out szData))
+                return false;
+            int iR = szData.IndexOf('R');
+            if (iR < 0 || !ushort.TryParse(szData.Substring(iR + 1), NumberStyles.HexNumber, null, out o_usRange))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
+        public bool GetInputRange(int i_iChannel, out byte o_byRange)
+        {
+            ushort usRange;
+            bool bRet = GetInputRange(i_iChannel, out usRange);
+            o_byRange = (byte)usRange;
+            return bRet;
+        }
+
+        /// <summary>
+        /// "#AA" on a serial module: ">+01.234-00.500..." gives one signed value per channel. A
+        /// channel past its range reads +9999.9 (over) or -9999.9 (under).
+        /// </summary>
+        public bool GetValues(int i_iTotal, out float[] o_fValues, out Adam4000_ChannelStatus[] o_status)
+        {
+            o_fValues = null;
+            o_status = null;
+            string szData;
+            if (!AsciiCommand(Cmd("#", ""), false, out szData))
+                return false;
+            List<float> values = new List<float>();
+            int iStart = 0;
+            for (int i = 1; i <= szData.Length; i++)
+            {
+                if (i == szData.Length || szData[i] == '+' || szData[i] == '-')
+                {
+                    float fValue;
+                    if (!float.TryParse(szData.Substring(iStart, i - iStart), NumberStyles.Float, CultureInfo.InvariantCulture, out fValue))
+                    {
+                        SetError(ERR_INVALID_REPLY);
+                        return false;
+                    }
+                    values.Add(fValue);
+                    iStart = i;
+                }
+            }
+            if (values.Count < i_iTotal)
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            o_fValues = new float[i_iTotal];
+            o_status = new Adam4000_ChannelStatus[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+            {
+                o_fValues[i] = values[i];
+                if (values[i] >= 9999.9f)
+                    o_status[i] = Adam4000_ChannelStatus.OverRange;
+                else if (values[i] <= -9999.9f)
+                    o_status[i] = Adam4000_ChannelStatus.UnderRange;
+                else
+                    o_status[i] = Adam4000_ChannelStatus.Normal;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,268 @@
+// Stand-in for an ADAM/APAX Ethernet I/O module (a device that is not on this machine). It
+// answers as the module does on one loopback address: Modbus/TCP (port 502) from plain
+// in-memory coils and registers, the ADAM ASCII commands over UDP (port 1025) and the search
+// query over UDP (port 5048). Module type, firmware, MAC and address come from the command line.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace AdamEthernetModule
+{
+    public class EthernetModule
+    {
+        public string IP = "127.0.0.2";
+        public string ModuleName = "6050";
+        public string Firmware = "A1.00";
+        public byte[] Mac = { 0x00, 0xD0, 0xC9, 0x00, 0x00, 0x01 };
+        public int ModbusPort = 502, AsciiPort = 1025, SearchPort = 5048;
+        public int Address = 1;
+        // one table each, numbered as the frames carry them (coil 00001 is index 0)
+        public readonly bool[] Coils = new bool[65536];
+        public readonly ushort[] Registers = new ushort[65536];
+        public readonly Dictionary<int, ushort> Ranges = new Dictionary<int, ushort>();
+
+        private TcpListener m_listener;
+        private UdpClient m_ascii, m_search;
+        private volatile bool m_bRun;
+        private readonly List<Thread> m_threads = new List<Thread>();
+
+        public void Start()
+        {
+            IPAddress address = IPAddress.Parse(IP);
+            m_listener = new TcpListener(address, ModbusPort);
+            m_listener.Start();
+            m_ascii = new UdpClient(new IPEndPoint(address, AsciiPort));
+            m_search = new UdpClient(new IPEndPoint(address, SearchPort));
+            m_bRun = true;
+            Run(AcceptLoop);
+            Run(() => UdpLoop(m_ascii, AnswerAscii));
+            Run(() => UdpLoop(m_search, AnswerSearch));
+        }
+
+        public void Stop()
+        {
+            m_bRun = false;
+            m_listener.Stop();
+            m_ascii.Close();
+            m_search.Close();
+        }
+
+        private void Run(ThreadStart i_start)
+        {
+            Thread thread = new Thread(i_start) { IsBackground = true };
+            m_threads.Add(thread);
+            thread.Start();
+        }
+
+        private void AcceptLoop()
+        {
+            while (m_bRun)
+            {
+                TcpClient client;
+                try
+                {
+                    client = m_listener.AcceptTcpClient();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+                Run(() => Serve(client));
+            }
+        }
+
+        private void Serve(TcpClient i_client)
+        {
+            using (i_client)
+            {
+                NetworkStream stream = i_client.GetStream();
+                byte[] byHeader = new byte[7];
+                try
+                {
+                    while (m_bRun && ReadAll(stream, byHeader, 7))
+                    {
+                        byte[] byPdu = new byte[((byHeader[4] << 8) | byHeader[5]) - 1];
+                        if (!ReadAll(stream, byPdu, byPdu.Length))
+                            return;
+                        byte[] byReply = AnswerModbus(byPdu);
+                        byte[] byFrame = new byte[7 + byReply.Length];
+                        Array.Copy(byHeader, byFrame, 7);
+                        byFrame[4] = (byte)((byReply.Length + 1) >> 8);
+                        byFrame[5] = (byte)(byReply.Length + 1);
+                        Array.Copy(byReply, 0, byFrame, 7, byReply.Length);
+                        stream.Write(byFrame, 0, byFrame.Length);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        private static bool ReadAll(NetworkStream i_stream, byte[] o_byBuf, int i_iLen)
+        {
+            int iAt = 0;
+            while (iAt < i_iLen)
+            {
+                int iRead = i_stream.Read(o_byBuf, iAt, i_iLen - iAt);
+                if (iRead <= 0)
+                    return false;
+                iAt += iRead;
+            }
+            return true;
+        }
+
+        private void UdpLoop(UdpClient i_udp, Func<byte[], byte[]> i_answer)
+        {
+            while (m_bRun)
+            {
+                IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
+                try
+                {
+                    byte[] byData = i_udp.Receive(ref remote);
+                    byte[] byReply = i_answer(byData);
+                    if (byReply != null)
+                        i_udp.Send(byReply, byReply.Length, remote);
+                }
+                catch (Exception)
+                {
+                    if (!m_bRun)
+                        return;
+                }
+            }
+        }
+
+        /// <summary>The reply PDU to a request PDU (function codes 1-6, 15, 16).</summary>
+        public byte[] AnswerModbus(byte[] i_byPdu)
+        {
+            lock (this)
+            {
+                byte byFun = i_byPdu[0];
+                int iStart = (i_byPdu[1] << 8) | i_byPdu[2];
+                int iCount = (i_byPdu[3] << 8) | i_byPdu[4];
+                switch (byFun)
+                {
+                    case 1:
+                    case 2:
+                        {
+                            byte[] byReply = new byte[2 + (iCount + 7) / 8];
+                            byReply[0] = byFun;
+                            byReply[1] = (byte)(byReply.Length - 2);
+                            for (int i = 0; i < iCount; i++)
+                                if (Coils[(iStart + i) & 0xFFFF])
+                                    byReply[2 + i / 8] |= (byte)(1 << (i % 8));
+                            return byReply;
+                        }
+                    case 3:
+                    case 4:
+                        {
+                            byte[] byReply = new byte[2 + 2 * iCount];
+                            byReply[0] = byFun;
+                            byReply[1] = (byte)(2 * iCount);
+                            for (int i = 0; i < iCount; i++)
+                            {
+                                ushort usValue = Registers[(iStart + i) & 0xFFFF];
+                                byReply[2 + 2 * i] = (byte)(usValue >> 8);
+                                byReply[3 + 2 * i] = (byte)usValue;
+                            }
+                            return byReply;
+                        }
+                    case 5:
+                        Coils[iStart] = i_byPdu[3] == 0xFF;
+                        return (byte[])i_byPdu.Clone();
+                    case 6:
+                        Registers[iStart] = (ushort)iCount;
+                        return (byte[])i_byPdu.Clone();
+                    case 15:
+                        for (int i = 0; i < iCount; i++)
+                            Coils[(iStart + i) & 0xFFFF] = (i_byPdu[6 + i / 8] & (1 << (i % 8))) != 0;
+                        return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
+                    case 16:
+                        for (int i = 0; i < iCount; i++)
+                            Registers[(iStart + i) & 0xFFFF] = (ushort)((i_byPdu[6 + 2 * i] << 8) | i_byPdu[7 + 2 * i]);
+                        return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
+                    default:
+                        return new byte[] { (byte)(byFun | 0x80), 0x01 };
+                }
+            }
+        }
+
+        /// <summary>The reply to a search query datagram; null for a query it does not know.</summary>
+        public byte[] AnswerSearch(byte[] i_byData)
+        {
+            return null;
+        }
+
+        /// <summary>The reply to one ADAM ASCII command datagram ("$01M\r" gives "!01" + name + "\r").</summary>
+        public byte[] AnswerAscii(byte[] i_byData)
+        {
+            string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
+            string szAddr = Address.ToString("X02");
+            string szReply = "?" + szAddr;
+            if (szCmd.Length >= 3 && szCmd.Substring(1, 2) == szAddr)
+            {
+                string szBody = szCmd.Substring(3);
+                if (szCmd[0] == '$' && szBody == "M")
+                    szReply = "!" + szAddr + ModuleName;
+                else if (szCmd[0] == '$' && szBody == "F")
+                    szReply = "!" + szAddr + Firmware;
+                else if (szCmd[0] == '$' && szBody.StartsWith("8C"))
+                {
+                    int iCh = int.Parse(szBody.Substring(2), NumberStyles.HexNumber);
+                    ushort usRange;
+                    Ranges.TryGetValue(iCh, out usRange);
+                    szReply = "!" + szAddr + "C" + iCh.ToString("X") + "R" + usRange.ToString("X04");
+                }
+            }
+            return Encoding.ASCII.GetBytes(szReply + "\r");
+        }
+
+        /// <summary>
+        /// Arguments: --ip A --type NAME --firmware VER --mac XX:XX:XX:XX:XX:XX --address N
+        /// --modbus-port P --ascii-port P --search-port P, and state: --coil N=0|1 (00001 is 1),
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX.
+        /// </summary>
+        public static EthernetModule FromArgs(string[] i_args)
+        {
+            EthernetModule module = new EthernetModule();
+            for (int i = 0; i + 1 < i_args.Length; i += 2)
+            {
+                string szValue = i_args[i + 1];
+                string[] kv = szValue.Split('=');
+                switch (i_args[i])
+                {
+                    case "--ip": module.IP = szValue; break;
+                    case "--type": module.ModuleName = szValue; break;
+                    case "--firmware": module.Firmware = szValue; break;
+                    case "--address": module.Address = int.Parse(szValue); break;
+                    case "--modbus-port": module.ModbusPort = int.Parse(szValue); break;
+                    case "--ascii-port": module.AsciiPort = int.Parse(szValue); break;
+                    case "--search-port": module.SearchPort = int.Parse(szValue); break;
+                    case "--mac":
+                        string[] parts = szValue.Split(':', '-');
+                        for (int j = 0; j < 6; j++)
+                            module.Mac[j] = byte.Parse(parts[j], NumberStyles.HexNumber);
+                        break;
+                    case "--coil": module.Coils[int.Parse(kv[0]) - 1] = kv[1] == "1"; break;
+                    case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
+                    case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
+                    default: throw new ArgumentException("unknown option " + i_args[i]);
+                }
+            }
+            return module;
+        }
+
+        public static int Main(string[] args)
+        {
+            EthernetModule module = FromArgs(args);
+            module.Start();
+            Console.WriteLine("ADAM-" + module.ModuleName + " stand-in on " + module.IP + " (Modbus/TCP " + module.ModbusPort + ", UDP " + module.AsciiPort + ", search " + module.SearchPort + "); Ctrl+C ends it");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+}

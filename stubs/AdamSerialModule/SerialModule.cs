@@ -1,0 +1,272 @@
+// Stand-in for an ADAM-4000 serial I/O module (a device that is not on this machine). It
+// answers on a serial device file, a pseudo-terminal such as one end of
+// `socat pty,raw,echo=0,link=A pty,raw,echo=0,link=B`, as a module at one address does: the
+// ADAM ASCII commands (with or without checksum) and Modbus RTU requests, from plain in-memory
+// state (module name, firmware, configuration, channel values) given on the command line.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+
+namespace AdamSerialModule
+{
+    public class SerialModule
+    {
+        public string Device = "";
+        public int Address = 1;
+        public string ModuleName = "4017";
+        public string Firmware = "A1.00";
+        public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format
+        public bool Checksum;
+        public float[] AnalogValues = new float[8];
+        public byte DigitalInputs, DigitalOutputs;
+        public readonly ushort[] Registers = new ushort[65536];
+        public readonly bool[] Coils = new bool[65536];
+
+        private FileStream m_file;
+        private Thread m_thread;
+        private volatile bool m_bRun;
+        private readonly List<byte> m_buffer = new List<byte>();
+
+        public void Start()
+        {
+            m_file = new FileStream(Device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            m_bRun = true;
+            m_thread = new Thread(ReadLoop) { IsBackground = true };
+            m_thread.Start();
+        }
+
+        public void Stop()
+        {
+            m_bRun = false;
+            try
+            {
+                m_file.Close();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void ReadLoop()
+        {
+            byte[] byBuf = new byte[256];
+            try
+            {
+                int iRead;
+                while (m_bRun && (iRead = m_file.Read(byBuf, 0, byBuf.Length)) > 0)
+                {
+                    for (int i = 0; i < iRead; i++)
+                        m_buffer.Add(byBuf[i]);
+                    byte[] byReply;
+                    while (TakeRequest(out byReply))
+                        if (byReply != null)
+                        {
+                            m_file.Write(byReply, 0, byReply.Length);
+                            m_file.Flush();
+                        }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private static bool IsAsciiLead(byte i_by)
+        {
+            return i_by == '$' || i_by == '#' || i_by == '%' || i_by == '@' || i_by == '~';
+        }
+
+        // Takes one whole request off the buffer and makes its reply (null: not for this module).
+        private bool TakeRequest(out byte[] o_byReply)
+        {
+            o_byReply = null;
+            if (m_buffer.Count == 0)
+                return false;
+            if (IsAsciiLead(m_buffer[0]))
+            {
+                int iCR = m_buffer.IndexOf((byte)'\r');
+                if (iCR < 0)
+                    return false;
+                string szCmd = Encoding.ASCII.GetString(m_buffer.GetRange(0, iCR).ToArray());
+                m_buffer.RemoveRange(0, iCR + 1);
+                string szReply = AnswerAscii(szCmd);
+                if (szReply != null)
+                    o_byReply = Encoding.ASCII.GetBytes(szReply + "\r");
+                return true;
+            }
+            if (m_buffer.Count < 8)
+                return false;
+            int iLen = 8;
+            if (m_buffer[1] == 15 || m_buffer[1] == 16)
+                iLen = 9 + m_buffer[6];
+            if (m_buffer.Count < iLen)
+                return false;
+            byte[] byFrame = m_buffer.GetRange(0, iLen).ToArray();
+            m_buffer.RemoveRange(0, iLen);
+            o_byReply = AnswerRtu(byFrame);
+            return true;
+        }
+
+        /// <summary>The reply to one ASCII command (without "\r"); null when it is for another address or its checksum is wrong.</summary>
+        public string AnswerAscii(string i_szCmd)
+        {
+            if (Checksum)
+            {
+                if (i_szCmd.Length < 3 || Sum(i_szCmd.Substring(0, i_szCmd.Length - 2)) != i_szCmd.Substring(i_szCmd.Length - 2).ToUpper())
+                    return null;
+                i_szCmd = i_szCmd.Substring(0, i_szCmd.Length - 2);
+            }
+            string szAddr = Address.ToString("X02");
+            if (i_szCmd.Length < 3 || i_szCmd.Substring(1, 2) != szAddr)
+                return null;
+            string szBody = i_szCmd.Substring(3);
+            string szReply = "?" + szAddr;
+            lock (this)
+            {
+                if (i_szCmd[0] == '$' && szBody == "M")
+                    szReply = "!" + szAddr + ModuleName;
+                else if (i_szCmd[0] == '$' && szBody == "F")
+                    szReply = "!" + szAddr + Firmware;
+                else if (i_szCmd[0] == '$' && szBody == "2")
+                    szReply = "!" + szAddr + Config;
+                else if (i_szCmd[0] == '$' && szBody == "6")
+                    szReply = "!" + DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02") + "00";
+                else if (i_szCmd[0] == '#' && szBody == "")
+                {
+                    StringBuilder sb = new StringBuilder(">");
+                    foreach (float fValue in AnalogValues)
+                        sb.Append((fValue < 0 ? "-" : "+") + Math.Abs(fValue).ToString("00.000", CultureInfo.InvariantCulture));
+                    szReply = sb.ToString();
+                }
+                else if (i_szCmd[0] == '#' && szBody.Length == 4 && szBody[0] == '1')
+                {
+                    int iCh = int.Parse(szBody.Substring(1, 1), NumberStyles.HexNumber);
+                    if (szBody.Substring(2) == "01")
+                        DigitalOutputs |= (byte)(1 << iCh);
+                    else
+                        DigitalOutputs &= (byte)~(1 << iCh);
+                    szReply = ">";
+                }
+            }
+            return Checksum ? szReply + Sum(szReply) : szReply;
+        }
+
+        private static string Sum(string i_sz)
+        {
+            int iSum = 0;
+            foreach (char c in i_sz)
+                iSum += c;
+            return (iSum & 0xFF).ToString("X02");
+        }
+
+        /// <summary>The reply frame to one Modbus RTU frame; null for another slave or a bad CRC.</summary>
+        public byte[] AnswerRtu(byte[] i_byFrame)
+        {
+            int iLen = i_byFrame.Length;
+            if (i_byFrame[0] != Address || Crc(i_byFrame, iLen - 2) != (i_byFrame[iLen - 2] | (i_byFrame[iLen - 1] << 8)))
+                return null;
+            byte byFun = i_byFrame[1];
+            int iStart = (i_byFrame[2] << 8) | i_byFrame[3];
+            int iCount = (i_byFrame[4] << 8) | i_byFrame[5];
+            List<byte> reply = new List<byte> { (byte)Address, byFun };
+            lock (this)
+            {
+                switch (byFun)
+                {
+                    case 1:
+                    case 2:
+                        byte[] byBits = new byte[(iCount + 7) / 8];
+                        for (int i = 0; i < iCount; i++)
+                            if (Coils[(iStart + i) & 0xFFFF])
+                                byBits[i / 8] |= (byte)(1 << (i % 8));
+                        reply.Add((byte)byBits.Length);
+                        reply.AddRange(byBits);
+                        break;
+                    case 3:
+                    case 4:
+                        reply.Add((byte)(2 * iCount));
+                        for (int i = 0; i < iCount; i++)
+                        {
+                            reply.Add((byte)(Registers[(iStart + i) & 0xFFFF] >> 8));
+                            reply.Add((byte)Registers[(iStart + i) & 0xFFFF]);
+                        }
+                        break;
+                    case 5:
+                        Coils[iStart] = i_byFrame[4] == 0xFF;
+                        reply.AddRange(new byte[] { i_byFrame[2], i_byFrame[3], i_byFrame[4], i_byFrame[5] });
+                        break;
+                    case 6:
+                        Registers[iStart] = (ushort)iCount;
+                        reply.AddRange(new byte[] { i_byFrame[2], i_byFrame[3], i_byFrame[4], i_byFrame[5] });
+                        break;
+                    case 16:
+                        for (int i = 0; i < iCount; i++)
+                            Registers[(iStart + i) & 0xFFFF] = (ushort)((i_byFrame[7 + 2 * i] << 8) | i_byFrame[8 + 2 * i]);
+                        reply.AddRange(new byte[] { i_byFrame[2], i_byFrame[3], i_byFrame[4], i_byFrame[5] });
+                        break;
+                    default:
+                        reply[1] = (byte)(byFun | 0x80);
+                        reply.Add(0x01);
+                        break;
+                }
+            }
+            int iCrc = Crc(reply.ToArray(), reply.Count);
+            reply.Add((byte)iCrc);
+            reply.Add((byte)(iCrc >> 8));
+            return reply.ToArray();
+        }
+
+        private static int Crc(byte[] i_byData, int i_iLen)
+        {
+            int iCrc = 0xFFFF;
+            for (int i = 0; i < i_iLen; i++)
+            {
+                iCrc ^= i_byData[i];
+                for (int j = 0; j < 8; j++)
+                    iCrc = (iCrc & 1) != 0 ? (iCrc >> 1) ^ 0xA001 : iCrc >> 1;
+            }
+            return iCrc;
+        }
+
+        /// <summary>
+        /// Arguments: --device PATH --address N --name NAME --firmware VER --config BODY
+        /// --checksum 0|1, and state: --ai CH=VALUE, --di HEX, --do HEX, --reg N=VALUE (40001 is 1).
+        /// </summary>
+        public static SerialModule FromArgs(string[] i_args)
+        {
+            SerialModule module = new SerialModule();
+            for (int i = 0; i + 1 < i_args.Length; i += 2)
+            {
+                string szValue = i_args[i + 1];
+                string[] kv = szValue.Split('=');
+                switch (i_args[i])
+                {
+                    case "--device": module.Device = szValue; break;
+                    case "--address": module.Address = int.Parse(szValue); break;
+                    case "--name": module.ModuleName = szValue; break;
+                    case "--firmware": module.Firmware = szValue; break;
+                    case "--config": module.Config = szValue; break;
+                    case "--checksum": module.Checksum = szValue == "1"; break;
+                    case "--ai": module.AnalogValues[int.Parse(kv[0])] = float.Parse(kv[1], CultureInfo.InvariantCulture); break;
+                    case "--di": module.DigitalInputs = byte.Parse(szValue, NumberStyles.HexNumber); break;
+                    case "--do": module.DigitalOutputs = byte.Parse(szValue, NumberStyles.HexNumber); break;
+                    case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
+                    default: throw new ArgumentException("unknown option " + i_args[i]);
+                }
+            }
+            return module;
+        }
+
+        public static int Main(string[] args)
+        {
+            SerialModule module = FromArgs(args);
+            module.Start();
+            Console.WriteLine("ADAM-" + module.ModuleName + " stand-in at address " + module.Address + " on " + module.Device + "; Ctrl+C ends it");
+            Thread.Sleep(Timeout.Infinite);
+            return 0;
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Advantech.Adam;
+using Advantech.Common;
+using AdamSerialModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class AdamComTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
+        private readonly Process m_socat;
+        private readonly SerialModule m_module;
+
+        public AdamComTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            m_socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("ADAM_COM41", m_dir + "/a");
+            m_module = SerialModule.FromArgs(new[] {
+                "--device", m_dir + "/b", "--address", "3", "--name", "4017", "--firmware", "B1.05",
+                "--checksum", "1", "--ai", "0=1.25", "--ai", "1=-0.5", "--ai", "2=9999.9", "--di", "05" });
+            m_module.Start();
+        }
+
+        public void Dispose()
+        {
+            m_module.Stop();
+            m_socat.Kill();
+            Environment.SetEnvironmentVariable("ADAM_COM41", null);
+        }
+
+        private static AdamCom Open()
+        {
+            AdamCom adamCom = new AdamCom(41);
+            adamCom.Checksum = true;
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            return adamCom;
+        }
+
+        [Fact]
+        public void ReadsTheModuleAndSetsAnOutput()
+        {
+            AdamCom adamCom = Open();
+            try
+            {
+                string szName, szVer;
+                Assert.True(adamCom.Configuration(3).GetModuleName(out szName));
+                Assert.True(adamCom.Configuration(3).GetFirmwareVer(out szVer));
+                Assert.Equal("4017", szName);
+                Assert.Equal("B1.05", szVer);
+
+                float[] fValues;
+                Adam4000_ChannelStatus[] status;
+                Assert.True(adamCom.AnalogInput(3).GetValues(8, out fValues, out status));
+                Assert.Equal(1.25f, fValues[0]);
+                Assert.Equal(-0.5f, fValues[1]);
+                Assert.Equal(Adam4000_ChannelStatus.OverRange, status[2]);
+
+                bool[] bDI, bDO;
+                Assert.True(adamCom.DigitalOutput(3).SetValue(1, true));
+                Assert.True(adamCom.DigitalInput(3).GetValues(out bDI, out bDO));
+                Assert.True(bDO[1]);
+                Assert.False(bDO[0]);
+                Assert.True(bDI[0] && !bDI[1] && bDI[2]);
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
+        [Fact]
+        public void ModbusRtuWritesAndReadsARegister()
+        {
+            AdamCom adamCom = Open();
+            try
+            {
+                Modbus modbus = adamCom.Modbus(3);
+                int[] iValues;
+                Assert.True(modbus.PresetSingleReg(5, 0x1234));
+                Assert.True(modbus.ReadHoldingRegs(5, 1, out iValues));
+                Assert.Equal(0x1234, iValues[0]);
+                Assert.Equal(0x1234, m_module.Registers[4]);
+                // the stand-in answers function 15 with exception 1
+                Assert.False(modbus.ForceMultiCoils(1, new[] { true }));
+                Assert.NotEqual(ErrorCode.Win32_Error_None, modbus.LastError);
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
+        [Fact]
+        public void ModuleThatDoesNotAnswerFailsWithinTheTimeout()
+        {
+            AdamCom adamCom = Open();
+            try
+            {
+                string szName;
+                Stopwatch watch = Stopwatch.StartNew();
+                Assert.False(adamCom.Configuration(4).GetModuleName(out szName));
+                Assert.True(watch.ElapsedMilliseconds < 1500);
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+    }
+}

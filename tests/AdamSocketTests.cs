@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.Net.Sockets;
+using Advantech.Adam;
+using AdamEthernetModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class AdamSocketTests
+    {
+        private const string DeviceIP = "127.0.0.2";
+
+        private static EthernetModule StartModule()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] {
+                "--ip", DeviceIP, "--type", "6017", "--firmware", "A2.03",
+                "--coil", "1=1", "--coil", "3=1", "--reg", "1=49152", "--range", "0=0143" });
+            module.Start();
+            return module;
+        }
+
+        [Fact]
+        public void ReadsAndWritesTheModuleIo()
+        {
+            EthernetModule module = StartModule();
+            AdamSocket adamModbus = new AdamSocket();
+            AdamSocket adamUDP = new AdamSocket();
+            try
+            {
+                adamModbus.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamModbus.Connect(DeviceIP, ProtocolType.Tcp, 502));
+                bool[] bDI, bDO;
+                Assert.True(adamModbus.DigitalInput().GetValues(0, 4, out bDI));
+                Assert.Equal(new[] { true, false, true, false }, bDI);
+
+                Assert.True(adamModbus.DigitalOutput().SetValue(0, 1, true));
+                Assert.True(adamModbus.DigitalOutput().GetValues(0, 2, out bDO));
+                Assert.Equal(new[] { false, true }, bDO);
+                Assert.True(module.Coils[17]);
+
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, DeviceIP, ProtocolType.Udp));
+                string szName, szVer;
+                Assert.True(adamUDP.Configuration().GetModuleName(out szName));
+                Assert.True(adamUDP.Configuration().GetFirmwareVer(out szVer));
+                Assert.Equal("6017", szName);
+                Assert.Equal("A2.03", szVer);
+
+                ushort usRange;
+                ushort[] usValues;
+                Assert.True(adamUDP.AnalogInput().GetInputRange(0, out usRange));
+                Assert.True(adamModbus.AnalogInput().GetValues(0, 1, out usValues));
+                Assert.Equal(0x0143, usRange);
+                Assert.Equal(49152, usValues[0]);
+            }
+            finally
+            {
+                adamModbus.Disconnect();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
+        public void RefusedConnectionFailsWithinTheTimeout()
+        {
+            AdamSocket adamModbus = new AdamSocket();
+            adamModbus.SetTimeout(1000, 1000, 1000);
+            Stopwatch watch = Stopwatch.StartNew();
+            Assert.False(adamModbus.Connect(DeviceIP, ProtocolType.Tcp, 502));
+            Assert.True(watch.ElapsedMilliseconds < 1500);
+            Assert.False(adamModbus.Connected);
+        }
+    }
+}
