@@ -53,6 +53,15 @@ namespace Advantech.Adam
             get { return m_adamType; }
         }
 
+        internal bool IsApax
+        {
+            get
+            {
+                return m_adamType == AdamType.Apax5000 || m_adamType == AdamType.Apax5070 ||
+                    m_adamType == AdamType.Apax5071 || m_adamType == AdamType.Apax5072;
+            }
+        }
+
         public bool Connected
         {
             get { return m_socket != null && (m_protocol == ProtocolType.Udp || m_socket.Connected); }

@@ -24,7 +24,7 @@ namespace Advantech.Adam
 
         private int GetRegStart(int i_iSlot)
         {
-            if (m_adamSocket.AdamSeriesType.ToString().StartsWith("Apax"))
+            if (m_adamSocket.IsApax)
                 return i_iSlot * 64 + 1;
             if (m_adamSocket.AdamSeriesType == AdamType.Adam5000TCP)
                 return i_iSlot * 8 + 1;

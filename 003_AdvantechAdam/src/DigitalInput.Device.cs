@@ -22,8 +22,7 @@ namespace Advantech.Adam
         /// <summary>The first coil of a slot's (or the module's) digital channels.</summary>
         internal static int GetCoilStart(AdamSocket i_adamSocket, int i_iSlot, int i_iModuleStart)
         {
-            string szType = i_adamSocket.AdamSeriesType.ToString();
-            if (szType.StartsWith("Apax"))
+            if (i_adamSocket.IsApax)
                 return i_iSlot * 64 + 1;
             if (i_adamSocket.AdamSeriesType == AdamType.Adam5000TCP)
                 return i_iSlot * 16 + 1;
