@@ -145,6 +145,21 @@ namespace Advantech.Adam
         {
             return new AnalogInput(this, i_iAddr);
         }
+
+        public AnalogOutput AnalogOutput(int i_iAddr)
+        {
+            return new AnalogOutput(this, i_iAddr);
+        }
+
+        public Counter Counter(int i_iAddr)
+        {
+            return new Counter(this, i_iAddr);
+        }
+
+        public Alarm Alarm(int i_iAddr)
+        {
+            return new Alarm(this, i_iAddr);
+        }
         #endregion
     }
 }

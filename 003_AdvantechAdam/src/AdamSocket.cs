@@ -37,6 +37,9 @@ namespace Advantech.Adam
         private DigitalInput m_digitalInput;
         private DigitalOutput m_digitalOutput;
         private AnalogInput m_analogInput;
+        private AnalogOutput m_analogOutput;
+        private Counter m_counter;
+        private Alarm m_alarm;
 
         public AdamSocket()
             : this(AdamType.Adam6000)
@@ -330,6 +333,46 @@ namespace Advantech.Adam
         {
             return m_analogInput ?? (m_analogInput = new AnalogInput(this));
         }
+
+        public AnalogOutput AnalogOutput()
+        {
+            return m_analogOutput ?? (m_analogOutput = new AnalogOutput(this));
+        }
+
+        public Counter Counter()
+        {
+            return m_counter ?? (m_counter = new Counter(this));
+        }
+
+        public Alarm Alarm()
+        {
+            return m_alarm ?? (m_alarm = new Alarm(this));
+        }
         #endregion
+
+        /// <summary>
+        /// The IPv4 addresses of this machine's network adapters that are up (not the loopback),
+        /// which the search binds to one by one.
+        /// </summary>
+        public static bool GetLocalNetwork(out string[] o_szIPs)
+        {
+            ArrayList ips = new ArrayList();
+            try
+            {
+                foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+                {
+                    if (adapter.OperationalStatus != OperationalStatus.Up || adapter.NetworkInterfaceType == NetworkInterfaceType.Loopback)
+                        continue;
+                    foreach (UnicastIPAddressInformation address in adapter.GetIPProperties().UnicastAddresses)
+                        if (address.Address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address.Address))
+                            ips.Add(address.Address.ToString());
+                }
+            }
+            catch (Exception)
+            {
+            }
+            o_szIPs = (string[])ips.ToArray(typeof(string));
+            return o_szIPs.Length > 0;
+        }
     }
 }

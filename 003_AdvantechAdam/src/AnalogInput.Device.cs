@@ -114,5 +114,63 @@ namespace Advantech.Adam
             }
             return true;
         }
+
+        /// <summary>"$AA6" on a serial module: the channel enable mask, "!AAmm" (hex), channel 0 in the lowest bit.</summary>
+        public bool GetChannelEnabled(int i_iTotal, out bool[] o_bEnabled)
+        {
+            o_bEnabled = null;
+            string szData;
+            int iMask;
+            if (!AsciiCommand(Cmd("$", "6"), true, out szData))
+                return false;
+            if (!int.TryParse(szData, NumberStyles.HexNumber, null, out iMask))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            o_bEnabled = new bool[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+                o_bEnabled[i] = (iMask & (1 << i)) != 0;
+            return true;
+        }
+
+        /// <summary>"$AA5mm" on a serial module: enables the channels whose bits are set.</summary>
+        public bool SetChannelEnabled(bool[] i_bEnabled)
+        {
+            int iMask = 0;
+            for (int i = 0; i < i_bEnabled.Length; i++)
+                if (i_bEnabled[i])
+                    iMask |= 1 << i;
+            string szData;
+            return AsciiCommand(Cmd("$", "5" + iMask.ToString(i_bEnabled.Length > 8 ? "X04" : "X02")), true, out szData);
+        }
+
+        /// <summary>"$AA3" on a serial module: the cold junction temperature, ">+0025.5".</summary>
+        public bool GetCJCValue(out float o_fValue)
+        {
+            o_fValue = 0;
+            string szData;
+            if (!AsciiCommand(Cmd("$", "3"), false, out szData))
+                return false;
+            if (!float.TryParse(szData, NumberStyles.Float, CultureInfo.InvariantCulture, out o_fValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>"$AA1": zero calibration of a serial module; "$AA0": span calibration. The module answers "!AA".</summary>
+        public bool SetZeroCalibration()
+        {
+            string szData;
+            return AsciiCommand(Cmd("$", "1"), true, out szData);
+        }
+
+        public bool SetSpanCalibration()
+        {
+            string szData;
+            return AsciiCommand(Cmd("$", "0"), true, out szData);
+        }
     }
 }
