@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using System.IO;
 using System.Security.Authentication;
 using System.Data;

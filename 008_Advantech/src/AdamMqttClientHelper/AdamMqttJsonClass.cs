@@ -1,4 +1,5 @@
 using Advantech.Adam;
+using Advantech.Cloud.MqttPayload;
 
 using System.Windows.Forms;
 using System.Net.Sockets;

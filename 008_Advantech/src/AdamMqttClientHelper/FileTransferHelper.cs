@@ -1,4 +1,3 @@
-using Advantech.AdamForm;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -65,5 +65,11 @@ namespace Advantech.AdamMqttClientHelper
         /// Configuration export/import WITHOUT CLASS_X_CLOUD_SETTING and CLASS_X_NETWORK_INTERFACE, CLASS_X_NetworkPort
         /// </summary>
         ConfigurationFileWithoutCloudAndNetworkSetting = 0x13, /* FOR CLOUD */
+
+        /// <summary>
+        /// System OTA update (edge hub, Cmd 0). The files give no code for it: 0x14 is the next
+        /// free one.
+        /// </summary>
+        SystemOTA = 0x14,
     }
 }
