@@ -207,28 +207,39 @@ namespace MQTTnet.Extensions.ManagedClient
             {
                 MqttChannel channel = new MqttChannel(m_options.ClientOptions, OnMessageReceivedAsync);
                 bool connected = false;
-                await m_sessionLock.WaitAsync();
                 try
                 {
-                    if (!i_token.IsCancellationRequested)
+                    // Subscribing and enqueueing don't wait for the connect: what they add is
+                    // sent below, under the session lock. Stopping ends a connect under way.
+                    using (i_token.Register(channel.Dispose))
                     {
                         await channel.ConnectAsync();
-                        if (m_topicFilters.Count > 0)
+                    }
+                    await m_sessionLock.WaitAsync();
+                    try
+                    {
+                        if (!i_token.IsCancellationRequested)
                         {
-                            await channel.SubscribeAsync(m_topicFilters.ToArray());
+                            if (m_topicFilters.Count > 0)
+                            {
+                                await channel.SubscribeAsync(m_topicFilters.ToArray());
+                            }
+                            await SendPendingMessagesAsync(channel);
+                            m_channel = channel;
+                            connected = true;
                         }
-                        await SendPendingMessagesAsync(channel);
-                        m_channel = channel;
-                        connected = true;
+                    }
+                    finally
+                    {
+                        m_sessionLock.Release();
                     }
                 }
                 catch (Exception)
                 {
-                    channel.Dispose();
                 }
-                finally
+                if (!connected)
                 {
-                    m_sessionLock.Release();
+                    channel.Dispose();
                 }
 
                 if (connected)
