@@ -48,8 +48,7 @@ namespace Dispatch.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to HTTP://
-        ///HTTPS://.
+        ///   Looks up a localized string similar to A6060DispatchSvc.
         /// </summary>
         public static string _A6060Dispatch {
             get {
@@ -94,9 +93,7 @@ namespace Dispatch.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Net.Tcp://
-        ///Net.Pipe://
-        ///Net.Udp://.
+        ///   Looks up a localized string similar to ASCIIAlarmDispatchSvc.
         /// </summary>
         public static string _ASCIIAlarmDispatch {
             get {
@@ -114,9 +111,7 @@ namespace Dispatch.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Net.Tcp://
-        ///Net.Pipe://
-        ///Net.Udp://.
+        ///   Looks up a localized string similar to ASCIICommandSvc.
         /// </summary>
         public static string _ASCIICommandDispatch {
             get {
@@ -179,7 +174,7 @@ namespace Dispatch.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to IP Address:.
+        ///   Looks up a localized string similar to ipAddress.
         /// </summary>
         public static string _ipAddress {
             get {
