@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace ObnoBex
+namespace Advantech.Graph
 {
     /// <summary>
     /// Draws an external-power plug symbol at fixed pixel positions sized for the 30x15 default

@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace ObnoBex
+namespace Advantech.Graph
 {
     /// <summary>
     /// Draws a row (horizontal) or column (vertical) of bars. The lit count scales with Value
@@ -218,6 +218,43 @@ namespace ObnoBex
             }
         }
         #endregion
+
+        #region LineWidth
+        [Category( "AdamIndicator" )]
+        [Description( "The thickness of one bar, in pixels." )]
+        public int LineWidth
+        {
+            get
+            {
+                return m_LineWidth;
+            }
+            set
+            {
+                // The bar count follows the thickness, so the bitmap is rebuilt.
+                m_LineWidth = value;
+                m_bInitDone = false;
+                Invalidate();
+            }
+        }
+        #endregion
+
+        #region Orientation
+        [Category( "AdamIndicator" )]
+        [Description( "A row of bars (Horizontal) or a column (Vertical)." )]
+        public Orientation Orientation
+        {
+            get
+            {
+                return m_Orientation;
+            }
+            set
+            {
+                m_Orientation = value;
+                m_bInitDone = false;
+                Invalidate();
+            }
+        }
+        #endregion
         #endregion
         #region DrawValue
         /// <summary>
@@ -367,11 +404,12 @@ namespace ObnoBex
 
     /// <summary>
     /// Rectangle gives equal-sized bars. Triangle gives bars that grow from the first bar to the
-    /// last.
+    /// last. Rounded is the name the wait bar's designer code gives the equal-sized bars.
     /// </summary>
     public enum Shape
     {
         Rectangle,
         Triangle,
+        Rounded = Rectangle,
     }
 }

@@ -16,7 +16,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace ObnoBex
+namespace Advantech.Graph
 {
 	/// <summary>
 	/// Summary description for AdvantechLine.
