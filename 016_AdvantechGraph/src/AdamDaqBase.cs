@@ -12,6 +12,10 @@ namespace Advantech.Graph
 	[System.ComponentModel.DesignTimeVisible(false)]
 	public class AdamDaqBase : System.ComponentModel.Component
 	{
+		/// <summary>
+		/// Set while the DAQ loop runs; StopDaq clears it to end the loop.
+		/// </summary>
+		protected bool m_bRunning;
 
 
 		#region public method	
@@ -61,7 +65,7 @@ namespace Advantech.Graph
 		{
 			get
 			{
-				return false;
+				return m_bRunning;
 			}
 		}
 

@@ -10,9 +10,9 @@ namespace Advantech.Graph
 	/// <summary>
 	/// Container component that gives forms a place to hold shared DataScale items in the designer.
 	/// </summary>
-	[Microsoft.CompactFramework.Design.DesktopCompatibleAttribute(true)]
 	public class AdamDataScalePool : System.ComponentModel.Component
 	{
+		private DataScaleCollection m_dataScales = new DataScaleCollection();
 
 		#region protected method
 
@@ -34,7 +34,8 @@ namespace Advantech.Graph
 		{ 
 			// Serialized as Content, so the designer writes the collection's items rather than
 			// assigning a new collection.
-			set { } 
+			get { return m_dataScales; }
+			set { m_dataScales = value; } 
 		}
 
 
@@ -52,17 +53,22 @@ namespace Advantech.Graph
 	[System.ComponentModel.DesignTimeVisible(false)]
 	public class DataSegmentBase : System.ComponentModel.Component
 	{
+		protected int m_iStartAddress;
+		protected int m_iTotalPoint;
+
 		/// <summary>
 		/// Virtual so that each protocol's segment can attach its own category and description.
 		/// </summary>
 		public virtual int StartAddress 
 		{
-			set { } 
+			get { return m_iStartAddress; }
+			set { m_iStartAddress = value; } 
 		}
 	
 		public virtual int TotalPoint 
 		{ 
-			set { }
+			get { return m_iTotalPoint; }
+			set { m_iTotalPoint = value; }
 		}
 
 		protected override void Dispose(bool disposing)
@@ -73,129 +79,4 @@ namespace Advantech.Graph
 	}
 
 	# endregion
-
-	#region AdvantechDataSegCollection class
-
-	[Microsoft.CompactFramework.Design.DesktopCompatibleAttribute(true)]
-	public class AdvantechDataSegCollection : System.Collections.CollectionBase
-	{
-		
-		public AdvantechDataSeg this [int Index] 
-		{
-			set { }
-		}
-	
-		public void Insert(int Index , AdvantechDataSeg value)
-		{
-		}
-
-		public void Remove(AdvantechDataSeg value)
-		{
-		}
-	}
-
-	# endregion
-
-	#region AdvantechDataSeg class
-
-	/// <summary>
-	/// Hidden from the tray; Advantech segments are edited only inside an
-	/// AdvantechDataSegCollection.
-	/// </summary>
-	[Microsoft.CompactFramework.Design.DesktopCompatibleAttribute(true)]
-	[System.ComponentModel.DesignTimeVisible(false)]
-	public class AdvantechDataSeg : DataSegmentBase
-	{
-		public AdvantechDataSeg()
-		{
-		}
-
-		#region public property
-
-		/// <summary>
-		/// The Advantech slave address for querying data.
-		/// </summary>
-		[Category("Advantech Common"),
-		Description("The Advantech slave address for querying data.")]
-		public int SlaveAddress 
-		{ 
-			set { } 
-		}
-
-
-		/// <summary>
-		/// The Advantech data type for querying data.
-		/// </summary>
-		[Category("Advantech Common"),
-		Description("The Advantech data type for querying data.")]
-		public AdvantechDataType AdvantechDataType 
-		{ 
-			set { } 
-		}
-		
-		/// <summary>
-		/// The ADAM4000 module type in the segment.
-		/// </summary>
-		[Category("Advantech ADAM4000"),
-		Description("The ADAM4000 module type in the segment.")]
-		public Adam4000Type Adam4000Type 
-		{ 
-			set { } 
-		}
-		
-		/// <summary>
-		/// The ADAM5000 module type in the segment.
-		/// </summary>
-		[Category("Advantech ADAM5000"),
-		Description("The ADAM5000 module type in the segment.")]
-		public Adam5000Type Adam5000Type 
-		{ 
-			set { } 
-		}
-
-		/// <summary>
-		/// The Advantech device slot index for querying data.
-		/// </summary>
-		[Category("Advantech ADAM5000"),
-		Description("The Advantech device slot index for querying data.")]
-		public int SlotIndex 
-		{ 
-			set { } 
-		}
-		
-		/// <summary>
-		/// The starting  channel for querying data. This only works for ADAM5000 series.
-		/// </summary>
-		[Category("Advantech Common"),
-		Description("The starting  channel for querying data. This only works for ADAM5000 series.")]
-		public override int StartAddress
-		{
-			// Per the description, only the ADAM5000 series honours a starting channel.
-			set { } 
-		}
-		
-		/// <summary>
-		/// The channel total for querying data.
-		/// </summary>
-		[ReadOnly(true),
-		Category("Advantech Common"),
-		Description("The channel total for querying data.")]
-		public override int TotalPoint 
-		{ 
-			set { }
-		}
-
-		#endregion
-
-		#region protected method
-
-		protected override void Dispose(bool disposing)
-		{
-		}
-
-		#endregion
-
-	}
-
-	# endregion 
 }

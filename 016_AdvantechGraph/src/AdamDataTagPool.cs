@@ -12,9 +12,9 @@ namespace Advantech.Graph
 	/// <summary>
 	/// Container component holding the DataTag items that a DAQ component reads and writes.
 	/// </summary>
-	[Microsoft.CompactFramework.Design.DesktopCompatibleAttribute(true)]
 	public class AdamDataTagPool : System.ComponentModel.Component
 	{
+		private DataTagCollection m_dataTags = new DataTagCollection();
 
 		#region protected method
 
@@ -35,43 +35,10 @@ namespace Advantech.Graph
 		public DataTagCollection DataTags 
 		{ 
 			// Content serialization makes the designer emit each tag into the form code.
-			set { } 
+			get { return m_dataTags; }
+			set { m_dataTags = value; } 
 		}
 
-		#endregion
-
-	}
-
-	# endregion
-
-	# region DataTagCollection Class
-
-	[Microsoft.CompactFramework.Design.DesktopCompatibleAttribute(true)]
-	public class DataTagCollection : System.Collections.CollectionBase
-	{
-
-		#region public method
-
-		public void Insert(int Index , DataTag value)
-		{
-		}
-
-		public void Remove(DataTag value)
-		{
-		}
-
-		#endregion
-
-		#region public property
-
-		/// <summary>
-		/// Set-only indexer, used by the designer to place tags by index.
-		/// </summary>
-		public DataTag this [int Index] 
-		{
-			set { }
-		}
-	
 		#endregion
 
 	}

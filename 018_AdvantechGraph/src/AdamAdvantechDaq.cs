@@ -5,7 +5,6 @@ using System.Threading;
 
 using System.Windows.Forms;
 
-using XrossOne;
 using Advantech.Adam;
 
 using Advantech.Protocol;

@@ -393,7 +393,7 @@ namespace Advantech.Graph
 								if(tag.DataSegment.Equals(seg))
 								{
 									// Bool类型
-									if(seg.ModbusDataType==ModbusDataType.FORCE_COIL)
+									if(seg.ModbusDataType==ModbusDataType.CoilStatus)
 									{								
 										bool bData;
 										// 写入数据
@@ -410,7 +410,7 @@ namespace Advantech.Graph
 										}
 									}
 									// Int类型
-									else if(seg.ModbusDataType==ModbusDataType.PRESET_REG)
+									else if(seg.ModbusDataType==ModbusDataType.HoldingRegister)
 									{
 										int iData;
 										// 如果取得数据
@@ -464,21 +464,21 @@ namespace Advantech.Graph
 								int[] iValues=null;
 
 								// 检查数据类型
-								if(seg.ModbusDataType==ModbusDataType.READ_COIL_STATUS)
+								if(seg.ModbusDataType==ModbusDataType.CoilStatus)
 								{
 									// 读出数据
 									bState = 
 										((AdamComComponent)m_commuComp).Modbus(seg.SlaveAddress).ReadCoilStatus(
 										seg.StartAddress,seg.TotalPoint,out bValues);
 								}
-								else if(seg.ModbusDataType==ModbusDataType.READ_INPUT_STATUS)
+								else if(seg.ModbusDataType==ModbusDataType.InputStatus)
 								{
 									// 读出数据
 									bState = 
 										((AdamComComponent)m_commuComp).Modbus(seg.SlaveAddress).ReadInputStatus(
 										seg.StartAddress,seg.TotalPoint,out bValues);
 								}
-								else if(seg.ModbusDataType==ModbusDataType.READ_INPUT_REGS)
+								else if(seg.ModbusDataType==ModbusDataType.InputRegister)
 								{
 									// 读出数据
 									bState = 
@@ -503,8 +503,8 @@ namespace Advantech.Graph
 								if(bState==true)
 								{
 									// 检查数据类型
-									if(seg.ModbusDataType==ModbusDataType.READ_COIL_STATUS || 
-										seg.ModbusDataType==ModbusDataType.READ_INPUT_STATUS)
+									if(seg.ModbusDataType==ModbusDataType.CoilStatus || 
+										seg.ModbusDataType==ModbusDataType.InputStatus)
 									{
 										// 数据赋值
 										AssignData(seg,bValues);
@@ -623,7 +623,7 @@ namespace Advantech.Graph
 								if(tag.DataSegment.Equals(seg))
 								{
 									// Bool类型
-									if(seg.ModbusDataType==ModbusDataType.FORCE_COIL)
+									if(seg.ModbusDataType==ModbusDataType.CoilStatus)
 									{								
 										bool bData;
 										// 写入数据
@@ -645,7 +645,7 @@ namespace Advantech.Graph
 									}
 
 										// Int类型
-									else if(seg.ModbusDataType==ModbusDataType.PRESET_REG)
+									else if(seg.ModbusDataType==ModbusDataType.HoldingRegister)
 									{
 										int iData;
 										// 如果取得数据
@@ -719,21 +719,21 @@ namespace Advantech.Graph
 								int[] iValues=null;
 								
 								// 检查数据类型
-								if(seg.ModbusDataType==ModbusDataType.READ_COIL_STATUS)
+								if(seg.ModbusDataType==ModbusDataType.CoilStatus)
 								{
 									// 读出数据
 									bState = 
 										((AdamSocketComponent)m_commuComp).Modbus(seg.SlaveAddress).ReadCoilStatus(
 										seg.StartAddress,seg.TotalPoint,out bValues);
 								}
-								else if(seg.ModbusDataType==ModbusDataType.READ_INPUT_STATUS)
+								else if(seg.ModbusDataType==ModbusDataType.InputStatus)
 								{
 									// 读出数据
 									bState = 
 										((AdamSocketComponent)m_commuComp).Modbus(seg.SlaveAddress).ReadInputStatus(
 										seg.StartAddress,seg.TotalPoint,out bValues);
 								}
-								else if(seg.ModbusDataType==ModbusDataType.READ_INPUT_REGS)
+								else if(seg.ModbusDataType==ModbusDataType.InputRegister)
 								{
 									// 读出数据
 									bState = 
@@ -758,8 +758,8 @@ namespace Advantech.Graph
 								if(bState==true)
 								{
 									// 检查数据类型
-									if(seg.ModbusDataType==ModbusDataType.READ_COIL_STATUS || 
-										seg.ModbusDataType==ModbusDataType.READ_INPUT_STATUS)
+									if(seg.ModbusDataType==ModbusDataType.CoilStatus || 
+										seg.ModbusDataType==ModbusDataType.InputStatus)
 									{
 										// 数据赋值
 										AssignData(seg,bValues);

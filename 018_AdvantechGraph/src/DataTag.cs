@@ -5,12 +5,6 @@ using Advantech.Adam;
 using Advantech.Graph;
 namespace Advantech.Graph
 {
-	public enum DataMode
-	{
-		DataRead,
-		DataWrite,
-		DataReadWrite
-	} ;
 	/// <summary>
 	/// Summary description for DataTag.
 	/// </summary>

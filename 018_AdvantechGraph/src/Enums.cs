@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using XrossOne;
-using XrossOne.Drawing;
 
 namespace Advantech.Graph
 {
