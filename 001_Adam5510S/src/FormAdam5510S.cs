@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using Advantech.Common;
 using Advantech.Adam;
+using Advantech.Graph;
 
 namespace Adam5510S
 {

@@ -11,7 +11,7 @@ using System.Runtime.InteropServices.ComTypes;
 using System.Globalization;
 using FILETIME = System.Runtime.InteropServices.ComTypes.FILETIME;
 
-namespace Adam5510S
+namespace Advantech.Graph
 {
 	public class Shell32
 	{
