@@ -62,6 +62,21 @@ namespace Advantech.Graph
 			return m_adamCom != null ? m_adamCom.Modbus(i_iAddr) : null;
 		}
 
+		public Advantech.Adam.DigitalInput DigitalInput(int i_iAddr)
+		{
+			return m_adamCom != null ? m_adamCom.DigitalInput(i_iAddr) : null;
+		}
+
+		public Advantech.Adam.DigitalOutput DigitalOutput(int i_iAddr)
+		{
+			return m_adamCom != null ? m_adamCom.DigitalOutput(i_iAddr) : null;
+		}
+
+		public Advantech.Adam.AnalogInput AnalogInput(int i_iAddr)
+		{
+			return m_adamCom != null ? m_adamCom.AnalogInput(i_iAddr) : null;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if(disposing)
