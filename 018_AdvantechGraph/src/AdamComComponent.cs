@@ -77,6 +77,11 @@ namespace Advantech.Graph
 			return m_adamCom != null ? m_adamCom.AnalogInput(i_iAddr) : null;
 		}
 
+		public Advantech.Adam.AnalogOutput AnalogOutput(int i_iAddr)
+		{
+			return m_adamCom != null ? m_adamCom.AnalogOutput(i_iAddr) : null;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if(disposing)
