@@ -1,0 +1,58 @@
+using System;
+using System.Diagnostics;
+using System.Threading;
+using Advantech.Graph;
+using Advantech.Protocol;
+using AdamEthernetModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class GraphDaqTests
+    {
+        private static bool Within(int i_iMs, Func<bool> i_done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!i_done() && watch.ElapsedMilliseconds < i_iMs)
+                Thread.Sleep(20);
+            return i_done();
+        }
+
+        // A Modbus DAQ task on the Ethernet link: a lamp follows a coil of the module, and the
+        // operator's switch is written to another coil.
+        [Fact]
+        public void ModbusDaqReadsAndWritesTheModuleCoils()
+        {
+            var module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--type", "6050", "--coil", "2=1" });
+            module.Start();
+            var daq = new AdamModbusDaq();
+            var thread = new Thread(daq.DaqProc) { IsBackground = true };
+            try
+            {
+                var seg = new ModbusDataSeg { ModbusDataType = ModbusDataType.CoilStatus, StartAddress = 1, TotalPoint = 4, SlaveAddress = 1 };
+                var light = new AdamLight();
+                var sw = new AdamSwitch();
+                var pool = new AdamDataTagPool();
+                pool.DataTags.Add(new DataTag { DataSegment = seg, WinControl = light, StartIndex = 2 });
+                pool.DataTags.Add(new DataTag { DataSegment = seg, WinControl = sw, StartIndex = 4, DataMode = DataMode.DataWrite });
+                daq.AdamCommunication = new AdamSocketComponent { IPAddress = "127.0.0.2" };
+                daq.DataTagPool = pool;
+                daq.ModbusDataSegs.Add(seg);
+                thread.Start();
+
+                Assert.True(Within(3000, () => light.Value));
+                module.Coils[1] = false;
+                Assert.True(Within(3000, () => !light.Value));
+                sw.Value = true;
+                Assert.True(Within(3000, () => module.Coils[3]));
+            }
+            finally
+            {
+                daq.StopDaq();
+                thread.Join(3000);
+                module.Stop();
+            }
+            Assert.False(daq.IsRunning);
+        }
+    }
+}
