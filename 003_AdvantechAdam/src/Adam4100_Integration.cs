@@ -1,8 +1,10 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// Integration time of an ADAM-4100 input as AnalogInput.GetIntegrationCode gives it: 0 for
+    /// 60 Hz mains, 1 for 50 Hz.
+    /// </summary>
     public enum Adam4100_Integration
     {
-        Hz60 = 0,
-        Hz50 = 1,
     }
 }

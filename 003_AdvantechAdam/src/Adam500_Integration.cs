@@ -1,10 +1,15 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// Integration filter of the ADAM-500 inputs. Code 0 samples a group in 10 ms and code 1 in
+    /// 6.25 ms; the ADAM-518 page calls them Filter60Hz and Filter50Hz, the 518E page Hz60 and
+    /// HighSpeed. Code 2 takes 100 ms.
+    /// </summary>
     public enum Adam500_Integration
     {
-        Hz60 = 0,
-        HighSpeed = 1,
-        Filter60Hz = 2,
-        Filter50Hz = 3,
+        Filter60Hz = 0,
+        Filter50Hz = 1,
+        Hz60 = Filter60Hz,
+        HighSpeed = Filter50Hz,
     }
 }
