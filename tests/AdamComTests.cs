@@ -33,6 +33,7 @@ namespace AdamNET.Tests
         {
             m_module.Stop();
             m_socat.Kill();
+            m_socat.WaitForExit();
             Environment.SetEnvironmentVariable("ADAM_COM41", null);
         }
 

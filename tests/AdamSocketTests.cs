@@ -51,13 +51,36 @@ namespace AdamNET.Tests
                 ushort[] usValues;
                 Assert.True(adamUDP.AnalogInput().GetInputRange(0, out usRange));
                 Assert.True(adamModbus.AnalogInput().GetValues(0, 1, out usValues));
+                // +/- 10 V: three quarters of the full scale is 5 V
                 Assert.Equal(0x0143, usRange);
-                Assert.Equal(49152, usValues[0]);
+                Assert.InRange(AnalogInput.GetScaledValue(usRange, usValues[0]), 4.99f, 5.01f);
             }
             finally
             {
                 adamModbus.Disconnect();
                 adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
+        public void SearchFindsTheModule()
+        {
+            EthernetModule module = StartModule();
+            Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", DeviceIP);
+            try
+            {
+                System.Collections.ArrayList adamList;
+                Assert.True(AdamSocket.GetAdamDeviceList("127.0.0.1", 500, out adamList));
+                AdamInformation adamInfo = Assert.Single(adamList.ToArray()) as AdamInformation;
+                Assert.Equal(new byte[] { 127, 0, 0, 2 }, adamInfo.IP);
+                Assert.Equal(new byte[] { 0x60, 0x17 }, adamInfo.DeviceID);
+                Assert.Equal(module.Mac, adamInfo.Mac);
+                Assert.Equal("ADAM6017", adamInfo.DeviceName);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
                 module.Stop();
             }
         }

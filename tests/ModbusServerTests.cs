@@ -110,6 +110,8 @@ namespace AdamNET.Tests
                 byte[] value = { 0xAB, 0xCD };
                 ModbusServerBase.TOOLSetHoldReg(7, 1, ref value);
                 Assert.Equal(0, server.Start(5));
+                // the listener drops what came before it started: let it start first
+                Thread.Sleep(300);
                 try
                 {
                     using (FileStream master = new FileStream(dir + "/b", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))

@@ -191,9 +191,49 @@ namespace AdamEthernetModule
             }
         }
 
-        /// <summary>The reply to a search query datagram; null for a query it does not know.</summary>
+        public string Description = "";
+
+        /// <summary>
+        /// The reply to a search query datagram (magic "UCES", command code in bytes 24-25):
+        /// 0x0010 asks the basic information (device id at 56, IP, mask and gateway at 80, 84,
+        /// 88), 0x0000 the name (status at 56, firmware at 60, name and description lengths at
+        /// 64 and 65, the texts from 66). The reply repeats the header with the code's high bit
+        /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5); null for anything else.
+        /// </summary>
         public byte[] AnswerSearch(byte[] i_byData)
         {
+            if (i_byData.Length < 56 || i_byData[0] != 0x55 || i_byData[1] != 0x43 || i_byData[2] != 0x45 || i_byData[3] != 0x53)
+                return null;
+            int iCode = (i_byData[24] << 8) | i_byData[25];
+            byte[] byReply = new byte[128];
+            Array.Copy(i_byData, byReply, 56);
+            byReply[24] = (byte)(0x80 | (iCode >> 8));
+            byReply[16] = 0;
+            Array.Copy(Mac, 0, byReply, 17, 3);
+            byReply[20] = 0;
+            Array.Copy(Mac, 3, byReply, 21, 3);
+            if (iCode == 0x0010)
+            {
+                // the model number's digits as two hex bytes: "6050" gives 0x60, 0x50
+                string szId = (ModuleName + "0000").Substring(0, 4);
+                byReply[56] = byte.Parse(szId.Substring(0, 2), NumberStyles.HexNumber);
+                byReply[57] = byte.Parse(szId.Substring(2, 2), NumberStyles.HexNumber);
+                Array.Copy(IPAddress.Parse(IP).GetAddressBytes(), 0, byReply, 80, 4);
+                Array.Copy(new byte[] { 255, 0, 0, 0 }, 0, byReply, 84, 4);
+                Array.Copy(IPAddress.Parse(IP).GetAddressBytes(), 0, byReply, 88, 4);
+                return byReply;
+            }
+            if (iCode == 0x0000)
+            {
+                byte[] byName = Encoding.ASCII.GetBytes("ADAM" + ModuleName);
+                byte[] byDescription = Encoding.ASCII.GetBytes(Description);
+                Array.Copy(Encoding.ASCII.GetBytes((Firmware + "    ").Substring(0, 4)), 0, byReply, 60, 4);
+                byReply[64] = (byte)byName.Length;
+                byReply[65] = (byte)byDescription.Length;
+                Array.Copy(byName, 0, byReply, 66, byName.Length);
+                Array.Copy(byDescription, 0, byReply, 66 + byName.Length, byDescription.Length);
+                return byReply;
+            }
             return null;
         }
 
@@ -222,7 +262,7 @@ namespace AdamEthernetModule
         }
 
         /// <summary>
-        /// Arguments: --ip A --type NAME --firmware VER --mac XX:XX:XX:XX:XX:XX --address N
+        /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, and state: --coil N=0|1 (00001 is 1),
         /// --reg N=VALUE (40001 is 1), --range CH=HEX.
         /// </summary>
@@ -238,6 +278,7 @@ namespace AdamEthernetModule
                     case "--ip": module.IP = szValue; break;
                     case "--type": module.ModuleName = szValue; break;
                     case "--firmware": module.Firmware = szValue; break;
+                    case "--description": module.Description = szValue; break;
                     case "--address": module.Address = int.Parse(szValue); break;
                     case "--modbus-port": module.ModbusPort = int.Parse(szValue); break;
                     case "--ascii-port": module.AsciiPort = int.Parse(szValue); break;
