@@ -1,0 +1,100 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using Advantech.IOUserCtl;
+using Microsoft.Win32;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class ClassBasicFcnTests
+    {
+        [Fact]
+        public void RegistrySettingIsWrittenAndReadUnderTheProgramKey()
+        {
+            string key = "SOFTWARE\\Advantech\\Adam.NET Utility Tests";
+            try
+            {
+                string value;
+                Assert.False(ClassBasicFcn.GetRegistryKeyContext(key, "EnableAutomaticCheckUpdate", out value));
+                Assert.True(ClassBasicFcn.SetRegistryKeyContext(key, "EnableAutomaticCheckUpdate", "TRUE"));
+                Assert.True(ClassBasicFcn.GetRegistryKeyContext(key, "EnableAutomaticCheckUpdate", out value));
+                Assert.Equal("TRUE", value);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(key, false);
+            }
+        }
+
+        [Fact]
+        public void ConfigurationDataSetReadsBackAsSaved()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ioUserCtlCfg.xml");
+            DataSet ds = new DataSet("CFG_Adam4017");
+            DataTable dt = new DataTable("AiMask");
+            dt.Columns.Add("Ch0");
+            dt.Rows.Add("True");
+            ds.Tables.Add(dt);
+            ds.Tables.Add(new DataTable("Module"));
+            ClassBasicFcn.SaveXmlDataset(file, ref ds);
+
+            DataSet read;
+            Assert.True(ClassBasicFcn.GetXmlDataset(file, out read));
+            Assert.Equal("CFG_Adam4017", read.DataSetName);
+            Assert.Equal("True", read.Tables["AiMask"].Rows[0]["Ch0"]);
+            Assert.NotNull(read.Tables["Module"]);
+            File.Delete(file);
+
+            Assert.False(ClassBasicFcn.GetXmlDataset(file, out read));
+            Assert.Null(read);
+        }
+
+        [Fact]
+        public void ModuleDescriptionIsFoundInTheProductTable()
+        {
+            DataSet ds = new DataSet();
+            DataTable dt = ds.Tables.Add("APAX-5000");
+            dt.Columns.Add("ModuleType");
+            dt.Columns.Add("Description");
+            dt.Rows.Add("5017", "12-ch AI");
+            dt.Rows.Add("5046", "24-ch DO");
+
+            string desc;
+            int row = -1;
+            Assert.True(ClassBasicFcn.GetTargetRowContext("5046", "APAX-5000", "ModuleType", ref ds, "Description", out desc));
+            Assert.Equal("24-ch DO", desc);
+            Assert.True(ClassBasicFcn.CheckDsTableStringExist("5017", "APAX-5000", "ModuleType", ref ds, ref row));
+            Assert.Equal(0, row);
+            Assert.False(ClassBasicFcn.GetTargetRowContext("5090", "APAX-5000", "ModuleType", ref ds, "Description", out desc));
+            Assert.False(ClassBasicFcn.GetTargetRowContext("5017", "ADAM-6100", "ModuleType", ref ds, "Description", out desc));
+        }
+
+        [Fact]
+        public void FirmwareChecksumLeavesOutItsOwnTrailer()
+        {
+            byte[] image = { 0x10, 0xF0, 0xFF, 0x01, 0xAA, 0xBB, 0xCC, 0xDD };
+            byte[] sum;
+            ClassBasicFcn.GetChecksum(image, out sum);
+            Assert.Equal(new byte[] { 0x00, 0x00, 0x02, 0x00 }, sum);
+        }
+
+        [Fact]
+        public void ValuesWithADotParseInAnyCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(2.5f, ClassBasicFcn.ConvertUSSingle("2.5"));
+                Assert.Throws<FormatException>(() => ClassBasicFcn.ConvertUSSingle("2,5x"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+}
