@@ -3,6 +3,8 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Drawing;
+using System.Windows.Forms;
 using Advantech.IOUserCtl;
 using Microsoft.Win32;
 using Xunit;
@@ -94,6 +96,52 @@ namespace AdamNET.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+
+    public class TreeListViewTests
+    {
+        [Fact]
+        public void ChannelTreeOpensAGroupAndReportsTheSelectedRow()
+        {
+            using (Form page = new Form())
+            {
+                TreeListViewEx tree = new TreeListViewEx();
+                tree.Dock = DockStyle.Fill;
+                page.Controls.Add(tree);
+                tree.Columns.AddRange(new TreeListColumn[] { new TreeListColumn("name", "Name") { Width = 120 }, new TreeListColumn("value", "Value") });
+                tree.BeginUpdate();
+                Advantech.IOUserCtl.Node ch0 = new Advantech.IOUserCtl.Node(new object[] { "Ch0", "1", null, null });
+                tree.Nodes.Add(ch0);
+                ch0.Nodes.Add(new Advantech.IOUserCtl.Node(new object[] { "Type", null }));
+                ch0.Nodes.Add(new Advantech.IOUserCtl.Node(new object[] { "Value", null }));
+                tree.Nodes.Add(new Advantech.IOUserCtl.Node(new object[] { "Ch1", null }));
+                tree.EndUpdate();
+                page.Show();
+
+                Advantech.IOUserCtl.Node expanding = null;
+                tree.NotifyBeforeExpand += (node, isExpanding) => { if (isExpanding) expanding = node; };
+                object selected = null;
+                tree.AfterSelect += (sender, e) => selected = sender;
+
+                int row = tree.RowHeight;
+                Assert.Same(tree.Nodes[1], tree.GetNodeAt(new Point(5, row * 2 + 2)));
+                ch0.Expand();
+                Assert.Same(ch0, expanding);
+                Assert.Same(ch0.Nodes[1], tree.GetNodeAt(new Point(5, row * 3 + 2)));
+                Assert.Equal(1, ch0.Nodes[1].NodeIndex);
+
+                ch0.Nodes[1].SetDataByIdx(1, "True");
+                Assert.Equal("True", ch0.Nodes[1][1]);
+                tree.FocusedNode = ch0.Nodes[1];
+                Assert.Same(ch0.Nodes[1], selected);
+
+                using (Bitmap bmp = new Bitmap(tree.Width, tree.Height))
+                {
+                    tree.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                    Assert.NotEqual(bmp.GetPixel(0, 0), bmp.GetPixel(bmp.Width / 2, bmp.Height - 2));
+                }
             }
         }
     }
