@@ -145,4 +145,24 @@ namespace AdamNET.Tests
             }
         }
     }
+
+    public class FormWaveScanTests
+    {
+        [Fact]
+        public void WaveScanPageTakesChannelValuesFromItsModulePage()
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            bool[] enabled = { true, true };
+            float[] high = { 10f, 20f }, low = { 0f, 0f };
+            string[] unit = { "V", "mA" };
+            using (FormWaveScan scan = new FormWaveScan("Adam4017", ref timer, ref enabled, 2, ref high, ref low, ref unit, 500))
+            {
+                scan.Show();
+                scan.RefreshWaveScanGraph(new double[] { 5.0, 4.0 });
+                scan.RefreshWaveScanGraph(new double[] { 6.0, 4.5 });
+                Assert.Equal("2", scan.Controls.Find("txtHistory", true)[0].Text);
+                Assert.Contains("Mb(free)", scan.Controls.Find("labelResidual", true)[0].Text);
+            }
+        }
+    }
 }

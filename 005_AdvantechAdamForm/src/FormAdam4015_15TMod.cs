@@ -82,7 +82,7 @@ namespace Advantech.AdamForm
 
         private System.Windows.Forms.Button btnWaveScan;
         private System.Windows.Forms.CheckBox cbRangeFollowCH0;
-        private FormWaveScan frmWaveScan;
+        private Advantech.IOUserCtl.FormWaveScan frmWaveScan;
 
         public FormAdam4015_15TMod(ref System.Windows.Forms.StatusStrip statusBarMain,
                                      ref System.Windows.Forms.TreeView tree,
@@ -1680,7 +1680,7 @@ namespace Advantech.AdamForm
 
             // The chart receives the timer and the enable array by reference and may change the
             // interval. The interval is restored after the modal dialog closes.
-            frmWaveScan = new FormWaveScan(m_Adam4000Type.ToString(), ref this.timer1, ref this.m_bEnable, this.m_iChTotal, ref fUpper, ref fLower, ref szUnit, this.m_iInterval);
+            frmWaveScan = new Advantech.IOUserCtl.FormWaveScan(m_Adam4000Type.ToString(), ref this.timer1, ref this.m_bEnable, this.m_iChTotal, ref fUpper, ref fLower, ref szUnit, this.m_iInterval);
             frmWaveScan.ShowDialog();
             frmWaveScan.Dispose();
             frmWaveScan = null;

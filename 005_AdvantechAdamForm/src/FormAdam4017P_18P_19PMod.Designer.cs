@@ -491,6 +491,6 @@ namespace Advantech.AdamForm
         private System.Windows.Forms.CheckBox cbRangeFollowCH0;
         private System.Windows.Forms.Button btnWaveScan;
         private System.Windows.Forms.ColumnHeader columnHeader3;
-        private FormWaveScan frmWaveScan;
+        private Advantech.IOUserCtl.FormWaveScan frmWaveScan;
     }
 }

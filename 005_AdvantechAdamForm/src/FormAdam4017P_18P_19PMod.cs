@@ -613,7 +613,7 @@ namespace Advantech.AdamForm
             // The chart shares this form's timer, enable flags and per-channel range limits by
             // reference; high, low and unit are taken from m_byRange as it stands now, so ranges
             // changed afterwards are not reflected until the chart is reopened.
-            frmWaveScan = new FormWaveScan(this.m_Adam4000Type.ToString(), ref timer1, ref m_bEnable,
+            frmWaveScan = new Advantech.IOUserCtl.FormWaveScan(this.m_Adam4000Type.ToString(), ref timer1, ref m_bEnable,
                 m_iChTotal, ref fHigh, ref fLow, ref sUnit, this.m_iInterval);
             // ShowDialog blocks until the chart closes, so frmWaveScan is non-null only while it
             // is open; RefreshAIValues feeds the chart only in that window.

@@ -141,7 +141,7 @@ namespace Advantech.AdamForm {
         private int m_iFailCount;
         private int m_iScanCount;
         private float[] m_dVals;
-        private FormWaveScan frmWaveScan;
+        private Advantech.IOUserCtl.FormWaveScan frmWaveScan;
 
         public PID_Loop m_loopBase;
         public float[] m_pv1LblHigh;
@@ -2550,7 +2550,7 @@ namespace Advantech.AdamForm {
 
             // The dialog receives the timer by ref, so the interval is set back to m_iInterval
             // once it closes.
-            frmWaveScan = new FormWaveScan(m_Adam4000Type.ToString(), ref timer1, ref m_bAiEnable, m_iAiTotal,
+            frmWaveScan = new Advantech.IOUserCtl.FormWaveScan(m_Adam4000Type.ToString(), ref timer1, ref m_bAiEnable, m_iAiTotal,
             ref fLow, ref fHigh, ref strUnit, m_iInterval);
             frmWaveScan.ShowDialog();
             frmWaveScan.Dispose();

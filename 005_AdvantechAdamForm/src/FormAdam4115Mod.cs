@@ -64,7 +64,7 @@ namespace Advantech.AdamForm
         private System.Windows.Forms.CheckBox cbRangeFollowCH0;
         private System.Windows.Forms.Button btnWaveScan;
         private ColumnHeader columnHeader3;
-        FormWaveScan frmWaveScan = null;
+        Advantech.IOUserCtl.FormWaveScan frmWaveScan = null;
 
 		public FormAdam4115Mod(ref StatusStrip statusBarMain, ref TreeView tree, ref AdamCom adamCom, int i_iAddr, Adam4000Type i_Adam4000Type, int i_iBaud, int i_iInterval)
 		{
@@ -1041,7 +1041,7 @@ namespace Advantech.AdamForm
 			// The timer goes to the trend window by reference, so its interval is restored
 			// afterwards. The limits and units come from cached m_byRange, so the ranges must
 			// already have been read.
-			frmWaveScan = new FormWaveScan(m_Adam4000Type.ToString(), ref timer1, ref m_bEnable, m_iChTotal, ref max, ref min, ref unitName, m_iInterval);
+			frmWaveScan = new Advantech.IOUserCtl.FormWaveScan(m_Adam4000Type.ToString(), ref timer1, ref m_bEnable, m_iChTotal, ref max, ref min, ref unitName, m_iInterval);
 			frmWaveScan.ShowDialog();
 			// A form shown with ShowDialog is not disposed when it closes. Clearing the field
 			// stops RefreshAIValues from feeding it.

@@ -79,7 +79,7 @@ namespace Advantech.AdamForm
         private const int ModbusAddr4XChannelEnabled = 241;
         private const int ModbusAddr4XEnterBootMode = 2001;
         private Button btnFWUpdate;
-        private FormWaveScan frmWaveScan;
+        private Advantech.IOUserCtl.FormWaveScan frmWaveScan;
 
         /// <summary>
         /// Constructor.
@@ -1160,7 +1160,7 @@ namespace Advantech.AdamForm
             }
             // The dialog gets timer1 and the m_bEnable array itself, so later enable changes are
             // visible to it.
-            frmWaveScan = new FormWaveScan(this.m_Adam500Type.ToString(), ref this.timer1, ref m_bEnable, m_iChTotal, 
+            frmWaveScan = new Advantech.IOUserCtl.FormWaveScan(this.m_Adam500Type.ToString(), ref this.timer1, ref m_bEnable, m_iChTotal, 
                 ref fVmax, ref fVmin, ref strUnit, this.m_iInterval);
             // While the dialog is open, frmWaveScan is non-null, so any poll that runs passes its
             // values to the graph.
