@@ -1025,7 +1025,7 @@ namespace AdamNET
                             #region Wait for slot information refresh finish
                             // A modal wait of 1500 ms gives the device time to finish refreshing
                             // its slot data before it is read.
-                            Advantech.IOUserCtl.FormWait _frmWait = new Advantech.IOUserCtl.FormWait("Waiting", "Waiting refresh IO modules information", 1500);
+                            Advantech.AdamForm.FormWait _frmWait = new Advantech.AdamForm.FormWait("Waiting", "Waiting refresh IO modules information", 1500);
                             _frmWait.ShowDialog();
                             _frmWait.Dispose();
                             #endregion

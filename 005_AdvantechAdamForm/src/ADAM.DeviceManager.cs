@@ -154,7 +154,12 @@ namespace Advantech.AdamForm
         Finished = 0,
         Timeout,
         Failed,
-        InProgress
+        InProgress,
+        // The names the EtherCAT pages' status checks give.
+        Ok = Finished,
+        Done = Finished,
+        Waiting = InProgress,
+        NotFinished = InProgress
     }
 
     /// <summary>
@@ -335,7 +340,7 @@ namespace Advantech.AdamForm
     /// <summary>
     /// Use this type to descript http request process status.
     /// </summary>
-    public enum TaskWaitingStatus { Finished = 0, Timeout, Failed, NoResponse, StopWaiting };
+    public enum TaskWaitingStatus { Finished = 0, Timeout, Failed, NoResponse, StopWaiting, Success = Finished, WaitingTimeout = Timeout };
 
     /// <summary>
     /// View contract for the DIO setting tab. Each Apply event is raised when the user commits that

@@ -19,6 +19,9 @@ namespace Advantech.AdamForm
 		private System.Windows.Forms.Timer timer1;
 		private int m_iTime;
 		private int m_iMilliSec;
+		private bool m_bTimed = true;
+		private bool m_bInfinite;
+		private volatile bool m_bStopFlag;
 
 		private System.Data.DataTable m_dsTable;
 		private System.Windows.Forms.TreeView m_TreeView;
@@ -55,9 +58,49 @@ namespace Advantech.AdamForm
 			m_bFinish = false;
 		}
 
+    /// <summary>
+    /// Timed like FormWait(int), with its own title and message.
+    /// </summary>
+    public FormWait( string i_szTitle, string i_szMessage, int i_iMilliSec ) : this( i_iMilliSec )
+    {
+      this.Text = i_szTitle;
+      this.label1.Text = i_szMessage;
+    }
+
+    /// <summary>
+    /// With i_bTimed false the bar shows what SetProgressBarValue gives, and the form stays until
+    /// its owner closes it.
+    /// </summary>
+    public FormWait( bool i_bTimed ) : this( 0 )
+    {
+      m_bTimed = i_bTimed;
+    }
+
+    /// <summary>
+    /// With i_bInfinite the wait lasts until StopFlag is set.
+    /// </summary>
+    public FormWait( string i_szTitle, string i_szMessage, bool i_bInfinite ) : this( i_szTitle, i_szMessage, 0 )
+    {
+      m_bInfinite = i_bInfinite;
+    }
+
+    /// <summary>
+    /// Set (from any thread) to end the wait at the next tick.
+    /// </summary>
+    public bool StopFlag
+    {
+      get { return m_bStopFlag; }
+      set { m_bStopFlag = value; }
+    }
+
     public void SetTitle( string title )
     {
       this.Text = title;
+    }
+
+    public void SetProgressBarValue( int i_iPercent )
+    {
+      progressBar1.Value = Math.Max( progressBar1.Minimum, Math.Min( progressBar1.Maximum, i_iPercent ) );
     }
     
     /// <summary>
@@ -124,7 +167,7 @@ namespace Advantech.AdamForm
 
 		private void FormWait_Load(object sender, System.EventArgs e)
 		{
-			timer1.Enabled = true;
+			timer1.Enabled = m_bTimed;
 		}
 
 		private void timer1_Tick(object sender, System.EventArgs e)
@@ -133,7 +176,18 @@ namespace Advantech.AdamForm
 			// percent, so the delay must be above zero.
 			if( !m_bDoDiagnose )
 			{
+				if( m_bStopFlag )
+				{
+					timer1.Enabled = false ;
+					Close() ;
+					return ;
+				}
 				m_iTime += timer1.Interval ;
+				if( m_bInfinite )
+				{
+					progressBar1.Value = ( m_iTime / timer1.Interval ) % 100 ;
+					return ;
+				}
 
 				if( m_iTime >= m_iMilliSec )
 				{

@@ -458,7 +458,7 @@ namespace Advantech.ApaxForm
 				{
 					// Waits a fixed 3000 ms after the command is accepted before reporting "done".
 					// The module is not asked whether calibration has actually finished.
-					FormWait formWait = new FormWait("Waiting for calibration...", "Waiting...", 3000);
+					Advantech.AdamForm.FormWait formWait = new Advantech.AdamForm.FormWait("Waiting for calibration...", "Waiting...", 3000);
 					formWait.ShowDialog();
 					formWait.Dispose();
 
@@ -650,7 +650,7 @@ namespace Advantech.ApaxForm
 					{
 						threadFormWait.SetStopFlag(true);
 
-						FormWait formWait = new FormWait("Calibrating...", "Please wait...", 25000);
+						Advantech.AdamForm.FormWait formWait = new Advantech.AdamForm.FormWait("Calibrating...", "Please wait...", 25000);
 						formWait.ShowDialog();
 						formWait.Dispose();
 
@@ -692,7 +692,7 @@ namespace Advantech.ApaxForm
 								// depends on that read succeeding.
 								if (adamSocket.Configuration().SYS_SetCmdWriteRead(m_idxID, 100, 0, 0, 0, 0, 0))
 								{
-									FormWait formWait = new FormWait("Waiting for calibration...", "Waiting...", 30000);
+									Advantech.AdamForm.FormWait formWait = new Advantech.AdamForm.FormWait("Waiting for calibration...", "Waiting...", 30000);
 									formWait.ShowDialog();
 									formWait.Dispose();
 

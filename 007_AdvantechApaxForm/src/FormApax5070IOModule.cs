@@ -738,7 +738,7 @@ namespace Advantech.ApaxForm
                         m_adamSocket.Disconnect();
                         if (m_aConf.GetModuleName() == "5017")
                         {
-                            FormWait formWait = new FormWait(9000);
+                            Advantech.AdamForm.FormWait formWait = new Advantech.AdamForm.FormWait(9000);
                             formWait.ShowDialog();
                             formWait.Dispose();
                         }

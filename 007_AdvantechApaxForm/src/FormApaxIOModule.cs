@@ -382,7 +382,7 @@ namespace Advantech.ApaxForm
                     m_adamCtl.CloseDevice();
                     if (m_aConf.GetModuleName() == "5017")
                     {
-                        Advantech.IOUserCtl.FormWait frmWait = new Advantech.IOUserCtl.FormWait(9000);
+                        Advantech.AdamForm.FormWait frmWait = new Advantech.AdamForm.FormWait(9000);
                         frmWait.ShowDialog();
                         frmWait.Dispose();
                     }

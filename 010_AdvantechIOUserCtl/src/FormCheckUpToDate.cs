@@ -99,7 +99,7 @@ namespace Advantech.IOUserCtl
 		private ToggleUiCtrlEnableSafe callBackToggleUiCtrlEnableSafe;
 		ClassAutomaticUpdateChecker.CommonRevisionInfo mCommonRevisionInfo = null;
 		Type mEntityType;
-		FormWait mFrmWait;
+		Advantech.AdamForm.FormWait mFrmWait;
 		int mDownloadCount = 0;
 
 		public FormCheckUpToDate()
@@ -163,6 +163,13 @@ namespace Advantech.IOUserCtl
 		}
 	    string GetUpdateProfileUrl(string prefix)
 	    {
+	      // The ADAM_UPDATE_SERVER setting ("http://host:port") stands in for the server the
+	      // address names, e.g. a stand-in update server on this machine.
+	      string szServer = Environment.GetEnvironmentVariable("ADAM_UPDATE_SERVER");
+	      if (!String.IsNullOrEmpty(szServer))
+	      {
+	        prefix = szServer.TrimEnd('/') + new Uri(prefix).PathAndQuery;
+	      }
 	      using (var rng = new RNGCryptoServiceProvider())
 	      {
 	        // Buffer storage.
@@ -397,7 +404,7 @@ namespace Advantech.IOUserCtl
             if (!File.Exists(savePath)) Directory.CreateDirectory(savePath);
 			try
 			{
-				mFrmWait = new FormWait(false);
+				mFrmWait = new Advantech.AdamForm.FormWait(false);
 				mFrmWait.SetTitle("Download...");
 
 				using (WebClientEx wc = new WebClientEx(60 * 1000))
