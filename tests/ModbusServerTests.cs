@@ -103,13 +103,15 @@ namespace AdamNET.Tests
                 "pty,raw,echo=0,link=" + dir + "/a pty,raw,echo=0,link=" + dir + "/b") { UseShellExecute = false });
             try
             {
-                for (int i = 0; i < 50 && !File.Exists(dir + "/b"); i++)
+                for (int i = 0; i < 50 && !(File.Exists(dir + "/a") && File.Exists(dir + "/b")); i++)
                     Thread.Sleep(100);
                 Environment.SetEnvironmentVariable("ADAM_COM97", dir + "/a");
                 ModbusRTUServer server = new ModbusRTUServer(97);
                 byte[] value = { 0xAB, 0xCD };
                 ModbusServerBase.TOOLSetHoldReg(7, 1, ref value);
                 Assert.Equal(0, server.Start(5));
+                // the listener purges what came before it started
+                Thread.Sleep(300);
                 try
                 {
                     using (FileStream master = new FileStream(dir + "/b", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
