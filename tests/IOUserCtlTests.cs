@@ -165,4 +165,33 @@ namespace AdamNET.Tests
             }
         }
     }
+
+    public class FormSafetySettingTests
+    {
+        private static void Apply(Form form)
+        {
+            form.Show();
+            ((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
+        }
+
+        [Fact]
+        public void DoModuleHandsOverCheckedChannelsAndAoModuleItsValues()
+        {
+            string[] texts = null;
+            bool[] states = null;
+            using (FormSafetySetting doForm = new FormSafetySetting(3, 2, null, null, new[] { false, true, false }))
+            {
+                doForm.ApplySafetyValueClick += (sz, b) => { texts = sz; states = b; };
+                Apply(doForm);
+                Assert.Equal(new[] { false, true, false }, states);
+            }
+            using (FormSafetySetting aoForm = new FormSafetySetting(2, 4, new[] { 1.5f, -2f }, new[] { "0~10 V", "+/-10 V" }, new bool[2], 100))
+            {
+                aoForm.ApplySafetyValueClick += (sz, b) => { texts = sz; states = b; };
+                Apply(aoForm);
+                Assert.Equal(new[] { "1.500", "-2.000" }, texts);
+                Assert.Equal(new[] { false, false }, states);
+            }
+        }
+    }
 }
