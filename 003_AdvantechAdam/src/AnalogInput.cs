@@ -106,16 +106,16 @@ namespace Advantech.Adam
         #endregion
 
         #region range total, code and index
-        public static int GetRangeTotal(Adam4000Type i_type) { return GetRanges(i_type).Length; }
-        public static int GetRangeTotal(Adam5000Type i_type) { return GetRanges(i_type).Length; }
-        public static int GetRangeTotal(Adam6000Type i_type) { return GetRanges(i_type).Length; }
-        public static int GetRangeTotal(Adam500Type i_type) { return GetRanges(i_type).Length; }
+        public static byte GetRangeTotal(Adam4000Type i_type) { return (byte)GetRanges(i_type).Length; }
+        public static byte GetRangeTotal(Adam5000Type i_type) { return (byte)GetRanges(i_type).Length; }
+        public static byte GetRangeTotal(Adam6000Type i_type) { return (byte)GetRanges(i_type).Length; }
+        public static byte GetRangeTotal(Adam500Type i_type) { return (byte)GetRanges(i_type).Length; }
 
         /// <summary>
         /// The ranges the configuration page of an ADAM-4100 (and 4000 "+" modules) lists: the
         /// module's ranges without the 0~20 mA and T/C N extensions.
         /// </summary>
-        public static int GetRangeTotalEx(Adam4000Type i_type)
+        public static byte GetRangeTotalEx(Adam4000Type i_type)
         {
             int iTotal = 0;
             foreach (byte byCode in GetRanges(i_type))
@@ -123,11 +123,11 @@ namespace Advantech.Adam
                 if (byCode != 0x15 && byCode != 0x18)
                     iTotal++;
             }
-            return iTotal;
+            return (byte)iTotal;
         }
 
         /// <summary>The ranges of the module without the T/C N extension.</summary>
-        public static int GetRangeTotalEx2(Adam4000Type i_type)
+        public static byte GetRangeTotalEx2(Adam4000Type i_type)
         {
             int iTotal = 0;
             foreach (byte byCode in GetRanges(i_type))
@@ -135,7 +135,7 @@ namespace Advantech.Adam
                 if (byCode != 0x18)
                     iTotal++;
             }
-            return iTotal;
+            return (byte)iTotal;
         }
 
         private static byte CodeAt(byte[] i_byRanges, int i_iIndex)
@@ -275,8 +275,8 @@ namespace Advantech.Adam
             return (i_type == Adam4000Type.Adam4013 || i_type == Adam4000Type.Adam4015) ? m_byFormatsOhm : m_byFormats;
         }
 
-        public static int GetDataFormatTotal(Adam4000Type i_type) { return Formats(i_type).Length; }
-        public static int GetDataFormatTotal(Adam500Type i_type) { return m_byFormats.Length; }
+        public static byte GetDataFormatTotal(Adam4000Type i_type) { return (byte)Formats(i_type).Length; }
+        public static byte GetDataFormatTotal(Adam500Type i_type) { return (byte)m_byFormats.Length; }
         public static byte GetDataFormatCode(Adam4000Type i_type, int i_iIndex) { return CodeAt(Formats(i_type), i_iIndex); }
         public static byte GetDataFormatCode(Adam500Type i_type, int i_iIndex) { return CodeAt(m_byFormats, i_iIndex); }
         public static int GetDataFormatIndex(Adam4000Type i_type, byte i_byCode) { return IndexOf(Formats(i_type), i_byCode); }
@@ -307,7 +307,7 @@ namespace Advantech.Adam
             }
         }
 
-        public static int GetIntegrationTotal(AdamType i_type) { return Integrations(i_type).Length; }
+        public static byte GetIntegrationTotal(AdamType i_type) { return (byte)Integrations(i_type).Length; }
         public static byte GetIntegrationCode(AdamType i_type, int i_iIndex) { return CodeAt(Integrations(i_type), i_iIndex); }
         public static int GetIntegrationIndex(AdamType i_type, byte i_byCode) { return IndexOf(Integrations(i_type), i_byCode); }
 

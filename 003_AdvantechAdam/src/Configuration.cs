@@ -14,7 +14,7 @@ namespace Advantech.Adam
         private static readonly byte[] m_byBaudCodes = { 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0A };
         private static readonly int[] m_iBaudrates = { 1200, 2400, 4800, 9600, 19200, 38400, 57600, 115200 };
 
-        public static int GetBaudrateTotal() { return m_byBaudCodes.Length; }
+        public static byte GetBaudrateTotal() { return (byte)m_byBaudCodes.Length; }
 
         /// <summary>The code of the i_iIndex-th baud rate; 0x06 (9600 bps) past the list.</summary>
         public static byte GetBaudrateCode(int i_iIndex)
