@@ -49,6 +49,7 @@ namespace Advantech.WISE.VCOM
             Null = -1,
             ADXL346 = 0,
             ISM330DLC = 1,
+            ISM330DHCX = 2,
         }
 
         /* For 2410 Support FCS Start */
