@@ -74,7 +74,7 @@ namespace ValvaVia
             List<EipInfo> eipInfos = new List<EipInfo>();
             ecatSys.GetGeneralModule(subDeviceId, out module);
 
-            int[] subDeviceList = ecatSys.GetSubDeviceList();
+            ecatSys.GetSubDeviceList();
             FunctionBitMap functionMap = ecatSys.GetFunctionBitMap(subDeviceId);
             uint bitSize = 0;
             // Size in bits from the module's PDO byte size, e.g. 6 bytes give 48 bits. It stays 0

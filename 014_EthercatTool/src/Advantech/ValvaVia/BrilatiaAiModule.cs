@@ -93,7 +93,7 @@ namespace Advantech.ValvaVia
             int tabelSize = ECatModule.valueRangeTable.Length;
             for (int i = 0; i < tabelSize; i++)
             {
-                if (ECatModule.valueRangeTable[i].iGainCode == rangeId)
+                if ((int)ECatModule.valueRangeTable[i].iGainCode == rangeId)
                 {
                     valueRangeInfo = ECatModule.valueRangeTable[i];
                     return true;
@@ -370,7 +370,7 @@ namespace Advantech.ValvaVia
             {
                 // There is no break, so the last matching table row wins. With no match the range
                 // stays at its defaults.
-                if (ECatModule.valueRangeTable[i].iGainCode == ChannelRange)
+                if ((int)ECatModule.valueRangeTable[i].iGainCode == ChannelRange)
                 {
                     currentRange = ECatModule.valueRangeTable[i]; 
                 }

@@ -37,7 +37,7 @@ namespace Advantech.ValvaVia
             m_channelTransferInfo = new AoChannelTransferInfo[channelCount];
             // Transfer info is only loaded while the module is Operational. Otherwise every entry
             // keeps its default value until SetRange refreshes that channel.
-            if (m_ecatModule.GetDeviceInfo().CurrentState == ECatState.Operational)
+            if ((BrilatiaModuleState)m_ecatModule.GetDeviceInfo().CurrentState == BrilatiaModuleState.Op)
             {
                 for (int ch = 0; ch < channelCount; ch++)
                 {

@@ -1,6 +1,5 @@
 using Advantech.ValvaVia;
 
-using Advantech.ValvaVia.Extension;
 
 namespace Advantech.ValvaVia
 {

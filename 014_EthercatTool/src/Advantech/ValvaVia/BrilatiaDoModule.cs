@@ -1,5 +1,4 @@
 using Advantech.ValvaVia;
-using Advantech.ValvaVia.Extension;
 using System;
 
 namespace Advantech.ValvaVia

@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
 using System.Diagnostics;
+using EthercatTool.EtherCAT.ESI;
 
 namespace EthercatTool.EtherCAT.ENI;
 

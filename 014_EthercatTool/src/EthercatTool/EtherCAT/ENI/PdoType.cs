@@ -4,7 +4,8 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Diagnostics;
 
-namespace EthercatTool.EtherCAT.ENI;
+// The PDO type is shared by the ESI and ENI schemas: one class serves both.
+namespace EthercatTool.EtherCAT.ESI;
 
 [GeneratedCode("xsd", "4.6.1055.0")]
 [Serializable]

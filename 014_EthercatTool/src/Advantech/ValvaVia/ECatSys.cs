@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using Advantech.Adam;
+using EthercatTool.EtherCAT.ESI;
+
+namespace Advantech.ValvaVia
+{
+    /// <summary>
+    /// An EtherCAT coupler and the sub-devices behind it: the coupler connection, the ESI files the
+    /// sub-devices are described by, and one ECatModule per sub-device in bus order.
+    /// </summary>
+    public class ECatSys
+    {
+        public const string productNameOfBrilatia5070 = "BRILATIA-5070";
+        public const string productNameOfBrilatia5072 = "BRILATIA-5072";
+        public const string productNameOfBrilatia5074 = "BRILATIA-5074";
+        public const string productNameOfBrilatia5001 = "BRILATIA-5001";
+        public const string productNameOfBrilatia5051 = "BRILATIA-5051";
+        public const string productNameOfBrilatia5052 = "BRILATIA-5052";
+        public const string productNameOfBrilatia5056 = "BRILATIA-5056";
+        public const string productNameOfBrilatia5056SO = "BRILATIA-5056SO";
+        public const string productNameOfBrilatia5057 = "BRILATIA-5057";
+        public const string productNameOfBrilatia5057SO = "BRILATIA-5057SO";
+        public const string productNameOfBrilatia5060 = "BRILATIA-5060";
+        // Group ids: the lead coupler's group, the reserved id and the id of an unset group.
+        public const int GroupIdOfLeadCoupler = 1;
+        public const int ReservedGroupId = 0;
+        public const int InvalidGroupId = -1;
+        // The sub-device id that addresses the coupler's own (local) I/O.
+        public const int SLAVEID_LOCALIO = -1;
+
+        private AdamType m_adamType;
+        private AdamSocket m_adamUDP;
+        private string m_szIP = "";
+        private readonly List<string> m_esiFolders = new List<string>();
+        private readonly List<EtherCATInfo> m_esiList = new List<EtherCATInfo>();
+        private readonly List<ECatModule> m_ecatModules = new List<ECatModule>();
+        private readonly List<GroupInfo> m_groupInfoList = new List<GroupInfo>();
+
+        public ECatSys(AdamType i_adamType)
+        {
+            m_adamType = i_adamType;
+        }
+
+        public string IpAddress
+        {
+            get { return m_szIP; }
+        }
+
+        /// <summary>
+        /// Whether the coupler lets the output PDO of a sub-device be switched off.
+        /// </summary>
+        public bool IsSupportDisableOutputPdo { get; private set; }
+
+        /// <summary>
+        /// Adds the ESI files of i_szFolder (*.xml) to the descriptions the sub-devices are looked
+        /// up in. A file that is no ESI file is skipped.
+        /// </summary>
+        public void AppendEsiFolder(string i_szFolder)
+        {
+            if (!Directory.Exists(i_szFolder) || m_esiFolders.Contains(i_szFolder))
+                return;
+            m_esiFolders.Add(i_szFolder);
+            foreach (string file in Directory.GetFiles(i_szFolder, "*.xml"))
+            {
+                EtherCATInfo esi = EsiUtilities.LoadEsi(file);
+                if (esi != null && esi.Descriptions != null && esi.Descriptions.Devices != null)
+                    m_esiList.Add(esi);
+            }
+        }
+
+        public bool Connect(string i_szIP, int i_iTimeout)
+        {
+            m_szIP = i_szIP;
+            m_adamUDP = new AdamSocket(m_adamType);
+            m_adamUDP.SetTimeout(i_iTimeout, i_iTimeout, i_iTimeout);
+            return m_adamUDP.Connect(i_szIP, ProtocolType.Udp, AdamSocket.AsciiUdpPort);
+        }
+
+        public void Disconnect()
+        {
+            if (m_adamUDP != null)
+                m_adamUDP.Disconnect();
+        }
+
+        /// <summary>
+        /// Reads the topology counts from the coupler ("$01GTS").
+        /// </summary>
+        public bool GetTopologyStatus(ref TopologyStatus status)
+        {
+            string strRecv;
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction("$01GTS\r", out strRecv) || strRecv.IndexOf('!') == -1)
+                return false;
+            int hexLength = System.Runtime.InteropServices.Marshal.SizeOf(typeof(TopologyStatus)) * 2;
+            if (strRecv.Length < 4 + hexLength)
+                return false;
+            try
+            {
+                status.TotalSlaveCount = Convert.ToUInt32(strRecv.Substring(3, 8), 16);
+                status.Ring0SlaveCcount = Convert.ToUInt32(strRecv.Substring(11, 8), 16);
+                status.Ring1SlaveCcount = Convert.ToUInt32(strRecv.Substring(19, 8), 16);
+                status.ScanBusy = Convert.ToByte(strRecv.Substring(27, 2), 16);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public int GetSubDeviceCount()
+        {
+            return m_ecatModules.Count;
+        }
+
+        public ECatModule GetEcatModule(int i_iSubDeviceId)
+        {
+            if (i_iSubDeviceId < 0 || i_iSubDeviceId >= m_ecatModules.Count)
+                return null;
+            return m_ecatModules[i_iSubDeviceId];
+        }
+
+        public bool GetDeviceInfo(int i_iSubDeviceId, ref DeviceInfo o_deviceInfo)
+        {
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            if (module == null)
+                return false;
+            o_deviceInfo = module.GetDeviceInfo();
+            return true;
+        }
+
+        /// <summary>
+        /// The product names of the sub-devices in bus order.
+        /// </summary>
+        public string[] GetSubDeviceList()
+        {
+            string[] list = new string[m_ecatModules.Count];
+            for (int i = 0; i < list.Length; i++)
+                list[i] = m_ecatModules[i].GetDeviceInfo().ProductType;
+            return list;
+        }
+
+        public List<GroupInfo> GetGroupInfoList()
+        {
+            return m_groupInfoList;
+        }
+
+        public FunctionBitMap GetFunctionBitMap(int i_iSubDeviceId)
+        {
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            return module == null ? 0 : module.GetFunctionBitMap();
+        }
+
+        public bool GetGeneralModule(int i_iSubDeviceId, out BrilatiaGeneralModule o_module)
+        {
+            o_module = null;
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            if (module == null)
+                return false;
+            o_module = new BrilatiaGeneralModule(ref module);
+            return true;
+        }
+
+        /// <summary>
+        /// The wrapper of one function of a sub-device, or null when the sub-device lacks it.
+        /// </summary>
+        public IBrilatiaModule GetModule(int i_iSubDeviceId, FunctionBitMap i_function)
+        {
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            if (module == null || (module.GetFunctionBitMap() & i_function) == 0)
+                return null;
+            BrilatiaModuleCollection collection = new BrilatiaModuleCollection();
+            collection.SetModule(module, i_function);
+            return collection.GetModule(i_function);
+        }
+    }
+}
