@@ -83,10 +83,10 @@ namespace EthercatTool.EtherCAT.ESI
 
     /// <summary>Which element the choice item of a device or group holds.</summary>
     [XmlType(IncludeInSchema = false)]
-    public enum ItemChoiceType5 { ImageData16x14, ImageFile16x14 }
+    public enum ItemChoiceType5 { Image16x14, ImageData16x14, ImageFile16x14 }
 
     [XmlType(IncludeInSchema = false)]
-    public enum ItemChoiceType1 { ImageData16x14, ImageFile16x14 }
+    public enum ItemChoiceType1 { Image16x14, ImageData16x14, ImageFile16x14 }
 
     [XmlType(AnonymousType = true)]
     public class PdoTypeIndex
@@ -222,7 +222,6 @@ namespace EthercatTool.EtherCAT.ESI
     {
         [XmlElement("DefaultData", typeof(byte[]), DataType = "hexBinary")]
         [XmlElement("DefaultString", typeof(string))]
-        [XmlElement("DefaultValue", typeof(string))]
         public object[] Items;
     }
 
