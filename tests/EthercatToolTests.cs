@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Linq;
 using Advantech.Adam;
 using Advantech.ValvaVia;
 using EthercatTool.EtherCAT.ESI;
@@ -74,6 +75,52 @@ namespace AdamNET.Tests
             finally
             {
                 File.Delete(path);
+            }
+        }
+
+        // The coupler's ENI: one configured slave, the DIO-16 above.
+        private const string EniXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<EtherCATConfig Version=""1.3"">
+  <Config>
+    <Master><Info><Name>Master</Name></Info></Master>
+    <Slave>
+      <Info><Name>DIO-16</Name><PhysAddr>1001</PhysAddr><AutoIncAddr>0</AutoIncAddr><Physics>YY</Physics>
+        <VendorId>2730</VendorId><ProductCode>20561</ProductCode><RevisionNo>65536</RevisionNo><SerialNo>0</SerialNo></Info>
+    </Slave>
+  </Config>
+</EtherCATConfig>";
+
+        [Fact]
+        public void EniWrittenFromTheConfiguredSubDevicesCarriesTheirProcessData()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "EthercatToolTests_esi");
+            Directory.CreateDirectory(dir);
+            string eniPath = Path.Combine(Path.GetTempPath(), "EthercatToolTests_eni.xml");
+            string outPath = Path.Combine(Path.GetTempPath(), "EthercatToolTests_out.xml");
+            File.WriteAllText(Path.Combine(dir, "DIO.xml"), EsiXml);
+            File.WriteAllText(eniPath, EniXml);
+            try
+            {
+                ECatSys ecatSys = new ECatSys(AdamType.BRILATIA_5070);
+                ecatSys.AppendEsiFolder(dir);
+                ecatSys.SetEniFile(eniPath);
+                Assert.True(ecatSys.RefreshSystem());
+                Assert.Equal(new[] { "DIO-16" }, ecatSys.GetSubDeviceList());
+
+                Assert.True(BrilatiaEsiHelper.GenerateEniFile(ecatSys, outPath));
+                XElement slave = XDocument.Load(outPath).Root.Element("Config").Element("Slave");
+                Assert.Equal("20561", (string)slave.Element("Info").Element("ProductCode"));
+                Assert.Equal("1001", (string)slave.Element("Info").Element("PhysAddr"));
+                XElement txPdo = slave.Element("ProcessData").Element("TxPdo");
+                Assert.Equal("#x1A00", (string)txPdo.Element("Index"));
+                Assert.Equal("3", (string)txPdo.Attribute("Sm"));
+                Assert.Equal("#x02", (string)txPdo.Elements("Entry").Last().Element("SubIndex"));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                File.Delete(eniPath);
+                File.Delete(outPath);
             }
         }
     }

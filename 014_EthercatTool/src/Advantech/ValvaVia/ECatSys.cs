@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Sockets;
 using Advantech.Adam;
+using EthercatTool.EtherCAT.ENI;
 using EthercatTool.EtherCAT.ESI;
 
 namespace Advantech.ValvaVia
@@ -34,6 +35,7 @@ namespace Advantech.ValvaVia
         private AdamType m_adamType;
         private AdamSocket m_adamUDP;
         private string m_szIP = "";
+        private EtherCATConfig m_eniConfig;
         private readonly List<string> m_esiFolders = new List<string>();
         private readonly List<EtherCATInfo> m_esiList = new List<EtherCATInfo>();
         private readonly List<ECatModule> m_ecatModules = new List<ECatModule>();
@@ -42,6 +44,7 @@ namespace Advantech.ValvaVia
         public ECatSys(AdamType i_adamType)
         {
             m_adamType = i_adamType;
+            m_adamUDP = new AdamSocket(i_adamType);
         }
 
         public string IpAddress
@@ -71,10 +74,93 @@ namespace Advantech.ValvaVia
             }
         }
 
+        /// <summary>
+        /// Takes the sub-device configuration from an ENI file (the one the coupler holds). The
+        /// next RefreshSystem builds the sub-devices from it.
+        /// </summary>
+        public void SetEniFile(string i_szFilePath)
+        {
+            m_eniConfig = EniUtilities.LoadEni(i_szFilePath);
+        }
+
+        /// <summary>
+        /// Rebuilds the sub-devices, in bus order, from the configured ENI slaves: each gets the ESI
+        /// description of its product code and revision (an "Unknown" device when no ESI file has
+        /// it). They form the lead coupler's group, slots numbered from 1. Returns false when no
+        /// ENI configuration is set.
+        /// </summary>
+        public bool RefreshSystem()
+        {
+            m_ecatModules.Clear();
+            m_groupInfoList.Clear();
+            if (m_eniConfig == null || m_eniConfig.Config == null || m_eniConfig.Config.Slave == null)
+                return false;
+            EtherCATConfigConfigSlave[] slaves = m_eniConfig.Config.Slave;
+            for (int i = 0; i < slaves.Length; i++)
+            {
+                ModuleEsiInfo esiInfo = FindModuleEsiInfo(slaves[i].Info.ProductCode, slaves[i].Info.RevisionNo);
+                esiInfo.EniSubDeviceCfg = slaves[i];
+                DeviceInfo deviceInfo = new DeviceInfo();
+                deviceInfo.SubDeviceId = i;
+                deviceInfo.ProductType = esiInfo.EtherCatDeviceInfoRef == null ? "Unknown" : esiInfo.EtherCatDeviceInfoRef.Type.Value;
+                string vendorId = "#x" + slaves[i].Info.VendorId.ToString("X8");
+                ECatModule module = new ECatModule(vendorId, esiInfo, ref m_adamUDP, deviceInfo);
+                module.SetSubDeviceGroupInfo(GroupIdOfLeadCoupler, i + 1, false);
+                m_ecatModules.Add(module);
+            }
+            GroupInfo group = new GroupInfo();
+            group.GroupId = GroupIdOfLeadCoupler;
+            group.FirstSubDeviceId = 0;
+            group.LastSubDeviceId = slaves.Length - 1;
+            m_groupInfoList.Add(group);
+            return true;
+        }
+
+        /// <summary>
+        /// The device with the given product code whose revision matches; failing that, the one
+        /// with the highest revision.
+        /// </summary>
+        private ModuleEsiInfo FindModuleEsiInfo(long i_lProductCode, long i_lRevisionNo)
+        {
+            ModuleEsiInfo info = new ModuleEsiInfo();
+            long bestRevision = -1;
+            foreach (EtherCATInfo esi in m_esiList)
+            {
+                foreach (EtherCATInfoDescriptionsDevice device in esi.Descriptions.Devices)
+                {
+                    if (device.Type == null || EsiUtilities.ParseHexDecString(device.Type.ProductCode) != i_lProductCode)
+                        continue;
+                    long revision = device.Type.RevisionNo == null ? 0 : EsiUtilities.ParseHexDecString(device.Type.RevisionNo);
+                    if (revision == i_lRevisionNo)
+                        revision = Int64.MaxValue;
+                    if (revision > bestRevision)
+                    {
+                        bestRevision = revision;
+                        info.EtherCatInfoRef = esi;
+                        info.EtherCatDeviceInfoRef = device;
+                    }
+                }
+            }
+            return info;
+        }
+
+        /// <summary>
+        /// The coupler this system is connected to, as the head of the lead group.
+        /// </summary>
+        public DeviceInfo GetLeadCouplerDeviceInfo()
+        {
+            DeviceInfo info = new DeviceInfo();
+            info.SubDeviceId = SLAVEID_LOCALIO;
+            info.ProductType = m_adamType == AdamType.BRILATIA_5070 ? productNameOfBrilatia5070 : m_adamType.ToString();
+            info.GroupId = GroupIdOfLeadCoupler;
+            info.IsCoupler = true;
+            info.UniqueDeviceName = string.Format("{0}(G{1})", info.ProductType, info.GroupId);
+            return info;
+        }
+
         public bool Connect(string i_szIP, int i_iTimeout)
         {
             m_szIP = i_szIP;
-            m_adamUDP = new AdamSocket(m_adamType);
             m_adamUDP.SetTimeout(i_iTimeout, i_iTimeout, i_iTimeout);
             return m_adamUDP.Connect(i_szIP, ProtocolType.Udp, AdamSocket.AsciiUdpPort);
         }

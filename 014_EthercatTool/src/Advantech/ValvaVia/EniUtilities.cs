@@ -27,5 +27,17 @@ namespace Advantech.ValvaVia
                 m_eniSerializer.Serialize(writer, i_eniConfig, namespaces);
             }
         }
+
+        /// <summary>
+        /// Reads an ENI file. A file that is no EtherCATConfig document throws
+        /// InvalidOperationException.
+        /// </summary>
+        public static EtherCATConfig LoadEni(string i_szFilePath)
+        {
+            using (XmlReader reader = XmlReader.Create(i_szFilePath))
+            {
+                return (EtherCATConfig)m_eniSerializer.Deserialize(reader);
+            }
+        }
     }
 }
