@@ -23,6 +23,18 @@ namespace AdamNET.Tests
         <Type ProductCode=""#x00005051"" RevisionNo=""#x00010000"">DIO-16</Type>
         <Name LcId=""1033"">DIO-16 8 DI / 8 DO</Name>
         <GroupType>IO</GroupType>
+        <Profile>
+          <ProfileNo>5001</ProfileNo>
+          <Dictionary>
+            <DataTypes>
+              <DataType><Name>BOOL</Name><BitSize>1</BitSize></DataType>
+              <DataType><Name>UINT</Name><BitSize>16</BitSize></DataType>
+            </DataTypes>
+            <Objects>
+              <Object><Index>#x8000</Index><Name>DI_FilterTime</Name><Type>UINT</Type><BitSize>16</BitSize></Object>
+            </Objects>
+          </Dictionary>
+        </Profile>
         <Fmmu>Outputs</Fmmu>
         <Fmmu>Inputs</Fmmu>
         <Sm StartAddress=""#x1000"" ControlByte=""#x26"" Enable=""1"" DefaultSize=""128"">MBoxOut</Sm>
@@ -31,13 +43,13 @@ namespace AdamNET.Tests
         <Sm StartAddress=""#x1180"" ControlByte=""#x20"" Enable=""1"">Inputs</Sm>
         <RxPdo Fixed=""1"" Sm=""2"">
           <Index>#x1600</Index>
-          <Name>DO</Name>
+          <Name>Digital Outputs</Name>
           <Entry><Index>#x7000</Index><SubIndex>1</SubIndex><BitLen>1</BitLen><Name>DO0</Name><DataType>BOOL</DataType></Entry>
           <Entry><Index>#x7000</Index><SubIndex>2</SubIndex><BitLen>1</BitLen><Name>DO1</Name><DataType>BOOL</DataType></Entry>
         </RxPdo>
         <TxPdo Fixed=""1"" Sm=""3"">
           <Index>#x1A00</Index>
-          <Name>DI</Name>
+          <Name>Digital Inputs</Name>
           <Entry><Index>#x6000</Index><SubIndex>1</SubIndex><BitLen>1</BitLen><Name>DI0</Name><DataType>BOOL</DataType></Entry>
           <Entry><Index>#x0</Index><BitLen>7</BitLen></Entry>
           <Entry><Index>#x6000</Index><SubIndex>2</SubIndex><BitLen>1</BitLen><Name>DI1</Name><DataType>BOOL</DataType></Entry>
@@ -63,6 +75,9 @@ namespace AdamNET.Tests
                 AdamSocket socket = new AdamSocket(AdamType.BRILATIA_5070);
                 ECatModule module = new ECatModule(esi.Vendor.Id, esiInfo, ref socket, deviceInfo);
 
+                Assert.Equal(FunctionBitMap.General | FunctionBitMap.DI | FunctionBitMap.DO, module.GetFunctionBitMap());
+                Assert.Equal(2u, module.GetDoChannelCount());
+                Assert.True(module.IsCfgSupported("DI_FilterTime"));
                 Assert.Equal("#x1A00,#x1600", module.GetPdoAssignment());
                 Assert.Equal(3, module.m_txPdoAssignments[0].SmIdx);
                 Assert.Equal(2, module.m_rxPdoAssignments[0].SmIdx);

@@ -31,7 +31,8 @@ namespace Advantech.ValvaVia
         DO = 0x10,
         CNT = 0x20,
         Power = 0x40,
-        COM = 0x80
+        COM = 0x80,
+        ModbusRtu = COM
     }
 
     /// <summary>
