@@ -39,6 +39,7 @@ namespace Advantech.ValvaVia
         private readonly List<string> m_esiFolders = new List<string>();
         private readonly List<EtherCATInfo> m_esiList = new List<EtherCATInfo>();
         private readonly List<ECatModule> m_ecatModules = new List<ECatModule>();
+        private readonly List<BrilatiaModuleCollection> m_moduleCollections = new List<BrilatiaModuleCollection>();
         private readonly List<GroupInfo> m_groupInfoList = new List<GroupInfo>();
 
         public ECatSys(AdamType i_adamType)
@@ -92,6 +93,7 @@ namespace Advantech.ValvaVia
         public bool RefreshSystem()
         {
             m_ecatModules.Clear();
+            m_moduleCollections.Clear();
             m_groupInfoList.Clear();
             if (m_eniConfig == null || m_eniConfig.Config == null || m_eniConfig.Config.Slave == null)
                 return false;
@@ -107,6 +109,14 @@ namespace Advantech.ValvaVia
                 ECatModule module = new ECatModule(vendorId, esiInfo, ref m_adamUDP, deviceInfo);
                 module.SetSubDeviceGroupInfo(GroupIdOfLeadCoupler, i + 1, false);
                 m_ecatModules.Add(module);
+                BrilatiaModuleCollection collection = new BrilatiaModuleCollection();
+                foreach (FunctionBitMap function in new[] { FunctionBitMap.AI, FunctionBitMap.AO, FunctionBitMap.DI,
+                    FunctionBitMap.DO, FunctionBitMap.CNT, FunctionBitMap.Power, FunctionBitMap.COM })
+                {
+                    if ((module.GetFunctionBitMap() & function) != 0)
+                        collection.SetModule(module, function);
+                }
+                m_moduleCollections.Add(collection);
             }
             GroupInfo group = new GroupInfo();
             group.GroupId = GroupIdOfLeadCoupler;
@@ -254,12 +264,9 @@ namespace Advantech.ValvaVia
         /// </summary>
         public IBrilatiaModule GetModule(int i_iSubDeviceId, FunctionBitMap i_function)
         {
-            ECatModule module = GetEcatModule(i_iSubDeviceId);
-            if (module == null || (module.GetFunctionBitMap() & i_function) == 0)
+            if (i_iSubDeviceId < 0 || i_iSubDeviceId >= m_moduleCollections.Count)
                 return null;
-            BrilatiaModuleCollection collection = new BrilatiaModuleCollection();
-            collection.SetModule(module, i_function);
-            return collection.GetModule(i_function);
+            return m_moduleCollections[i_iSubDeviceId].GetModule(i_function);
         }
     }
 }
