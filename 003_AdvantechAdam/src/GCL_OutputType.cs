@@ -1,16 +1,19 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// The output type byte of a GCL rule: 0 none, 1 DO, 2 AO, 3 DI counter, 4 DO pulse, 5 remote message, 6 timer, 7 auxiliary flag, 8 counter.
+    /// </summary>
     public enum GCL_OutputType
     {
         NoOperation = 0,
-        RemoteMessage = 1,
-        DO = 2,
-        DO_Pulse = 3,
-        DI_Counter = 4,
-        Counter = 5,
-        AO = 6,
-        Timer = 7,
-        AuxFlag = 8,
-        Disable = 9,
+        DO = 1,
+        AO = 2,
+        DI_Counter = 3,
+        DO_Pulse = 4,
+        RemoteMessage = 5,
+        Timer = 6,
+        AuxFlag = 7,
+        Counter = 8,
+        Disable = NoOperation,
     }
 }

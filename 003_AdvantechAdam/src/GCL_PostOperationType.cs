@@ -1,12 +1,15 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// The comparison of a GCL input (byPostOperationType): 0 greater or equal, 1 less or equal, 2 equal; a digital input is true at 4 and false (inverted) at 5. PrdRuleResults (5) is the condition type that passes a rule's result on.
+    /// </summary>
     public enum GCL_PostOperationType
     {
-        isFalse = 0,
-        isTrue = 1,
+        GreatorEqualTo = 0,
+        LessEqualTo = 1,
         EqualTo = 2,
-        GreatorEqualTo = 3,
-        LessEqualTo = 4,
+        isTrue = 4,
+        isFalse = 5,
         PrdRuleResults = 5,
     }
 }

@@ -1,10 +1,13 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// How a GCL rule joins its inputs: 0 AND, 1 OR, 4 NAND, 5 NOR.
+    /// </summary>
     public enum LOGIC_TYPE
     {
         AND = 0,
         OR = 1,
-        NAND = 2,
-        NOR = 3,
+        NAND = 4,
+        NOR = 5,
     }
 }

@@ -1,7 +1,10 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// Control mode of a PID loop, in the order of the page's list: 0 free, 1 auto, 2 manual.
+    /// </summary>
     public enum PID_ControlMode
     {
-        AUTO = 0,
+        AUTO = 1,
     }
 }

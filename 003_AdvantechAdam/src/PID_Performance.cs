@@ -1,5 +1,8 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// The PV alarm state of a PID loop.
+    /// </summary>
     public enum PID_Performance
     {
         NORMAL = 0,

@@ -1,15 +1,18 @@
 namespace Advantech.Adam
 {
+    /// <summary>
+    /// The input types of an ADAM-5000/TCP GCL rule, by what they read: the same codes as GCL_InputType (GclCounterInput the DI counter, GcntInput and UpCounterInput the counter).
+    /// </summary>
     public enum RuleEventType
     {
-        GclDiInput = 0,
-        GclDoInput = 1,
-        AiInput = 2,
-        AoInput = 3,
-        UpCounterInput = 4,
-        GclTimerInput = 5,
-        GclAuxInput = 6,
-        GclCounterInput = 7,
-        GcntInput = 8,
+        GclDiInput = 1,
+        GclCounterInput = 2,
+        AiInput = 4,
+        GclTimerInput = 7,
+        GclDoInput = 8,
+        GclAuxInput = 9,
+        UpCounterInput = 10,
+        AoInput = 11,
+        GcntInput = UpCounterInput,
     }
 }
