@@ -2,15 +2,15 @@ namespace Advantech.Adam
 {
     public enum Adam4000_ChannelStatus
     {
-        Normal = 0,
         GOOD = Normal,
+        Normal = 0,
         AD_Valid = Normal,
         OverRange = 1,
         Overrange = OverRange,
         OVER = OverRange,
         OVER_RANGE = OverRange,
-        UnderRange = 2,
         Underrange = UnderRange,
+        UnderRange = 2,
         underrange = UnderRange,
         UNDER = UnderRange,
         Burnout = 3,

@@ -2,9 +2,9 @@ namespace Advantech.Adam
 {
     public enum Adam4000_DataFormat
     {
-        Engineering = 0,
         engineering_units = Engineering,
         Decimal = Engineering,
+        Engineering = 0,
         Percent = 1,
         Percentage = Percent,
         Hex = 2,

@@ -2,11 +2,11 @@ namespace Advantech.Adam
 {
     public enum Adam4100_BurnoutMap
     {
-        DownScale = 0,
         DOWNSCALE = DownScale,
         Adam4100_Burnout_Downscale = DownScale,
-        UpScale = 1,
+        DownScale = 0,
         UPSCALE = UpScale,
+        UpScale = 1,
         Adam4100_Burnout_Upscale = UpScale,
     }
 }

@@ -2,8 +2,8 @@ namespace Advantech.Adam
 {
     public enum Adam4100_HighSpeed
     {
-        Disable = 0,
         Adam4100_Disable = Disable,
+        Disable = 0,
         Enable = 1,
         Adam4100_Enable = Enable,
     }

@@ -2,11 +2,11 @@ namespace Advantech.Adam
 {
     public enum Adam_Checksum
     {
-        Disabled = 0,
         Disable = Disabled,
         Adam_Checksum_disable = Disabled,
-        Enabled = 1,
+        Disabled = 0,
         Enable = Enabled,
+        Enabled = 1,
         Adam_Checksum_enable = Enabled,
     }
 }

@@ -2,11 +2,11 @@ namespace Advantech.Adam
 {
     public enum Adam_LocalAlarmType
     {
-        Low = 0,
         Lower = Low,
         LowerLimit = Low,
-        High = 1,
+        Low = 0,
         Higher = High,
+        High = 1,
         UpperLimit = High,
     }
 }

@@ -2,9 +2,9 @@ namespace Advantech.Adam
 {
     public enum Adam_Temperature
     {
-        Celsius = 0,
         CELSIUS = Celsius,
         Centigade = Celsius,
+        Celsius = 0,
         Fahrenheit = 1,
         FAHRENHEIT = Fahrenheit,
     }
