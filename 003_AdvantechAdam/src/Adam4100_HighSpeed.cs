@@ -1,7 +1,7 @@
 namespace Advantech.Adam
 {
-    // Members that share a value stand in the order that makes ToString give the first-named
-    // one under Mono, which finds a name by a binary search over the values.
+    // Members that share a value stand in the order that makes ToString give the one holding
+    // the number under Mono, which finds a name by a binary search over the values.
     public enum Adam4100_HighSpeed
     {
         Adam4100_Disable = Disable,

@@ -1,7 +1,7 @@
 namespace Advantech.Adam
 {
-    // Members that share a value stand in the order that makes ToString give the first-named
-    // one under Mono, which finds a name by a binary search over the values.
+    // Members that share a value stand in the order that makes ToString give the one holding
+    // the number under Mono, which finds a name by a binary search over the values.
     /// <summary>
     /// The output type byte of a GCL rule: 0 none, 1 DO, 2 AO, 3 DI counter, 4 DO pulse, 5 remote message, 6 timer, 7 auxiliary flag, 8 counter.
     /// </summary>
