@@ -58,8 +58,6 @@ namespace Advantech.Adam
         public const int CATEGORY_DEVICE_NAME_LENGTH = 64;
         public const int CATEGORY_DESCRIPTION_LENGTH = 65;
         public const int CATEGORY_DEVICE_NAME = 66;
-        public const int CATEGORY_PASSWORD_MAX_LENGTH = 280;
-        public const int CATEGORY_PASSWORD_EX = 282;
         // Timeout reply (0x8030), 96 bytes
         public const int CATEGORY_FRAMETIMEOUT = 92;
         // Serial reply (0x8020), 104 bytes
@@ -85,7 +83,6 @@ namespace Advantech.Adam
         public const int CATEGORY_WEP_KEY_64_2 = 139;
         public const int CATEGORY_WEP_KEY_64_3 = 144;
         public const int CATEGORY_WEP_KEY_64_4 = 149;
-        public const int CATEGORY_WEP_KEY_128 = 154;
         // WifiMode reply (0x8041), 292 bytes
         public const int CATEGORY_CUR_WIFI_MODE = 56;
         public const int CATEGORY_INFRA_SSID_LENGTH = 57;
@@ -109,8 +106,7 @@ namespace Advantech.Adam
         public const int CATEGORY_AP_SUBNET = 280;
         public const int CATEGORY_AP_GATEWAY = 284;
 
-        public const int SSID_MAX_LENGTH = 32;
-        public const int PASSWORD_LENGTH = 8;
+        private const int PASSWORD_LENGTH = 8;
 
         public byte[] DeviceID = new byte[2];
         public byte[] HardwareType = new byte[2];
