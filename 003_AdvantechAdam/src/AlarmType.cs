@@ -1,7 +1,0 @@
-namespace Advantech.Adam
-{
-    public enum AlarmType
-    {
-
-    }
-}
