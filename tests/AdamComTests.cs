@@ -25,7 +25,7 @@ namespace AdamNET.Tests
             Environment.SetEnvironmentVariable("ADAM_COM41", m_dir + "/a");
             m_module = SerialModule.FromArgs(new[] {
                 "--device", m_dir + "/b", "--address", "3", "--name", "4017", "--firmware", "B1.05",
-                "--checksum", "1", "--ai", "0=1.25", "--ai", "1=-0.5", "--ai", "2=9999.9", "--di", "05" });
+                "--checksum", "1", "--config", "0806C2", "--ai", "0=1.25", "--ai", "1=-0.5", "--ai", "2=9999.9", "--di", "05" });
             m_module.Start();
         }
 
@@ -57,6 +57,10 @@ namespace AdamNET.Tests
                 Assert.True(adamCom.Configuration(3).GetFirmwareVer(out szVer));
                 Assert.Equal("4017", szName);
                 Assert.Equal("B1.05", szVer);
+                Adam4000Config config;
+                Assert.True(adamCom.Configuration(3).GetModuleConfig(out config));
+                Assert.Equal(new object[] { (byte)3, (byte)8, (byte)6, Adam4000_DataFormat.Hex, Adam_Checksum.Enabled, 1 },
+                    new object[] { config.Address, config.TypeCode, config.Baudrate, config.Format, config.Checksum, (int)config.Integration });
 
                 float[] fValues;
                 Adam4000_ChannelStatus[] status;

@@ -121,44 +121,65 @@ namespace Advantech.Adam
         }
 
         #region parts
+        // One part of each kind per module address, so that what a part keeps (LastError, the
+        // PID buffers) stays between the pages' calls.
+        private readonly System.Collections.Generic.Dictionary<string, AdamBase> m_parts = new System.Collections.Generic.Dictionary<string, AdamBase>();
+
+        private T Part<T>(int i_iAddr, Func<T> i_create) where T : AdamBase
+        {
+            string szKey = typeof(T).Name + i_iAddr;
+            lock (m_parts)
+            {
+                AdamBase part;
+                if (!m_parts.TryGetValue(szKey, out part))
+                    m_parts[szKey] = part = i_create();
+                return (T)part;
+            }
+        }
+
         public Modbus Modbus(int i_iAddr)
         {
-            return new Modbus(this, i_iAddr);
+            return Part(i_iAddr, () => new Modbus(this, i_iAddr));
         }
 
         public Configuration Configuration(int i_iAddr)
         {
-            return new Configuration(this, i_iAddr);
+            return Part(i_iAddr, () => new Configuration(this, i_iAddr));
         }
 
         public DigitalInput DigitalInput(int i_iAddr)
         {
-            return new DigitalInput(this, i_iAddr);
+            return Part(i_iAddr, () => new DigitalInput(this, i_iAddr));
         }
 
         public DigitalOutput DigitalOutput(int i_iAddr)
         {
-            return new DigitalOutput(this, i_iAddr);
+            return Part(i_iAddr, () => new DigitalOutput(this, i_iAddr));
         }
 
         public AnalogInput AnalogInput(int i_iAddr)
         {
-            return new AnalogInput(this, i_iAddr);
+            return Part(i_iAddr, () => new AnalogInput(this, i_iAddr));
         }
 
         public AnalogOutput AnalogOutput(int i_iAddr)
         {
-            return new AnalogOutput(this, i_iAddr);
+            return Part(i_iAddr, () => new AnalogOutput(this, i_iAddr));
         }
 
         public Counter Counter(int i_iAddr)
         {
-            return new Counter(this, i_iAddr);
+            return Part(i_iAddr, () => new Counter(this, i_iAddr));
         }
 
         public Alarm Alarm(int i_iAddr)
         {
-            return new Alarm(this, i_iAddr);
+            return Part(i_iAddr, () => new Alarm(this, i_iAddr));
+        }
+
+        public Pid Pid(int i_iAddr)
+        {
+            return Part(i_iAddr, () => new Pid(this, i_iAddr));
         }
         #endregion
     }

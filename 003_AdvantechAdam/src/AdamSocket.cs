@@ -40,6 +40,7 @@ namespace Advantech.Adam
         private AnalogOutput m_analogOutput;
         private Counter m_counter;
         private Alarm m_alarm;
+        private Pid m_pid;
 
         public AdamSocket()
             : this(AdamType.Adam6000)
@@ -347,6 +348,11 @@ namespace Advantech.Adam
         public Alarm Alarm()
         {
             return m_alarm ?? (m_alarm = new Alarm(this));
+        }
+
+        public Pid Pid()
+        {
+            return m_pid ?? (m_pid = new Pid(this));
         }
         #endregion
 

@@ -26,5 +26,49 @@ namespace Advantech.Adam
         {
             return AsciiCommand(Cmd("$", "F"), true, out o_szVersion);
         }
+
+        /// <summary>
+        /// "$AA2" on a serial module: "!AATTCCFF", the type (range) code, the baud rate code and
+        /// the data format byte FF: bits 0-1 the data format, bits 2-5 the slew rate of an
+        /// output, bit 6 the checksum, bit 7 the integration time.
+        /// </summary>
+        public bool GetModuleConfig(out Adam4000Config o_config)
+        {
+            o_config = null;
+            string szData;
+            if (!AsciiCommand(Cmd("$", "2"), false, out szData))
+                return false;
+            byte[] byValues = new byte[4];
+            for (int i = 0; i < 4; i++)
+            {
+                if (szData.Length < 2 * i + 2 ||
+                    !byte.TryParse(szData.Substring(2 * i, 2), System.Globalization.NumberStyles.HexNumber, null, out byValues[i]))
+                {
+                    SetError(ERR_INVALID_REPLY);
+                    return false;
+                }
+            }
+            o_config = new Adam4000Config();
+            o_config.Address = byValues[0];
+            o_config.TypeCode = byValues[1];
+            o_config.Baudrate = byValues[2];
+            o_config.Status = byValues[3];
+            o_config.Format = (Adam4000_DataFormat)(byValues[3] & 0x03);
+            o_config.Slewrate = (byte)((byValues[3] >> 2) & 0x0F);
+            o_config.Checksum = ((byValues[3] & 0x40) != 0) ? Adam_Checksum.Enabled : Adam_Checksum.Disabled;
+            o_config.Integration = (Adam4000_Integration)((byValues[3] >> 7) & 0x01);
+            return true;
+        }
+
+        /// <summary>"%AANNTTCCFF" on a serial module: new address NN and the settings as GetModuleConfig reads them; the module answers "!NN".</summary>
+        public bool SetModuleConfig(Adam4000Config i_config)
+        {
+            int iFF = ((int)i_config.Format & 0x03) | ((i_config.Slewrate & 0x0F) << 2) |
+                (i_config.Checksum == Adam_Checksum.Enabled ? 0x40 : 0) | (((int)i_config.Integration & 0x01) << 7);
+            string szData;
+            if (!AsciiCommand(Cmd("%", i_config.Address.ToString("X02") + i_config.TypeCode.ToString("X02") + i_config.Baudrate.ToString("X02") + iFF.ToString("X02")), true, out szData))
+                return false;
+            return true;
+        }
     }
 }

@@ -18,7 +18,7 @@ namespace AdamSerialModule
         public int Address = 1;
         public string ModuleName = "4017";
         public string Firmware = "A1.00";
-        public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format
+        public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format byte
         public bool Checksum;
         public float[] AnalogValues = new float[8];
         public byte DigitalInputs, DigitalOutputs;
@@ -132,6 +132,12 @@ namespace AdamSerialModule
                     szReply = "!" + szAddr + Firmware;
                 else if (i_szCmd[0] == '$' && szBody == "2")
                     szReply = "!" + szAddr + Config;
+                else if (i_szCmd[0] == '%' && szBody.Length == 8)
+                {
+                    Address = int.Parse(szBody.Substring(0, 2), NumberStyles.HexNumber);
+                    Config = szBody.Substring(2);
+                    szReply = "!" + szBody.Substring(0, 2);
+                }
                 else if (i_szCmd[0] == '$' && szBody == "6")
                     szReply = "!" + DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02") + "00";
                 else if (i_szCmd[0] == '#' && szBody == "")
