@@ -172,5 +172,12 @@ namespace Advantech.Adam
             string szData;
             return AsciiCommand(Cmd("$", "0"), true, out szData);
         }
+
+        /// <summary>"$AA7CiRrr": sets channel i to range code rr; the module answers "!AA".</summary>
+        public bool SetInputRange(int i_iChannel, byte i_byRange)
+        {
+            string szData;
+            return AsciiCommand(Cmd("$", "7C" + i_iChannel.ToString("X") + "R" + i_byRange.ToString("X02")), true, out szData);
+        }
     }
 }

@@ -70,5 +70,34 @@ namespace Advantech.Adam
                 return false;
             return true;
         }
+
+        /// <summary>
+        /// "~AA2": the host watchdog, "!AAEVVV": E is 1 when it is on, VVV the timeout in tenths
+        /// of a second (hex). The timeout is given in seconds, 0 while the watchdog is off.
+        /// </summary>
+        public bool GetWDTTimeout(out float o_fTimeout)
+        {
+            o_fTimeout = 0;
+            string szData;
+            int iValue;
+            if (!AsciiCommand(Cmd("~", "2"), true, out szData))
+                return false;
+            if (szData.Length < 4 || !int.TryParse(szData.Substring(1, 3), System.Globalization.NumberStyles.HexNumber, null, out iValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            if (szData[0] == '1')
+                o_fTimeout = iValue / 10f;
+            return true;
+        }
+
+        /// <summary>"~AA3EVVV": a timeout above 0 seconds turns the host watchdog on with it, 0 turns it off.</summary>
+        public bool SetWDTTimeout(float i_fTimeout)
+        {
+            int iValue = (int)Math.Round(i_fTimeout * 10);
+            string szData;
+            return AsciiCommand(Cmd("~", "3" + (iValue > 0 ? "1" : "0") + Math.Min(Math.Max(iValue, 0), 0xFFF).ToString("X03")), true, out szData);
+        }
     }
 }
