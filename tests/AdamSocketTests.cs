@@ -71,12 +71,16 @@ namespace AdamNET.Tests
             try
             {
                 System.Collections.ArrayList adamList;
-                Assert.True(AdamSocket.GetAdamDeviceList("127.0.0.1", 500, out adamList));
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
                 AdamInformation adamInfo = Assert.Single(adamList.ToArray()) as AdamInformation;
                 Assert.Equal(new byte[] { 127, 0, 0, 2 }, adamInfo.IP);
                 Assert.Equal(new byte[] { 0x60, 0x17 }, adamInfo.DeviceID);
                 Assert.Equal(module.Mac, adamInfo.Mac);
                 Assert.Equal("ADAM6017", adamInfo.DeviceName);
+
+                adamInfo.Description = "Line 2";
+                Assert.True(AdamSocket.SetAdamInformation(AdamInfoType.Description, 500, adamInfo));
+                Assert.Equal("Line 2", module.Description);
             }
             finally
             {

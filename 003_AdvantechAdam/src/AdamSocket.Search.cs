@@ -7,19 +7,21 @@ using System.Threading;
 namespace Advantech.Adam
 {
     /// <summary>
-    /// The device search: a query datagram to UDP port 5048 (a 56-byte header, the command code
-    /// in bytes 24-25), answered by each module with its fields at the AdamInformation offsets.
-    /// The query goes to the broadcast address; the setting ADAM_SEARCH_IP (an environment
-    /// variable) names another target, e.g. a stand-in on this machine.
+    /// The configuration datagrams of UDP port 5048 (a 56-byte header, the command code in bytes
+    /// 24-25): the search queries, answered by each module with its fields at the AdamInformation
+    /// offsets, and the setup commands. What goes to the broadcast address goes instead to the
+    /// address that the setting ADAM_SEARCH_IP (an environment variable) names, where it is set,
+    /// e.g. a stand-in on this machine.
     /// </summary>
     public partial class AdamSocket
     {
         private const string SearchBroadcastIP = "255.255.255.255";
 
-        private static string GetSearchTarget()
+        /// <summary>Where a datagram for i_szIP goes: the broadcast address is replaced by the ADAM_SEARCH_IP setting where it is set.</summary>
+        private static string GetConfigTarget(string i_szIP)
         {
             string szTarget = Environment.GetEnvironmentVariable("ADAM_SEARCH_IP");
-            return string.IsNullOrEmpty(szTarget) ? SearchBroadcastIP : szTarget;
+            return (i_szIP == SearchBroadcastIP && !string.IsNullOrEmpty(szTarget)) ? szTarget : i_szIP;
         }
 
         private static int GetInfoCommandCode(AdamInfoType i_infoType)
@@ -53,11 +55,11 @@ namespace Advantech.Adam
         }
 
         /// <summary>
-        /// Searches the modules reachable from the adapter with address i_szBindIP: the basic
-        /// information (id, MAC, addresses) of each, then their names, description, status and
+        /// Asks the module(s) at i_szIP (one module's address, or the broadcast address) for their
+        /// basic information (id, MAC, addresses), then their names, description, status and
         /// firmware. The list is ordered by MAC. False when the query cannot be sent.
         /// </summary>
-        public static bool GetAdamDeviceList(string i_szBindIP, int i_iTimeout, out ArrayList o_adamList)
+        public static bool GetAdamDeviceList(string i_szIP, int i_iTimeout, out ArrayList o_adamList)
         {
             o_adamList = new ArrayList();
             try
@@ -65,8 +67,8 @@ namespace Advantech.Adam
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
                 {
                     socket.EnableBroadcast = true;
-                    socket.Bind(new IPEndPoint(IPAddress.Parse(i_szBindIP), 0));
-                    IPEndPoint target = new IPEndPoint(IPAddress.Parse(GetSearchTarget()), ConfigUdpPort);
+                    socket.Bind(new IPEndPoint(IPAddress.Any, 0));
+                    IPEndPoint target = new IPEndPoint(IPAddress.Parse(GetConfigTarget(i_szIP)), ConfigUdpPort);
                     QueryInfo(socket, target, AdamInfoType.Basic, i_iTimeout, o_adamList);
                     o_adamList.Sort(new AdamMacComparer());
                     if (o_adamList.Count > 0)
@@ -132,6 +134,121 @@ namespace Advantech.Adam
                     adamFound.SetModuleStatus(byRecv, AdamInformation.CATEGORY_MODULE_STATUS);
                     adamFound.SetFwVer(byRecv, AdamInformation.CATEGORY_FWVERSION);
                 }
+            }
+        }
+
+        private static byte m_byMsgID;
+
+        /// <summary>The setup command code of an information kind; 0 for a kind that has none here.</summary>
+        private static int GetSetupCommandCode(AdamInfoType i_infoType)
+        {
+            switch (i_infoType)
+            {
+                case AdamInfoType.AdamInfo_Name:
+                case AdamInfoType.Name:
+                case AdamInfoType.DeviceName:
+                case AdamInfoType.Description:
+                    return 0x0001;
+                case AdamInfoType.Set:
+                case AdamInfoType.IP:
+                    return 0x0011;
+                case AdamInfoType.Reboot:
+                case AdamInfoType.RestartSystem:
+                case AdamInfoType.Reset:
+                case AdamInfoType.INFO_REINIT:
+                    return 0x00F0;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>
+        /// A setup command for one module (its MAC in the header): the name and description, or
+        /// the Ethernet mode and addresses, at the offsets where the search replies carry them; a
+        /// reboot has no payload. Null for a kind of information that has no setup command here.
+        /// </summary>
+        public static byte[] BuildAdamSetupCommandPacket(AdamInfoType i_infoType, AdamInformation i_adamObject, byte i_byMsgID)
+        {
+            int iCode = GetSetupCommandCode(i_infoType);
+            if (iCode == 0)
+                return null;
+            byte[] byCmd = new byte[128];
+            Array.Copy(BuildAdamInfoCommandData(i_infoType), byCmd, AdamInformation.ADAM_HEADER_LENGTH);
+            byCmd[AdamInformation.ADAM_MESSAGE_ID_OFFSET] = i_byMsgID;
+            byCmd[AdamInformation.ADAM_COMMAND_CODE_OFFSET_BYTE0] = (byte)(iCode >> 8);
+            byCmd[AdamInformation.ADAM_COMMAND_CODE_OFFSET_BYTE1] = (byte)iCode;
+            byCmd[AdamInformation.CATEGORY_MAC_ADDRESS] = 0;
+            Array.Copy(i_adamObject.Mac, 0, byCmd, AdamInformation.CATEGORY_MAC_ADDRESS + 1, 3);
+            byCmd[AdamInformation.CATEGORY_MAC_ADDRESS + 4] = 0;
+            Array.Copy(i_adamObject.Mac, 3, byCmd, AdamInformation.CATEGORY_MAC_ADDRESS + 5, 3);
+            int iLength = AdamInformation.ADAM_HEADER_LENGTH;
+            if (iCode == 0x0001)
+            {
+                byte[] byName = System.Text.Encoding.ASCII.GetBytes(i_adamObject.DeviceName ?? "");
+                byte[] byDescription = System.Text.Encoding.ASCII.GetBytes(i_adamObject.Description ?? "");
+                int iNameLength = Math.Min(byName.Length, 30), iDescriptionLength = Math.Min(byDescription.Length, 30);
+                byCmd[AdamInformation.CATEGORY_DEVICE_NAME_LENGTH] = (byte)iNameLength;
+                byCmd[AdamInformation.CATEGORY_DESCRIPTION_LENGTH] = (byte)iDescriptionLength;
+                Array.Copy(byName, 0, byCmd, AdamInformation.CATEGORY_DEVICE_NAME, iNameLength);
+                Array.Copy(byDescription, 0, byCmd, AdamInformation.CATEGORY_DEVICE_NAME + iNameLength, iDescriptionLength);
+                iLength = AdamInformation.CATEGORY_DEVICE_NAME + iNameLength + iDescriptionLength;
+            }
+            else if (iCode == 0x0011)
+            {
+                byCmd[AdamInformation.CATEGORY_ETHERNET_MODE] = (byte)i_adamObject.EthernetMode;
+                Array.Copy(i_adamObject.IP, 0, byCmd, AdamInformation.CATEGORY_IP_ADDRESS, 4);
+                Array.Copy(i_adamObject.Subnet, 0, byCmd, AdamInformation.CATEGORY_SUBNET_MASK, 4);
+                Array.Copy(i_adamObject.Gateway, 0, byCmd, AdamInformation.CATEGORY_GATEWAY, 4);
+                iLength = AdamInformation.CATEGORY_GATEWAY + 4;
+            }
+            byCmd[AdamInformation.ADAM_PAYLOAD_LENGTH_OFFSET] = (byte)((iLength - AdamInformation.ADAM_HEADER_LENGTH) >> 8);
+            byCmd[AdamInformation.ADAM_PAYLOAD_LENGTH_OFFSET + 1] = (byte)(iLength - AdamInformation.ADAM_HEADER_LENGTH);
+            byte[] byPacket = new byte[iLength];
+            Array.Copy(byCmd, byPacket, iLength);
+            return byPacket;
+        }
+
+        /// <summary>
+        /// Sends a setup command to the module with i_adamObject's MAC (by broadcast, as its
+        /// address may be on another network) and waits for its reply: the command code with
+        /// 0x80 set, the same MAC and a result of 0 in bytes 56-59.
+        /// </summary>
+        public static bool SetAdamInformation(AdamInfoType i_infoType, int i_iTimeout, AdamInformation i_adamObject)
+        {
+            byte[] byCmd = BuildAdamSetupCommandPacket(i_infoType, i_adamObject, unchecked(++m_byMsgID));
+            if (byCmd == null)
+                return false;
+            try
+            {
+                using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                {
+                    socket.EnableBroadcast = true;
+                    socket.Bind(new IPEndPoint(IPAddress.Any, 0));
+                    socket.SendTo(byCmd, new IPEndPoint(IPAddress.Parse(GetConfigTarget(SearchBroadcastIP)), ConfigUdpPort));
+                    DateTime dtEnd = DateTime.Now.AddMilliseconds(i_iTimeout);
+                    byte[] byRecv = new byte[ADAMTCP_BUFSIZE];
+                    while (true)
+                    {
+                        int iWait = (int)(dtEnd - DateTime.Now).TotalMilliseconds;
+                        if (iWait <= 0 || !socket.Poll(iWait * 1000, SelectMode.SelectRead))
+                            return false;
+                        EndPoint remote = new IPEndPoint(IPAddress.Any, 0);
+                        int n = socket.ReceiveFrom(byRecv, ref remote);
+                        if (n < AdamInformation.ADAM_HEADER_LENGTH + 4 ||
+                            byRecv[AdamInformation.CATEGORY_COMMAND_CODE] != (byCmd[AdamInformation.CATEGORY_COMMAND_CODE] | 0x80) ||
+                            byRecv[AdamInformation.CATEGORY_COMMAND_CODE + 1] != byCmd[AdamInformation.CATEGORY_COMMAND_CODE + 1])
+                            continue;
+                        bool bSameMac = true;
+                        for (int i = 0; i < 8; i++)
+                            bSameMac &= byRecv[AdamInformation.CATEGORY_MAC_ADDRESS + i] == byCmd[AdamInformation.CATEGORY_MAC_ADDRESS + i];
+                        if (bSameMac)
+                            return BitConverter.ToInt32(byRecv, AdamInformation.ADAM_HEADER_LENGTH) == 0;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                return false;
             }
         }
     }

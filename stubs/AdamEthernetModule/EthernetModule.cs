@@ -1,7 +1,8 @@
 // Stand-in for an ADAM/APAX Ethernet I/O module (a device that is not on this machine). It
 // answers as the module does on one loopback address: Modbus/TCP (port 502) from plain
-// in-memory coils and registers, the ADAM ASCII commands over UDP (port 1025) and the search
-// query over UDP (port 5048). Module type, firmware, MAC and address come from the command line.
+// in-memory coils and registers, the ADAM ASCII commands (and Modbus frames) over UDP (port
+// 1025), and the search and setup commands over UDP (port 5048). Module type, firmware, MAC and
+// address come from the command line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -198,7 +199,9 @@ namespace AdamEthernetModule
         /// 0x0010 asks the basic information (device id at 56, IP, mask and gateway at 80, 84,
         /// 88), 0x0000 the name (status at 56, firmware at 60, name and description lengths at
         /// 64 and 65, the texts from 66). The reply repeats the header with the code's high bit
-        /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5); null for anything else.
+        /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5). Setup commands for this
+        /// MAC (0x0001 name and description, 0x0011 addresses, 0x00F0 reboot) are answered with
+        /// the header and a result of 0 in bytes 56-59; null for anything else.
         /// </summary>
         public byte[] AnswerSearch(byte[] i_byData)
         {
@@ -223,6 +226,17 @@ namespace AdamEthernetModule
                 Array.Copy(IPAddress.Parse(IP).GetAddressBytes(), 0, byReply, 88, 4);
                 return byReply;
             }
+            bool bOurs = byReply[17] == Mac[0] && byReply[18] == Mac[1] && byReply[19] == Mac[2] &&
+                i_byData[17] == Mac[0] && i_byData[18] == Mac[1] && i_byData[19] == Mac[2] &&
+                i_byData[21] == Mac[3] && i_byData[22] == Mac[4] && i_byData[23] == Mac[5];
+            if ((iCode == 0x0001 || iCode == 0x0011 || iCode == 0x00F0) && bOurs)
+            {
+                // setup: name and description (lengths at 64, 65, texts from 66), addresses, reboot
+                if (iCode == 0x0001)
+                    Description = Encoding.ASCII.GetString(i_byData, 66 + i_byData[64], i_byData[65]);
+                Array.Resize(ref byReply, 60);
+                return byReply;
+            }
             if (iCode == 0x0000)
             {
                 byte[] byName = Encoding.ASCII.GetBytes("ADAM" + ModuleName);
@@ -237,9 +251,22 @@ namespace AdamEthernetModule
             return null;
         }
 
-        /// <summary>The reply to one ADAM ASCII command datagram ("$01M\r" gives "!01" + name + "\r").</summary>
+        /// <summary>The reply to one ADAM ASCII command datagram ("$01M\r" gives "!01" + name + "\r"), or to a Modbus frame sent by UDP.</summary>
         public byte[] AnswerAscii(byte[] i_byData)
         {
+            if (i_byData.Length >= 8 && "$#%@~".IndexOf((char)i_byData[0]) < 0)
+            {
+                // a Modbus frame (MBAP header) in a datagram
+                byte[] byPdu = new byte[i_byData.Length - 7];
+                Array.Copy(i_byData, 7, byPdu, 0, byPdu.Length);
+                byte[] byReply = AnswerModbus(byPdu);
+                byte[] byFrame = new byte[7 + byReply.Length];
+                Array.Copy(i_byData, byFrame, 7);
+                byFrame[4] = (byte)((byReply.Length + 1) >> 8);
+                byFrame[5] = (byte)(byReply.Length + 1);
+                Array.Copy(byReply, 0, byFrame, 7, byReply.Length);
+                return byFrame;
+            }
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
             string szAddr = Address.ToString("X02");
             string szReply = "?" + szAddr;
