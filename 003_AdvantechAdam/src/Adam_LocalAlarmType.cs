@@ -1,12 +1,14 @@
 namespace Advantech.Adam
 {
+    // Members that share a value stand in the order that makes ToString give the one holding
+    // the number under Mono, which finds a name by a binary search over the values.
     public enum Adam_LocalAlarmType
     {
-        Low = 0,
         Lower = Low,
         LowerLimit = Low,
-        High = 1,
+        Low = 0,
         Higher = High,
+        High = 1,
         UpperLimit = High,
     }
 }
