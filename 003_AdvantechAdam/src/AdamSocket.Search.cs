@@ -24,19 +24,6 @@ namespace Advantech.Adam
             return (i_szIP == SearchBroadcastIP && !string.IsNullOrEmpty(szTarget)) ? szTarget : i_szIP;
         }
 
-        private static int GetInfoCommandCode(AdamInfoType i_infoType)
-        {
-            switch (i_infoType)
-            {
-                case AdamInfoType.Basic: return 0x0010;
-                case AdamInfoType.BasicWise: return 0x0110;
-                case AdamInfoType.Name: return 0x0000;
-                case AdamInfoType.NameWise: return 0x0100;
-                case AdamInfoType.Serial: return 0x0020;
-                default: return 0x0010;
-            }
-        }
-
         /// <summary>The query for one kind of information: magic "UCES", the command code at bytes 24-25.</summary>
         public static byte[] BuildAdamInfoCommandData(AdamInfoType i_infoType)
         {
@@ -48,7 +35,7 @@ namespace Advantech.Adam
             byCmd[AdamInformation.ADAM_COMMAND_OFFSET_BYTE0] = 0x03;
             byCmd[AdamInformation.CATEGORY_CATEGORY_LAYER1] = 0x01;
             byCmd[AdamInformation.CATEGORY_TOTAL_PAGE] = 0x50;
-            int iCode = GetInfoCommandCode(i_infoType);
+            int iCode = (int)i_infoType;
             byCmd[AdamInformation.ADAM_COMMAND_CODE_OFFSET_BYTE0] = (byte)(iCode >> 8);
             byCmd[AdamInformation.ADAM_COMMAND_CODE_OFFSET_BYTE1] = (byte)iCode;
             return byCmd;
@@ -86,7 +73,7 @@ namespace Advantech.Adam
         {
             byte[] byQuery = BuildAdamInfoCommandData(i_infoType);
             i_socket.SendTo(byQuery, i_target);
-            int iReply = GetInfoCommandCode(i_infoType) | 0x8000;
+            int iReply = (int)i_infoType | 0x8000;
             DateTime dtEnd = DateTime.Now.AddMilliseconds(i_iTimeout);
             byte[] byRecv = new byte[ADAMTCP_BUFSIZE];
             IComparer comparer = new AdamMacComparer();
@@ -139,38 +126,16 @@ namespace Advantech.Adam
 
         private static byte m_byMsgID;
 
-        /// <summary>The setup command code of an information kind; 0 for a kind that has none here.</summary>
-        private static int GetSetupCommandCode(AdamInfoType i_infoType)
-        {
-            switch (i_infoType)
-            {
-                case AdamInfoType.AdamInfo_Name:
-                case AdamInfoType.Name:
-                case AdamInfoType.DeviceName:
-                case AdamInfoType.Description:
-                    return 0x0001;
-                case AdamInfoType.Set:
-                case AdamInfoType.IP:
-                    return 0x0011;
-                case AdamInfoType.Reboot:
-                case AdamInfoType.RestartSystem:
-                case AdamInfoType.Reset:
-                case AdamInfoType.INFO_REINIT:
-                    return 0x00F0;
-                default:
-                    return 0;
-            }
-        }
-
         /// <summary>
-        /// A setup command for one module (its MAC in the header): the name and description, or
-        /// the Ethernet mode and addresses, at the offsets where the search replies carry them; a
-        /// reboot has no payload. Null for a kind of information that has no setup command here.
+        /// A setup command for one module (its MAC in the header, the setup type as its command
+        /// code): the name and description, the serial settings, or the Ethernet mode and
+        /// addresses, at the offsets where the search replies carry them; the other setup types
+        /// (reboot, reset, ...) go without payload. Null for a query type.
         /// </summary>
         public static byte[] BuildAdamSetupCommandPacket(AdamInfoType i_infoType, AdamInformation i_adamObject, byte i_byMsgID)
         {
-            int iCode = GetSetupCommandCode(i_infoType);
-            if (iCode == 0)
+            int iCode = (int)i_infoType;
+            if (iCode < (int)AdamInfoType.AdamInfo_Name)
                 return null;
             byte[] byCmd = new byte[128];
             Array.Copy(BuildAdamInfoCommandData(i_infoType), byCmd, AdamInformation.ADAM_HEADER_LENGTH);
@@ -182,7 +147,7 @@ namespace Advantech.Adam
             byCmd[AdamInformation.CATEGORY_MAC_ADDRESS + 4] = 0;
             Array.Copy(i_adamObject.Mac, 3, byCmd, AdamInformation.CATEGORY_MAC_ADDRESS + 5, 3);
             int iLength = AdamInformation.ADAM_HEADER_LENGTH;
-            if (iCode == 0x0001)
+            if (i_infoType == AdamInfoType.AdamInfo_Name || i_infoType == AdamInfoType.Description || i_infoType == AdamInfoType.DeviceName)
             {
                 byte[] byName = System.Text.Encoding.ASCII.GetBytes(i_adamObject.DeviceName ?? "");
                 byte[] byDescription = System.Text.Encoding.ASCII.GetBytes(i_adamObject.Description ?? "");
@@ -193,7 +158,19 @@ namespace Advantech.Adam
                 Array.Copy(byDescription, 0, byCmd, AdamInformation.CATEGORY_DEVICE_NAME + iNameLength, iDescriptionLength);
                 iLength = AdamInformation.CATEGORY_DEVICE_NAME + iNameLength + iDescriptionLength;
             }
-            else if (iCode == 0x0011)
+            else if (i_infoType == AdamInfoType.RS485 || i_infoType == AdamInfoType.Port2Setting)
+            {
+                byCmd[AdamInformation.CATEGORY_FRAMETIMEOUT] = (byte)(i_adamObject.FrameTimeout >> 8);
+                byCmd[AdamInformation.CATEGORY_FRAMETIMEOUT + 1] = (byte)i_adamObject.FrameTimeout;
+                byCmd[AdamInformation.CATEGORY_DATABITS] = (byte)i_adamObject.Databits;
+                byCmd[AdamInformation.CATEGORY_PARITY] = (byte)i_adamObject.Parity;
+                byCmd[AdamInformation.CATEGORY_STOPBITS] = (byte)i_adamObject.Stopbits;
+                byCmd[AdamInformation.CATEGORY_FLOW_CONTROL] = (byte)i_adamObject.FlowControl;
+                for (int i = 0; i < 4; i++)
+                    byCmd[AdamInformation.CATEGORY_BAUDRATE + i] = (byte)(i_adamObject.Baudrate >> (24 - 8 * i));
+                iLength = AdamInformation.CATEGORY_BAUDRATE + 4;
+            }
+            else if (i_infoType == AdamInfoType.IP || i_infoType == AdamInfoType.Set)
             {
                 byCmd[AdamInformation.CATEGORY_ETHERNET_MODE] = (byte)i_adamObject.EthernetMode;
                 Array.Copy(i_adamObject.IP, 0, byCmd, AdamInformation.CATEGORY_IP_ADDRESS, 4);

@@ -199,9 +199,9 @@ namespace AdamEthernetModule
         /// 0x0010 asks the basic information (device id at 56, IP, mask and gateway at 80, 84,
         /// 88), 0x0000 the name (status at 56, firmware at 60, name and description lengths at
         /// 64 and 65, the texts from 66). The reply repeats the header with the code's high bit
-        /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5). Setup commands for this
-        /// MAC (0x0001 name and description, 0x0011 addresses, 0x00F0 reboot) are answered with
-        /// the header and a result of 0 in bytes 56-59; null for anything else.
+        /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5). Setup commands (0x0200 to
+        /// 0x020F) for this MAC are answered with the header and a result of 0 in bytes 56-59; null
+        /// for anything else.
         /// </summary>
         public byte[] AnswerSearch(byte[] i_byData)
         {
@@ -229,10 +229,10 @@ namespace AdamEthernetModule
             bool bOurs = byReply[17] == Mac[0] && byReply[18] == Mac[1] && byReply[19] == Mac[2] &&
                 i_byData[17] == Mac[0] && i_byData[18] == Mac[1] && i_byData[19] == Mac[2] &&
                 i_byData[21] == Mac[3] && i_byData[22] == Mac[4] && i_byData[23] == Mac[5];
-            if ((iCode == 0x0001 || iCode == 0x0011 || iCode == 0x00F0) && bOurs)
+            if (iCode >= 0x0200 && iCode <= 0x020F && bOurs)
             {
-                // setup: name and description (lengths at 64, 65, texts from 66), addresses, reboot
-                if (iCode == 0x0001)
+                // setup: 0x0200-0x0202 carry the name and description (lengths at 64, 65, texts from 66)
+                if (iCode <= 0x0202)
                     Description = Encoding.ASCII.GetString(i_byData, 66 + i_byData[64], i_byData[65]);
                 Array.Resize(ref byReply, 60);
                 return byReply;
