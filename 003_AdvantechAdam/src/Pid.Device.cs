@@ -4,19 +4,21 @@ namespace Advantech.Adam
 {
     /// <summary>
     /// The PID loops of a module (ADAM-4022T and the controllers). Each loop's parameters
-    /// (PID_Addr) are 32-bit values, a float or an integer as the parameter is; the part keeps a
-    /// local buffer of them that the pages read and update, refreshed from and written to the
-    /// module. Over Modbus parameter i of loop l is the register pair from 40001 + l x 200 + 2i
-    /// (high word first); in ASCII "$AAPRlii" reads it ("!AA" + eight hex digits) and
-    /// "$AAPWlii" + eight hex digits writes it.
+    /// (PID_Addr, word offsets in the loop's block) are 32-bit values in two words, high word
+    /// first, a float or an integer as the parameter is; the part keeps a local buffer of them
+    /// that the pages read and update, refreshed from and written to the module. Over Modbus
+    /// loop l's block starts at register 40001 + l x 200; in ASCII "$AAPRlxx" reads the
+    /// parameter at offset xx ("!AA" + eight hex digits) and "$AAPWlxx" + eight hex digits
+    /// writes it.
     /// </summary>
     public partial class Pid : AdamBase
     {
         internal const int PID_LOOP_REGS = 200;
         internal const int PID_LOOP_TOTAL = 2;
-        internal const int PID_PARAM_TOTAL = 82;
+        // the words that the loop's parameters take (the last one's offset and its two words)
+        internal const int PID_LOOP_WORDS = (int)PID_Addr.PID_PV1EULO + 2;
 
-        private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_PARAM_TOTAL];
+        private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_LOOP_REGS / 2];
 
         public Pid(AdamSocket i_adamSocket)
             : base(i_adamSocket)
@@ -30,7 +32,7 @@ namespace Advantech.Adam
 
         private static int RegAddr(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return 1 + (int)i_loop * PID_LOOP_REGS + 2 * (int)i_addr;
+            return 1 + (int)i_loop * PID_LOOP_REGS + (int)i_addr;
         }
 
         private static uint FloatBits(float i_fValue)
@@ -40,22 +42,22 @@ namespace Advantech.Adam
 
         public float GetBufferFloat(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, (int)i_addr]), 0);
+            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, (int)i_addr / 2]), 0);
         }
 
         public int GetBufferInt(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return (int)m_uiBuffer[(int)i_loop, (int)i_addr];
+            return (int)m_uiBuffer[(int)i_loop, (int)i_addr / 2];
         }
 
         public void SetBufferFloat(PID_Loop i_loop, PID_Addr i_addr, float i_fValue)
         {
-            m_uiBuffer[(int)i_loop, (int)i_addr] = FloatBits(i_fValue);
+            m_uiBuffer[(int)i_loop, (int)i_addr / 2] = FloatBits(i_fValue);
         }
 
         public void SetBufferInt(PID_Loop i_loop, PID_Addr i_addr, int i_iValue)
         {
-            m_uiBuffer[(int)i_loop, (int)i_addr] = (uint)i_iValue;
+            m_uiBuffer[(int)i_loop, (int)i_addr / 2] = (uint)i_iValue;
         }
 
         /// <summary>Reads every parameter of the loop into the buffer over Modbus.</summary>
@@ -64,16 +66,16 @@ namespace Advantech.Adam
             int[] iRegs;
             Modbus modbus = (m_adamSocket != null) ? m_adamSocket.Modbus() : m_adamCom.Modbus(m_iAddr);
             // 120 registers at most in one request
-            for (int iFirst = 0; iFirst < PID_PARAM_TOTAL; iFirst += 60)
+            for (int iFirst = 0; iFirst < PID_LOOP_WORDS; iFirst += 120)
             {
-                int iCount = Math.Min(60, PID_PARAM_TOTAL - iFirst);
-                if (!modbus.ReadHoldingRegs(RegAddr(i_loop, (PID_Addr)iFirst), 2 * iCount, out iRegs))
+                int iCount = Math.Min(120, PID_LOOP_WORDS - iFirst);
+                if (!modbus.ReadHoldingRegs(RegAddr(i_loop, (PID_Addr)iFirst), iCount, out iRegs))
                 {
                     m_lastError = modbus.LastError;
                     return false;
                 }
-                for (int i = 0; i < iCount; i++)
-                    m_uiBuffer[(int)i_loop, iFirst + i] = (uint)((iRegs[2 * i] << 16) | iRegs[2 * i + 1]);
+                for (int i = 0; i + 1 < iCount; i += 2)
+                    m_uiBuffer[(int)i_loop, (iFirst + i) / 2] = (uint)((iRegs[i] << 16) | iRegs[i + 1]);
             }
             return true;
         }
@@ -104,7 +106,7 @@ namespace Advantech.Adam
         /// <summary>Reads every parameter of the loop into the buffer with the ASCII commands.</summary>
         public bool AsciiRefreshBuffer(PID_Loop i_loop)
         {
-            for (int i = 0; i < PID_PARAM_TOTAL; i++)
+            for (int i = 0; i < PID_LOOP_WORDS; i += 2)
             {
                 string szData;
                 uint uiValue;
@@ -115,7 +117,7 @@ namespace Advantech.Adam
                     SetError(ERR_INVALID_REPLY);
                     return false;
                 }
-                m_uiBuffer[(int)i_loop, i] = uiValue;
+                m_uiBuffer[(int)i_loop, i / 2] = uiValue;
             }
             return true;
         }
