@@ -290,23 +290,60 @@ namespace Advantech.Adam
                 if (!Send(byFrame, byFrame.Length))
                     return false;
                 byte[] byRecv = new byte[ADAMTCP_BUFSIZE];
-                int iLen = 0, iRead;
+                int iLen;
                 DateTime dtEnd = DateTime.Now.AddMilliseconds(m_iRecvTimeout);
-                // over TCP the frame may come in pieces: read until the MBAP length is complete
-                while (iLen < 6 || iLen < 6 + ((byRecv[4] << 8) | byRecv[5]))
+                do
                 {
-                    if (DateTime.Now > dtEnd || !Receive(byRecv, iLen, out iRead))
-                        return false;
-                    iLen += iRead;
                     if (m_protocol == ProtocolType.Udp)
-                        break;
+                    {
+                        if (!Receive(byRecv, out iLen))
+                            return false;
+                    }
+                    else
+                    {
+                        // a frame may come in pieces: the MBAP header, then the length it gives;
+                        // a late reply to an earlier request is passed over
+                        if (!ReceiveExact(byRecv, 0, 6, dtEnd))
+                            return false;
+                        iLen = 6 + ((byRecv[4] << 8) | byRecv[5]);
+                        if (iLen > byRecv.Length || !ReceiveExact(byRecv, 6, iLen - 6, dtEnd))
+                            return false;
+                    }
                 }
+                while (m_protocol == ProtocolType.Tcp && (byRecv[0] != byFrame[0] || byRecv[1] != byFrame[1]));
                 if (iLen < 8 || byRecv[0] != byFrame[0] || byRecv[1] != byFrame[1])
                     return false;
                 o_byPdu = new byte[iLen - 7];
                 Array.Copy(byRecv, 7, o_byPdu, 0, o_byPdu.Length);
                 return true;
             }
+        }
+
+        private bool ReceiveExact(byte[] o_byData, int i_iOffset, int i_iCount, DateTime i_dtEnd)
+        {
+            while (i_iCount > 0)
+            {
+                int iRead;
+                if (DateTime.Now > i_dtEnd || !m_socket.Poll(Math.Max(1, (int)(i_dtEnd - DateTime.Now).TotalMilliseconds) * 1000, SelectMode.SelectRead))
+                {
+                    m_lastError = (ErrorCode)(int)SocketError.TimedOut;
+                    return false;
+                }
+                try
+                {
+                    iRead = m_socket.Receive(o_byData, i_iOffset, i_iCount, SocketFlags.None);
+                }
+                catch (SocketException e)
+                {
+                    m_lastError = (ErrorCode)e.ErrorCode;
+                    return false;
+                }
+                if (iRead <= 0)
+                    return false;
+                i_iOffset += iRead;
+                i_iCount -= iRead;
+            }
+            return true;
         }
 
         #region parts
