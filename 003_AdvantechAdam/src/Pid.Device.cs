@@ -1,0 +1,137 @@
+using System;
+
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The PID loops of a module (ADAM-4022T and the controllers). Each loop's parameters
+    /// (PID_Addr, word offsets in the loop's block) are 32-bit values in two words, high word
+    /// first, a float or an integer as the parameter is; the part keeps a local buffer of them
+    /// that the pages read and update, refreshed from and written to the module. Over Modbus
+    /// loop l's block starts at register 40001 + l x 200; in ASCII "$AAPRlxx" reads the
+    /// parameter at offset xx ("!AA" + eight hex digits) and "$AAPWlxx" + eight hex digits
+    /// writes it.
+    /// </summary>
+    public partial class Pid : AdamBase
+    {
+        internal const int PID_LOOP_REGS = 200;
+        internal const int PID_LOOP_TOTAL = 2;
+        // the words that the loop's parameters take (the last one's offset and its two words)
+        internal const int PID_LOOP_WORDS = (int)PID_Addr.PID_PV1EULO + 2;
+
+        private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_LOOP_REGS / 2];
+
+        public Pid(AdamSocket i_adamSocket)
+            : base(i_adamSocket)
+        {
+        }
+
+        public Pid(AdamCom i_adamCom, int i_iAddr)
+            : base(i_adamCom, i_iAddr)
+        {
+        }
+
+        private static int RegAddr(PID_Loop i_loop, PID_Addr i_addr)
+        {
+            return 1 + (int)i_loop * PID_LOOP_REGS + (int)i_addr;
+        }
+
+        private static uint FloatBits(float i_fValue)
+        {
+            return BitConverter.ToUInt32(BitConverter.GetBytes(i_fValue), 0);
+        }
+
+        public float GetBufferFloat(PID_Loop i_loop, PID_Addr i_addr)
+        {
+            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, (int)i_addr / 2]), 0);
+        }
+
+        public int GetBufferInt(PID_Loop i_loop, PID_Addr i_addr)
+        {
+            return (int)m_uiBuffer[(int)i_loop, (int)i_addr / 2];
+        }
+
+        public void SetBufferFloat(PID_Loop i_loop, PID_Addr i_addr, float i_fValue)
+        {
+            m_uiBuffer[(int)i_loop, (int)i_addr / 2] = FloatBits(i_fValue);
+        }
+
+        public void SetBufferInt(PID_Loop i_loop, PID_Addr i_addr, int i_iValue)
+        {
+            m_uiBuffer[(int)i_loop, (int)i_addr / 2] = (uint)i_iValue;
+        }
+
+        /// <summary>Reads every parameter of the loop into the buffer over Modbus.</summary>
+        public bool ModbusRefreshBuffer(PID_Loop i_loop)
+        {
+            int[] iRegs;
+            Modbus modbus = (m_adamSocket != null) ? m_adamSocket.Modbus() : m_adamCom.Modbus(m_iAddr);
+            // 120 registers at most in one request
+            for (int iFirst = 0; iFirst < PID_LOOP_WORDS; iFirst += 120)
+            {
+                int iCount = Math.Min(120, PID_LOOP_WORDS - iFirst);
+                if (!modbus.ReadHoldingRegs(RegAddr(i_loop, (PID_Addr)iFirst), iCount, out iRegs))
+                {
+                    m_lastError = modbus.LastError;
+                    return false;
+                }
+                for (int i = 0; i + 1 < iCount; i += 2)
+                    m_uiBuffer[(int)i_loop, (iFirst + i) / 2] = (uint)((iRegs[i] << 16) | iRegs[i + 1]);
+            }
+            return true;
+        }
+
+        private bool ModbusWrite(PID_Loop i_loop, PID_Addr i_addr, uint i_uiValue)
+        {
+            Modbus modbus = (m_adamSocket != null) ? m_adamSocket.Modbus() : m_adamCom.Modbus(m_iAddr);
+            bool bRet = modbus.PresetMultiRegs(RegAddr(i_loop, i_addr), new int[] { (int)(i_uiValue >> 16), (int)(i_uiValue & 0xFFFF) });
+            m_lastError = modbus.LastError;
+            return bRet;
+        }
+
+        public bool ModbusSetValue(PID_Loop i_loop, PID_Addr i_addr, int i_iValue)
+        {
+            return ModbusWrite(i_loop, i_addr, (uint)i_iValue);
+        }
+
+        public bool ModbusSetValue(PID_Loop i_loop, PID_Addr i_addr, float i_fValue)
+        {
+            return ModbusWrite(i_loop, i_addr, FloatBits(i_fValue));
+        }
+
+        private static string Param(PID_Loop i_loop, PID_Addr i_addr)
+        {
+            return ((int)i_loop).ToString() + ((int)i_addr).ToString("X02");
+        }
+
+        /// <summary>Reads every parameter of the loop into the buffer with the ASCII commands.</summary>
+        public bool AsciiRefreshBuffer(PID_Loop i_loop)
+        {
+            for (int i = 0; i < PID_LOOP_WORDS; i += 2)
+            {
+                string szData;
+                uint uiValue;
+                if (!AsciiCommand(Cmd("$", "PR" + Param(i_loop, (PID_Addr)i)), true, out szData))
+                    return false;
+                if (!uint.TryParse(szData, System.Globalization.NumberStyles.HexNumber, null, out uiValue))
+                {
+                    SetError(ERR_INVALID_REPLY);
+                    return false;
+                }
+                m_uiBuffer[(int)i_loop, i / 2] = uiValue;
+            }
+            return true;
+        }
+
+        public bool AsciiSetValue(PID_Loop i_loop, PID_Addr i_addr, int i_iValue)
+        {
+            string szData;
+            return AsciiCommand(Cmd("$", "PW" + Param(i_loop, i_addr) + ((uint)i_iValue).ToString("X08")), true, out szData);
+        }
+
+        public bool AsciiSetValue(PID_Loop i_loop, PID_Addr i_addr, float i_fValue)
+        {
+            string szData;
+            return AsciiCommand(Cmd("$", "PW" + Param(i_loop, i_addr) + FloatBits(i_fValue).ToString("X08")), true, out szData);
+        }
+    }
+}
