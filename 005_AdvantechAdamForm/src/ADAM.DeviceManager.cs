@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Advantech.EdgeHub.Library;
 
 namespace Advantech.AdamForm
 {
@@ -437,7 +438,7 @@ namespace Advantech.AdamForm
     /// <summary>
     /// Password operation result.
     /// </summary>
-    public enum TlsPasswordResult
+    public enum PasswordResult
     {
         /// <summary>
         /// Verify device password coorect or set device new password success.

@@ -513,4 +513,16 @@ namespace Advantech.AdamForm
         public int ProcessID;
         public int ThreadID;
     }
+
+    /// <summary>
+    /// One entry of a logical palette, as GetSystemPaletteEntries fills it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct PALETTEENTRY
+    {
+        public byte peRed;
+        public byte peGreen;
+        public byte peBlue;
+        public byte peFlags;
+    }
 }

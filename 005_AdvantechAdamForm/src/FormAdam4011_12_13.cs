@@ -1546,7 +1546,7 @@ namespace Advantech.AdamForm
         {
             try
             {
-                float lowAlarmVal = Common.UtClass.ConvertUSSingle(strLowAlarmVal);
+                float lowAlarmVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strLowAlarmVal);
                 if (this.m_Adam4000Type == Adam4000Type.Adam_4011 || this.m_Adam4000Type == Adam4000Type.Adam_14011 || this.m_Adam4000Type == Adam4000Type.Adam_4012)
                 {
                     string strSend, strRecv;
@@ -1618,7 +1618,7 @@ namespace Advantech.AdamForm
         {
             try
             {
-                float highAlarmVal = Common.UtClass.ConvertUSSingle(strHighAlarmVal);
+                float highAlarmVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strHighAlarmVal);
                 if (this.m_Adam4000Type == Adam4000Type.Adam_4011 || this.m_Adam4000Type == Adam4000Type.Adam_14011 || this.m_Adam4000Type == Adam4000Type.Adam_4012)
                 {
                     string strSend, strRecv;

@@ -1417,7 +1417,7 @@ namespace Advantech.AdamForm
 			{
 				// The WDT text is parsed before any write, so an unparsable value aborts the whole
 				// apply.
-				fCommWDT = UtClass.ConvertUSSingle(strCommWDT);
+				fCommWDT = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strCommWDT);
 			}
 			catch
 			{

@@ -1644,7 +1644,7 @@ namespace Advantech.AdamForm
 			{
 				// ConvertUSSingle gets the raw text; any exception it raises lands in the catch
 				// and is reported as an invalid limit, with nothing sent.
-				float fLowAlarmVal = UtClass.ConvertUSSingle(strLowAlarmVal);
+				float fLowAlarmVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strLowAlarmVal);
 				if (adamCom.Alarm(m_iAddr).SetLowLimit(fLowAlarmVal))
 				{
 					wait = new FormWait(4000);
@@ -1676,7 +1676,7 @@ namespace Advantech.AdamForm
 		{
 			try
 			{
-				float fHighAlarmVal = UtClass.ConvertUSSingle(strHighAlarmVal);
+				float fHighAlarmVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strHighAlarmVal);
 				if (adamCom.Alarm(m_iAddr).SetHighLimit(fHighAlarmVal))
 				{
 					wait = new FormWait(4000);
@@ -1800,7 +1800,7 @@ namespace Advantech.AdamForm
 		private void btnApplyOutput_Click(object sender, System.EventArgs e)
 		{
 			timer1.Enabled = false;
-			float fVal = UtClass.ConvertUSSingle(txtOutputValue.Text);
+			float fVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtOutputValue.Text);
 			if (adamCom.AnalogOutput(m_iAddr).SetExcitationValue(fVal))
 			{
 				// The 500 ms pause comes before the read-back of the excitation value.

@@ -2518,7 +2518,7 @@ namespace Advantech.AdamForm
             }
             try
             {
-                fTmp = UtClass.ConvertUSSingle(strCommWDT);
+                fTmp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strCommWDT);
             }
             catch
             {
@@ -3468,7 +3468,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh0.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh0.Text);
             }
             catch
             {
@@ -3498,7 +3498,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh1.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh1.Text);
             }
             catch
             {
@@ -3526,7 +3526,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh2.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh2.Text);
             }
             catch
             {
@@ -3554,7 +3554,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh3.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh3.Text);
             }
             catch
             {
@@ -3582,7 +3582,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh4.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh4.Text);
             }
             catch
             {
@@ -3610,7 +3610,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh5.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh5.Text);
             }
             catch
             {
@@ -3638,7 +3638,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh6.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh6.Text);
             }
             catch
             {
@@ -3666,7 +3666,7 @@ namespace Advantech.AdamForm
             float biasVal;
             try
             {
-                biasVal = UtClass.ConvertUSSingle(txtBiasCh7.Text);
+                biasVal = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtBiasCh7.Text);
             }
             catch
             {

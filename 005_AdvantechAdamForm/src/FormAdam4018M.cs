@@ -740,8 +740,8 @@ namespace Advantech.AdamForm
             timer1.Enabled = false;
             try
             {
-                float fHigh = UtClass.ConvertUSSingle(txtHigh.Text);
-                float fLow = UtClass.ConvertUSSingle(txtLow.Text);
+                float fHigh = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtHigh.Text);
+                float fLow = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtLow.Text);
 
                 if (adamCom.Alarm(m_iAddr).SetLimit(i_iCh, fHigh, fLow))
                 {

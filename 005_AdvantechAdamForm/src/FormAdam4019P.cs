@@ -658,7 +658,7 @@ namespace Advantech.AdamForm
             {
                 // The watchdog text is parsed with US number formatting, so '.' is the decimal
                 // separator whatever the system culture.
-                f = UtClass.ConvertUSSingle(strCommWDT);
+                f = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strCommWDT);
             }
             catch
             {

@@ -1426,7 +1426,7 @@ namespace Advantech.AdamForm
 		/// <summary>
 		/// A hex value is parsed as base 16, and Convert.ToInt32 accepts an optional "0x" prefix,
 		/// so the "0X..." text shown by the refresh methods parses back. Any other format goes
-		/// through UtClass.ConvertUSSingle. A parse failure here is not caught.
+		/// through Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle. A parse failure here is not caught.
 		/// </summary>
 		private void btnApplyOutput_Click(object sender, System.EventArgs e)
 		{
@@ -1438,7 +1438,7 @@ namespace Advantech.AdamForm
             }
             else
             {
-                fval = UtClass.ConvertUSSingle(this.txtOutputValue.Text);
+                fval = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtOutputValue.Text);
             }
             
 
@@ -1472,7 +1472,7 @@ namespace Advantech.AdamForm
             finalOutValue = 0F;
 			try
 			{
-				float fval = UtClass.ConvertUSSingle(this.txtOutputValue.Text);
+				float fval = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtOutputValue.Text);
                 Adam4021_OutputRange outputRange = (Adam4021_OutputRange)(this.m_adamConfig.TypeCode);
 				if(outputRange == Adam4021_OutputRange.Milli_0_20)
 				{

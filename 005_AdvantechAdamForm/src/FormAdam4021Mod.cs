@@ -1128,7 +1128,7 @@ namespace Advantech.AdamForm
 			// invalid.
 			try
 			{
-				float txtValue = UtClass.ConvertUSSingle(txtOutputValue.Text);
+				float txtValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtOutputValue.Text);
 				Adam4021_OutputRange range;
 				range = (Adam4021_OutputRange)m_byRange;
 				if (range == Adam4021_OutputRange.RangeCurrent_0_20)

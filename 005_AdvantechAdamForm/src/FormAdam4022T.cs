@@ -2256,7 +2256,7 @@ namespace Advantech.AdamForm
 			timer1.Enabled = false;
 			// The text is parsed with US number format, matching the "0.000" text written by the
 			// slider.
-			float dValue = UtClass.ConvertUSSingle(this.txtOutputValue.Text);
+			float dValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtOutputValue.Text);
 			if (adamCom.AnalogOutput(m_iAddr).SetValue(iChannel, dValue))
 			{
                 // The 500 ms pause gives the output time to settle before it is read back.

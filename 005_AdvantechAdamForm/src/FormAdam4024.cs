@@ -1462,7 +1462,7 @@ namespace Advantech.AdamForm
             // The text is parsed in US format, so '.' is the decimal point whatever the culture.
             // After a successful write, the form waits 500 ms so the read-back shows the new
             // output.
-            float fValue = UtClass.ConvertUSSingle(txtOutputValue.Text);
+            float fValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtOutputValue.Text);
             if (adamCom.AnalogOutput(m_iAddr).SetCurrentValue(i, fValue))
             {
                 Thread.Sleep(500);
@@ -1568,7 +1568,7 @@ namespace Advantech.AdamForm
         private void ApplyFailSafeValue(int idxChannel, String strSafetyValue, bool bShowDone)
         {
             int i = idxChannel;
-            float fValue = UtClass.ConvertUSSingle(strSafetyValue);
+            float fValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strSafetyValue);
             if (adamCom.AnalogOutput(m_iAddr).SetSafetyValue(i, fValue))
             {
                 if (bShowDone)
@@ -1609,7 +1609,7 @@ namespace Advantech.AdamForm
         private void ApplyStartup(int idxChannel, String strSatrtUpValue, bool bShowDone)
         {
             int i = idxChannel;
-            float fValue = UtClass.ConvertUSSingle(strSatrtUpValue);
+            float fValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strSatrtUpValue);
             if (adamCom.AnalogOutput(m_iAddr).SetStartupValue(i, fValue))
             {
                 if (bShowDone)
@@ -1658,7 +1658,7 @@ namespace Advantech.AdamForm
 
         private void ApplyEmergencyValue(int iCh, String szValue, bool bEnable, bool bShowDone)
         {
-            float fValue = UtClass.ConvertUSSingle(szValue);
+            float fValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(szValue);
             // The flag is written only if the value write succeeded. Failure of either write
             // reports the whole change as failed.
             if (adamCom.AnalogOutput(m_iAddr).SetEmergencyValue(iCh, fValue) &&

@@ -1,5 +1,4 @@
 using Advantech.Adam;
-using Automation.AdvUtility;
 using System;
 using System.Windows.Forms;
 

@@ -1718,7 +1718,7 @@ namespace Advantech.AdamForm
 			{
 				// A parse failure lands in the catch below; otherwise the value is clamped to the
 				// selected channel's range.
-				fValue = UtClass.ConvertUSSingle(txtOutputValue.Text);
+				fValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(txtOutputValue.Text);
 				opr = (Adam5024_OutputRange)m_byRange[cbxChannel.SelectedIndex];
 
 				if (opr == Adam5024_OutputRange.C0_20mA)

@@ -1701,7 +1701,7 @@ namespace Advantech.AdamForm
 			float fTimeout;
 			try
 			{
-				fTimeout = UtClass.ConvertUSSingle(strCommWDT);
+				fTimeout = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strCommWDT);
 			}
 			catch
 			{
@@ -1808,7 +1808,7 @@ namespace Advantech.AdamForm
 				wait.Dispose();
 				wait = null;
 
-				fTimeout = UtClass.ConvertUSSingle(strCommWDT);
+				fTimeout = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strCommWDT);
 				if (adamCom.Configuration(m_iAddr).SetWDTTimeout(fTimeout) == true)
 				{
 					MessageBox.Show(

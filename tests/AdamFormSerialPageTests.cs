@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Advantech.Adam;
+using Advantech.AdamForm;
+using AdamSerialModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    /// <summary>The serial module pages of 005 against the serial module stand-in on a pseudo-terminal.</summary>
+    public class AdamFormSerialPageTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
+        private readonly Process m_socat;
+        private readonly SerialModule m_module;
+
+        public AdamFormSerialPageTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            m_socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("ADAM_COM42", m_dir + "/a");
+            m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "2", "--name", "4022T" });
+            m_module.Start();
+        }
+
+        public void Dispose()
+        {
+            m_module.Stop();
+            m_socat.Kill();
+            m_socat.WaitForExit();
+            Environment.SetEnvironmentVariable("ADAM_COM42", null);
+        }
+
+        private void SetFloatRegs(int i_iIndex, float i_fValue)
+        {
+            uint uiBits = BitConverter.ToUInt32(BitConverter.GetBytes(i_fValue), 0);
+            m_module.Registers[i_iIndex] = (ushort)(uiBits >> 16);
+            m_module.Registers[i_iIndex + 1] = (ushort)uiBits;
+        }
+
+        private float GetFloatRegs(int i_iIndex)
+        {
+            uint uiBits = ((uint)m_module.Registers[i_iIndex] << 16) | m_module.Registers[i_iIndex + 1];
+            return BitConverter.ToSingle(BitConverter.GetBytes(uiBits), 0);
+        }
+
+        [Fact]
+        public void PidSettingPageShowsTheLoopsPvRangeAndWritesANewHighEnd()
+        {
+            // loop 0's PV high and low (parameters 36 and 37) lie in registers 40073.. and 40075..
+            SetFloatRegs(72, 12.5f);
+            SetFloatRegs(74, -2f);
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+            try
+            {
+                // as the Modbus 4022T page does before it opens the setting dialog
+                Assert.True(adamCom.Pid(2).ModbusRefreshBuffer(PID_Loop.Loop_0));
+                using (FormAdam4022TSet form = new FormAdam4022TSet(ref timer1, ref adamCom, 1, 2, PID_Loop.Loop_0))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    TextBox txtHigh = (TextBox)form.Controls.Find("txtPV0High", true)[0];
+                    Assert.Equal("12.500", txtHigh.Text);
+                    Assert.Equal("-2.000", form.Controls.Find("txtPV0Low", true)[0].Text);
+
+                    txtHigh.Text = "20";
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(txtHigh, new object[] { new KeyPressEventArgs('\r') });
+                    Assert.Equal(20f, GetFloatRegs(72));
+                    Assert.Equal("20.000", txtHigh.Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+    }
+}
