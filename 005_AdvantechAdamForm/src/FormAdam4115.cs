@@ -2611,7 +2611,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh0.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh0.Text);
 			}
 			catch
 			{
@@ -2644,7 +2644,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh1.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh1.Text);
 			}
 			catch
 			{
@@ -2676,7 +2676,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh2.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh2.Text);
 			}
 			catch
 			{
@@ -2708,7 +2708,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh3.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh3.Text);
 			}
 			catch
 			{
@@ -2740,7 +2740,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh4.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh4.Text);
 			}
 			catch
 			{
@@ -2772,7 +2772,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh5.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh5.Text);
 			}
 			catch
 			{
@@ -2804,7 +2804,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh6.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh6.Text);
 			}
 			catch
 			{
@@ -2836,7 +2836,7 @@ namespace Advantech.AdamForm
 
 			try
 			{
-				_temp = Advantech.IOUserCtl.UtClass.ConvertUSSingle(this.txtBiasCh7.Text);
+				_temp = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtBiasCh7.Text);
 			}
 			catch
 			{

@@ -91,10 +91,10 @@ namespace Advantech.ApaxForm
 			}
 			MessageBox.Show("Your settings will take effect at the next boot!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 
-			Advantech.IOUserCtl.ProcessInfo piSaveReg = new Advantech.IOUserCtl.ProcessInfo();
+			Advantech.AdamForm.ProcessInfo piSaveReg = new Advantech.AdamForm.ProcessInfo();
 			// Running regsave after writing stores the registry so the settings survive the
 			// reboot.
-			CoreDll.CreateProcess(
+			Advantech.AdamForm.CoreDll.CreateProcess(
 				"\\windows\\regsave.exe",
 				"", 
 				IntPtr.Zero,

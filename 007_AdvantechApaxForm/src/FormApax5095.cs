@@ -666,9 +666,9 @@ namespace Advantech.ApaxForm
 				MessageBoxDefaultButton.Button1);
 
 			//regsave
-			ProcessInfo pi = new ProcessInfo();
+			Advantech.AdamForm.ProcessInfo pi = new Advantech.AdamForm.ProcessInfo();
 			
-			CoreDll.CreateProcess(	@"\windows\regsave.exe", 
+			Advantech.AdamForm.CoreDll.CreateProcess(	@"\windows\regsave.exe", 
 									"",
 									IntPtr.Zero, IntPtr.Zero,
 									0,

@@ -687,7 +687,7 @@ namespace Advantech.IOUserCtl
             comArg.target = 3;
 
             //Locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
 
             //Copy command structure to commarg 
             objConvert.CopyCommandStructure_to_IntPtr(pComArg, ref comArg);
@@ -703,7 +703,7 @@ namespace Advantech.IOUserCtl
                 0);
 
             //Free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //If success return Success (SUCCESS = 0)
             if (!bRet)
@@ -730,7 +730,7 @@ namespace Advantech.IOUserCtl
             comArg.cmd = 2;
 
             //Locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
 
             //Copy command structure to commarg 
             objConvert.CopyCommandStructure_to_IntPtr(pComArg, ref comArg);
@@ -746,7 +746,7 @@ namespace Advantech.IOUserCtl
                 0);
 
             //Free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //If success return Success (SUCCESS = 0)
             if (!bRet)
@@ -772,7 +772,7 @@ namespace Advantech.IOUserCtl
             comArg.cmd = 1;
 
             //Locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
 
             //Copy command structure to commarg 
             objConvert.CopyCommandStructure_to_IntPtr(pComArg, ref comArg);
@@ -788,7 +788,7 @@ namespace Advantech.IOUserCtl
                                     0);
 
             //Free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //If success return Success (SUCCESS = 0)
             if (!bRet)
@@ -818,7 +818,7 @@ namespace Advantech.IOUserCtl
             comArg.target = 13;
 
             //Locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
 
             //Copy command structure to commarg 
             objConvert.CopyCommandStructure_to_IntPtr(pComArg, ref comArg);
@@ -834,7 +834,7 @@ namespace Advantech.IOUserCtl
                 0);
 
             //Free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //If success return Success (SUCCESS = 0)
             if (!bRet)
@@ -864,7 +864,7 @@ namespace Advantech.IOUserCtl
             comArg.target = 1;
 
             //Locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
 
             //Copy command structure to commarg 
             objConvert.CopyCommandStructure_to_IntPtr(pComArg, ref comArg);
@@ -880,7 +880,7 @@ namespace Advantech.IOUserCtl
                 0);
 
             //Free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //If success return Success (SUCCESS = 0)
             if (!bRet)
@@ -910,7 +910,7 @@ namespace Advantech.IOUserCtl
             comArg.target = 2;
 
             //Locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(comArg));
 
             //Copy command structure to commarg 
             objConvert.CopyCommandStructure_to_IntPtr(pComArg, ref comArg);
@@ -926,7 +926,7 @@ namespace Advantech.IOUserCtl
                 0);
 
             //Free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //If success return Success (SUCCESS = 0)
             if (!bRet)
@@ -949,12 +949,12 @@ namespace Advantech.IOUserCtl
             Can_PtrAndStruct_ConvertFunc objConvert = new Can_PtrAndStruct_ConvertFunc();
 
             //Allocate memory and init structure object.
-            pInputBuffer = CoreDll.LocalAlloc(64, Marshal.SizeOf(Status));
+            pInputBuffer = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(Status));
 
             //Get pointer of integer and allocate memory.
             lpBytesReturned = Marshal.SizeOf(lpBytesReturned);
 
-            pOutputBuffer = CoreDll.LocalAlloc(64, lpBytesReturned);
+            pOutputBuffer = Advantech.AdamForm.CoreDll.LocalAlloc(64, lpBytesReturned);
 
             //Device control ioctl command
             is_success = Advantech_Can.DeviceIoControl(hDevice,
@@ -973,8 +973,8 @@ namespace Advantech.IOUserCtl
             objConvert.CopyIntPtr_to_CanStatusStructure(pInputBuffer, ref Status);
 
             //Free memory
-            CoreDll.LocalFree(pInputBuffer);
-            CoreDll.LocalFree(pOutputBuffer);
+            Advantech.AdamForm.CoreDll.LocalFree(pInputBuffer);
+            Advantech.AdamForm.CoreDll.LocalFree(pOutputBuffer);
 
             //If success return
             if (!is_success)
@@ -1051,12 +1051,12 @@ namespace Advantech.IOUserCtl
                     break;
                 sendMsg.data[i] = arrBytes[i];
             }
-            orgBuf = CoreDll.LocalAlloc(64, Marshal.SizeOf(sendMsg));
+            orgBuf = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(sendMsg));
             objConvert.CopyManagedStructure_to_IntPtr(orgBuf, ref sendMsg);
             // One frame is written per click (sendCount = 1); the write timeout set at open is
             // 5000 ms.
             CanWrite(hDevice, orgBuf, sendCount, ref wWrittenCount);
-            CoreDll.LocalFree(orgBuf);
+            Advantech.AdamForm.CoreDll.LocalFree(orgBuf);
             Thread.Sleep(100);
         }
 
@@ -1128,7 +1128,7 @@ namespace Advantech.IOUserCtl
             String ReceiveStatus = null;
             IntPtr orgBuf = (IntPtr)0;
 
-            orgBuf = CoreDll.LocalAlloc(64, Marshal.SizeOf(typeof(Advantech_Can.canmsg_t)));
+            orgBuf = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(typeof(Advantech_Can.canmsg_t)));
 
             ReceiveStatus = "";
             if (hDevice != INVALID_HANDLE_VALUE)
@@ -1141,7 +1141,7 @@ namespace Advantech.IOUserCtl
             txtError.Invoke(handler);
             Thread.Sleep(100);
 
-            CoreDll.LocalFree(orgBuf);
+            Advantech.AdamForm.CoreDll.LocalFree(orgBuf);
         }
 
         public void CanRead(uint hDevice, IntPtr orgBuf, uint nReadCount,
@@ -1253,7 +1253,7 @@ namespace Advantech.IOUserCtl
             comStat = new Advantech_Can.COMSTAT();
             myDelegate handler = new myDelegate(ListDelegate);
 
-            orgBuf = CoreDll.LocalAlloc(64, Marshal.SizeOf(typeof(Advantech_Can.canmsg_t)));
+            orgBuf = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(typeof(Advantech_Can.canmsg_t)));
 
             // Blocks on the monitor thread until the device reports a receive event (0x01) or an
             // error event (0x80), the two bits enabled by SetCommMask in btnOpen_Click.
@@ -1309,7 +1309,7 @@ namespace Advantech.IOUserCtl
             {
                 ReceiveStatus = ReceiveStatus + "Receiving package error!";
             }
-            CoreDll.LocalFree(orgBuf);
+            Advantech.AdamForm.CoreDll.LocalFree(orgBuf);
         }
 
         private void MonitorEventProc()
@@ -1355,7 +1355,7 @@ namespace Advantech.IOUserCtl
                 return;
             }
             //locate commarg memory.
-            pComArg = CoreDll.LocalAlloc(64, Marshal.SizeOf(typeof(Advantech_Can.Command_par)));
+            pComArg = Advantech.AdamForm.CoreDll.LocalAlloc(64, Marshal.SizeOf(typeof(Advantech_Can.Command_par)));
 
             //init command structrue.
             comArg = new Advantech_Can.Command_par();
@@ -1387,7 +1387,7 @@ namespace Advantech.IOUserCtl
                 0);
 
             //free memory
-            CoreDll.LocalFree(pComArg);
+            Advantech.AdamForm.CoreDll.LocalFree(pComArg);
 
             //if success
             if (!bRet)
