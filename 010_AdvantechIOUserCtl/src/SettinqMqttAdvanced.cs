@@ -8,8 +8,6 @@ using Advantech.Graph;
 using Advantech.Protocol;
 using Advantech.Adam;
 using Advantech.Common;
-using Advantech.Export;
-using Advantech.Protocol.Mqtt;
 
 namespace Advantech.IOUserCtl
 {
