@@ -62,7 +62,7 @@ namespace UpdateServer
             if (args.Length != 2)
             {
                 Console.Error.WriteLine("usage: UpdateServer <port> <folder>");
-                Environment.Exit(2);
+                return;
             }
             using (new UpdateFileServer(int.Parse(args[0]), args[1]))
             {
