@@ -5,7 +5,10 @@ using System.IO;
 using System.Threading;
 using System.Drawing;
 using System.Windows.Forms;
+using Advantech.Adam;
 using Advantech.IOUserCtl;
+using AdamEthernetModule;
+using System.Net.Sockets;
 using Microsoft.Win32;
 using Xunit;
 
@@ -191,6 +194,44 @@ namespace AdamNET.Tests
                 Apply(aoForm);
                 Assert.Equal(new[] { "1.500", "-2.000" }, texts);
                 Assert.Equal(new[] { false, false }, states);
+            }
+        }
+    }
+
+    public class SettingAITests
+    {
+        [Fact]
+        public void SettingAIShowsTheChannelsRangeFromTheModuleAndHandsTheChosenRangeToItsPage()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--type", "6017", "--range", "1=0143" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket();
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.0.2", ProtocolType.Udp));
+                using (Form page = new Form())
+                {
+                    SettingAI setting = new SettingAI();
+                    page.Controls.Add(setting);
+                    page.Show();
+                    setting.SetRangeComboBox(new[] { AnalogInput.GetRangeName((ushort)0x0142), AnalogInput.GetRangeName((ushort)0x0143) });
+
+                    // What a page does when channel 1 is selected in its list.
+                    ushort usRange;
+                    Assert.True(adamUDP.AnalogInput().GetInputRange(1, out usRange));
+                    setting.SetChannelInfo(setting.GetChannelRangeIdx(AnalogInput.GetRangeName(usRange)), true);
+
+                    string applied = null;
+                    setting.ApplySetRangeClick += (ref ComboBox cbx, bool all) => applied = cbx.Text;
+                    ((Button)setting.Controls.Find("btnApplySelRange", true)[0]).PerformClick();
+                    Assert.Equal("+/- 10 V", applied);
+                }
+            }
+            finally
+            {
+                adamUDP.Disconnect();
+                module.Stop();
             }
         }
     }
