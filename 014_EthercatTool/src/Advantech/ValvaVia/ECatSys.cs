@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using Advantech.Adam;
+using EthercatTool.EtherCAT.ENI;
+using EthercatTool.EtherCAT.ESI;
+
+namespace Advantech.ValvaVia
+{
+    /// <summary>
+    /// An EtherCAT coupler and the sub-devices behind it: the coupler connection, the ESI files the
+    /// sub-devices are described by, and one ECatModule per sub-device in bus order.
+    /// </summary>
+    public class ECatSys
+    {
+        public const string productNameOfBrilatia5070 = "BRILATIA-5070";
+        public const string productNameOfBrilatia5072 = "BRILATIA-5072";
+        public const string productNameOfBrilatia5074 = "BRILATIA-5074";
+        public const string productNameOfBrilatia5001 = "BRILATIA-5001";
+        public const string productNameOfBrilatia5051 = "BRILATIA-5051";
+        public const string productNameOfBrilatia5052 = "BRILATIA-5052";
+        public const string productNameOfBrilatia5056 = "BRILATIA-5056";
+        public const string productNameOfBrilatia5056SO = "BRILATIA-5056SO";
+        public const string productNameOfBrilatia5057 = "BRILATIA-5057";
+        public const string productNameOfBrilatia5057SO = "BRILATIA-5057SO";
+        public const string productNameOfBrilatia5060 = "BRILATIA-5060";
+        // Group ids: the lead coupler's group, the reserved id and the id of an unset group.
+        public const int GroupIdOfLeadCoupler = 1;
+        public const int ReservedGroupId = 0;
+        public const int InvalidGroupId = -1;
+        // The sub-device id that addresses the coupler's own (local) I/O.
+        public const int SLAVEID_LOCALIO = -1;
+
+        private AdamType m_adamType;
+        private AdamSocket m_adamUDP;
+        private string m_szIP = "";
+        private EtherCATConfig m_eniConfig;
+        private readonly List<string> m_esiFolders = new List<string>();
+        private readonly List<EtherCATInfo> m_esiList = new List<EtherCATInfo>();
+        private readonly List<ECatModule> m_ecatModules = new List<ECatModule>();
+        private readonly List<BrilatiaModuleCollection> m_moduleCollections = new List<BrilatiaModuleCollection>();
+        private readonly List<GroupInfo> m_groupInfoList = new List<GroupInfo>();
+
+        public ECatSys(AdamType i_adamType)
+        {
+            m_adamType = i_adamType;
+            m_adamUDP = new AdamSocket(i_adamType);
+        }
+
+        public string IpAddress
+        {
+            get { return m_szIP; }
+        }
+
+        /// <summary>
+        /// Whether the coupler lets the output PDO of a sub-device be switched off.
+        /// </summary>
+        public bool IsSupportDisableOutputPdo { get; private set; }
+
+        /// <summary>
+        /// Adds the ESI files of i_szFolder (*.xml) to the descriptions the sub-devices are looked
+        /// up in. A file that is no ESI file is skipped.
+        /// </summary>
+        public void AppendEsiFolder(string i_szFolder)
+        {
+            if (!Directory.Exists(i_szFolder) || m_esiFolders.Contains(i_szFolder))
+                return;
+            m_esiFolders.Add(i_szFolder);
+            foreach (string file in Directory.GetFiles(i_szFolder, "*.xml"))
+            {
+                EtherCATInfo esi = EsiUtilities.LoadEsi(file);
+                if (esi != null && esi.Descriptions != null && esi.Descriptions.Devices != null)
+                    m_esiList.Add(esi);
+            }
+        }
+
+        /// <summary>
+        /// Takes the sub-device configuration from an ENI file (the one the coupler holds). The
+        /// next RefreshSystem builds the sub-devices from it.
+        /// </summary>
+        public void SetEniFile(string i_szFilePath)
+        {
+            m_eniConfig = EniUtilities.LoadEni(i_szFilePath);
+        }
+
+        /// <summary>
+        /// Rebuilds the sub-devices, in bus order, from the configured ENI slaves: each gets the ESI
+        /// description of its product code and revision (an "Unknown" device when no ESI file has
+        /// it). They form the lead coupler's group, slots numbered from 1. Returns false when no
+        /// ENI configuration is set.
+        /// </summary>
+        public bool RefreshSystem()
+        {
+            m_ecatModules.Clear();
+            m_moduleCollections.Clear();
+            m_groupInfoList.Clear();
+            if (m_eniConfig == null || m_eniConfig.Config == null || m_eniConfig.Config.Slave == null)
+                return false;
+            EtherCATConfigConfigSlave[] slaves = m_eniConfig.Config.Slave;
+            for (int i = 0; i < slaves.Length; i++)
+            {
+                ModuleEsiInfo esiInfo = FindModuleEsiInfo(slaves[i].Info.ProductCode, slaves[i].Info.RevisionNo);
+                esiInfo.EniSubDeviceCfg = slaves[i];
+                DeviceInfo deviceInfo = new DeviceInfo();
+                deviceInfo.SubDeviceId = i;
+                deviceInfo.ProductType = esiInfo.EtherCatDeviceInfoRef == null ? "Unknown" : esiInfo.EtherCatDeviceInfoRef.Type.Value;
+                string vendorId = "#x" + slaves[i].Info.VendorId.ToString("X8");
+                ECatModule module = new ECatModule(vendorId, esiInfo, ref m_adamUDP, deviceInfo);
+                module.SetSubDeviceGroupInfo(GroupIdOfLeadCoupler, i + 1, false);
+                m_ecatModules.Add(module);
+                BrilatiaModuleCollection collection = new BrilatiaModuleCollection();
+                foreach (FunctionBitMap function in new[] { FunctionBitMap.AI, FunctionBitMap.AO, FunctionBitMap.DI,
+                    FunctionBitMap.DO, FunctionBitMap.CNT, FunctionBitMap.Power, FunctionBitMap.COM })
+                {
+                    if ((module.GetFunctionBitMap() & function) != 0)
+                        collection.SetModule(module, function);
+                }
+                m_moduleCollections.Add(collection);
+            }
+            GroupInfo group = new GroupInfo();
+            group.GroupId = GroupIdOfLeadCoupler;
+            group.FirstSubDeviceId = 0;
+            group.LastSubDeviceId = slaves.Length - 1;
+            m_groupInfoList.Add(group);
+            return true;
+        }
+
+        /// <summary>
+        /// The device with the given product code whose revision matches; failing that, the one
+        /// with the highest revision.
+        /// </summary>
+        private ModuleEsiInfo FindModuleEsiInfo(long i_lProductCode, long i_lRevisionNo)
+        {
+            ModuleEsiInfo info = new ModuleEsiInfo();
+            long bestRevision = -1;
+            foreach (EtherCATInfo esi in m_esiList)
+            {
+                foreach (EtherCATInfoDescriptionsDevice device in esi.Descriptions.Devices)
+                {
+                    if (device.Type == null || EsiUtilities.ParseHexDecString(device.Type.ProductCode) != i_lProductCode)
+                        continue;
+                    long revision = device.Type.RevisionNo == null ? 0 : EsiUtilities.ParseHexDecString(device.Type.RevisionNo);
+                    if (revision == i_lRevisionNo)
+                        revision = Int64.MaxValue;
+                    if (revision > bestRevision)
+                    {
+                        bestRevision = revision;
+                        info.EtherCatInfoRef = esi;
+                        info.EtherCatDeviceInfoRef = device;
+                    }
+                }
+            }
+            return info;
+        }
+
+        /// <summary>
+        /// The coupler this system is connected to, as the head of the lead group.
+        /// </summary>
+        public DeviceInfo GetLeadCouplerDeviceInfo()
+        {
+            DeviceInfo info = new DeviceInfo();
+            info.SubDeviceId = SLAVEID_LOCALIO;
+            info.ProductType = m_adamType == AdamType.BRILATIA_5070 ? productNameOfBrilatia5070 : m_adamType.ToString();
+            info.GroupId = GroupIdOfLeadCoupler;
+            info.IsCoupler = true;
+            info.UniqueDeviceName = string.Format("{0}(G{1})", info.ProductType, info.GroupId);
+            return info;
+        }
+
+        public bool Connect(string i_szIP, int i_iTimeout)
+        {
+            m_szIP = i_szIP;
+            m_adamUDP.SetTimeout(i_iTimeout, i_iTimeout, i_iTimeout);
+            return m_adamUDP.Connect(i_szIP, ProtocolType.Udp, AdamSocket.AsciiUdpPort);
+        }
+
+        public void Disconnect()
+        {
+            if (m_adamUDP != null)
+                m_adamUDP.Disconnect();
+        }
+
+        /// <summary>
+        /// Reads the topology counts from the coupler ("$01GTS").
+        /// </summary>
+        public bool GetTopologyStatus(ref TopologyStatus status)
+        {
+            string strRecv;
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction("$01GTS\r", out strRecv) || strRecv.IndexOf('!') == -1)
+                return false;
+            int hexLength = System.Runtime.InteropServices.Marshal.SizeOf(typeof(TopologyStatus)) * 2;
+            if (strRecv.Length < 4 + hexLength)
+                return false;
+            try
+            {
+                status.TotalSlaveCount = Convert.ToUInt32(strRecv.Substring(3, 8), 16);
+                status.Ring0SlaveCcount = Convert.ToUInt32(strRecv.Substring(11, 8), 16);
+                status.Ring1SlaveCcount = Convert.ToUInt32(strRecv.Substring(19, 8), 16);
+                status.ScanBusy = Convert.ToByte(strRecv.Substring(27, 2), 16);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        public int GetSubDeviceCount()
+        {
+            return m_ecatModules.Count;
+        }
+
+        public ECatModule GetEcatModule(int i_iSubDeviceId)
+        {
+            if (i_iSubDeviceId < 0 || i_iSubDeviceId >= m_ecatModules.Count)
+                return null;
+            return m_ecatModules[i_iSubDeviceId];
+        }
+
+        public bool GetDeviceInfo(int i_iSubDeviceId, ref DeviceInfo o_deviceInfo)
+        {
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            if (module == null)
+                return false;
+            o_deviceInfo = module.GetDeviceInfo();
+            return true;
+        }
+
+        /// <summary>
+        /// The product names of the sub-devices in bus order.
+        /// </summary>
+        public string[] GetSubDeviceList()
+        {
+            string[] list = new string[m_ecatModules.Count];
+            for (int i = 0; i < list.Length; i++)
+                list[i] = m_ecatModules[i].GetDeviceInfo().ProductType;
+            return list;
+        }
+
+        public List<GroupInfo> GetGroupInfoList()
+        {
+            return m_groupInfoList;
+        }
+
+        public FunctionBitMap GetFunctionBitMap(int i_iSubDeviceId)
+        {
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            return module == null ? 0 : module.GetFunctionBitMap();
+        }
+
+        public bool GetGeneralModule(int i_iSubDeviceId, out BrilatiaGeneralModule o_module)
+        {
+            o_module = null;
+            ECatModule module = GetEcatModule(i_iSubDeviceId);
+            if (module == null)
+                return false;
+            o_module = new BrilatiaGeneralModule(ref module);
+            return true;
+        }
+
+        /// <summary>
+        /// The wrapper of one function of a sub-device, or null when the sub-device lacks it.
+        /// </summary>
+        public IBrilatiaModule GetModule(int i_iSubDeviceId, FunctionBitMap i_function)
+        {
+            if (i_iSubDeviceId < 0 || i_iSubDeviceId >= m_moduleCollections.Count)
+                return null;
+            return m_moduleCollections[i_iSubDeviceId].GetModule(i_function);
+        }
+    }
+}
