@@ -95,7 +95,8 @@ namespace AdamNET.Tests
             AdamSocket adamModbus = new AdamSocket();
             adamModbus.SetTimeout(1000, 1000, 1000);
             Stopwatch watch = Stopwatch.StartNew();
-            Assert.False(adamModbus.Connect(DeviceIP, ProtocolType.Tcp, 502));
+            // no module answers on this address
+            Assert.False(adamModbus.Connect("127.0.0.9", ProtocolType.Tcp, 502));
             Assert.True(watch.ElapsedMilliseconds < 1500);
             Assert.False(adamModbus.Connected);
         }
