@@ -34,6 +34,14 @@ namespace Advantech.Adam
             return m_adamSocket.Modbus().ForceSingleCoil(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17) + i_iChannel, i_bValue);
         }
 
+        /// <summary>Sets all the outputs of a slot (or of the module) at once, channel 0 first.</summary>
+        public bool SetValues(int i_iSlot, bool[] i_bValues)
+        {
+            if (m_adamSocket == null)
+                return false;
+            return m_adamSocket.Modbus().ForceMultiCoils(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17), i_bValues);
+        }
+
         /// <summary>"#AA1c0d" on a serial module: channel c (hex) on (d = 1) or off; the module answers ">".</summary>
         public bool SetValue(int i_iChannel, bool i_bValue)
         {

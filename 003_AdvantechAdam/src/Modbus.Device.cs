@@ -85,6 +85,12 @@ namespace Advantech.Adam
             return ReadRegs(0x03, Offset(i_iStart), i_iTotal, out o_iData);
         }
 
+        /// <summary>Writes the module's own registers (60001 and up), as ReadAdvantechRegs reads them.</summary>
+        public bool WriteAdvantechRegs(int i_iStart, int[] i_iData)
+        {
+            return PresetMultiRegs(i_iStart, i_iData);
+        }
+
         public bool ForceSingleCoil(int i_iAddr, bool i_bOn)
         {
             ushort usAddr = Offset(i_iAddr);
