@@ -35,6 +35,8 @@ namespace AdamEthernetModule
         {
             IPAddress address = IPAddress.Parse(IP);
             m_listener = new TcpListener(address, ModbusPort);
+            // a connection the module closed last time stays in TIME_WAIT on this port
+            m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             m_listener.Start();
             m_ascii = new UdpClient(new IPEndPoint(address, AsciiPort));
             m_search = new UdpClient(new IPEndPoint(address, SearchPort));
