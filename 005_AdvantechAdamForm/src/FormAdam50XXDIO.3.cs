@@ -85,7 +85,7 @@ namespace Advantech.AdamForm
                     table.Columns.Add("DiFilterHigh");
                     DataRow row = table.NewRow();
                     row["DiFilterLow"] = this.m_iDiFilterLow.ToString();
-                    row["DiFilterHigh"] = this.m_iDiFilterLow.ToString();
+                    row["DiFilterHigh"] = this.m_iDiFilterHigh.ToString();
                     table.Rows.Add(row);
                     dataSet.Tables.Add(table);
                     table = new DataTable("WDTMask");
