@@ -21,7 +21,9 @@ namespace Advantech.Adam
 
         protected AdamSocket m_adamSocket;
         protected AdamCom m_adamCom;
+        protected AdamControl m_adamCtl;
         protected int m_iAddr;
+        private int m_iApiLastError = ApaxAPI.ERR_SUCCESS;
         protected ErrorCode m_lastError = ErrorCode.Win32_Error_None;
 
         protected AdamBase()
@@ -40,6 +42,11 @@ namespace Advantech.Adam
             m_iAddr = i_iAddr;
         }
 
+        protected AdamBase(AdamControl i_adamCtl)
+        {
+            m_adamCtl = i_adamCtl;
+        }
+
         /// <summary>The module address: "01" in the ASCII commands, the unit/slave id in Modbus.</summary>
         public int Address
         {
@@ -50,6 +57,35 @@ namespace Advantech.Adam
         public ErrorCode LastError
         {
             get { return m_lastError; }
+        }
+
+        /// <summary>The status code of the last local driver call (ApaxAPI.ERR_SUCCESS, a driver code, or ERR_ApiException).</summary>
+        public int ApiLastError
+        {
+            get { return m_iApiLastError; }
+        }
+
+        /// <summary>
+        /// One call of the local controller's driver (ApaxAPI / AdsdioAPI) with its handle; false,
+        /// with ApiLastError and LastError set to its status, when it does not succeed.
+        /// </summary>
+        protected bool Api(Func<int, int> i_fnApi)
+        {
+            if (m_adamCtl == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            int iHandle = m_adamCtl.Handle;
+            m_iApiLastError = m_adamCtl.Call(() => i_fnApi(iHandle));
+            m_lastError = (ErrorCode)m_iApiLastError;
+            return m_iApiLastError == ApaxAPI.ERR_SUCCESS;
+        }
+
+        /// <summary>The local controller is an APAX one (ApaxAPI); else an ADAM-5550 (AdsdioAPI).</summary>
+        protected bool IsLocalApax
+        {
+            get { return m_adamCtl != null && m_adamCtl.IsApax; }
         }
 
         protected void SetError(int i_iCode)

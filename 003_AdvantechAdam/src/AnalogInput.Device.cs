@@ -35,6 +35,8 @@ namespace Advantech.Adam
         public bool GetValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
         {
             o_usValues = null;
+            if (m_adamCtl != null)
+                return GetLocalValues(i_iSlot, i_iTotal, out o_usValues);
             int[] iValues;
             if (m_adamSocket == null || !m_adamSocket.Modbus().ReadHoldingRegs(GetRegStart(i_iSlot), i_iTotal, out iValues))
                 return false;

@@ -32,6 +32,8 @@ namespace Advantech.Adam
         public bool GetValues(int i_iSlot, int i_iTotal, out bool[] o_bValues)
         {
             o_bValues = null;
+            if (m_adamCtl != null)
+                return GetLocalValues(i_iSlot, i_iTotal, out o_bValues);
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ReadCoilStatus(GetCoilStart(m_adamSocket, i_iSlot, 1), i_iTotal, out o_bValues);

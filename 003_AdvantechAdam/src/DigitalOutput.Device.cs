@@ -22,6 +22,8 @@ namespace Advantech.Adam
         public bool GetValues(int i_iSlot, int i_iTotal, out bool[] o_bValues)
         {
             o_bValues = null;
+            if (m_adamCtl != null)
+                return GetLocalValues(i_iSlot, i_iTotal, out o_bValues);
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ReadCoilStatus(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17), i_iTotal, out o_bValues);
@@ -29,6 +31,8 @@ namespace Advantech.Adam
 
         public bool SetValue(int i_iSlot, int i_iChannel, bool i_bValue)
         {
+            if (m_adamCtl != null)
+                return SetLocalValue(i_iSlot, i_iChannel, i_bValue);
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ForceSingleCoil(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17) + i_iChannel, i_bValue);

@@ -1,0 +1,75 @@
+using System;
+using Advantech.Common;
+
+namespace Advantech.Adam
+{
+    /// <summary>The counter alarms of a local controller's slot (AdamControl, through ApaxAPI / AdsdioAPI).</summary>
+    public partial class Alarm
+    {
+        public Alarm(AdamControl i_adamCtl)
+            : base(i_adamCtl)
+        {
+        }
+
+        /// <summary>
+        /// An APAX alarm: on or off, auto reload, its type, the counter it watches, the limit, what
+        /// the output does (its DO type) and the pulse width.
+        /// </summary>
+        public bool GetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, out bool o_bEnable, out bool o_bAutoReload, out byte o_byType,
+            out int o_iMappingCh, out uint o_uiLimit, out byte o_byDoType, out uint o_uiPulseWidth)
+        {
+            bool bEnable = false, bReload = false;
+            byte byType = 0, byMap = 0, byDo = 0;
+            uint uiLimit = 0, uiWidth = 0;
+            bool bRet = Api(h => ApaxAPI.CNT_GetAlarmConfig(h, (ushort)i_iSlot, (ushort)i_iAlarm, out bEnable, out bReload, out byType, out byMap, out uiLimit, out byDo, out uiWidth));
+            o_bEnable = bEnable;
+            o_bAutoReload = bReload;
+            o_byType = byType;
+            o_iMappingCh = byMap;
+            o_uiLimit = uiLimit;
+            o_byDoType = byDo;
+            o_uiPulseWidth = uiWidth;
+            return bRet;
+        }
+
+        public bool SetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, bool i_bEnable, bool i_bAutoReload, byte i_byType,
+            int i_iMappingCh, uint i_uiLimit, byte i_byDoType, uint i_uiPulseWidth)
+        {
+            return Api(h => ApaxAPI.CNT_SetAlarmConfig(h, (ushort)i_iSlot, (ushort)i_iAlarm, i_bEnable, i_bAutoReload, i_byType, (byte)i_iMappingCh, i_uiLimit, i_byDoType, i_uiPulseWidth));
+        }
+
+        /// <summary>The alarm flags of an APAX slot, alarm i as bit i.</summary>
+        public bool GetAlarmFlags(int i_iSlot, out uint o_uiFlags)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => ApaxAPI.CNT_GetAlarmFlags(h, (ushort)i_iSlot, out dw));
+            o_uiFlags = dw;
+            return bRet;
+        }
+
+        public bool ClearAlarmFlags(int i_iSlot, uint i_uiMask)
+        {
+            return Api(h => ApaxAPI.CNT_ClearAlarmFlags(h, (ushort)i_iSlot, i_uiMask));
+        }
+
+        /// <summary>Whether an ADAM-5550 counter alarm is set (CNT_GetAlarmFlag).</summary>
+        public bool GetLocalAlarmStatus(int i_iSlot, int i_iAlarm, out bool o_bStatus)
+        {
+            bool b = false;
+            bool bRet = Api(h => AdsdioAPI.CNT_GetAlarmFlag(h, (ushort)i_iSlot, (ushort)i_iAlarm, out b));
+            o_bStatus = b;
+            return bRet;
+        }
+
+        /// <summary>The alarm outputs of an ADAM-5550 counter slot (CNT_GetDoValues), output i as bit i.</summary>
+        public bool GetAlarmDO(int i_iSlot, out bool[] o_bValues)
+        {
+            o_bValues = null;
+            byte by = 0;
+            if (!Api(h => AdsdioAPI.CNT_GetDoValues(h, (ushort)i_iSlot, out by)))
+                return false;
+            o_bValues = DigitalInput.ToBits(0, by, 8);
+            return true;
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using Advantech.Common;
+
+namespace Advantech.Adam
+{
+    /// <summary>The analog inputs of a local controller's slot (AdamControl, through ApaxAPI / AdsdioAPI).</summary>
+    public partial class AnalogInput
+    {
+        public AnalogInput(AdamControl i_adamCtl)
+            : base(i_adamCtl)
+        {
+        }
+
+        /// <summary>The raw values of an APAX slot's channels (AIO_GetValues).</summary>
+        internal bool GetLocalValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
+        {
+            o_usValues = null;
+            ushort[] usValues = new ushort[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
+            if (!Api(h => ApaxAPI.AIO_GetValues(h, (ushort)i_iSlot, usValues)))
+                return false;
+            o_usValues = new ushort[i_iTotal];
+            Array.Copy(usValues, o_usValues, i_iTotal);
+            return true;
+        }
+
+        /// <summary>The channel values of an ADAM-5550 slot in engineering units (AI_GetValues).</summary>
+        public bool GetValues(int i_iSlot, int i_iTotal, out float[] o_fValues)
+        {
+            o_fValues = null;
+            float[] fValues = new float[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
+            if (!Api(h => AdsdioAPI.AI_GetValues(h, (ushort)i_iSlot, fValues)))
+                return false;
+            o_fValues = new float[i_iTotal];
+            Array.Copy(fValues, o_fValues, i_iTotal);
+            return true;
+        }
+
+        /// <summary>The status of each channel of an APAX slot (AIO_GetChannelStatus, one byte a channel).</summary>
+        public bool GetChannelStatus(int i_iSlot, int i_iTotal, out Apax5000_ChannelStatus[] o_status)
+        {
+            o_status = null;
+            byte[] byStatus = new byte[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
+            if (!Api(h => ApaxAPI.AIO_GetChannelStatus(h, (ushort)i_iSlot, byStatus)))
+                return false;
+            o_status = new Apax5000_ChannelStatus[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+                o_status[i] = (Apax5000_ChannelStatus)byStatus[i];
+            return true;
+        }
+
+        public bool GetInputRange(int i_iSlot, int i_iChannel, out byte o_byRange)
+        {
+            byte by = 0;
+            bool bRet = Api(h => AdsdioAPI.AI_GetInputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, out by));
+            o_byRange = by;
+            return bRet;
+        }
+
+        public bool SetInputRange(int i_iSlot, int i_iChannel, byte i_byRange)
+        {
+            return Api(h => AdsdioAPI.AI_SetInputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byRange));
+        }
+
+        public bool GetChannelEnabled(int i_iSlot, int i_iTotal, out bool[] o_bEnabled)
+        {
+            o_bEnabled = null;
+            bool[] bEnabled = new bool[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
+            if (!Api(h => AdsdioAPI.AI_GetChannelEnabled(h, (ushort)i_iSlot, bEnabled)))
+                return false;
+            o_bEnabled = new bool[i_iTotal];
+            Array.Copy(bEnabled, o_bEnabled, i_iTotal);
+            return true;
+        }
+
+        /// <summary>Turns the channels of an ADAM-5550 slot on or off, channel 0 first.</summary>
+        public bool SetChannelEnabled(int i_iSlot, bool[] i_bEnabled)
+        {
+            return Api(h => AdsdioAPI.AI_SetChannelEnabled(h, (ushort)i_iSlot, i_bEnabled));
+        }
+
+        /// <summary>Turns the channels of an APAX slot on or off, channel i as bit i (AI_SetChannelMask).</summary>
+        public bool SetChannelEnabled(int i_iSlot, uint i_uiMask)
+        {
+            return Api(h => ApaxAPI.AI_SetChannelMask(h, (ushort)i_iSlot, i_uiMask));
+        }
+
+        /// <summary>
+        /// The cold junction temperature of an APAX slot and its status (AI_GetCjcValue). The
+        /// driver passes it in a 32-bit value: read here as the bits of a float, as the offset
+        /// functions pass values.
+        /// </summary>
+        public bool GetCJCValue(int i_iSlot, out float o_fValue, out Apax5000_ChannelStatus o_status)
+        {
+            uint dw = 0;
+            byte by = 0;
+            bool bRet = Api(h => ApaxAPI.AI_GetCjcValue(h, (ushort)i_iSlot, out dw, out by));
+            o_fValue = BitConverter.ToSingle(BitConverter.GetBytes(dw), 0);
+            o_status = (Apax5000_ChannelStatus)by;
+            return bRet;
+        }
+
+        public bool GetSampleRate(int i_iSlot, out uint o_uiRate)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => ApaxAPI.AI_GetSampleRate(h, (ushort)i_iSlot, out dw));
+            o_uiRate = dw;
+            return bRet;
+        }
+
+        /// <summary>The channels whose burnout detection is on, channel i as bit i.</summary>
+        public bool GetBurnoutFunEnable(int i_iSlot, out uint o_uiMask)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => ApaxAPI.AI_GetBurnoutFunEnable(h, (ushort)i_iSlot, out dw));
+            o_uiMask = dw;
+            return bRet;
+        }
+
+        /// <summary>The value a channel reports on burnout.</summary>
+        public bool GetBurnoutValue(int i_iSlot, out uint o_uiValue)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => ApaxAPI.AI_GetBurnoutValue(h, (ushort)i_iSlot, out dw));
+            o_uiValue = dw;
+            return bRet;
+        }
+
+        public bool SetAutoCalibration(int i_iSlot)
+        {
+            return Api(h => ApaxAPI.AI_SetAutoCalibration(h, (ushort)i_iSlot));
+        }
+
+        public bool SetThermoCalibration(int i_iSlot)
+        {
+            return Api(h => ApaxAPI.AI_SetThermoCalibration(h, (ushort)i_iSlot));
+        }
+
+        public bool SetCjcInitValRecord(int i_iSlot)
+        {
+            return Api(h => ApaxAPI.AI_SetCjcInitValRecord(h, (ushort)i_iSlot));
+        }
+
+        /// <summary>Zero calibration of an APAX slot's inputs (AIO_SetZeroCalibration of channel 0, type 0: the slot as a whole).</summary>
+        public bool SetZeroCalibration(int i_iSlot)
+        {
+            return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, 0, 0));
+        }
+
+        /// <summary>Span calibration of an APAX slot's inputs (AIO_SetSpanCalibration of channel 0, type 0).</summary>
+        public bool SetSpanCalibration(int i_iSlot)
+        {
+            return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, 0, 0));
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using Advantech.Common;
+
+namespace Advantech.Adam
+{
+    /// <summary>The analog outputs of a local controller's slot (AdamControl, through ApaxAPI / AdsdioAPI).</summary>
+    public partial class AnalogOutput
+    {
+        public AnalogOutput(AdamControl i_adamCtl)
+            : base(i_adamCtl)
+        {
+        }
+
+        /// <summary>An ADAM-5550 output in engineering units (AO_GetValue).</summary>
+        public bool GetCurrentValue(int i_iSlot, int i_iChannel, out float o_fValue)
+        {
+            float f = 0;
+            bool bRet = Api(h => AdsdioAPI.AO_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out f));
+            o_fValue = f;
+            return bRet;
+        }
+
+        /// <summary>An APAX output's raw value (AIO_GetValue).</summary>
+        public bool GetCurrentValue(int i_iSlot, int i_iChannel, out ushort o_usValue)
+        {
+            ushort us = 0;
+            bool bRet = Api(h => ApaxAPI.AIO_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out us));
+            o_usValue = us;
+            return bRet;
+        }
+
+        public bool SetCurrentValue(int i_iSlot, int i_iChannel, float i_fValue)
+        {
+            return Api(h => AdsdioAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, i_fValue));
+        }
+
+        /// <summary>Sets an APAX output to a value of its range: 0 to 0xFFFF over the range's low to high (AO_SetValue).</summary>
+        public bool SetCurrentValue(int i_iSlot, int i_iChannel, ushort i_usRange, float i_fValue)
+        {
+            float fHigh, fLow;
+            GetRangeHighLow(i_usRange, out fHigh, out fLow);
+            double dRaw = (fHigh > fLow) ? (i_fValue - fLow) * 0xFFFF / (fHigh - fLow) : 0;
+            ushort usRaw = (ushort)Math.Max(0, Math.Min(0xFFFF, Math.Round(dRaw)));
+            return Api(h => ApaxAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, usRaw));
+        }
+
+        public bool GetOutputRange(int i_iSlot, int i_iChannel, out byte o_byRange)
+        {
+            byte by = 0;
+            bool bRet = Api(h => AdsdioAPI.AO_GetOutputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, out by));
+            o_byRange = by;
+            return bRet;
+        }
+
+        public bool SetOutputRange(int i_iSlot, int i_iChannel, byte i_byRange)
+        {
+            return Api(h => AdsdioAPI.AO_SetOutputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byRange));
+        }
+
+        /// <summary>The raw values of an APAX slot's outputs (AIO_GetValues).</summary>
+        public bool GetValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
+        {
+            o_usValues = null;
+            ushort[] usValues = new ushort[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
+            if (!Api(h => ApaxAPI.AIO_GetValues(h, (ushort)i_iSlot, usValues)))
+                return false;
+            o_usValues = new ushort[i_iTotal];
+            Array.Copy(usValues, o_usValues, i_iTotal);
+            return true;
+        }
+
+        /// <summary>The raw values the outputs take when communication is lost.</summary>
+        public bool GetSafetyValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
+        {
+            o_usValues = null;
+            ushort[] usValues = new ushort[i_iTotal];
+            if (!Api(h => ApaxAPI.AO_GetSaftyValues(h, (ushort)i_iSlot, (ushort)i_iTotal, usValues)))
+                return false;
+            o_usValues = usValues;
+            return true;
+        }
+
+        /// <summary>Sets the safety values of the channels in i_iMask (channel i as bit i).</summary>
+        public bool SetSafetyValues(int i_iSlot, int i_iMask, ushort[] i_usValues)
+        {
+            return Api(h => ApaxAPI.AO_SetSaftyValues(h, (ushort)i_iSlot, (uint)i_iMask, i_usValues));
+        }
+
+        /// <summary>The raw values the outputs take at power on.</summary>
+        public bool GetStartupValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
+        {
+            o_usValues = null;
+            ushort[] usValues = new ushort[i_iTotal];
+            if (!Api(h => ApaxAPI.AO_GetStartupValues(h, (ushort)i_iSlot, (ushort)i_iTotal, usValues)))
+                return false;
+            o_usValues = usValues;
+            return true;
+        }
+
+        public bool SetCalibrationMode(int i_iSlot)
+        {
+            return Api(h => ApaxAPI.AO_SetCalibrationMode(h, (ushort)i_iSlot));
+        }
+
+        /// <summary>In calibration mode: drives a channel with a raw count.</summary>
+        public bool SetCalibrationCounts(int i_iSlot, int i_iChannel, ushort i_usCounts)
+        {
+            return Api(h => ApaxAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, i_usCounts));
+        }
+
+        public bool SetZeroCalibration(int i_iSlot, int i_iChannel, int i_iType)
+        {
+            return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
+        }
+
+        public bool SetSpanCalibration(int i_iSlot, int i_iChannel, int i_iType)
+        {
+            return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
+        }
+    }
+}

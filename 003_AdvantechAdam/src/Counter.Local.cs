@@ -1,0 +1,242 @@
+using System;
+using Advantech.Common;
+
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The counters (and PWM outputs) of a local controller's slot (AdamControl): an APAX slot's
+    /// through ApaxAPI, an ADAM-5550 slot's channel by channel through AdsdioAPI.
+    /// </summary>
+    public partial class Counter
+    {
+        public Counter(AdamControl i_adamCtl)
+            : base(i_adamCtl)
+        {
+        }
+
+        #region APAX
+        public bool GetValues(int i_iSlot, out uint[] o_uiValues)
+        {
+            o_uiValues = null;
+            uint[] uiValues = new uint[AdamControl.APAX_MaxAIOCh];
+            if (!Api(h => ApaxAPI.CNT_GetValues(h, (ushort)i_iSlot, uiValues)))
+                return false;
+            o_uiValues = uiValues;
+            return true;
+        }
+
+        /// <summary>Clears the overflow flags of the channels in the mask (channel i as bit i).</summary>
+        public bool ClearOverflows(int i_iSlot, uint i_uiMask)
+        {
+            return Api(h => ApaxAPI.CNT_ClearOverflows(h, (ushort)i_iSlot, i_uiMask));
+        }
+
+        /// <summary>Sets the counters in the mask back to their startup values (CNT_ClearValues).</summary>
+        public bool SetToStartup(int i_iSlot, uint i_uiMask)
+        {
+            return Api(h => ApaxAPI.CNT_ClearValues(h, (ushort)i_iSlot, i_uiMask));
+        }
+
+        /// <summary>Starts the counters in the mask and stops the others (CNT_SetChannelMask).</summary>
+        public bool SetChannelEnabled(int i_iSlot, uint i_uiMask)
+        {
+            return Api(h => ApaxAPI.CNT_SetChannelMask(h, (ushort)i_iSlot, i_uiMask));
+        }
+
+        /// <summary>A PWM channel's frequency and duty cycle.</summary>
+        public bool GetChannelConfig(int i_iSlot, ushort i_usChannel, out uint o_uiFrequency, out float o_fDutyCycle)
+        {
+            uint dw = 0;
+            float f = 0;
+            bool bRet = Api(h => ApaxAPI.PWM_GetConfig(h, (ushort)i_iSlot, i_usChannel, out dw, out f));
+            o_uiFrequency = dw;
+            o_fDutyCycle = f;
+            return bRet;
+        }
+
+        public bool SetChannelConfig(int i_iSlot, ushort i_usChannel, uint i_uiFrequency, float i_fDutyCycle)
+        {
+            return Api(h => ApaxAPI.PWM_SetConfig(h, (ushort)i_iSlot, i_usChannel, i_uiFrequency, i_fDutyCycle));
+        }
+
+        public bool GetChannelStatus(int i_iSlot, int i_iTotal, out Apax5000_ChannelStatus[] o_status)
+        {
+            o_status = null;
+            byte[] byStatus = new byte[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
+            if (!Api(h => ApaxAPI.CNT_GetChannelStatus(h, (ushort)i_iSlot, byStatus)))
+                return false;
+            o_status = new Apax5000_ChannelStatus[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+                o_status[i] = (Apax5000_ChannelStatus)byStatus[i];
+            return true;
+        }
+
+        /// <summary>Whether a counter counts once or repeats, and whether it reloads its startup value.</summary>
+        public bool GetCntTypeConfiguration(int i_iSlot, int i_iChannel, out bool o_bRepeat, out bool o_bReload)
+        {
+            bool bRepeat = false, bReload = false;
+            bool bRet = Api(h => ApaxAPI.CNT_GetCntTypeConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, out bRepeat, out bReload));
+            o_bRepeat = bRepeat;
+            o_bReload = bReload;
+            return bRet;
+        }
+
+        public bool SetCntTypeConfiguration(int i_iSlot, int i_iChannel, bool i_bRepeat, bool i_bReload)
+        {
+            return Api(h => ApaxAPI.CNT_SetCntTypeConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bRepeat, i_bReload));
+        }
+
+        /// <summary>A counter's gate: on or off, trigger mode, gate active type and the gate it maps to.</summary>
+        public bool GetLocalGateConfiguration(int i_iSlot, int i_iChannel, out bool o_bEnable, out byte o_byTriggerMode, out byte o_byGateType, out int o_iMappingGate)
+        {
+            bool b = false;
+            byte byTrigger = 0, byGate = 0, byMap = 0;
+            bool bRet = Api(h => ApaxAPI.CNT_GetGateConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, out b, out byTrigger, out byGate, out byMap));
+            o_bEnable = b;
+            o_byTriggerMode = byTrigger;
+            o_byGateType = byGate;
+            o_iMappingGate = byMap;
+            return bRet;
+        }
+
+        public bool SetLocalGateConfiguration(int i_iSlot, int i_iChannel, bool i_bEnable, byte i_byTriggerMode, byte i_byGateType, int i_iMappingGate)
+        {
+            return Api(h => ApaxAPI.CNT_SetGateConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bEnable, i_byTriggerMode, i_byGateType, (byte)i_iMappingGate));
+        }
+
+        public bool SetDigitalFilter(int i_iSlot, int i_iFilter)
+        {
+            return Api(h => ApaxAPI.CNT_SetFilter(h, (ushort)i_iSlot, (uint)i_iFilter));
+        }
+
+        public bool SetFreqAcqTime(int i_iSlot, int i_iTime)
+        {
+            return Api(h => ApaxAPI.CNT_SetFreqAcqTime(h, (ushort)i_iSlot, (uint)i_iTime));
+        }
+
+        public bool GetStartupValues(int i_iSlot, int i_iTotal, out uint[] o_uiValues)
+        {
+            o_uiValues = null;
+            uint[] uiValues = new uint[i_iTotal];
+            if (!Api(h => ApaxAPI.CNT_GetStartupValues(h, (ushort)i_iSlot, (ushort)i_iTotal, uiValues)))
+                return false;
+            o_uiValues = uiValues;
+            return true;
+        }
+
+        public bool SetStartupValues(int i_iSlot, uint[] i_uiValues)
+        {
+            return Api(h => ApaxAPI.CNT_SetStartupValues(h, (ushort)i_iSlot, (ushort)i_uiValues.Length, i_uiValues));
+        }
+
+        /// <summary>The operating modes (range codes) of the first i_iTotal channels (CNT_SetRanges).</summary>
+        public bool SetModes(int i_iSlot, int i_iTotal, ushort[] i_usModes)
+        {
+            return Api(h => ApaxAPI.CNT_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usModes));
+        }
+        #endregion
+
+        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver.</summary>
+        public bool GetDigitalFilter(int i_iSlot, out int o_iFilter)
+        {
+            uint dw = 0;
+            bool bRet = IsLocalApax ? Api(h => ApaxAPI.CNT_GetFilter(h, (ushort)i_iSlot, out dw)) :
+                Api(h => AdsdioAPI.CNT_GetFilter(h, (ushort)i_iSlot, out dw));
+            o_iFilter = (int)dw;
+            return bRet;
+        }
+
+        #region ADAM-5550
+        public bool SetDigitalFilter(Adam5000Type i_type, int i_iSlot, int i_iFilter)
+        {
+            return Api(h => AdsdioAPI.CNT_SetFilter(h, (ushort)i_iSlot, (uint)i_iFilter));
+        }
+
+        public bool GetFreqAcqTime(int i_iSlot, out int o_iTime)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => AdsdioAPI.CNT_GetFreqAcqTime(h, (ushort)i_iSlot, out dw));
+            o_iTime = (int)dw;
+            return bRet;
+        }
+
+        public bool SetFreqAcqTime(Adam5000Type i_type, int i_iSlot, int i_iTime)
+        {
+            return Api(h => AdsdioAPI.CNT_SetFreqAcqTime(h, (ushort)i_iSlot, (uint)i_iTime));
+        }
+
+        /// <summary>A channel's mode (its range code, CNT_GetRange).</summary>
+        public bool GetMode(int i_iSlot, int i_iChannel, out byte o_byMode)
+        {
+            byte by = 0;
+            bool bRet = Api(h => AdsdioAPI.CNT_GetRange(h, (ushort)i_iSlot, (ushort)i_iChannel, out by));
+            o_byMode = by;
+            return bRet;
+        }
+
+        public bool SetMode(int i_iSlot, int i_iChannel, byte i_byMode)
+        {
+            return Api(h => AdsdioAPI.CNT_SetRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byMode));
+        }
+
+        /// <summary>The overflow flag of every counter of the module type.</summary>
+        public bool GetOverflowFlag(Adam5000Type i_type, int i_iSlot, out bool[] o_bFlags)
+        {
+            o_bFlags = null;
+            bool[] bFlags = new bool[GetChannelTotal(i_type)];
+            for (int i = 0; i < bFlags.Length; i++)
+            {
+                bool b = false;
+                ushort usCh = (ushort)i;
+                if (!Api(h => AdsdioAPI.CNT_GetOverflow(h, (ushort)i_iSlot, usCh, out b)))
+                    return false;
+                bFlags[i] = b;
+            }
+            o_bFlags = bFlags;
+            return true;
+        }
+
+        public bool GetStartupValue(int i_iSlot, int i_iChannel, out long o_lValue)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => AdsdioAPI.CNT_GetStartup(h, (ushort)i_iSlot, (ushort)i_iChannel, out dw));
+            o_lValue = dw;
+            return bRet;
+        }
+
+        public bool SetStartupValue(int i_iSlot, int i_iChannel, long i_lValue)
+        {
+            return Api(h => AdsdioAPI.CNT_SetStartup(h, (ushort)i_iSlot, (ushort)i_iChannel, (uint)i_lValue));
+        }
+
+        /// <summary>Whether a counter runs (CNT_GetState).</summary>
+        public bool GetStatus(int i_iSlot, int i_iChannel, out bool o_bRun)
+        {
+            bool b = false;
+            bool bRet = Api(h => AdsdioAPI.CNT_GetState(h, (ushort)i_iSlot, (ushort)i_iChannel, out b));
+            o_bRun = b;
+            return bRet;
+        }
+
+        public bool SetStatus(int i_iSlot, int i_iChannel, bool i_bRun)
+        {
+            return Api(h => AdsdioAPI.CNT_SetState(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bRun));
+        }
+
+        /// <summary>A counter's value; the driver gives it as the channel's mode counts it, so i_byMode does not change the call.</summary>
+        public bool GetValue(int i_iSlot, int i_iChannel, byte i_byMode, out long o_lValue)
+        {
+            uint dw = 0;
+            bool bRet = Api(h => AdsdioAPI.CNT_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out dw));
+            o_lValue = dw;
+            return bRet;
+        }
+
+        /// <summary>Sets a counter back to its startup value (CNT_ClearValue).</summary>
+        public bool SetToStartup(int i_iSlot, int i_iChannel)
+        {
+            return Api(h => AdsdioAPI.CNT_ClearValue(h, (ushort)i_iSlot, (ushort)i_iChannel));
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,30 @@
+using Advantech.Adam;
+using Advantech.Common;
+using Advantech.Graph;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class AdamControlTests
+    {
+        // No local controller here (its driver DLL is absent): opening it reports failure, and
+        // the parts' driver calls fail with the driver's error code instead of throwing.
+        [Fact]
+        public void WithoutALocalControllerOpenDeviceFails()
+        {
+            var component = new AdamControlComponent();
+            Assert.False(component.OpenDevice());
+            Assert.False(component.IsOpen);
+            Assert.Equal((ErrorCode)ApaxAPI.ERR_ApiException, component.LastError);
+
+            var apax = new AdamControl(AdamType.Apax5000);
+            Assert.False(apax.OpenDevice());
+            Apax5000Config config;
+            Assert.False(apax.Configuration().GetModuleConfig(0, out config));
+            Assert.Equal(ApaxAPI.ERR_ApiException, apax.Configuration().ApiLastError);
+            bool[] bValues;
+            Assert.False(apax.DigitalInput().GetValues(0, 8, out bValues));
+            Assert.Null(bValues);
+        }
+    }
+}
