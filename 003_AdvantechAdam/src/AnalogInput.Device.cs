@@ -76,10 +76,15 @@ namespace Advantech.Adam
         /// </summary>
         public bool GetValues(int i_iTotal, out float[] o_fValues, out Adam4000_ChannelStatus[] o_status)
         {
+            return GetValues("", i_iTotal, out o_fValues, out o_status);
+        }
+
+        private bool GetValues(string i_szSlot, int i_iTotal, out float[] o_fValues, out Adam4000_ChannelStatus[] o_status)
+        {
             o_fValues = null;
             o_status = null;
             string szData;
-            if (!AsciiCommand(Cmd("#", ""), false, out szData))
+            if (!AsciiCommand(Cmd("#", i_szSlot), false, out szData))
                 return false;
             List<float> values = new List<float>();
             int iStart = 0;

@@ -23,10 +23,18 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>The channel values of an ADAM-5550 slot in engineering units (AI_GetValues).</summary>
+        /// <summary>
+        /// The channel values of a slot in engineering units: on an ADAM-5550 AI_GetValues, on an
+        /// ADAM-5000 over a serial port "#AASi" (the slot form of "#AA").
+        /// </summary>
         public bool GetValues(int i_iSlot, int i_iTotal, out float[] o_fValues)
         {
             o_fValues = null;
+            if (m_adamCtl == null)
+            {
+                Adam4000_ChannelStatus[] status;
+                return GetValues("S" + i_iSlot.ToString("X"), i_iTotal, out o_fValues, out status);
+            }
             float[] fValues = new float[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
             if (!Api(h => AdsdioAPI.AI_GetValues(h, (ushort)i_iSlot, fValues)))
                 return false;

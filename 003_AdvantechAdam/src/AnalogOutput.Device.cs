@@ -27,7 +27,50 @@ namespace Advantech.Adam
         public bool SetCurrentValue(int i_iChannel, float i_fValue)
         {
             string szData;
-            return AsciiCommand(Cmd("#", "C" + i_iChannel.ToString("X") + (i_fValue < 0 ? "-" : "+") + Math.Abs(i_fValue).ToString("00.000", CultureInfo.InvariantCulture)), false, out szData);
+            return AsciiCommand(Cmd("#", "C" + i_iChannel.ToString("X") + FormatValue(i_fValue)), false, out szData);
+        }
+
+        private static string FormatValue(float i_fValue)
+        {
+            return (i_fValue < 0 ? "-" : "+") + Math.Abs(i_fValue).ToString("00.000", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>"$AA6" on a single-output module (ADAM-4021): the last output value, "!AA(data)"; i_byFormat is the module's data format.</summary>
+        public bool GetCurrentValue(byte i_byFormat, out float o_fValue)
+        {
+            return ReadValue("6", out o_fValue);
+        }
+
+        /// <summary>"$AA6Cn" on a module with several outputs: channel n's last output value, "!AA(data)".</summary>
+        public bool GetCurrentValue(int i_iChannel, out float o_fValue)
+        {
+            return ReadValue("6C" + i_iChannel.ToString("X"), out o_fValue);
+        }
+
+        /// <summary>An ADAM-4022T output: the tree gives it no other command than the multi-output "$AA6Cn".</summary>
+        public bool GetValue(int i_iChannel, out float o_fValue)
+        {
+            return GetCurrentValue(i_iChannel, out o_fValue);
+        }
+
+        /// <summary>Sets an ADAM-4022T output with "#AACn(data)", as SetCurrentValue does.</summary>
+        public bool SetValue(int i_iChannel, float i_fValue)
+        {
+            return SetCurrentValue(i_iChannel, i_fValue);
+        }
+
+        private bool ReadValue(string i_szBody, out float o_fValue)
+        {
+            o_fValue = 0;
+            string szData;
+            if (!AsciiCommand(Cmd("$", i_szBody), true, out szData))
+                return false;
+            if (!float.TryParse(szData, NumberStyles.Float, CultureInfo.InvariantCulture, out o_fValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
         }
     }
 }

@@ -11,9 +11,14 @@ namespace Advantech.Adam
         {
         }
 
-        /// <summary>An ADAM-5550 output in engineering units (AO_GetValue).</summary>
+        /// <summary>
+        /// A slot's output in engineering units: on an ADAM-5550 AO_GetValue, on an ADAM-5000
+        /// over a serial port "$AASiCj6" (the slot form of "$AA6").
+        /// </summary>
         public bool GetCurrentValue(int i_iSlot, int i_iChannel, out float o_fValue)
         {
+            if (m_adamCtl == null)
+                return ReadValue("S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X") + "6", out o_fValue);
             float f = 0;
             bool bRet = Api(h => AdsdioAPI.AO_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out f));
             o_fValue = f;
@@ -29,8 +34,17 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>
+        /// Sets a slot's output: on an ADAM-5550 AO_SetValue, on an ADAM-5000 over a serial port
+        /// "#AASiCj(data)" (the slot form of "#AACn(data)"; the module answers ">").
+        /// </summary>
         public bool SetCurrentValue(int i_iSlot, int i_iChannel, float i_fValue)
         {
+            if (m_adamCtl == null)
+            {
+                string szData;
+                return AsciiCommand(Cmd("#", "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X") + FormatValue(i_fValue)), false, out szData);
+            }
             return Api(h => AdsdioAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, i_fValue));
         }
 

@@ -34,6 +34,8 @@ namespace Advantech.Adam
             o_bValues = null;
             if (m_adamCtl != null)
                 return GetLocalValues(i_iSlot, i_iTotal, out o_bValues);
+            if (m_adamCom != null)
+                return GetSlotValues(i_iSlot, i_iTotal, out o_bValues);
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ReadCoilStatus(GetCoilStart(m_adamSocket, i_iSlot, 1), i_iTotal, out o_bValues);
@@ -65,6 +67,79 @@ namespace Advantech.Adam
                 o_bDIValues[i] = (iDI & (1 << i)) != 0;
                 o_bDOValues[i] = (iDO & (1 << i)) != 0;
             }
+            return true;
+        }
+    
+        /// <summary>
+        /// "$AASi6" on an ADAM-5000 over a serial port: slot i's channel states, "!" and four hex
+        /// digits, channel 0 in the lowest bit (the slot form of "$AA6"; the tree shows no other).
+        /// </summary>
+        internal bool GetSlotValues(int i_iSlot, int i_iTotal, out bool[] o_bValues)
+        {
+            o_bValues = null;
+            string szData;
+            int iValue;
+            if (!AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "6"), false, out szData))
+                return false;
+            if (szData.Length < 4 || !int.TryParse(szData.Substring(0, 4), System.Globalization.NumberStyles.HexNumber, null, out iValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            o_bValues = ToBits(0, (uint)iValue, i_iTotal);
+            return true;
+        }
+
+        /// <summary>"$AA6": the input states of a module (its outputs left out).</summary>
+        public bool GetValues(out bool[] o_bValues)
+        {
+            bool[] bDOValues;
+            return GetValues(out o_bValues, out bDOValues);
+        }
+
+        /// <summary>
+        /// "$AA6" on a module with i_iDITotal inputs and i_iDOTotal outputs: the first four hex
+        /// digits of the reply hold the outputs in the high byte and the inputs in the low byte
+        /// (as GetValues(out, out) reads them) when the module has both; a module with only
+        /// inputs or only outputs gives all 16 bits to them.
+        /// </summary>
+        public bool GetValues(int i_iDITotal, int i_iDOTotal, out bool[] o_bDIValues, out bool[] o_bDOValues)
+        {
+            o_bDIValues = null;
+            o_bDOValues = null;
+            string szData;
+            int iValue;
+            if (!AsciiCommand(Cmd("$", "6"), false, out szData))
+                return false;
+            if (szData.Length < 4 || !int.TryParse(szData.Substring(0, 4), System.Globalization.NumberStyles.HexNumber, null, out iValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            bool bBoth = i_iDITotal > 0 && i_iDOTotal > 0;
+            o_bDIValues = ToBits(0, (uint)(bBoth ? iValue & 0xFF : iValue), i_iDITotal);
+            o_bDOValues = ToBits(0, (uint)(bBoth ? iValue >> 8 : iValue), i_iDOTotal);
+            return true;
+        }
+
+        /// <summary>
+        /// "@AADI" on an analog module with one digital input (ADAM-4011/4012/4013): the reply
+        /// "!AASOOII" gives the alarm state S, the outputs OO and the input II (hex); the input is
+        /// on when II is not 0.
+        /// </summary>
+        public bool GetValue(out bool o_bValue)
+        {
+            o_bValue = false;
+            string szData;
+            int iValue;
+            if (!AsciiCommand(Cmd("@", "DI"), true, out szData))
+                return false;
+            if (szData.Length < 5 || !int.TryParse(szData.Substring(3, 2), System.Globalization.NumberStyles.HexNumber, null, out iValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            o_bValue = iValue != 0;
             return true;
         }
     }

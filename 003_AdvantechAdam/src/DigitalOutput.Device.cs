@@ -24,6 +24,13 @@ namespace Advantech.Adam
             o_bValues = null;
             if (m_adamCtl != null)
                 return GetLocalValues(i_iSlot, i_iTotal, out o_bValues);
+            if (m_adamCom != null)
+            {
+                bool[] bValues = null;
+                bool bRet = Read(di => di.GetSlotValues(i_iSlot, i_iTotal, out bValues));
+                o_bValues = bValues;
+                return bRet;
+            }
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ReadCoilStatus(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17), i_iTotal, out o_bValues);
@@ -33,6 +40,12 @@ namespace Advantech.Adam
         {
             if (m_adamCtl != null)
                 return SetLocalValue(i_iSlot, i_iChannel, i_bValue);
+            if (m_adamCom != null)
+            {
+                // "#AASi1c0d": the slot form of "#AA1c0d" on an ADAM-5000 over a serial port
+                string szData;
+                return AsciiCommand(Cmd("#", "S" + i_iSlot.ToString("X") + "1" + i_iChannel.ToString("X") + (i_bValue ? "01" : "00")), false, out szData);
+            }
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ForceSingleCoil(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17) + i_iChannel, i_bValue);
@@ -51,6 +64,43 @@ namespace Advantech.Adam
         {
             string szData;
             return AsciiCommand(Cmd("#", "1" + i_iChannel.ToString("X") + (i_bValue ? "01" : "00")), false, out szData);
+        }
+    
+        /// <summary>
+        /// "#AA1c0d" on a module with up to 16 outputs (ADAM-4056S/SO, 12 channels): channel c as
+        /// one hex digit, as SetValue sends it.
+        /// </summary>
+        public bool SetSValue(int i_iChannel, bool i_bValue)
+        {
+            return SetValue(i_iChannel, i_bValue);
+        }
+
+        /// <summary>"$AA6": the input and output states, as DigitalInput reads them.</summary>
+        public bool GetValues(out bool[] o_bDIValues, out bool[] o_bDOValues)
+        {
+            bool[] bDI = null, bDO = null;
+            bool bRet = Read(di => di.GetValues(out bDI, out bDO));
+            o_bDIValues = bDI;
+            o_bDOValues = bDO;
+            return bRet;
+        }
+
+        public bool GetValues(int i_iDITotal, int i_iDOTotal, out bool[] o_bDIValues, out bool[] o_bDOValues)
+        {
+            bool[] bDI = null, bDO = null;
+            bool bRet = Read(di => di.GetValues(i_iDITotal, i_iDOTotal, out bDI, out bDO));
+            o_bDIValues = bDI;
+            o_bDOValues = bDO;
+            return bRet;
+        }
+
+        // The outputs read back as the module's digital input part reads them ("$AA6", "$AASi6").
+        private bool Read(Func<DigitalInput, bool> i_fnRead)
+        {
+            DigitalInput di = new DigitalInput(m_adamCom, m_iAddr);
+            bool bRet = i_fnRead(di);
+            m_lastError = di.LastError;
+            return bRet;
         }
     }
 }

@@ -439,7 +439,7 @@ namespace Advantech.Graph
                                 iTick = 0;
                                 AdvantechDataSeg seg = m_advantechDataSegs[iDask];
 
-                                // Left null and filled by the ref calls. Which array is filled
+                                // Left null and filled by the read calls. Which array is filled
                                 // depends on the data type and module.
                                 bool[] bData = null;
                                 bool[] bData2 = null;
@@ -458,24 +458,24 @@ namespace Advantech.Graph
                                         {
                                             // These modules return one digital input bit.
                                             bData = new bool[1];
-                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValue(ref bData[0]);
+                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValue(out bData[0]);
                                         }
                                         else if (seg.Adam4000Type == Adam4000Type.EXP_P8056 ||
                                                  seg.Adam4000Type == Adam4000Type.ADAM_4056S)
                                         {
                                             // bData2 is filled as well, but only bData is handed
                                             // to the tags for digital input.
-                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(ref bData, ref bData2);
+                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(out bData, out bData2);
                                         }
                                         else if (seg.Adam4000Type == Adam4000Type.ADAM_4050)
                                         {
-                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(ref bData);
+                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(out bData);
                                         }
                                         else                                       
                                         {
                                             int nDI = DigitalInput.GetChannelTotal(seg.Adam4000Type);
                                             int nDO = DigitalOutput.GetChannelTotal(seg.Adam4000Type);
-                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(nDI, nDO, ref bData, ref bData2);
+                                            bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(nDI, nDO, out bData, out bData2);
                                         }
 
                                         InsertDebugMessage(string.Format("{0} read DI = {1}", seg.Adam4000Type, bResult));
@@ -484,7 +484,7 @@ namespace Advantech.Graph
                                     else if (seg.Adam5000Type != Adam5000Type.None)
                                     {
                                         bResult = ((AdamComComponent)m_commuComp).DigitalInput(seg.SlaveAddress).GetValues(
-                                                                seg.SlotIndex, seg.TotalPoint, ref bData);
+                                                                seg.SlotIndex, seg.TotalPoint, out bData);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read DI = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.TotalPoint, bResult));
                                     }
@@ -496,13 +496,13 @@ namespace Advantech.Graph
                                         if (seg.Adam4000Type == Adam4000Type.EXP_P8056 ||
                                                  seg.Adam4000Type == Adam4000Type.ADAM_4056S)
                                         {
-                                            bResult = ((AdamComComponent)m_commuComp).DigitalOutput(seg.SlaveAddress).GetValues(ref bData, ref bData2);
+                                            bResult = ((AdamComComponent)m_commuComp).DigitalOutput(seg.SlaveAddress).GetValues(out bData, out bData2);
                                         }
                                         else
                                         {
                                             int nDI = DigitalInput.GetChannelTotal(seg.Adam4000Type);
                                             int nDO = DigitalOutput.GetChannelTotal(seg.Adam4000Type);
-                                            bResult = ((AdamComComponent)m_commuComp).DigitalOutput(seg.SlaveAddress).GetValues(nDI, nDO, ref bData, ref bData2);
+                                            bResult = ((AdamComComponent)m_commuComp).DigitalOutput(seg.SlaveAddress).GetValues(nDI, nDO, out bData, out bData2);
                                         }
                                         InsertDebugMessage(string.Format("{0} read DO = {1}", seg.Adam4000Type, bResult));
                                     }
@@ -512,7 +512,7 @@ namespace Advantech.Graph
                                         // Read into bData2 because the assignment step below takes
                                         // bData2 for digital output segments.
                                         bResult = ((AdamComComponent)m_commuComp).DigitalOutput(seg.SlaveAddress).GetValues(
-                                                                    seg.SlotIndex, seg.TotalPoint, ref bData2);
+                                                                    seg.SlotIndex, seg.TotalPoint, out bData2);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read DO = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.TotalPoint, bResult));
                                     }
@@ -522,7 +522,7 @@ namespace Advantech.Graph
                                     if (seg.Adam4000Type != Adam4000Type.None)
                                     {
                                         bResult = ((AdamComComponent)m_commuComp).AnalogInput(seg.SlaveAddress).GetValues(
-                                                                seg.TotalPoint, ref fData, ref channelMode);
+                                                                seg.TotalPoint, out fData, out channelMode);
 
                                         InsertDebugMessage(string.Format("{0} read AI = {1}", seg.Adam4000Type, bResult));
                                     }
@@ -530,7 +530,7 @@ namespace Advantech.Graph
                                     else if (seg.Adam5000Type != Adam5000Type.None)
                                     {
                                         bResult = ((AdamComComponent)m_commuComp).AnalogInput(seg.SlaveAddress).GetValues(
-                                                                seg.SlotIndex , seg.TotalPoint, ref fData);
+                                                                seg.SlotIndex , seg.TotalPoint, out fData);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read AI = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.TotalPoint, bResult));
                                     }
@@ -543,18 +543,18 @@ namespace Advantech.Graph
                                     if (seg.Adam4000Type != Adam4000Type.None)
                                     {
                                         if (seg.Adam4000Type == Adam4000Type.ADAM_4021)
-                                            bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetCurrentValue((byte)0, ref fData2[0]);
+                                            bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetCurrentValue((byte)0, out fData2[0]);
                                         else if (seg.Adam4000Type == Adam4000Type.ADAM_4022S)
-                                            bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetValue(seg.StartAddress, ref fData2[0]);
+                                            bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetValue(seg.StartAddress, out fData2[0]);
                                         else
-                                            bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetCurrentValue(seg.StartAddress, ref fData2[0]);
+                                            bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetCurrentValue(seg.StartAddress, out fData2[0]);
                                         InsertDebugMessage(string.Format("{0} read AO = {1}", seg.Adam4000Type, bResult));
                                     }
 
                                     else if (seg.Adam5000Type != Adam5000Type.None)
                                     {
                                         bResult = ((AdamComComponent)m_commuComp).AnalogOutput(seg.SlaveAddress).GetCurrentValue(
-                                                                seg.SlotIndex , seg.StartAddress, ref fData2[0]);
+                                                                seg.SlotIndex , seg.StartAddress, out fData2[0]);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read AO = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.StartAddress, bResult));
                                     }
@@ -717,7 +717,7 @@ namespace Advantech.Graph
                                 {
                                     if (seg.Adam5000Type != Adam5000Type.None)
                                     {
-                                        bResult = ((AdamControlComponent)m_commuComp).DigitalInput().GetValues(seg.SlotIndex, seg.TotalPoint, ref bData);
+                                        bResult = ((AdamControlComponent)m_commuComp).DigitalInput().GetValues(seg.SlotIndex, seg.TotalPoint, out bData);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read DI = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.TotalPoint, bResult));
                                     }
@@ -726,7 +726,7 @@ namespace Advantech.Graph
                                 {
                                     if (seg.Adam5000Type != Adam5000Type.None)
                                     {
-                                        bResult = ((AdamControlComponent)m_commuComp).DigitalOutput().GetValues(seg.SlotIndex, seg.TotalPoint, ref bData2);
+                                        bResult = ((AdamControlComponent)m_commuComp).DigitalOutput().GetValues(seg.SlotIndex, seg.TotalPoint, out bData2);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read DO = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.TotalPoint, bResult));
                                     }
@@ -735,7 +735,7 @@ namespace Advantech.Graph
                                 {
                                     if (seg.Adam5000Type != Adam5000Type.None)
                                     {
-                                        bResult = ((AdamControlComponent)m_commuComp).AnalogInput().GetValues(seg.SlotIndex, seg.TotalPoint, ref fData);
+                                        bResult = ((AdamControlComponent)m_commuComp).AnalogInput().GetValues(seg.SlotIndex, seg.TotalPoint, out fData);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read AI = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.TotalPoint, bResult));
                                     }
@@ -745,7 +745,7 @@ namespace Advantech.Graph
                                     fData2 = new float[1];
                                     if (seg.Adam5000Type != Adam5000Type.None)
                                     {
-                                        bResult = ((AdamControlComponent)m_commuComp).AnalogOutput().GetCurrentValue(seg.SlotIndex, seg.StartAddress, ref fData2[0]);
+                                        bResult = ((AdamControlComponent)m_commuComp).AnalogOutput().GetCurrentValue(seg.SlotIndex, seg.StartAddress, out fData2[0]);
                                         InsertDebugMessage(string.Format("{0}[{1},{2}] read AO = {3}", seg.Adam5000Type,
                                                                                              seg.SlotIndex, seg.StartAddress, bResult));
                                     }
