@@ -84,6 +84,15 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// Sends a setup command (name, IP, serial settings, restart ...) to the Ethernet module
+        /// i_adamObject describes and waits up to i_iTimeout ms for its acknowledgement.
+        /// </summary>
+        public static bool SetAdamInformationEx(AdamInfoType i_infoType, int i_iTimeout, AdamInformation i_adamObject)
+        {
+            return AdamSocket.SetAdamInformation(i_infoType, i_iTimeout, i_adamObject);
+        }
+
+        /// <summary>
         /// Shows i_szText with the title i_szTitle while the pointer rests on i_control, for as long
         /// as the longest text takes to read.
         /// </summary>
