@@ -1931,7 +1931,7 @@ namespace Advantech.AdamForm
 			}
 			try
 			{
-				sngWDT = UtClass.ConvertUSSingle(strCommWDT);
+				sngWDT = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(strCommWDT);
 			}
 			catch
 			{
