@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Threading;
 using System.Net.Sockets;
 using Newtonsoft.Json;
+using Advantech.EdgeHub.Library;
 
 namespace Advantech.AdamForm
 {
@@ -90,7 +91,7 @@ namespace Advantech.AdamForm
         }
         public async Task<HttpResponse> GetAsync(string url)
         {
-            var result = new HttpResponse(503, "");
+            var result = new HttpResponse { StatusCode = HttpStatusCode.ServiceUnavailable, Content = "" };
 
             try
             {
@@ -107,6 +108,7 @@ namespace Advantech.AdamForm
                 // the server.
                 result.Content = await response.Content.ReadAsStringAsync();
                 result.StatusCode = response.StatusCode;
+                result.IsSuccess = response.IsSuccessStatusCode;
             }
             catch (Exception ex)
             {
@@ -127,7 +129,7 @@ namespace Advantech.AdamForm
         }
         public async Task<HttpResponse> PutAsync(string url, object requestContent)
         {
-            var result = new HttpResponse(503, "");
+            var result = new HttpResponse { StatusCode = HttpStatusCode.ServiceUnavailable, Content = "" };
             try
             {
                 // Body 
@@ -149,6 +151,7 @@ namespace Advantech.AdamForm
                 HttpResponseMessage response = await _client.PutAsync(url, httpContent);
                 result.Content = await response.Content.ReadAsStringAsync();
                 result.StatusCode = response.StatusCode;
+                result.IsSuccess = response.IsSuccessStatusCode;
             }
             catch (Exception ex)
             {
@@ -166,7 +169,7 @@ namespace Advantech.AdamForm
         }
         public async Task<HttpResponse> PostAsync(string url, object? requestContent, TimeSpan? customTimeout)
         {
-            var result = new HttpResponse(503, "");
+            var result = new HttpResponse { StatusCode = HttpStatusCode.ServiceUnavailable, Content = "" };
             try
             {
                 // Body 
@@ -211,6 +214,7 @@ namespace Advantech.AdamForm
                     HttpResponseMessage response = await _client.PostAsync(url, httpContent, cts != null ? cts.Token : CancellationToken.None);
                     result.Content = await response.Content.ReadAsStringAsync();
                     result.StatusCode = response.StatusCode;
+                    result.IsSuccess = response.IsSuccessStatusCode;
                 }
             }
             catch (Exception ex)
@@ -230,7 +234,7 @@ namespace Advantech.AdamForm
 
         public async Task<HttpResponse> DeleteAsync(string url)
         {
-            var result = new HttpResponse(503, "");
+            var result = new HttpResponse { StatusCode = HttpStatusCode.ServiceUnavailable, Content = "" };
             try
             {
 
@@ -242,6 +246,7 @@ namespace Advantech.AdamForm
                 HttpResponseMessage response = await _client.DeleteAsync(url);
                 result.Content = await response.Content.ReadAsStringAsync();
                 result.StatusCode = response.StatusCode;
+                result.IsSuccess = response.IsSuccessStatusCode;
             }
             catch (Exception ex)
             {
@@ -260,7 +265,7 @@ namespace Advantech.AdamForm
 
         public async Task<HttpResponse> DeleteAsync(string url, object requestContent)
         {
-            var result = new HttpResponse(503, "");
+            var result = new HttpResponse { StatusCode = HttpStatusCode.ServiceUnavailable, Content = "" };
             try
             {
                 // Body 
@@ -279,6 +284,7 @@ namespace Advantech.AdamForm
                 HttpResponseMessage response = await _client.SendAsync(deleteRequest);
                 result.Content = await response.Content.ReadAsStringAsync();
                 result.StatusCode = response.StatusCode;
+                result.IsSuccess = response.IsSuccessStatusCode;
             }
             catch (Exception ex)
             {
@@ -296,7 +302,7 @@ namespace Advantech.AdamForm
         }
         public async Task<HttpResponse> PatchAsync(string url, object? requestBody)
         {
-            var result = new HttpResponse(503, "");
+            var result = new HttpResponse { StatusCode = HttpStatusCode.ServiceUnavailable, Content = "" };
             try
             {
                 // Prepare the content you want to send in the request
@@ -317,6 +323,7 @@ namespace Advantech.AdamForm
                 HttpResponseMessage response = await _client.SendAsync(request);
                 result.Content = await response.Content.ReadAsStringAsync();
                 result.StatusCode = response.StatusCode;
+                result.IsSuccess = response.IsSuccessStatusCode;
             }
             catch (Exception ex)
             {

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Text;
 using Advantech.Adam;
 using Advantech.Common;
-using AdamForm;
 
 namespace Advantech.AdamForm
 {

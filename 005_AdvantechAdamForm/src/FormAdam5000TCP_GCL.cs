@@ -15,7 +15,6 @@ namespace Advantech.AdamForm
         private System.Windows.Forms.NumericUpDown numUD_TimeUnit;
         private System.Windows.Forms.ToolBar toolBar1;
         private System.Windows.Forms.CheckBox chbxEnable;
-		private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panelUp;
         private System.Windows.Forms.Panel panelStatus;
         private System.Windows.Forms.PictureBox pictureBox_Status;

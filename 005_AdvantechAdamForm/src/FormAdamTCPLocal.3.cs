@@ -6,7 +6,6 @@ using Advantech.Adam;
 using Advantech.Common;
 using System.Text;
 using Newtonsoft.Json.Linq;
-using Advantech.AdamForm.Utility;
 using NLog;
 using Newtonsoft.Json;
 using System.Net.Http;

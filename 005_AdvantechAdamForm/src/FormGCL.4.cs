@@ -4,9 +4,7 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using Advantech.Common;
 using Advantech.Adam;
-using Advantech.UpgradeFw;
 using System.Threading;
-using Advantech.UserCtl;
 
 namespace Advantech.AdamForm
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Advantech.Graph;
 using Advantech.Adam;
-using Common;
 
 namespace Advantech.AdamForm
 {

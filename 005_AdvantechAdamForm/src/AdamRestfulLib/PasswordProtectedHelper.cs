@@ -1,6 +1,8 @@
 using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Advantech.Cloud.MqttPayload;
+using JsonFieldDef = Advantech.AdamMqttClientHelper.JsonFieldDef;
 
 
 namespace Advantech.AdamForm.AdamRestfulLib

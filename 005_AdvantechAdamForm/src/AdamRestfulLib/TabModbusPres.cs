@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using Advantech.Cloud.MqttPayload;
 using System.Collections.Generic;
 
 namespace Advantech.AdamForm.AdamRestfulLib

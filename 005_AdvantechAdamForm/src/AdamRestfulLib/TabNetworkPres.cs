@@ -1,5 +1,6 @@
 using Advantech.Adam;
 using Newtonsoft.Json;
+using Advantech.Cloud.MqttPayload;
 using System;
 using System.Drawing.Imaging;
 using System.Linq;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Advantech.EdgeHub.Library;
 using Newtonsoft.Json.Linq;
 using System.Net;
 

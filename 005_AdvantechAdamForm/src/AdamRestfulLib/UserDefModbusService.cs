@@ -1,5 +1,6 @@
 using Advantech.AdamForm.AdamRestfulLib;
 using Newtonsoft.Json;
+using Advantech.EdgeHub.Library;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
