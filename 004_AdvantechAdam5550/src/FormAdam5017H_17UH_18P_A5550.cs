@@ -24,7 +24,7 @@ namespace Advantech.Adam5550
 		private bool[]						m_bChEnabled;
 		private byte[]						m_byRange;
 
-		private FormWaveScan				frmWaveScan = null;
+		private Advantech.IOUserCtl.FormWaveScan				frmWaveScan = null;
 
 		private System.Windows.Forms.Timer timer1;
         private IContainer components;
@@ -560,7 +560,7 @@ namespace Advantech.Adam5550
 				// Drops any earlier instance before a new one is created.
 				frmWaveScan=null;
 			}
-			frmWaveScan = new FormWaveScan(m_Adam5000Type.ToString(), ref timer1, ref m_bChEnabled, m_iChTotal, ref LowRange, ref HighRange, ref Units, m_iInterval);
+			frmWaveScan = new Advantech.IOUserCtl.FormWaveScan(m_Adam5000Type.ToString(), ref timer1, ref m_bChEnabled, m_iChTotal, ref LowRange, ref HighRange, ref Units, m_iInterval);
 			// ShowDialog blocks until the chart closes. It gets the shared timer and m_bChEnabled
 			// by reference, and frmWaveScan is cleared again as soon as it returns.
 			frmWaveScan.ShowDialog();

@@ -55,7 +55,7 @@ namespace Advantech.Adam5550
 			m_SlotIdx = (int)m_node.Tag;
 			m_statusBarMain = i_statusBarMain;
 			
-			strModuleName = Registry.GetString(Advantech.AdamForm.Registry.HK_LOCAL_MACHINE,"Ident","OrigName");
+			strModuleName = Registry.GetString(CoreDll.HKEY_LOCAL_MACHINE,"Ident","OrigName");
 			// An empty registry value falls back to the default controller name.
 			if ( strModuleName.Length == 0 )
 			{
@@ -304,7 +304,7 @@ namespace Advantech.Adam5550
             
             //find major version from registry
 
-            string strOSVer = Advantech.AdamForm.Registry.GetString( Registry.HK_LOCAL_MACHINE, "Advantech\\Versions\\Operating System" , "Build" );
+            string strOSVer = Advantech.AdamForm.Registry.GetString( CoreDll.HKEY_LOCAL_MACHINE, "Advantech\\Versions\\Operating System" , "Build" );
 
             // OS build 657 or later lets the device report each module's order; older builds
             // number modules by their tree position. A non-numeric Build value throws here.

@@ -29,7 +29,7 @@ namespace Advantech.Adam5550
             m_statusBarMain = i_statusBarMain;
             
             //find major version from registry
-            string strOSVer = Advantech.AdamForm.Registry.GetString( Registry.HK_LOCAL_MACHINE, "Advantech\\Versions\\Operating System" , "Build" );
+            string strOSVer = Advantech.AdamForm.Registry.GetString( CoreDll.HKEY_LOCAL_MACHINE, "Advantech\\Versions\\Operating System" , "Build" );
 
             // OS build 657 or later gets CAN port numbers from the device's module order; older
             // builds use the module index passed in. A non-numeric Build value throws here.
