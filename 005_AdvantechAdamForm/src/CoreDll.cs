@@ -502,6 +502,7 @@ namespace Advantech.AdamForm
     /// <summary>
     /// Process information returned by CreateProcess.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
     public class ProcessInfo
     {
         /// <summary>
