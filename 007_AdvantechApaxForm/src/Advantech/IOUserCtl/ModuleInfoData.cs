@@ -58,9 +58,9 @@ namespace Advantech.IOUserCtl
             IsColumnWidthChanged = false;
         }
 
-        public void VisiableShowRawData(bool bIsShow)
+        public void VisiableShowRawData(bool visiable)
         {
-            chbxShowRawData.Visible = bIsShow;
+            chbxShowRawData.Visible = visiable;
         }
 
         /// <summary>
