@@ -3211,7 +3211,7 @@ namespace Advantech.ApaxForm
         {
             ComboBox tempComboBox = (ComboBox)sender;
             if (this.gvAlarmTable.CurrentCell.ColumnIndex == colAlarmType.Index)
-                this.gvAlarmTable.CurrentCell.Value = new AlarmTypeCode(tempComboBox.SelectedIndex);
+                this.gvAlarmTable.CurrentCell.Value = (AlarmTypeCode)tempComboBox.SelectedIndex;
             else
                 this.gvAlarmTable.CurrentCell.Value = tempComboBox.SelectedIndex;
             this.gvAlarmTable.EndEdit();

@@ -97,7 +97,7 @@ namespace Advantech.ApaxForm
 
             if (adamSocket.Connect(m_szIP, ProtocolType.Tcp, 502))
             {
-                if (adamSocket.Modbus().ReadHoldingRegs(20001, 2, ref Slot))
+                if (adamSocket.Modbus().ReadHoldingRegs(20001, 2, out Slot))
                 {
                     // The first register holds the high 16 bits of the slot enable mask. For
                     // example, {0x0001, 0x0002} gives 0x00010002, which enables slots 1 and 17.
@@ -106,7 +106,7 @@ namespace Advantech.ApaxForm
                     {
                         if ((iSlotEnableMask & (1 << ii)) != 0)
                         {
-                            adamSocket.Configuration().GetModuleConfig(ii, ref m_apaxConfig[ii]);
+                            adamSocket.Configuration().GetModuleConfig(ii, out m_apaxConfig[ii]);
                         }
                     }
                 }

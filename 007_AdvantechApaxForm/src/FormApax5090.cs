@@ -380,7 +380,7 @@ namespace Advantech.ApaxForm
 
 			String szDescription = null;
 			String wrdNowPlatformBuild = "";
-			ClassBasicFcn.GetRegistryKeyContext("Advantech\\Versions\\Operating System", "Build", ref wrdNowPlatformBuild);
+			ClassBasicFcn.GetRegistryKeyContext("Advantech\\Versions\\Operating System", "Build", out wrdNowPlatformBuild);
 			// Module-order support depends on the OS build number; the button stays hidden below
 			// build 663. Convert.ToInt32 throws if the registry value is empty or not numeric.
 			if (Convert.ToInt32(wrdNowPlatformBuild) >= 663)
@@ -405,9 +405,9 @@ namespace Advantech.ApaxForm
 				txtID.Text = m_node.Text.Substring(10, 1);
 			m_SlotIdx = Convert.ToInt32(txtID.Text);
 
-			ClassBasicFcn.GetXmlDataset(ref m_dsInfo);
+			ClassBasicFcn.GetXmlDataset(out m_dsInfo);
 			if (ClassBasicFcn.GetTargetRowContext(
-				txtModule.Text, FormApax5000.APAX_INFO_PRODUCT, "ModuleType", ref m_dsInfo, "Description", ref szDescription))
+				txtModule.Text, FormApax5000.APAX_INFO_PRODUCT, "ModuleType", ref m_dsInfo, "Description", out szDescription))
 			{
 				txtDescrition.Text = szDescription;
 			}
@@ -419,7 +419,7 @@ namespace Advantech.ApaxForm
 			String szName = null;
 			String szModName = null;
 			Int32 wrdDevNo = 0, portno1 = 5, portno4 = 8;
-			ClassBasicFcn.GetRegistryKeyContext("Ident", "OrigName", ref szName);
+			ClassBasicFcn.GetRegistryKeyContext("Ident", "OrigName", out szName);
 			// Falls back to a fixed name when the registry value is empty; a null value would
 			// throw here instead.
 			if (szName.Length == 0) szName = "APAX-PAC";

@@ -48,7 +48,7 @@ namespace Advantech.ApaxForm
 			this.m_adamCtl = i_adamCtl;
 			string s = null;
 			string s1 = "";
-			ClassBasicFcn.GetRegistryKeyContext(@"Advantech\Versions\Operating System", "Build", ref s1);
+			ClassBasicFcn.GetRegistryKeyContext(@"Advantech\Versions\Operating System", "Build", out s1);
 			// Module order support needs build 663 or later; this also decides which character of
 			// the node text holds the slot digit below.
 			if ( Convert.ToInt32(s1) >= 663 )
@@ -69,9 +69,9 @@ namespace Advantech.ApaxForm
 				txtID.Text = m_node.Text.Substring(10, 1 ) ;
 			m_SlotIdx = Convert.ToInt32(txtID.Text);
 			//	Description		
-			ClassBasicFcn.GetXmlDataset( ref m_dsInfo);
+			ClassBasicFcn.GetXmlDataset( out m_dsInfo);
 			//	Add Data Row to UI
-			if( ClassBasicFcn.GetTargetRowContext( txtModule.Text, FormApax5000.APAX_INFO_PRODUCT, "ModuleType", ref m_dsInfo, "Description", ref s ) )
+			if( ClassBasicFcn.GetTargetRowContext( txtModule.Text, FormApax5000.APAX_INFO_PRODUCT, "ModuleType", ref m_dsInfo, "Description", out s ) )
 			{
 				txtDescrition.Text = s;
 			}
@@ -88,7 +88,7 @@ namespace Advantech.ApaxForm
 			b = 1;
 
 			string sVal = null;
-			ClassBasicFcn.GetRegistryKeyContext("Ident", "OrigName", ref sVal);
+			ClassBasicFcn.GetRegistryKeyContext("Ident", "OrigName", out sVal);
 			// A missing or empty name falls back to "APAX-PAC", which takes the two-slot path.
 			if(sVal.Length == 0)
 				sVal = "APAX-PAC";

@@ -2,7 +2,7 @@ using System;
 using System.Timers;
 
 using System.Windows.Forms;
-using ERROR = Advantech.Adam.ErrorCode;
+using ERROR = Advantech.Common.ErrorCode;
 using Advantech.IOUserCtl;
 using Advantech.Adam;
 using Advantech.AdamForm;

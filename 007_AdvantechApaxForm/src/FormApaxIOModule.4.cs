@@ -144,7 +144,7 @@ namespace Advantech.ApaxForm
 			}
 			SettingAI settingAI = new SettingAI();
 			settingAI.SetRangeComboBox(array);
-			settingAI.VisibleWaveScan(IsVisible: true);
+			settingAI.VisibleWaveScan(true);
 			settingAI.ApplySetRangeClick += new SettingAI.EventHandler_ApplySetRangeClick(settingAI_ApplySetRangeClick);
 			settingAI.ApplySetIntegrationClick += new SettingAI.EventHandler_ApplySetIntegrationClick(settingAI_ApplySetIntegrationClick);
 			settingAI.CalZeroClick += new SettingAI.EventHandler_CalZeroClick(settingAI_CalZeroClick);
@@ -165,24 +165,24 @@ namespace Advantech.ApaxForm
 			case "5013":
 				// Modules named in this switch enable download, and most enable upload as well.
 				// The default case disables both.
-				moduleInfoSetting.EnableDownload(enableDownload: true, enableUpload: true);
-				settingAI.VisibleCalibration(IsVisible_AI: false, IsVisible_RTD: true, IsVisible_TC: true, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+				moduleInfoSetting.EnableDownload(true, true);
+				settingAI.VisibleCalibration(false, true, true, false, false, false, false);
 				settingAI.SetIntegrationComboBox(new string[2]
 				{
 					AnalogInput.GetIntegrationName(AdamType.Apax5000, 0),
 					AnalogInput.GetIntegrationName(AdamType.Apax5000, 1)
 				});
-				settingAI.VisibleIntegration(IsVisible: true);
+				settingAI.VisibleIntegration(true);
 				settingAI.SetBurnoutFcnValueComboBox(new string[2]
 				{
 					"Down Scale",
 					"Up Scale"
 				});
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: true, IsVisible_value: true, IsVisible_sampleRate: false);
+				settingAI.VisibleBurnoutFcn(true, true, false);
 				break;
 			case "5018":
-				moduleInfoSetting.EnableDownload(enableDownload: true, enableUpload: true);
-				settingAI.VisibleCalibration(IsVisible_AI: true, IsVisible_RTD: false, IsVisible_TC: false, IsVisible_mV: true, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+				moduleInfoSetting.EnableDownload(true, true);
+				settingAI.VisibleCalibration(true, false, false, true, false, false, false);
 				settingAI.SetIntegrationComboBox(new string[1]
 				{
 					AnalogInput.GetIntegrationName(AdamType.Apax5000, 2)
@@ -192,22 +192,22 @@ namespace Advantech.ApaxForm
 					"Down Scale",
 					"Up Scale"
 				});
-				settingAI.VisibleIntegration(IsVisible: true);
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: true, IsVisible_value: true, IsVisible_sampleRate: false);
+				settingAI.VisibleIntegration(true);
+				settingAI.VisibleBurnoutFcn(true, true, false);
 				break;
 			case "5017":
-				moduleInfoSetting.EnableDownload(enableDownload: true, enableUpload: true);
+				moduleInfoSetting.EnableDownload(true, true);
 				// RTD and thermocouple calibration is offered only when the firmware version
 				// number, firmware build and hardware version each reach their threshold. Each
 				// field is compared on its own, so a higher version number with build 0 still gets
 				// the plain AI calibration.
 				if (m_aConf.wFwVerNo >= 45312 && m_aConf.byFwVerBld >= 1 && m_aConf.wHwVer >= 41472)
 				{
-					settingAI.VisibleCalibration(IsVisible_AI: false, IsVisible_RTD: true, IsVisible_TC: true, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+					settingAI.VisibleCalibration(false, true, true, false, false, false, false);
 				}
 				else
 				{
-					settingAI.VisibleCalibration(IsVisible_AI: true, IsVisible_RTD: false, IsVisible_TC: false, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+					settingAI.VisibleCalibration(true, false, false, false, false, false, false);
 				}
 				settingAI.SetIntegrationComboBox(new string[1]
 				{
@@ -218,7 +218,7 @@ namespace Advantech.ApaxForm
 					"Down Scale",
 					"Up Scale"
 				});
-				settingAI.VisibleIntegration(IsVisible: true);
+				settingAI.VisibleIntegration(true);
 				settingAI.SetSampleRateComboBox(new string[2]
 				{
 					1.ToString(),
@@ -226,11 +226,11 @@ namespace Advantech.ApaxForm
 				});
 				// The sample-rate control shows only when m_bIsSupportSampleRate is set. Its
 				// choices here are 1 and 10.
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: false, IsVisible_value: true, m_bIsSupportSampleRate);
+				settingAI.VisibleBurnoutFcn(false, true, m_bIsSupportSampleRate);
 				break;
 			case "5017PE":
-				moduleInfoSetting.EnableDownload(enableDownload: true, enableUpload: true);
-				settingAI.VisibleCalibration(IsVisible_AI: true, IsVisible_RTD: false, IsVisible_TC: false, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+				moduleInfoSetting.EnableDownload(true, true);
+				settingAI.VisibleCalibration(true, false, false, false, false, false, false);
 				settingAI.SetIntegrationComboBox(new string[1]
 				{
 					AnalogInput.GetIntegrationName(AdamType.Apax5000, 2)
@@ -240,14 +240,14 @@ namespace Advantech.ApaxForm
 					"Down Scale",
 					"Up Scale"
 				});
-				settingAI.VisibleIntegration(IsVisible: true);
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: false, IsVisible_value: true, IsVisible_sampleRate: false);
+				settingAI.VisibleIntegration(true);
+				settingAI.VisibleBurnoutFcn(false, true, false);
 				break;
 			case "5017H":
 				// 5017H allows download but not upload. Integration time and channel mask are
 				// hidden, and the sample rate choices are 100 and 1000.
-				moduleInfoSetting.EnableDownload(enableDownload: true, enableUpload: false);
-				settingAI.VisibleCalibration(IsVisible_AI: false, IsVisible_RTD: true, IsVisible_TC: true, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+				moduleInfoSetting.EnableDownload(true, false);
+				settingAI.VisibleCalibration(false, true, true, false, false, false, false);
 				settingAI.SetIntegrationComboBox(new string[1]
 				{
 					"Not support"
@@ -257,43 +257,43 @@ namespace Advantech.ApaxForm
 					"Down Scale",
 					"Up Scale"
 				});
-				settingAI.VisibleIntegration(IsVisible: false);
+				settingAI.VisibleIntegration(false);
 				settingAI.SetSampleRateComboBox(new string[2]
 				{
 					100.ToString(),
 					1000.ToString()
 				});
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: false, IsVisible_value: true, m_bIsSupportSampleRate);
-				settingAI.VisibleChMask(IsVisible: false);
+				settingAI.VisibleBurnoutFcn(false, true, m_bIsSupportSampleRate);
+				settingAI.VisibleChMask(false);
 				break;
 			case "5017PG":
-				moduleInfoSetting.EnableDownload(enableDownload: true, enableUpload: false);
+				moduleInfoSetting.EnableDownload(true, false);
 				// 5017PG is the only module shown here that offers the LC calibration. Burnout and
 				// sample rate are fully hidden.
-				settingAI.VisibleCalibration(IsVisible_AI: false, IsVisible_RTD: true, IsVisible_TC: true, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: true, IsVisible_AIAdam3017: false);
+				settingAI.VisibleCalibration(false, true, true, false, false, true, false);
 				settingAI.SetIntegrationComboBox(new string[1]
 				{
 					"Not support"
 				});
-				settingAI.VisibleIntegration(IsVisible: false);
-				settingAI.VisibleChMask(IsVisible: false);
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: false, IsVisible_value: false, IsVisible_sampleRate: false);
+				settingAI.VisibleIntegration(false);
+				settingAI.VisibleChMask(false);
+				settingAI.VisibleBurnoutFcn(false, false, false);
 				break;
 			default:
-				moduleInfoSetting.EnableDownload(enableDownload: false, enableUpload: false);
-				settingAI.VisibleCalibration(IsVisible_AI: false, IsVisible_RTD: false, IsVisible_TC: false, IsVisible_mV: false, IsVisible_50mV: false, IsVisible_LC: false, IsVisible_AIAdam3017: false);
+				moduleInfoSetting.EnableDownload(false, false);
+				settingAI.VisibleCalibration(false, false, false, false, false, false, false);
 				settingAI.SetIntegrationComboBox(new string[1]
 				{
 					"Not support"
 				});
-				settingAI.VisibleIntegration(IsVisible: false);
-				settingAI.VisibleBurnoutFcn(IsVisible_fcn: false, IsVisible_value: false, IsVisible_sampleRate: false);
+				settingAI.VisibleIntegration(false);
+				settingAI.VisibleBurnoutFcn(false, false, false);
 				break;
 			}
 			settingAI.AutoScroll = true;
 			// The initial range selection takes channel 0's range and applies it to all channels.
 			// Unlike the row loop below, this line needs m_usRanges to be non-null and non-empty.
-			settingAI.SetChannelInfo(settingAI.GetChannelRangeIdx(AnalogInput.GetRangeName(m_usRanges[0])), IsAll: true);
+			settingAI.SetChannelInfo(settingAI.GetChannelRangeIdx(AnalogInput.GetRangeName(m_usRanges[0])), true);
 			moduleInfoData_AI = new ModuleInfoData(settingAI);
 			moduleInfoData_AI.VisiableShowRawData(visiable: true);
 			moduleInfoData_AI.LvChInfo_SelectedIndexChanged += new ModuleInfoData.EventHandler_LvChInfo_SelectedIndexChanged(moduleInfoData_LvChInfo_SelectedIndexChanged);
