@@ -236,6 +236,16 @@ namespace Advantech.IOUserCtl
                 this.gbxDeviceInf.Location = this.gbxFPGA.Location;
         }
 
+        /// <summary>
+        /// Firmware-only layout: one firmware version, so the kernel and FPGA groups are hidden and
+        /// the device group takes the FPGA group's slot.
+        /// </summary>
+        public void GBXVisibleFwOnly()
+        {
+            GBXVisibleDSPFW(false);
+            GBXVisibleFPGA(false);
+        }
+
         public void GBXSetDeviceName(String DeviceName)
         {
             this.txtDeviceName.Text = DeviceName;
