@@ -13,7 +13,7 @@ namespace AdamNET.Tests
     {
         // A DIO sub-device as an ESI file describes it: two Sms for the mailbox, one for the
         // outputs (RxPdo #x1600) and one for the inputs (TxPdo #x1A00).
-        private const string EsiXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
+        internal const string EsiXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <EtherCATInfo Version=""1.6"">
   <Vendor><Id>#x00000AAA</Id><Name>Vendor</Name></Vendor>
   <Descriptions>
@@ -94,7 +94,7 @@ namespace AdamNET.Tests
         }
 
         // The coupler's ENI: one configured slave, the DIO-16 above.
-        private const string EniXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
+        internal const string EniXml = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <EtherCATConfig Version=""1.3"">
   <Config>
     <Master><Info><Name>Master</Name></Info></Master>

@@ -19,6 +19,17 @@ namespace Advantech.BrilatiaForm
         private const int COL_HW_VER = 2;
         private const int COL_R0_VALUE = 3;
 
+        /// <summary>
+        /// The columns a page writes a row's data into: the value (1) and the two extra columns,
+        /// the Modbus 4x / EtherNet/IP address (2) and the Modbus 0x address (3).
+        /// </summary>
+        public enum ColumnDef
+        {
+            IDX_COLUMN_TYPE = 1,
+            IDX_COLUMN_DATA1 = 2,
+            IDX_COLUMN_DATA2 = 3
+        }
+
         public delegate void DataListViewCallback(int idxColumn, string[] strVal);
         public DataListViewCallback UpdateDataListView;
 

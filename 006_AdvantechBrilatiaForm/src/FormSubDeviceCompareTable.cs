@@ -1,4 +1,3 @@
-using Advantech.BrilatiaClass;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

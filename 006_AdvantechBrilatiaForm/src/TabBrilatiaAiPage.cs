@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Advantech.Adam;
-using Advantech.AdamForm;
+using Advantech.IOUserCtl;
 
 using Advantech.ValvaVia;
 

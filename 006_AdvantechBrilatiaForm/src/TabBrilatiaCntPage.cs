@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Advantech.IOUserCtl;
-using Advantech.AdamForm;
 using Advantech.ValvaVia;
 
 namespace Advantech.BrilatiaForm
@@ -449,7 +448,7 @@ namespace Advantech.BrilatiaForm
             else
             {
                 int index = 0;
-                if (m_eCatSys.Brilatia5072GetMappingMode(ref index) == true && index == (int)(MappingMode.ModuleData)) //ModuleData Mode
+                if (m_eCatSys.Brilatia5072GetMappingMode(ref index) == true && index == (int)(EthernetIpMappingMode.FixedMode)) //ModuleData Mode
                 {
                     tmpSubColumnId = 2;
                     // In this branch keys up to FREQUENCY are looked up by input name, and keys up

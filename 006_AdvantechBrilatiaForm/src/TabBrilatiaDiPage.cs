@@ -257,7 +257,7 @@ namespace Advantech.BrilatiaForm
                 // below is always valid. Only the normal mode is offered in the combo box.
                 m_isSupportSoftDiCounter = false;
                 m_diMode = new byte[channelCount];
-                diModeList.Add(GetDescription(DiCounterMode.DI_Normal));
+                diModeList.Add(GetDescription(DiCounterMode.DiMode));
             }
             // The combo box starts on channel 0's mode. A selection is applied later to move it to
             // the selected channel.
@@ -330,7 +330,7 @@ namespace Advantech.BrilatiaForm
 
             // Register addresses come from the Modbus tables on this controller type. Holding
             // registers go in DATA1, and coils go in DATA2.
-            if (m_eCatSys.m_adamType == ADAM_TYPE.ADAM_5070)
+            if (m_eCatSys.m_adamType == Advantech.Adam.AdamType.Brilatia5070)
             {
                 List<SlaveModbusTable> modbusTableB;
                 m_eCatSys.GetModbusTable4x(out modbusTableB);
@@ -415,7 +415,7 @@ namespace Advantech.BrilatiaForm
                 int ch = m_infoDataView.SelectedRootNodeIndex;
                 // In counter mode, clearing means writing 0 to the counter value. In other modes,
                 // flag bit number 2 of the channel is cleared instead.
-                if (m_diMode[ch] == (byte)DiCounterMode.DI_Counter)
+                if (m_diMode[ch] == (byte)DiCounterMode.CNTMode)
                 {
                     err = m_brilatiaDiModule.SetDiCounterValue(ch, 0);
                 }

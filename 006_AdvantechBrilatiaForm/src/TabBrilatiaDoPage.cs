@@ -162,7 +162,7 @@ namespace Advantech.BrilatiaForm
                 m_infoDataView.UpdateColumnTreeViewNode(channelIndex, dataFirstColumnIndex, m_fieldIndexMap[(int)FieldDefine.IDX_COLUMN_TYPE], FunctionBitMap.DO.ToString());
             }
 
-            if (m_eCatSys.m_adamType == AdamType.Adam35070)
+            if (m_eCatSys.m_adamType == Advantech.Adam.AdamType.Adam35070)
             {
                 List<SlaveModbusTable> modbusTable4x, modbusTable0x;
                 m_eCatSys.GetModbusTable4x(out modbusTable4x);

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Advantech.ValvaVia;
 using System.Threading;
 using Advantech.IOUserCtl;
-using static Advantech.BrilatiaForm.UtilityFunc;
 
 namespace Advantech.BrilatiaForm
 {

@@ -1,7 +1,8 @@
 // Stand-in for an ADAM/APAX Ethernet I/O module (a device that is not on this machine). It
 // answers as the module does on one loopback address: Modbus/TCP (port 502) from plain
 // in-memory coils and registers, the ADAM ASCII commands over UDP (port 1025) and the search
-// query over UDP (port 5048). Module type, firmware, MAC and address come from the command line.
+// query over UDP (port 5048); as an EtherCAT coupler, the error state of its sub-devices. Module
+// type, firmware, MAC, address and state come from the command line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -24,6 +25,8 @@ namespace AdamEthernetModule
         public readonly bool[] Coils = new bool[65536];
         public readonly ushort[] Registers = new ushort[65536];
         public readonly Dictionary<int, ushort> Ranges = new Dictionary<int, ushort>();
+        // as an EtherCAT coupler: the error state of each sub-device behind it, by sub-device id
+        public readonly Dictionary<int, int> SubDeviceStates = new Dictionary<int, int>();
 
         private TcpListener m_listener;
         private UdpClient m_ascii, m_search;
@@ -243,6 +246,12 @@ namespace AdamEthernetModule
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
             string szAddr = Address.ToString("X02");
             string szReply = "?" + szAddr;
+            int iId, iState;
+            // a coupler answers for its sub-devices: "#iiSS" gives ">ii" and the state
+            if (szCmd.Length == 5 && szCmd[0] == '#' && szCmd.EndsWith("SS")
+                && int.TryParse(szCmd.Substring(1, 2), NumberStyles.HexNumber, null, out iId)
+                && SubDeviceStates.TryGetValue(iId, out iState))
+                return Encoding.ASCII.GetBytes(">" + szCmd.Substring(1, 2) + iState + "\r");
             if (szCmd.Length >= 3 && szCmd.Substring(1, 2) == szAddr)
             {
                 string szBody = szCmd.Substring(3);
@@ -264,7 +273,7 @@ namespace AdamEthernetModule
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, and state: --coil N=0|1 (00001 is 1),
-        /// --reg N=VALUE (40001 is 1), --range CH=HEX.
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --subdevice ID=STATE (a coupler's sub-device).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
         {
@@ -291,6 +300,7 @@ namespace AdamEthernetModule
                     case "--coil": module.Coils[int.Parse(kv[0]) - 1] = kv[1] == "1"; break;
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
+                    case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
                     default: throw new ArgumentException("unknown option " + i_args[i]);
                 }
             }

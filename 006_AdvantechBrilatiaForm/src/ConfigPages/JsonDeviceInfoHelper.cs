@@ -3,7 +3,6 @@ using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Advantech.ValvaVia;
-using Advantech.AdamForm;
 using System.Collections.Generic;
 
 namespace Advantech.BrilatiaForm.ConfigPages

@@ -130,6 +130,11 @@ namespace Advantech
     /// </summary>
     public struct PowerInputData
     {
+        /// <summary>
+        /// Bit 0 of an over/under status word is the alarm.
+        /// </summary>
+        public const ushort MaskValueForStatus = 0x0001;
+
         public ushort Over_Voltage_1;
         public ushort Under_Voltage_1;
         public ushort Over_Voltage_2;

@@ -8,8 +8,6 @@ using Advantech.BrilatiaForm.ConfigPages.ModbusMapping.FlexibleMode;
 using Advantech.Graph;
 using Advantech.Adam;
 using Advantech.ValvaVia;
-using Advantech.AdamForm;
-using Advantech.ValvaVia.ModbusDefines;
 
 namespace Advantech.BrilatiaForm.ConfigPages.ModbusMapping {
     public partial class ModbusMapping: UserControl {

@@ -32,7 +32,7 @@ namespace Advantech.ValvaVia
         // The sub-device id that addresses the coupler's own (local) I/O.
         public const int SLAVEID_LOCALIO = -1;
 
-        private AdamType m_adamType;
+        public AdamType m_adamType;
         private AdamSocket m_adamUDP;
         private string m_szIP = "";
         private EtherCATConfig m_eniConfig;
@@ -41,6 +41,7 @@ namespace Advantech.ValvaVia
         private readonly List<ECatModule> m_ecatModules = new List<ECatModule>();
         private readonly List<BrilatiaModuleCollection> m_moduleCollections = new List<BrilatiaModuleCollection>();
         private readonly List<GroupInfo> m_groupInfoList = new List<GroupInfo>();
+        private BrilatiaModbusTableGen m_modbusTableGen = new BrilatiaModbusTableGen();
 
         public ECatSys(AdamType i_adamType)
         {
@@ -95,6 +96,7 @@ namespace Advantech.ValvaVia
             m_ecatModules.Clear();
             m_moduleCollections.Clear();
             m_groupInfoList.Clear();
+            m_modbusTableGen = new BrilatiaModbusTableGen();
             if (m_eniConfig == null || m_eniConfig.Config == null || m_eniConfig.Config.Slave == null)
                 return false;
             EtherCATConfigConfigSlave[] slaves = m_eniConfig.Config.Slave;
@@ -105,6 +107,10 @@ namespace Advantech.ValvaVia
                 DeviceInfo deviceInfo = new DeviceInfo();
                 deviceInfo.SubDeviceId = i;
                 deviceInfo.ProductType = esiInfo.EtherCatDeviceInfoRef == null ? "Unknown" : esiInfo.EtherCatDeviceInfoRef.Type.Value;
+                deviceInfo.ProductCode = (uint)slaves[i].Info.ProductCode;
+                deviceInfo.Revision = (uint)slaves[i].Info.RevisionNo;
+                if (esiInfo.EtherCatDeviceInfoRef != null && esiInfo.EtherCatDeviceInfoRef.Name != null && esiInfo.EtherCatDeviceInfoRef.Name.Length > 0)
+                    deviceInfo.Description = esiInfo.EtherCatDeviceInfoRef.Name[0].Value;
                 string vendorId = "#x" + slaves[i].Info.VendorId.ToString("X8");
                 ECatModule module = new ECatModule(vendorId, esiInfo, ref m_adamUDP, deviceInfo);
                 module.SetSubDeviceGroupInfo(GroupIdOfLeadCoupler, i + 1, false);
@@ -267,6 +273,61 @@ namespace Advantech.ValvaVia
             if (i_iSubDeviceId < 0 || i_iSubDeviceId >= m_moduleCollections.Count)
                 return null;
             return m_moduleCollections[i_iSubDeviceId].GetModule(i_function);
+        }
+
+        /// <summary>
+        /// The coupler itself as a module (its power and status block), on the sub-device id
+        /// SLAVEID_LOCALIO.
+        /// </summary>
+        public bool GetLeadCouplerModule(out BrilatiaCouplerModule o_module)
+        {
+            ECatModule module = new ECatModule("", new ModuleEsiInfo(), ref m_adamUDP, GetLeadCouplerDeviceInfo());
+            o_module = new BrilatiaCouplerModule(ref module);
+            return true;
+        }
+
+        /// <summary>
+        /// The Modbus address tables of the sub-devices in fixed mapping (4x registers, 0x coils,
+        /// the DO pulse and DI counter registers), built once per topology.
+        /// </summary>
+        public void GetModbusTable4x(out List<SlaveModbusTable> o_modbusTable)
+        {
+            m_modbusTableGen.GenerateModbusAddressTable(this, out o_modbusTable, ModbusCommandType.HoldRegister);
+        }
+
+        public void GetModbusTable0x(out List<SlaveModbusTable> o_modbusTable)
+        {
+            m_modbusTableGen.GenerateModbusAddressTable(this, out o_modbusTable, ModbusCommandType.Coil);
+        }
+
+        public void GetModbusTableDoPulse4x(out List<SlaveModbusTable> o_modbusTable)
+        {
+            m_modbusTableGen.GenerateModbusAddressTableDoPulse4x(this, out o_modbusTable);
+        }
+
+        public void GetModbusTableDiCounter4x(out List<SlaveModbusTable> o_modbusTable)
+        {
+            m_modbusTableGen.GenerateModbusAddressTableDiCounter4x(this, out o_modbusTable);
+        }
+
+        /// <summary>
+        /// The EtherNet/IP mapping mode of a BRILATIA-5072 ("$01GMM": "!01" and the mode in hex,
+        /// 0 fixed, 1 flexible). False when the coupler does not answer.
+        /// </summary>
+        public bool Brilatia5072GetMappingMode(ref int o_mode)
+        {
+            string strRecv;
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction("$01GMM\r", out strRecv) || !strRecv.StartsWith("!") || strRecv.Length < 4)
+                return false;
+            try
+            {
+                o_mode = Convert.ToInt32(strRecv.Substring(3).TrimEnd('\r'), 16);
+            }
+            catch (FormatException)
+            {
+                return false;
+            }
+            return true;
         }
     }
 }

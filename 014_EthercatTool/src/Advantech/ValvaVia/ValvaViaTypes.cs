@@ -13,9 +13,29 @@ namespace Advantech.ValvaVia
         BrilatiaFunctionNotSupported,
         BrilatiaParameterNotSupported,
         BrilatiaScanBusy,
+        BrilatiaChannelInfoMismatch,
+        BrilatiaOutOfRange,
+        BrilatiaOperationNotPermitted,
+        BrilatiaNoModule,
         NoError = BrilatiaSuccess,
         Ok = BrilatiaSuccess,
-        NotSupport = BrilatiaFunctionNotSupported
+        NotSupport = BrilatiaFunctionNotSupported,
+        // The names the pages (006) use for the same results.
+        SUCCESS = BrilatiaSuccess,
+        NoErr = BrilatiaSuccess,
+        BRILATIA_SUCCESS = BrilatiaSuccess,
+        BRILATIA_ERR_OK = BrilatiaSuccess,
+        cBrilatia_SUCCESS = BrilatiaSuccess,
+        BRILATIA_NG = BrilatiaCommandFailed,
+        BRILATIA_ERR_GENERIC = BrilatiaCommandFailed,
+        OtherErrors = BrilatiaCommandFailed,
+        BRILATIA_NOT_SUPPORT = BrilatiaFunctionNotSupported,
+        UnknownFunction = BrilatiaFunctionNotSupported,
+        cBrilatia_2ND_FUNC_NOT_SUPPORT = BrilatiaFunctionNotSupported,
+        BRILATIA_CHANNEL_INFO_MISMATCH = BrilatiaChannelInfoMismatch,
+        ERROR_OUT_OF_RANGE = BrilatiaOutOfRange,
+        ERROR_OPERATION_NOT_PERMIT = BrilatiaOperationNotPermitted,
+        cBrilatia_NO_MODULE = BrilatiaNoModule
     }
 
     /// <summary>
@@ -32,7 +52,18 @@ namespace Advantech.ValvaVia
         CNT = 0x20,
         Power = 0x40,
         COM = 0x80,
-        ModbusRtu = COM
+        ModbusRtu = COM,
+        // The names the pages (006) use for the same bits.
+        Ai = AI,
+        AO_SUPPORT = AO,
+        FUNC_IDX_MAP_DI = DI,
+        CATAPLT_DIO_DI = DI,
+        DO_SUPPORT = DO,
+        CntModule = CNT,
+        CATAPLT_PWR = Power,
+        IIOT_OPC_UA = Power,
+        bit_64 = 0x40,
+        FN_BM_COM = COM
     }
 
     /// <summary>
@@ -65,13 +96,47 @@ namespace Advantech.ValvaVia
     public enum ExternalPinFunction
     {
         Reset_Counter = 0,
-        Latch_Counter = 1
+        Latch_Counter = 1,
+        RESET = Reset_Counter,
+        LATCH = Latch_Counter
+    }
+
+    /// <summary>
+    /// The mode of a DI channel with the soft counter ("$iiDIM" reads them): plain input, counter, or a
+    /// latch on the rising or the falling edge. The DI page lists them in this order.
+    /// </summary>
+    public enum DiCounterMode
+    {
+        [System.ComponentModel.Description("DI")]
+        DiMode = 0,
+        [System.ComponentModel.Description("Counter")]
+        CNTMode = 1,
+        [System.ComponentModel.Description("Latch (rising edge)")]
+        DiLatchPositiveEdge = 2,
+        [System.ComponentModel.Description("Latch (falling edge)")]
+        DiLatchNegetiveEdge = 3
+    }
+
+    /// <summary>
+    /// The bits of a DI channel's flag digit (one hex digit per channel).
+    /// </summary>
+    [Flags]
+    public enum DiFlagStatusMap : byte
+    {
+        DI_FLAG_CNT_START = 0x01,
+        DI_FLAG_CLR_CTRL = 0x02,
+        DI_FLAG_CNT_OVF = 0x04,
+        DI_FLAG_DI_LATCH = 0x08
     }
 
     public enum ModbusCommandType
     {
         Coil,
-        HoldRegister
+        HoldRegister,
+        // The names the pages (006) use: the coil side and the register side of the mapping.
+        Discrete_Output_Coils = Coil,
+        Holding_Registers = HoldRegister,
+        ReadInputRegister = HoldRegister
     }
 
     /// <summary>
@@ -83,6 +148,9 @@ namespace Advantech.ValvaVia
         public int GroupId;
         public int SlotId;
         public string ProductType;
+        public uint ProductCode;
+        public uint Revision;
+        public string Description;
         public string UniqueDeviceName;
         public bool IsCoupler;
         public bool IsGroupIdComplict;

@@ -1,6 +1,5 @@
 using Aga.Controls.Tree;
 using Advantech.ValvaVia;
-using Advantech.ValvaVia.ModbusDefines;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.IO;
+using Advantech.Adam;
+using Advantech.BrilatiaForm;
+using Advantech.BrilatiaForm.ConfigPages;
+using Advantech.ValvaVia;
+using AdamEthernetModule;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class BrilatiaFormTests
+    {
+        // A mapping configuration saved for the coupler's group lists its sub-devices; before it is
+        // loaded, the list in the file is checked against the sub-devices on the bus.
+        [Fact]
+        public void SavedDeviceListMatchesTheSubDevicesItWasSavedFrom()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_esi");
+            string eniPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_eni.xml");
+            string cfgPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_cfg.json");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "DIO.xml"), EthercatToolTests.EsiXml);
+            File.WriteAllText(eniPath, EthercatToolTests.EniXml);
+            // The coupler reports its one sub-device in operation (error state 0).
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--subdevice", "0=0" });
+            coupler.Start();
+            ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+            try
+            {
+                Assert.True(ecatSys.Connect("127.0.0.2", 1000));
+                ecatSys.AppendEsiFolder(dir);
+                ecatSys.SetEniFile(eniPath);
+                Assert.True(ecatSys.RefreshSystem());
+
+                JObject json = new JObject();
+                Assert.Equal(1, JsonDeviceInfoHelper.GenerateDeviceJsonObject(ECatSys.GroupIdOfLeadCoupler, ecatSys, json));
+                File.WriteAllText(cfgPath, json.ToString());
+                List<FmDeviceInfo> inFile;
+                JsonDeviceInfoHelper.ReadDeviceListFromConfigFile(cfgPath, out inFile);
+                List<FmDeviceInfo> now = JsonDeviceInfoHelper.GetCurrentDeviceList(ecatSys, true, ECatSys.GroupIdOfLeadCoupler);
+                Assert.Equal(0x5051u, inFile[0].productCode);
+                Assert.True(JsonDeviceInfoHelper.VerifyDeviceListMatchHelper(now, inFile));
+
+                // A file saved from another revision of the module does not match.
+                json["DeviceList"]["BRILATIA"]["Dev#0"]["revision_number"] = 0x20000;
+                File.WriteAllText(cfgPath, json.ToString());
+                JsonDeviceInfoHelper.ReadDeviceListFromConfigFile(cfgPath, out inFile);
+                Assert.False(JsonDeviceInfoHelper.VerifyDeviceListMatchHelper(now, inFile));
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+                Directory.Delete(dir, true);
+                File.Delete(eniPath);
+                File.Delete(cfgPath);
+            }
+        }
+    }
+}
