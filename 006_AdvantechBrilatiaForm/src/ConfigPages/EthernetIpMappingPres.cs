@@ -685,7 +685,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
         /// Devices are laid out one after another from bit 0 in list order. Devices with a
         /// TotalBitSize of zero are skipped and take up no space.
         /// </summary>
-        void TreeViewFixedModeAppendDeviceNodes(Collection<Node> nodeCollection, List<EthernetIpTable> deviceEipTableList, EdsInfo.ParamType paraType)
+        void TreeViewFixedModeAppendDeviceNodes(Collection<Aga.Controls.Tree.Node> nodeCollection, List<EthernetIpTable> deviceEipTableList, EdsInfo.ParamType paraType)
         {
             string modeNodeName = "";
             UInt32 UNIT_BIT_LENGTH = 8;
