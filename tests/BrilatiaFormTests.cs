@@ -58,5 +58,43 @@ namespace AdamNET.Tests
                 File.Delete(cfgPath);
             }
         }
+
+        // The DI page of a sub-device shows each channel's input, read from the coupler's copy of
+        // the module's input process data.
+        [Fact]
+        public void DiPageShowsTheInputsReadThroughTheCoupler()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_esi");
+            string eniPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_eni.xml");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "DIO.xml"), EthercatToolTests.EsiXml);
+            File.WriteAllText(eniPath, EthercatToolTests.EniXml);
+            // DI0 is bit 0 of the image, DI1 bit 8: DI1 on.
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--subdevice", "0=0", "--pdoin", "0=00,01" });
+            coupler.Start();
+            ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+            try
+            {
+                Assert.True(ecatSys.Connect("127.0.0.2", 1000));
+                ecatSys.AppendEsiFolder(dir);
+                ecatSys.SetEniFile(eniPath);
+                Assert.True(ecatSys.RefreshSystem());
+                SettingBrilatiaDI settingDi = new SettingBrilatiaDI();
+                BrilatiaModuleInfoData infoData = new BrilatiaModuleInfoData(settingDi, AdamType.Brilatia5070, 0);
+                TabBrilatiaDiPage page = new TabBrilatiaDiPage(ref ecatSys, 0, infoData, settingDi);
+
+                Assert.True(page.RefreshData());
+                Advantech.IOUserCtl.NodeCollection channels = infoData.DataListTreeView.Nodes;
+                Assert.Equal("False", channels[0].Nodes[1].GetDataByIdx(1));
+                Assert.Equal("True", channels[1].Nodes[1].GetDataByIdx(1));
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+                Directory.Delete(dir, true);
+                File.Delete(eniPath);
+            }
+        }
     }
 }

@@ -2,8 +2,8 @@
 // answers as the module does on one loopback address: Modbus/TCP (port 502) from plain
 // in-memory coils and registers, the ADAM ASCII commands (and Modbus frames) over UDP (port
 // 1025), and the search and setup commands over UDP (port 5048); as an EtherCAT coupler, the
-// error state of its sub-devices. Module type, firmware, MAC, address and state come from the
-// command line.
+// error state and input process data of its sub-devices. Module type, firmware, MAC, address
+// and state come from the command line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -28,6 +28,8 @@ namespace AdamEthernetModule
         public readonly Dictionary<int, ushort> Ranges = new Dictionary<int, ushort>();
         // as an EtherCAT coupler: the error state of each sub-device behind it, by sub-device id
         public readonly Dictionary<int, int> SubDeviceStates = new Dictionary<int, int>();
+        // and the input process data (PDO image) of each sub-device
+        public readonly Dictionary<int, byte[]> SubDeviceInputs = new Dictionary<int, byte[]>();
 
         private TcpListener m_listener;
         private UdpClient m_ascii, m_search;
@@ -281,6 +283,17 @@ namespace AdamEthernetModule
                 && int.TryParse(szCmd.Substring(1, 2), NumberStyles.HexNumber, null, out iId)
                 && SubDeviceStates.TryGetValue(iId, out iState))
                 return Encoding.ASCII.GetBytes(">" + szCmd.Substring(1, 2) + iState + "\r");
+            // "#iiPDOIN" gives ">ii" and the input image, one character a byte
+            byte[] byImage;
+            if (szCmd.Length == 8 && szCmd[0] == '#' && szCmd.EndsWith("PDOIN")
+                && int.TryParse(szCmd.Substring(1, 2), NumberStyles.HexNumber, null, out iId)
+                && SubDeviceInputs.TryGetValue(iId, out byImage))
+            {
+                List<byte> byReply = new List<byte>(Encoding.ASCII.GetBytes(">" + szCmd.Substring(1, 2)));
+                byReply.AddRange(byImage);
+                byReply.Add((byte)'\r');
+                return byReply.ToArray();
+            }
             if (szCmd.Length >= 3 && szCmd.Substring(1, 2) == szAddr)
             {
                 string szBody = szCmd.Substring(3);
@@ -302,7 +315,8 @@ namespace AdamEthernetModule
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, and state: --coil N=0|1 (00001 is 1),
-        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --subdevice ID=STATE (a coupler's sub-device).
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --subdevice ID=STATE (a coupler's sub-device),
+        /// --pdoin ID=HEX,HEX,... (its input process data).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
         {
@@ -330,6 +344,10 @@ namespace AdamEthernetModule
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
+                    case "--pdoin":
+                        string[] szBytes = kv[1].Split(',');
+                        module.SubDeviceInputs[int.Parse(kv[0])] = Array.ConvertAll(szBytes, b => byte.Parse(b, NumberStyles.HexNumber));
+                        break;
                     default: throw new ArgumentException("unknown option " + i_args[i]);
                 }
             }
