@@ -89,6 +89,39 @@ namespace AdamNET.Tests
             }
         }
 
+        // An APAX-5070 coupler: the slots in use (mask in 20001-20002) and a slot's
+        // configuration block from its 1800-register block.
+        [Fact]
+        public void ApaxCouplerListsItsSlotsAndTheirConfiguration()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", DeviceIP, "--type", "5070",
+                "--reg", "20002=2", "--reg", "1802=261", "--reg", "1807=22016", "--reg", "1808=20503", "--reg", "1809=8" });
+            module.Start();
+            AdamSocket adamModbus = new AdamSocket(AdamType.Apax5070);
+            try
+            {
+                adamModbus.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamModbus.Connect(DeviceIP, ProtocolType.Tcp, 502));
+                string[] szSlots;
+                Assert.True(adamModbus.RefreshIOInfo());
+                Assert.True(adamModbus.Configuration().GetSlotInfo(out szSlots));
+                Assert.Equal(AdamControl.APAX_MaxSlot, szSlots.Length);
+                Assert.Null(szSlots[0]);
+                Assert.Equal("5017V", szSlots[1]);
+                Assert.Null(szSlots[2]);
+
+                Apax5000Config config;
+                Assert.True(adamModbus.Configuration().GetModuleConfig(1, out config));
+                Assert.Equal(0x0105, config.wPktVer);
+                Assert.Equal(8, config.byChTotal);
+            }
+            finally
+            {
+                adamModbus.Disconnect();
+                module.Stop();
+            }
+        }
+
         [Fact]
         public void RefusedConnectionFailsWithinTheTimeout()
         {

@@ -62,14 +62,96 @@ namespace Advantech.Adam
             return config;
         }
 
-        /// <summary>The configuration block of an APAX slot (SYS_GetSlotInfo).</summary>
+        /// <summary>The size in bytes of the block ParseModuleConfig reads.</summary>
+        internal const int ModuleConfigSize = 447;
+        /// <summary>The registers of each slot's block on an APAX-5070 (slot i's from i x 1800 + 1).</summary>
+        internal const int SlotRegBlock = 1800;
+
+        /// <summary>
+        /// The configuration block of an APAX slot: on a local controller SYS_GetSlotInfo, on an
+        /// APAX-5070 the first registers of the slot's 1800-register block (whose third register,
+        /// wFwVerNo, the pages check for the boot loader markers). Each register holds two bytes
+        /// of the block, the first in its low byte; the tree gives no other order.
+        /// </summary>
         public bool GetModuleConfig(int i_iSlot, out Apax5000Config o_config)
         {
             o_config = null;
             byte[] byInfo = new byte[SlotInfoSize];
-            if (!Api(h => ApaxAPI.SYS_GetSlotInfo(h, (ushort)i_iSlot, byInfo)))
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                int iRegs = (ModuleConfigSize + 1) / 2;
+                for (int iDone = 0; iDone < iRegs; )
+                {
+                    int iCount = Math.Min(120, iRegs - iDone);
+                    int[] iData;
+                    if (!m_adamSocket.Modbus().ReadAdvantechRegs(i_iSlot * SlotRegBlock + 1 + iDone, iCount, out iData))
+                    {
+                        m_lastError = m_adamSocket.Modbus().LastError;
+                        return false;
+                    }
+                    for (int i = 0; i < iCount; i++)
+                    {
+                        byInfo[2 * (iDone + i)] = (byte)iData[i];
+                        byInfo[2 * (iDone + i) + 1] = (byte)(iData[i] >> 8);
+                    }
+                    iDone += iCount;
+                }
+            }
+            else if (!Api(h => ApaxAPI.SYS_GetSlotInfo(h, (ushort)i_iSlot, byInfo)))
                 return false;
             o_config = ParseModuleConfig(byInfo, 0);
+            return true;
+        }
+
+        /// <summary>The ranges the slot's i_iHwIoType-th I/O type supports, into io_config.wHwIoType_N_Range.</summary>
+        public bool GetModuleTotalRange(int i_iSlot, Apax5000Config io_config, int i_iHwIoType)
+        {
+            Apax5000Config config;
+            if (io_config == null || i_iHwIoType < 0 || i_iHwIoType >= Apax5000Config.MaxHwIoType || !GetModuleConfig(i_iSlot, out config))
+                return false;
+            ushort[][] wRanges = { config.wHwIoType_0_Range, config.wHwIoType_1_Range, config.wHwIoType_2_Range, config.wHwIoType_3_Range, config.wHwIoType_4_Range };
+            ushort[][] wTo = { io_config.wHwIoType_0_Range, io_config.wHwIoType_1_Range, io_config.wHwIoType_2_Range, io_config.wHwIoType_3_Range, io_config.wHwIoType_4_Range };
+            Array.Copy(wRanges[i_iHwIoType], wTo[i_iHwIoType], Apax5000Config.MaxRange);
+            io_config.HwIoType_TotalRange[i_iHwIoType] = config.HwIoType_TotalRange[i_iHwIoType];
+            return true;
+        }
+
+        /// <summary>The channels' present ranges, into io_config.wChRange.</summary>
+        public bool GetModuleCurrentRange(int i_iSlot, Apax5000Config io_config)
+        {
+            Apax5000Config config;
+            if (io_config == null || !GetModuleConfig(i_iSlot, out config))
+                return false;
+            Array.Copy(config.wChRange, io_config.wChRange, Apax5000Config.MaxChannel);
+            return true;
+        }
+
+        /// <summary>The enabled channels (channel i as bit i), into io_config.dwChMask.</summary>
+        public bool GetModuleCurrentChMsk(int i_iSlot, Apax5000Config io_config)
+        {
+            Apax5000Config config;
+            if (io_config == null || !GetModuleConfig(i_iSlot, out config))
+                return false;
+            io_config.dwChMask = config.dwChMask;
+            return true;
+        }
+
+        /// <summary>The function types and parameters, into io_config.byFunType_N and dwFunParam_N.</summary>
+        public bool GetModuleFunPara(int i_iSlot, Apax5000Config io_config)
+        {
+            Apax5000Config config;
+            if (io_config == null || !GetModuleConfig(i_iSlot, out config))
+                return false;
+            io_config.byFunType_0 = config.byFunType_0;
+            io_config.byFunType_1 = config.byFunType_1;
+            io_config.byFunType_2 = config.byFunType_2;
+            io_config.byFunType_3 = config.byFunType_3;
+            io_config.byFunType_4 = config.byFunType_4;
+            io_config.dwFunParam_0 = config.dwFunParam_0;
+            io_config.dwFunParam_1 = config.dwFunParam_1;
+            io_config.dwFunParam_2 = config.dwFunParam_2;
+            io_config.dwFunParam_3 = config.dwFunParam_3;
+            io_config.dwFunParam_4 = config.dwFunParam_4;
             return true;
         }
 
@@ -80,6 +162,8 @@ namespace Advantech.Adam
         public bool GetSlotInfo(out string[] o_szSlots)
         {
             o_szSlots = null;
+            if (m_adamCtl == null && m_adamSocket != null && m_adamSocket.IsApax)
+                return GetApaxSlotInfo(out o_szSlots);
             if (m_adamCtl == null)
             {
                 SetError(ERR_NOT_CONNECTED);
@@ -94,6 +178,35 @@ namespace Advantech.Adam
                 if (!GetModuleOrder(i, ref szName, ref iOrder) && ApiLastError == ApaxAPI.ERR_ApiException)
                     return false;
                 szSlots[i] = szName;
+            }
+            o_szSlots = szSlots;
+            return true;
+        }
+
+        /// <summary>
+        /// An APAX-5070's slots: registers 20001-20002 hold the mask of the slots in use (high
+        /// word first, slot i as bit i), each such slot's name comes from its configuration
+        /// block; a slot not in use is null.
+        /// </summary>
+        private bool GetApaxSlotInfo(out string[] o_szSlots)
+        {
+            o_szSlots = null;
+            int[] iData;
+            if (!m_adamSocket.Modbus().ReadHoldingRegs(20001, 2, out iData))
+            {
+                m_lastError = m_adamSocket.Modbus().LastError;
+                return false;
+            }
+            uint uiMask = ((uint)iData[0] << 16) | (uint)iData[1];
+            string[] szSlots = new string[AdamControl.APAX_MaxSlot];
+            for (int i = 0; i < szSlots.Length; i++)
+            {
+                Apax5000Config config;
+                if ((uiMask & (1u << i)) == 0)
+                    continue;
+                if (!GetModuleConfig(i, out config))
+                    return false;
+                szSlots[i] = config.GetModuleName();
             }
             o_szSlots = szSlots;
             return true;
@@ -166,12 +279,16 @@ namespace Advantech.Adam
         /// <summary>One command (message type) with five parameters to a slot.</summary>
         public bool SYS_SetCmdWriteRead(int i_iSlot, ushort i_usMsgType, uint i_uiPara1, uint i_uiPara2, uint i_uiPara3, uint i_uiPara4, uint i_uiPara5)
         {
+            if (m_adamCtl == null)
+                return SocketCommand(i_iSlot, i_usMsgType, new uint[] { i_uiPara1, i_uiPara2, i_uiPara3, i_uiPara4, i_uiPara5 }, out byte[] byReply);
             return Api(h => ApaxAPI.SYS_SetCmdWriteRead(h, (ushort)i_iSlot, i_usMsgType, i_uiPara1, i_uiPara2, i_uiPara3, i_uiPara4, i_uiPara5));
         }
 
         /// <summary>One command with up to five parameters (missing ones 0) whose reply is its status.</summary>
         public bool TOOL_SetCmdWriteReadRet(int i_iSlot, ushort i_usMsgType, uint[] i_uiParam0To4)
         {
+            if (m_adamCtl == null)
+                return SocketCommand(i_iSlot, i_usMsgType, i_uiParam0To4, out byte[] byReply);
             uint[] ui = new uint[5];
             if (i_uiParam0To4 != null)
                 Array.Copy(i_uiParam0To4, ui, Math.Min(5, i_uiParam0To4.Length));
@@ -185,8 +302,35 @@ namespace Advantech.Adam
             if (i_uiParam0To4 != null)
                 Array.Copy(i_uiParam0To4, uiIn, Math.Min(5, i_uiParam0To4.Length));
             uint[] uiOut = new uint[10];
+            if (m_adamCtl == null)
+            {
+                // over an APAX-5070 the ten values follow the reply's status, from byte 11, each
+                // four bytes high byte first as the frame's parameters (this library's choice)
+                byte[] byReply;
+                o_uiParam0To9 = null;
+                if (!SocketCommand(i_iSlot, i_usMsgType, uiIn, out byReply))
+                    return false;
+                for (int i = 0; i < 10 && 11 + 4 * i + 3 < byReply.Length; i++)
+                    uiOut[i] = ((uint)byReply[11 + 4 * i] << 24) | ((uint)byReply[12 + 4 * i] << 16) | ((uint)byReply[13 + 4 * i] << 8) | byReply[14 + 4 * i];
+                o_uiParam0To9 = uiOut;
+                return true;
+            }
             bool bRet = Api(h => ApaxAPI.TOOL_SetCmdWrite5Read10(h, (ushort)i_iSlot, i_usMsgType, uiIn, uiOut));
             o_uiParam0To9 = bRet ? uiOut : null;
+            return bRet;
+        }
+
+        /// <summary>A slot command in the APAX-5070's command frame (AdamSocket.CommandTransaction).</summary>
+        private bool SocketCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out byte[] o_byReply)
+        {
+            o_byReply = null;
+            if (m_adamSocket == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            bool bRet = m_adamSocket.CommandTransaction(i_iSlot, i_usMsgType, i_uiParams, out o_byReply);
+            m_lastError = bRet ? Advantech.Common.ErrorCode.Win32_Error_None : m_adamSocket.LastError;
             return bRet;
         }
 
