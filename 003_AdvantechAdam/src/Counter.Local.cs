@@ -136,9 +136,16 @@ namespace Advantech.Adam
         }
         #endregion
 
-        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver.</summary>
+        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver; on an ADAM-5000 "$AASi4", "!AAS".</summary>
         public bool GetDigitalFilter(int i_iSlot, out int o_iFilter)
         {
+            if (m_adamCtl == null)
+            {
+                long lFilter;
+                bool bOK = SlotHexValue("$", i_iSlot, -1, "4", out lFilter);
+                o_iFilter = (int)lFilter;
+                return bOK;
+            }
             uint dw = 0;
             bool bRet = IsLocalApax ? Api(h => ApaxAPI.CNT_GetFilter(h, (ushort)i_iSlot, out dw)) :
                 Api(h => AdsdioAPI.CNT_GetFilter(h, (ushort)i_iSlot, out dw));
@@ -146,9 +153,38 @@ namespace Advantech.Adam
             return bRet;
         }
 
-        #region ADAM-5550
+        #region ADAM-5550 (driver) and ADAM-5000 (ASCII)
+        // The ADAM-5000 counter commands: the ADAM-4080 commands with the slot and channel
+        // ("SiCj") after the address, as the other slot forms of this library; the tree shows
+        // none of them.
+        private bool SlotCommand(string i_szLead, int i_iSlot, int i_iChannel, string i_szBody, out string o_szData)
+        {
+            string szChannel = (i_iChannel >= 0) ? "C" + i_iChannel.ToString("X") : "";
+            return AsciiCommand(Cmd(i_szLead, "S" + i_iSlot.ToString("X") + szChannel + i_szBody), true, out o_szData);
+        }
+
+        private bool SlotHexValue(string i_szLead, int i_iSlot, int i_iChannel, string i_szBody, out long o_lValue)
+        {
+            o_lValue = 0;
+            string szData;
+            if (!SlotCommand(i_szLead, i_iSlot, i_iChannel, i_szBody, out szData))
+                return false;
+            if (!long.TryParse(szData, System.Globalization.NumberStyles.HexNumber, null, out o_lValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>"$AASi4S" on an ADAM-5000: the slot's input filter on (1) or off (0).</summary>
         public bool SetDigitalFilter(Adam5000Type i_type, int i_iSlot, int i_iFilter)
         {
+            if (m_adamCtl == null)
+            {
+                string szData;
+                return SlotCommand("$", i_iSlot, -1, "4" + (i_iFilter != 0 ? "1" : "0"), out szData);
+            }
             return Api(h => AdsdioAPI.CNT_SetFilter(h, (ushort)i_iSlot, (uint)i_iFilter));
         }
 
@@ -179,7 +215,7 @@ namespace Advantech.Adam
             return Api(h => AdsdioAPI.CNT_SetRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byMode));
         }
 
-        /// <summary>The overflow flag of every counter of the module type.</summary>
+        /// <summary>The overflow flag of every counter of the module type (on an ADAM-5000 "$AASiCj7", "!AAV").</summary>
         public bool GetOverflowFlag(Adam5000Type i_type, int i_iSlot, out bool[] o_bFlags)
         {
             o_bFlags = null;
@@ -188,7 +224,14 @@ namespace Advantech.Adam
             {
                 bool b = false;
                 ushort usCh = (ushort)i;
-                if (!Api(h => AdsdioAPI.CNT_GetOverflow(h, (ushort)i_iSlot, usCh, out b)))
+                long lFlag;
+                if (m_adamCtl == null)
+                {
+                    if (!SlotHexValue("$", i_iSlot, i, "7", out lFlag))
+                        return false;
+                    b = lFlag != 0;
+                }
+                else if (!Api(h => AdsdioAPI.CNT_GetOverflow(h, (ushort)i_iSlot, usCh, out b)))
                     return false;
                 bFlags[i] = b;
             }
@@ -196,22 +239,39 @@ namespace Advantech.Adam
             return true;
         }
 
+        /// <summary>A counter's startup value (on an ADAM-5000 "@AASiCjG", "!AA" and eight hex digits).</summary>
         public bool GetStartupValue(int i_iSlot, int i_iChannel, out long o_lValue)
         {
+            if (m_adamCtl == null)
+                return SlotHexValue("@", i_iSlot, i_iChannel, "G", out o_lValue);
             uint dw = 0;
             bool bRet = Api(h => AdsdioAPI.CNT_GetStartup(h, (ushort)i_iSlot, (ushort)i_iChannel, out dw));
             o_lValue = dw;
             return bRet;
         }
 
+        /// <summary>Sets a counter's startup value (on an ADAM-5000 "@AASiCjP" and eight hex digits).</summary>
         public bool SetStartupValue(int i_iSlot, int i_iChannel, long i_lValue)
         {
+            if (m_adamCtl == null)
+            {
+                string szData;
+                return SlotCommand("@", i_iSlot, i_iChannel, "P" + ((uint)i_lValue).ToString("X08"), out szData);
+            }
             return Api(h => AdsdioAPI.CNT_SetStartup(h, (ushort)i_iSlot, (ushort)i_iChannel, (uint)i_lValue));
         }
 
         /// <summary>Whether a counter runs (CNT_GetState).</summary>
         public bool GetStatus(int i_iSlot, int i_iChannel, out bool o_bRun)
         {
+            if (m_adamCtl == null)
+            {
+                // "$AASiCj5": "!AAS", 1 while the counter runs
+                long lRun;
+                bool bOK = SlotHexValue("$", i_iSlot, i_iChannel, "5", out lRun);
+                o_bRun = lRun != 0;
+                return bOK;
+            }
             bool b = false;
             bool bRet = Api(h => AdsdioAPI.CNT_GetState(h, (ushort)i_iSlot, (ushort)i_iChannel, out b));
             o_bRun = b;
@@ -220,12 +280,23 @@ namespace Advantech.Adam
 
         public bool SetStatus(int i_iSlot, int i_iChannel, bool i_bRun)
         {
+            if (m_adamCtl == null)
+            {
+                // "$AASiCj5S": start (1) or stop (0) the counter
+                string szData;
+                return SlotCommand("$", i_iSlot, i_iChannel, "5" + (i_bRun ? "1" : "0"), out szData);
+            }
             return Api(h => AdsdioAPI.CNT_SetState(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bRun));
         }
 
-        /// <summary>A counter's value; the driver gives it as the channel's mode counts it, so i_byMode does not change the call.</summary>
+        /// <summary>
+        /// A counter's value as the channel's mode counts it, so i_byMode does not change the
+        /// call: the driver's CNT_GetValue, on an ADAM-5000 "#AASiCj", "!AA" and eight hex digits.
+        /// </summary>
         public bool GetValue(int i_iSlot, int i_iChannel, byte i_byMode, out long o_lValue)
         {
+            if (m_adamCtl == null)
+                return SlotHexValue("#", i_iSlot, i_iChannel, "", out o_lValue);
             uint dw = 0;
             bool bRet = Api(h => AdsdioAPI.CNT_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out dw));
             o_lValue = dw;
@@ -235,6 +306,12 @@ namespace Advantech.Adam
         /// <summary>Sets a counter back to its startup value (CNT_ClearValue).</summary>
         public bool SetToStartup(int i_iSlot, int i_iChannel)
         {
+            if (m_adamCtl == null)
+            {
+                // "$AASiCj6": the counter back to its startup value
+                string szData;
+                return SlotCommand("$", i_iSlot, i_iChannel, "6", out szData);
+            }
             return Api(h => AdsdioAPI.CNT_ClearValue(h, (ushort)i_iSlot, (ushort)i_iChannel));
         }
         #endregion
