@@ -502,6 +502,7 @@ namespace Advantech.AdamForm
     /// <summary>
     /// Process information returned by CreateProcess.
     /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
     public class ProcessInfo
     {
         /// <summary>
@@ -512,5 +513,17 @@ namespace Advantech.AdamForm
         public int hThread;
         public int ProcessID;
         public int ThreadID;
+    }
+
+    /// <summary>
+    /// One entry of a logical palette, as GetSystemPaletteEntries fills it.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct PALETTEENTRY
+    {
+        public byte peRed;
+        public byte peGreen;
+        public byte peBlue;
+        public byte peFlags;
     }
 }
