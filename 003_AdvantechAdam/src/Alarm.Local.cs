@@ -71,5 +71,42 @@ namespace Advantech.Adam
             o_bValues = DigitalInput.ToBits(0, by, 8);
             return true;
         }
+    
+        /// <summary>
+        /// An ADAM-5550 counter alarm: its mode, which limit it watches (the driver's alarm type),
+        /// the counter it maps to and the limit. The driver tells an alarm that is on from one that
+        /// is off: an alarm that is off leaves the output a plain DO (mode DO), one that is on
+        /// latches (mode Alarm).
+        /// </summary>
+        public bool GetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, out Adam5000_CounterAlarmMode o_mode, out Adam_LocalAlarmType o_type, out int o_iChannel, out long o_lLimit)
+        {
+            o_mode = Adam5000_CounterAlarmMode.DO;
+            o_type = Adam_LocalAlarmType.Low;
+            o_iChannel = 0;
+            o_lLimit = 0;
+            bool bEnable = false;
+            byte byType = 0, byMap = 0;
+            uint uiLimit = 0;
+            ushort usSlot = (ushort)i_iSlot, usAlarm = (ushort)i_iAlarm;
+            if (!Api(h => AdsdioAPI.CNT_GetAlarmEnable(h, usSlot, usAlarm, out bEnable)) ||
+                !Api(h => AdsdioAPI.CNT_GetAlarmType(h, usSlot, usAlarm, out byType)) ||
+                !Api(h => AdsdioAPI.CNT_GetAlarmMap(h, usSlot, usAlarm, out byMap)) ||
+                !Api(h => AdsdioAPI.CNT_GetAlarmLimit(h, usSlot, usAlarm, out uiLimit)))
+                return false;
+            o_mode = bEnable ? Adam5000_CounterAlarmMode.Alarm : Adam5000_CounterAlarmMode.DO;
+            o_type = (Adam_LocalAlarmType)byType;
+            o_iChannel = byMap;
+            o_lLimit = uiLimit;
+            return true;
+        }
+
+        public bool SetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, Adam5000_CounterAlarmMode i_mode, Adam_LocalAlarmType i_type, int i_iChannel, long i_lLimit)
+        {
+            ushort usSlot = (ushort)i_iSlot, usAlarm = (ushort)i_iAlarm;
+            return Api(h => AdsdioAPI.CNT_SetAlarmType(h, usSlot, usAlarm, (byte)i_type)) &&
+                Api(h => AdsdioAPI.CNT_SetAlarmMap(h, usSlot, usAlarm, (byte)i_iChannel)) &&
+                Api(h => AdsdioAPI.CNT_SetAlarmLimit(h, usSlot, usAlarm, (uint)i_lLimit)) &&
+                Api(h => AdsdioAPI.CNT_SetAlarmEnable(h, usSlot, usAlarm, i_mode != Adam5000_CounterAlarmMode.DO));
+        }
     }
 }

@@ -159,5 +159,33 @@ namespace Advantech.Adam
         {
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, 0, 0));
         }
+    
+        /// <summary>The range codes of the slot's first i_iTotal channels (AIO_SetRanges).</summary>
+        public bool SetRanges(int i_iSlot, int i_iTotal, ushort[] i_usRanges)
+        {
+            return Api(h => ApaxAPI.AIO_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usRanges));
+        }
+
+        /// <summary>The integration time code (AI_SetIntegrationTime).</summary>
+        public bool SetIntegration(int i_iSlot, uint i_uiIntegration)
+        {
+            return Api(h => ApaxAPI.AI_SetIntegrationTime(h, (ushort)i_iSlot, i_uiIntegration));
+        }
+
+        public bool SetSampleRate(int i_iSlot, uint i_uiRate)
+        {
+            return Api(h => ApaxAPI.AI_SetSampleRate(h, (ushort)i_iSlot, i_uiRate));
+        }
+
+        /// <summary>Turns burnout detection on for the channels in the mask (channel i as bit i).</summary>
+        public bool SetBurnoutFunEnable(int i_iSlot, uint i_uiMask)
+        {
+            return Api(h => ApaxAPI.AI_SetBurnoutFunEnable(h, (ushort)i_iSlot, i_uiMask));
+        }
+
+        public bool SetBurnoutValue(int i_iSlot, uint i_uiValue)
+        {
+            return Api(h => ApaxAPI.AI_SetBurnoutValue(h, (ushort)i_iSlot, i_uiValue));
+        }
     }
 }

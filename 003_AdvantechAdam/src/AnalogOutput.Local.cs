@@ -131,5 +131,17 @@ namespace Advantech.Adam
         {
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
         }
+    
+        /// <summary>The range codes of the slot's first i_iTotal outputs (AIO_SetRanges).</summary>
+        public bool SetRanges(int i_iSlot, int i_iTotal, ushort[] i_usRanges)
+        {
+            return Api(h => ApaxAPI.AIO_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usRanges));
+        }
+
+        /// <summary>The raw values the outputs take at power on, channel 0 first.</summary>
+        public bool SetStartupValues(int i_iSlot, ushort[] i_usValues)
+        {
+            return Api(h => ApaxAPI.AO_SetStartupValues(h, (ushort)i_iSlot, (ushort)i_usValues.Length, i_usValues));
+        }
     }
 }

@@ -4,7 +4,10 @@ using Advantech.Common;
 
 namespace Advantech.Adam
 {
-    /// <summary>The local controller's system functions (AdamControl, through ApaxAPI / AdsdioAPI).</summary>
+    /// <summary>
+    /// The system functions of an APAX or ADAM-5550 system: a local controller's (AdamControl)
+    /// through its driver (ApaxAPI / AdsdioAPI), an APAX-5070 coupler's through its socket.
+    /// </summary>
     public partial class Configuration
     {
         /// <summary>The size of the buffer SYS_GetSlotInfo fills (larger than the block Apax5000Config reads).</summary>
@@ -362,6 +365,52 @@ namespace Advantech.Adam
             bool b = false;
             bool bRet = Api(h => ApaxAPI.OUT_GetSaftyEnable(h, (ushort)i_iSlot, out b));
             o_bEnable = b;
+            return bRet;
+        }
+    
+        /// <summary>Turns the safety values of the slot's outputs on or off (OUT_SetSaftyEnable).</summary>
+        public bool OUT_SetSafetyEnable(int i_iSlot, bool i_bEnable)
+        {
+            return Api(h => ApaxAPI.OUT_SetSaftyEnable(h, (ushort)i_iSlot, i_bEnable));
+        }
+    
+        /// <summary>An APAX-5070's Modbus address mode: register 60009 is 0 in the fixed layout (true), else the slots' addresses are user set.</summary>
+        public bool GetModbusAddressMode(out bool o_bFixed)
+        {
+            o_bFixed = false;
+            int[] iData;
+            if (!ReadApaxRegs(60009, 1, out iData))
+                return false;
+            o_bFixed = iData[0] == 0;
+            return true;
+        }
+
+        /// <summary>
+        /// A slot's user-set Modbus window on an APAX-5070: registers 60101 + 2 x slot, the start
+        /// with its area (40005 is register 5 of the 4X area) and the length.
+        /// </summary>
+        public bool GetModbusAddressConfig(int i_iSlot, out int o_iStart, out int o_iLength)
+        {
+            o_iStart = 0;
+            o_iLength = 0;
+            int[] iData;
+            if (!ReadApaxRegs(60101 + 2 * i_iSlot, 2, out iData))
+                return false;
+            o_iStart = iData[0];
+            o_iLength = iData[1];
+            return true;
+        }
+    
+        private bool ReadApaxRegs(int i_iStart, int i_iTotal, out int[] o_iData)
+        {
+            o_iData = null;
+            if (m_adamSocket == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            bool bRet = m_adamSocket.Modbus().ReadAdvantechRegs(i_iStart, i_iTotal, out o_iData);
+            m_lastError = m_adamSocket.Modbus().LastError;
             return bRet;
         }
     }

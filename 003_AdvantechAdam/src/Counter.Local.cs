@@ -315,5 +315,11 @@ namespace Advantech.Adam
             return Api(h => AdsdioAPI.CNT_ClearValue(h, (ushort)i_iSlot, (ushort)i_iChannel));
         }
         #endregion
+    
+        /// <summary>The startup values given as 16-bit values, channel 0 first.</summary>
+        public bool SetStartupValues(int i_iSlot, ushort[] i_usValues)
+        {
+            return SetStartupValues(i_iSlot, Array.ConvertAll(i_usValues, us => (uint)us));
+        }
     }
 }
