@@ -94,14 +94,17 @@ namespace AdamNET.Tests
         [Fact]
         public void ApaxCouplerListsItsSlotsAndTheirConfiguration()
         {
-            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", DeviceIP, "--type", "5070",
+            // an address of its own: Mono binds the stand-ins' ports shared, so a module another
+            // test run starts on the same address could take the requests
+            const string szApaxIP = "127.0.0.45";
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", szApaxIP, "--type", "5070",
                 "--reg", "20002=2", "--reg", "1802=261", "--reg", "1807=22016", "--reg", "1808=20503", "--reg", "1809=8" });
             module.Start();
             AdamSocket adamModbus = new AdamSocket(AdamType.Apax5070);
             try
             {
                 adamModbus.SetTimeout(1000, 1000, 1000);
-                Assert.True(adamModbus.Connect(DeviceIP, ProtocolType.Tcp, 502));
+                Assert.True(adamModbus.Connect(szApaxIP, ProtocolType.Tcp, 502));
                 string[] szSlots;
                 Assert.True(adamModbus.RefreshIOInfo());
                 Assert.True(adamModbus.Configuration().GetSlotInfo(out szSlots));

@@ -51,9 +51,17 @@ namespace AdamEthernetModule
             Run(() => UdpLoop(m_search, AnswerSearch));
         }
 
+        // The loops poll rather than block, so that they end here before their sockets close: a
+        // socket closed while another thread waits on it may stay bound under Mono and take the
+        // requests meant for a module started next on the same address.
         public void Stop()
         {
             m_bRun = false;
+            Thread[] threads;
+            lock (m_threads)
+                threads = m_threads.ToArray();
+            foreach (Thread thread in threads)
+                thread.Join(1000);
             m_listener.Stop();
             m_ascii.Close();
             m_search.Close();
@@ -62,7 +70,8 @@ namespace AdamEthernetModule
         private void Run(ThreadStart i_start)
         {
             Thread thread = new Thread(i_start) { IsBackground = true };
-            m_threads.Add(thread);
+            lock (m_threads)
+                m_threads.Add(thread);
             thread.Start();
         }
 
@@ -73,6 +82,11 @@ namespace AdamEthernetModule
                 TcpClient client;
                 try
                 {
+                    if (!m_listener.Pending())
+                    {
+                        Thread.Sleep(10);
+                        continue;
+                    }
                     client = m_listener.AcceptTcpClient();
                 }
                 catch (Exception)
@@ -91,7 +105,7 @@ namespace AdamEthernetModule
                 byte[] byHeader = new byte[7];
                 try
                 {
-                    while (m_bRun && ReadAll(stream, byHeader, 7))
+                    while (m_bRun && WaitData(i_client) && ReadAll(stream, byHeader, 7))
                     {
                         byte[] byPdu = new byte[((byHeader[4] << 8) | byHeader[5]) - 1];
                         if (!ReadAll(stream, byPdu, byPdu.Length))
@@ -109,6 +123,14 @@ namespace AdamEthernetModule
                 {
                 }
             }
+        }
+
+        private bool WaitData(TcpClient i_client)
+        {
+            while (m_bRun && !i_client.Client.Poll(10000, SelectMode.SelectRead))
+            {
+            }
+            return m_bRun;
         }
 
         private static bool ReadAll(NetworkStream i_stream, byte[] o_byBuf, int i_iLen)
@@ -131,6 +153,11 @@ namespace AdamEthernetModule
                 IPEndPoint remote = new IPEndPoint(IPAddress.Any, 0);
                 try
                 {
+                    if (i_udp.Available == 0)
+                    {
+                        Thread.Sleep(5);
+                        continue;
+                    }
                     byte[] byData = i_udp.Receive(ref remote);
                     byte[] byReply = i_answer(byData);
                     if (byReply != null)
