@@ -11,6 +11,12 @@ namespace Advantech.Adam
         {
         }
 
+        // An APAX-5070 slot's registers start at slot x 64 + 1, as its inputs' (AnalogInput).
+        private static int ApaxRegStart(int i_iSlot)
+        {
+            return i_iSlot * 64 + 1;
+        }
+
         /// <summary>
         /// A slot's output in engineering units: on an ADAM-5550 AO_GetValue, on an ADAM-5000
         /// over a serial port "$AASiCj6" (the slot form of "$AA6").
@@ -55,6 +61,8 @@ namespace Advantech.Adam
             GetRangeHighLow(i_usRange, out fHigh, out fLow);
             double dRaw = (fHigh > fLow) ? (i_fValue - fLow) * 0xFFFF / (fHigh - fLow) : 0;
             ushort usRaw = (ushort)Math.Max(0, Math.Min(0xFFFF, Math.Round(dRaw)));
+            if (m_adamCtl == null && m_adamSocket != null)
+                return m_adamSocket.Modbus().PresetSingleReg(ApaxRegStart(i_iSlot) + i_iChannel, usRaw);
             return Api(h => ApaxAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, usRaw));
         }
 
@@ -71,10 +79,21 @@ namespace Advantech.Adam
             return Api(h => AdsdioAPI.AO_SetOutputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byRange));
         }
 
-        /// <summary>The raw values of an APAX slot's outputs (AIO_GetValues).</summary>
+        /// <summary>
+        /// The raw values of an APAX slot's outputs: AIO_GetValues, on an APAX-5070 the holding
+        /// registers of the slot's block (from slot x 64 + 1, as the inputs').
+        /// </summary>
         public bool GetValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
         {
             o_usValues = null;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                int[] iValues;
+                if (!m_adamSocket.Modbus().ReadHoldingRegs(ApaxRegStart(i_iSlot), i_iTotal, out iValues))
+                    return false;
+                o_usValues = Array.ConvertAll(iValues, i => (ushort)i);
+                return true;
+            }
             ushort[] usValues = new ushort[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
             if (!Api(h => ApaxAPI.AIO_GetValues(h, (ushort)i_iSlot, usValues)))
                 return false;
