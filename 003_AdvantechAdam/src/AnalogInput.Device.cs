@@ -186,5 +186,28 @@ namespace Advantech.Adam
             string szData;
             return AsciiCommand(Cmd("$", "7C" + i_iChannel.ToString("X") + "R" + i_byRange.ToString("X02")), true, out szData);
         }
+    
+        /// <summary>
+        /// "#AA" on a serial module set to the hex data format: ">" and four hex digits of raw
+        /// counts per channel, e.g. ">7FFF0000" gives 32767 and 0.
+        /// </summary>
+        public bool GetValues(int i_iTotal, out int[] o_iValues)
+        {
+            o_iValues = null;
+            string szData;
+            if (!AsciiCommand(Cmd("#", ""), false, out szData))
+                return false;
+            int[] iValues = new int[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+            {
+                if (szData.Length < 4 * i + 4 || !int.TryParse(szData.Substring(4 * i, 4), NumberStyles.HexNumber, null, out iValues[i]))
+                {
+                    SetError(ERR_INVALID_REPLY);
+                    return false;
+                }
+            }
+            o_iValues = iValues;
+            return true;
+        }
     }
 }

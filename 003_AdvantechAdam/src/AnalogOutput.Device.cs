@@ -72,5 +72,36 @@ namespace Advantech.Adam
             }
             return true;
         }
+    
+        /// <summary>"$AA8Ci": the range code of output i; the module answers "!AACiRrr" (hex), as for the inputs.</summary>
+        public bool GetOutputRange(int i_iChannel, out ushort o_usRange)
+        {
+            o_usRange = 0;
+            string szData;
+            if (!AsciiCommand(Cmd("$", "8C" + i_iChannel.ToString("X")), true, out szData))
+                return false;
+            int iR = szData.IndexOf('R');
+            if (iR < 0 || !ushort.TryParse(szData.Substring(iR + 1), NumberStyles.HexNumber, null, out o_usRange))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
+        public bool GetOutputRange(int i_iChannel, out byte o_byRange)
+        {
+            ushort usRange;
+            bool bRet = GetOutputRange(i_iChannel, out usRange);
+            o_byRange = (byte)usRange;
+            return bRet;
+        }
+
+        /// <summary>"$AA7CiRrr": sets output i to range code rr; the module answers "!AA".</summary>
+        public bool SetOutputRange(int i_iChannel, byte i_byRange)
+        {
+            string szData;
+            return AsciiCommand(Cmd("$", "7C" + i_iChannel.ToString("X") + "R" + i_byRange.ToString("X02")), true, out szData);
+        }
     }
 }
