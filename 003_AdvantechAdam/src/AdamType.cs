@@ -47,11 +47,12 @@ namespace Advantech.Adam
         Adam35070 = 35070,
         Adam6200H = 36200,
         Adam62AM = 46200,
-        Brilatia5070 = 105070,
+        // The EtherCAT couplers: the pages and FormWait compare their number with 35070 / 35072.
+        Brilatia5070 = Adam35070,
         BRILATIA_5070 = Brilatia5070,
-        Brilatia5072 = 105072,
+        Brilatia5072 = 35072,
         BRILATIA_5072 = Brilatia5072,
-        Brilatia35070 = 135070,
-        Brilatia35072 = 135072,
+        Brilatia35070 = Brilatia5070,
+        Brilatia35072 = Brilatia5072,
     }
 }
