@@ -76,8 +76,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                     AIEngUnits = FieldbusConstants.AIEngUnits;
                     break;
                 case nameof(FieldbusConstants.AONames):
-                    // The AONames case assigns DONames.
-                    AONames = FieldbusConstants.DONames;
+                    AONames = FieldbusConstants.AONames;
                     break;
                 case nameof(FieldbusConstants.AOEngUnits):
                     AOEngUnits = FieldbusConstants.AOEngUnits;
@@ -614,7 +613,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                         m is AOModule).FirstOrDefault();
                     if (module != null)
                     {
-                        // AOMin and AOMax here are indexed by the global channel, and the in-range
+                        // AOMin and AOMax are indexed by the global channel, and the in-range
                         // test excludes the maximum itself.
                         if (values[i] >= AOMin[channels[i]] && values[i] < AOMax[channels[i]])
                         {
@@ -622,17 +621,15 @@ namespace LORVARA.LordaRia.IO.Advantech
                         }
                         else
                         {
-                            // The clamp path indexes AOMin and AOMax with the module-local
-                            // channel, and writes the clamped value back into the caller's values
-                            // array.
-                            if (values[i] > AOMax[channels[i] - module.StartingPoint])
+                            // The clamped value is written back into the caller's values array.
+                            if (values[i] > AOMax[channels[i]])
                             {
-                                values[i] = AOMax[channels[i] - module.StartingPoint];
+                                values[i] = AOMax[channels[i]];
                             }
 
-                            if (values[i] < AOMin[channels[i] - module.StartingPoint])
+                            if (values[i] < AOMin[channels[i]])
                             {
-                                values[i] = AOMin[channels[i] - module.StartingPoint];
+                                values[i] = AOMin[channels[i]];
                             }
                             module.SetAO(channels[i] - module.StartingPoint, values[i]);
                         }

@@ -139,6 +139,10 @@ namespace LORVARA.LordaRia.IO.Advantech
         {
             return true;
         }
+        internal override bool ExtractData()
+        {
+            return true;
+        }
         public void GetSafetySettings()
         {
             try

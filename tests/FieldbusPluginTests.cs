@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using AdamEthernetModule;
+using LORVARA.LordaRia.IO;
+using LORVARA.LordaRia.IO.Advantech;
+using LORVARA.LordaRia.Shared;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    // 024 as its host uses it: the fieldbus finds the coupler's slots, then polls and sets outputs.
+    public class FieldbusPluginTests
+    {
+        private class Errors : IExceptionHandler
+        {
+            public readonly List<Exception> Caught = new List<Exception>();
+            public void Handle(Exception e) { Caught.Add(e); }
+        }
+
+        private class Constants : IFieldbusConstants
+        {
+            public event PropertyChangedEventHandler PropertyChanged;
+            public string[] DINames => new string[0];
+            public string[] DONames => new string[0];
+            public string[] AINames => new string[0];
+            public string[] AIEngUnits => new string[0];
+            public string[] AONames => new string[0];
+            public string[] AOEngUnits => new string[0];
+            public Func<int, double, double> ConvertAIToEng => null;
+            public Func<int, double, double> ConvertAOToEng => null;
+            public Func<int, double, double> ConvertAOToPhys => null;
+        }
+
+        [Fact]
+        public void FieldbusReadsAndWritesTheOutputsOfASlot()
+        {
+            // an APAX-5070 coupler with a 24-channel DO module (5046) in slot 2: slot mask 20001-20002,
+            // the slot's configuration block from register 3601 (name 0x5046, 24 channels); its outputs
+            // are the coils from 00033 (slot x 16 + 1)
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--type", "5070",
+                "--reg", "20002=4", "--reg", "3608=20550", "--reg", "3609=24", "--reg", "3646=24", "--coil", "33=1" });
+            module.Start();
+            Errors errors = new Errors();
+            AdvantechFieldbus fieldbus = new AdvantechFieldbus(errors, new Constants());
+            try
+            {
+                Assert.True(fieldbus.Connect("127.0.0.2"));
+                Assert.Equal("5046", fieldbus.ModulesTypes[2]);
+                Assert.Equal(24, fieldbus.TotalDOChannels);
+                Assert.True(fieldbus.SendReceive());
+                Assert.True(fieldbus.DO[0]);
+                Assert.False(fieldbus.DO[1]);
+
+                Assert.True(fieldbus.SetDOs(new[] { 1 }, new[] { true }));
+                Assert.True(fieldbus.SendReceive());
+                Assert.True(module.Coils[33]);
+                Assert.True(fieldbus.DO[1]);
+                Assert.Empty(errors.Caught);
+            }
+            finally
+            {
+                fieldbus.Disconnect();
+                fieldbus.Dispose();
+                module.Stop();
+            }
+        }
+    }
+}
