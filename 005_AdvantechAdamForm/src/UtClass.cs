@@ -10,7 +10,7 @@ namespace Advantech.AdamForm
     /// The firmware checks return 1 when the module's firmware is the given version or later,
     /// 0 when it is older, -1 when the version cannot be read.
     /// </summary>
-    public static class UtClass
+    public class UtClass
     {
         /// <summary>
         /// "$AAF" on a serial module, e.g. "A4.08" against 4.08f gives 1.
@@ -90,6 +90,211 @@ namespace Advantech.AdamForm
         public static bool SetAdamInformationEx(AdamInfoType i_infoType, int i_iTimeout, AdamInformation i_adamObject)
         {
             return AdamSocket.SetAdamInformation(i_infoType, i_iTimeout, i_adamObject);
+        }
+
+        /// <summary>
+        /// Detail version check: "6.11 B09" is version 6.11 build 9. The module's version is read
+        /// with "$01F" (e.g. "A6.11 B10"); 1 when it is i_szVersion or later, 0 when older, -1
+        /// when it cannot be read.
+        /// </summary>
+        public static int ChkFwDetailVersionSupport(ref AdamSocket adamUDP, string i_szVersion)
+        {
+            string szFwVer;
+            if (!adamUDP.Configuration().GetFirmwareVer(out szFwVer))
+                return -1;
+            double dVer, dReq;
+            int iBuild, iReqBuild;
+            if (!ParseDetailVersion(szFwVer, out dVer, out iBuild) || !ParseDetailVersion(i_szVersion, out dReq, out iReqBuild))
+                return -1;
+            return CompareDetailVersion(dVer, iBuild, dReq, iReqBuild) >= 0 ? 1 : 0;
+        }
+
+        /// <summary>
+        /// The same check on a version text already read (e.g. a cloud device's profile).
+        /// </summary>
+        public static bool ChkFwDetailVersionSupport(string i_szFwVer, string i_szVersion)
+        {
+            double dVer, dReq;
+            int iBuild, iReqBuild;
+            if (i_szFwVer == null || !ParseDetailVersion(i_szFwVer, out dVer, out iBuild) || !ParseDetailVersion(i_szVersion, out dReq, out iReqBuild))
+                return false;
+            return CompareDetailVersion(dVer, iBuild, dReq, iReqBuild) >= 0;
+        }
+
+        private static int CompareDetailVersion(double i_dVer, int i_iBuild, double i_dReq, int i_iReqBuild)
+        {
+            int iCmp = Math.Round(i_dVer, 3).CompareTo(Math.Round(i_dReq, 3));
+            return (iCmp != 0) ? iCmp : i_iBuild.CompareTo(i_iReqBuild);
+        }
+
+        /// <summary>
+        /// The number after any leading letters, and the number after "B" (0 without one).
+        /// </summary>
+        private static bool ParseDetailVersion(string i_szVersion, out double o_dVersion, out int o_iBuild)
+        {
+            o_dVersion = 0;
+            o_iBuild = 0;
+            int iStart = 0;
+            while (iStart < i_szVersion.Length && !char.IsDigit(i_szVersion[iStart]))
+                iStart++;
+            int iEnd = iStart;
+            while (iEnd < i_szVersion.Length && (char.IsDigit(i_szVersion[iEnd]) || i_szVersion[iEnd] == '.'))
+                iEnd++;
+            if (!double.TryParse(i_szVersion.Substring(iStart, iEnd - iStart), NumberStyles.Float, CultureInfo.InvariantCulture, out o_dVersion))
+                return false;
+            int iB = i_szVersion.IndexOf('B', iEnd);
+            if (iB >= 0)
+            {
+                int iDigits = iB + 1;
+                while (iDigits < i_szVersion.Length && char.IsDigit(i_szVersion[iDigits]))
+                    iDigits++;
+                int.TryParse(i_szVersion.Substring(iB + 1, iDigits - iB - 1), out o_iBuild);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The type of a model name such as "6050", "6050W" or "6018P" ("ADAM-" already cut off):
+        /// the suffixes P, D and H are the 1xxxx members, W the 2xxxx ones. NA for any other name.
+        /// </summary>
+        public static Adam6000Type GetAdam6000Type(string i_szName)
+        {
+            if (string.IsNullOrEmpty(i_szName))
+                return Adam6000Type.NA;
+            string szName = i_szName.Trim().ToUpperInvariant();
+            int iDigits = 0;
+            while (iDigits < szName.Length && char.IsDigit(szName[iDigits]))
+                iDigits++;
+            int iModel;
+            if (iDigits == 0 || !int.TryParse(szName.Substring(0, iDigits), out iModel))
+                return Adam6000Type.NA;
+            string szSuffix = szName.Substring(iDigits);
+            if (szSuffix == "P" || szSuffix == "D" || szSuffix == "H")
+                iModel += 10000;
+            else if (szSuffix == "W")
+                iModel += 20000;
+            else if (szSuffix.Length > 0)
+                return Adam6000Type.NA;
+            return Enum.IsDefined(typeof(Adam6000Type), iModel) ? (Adam6000Type)iModel : Adam6000Type.NA;
+        }
+
+        /// <summary>
+        /// The type from the device ID bytes of the search reply, which give the model number in
+        /// hex digits (0x60 0x50 is 6050); a hardware type ending in 0x02 is the wireless (W) model.
+        /// </summary>
+        public static Adam6000Type GetAdam6000Type(byte i_byID0, byte i_byID1, byte i_byHw0, byte i_byHw1)
+        {
+            string szModel = i_byID0.ToString("X02") + i_byID1.ToString("X02");
+            if (i_byHw1 == 0x02)
+            {
+                Adam6000Type wireless = GetAdam6000Type(szModel + "W");
+                if (wireless != Adam6000Type.NA)
+                    return wireless;
+            }
+            return GetAdam6000Type(szModel);
+        }
+
+        /// <summary>
+        /// The model name shown in page titles, e.g. "ADAM-6050W" for Adam6050W.
+        /// </summary>
+        public static string GetAdam6000Description(Adam6000Type i_type)
+        {
+            int iValue = (int)i_type;
+            if (iValue >= 20000 && iValue < 30000)
+                return "ADAM-" + (iValue - 20000).ToString() + "W";
+            if (iValue >= 10000 && iValue < 20000)
+            {
+                // The member named after the model and its letter, e.g. Adam6018P for 16018.
+                string szModel = "Adam" + (iValue - 10000).ToString();
+                foreach (string szName in Enum.GetNames(typeof(Adam6000Type)))
+                {
+                    if (szName.Length == szModel.Length + 1 && szName.StartsWith(szModel) && char.IsLetter(szName[szModel.Length]) &&
+                        (int)Enum.Parse(typeof(Adam6000Type), szName) == iValue)
+                        return "ADAM-" + (iValue - 10000).ToString() + char.ToUpperInvariant(szName[szModel.Length]);
+                }
+                return "ADAM-" + (iValue - 10000).ToString();
+            }
+            return "ADAM-" + iValue.ToString();
+        }
+
+        /// <summary>
+        /// A decimal text in 0 ~ 4294967295 into o_lValue; false (o_lValue kept) for anything else.
+        /// </summary>
+        public static bool ConvertTextToUInt32(string i_szText, ref long o_lValue)
+        {
+            uint uiValue;
+            if (!uint.TryParse(i_szText.Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out uiValue))
+                return false;
+            o_lValue = uiValue;
+            return true;
+        }
+
+        /// <summary>
+        /// Four dotted decimal numbers in 0 ~ 255.
+        /// </summary>
+        private static bool ParseDottedAddress(string i_szText, out byte[] o_byAddr)
+        {
+            o_byAddr = new byte[4];
+            string[] szParts = (i_szText ?? "").Trim().Split('.');
+            if (szParts.Length != 4)
+                return false;
+            for (int i = 0; i < 4; i++)
+            {
+                if (!byte.TryParse(szParts[i], NumberStyles.None, CultureInfo.InvariantCulture, out o_byAddr[i]))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A host address (first number 1 ~ 223, not 127) into io_adamObject.IP.
+        /// </summary>
+        public static bool IsValidIP(string i_szIP, ref AdamInformation io_adamObject)
+        {
+            byte[] byAddr;
+            if (!ParseDottedAddress(i_szIP, out byAddr) || byAddr[0] == 0 || byAddr[0] == 127 || byAddr[0] > 223)
+                return false;
+            io_adamObject.IP = byAddr;
+            return true;
+        }
+
+        /// <summary>
+        /// A subnet mask (ones then zeros, not all zeros) into io_adamObject.Subnet.
+        /// </summary>
+        public static bool IsValidSubnet(string i_szSubnet, ref AdamInformation io_adamObject)
+        {
+            byte[] byAddr;
+            if (!ParseDottedAddress(i_szSubnet, out byAddr))
+                return false;
+            uint uiMask = ((uint)byAddr[0] << 24) | ((uint)byAddr[1] << 16) | ((uint)byAddr[2] << 8) | byAddr[3];
+            if (uiMask == 0 || ((~uiMask + 1) & ~uiMask) != 0)
+                return false;
+            io_adamObject.Subnet = byAddr;
+            return true;
+        }
+
+        /// <summary>
+        /// A gateway address (0.0.0.0 for none) into io_adamObject.Gateway.
+        /// </summary>
+        public static bool IsValidGateway(string i_szGateway, ref AdamInformation io_adamObject)
+        {
+            byte[] byAddr;
+            if (!ParseDottedAddress(i_szGateway, out byAddr) || byAddr[0] == 127 || byAddr[0] > 223)
+                return false;
+            io_adamObject.Gateway = byAddr;
+            return true;
+        }
+
+        /// <summary>
+        /// The host idle time, 5 ~ 4095 seconds, into io_adamObject.HostIdleTime.
+        /// </summary>
+        public static bool IsValidIdle(string i_szIdle, ref AdamInformation io_adamObject)
+        {
+            int iIdle;
+            if (!int.TryParse((i_szIdle ?? "").Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out iIdle) || iIdle < 5 || iIdle > 4095)
+                return false;
+            io_adamObject.HostIdleTime = iIdle;
+            return true;
         }
 
         /// <summary>
