@@ -298,6 +298,59 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// The peer-to-peer modes of the ADAM-6000 P2P page, as the module's global record gives
+        /// them.
+        /// </summary>
+        public enum P2P_Page : byte
+        {
+            Cfg_Basic_P2P = 1,
+            Cfg_Advanced_P2P = 2,
+            Cfg_Disable_P2P = 3
+        }
+
+        /// <summary>
+        /// A module with host idle on drops a host that stays silent longer than its host idle
+        /// time; the page's scan interval is kept under it.
+        /// </summary>
+        public static class HostIdleTimeHelper
+        {
+            /// <summary>
+            /// An interval that reaches the host idle time becomes half of it.
+            /// </summary>
+            public static void AdjustScanIntervalByHostIdleTime(AdamInformation i_adamObject, ref int io_iInterval)
+            {
+                if (i_adamObject == null || !i_adamObject.HostIdle || i_adamObject.HostIdleTime <= 0)
+                    return;
+                int iIdleMs = i_adamObject.HostIdleTime * 1000;
+                if (io_iInterval >= iIdleMs)
+                    io_iInterval = iIdleMs / 2;
+            }
+        }
+
+        /// <summary>
+        /// Scales the fonts of the controls and of their children by i_fScale. A child whose font
+        /// follows its parent's is left alone, as it follows the parent's new font.
+        /// </summary>
+        public static void ResizeFont(Control.ControlCollection i_controls, float i_fScale)
+        {
+            foreach (Control ctl in i_controls)
+            {
+                ctl.Font = new System.Drawing.Font(ctl.Font.FontFamily, ctl.Font.Size * i_fScale, ctl.Font.Style, ctl.Font.Unit);
+                ResizeChildFont(ctl, i_fScale);
+            }
+        }
+
+        private static void ResizeChildFont(Control i_parent, float i_fScale)
+        {
+            foreach (Control ctl in i_parent.Controls)
+            {
+                if (!ctl.Font.Equals(i_parent.Font))
+                    ctl.Font = new System.Drawing.Font(ctl.Font.FontFamily, ctl.Font.Size * i_fScale, ctl.Font.Style, ctl.Font.Unit);
+                ResizeChildFont(ctl, i_fScale);
+            }
+        }
+
+        /// <summary>
         /// Shows i_szText with the title i_szTitle while the pointer rests on i_control, for as long
         /// as the longest text takes to read.
         /// </summary>
