@@ -329,5 +329,50 @@ namespace Advantech.ValvaVia
             }
             return true;
         }
+
+        /// <summary>
+        /// The sub-device in the given slot of the given group, or -1 when none is there.
+        /// </summary>
+        public int GetSubDeviceId(int i_iGroupId, int i_iSlotId)
+        {
+            for (int i = 0; i < m_ecatModules.Count; i++)
+            {
+                DeviceInfo info = m_ecatModules[i].GetDeviceInfo();
+                if (info.GroupId == i_iGroupId && info.SlotId == i_iSlotId)
+                    return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Starts ("$01FTP1") or stops ("$01FTP0") the coupler's FTP service, through which the
+        /// pages read and write its configuration files.
+        /// </summary>
+        public bool SetFtpState(bool i_bEnable)
+        {
+            return CouplerCommand(i_bEnable ? "$01FTP1\r" : "$01FTP0\r");
+        }
+
+        /// <summary>
+        /// Has the coupler write the files it received to its non-volatile memory ("$01SYNC").
+        /// </summary>
+        public bool SyncSystemMemory()
+        {
+            return CouplerCommand("$01SYNC\r");
+        }
+
+        /// <summary>
+        /// Has the coupler load the TCP watchdog / safety value file again ("$01LWDT").
+        /// </summary>
+        public bool LoadWdtConfiFile()
+        {
+            return CouplerCommand("$01LWDT\r");
+        }
+
+        private bool CouplerCommand(string i_szCommand)
+        {
+            string strRecv;
+            return m_adamUDP != null && m_adamUDP.AdamTransaction(i_szCommand, out strRecv) && strRecv.StartsWith("!");
+        }
     }
 }
