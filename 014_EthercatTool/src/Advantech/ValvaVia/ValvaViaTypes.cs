@@ -63,7 +63,22 @@ namespace Advantech.ValvaVia
         CATAPLT_PWR = Power,
         IIOT_OPC_UA = Power,
         bit_64 = 0x40,
-        FN_BM_COM = COM
+        FN_BM_COM = COM,
+        cAI = AI,
+        AiMask = AI,
+        cAO = AO,
+        AoMask = AO,
+        AO_MODULE = AO,
+        cDI = DI,
+        DiMask = DI,
+        cDO = DO,
+        DoMask = DO,
+        cCNT = CNT,
+        CountMask = CNT,
+        cPWR = Power,
+        PowerDiMask = Power,
+        cCOMPORT = COM,
+        UartCom = COM
     }
 
     /// <summary>
