@@ -141,7 +141,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     if ((functionBitMap & FunctionBitMap.AiMask) == FunctionBitMap.AiMask)
                     {
                         BrilatiaAiModule module_ai = (BrilatiaAiModule)m_ecatSys.GetModule(subDeviceId, FunctionBitMap.AiMask);
-                        int channelCount = module_ai.GetChannelCount();
+                        int channelCount = (int)module_ai.GetChannelCount();
                         int range = 0;
                         // The default display format uses channel 0's range. When an alarm is
                         // loaded or applied, the format is looked up again for the chosen channel.
@@ -161,7 +161,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     else if ((functionBitMap & FunctionBitMap.DiMask) == FunctionBitMap.DiMask)
                     {
                         BrilatiaDiModule module_di = (BrilatiaDiModule)m_ecatSys.GetModule(subDeviceId, FunctionBitMap.DiMask);
-                        int channelCount = module_di.GetChannelCount();
+                        int channelCount = (int)module_di.GetChannelCount();
                         AlarmDeviceInfo deviceDiInfo = new AlarmDeviceInfo()
                         {
                             groupId = deviceInfo.GroupId,
@@ -176,7 +176,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     else if ((functionBitMap & FunctionBitMap.CountMask) == FunctionBitMap.CountMask)
                     {
                         BrilatiaCntModule module_cnt = (BrilatiaCntModule)m_ecatSys.GetModule(subDeviceId, FunctionBitMap.CountMask);
-                        int channelCount = module_cnt.GetChannelCount();
+                        int channelCount = (int)module_cnt.GetChannelCount();
                         AlarmDeviceInfo deviceDiInfo = new AlarmDeviceInfo()
                         {
                             groupId = deviceInfo.GroupId,
@@ -191,7 +191,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     else if ((functionBitMap & FunctionBitMap.PowerDiMask) == FunctionBitMap.PowerDiMask)
                     {
                         BrilatiaPowerModule module_power = (BrilatiaPowerModule)m_ecatSys.GetModule(subDeviceId, FunctionBitMap.PowerDiMask);
-                        int channelCount = module_power.GetChannelCount();
+                        int channelCount = (int)module_power.GetChannelCount();
                         // Power modules that report no channels are left out, so they can never be
                         // picked as an alarm input.
                         if (channelCount > 0)
@@ -213,7 +213,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     if ((functionBitMap & FunctionBitMap.AoMask) == FunctionBitMap.AoMask)
                     {
                         BrilatiaAoModule module_ao = (BrilatiaAoModule)m_ecatSys.GetModule(subDeviceId, FunctionBitMap.AoMask);
-                        int channelCount = module_ao.GetChannelCount();
+                        int channelCount = (int)module_ao.GetChannelCount();
                         int range = 0;
                         module_ao.GetRange(0, ref range);
                         string valueFormat = BrilatiaHelperFunc.GetValueFormatByRange(range);
@@ -231,7 +231,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     else if ((functionBitMap & FunctionBitMap.DoMask) == FunctionBitMap.DoMask)
                     {
                         BrilatiaDoModule module_do = (BrilatiaDoModule)m_ecatSys.GetModule(subDeviceId, FunctionBitMap.DoMask);
-                        int channelCount = module_do.GetChannelCount();
+                        int channelCount = (int)module_do.GetChannelCount();
                         AlarmDeviceInfo deviceDiInfo = new AlarmDeviceInfo()
                         {
                             groupId = deviceInfo.GroupId,

@@ -369,6 +369,37 @@ namespace Advantech.ValvaVia
             return CouplerCommand("$01LWDT\r");
         }
 
+        /// <summary>
+        /// The state of each alarm of the coupler ("$01ALS": "!01" and one digit per alarm, 1 for
+        /// an alarm that has triggered).
+        /// </summary>
+        public bool GetAlarmStatus(ref List<bool> o_status)
+        {
+            string strRecv;
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction("$01ALS\r", out strRecv) || !strRecv.StartsWith("!") || strRecv.Length < 3)
+                return false;
+            o_status.Clear();
+            foreach (char c in strRecv.Substring(3).TrimEnd('\r'))
+                o_status.Add(c == '1');
+            return true;
+        }
+
+        /// <summary>
+        /// Clears the state of one alarm ("$01ALRnn", the alarm's index in hex).
+        /// </summary>
+        public bool ResetSingleAlarmStatus(int i_iAlarmIndex)
+        {
+            return CouplerCommand(string.Format("$01ALR{0:X2}\r", i_iAlarmIndex));
+        }
+
+        /// <summary>
+        /// Has the coupler read its alarm file again ("$01ALC") after it was changed.
+        /// </summary>
+        public bool NotifyCheckAlarmConfig()
+        {
+            return CouplerCommand("$01ALC\r");
+        }
+
         private bool CouplerCommand(string i_szCommand)
         {
             string strRecv;
