@@ -24,12 +24,12 @@ namespace AdamNET.Tests
             File.WriteAllText(Path.Combine(dir, "DIO.xml"), EthercatToolTests.EsiXml);
             File.WriteAllText(eniPath, EthercatToolTests.EniXml);
             // The coupler reports its one sub-device in operation (error state 0).
-            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--subdevice", "0=0" });
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.62", "--subdevice", "0=0" });
             coupler.Start();
             ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
             try
             {
-                Assert.True(ecatSys.Connect("127.0.0.2", 1000));
+                Assert.True(ecatSys.Connect("127.0.0.62", 1000));
                 ecatSys.AppendEsiFolder(dir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());
@@ -70,12 +70,12 @@ namespace AdamNET.Tests
             File.WriteAllText(Path.Combine(dir, "DIO.xml"), EthercatToolTests.EsiXml);
             File.WriteAllText(eniPath, EthercatToolTests.EniXml);
             // DI0 is bit 0 of the image, DI1 bit 8: DI1 on.
-            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--subdevice", "0=0", "--pdoin", "0=00,01" });
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.62", "--subdevice", "0=0", "--pdoin", "0=00,01" });
             coupler.Start();
             ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
             try
             {
-                Assert.True(ecatSys.Connect("127.0.0.2", 1000));
+                Assert.True(ecatSys.Connect("127.0.0.62", 1000));
                 ecatSys.AppendEsiFolder(dir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());
