@@ -17,11 +17,13 @@ namespace AdamNET.Tests
         [Fact]
         public void SavedDeviceListMatchesTheSubDevicesItWasSavedFrom()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_esi");
-            string eniPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_eni.xml");
-            string cfgPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_cfg.json");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "DIO.xml"), EthercatToolTests.EsiXml);
+            // a folder of its own: other checkouts may run the same tests at the same time
+            string dir = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_" + System.Guid.NewGuid().ToString("N"));
+            string eniPath = Path.Combine(dir, "eni.xml");
+            string cfgPath = Path.Combine(dir, "cfg.json");
+            string esiDir = Path.Combine(dir, "esi");
+            Directory.CreateDirectory(esiDir);
+            File.WriteAllText(Path.Combine(esiDir, "DIO.xml"), EthercatToolTests.EsiXml);
             File.WriteAllText(eniPath, EthercatToolTests.EniXml);
             // The coupler reports its one sub-device in operation (error state 0).
             EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.62", "--subdevice", "0=0" });
@@ -30,7 +32,7 @@ namespace AdamNET.Tests
             try
             {
                 Assert.True(ecatSys.Connect("127.0.0.62", 1000));
-                ecatSys.AppendEsiFolder(dir);
+                ecatSys.AppendEsiFolder(esiDir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());
 
@@ -54,8 +56,6 @@ namespace AdamNET.Tests
                 ecatSys.Disconnect();
                 coupler.Stop();
                 Directory.Delete(dir, true);
-                File.Delete(eniPath);
-                File.Delete(cfgPath);
             }
         }
 
@@ -64,10 +64,11 @@ namespace AdamNET.Tests
         [Fact]
         public void DiPageShowsTheInputsReadThroughTheCoupler()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_esi");
-            string eniPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_eni.xml");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "DIO.xml"), EthercatToolTests.EsiXml);
+            string dir = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_" + System.Guid.NewGuid().ToString("N"));
+            string eniPath = Path.Combine(dir, "eni.xml");
+            string esiDir = Path.Combine(dir, "esi");
+            Directory.CreateDirectory(esiDir);
+            File.WriteAllText(Path.Combine(esiDir, "DIO.xml"), EthercatToolTests.EsiXml);
             File.WriteAllText(eniPath, EthercatToolTests.EniXml);
             // DI0 is bit 0 of the image, DI1 bit 8: DI1 on.
             EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.62", "--subdevice", "0=0", "--pdoin", "0=00,01" });
@@ -76,7 +77,7 @@ namespace AdamNET.Tests
             try
             {
                 Assert.True(ecatSys.Connect("127.0.0.62", 1000));
-                ecatSys.AppendEsiFolder(dir);
+                ecatSys.AppendEsiFolder(esiDir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());
                 SettingBrilatiaDI settingDi = new SettingBrilatiaDI();
@@ -93,7 +94,6 @@ namespace AdamNET.Tests
                 ecatSys.Disconnect();
                 coupler.Stop();
                 Directory.Delete(dir, true);
-                File.Delete(eniPath);
             }
         }
     }
