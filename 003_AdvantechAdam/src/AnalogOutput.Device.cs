@@ -103,5 +103,17 @@ namespace Advantech.Adam
             string szData;
             return AsciiCommand(Cmd("$", "7C" + i_iChannel.ToString("X") + "R" + i_byRange.ToString("X02")), true, out szData);
         }
+    
+        /// <summary>The ADAM-4022T's name for GetOutputRange.</summary>
+        public bool GetRange(int i_iChannel, out byte o_byRange)
+        {
+            return GetOutputRange(i_iChannel, out o_byRange);
+        }
+
+        /// <summary>The ADAM-4022T's name for SetOutputRange.</summary>
+        public bool SetRange(int i_iChannel, byte i_byRange)
+        {
+            return SetOutputRange(i_iChannel, i_byRange);
+        }
     }
 }

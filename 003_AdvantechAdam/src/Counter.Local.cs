@@ -321,5 +321,22 @@ namespace Advantech.Adam
         {
             return SetStartupValues(i_iSlot, Array.ConvertAll(i_usValues, us => (uint)us));
         }
+    
+        /// <summary>The overflow flags of the first i_iTotal counters.</summary>
+        public bool GetOverflowFlag(Adam5000Type i_type, int i_iSlot, int i_iTotal, out bool[] o_bFlags)
+        {
+            bool bRet = GetOverflowFlag(i_type, i_iSlot, out o_bFlags);
+            if (bRet && o_bFlags.Length != i_iTotal)
+                Array.Resize(ref o_bFlags, i_iTotal);
+            return bRet;
+        }
+
+        public bool GetValue(int i_iSlot, int i_iChannel, byte i_byMode, out double o_dValue)
+        {
+            long lValue;
+            bool bRet = GetValue(i_iSlot, i_iChannel, i_byMode, out lValue);
+            o_dValue = lValue;
+            return bRet;
+        }
     }
 }

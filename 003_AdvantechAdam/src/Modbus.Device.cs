@@ -59,6 +59,32 @@ namespace Advantech.Adam
             return true;
         }
 
+        /// <summary>The registers' bytes as the reply carries them, two a register, high byte first.</summary>
+        private bool ReadRegBytes(byte i_byFun, ushort i_usStart, int i_iTotal, out byte[] o_byData)
+        {
+            o_byData = null;
+            int[] iData;
+            if (!ReadRegs(i_byFun, i_usStart, i_iTotal, out iData))
+                return false;
+            o_byData = new byte[2 * i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+            {
+                o_byData[2 * i] = (byte)(iData[i] >> 8);
+                o_byData[2 * i + 1] = (byte)iData[i];
+            }
+            return true;
+        }
+
+        public bool ReadHoldingRegs(int i_iStart, int i_iTotal, out byte[] o_byData)
+        {
+            return ReadRegBytes(0x03, Offset(i_iStart), i_iTotal, out o_byData);
+        }
+
+        public bool ReadInputRegs(int i_iStart, int i_iTotal, out byte[] o_byData)
+        {
+            return ReadRegBytes(0x04, Offset(i_iStart), i_iTotal, out o_byData);
+        }
+
         public bool ReadCoilStatus(int i_iStart, int i_iTotal, out bool[] o_bData)
         {
             return ReadBits(0x01, i_iStart, i_iTotal, out o_bData);
