@@ -329,5 +329,81 @@ namespace Advantech.ValvaVia
             }
             return true;
         }
+
+        /// <summary>
+        /// The sub-device in the given slot of the given group, or -1 when none is there.
+        /// </summary>
+        public int GetSubDeviceId(int i_iGroupId, int i_iSlotId)
+        {
+            for (int i = 0; i < m_ecatModules.Count; i++)
+            {
+                DeviceInfo info = m_ecatModules[i].GetDeviceInfo();
+                if (info.GroupId == i_iGroupId && info.SlotId == i_iSlotId)
+                    return i;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Starts ("$01FTP1") or stops ("$01FTP0") the coupler's FTP service, through which the
+        /// pages read and write its configuration files.
+        /// </summary>
+        public bool SetFtpState(bool i_bEnable)
+        {
+            return CouplerCommand(i_bEnable ? "$01FTP1\r" : "$01FTP0\r");
+        }
+
+        /// <summary>
+        /// Has the coupler write the files it received to its non-volatile memory ("$01SYNC").
+        /// </summary>
+        public bool SyncSystemMemory()
+        {
+            return CouplerCommand("$01SYNC\r");
+        }
+
+        /// <summary>
+        /// Has the coupler load the TCP watchdog / safety value file again ("$01LWDT").
+        /// </summary>
+        public bool LoadWdtConfiFile()
+        {
+            return CouplerCommand("$01LWDT\r");
+        }
+
+        /// <summary>
+        /// The state of each alarm of the coupler ("$01ALS": "!01" and one digit per alarm, 1 for
+        /// an alarm that has triggered).
+        /// </summary>
+        public bool GetAlarmStatus(ref List<bool> o_status)
+        {
+            string strRecv;
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction("$01ALS\r", out strRecv) || !strRecv.StartsWith("!") || strRecv.Length < 3)
+                return false;
+            o_status.Clear();
+            foreach (char c in strRecv.Substring(3).TrimEnd('\r'))
+                o_status.Add(c == '1');
+            return true;
+        }
+
+        /// <summary>
+        /// Clears the state of one alarm ("$01ALRnn", the alarm's index in hex).
+        /// </summary>
+        public bool ResetSingleAlarmStatus(int i_iAlarmIndex)
+        {
+            return CouplerCommand(string.Format("$01ALR{0:X2}\r", i_iAlarmIndex));
+        }
+
+        /// <summary>
+        /// Has the coupler read its alarm file again ("$01ALC") after it was changed.
+        /// </summary>
+        public bool NotifyCheckAlarmConfig()
+        {
+            return CouplerCommand("$01ALC\r");
+        }
+
+        private bool CouplerCommand(string i_szCommand)
+        {
+            string strRecv;
+            return m_adamUDP != null && m_adamUDP.AdamTransaction(i_szCommand, out strRecv) && strRecv.StartsWith("!");
+        }
     }
 }
