@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Advantech.Adam;
 using Advantech.Adam5550;
 using Xunit;
 
@@ -60,6 +61,43 @@ namespace AdamNET.Tests
                 Assert.Equal(1, Find<ComboBox>(form, "cmbMod1").SelectedIndex);
                 Assert.Equal(2, Find<ComboBox>(form, "cmbMod2").SelectedIndex);
                 Assert.True(Find<CheckBox>(form, "chbFix").Checked);
+            }
+        }
+
+        [Fact]
+        public void AoSlotPageWritesTheOutputThroughTheControllersDriver()
+        {
+            // the driver stand-in: an ADAM-5024 in slot 1
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", "5050,5024");
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                string[] szSlots;
+                Assert.True(adamCtl.OpenDevice());
+                Assert.True(adamCtl.Configuration().GetSlotInfo(out szSlots));
+                Assert.Equal("5024", szSlots[1]);
+
+                StatusStrip statusStrip = new StatusStrip();
+                for (int i = 0; i < 4; i++)
+                    statusStrip.Items.Add("");
+                using (FormAdam5024_A5550 form = new FormAdam5024_A5550(ref statusStrip, ref adamCtl, 1, Adam5000Type.Adam5024, 500))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Find<TextBox>(form, "txtOutputValue").Text = "12";
+                    Find<Button>(form, "btnApplyOutput").PerformClick();
+
+                    float fValue;
+                    Assert.True(adamCtl.AnalogOutput().GetCurrentValue(1, 0, out fValue));
+                    Assert.Equal(12f, fValue);
+                    Assert.StartsWith("12.", Find<TextBox>(form, "txtCurrentValue").Text);
+                    Assert.Equal("", statusStrip.Items[2].Text);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
             }
         }
     }

@@ -7,15 +7,16 @@ namespace AdamNET.Tests
 {
     public class AdamControlTests
     {
-        // No local controller here (its driver DLL is absent): opening it reports failure, and
-        // the parts' driver calls fail with the driver's error code instead of throwing.
+        // No local controller here: opening it reports failure (the ADAM-5550 driver stand-in
+        // without a controller: map address failed; the APAX driver DLL is absent), and the
+        // parts' driver calls fail with the driver's error code instead of throwing.
         [Fact]
         public void WithoutALocalControllerOpenDeviceFails()
         {
             var component = new AdamControlComponent();
             Assert.False(component.OpenDevice());
             Assert.False(component.IsOpen);
-            Assert.Equal((ErrorCode)ApaxAPI.ERR_ApiException, component.LastError);
+            Assert.Equal((ErrorCode)AdsdioAPI.MapAddressFailed, component.LastError);
 
             var apax = new AdamControl(AdamType.Apax5000);
             Assert.False(apax.OpenDevice());

@@ -1,0 +1,158 @@
+/*
+ * Stand-in for ads5550dio.dll, the driver of the ADAM-5550 controller's I/O slots, which the
+ * local controller pages reach through 017's AdsdioAPI (Advantech.Adam.AdamControl). It keeps
+ * plain state: the module in each of the 8 slots and the analog outputs' ranges and values.
+ * The slots are given by the setting ADS5550_SLOTS, the module ID of each slot in hex, slot 0
+ * first, e.g. "5050,5024,,5081" (an empty entry is an empty slot). Without the setting there is
+ * no controller: ADAMDrvOpen fails (map address failed).
+ * Outputs start at range 0x30 (0~20 mA) and 0.
+ */
+#include <stdlib.h>
+#include <string.h>
+
+#define MAX_SLOT 8
+#define MAX_AO 8
+/* The driver's codes (AdsdioAPI): DevErrorCode 300 + 1 map address failed (no controller), + 2
+   handle, + 4 slot, + 5 channel. */
+#define ERR_SUCCESS 0
+#define ERR_NO_DEVICE 301
+#define ERR_HANDLE 302
+#define ERR_SLOT 304
+#define ERR_CHANNEL 305
+
+static unsigned short s_usID[MAX_SLOT];
+static unsigned char s_byAoRange[MAX_SLOT][MAX_AO];
+static float s_fAoValue[MAX_SLOT][MAX_AO];
+static int s_bLoaded;
+
+static void Load(void)
+{
+	const char *szSlots = getenv("ADS5550_SLOTS");
+	int iSlot = 0;
+	if (s_bLoaded)
+		return;
+	s_bLoaded = 1;
+	memset(s_usID, 0, sizeof(s_usID));
+	for (int i = 0; i < MAX_SLOT; i++)
+		for (int j = 0; j < MAX_AO; j++)
+			s_byAoRange[i][j] = 0x30;
+	while (szSlots != NULL && *szSlots != '\0' && iSlot < MAX_SLOT)
+	{
+		char *pEnd;
+		unsigned long ul = strtoul(szSlots, &pEnd, 16);
+		s_usID[iSlot++] = (unsigned short)ul;
+		szSlots = (*pEnd == ',') ? pEnd + 1 : pEnd;
+		if (*pEnd != ',')
+			break;
+	}
+}
+
+static int AoTotal(int iSlot)
+{
+	return s_usID[iSlot] == 0x5024 ? 4 : 0;
+}
+
+static int CheckAo(int handle, unsigned short usSlot, unsigned short usCh)
+{
+	if (handle != 1)
+		return ERR_HANDLE;
+	if (usSlot >= MAX_SLOT)
+		return ERR_SLOT;
+	if (usCh >= AoTotal(usSlot))
+		return ERR_CHANNEL;
+	return ERR_SUCCESS;
+}
+
+int ADAMDrvOpen(int *handle)
+{
+	if (getenv("ADS5550_SLOTS") == NULL)
+		return ERR_NO_DEVICE;
+	Load();
+	*handle = 1;
+	return ERR_SUCCESS;
+}
+
+int ADAMDrvClose(int *handle)
+{
+	*handle = 0;
+	return ERR_SUCCESS;
+}
+
+/* The module's ID and its order among the modules of the same ID in the slots before it. */
+int SYS_GetModuleID_EX(int handle, unsigned short usSlot, unsigned short *o_usID, int *o_iOrder)
+{
+	if (handle != 1)
+		return ERR_HANDLE;
+	if (usSlot >= MAX_SLOT)
+		return ERR_SLOT;
+	*o_usID = s_usID[usSlot];
+	*o_iOrder = 0;
+	for (int i = 0; i < usSlot; i++)
+		if (s_usID[i] == s_usID[usSlot])
+			(*o_iOrder)++;
+	return ERR_SUCCESS;
+}
+
+int SYS_GetModuleID(int handle, unsigned short usSlot, unsigned short *o_usID)
+{
+	int iOrder;
+	return SYS_GetModuleID_EX(handle, usSlot, o_usID, &iOrder);
+}
+
+int AO_GetChannelTotal(int handle, unsigned short usSlot, unsigned short *o_usChannels)
+{
+	if (handle != 1)
+		return ERR_HANDLE;
+	if (usSlot >= MAX_SLOT)
+		return ERR_SLOT;
+	*o_usChannels = (unsigned short)AoTotal(usSlot);
+	return ERR_SUCCESS;
+}
+
+int AO_GetOutputRange(int handle, unsigned short usSlot, unsigned short usCh, unsigned char *o_byRange)
+{
+	int iRet = CheckAo(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		*o_byRange = s_byAoRange[usSlot][usCh];
+	return iRet;
+}
+
+int AO_SetOutputRange(int handle, unsigned short usSlot, unsigned short usCh, unsigned char byRange)
+{
+	int iRet = CheckAo(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		s_byAoRange[usSlot][usCh] = byRange;
+	return iRet;
+}
+
+int AO_GetValue(int handle, unsigned short usSlot, unsigned short usCh, float *o_fValue)
+{
+	int iRet = CheckAo(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		*o_fValue = s_fAoValue[usSlot][usCh];
+	return iRet;
+}
+
+int AO_SetValue(int handle, unsigned short usSlot, unsigned short usCh, float fValue)
+{
+	int iRet = CheckAo(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		s_fAoValue[usSlot][usCh] = fValue;
+	return iRet;
+}
+
+int AO_GetValues(int handle, unsigned short usSlot, float *o_fValues)
+{
+	int iRet = CheckAo(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		memcpy(o_fValues, s_fAoValue[usSlot], AoTotal(usSlot) * sizeof(float));
+	return iRet;
+}
+
+int AO_SetValues(int handle, unsigned short usSlot, const float *fValues)
+{
+	int iRet = CheckAo(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		memcpy(s_fAoValue[usSlot], fValues, AoTotal(usSlot) * sizeof(float));
+	return iRet;
+}
