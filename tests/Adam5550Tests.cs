@@ -34,6 +34,17 @@ namespace AdamNET.Tests
             return szShown;
         }
 
+        // the driver stand-in's controller (read at its first open): an ADAM-5024 in slot 1, an ADAM-5081 in slot 2
+        private const string Slots = "5050,5024,5081";
+
+        private static StatusStrip NewStatusStrip()
+        {
+            StatusStrip statusStrip = new StatusStrip();
+            for (int i = 0; i < 4; i++)
+                statusStrip.Items.Add("");
+            return statusStrip;
+        }
+
         private static T Find<T>(Form i_form, string i_szName) where T : Control
         {
             return (T)i_form.Controls.Find(i_szName, true)[0];
@@ -67,8 +78,7 @@ namespace AdamNET.Tests
         [Fact]
         public void AoSlotPageWritesTheOutputThroughTheControllersDriver()
         {
-            // the driver stand-in: an ADAM-5024 in slot 1
-            Environment.SetEnvironmentVariable("ADS5550_SLOTS", "5050,5024");
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
             try
             {
                 AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
@@ -77,9 +87,7 @@ namespace AdamNET.Tests
                 Assert.True(adamCtl.Configuration().GetSlotInfo(out szSlots));
                 Assert.Equal("5024", szSlots[1]);
 
-                StatusStrip statusStrip = new StatusStrip();
-                for (int i = 0; i < 4; i++)
-                    statusStrip.Items.Add("");
+                StatusStrip statusStrip = NewStatusStrip();
                 using (FormAdam5024_A5550 form = new FormAdam5024_A5550(ref statusStrip, ref adamCtl, 1, Adam5000Type.Adam5024, 500))
                 {
                     form.Show();
@@ -92,6 +100,36 @@ namespace AdamNET.Tests
                     Assert.Equal(12f, fValue);
                     Assert.StartsWith("12.", Find<TextBox>(form, "txtCurrentValue").Text);
                     Assert.Equal("", statusStrip.Items[2].Text);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
+            }
+        }
+
+        [Fact]
+        public void CounterSlotPageClearsTheCountToTheStartupValueItSet()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                Assert.True(adamCtl.OpenDevice());
+                StatusStrip statusStrip = NewStatusStrip();
+                using (FormAdam5081_A5550 form = new FormAdam5081_A5550(ref statusStrip, ref adamCtl, 2, Adam5000Type.Adam5081, 500))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal("", statusStrip.Items[2].Text);
+                    Find<TextBox>(form, "txtOutputValue").Text = "100";
+                    Assert.Equal("Information", ClickAndAnswer(Find<Button>(form, "btnApplyStartup")));
+                    Find<Button>(form, "btnClearCounter").PerformClick();
+
+                    long lValue;
+                    Assert.True(adamCtl.Counter().GetValue(2, 0, 0, out lValue));
+                    Assert.Equal(100, lValue);
                 }
                 adamCtl.CloseDevice();
             }

@@ -1,7 +1,8 @@
 /*
  * Stand-in for ads5550dio.dll, the driver of the ADAM-5550 controller's I/O slots, which the
  * local controller pages reach through 017's AdsdioAPI (Advantech.Adam.AdamControl). It keeps
- * plain state: the module in each of the 8 slots and the analog outputs' ranges and values.
+ * plain state: the module in each of the 8 slots, the analog outputs' ranges and values and the
+ * counters' settings, counts (they count no pulses here) and alarms.
  * The slots are given by the setting ADS5550_SLOTS, the module ID of each slot in hex, slot 0
  * first, e.g. "5050,5024,,5081" (an empty entry is an empty slot). Without the setting there is
  * no controller: ADAMDrvOpen fails (map address failed).
@@ -12,6 +13,7 @@
 
 #define MAX_SLOT 8
 #define MAX_AO 8
+#define MAX_CNT 8
 /* The driver's codes (AdsdioAPI): DevErrorCode 300 + 1 map address failed (no controller), + 2
    handle, + 4 slot, + 5 channel. */
 #define ERR_SUCCESS 0
@@ -24,6 +26,16 @@ static unsigned short s_usID[MAX_SLOT];
 static unsigned char s_byAoRange[MAX_SLOT][MAX_AO];
 static float s_fAoValue[MAX_SLOT][MAX_AO];
 static int s_bLoaded;
+
+typedef struct
+{
+	unsigned char byRange[MAX_CNT];
+	unsigned int uiValue[MAX_CNT], uiStartup[MAX_CNT], uiLimit[MAX_CNT];
+	int bRun[MAX_CNT], bOverflow[MAX_CNT], bAlarmFlag[MAX_CNT], bAlarmEnable[MAX_CNT], bDo[MAX_CNT];
+	unsigned char byAlarmType[MAX_CNT], byAlarmMap[MAX_CNT];
+	unsigned int uiFilter, uiFreqAcqTime;
+} Counters;
+static Counters s_cnt[MAX_SLOT];
 
 static void Load(void)
 {
@@ -154,5 +166,139 @@ int AO_SetValues(int handle, unsigned short usSlot, const float *fValues)
 	int iRet = CheckAo(handle, usSlot, 0);
 	if (iRet == ERR_SUCCESS)
 		memcpy(s_fAoValue[usSlot], fValues, AoTotal(usSlot) * sizeof(float));
+	return iRet;
+}
+
+/* Counters: an ADAM-5081 has 4 channels (and 4 local alarms with their DO). BOOLs are 4 bytes. */
+static int CntTotal(int iSlot)
+{
+	return s_usID[iSlot] == 0x5081 ? 4 : 0;
+}
+
+static int CheckCnt(int handle, unsigned short usSlot, int iCh)
+{
+	if (handle != 1)
+		return ERR_HANDLE;
+	if (usSlot >= MAX_SLOT)
+		return ERR_SLOT;
+	if (iCh >= CntTotal(usSlot))
+		return ERR_CHANNEL;
+	return ERR_SUCCESS;
+}
+
+#define CNT_GET(name, field, type) \
+int name(int handle, unsigned short usSlot, unsigned short usCh, type *o_val) \
+{ \
+	int iRet = CheckCnt(handle, usSlot, usCh); \
+	if (iRet == ERR_SUCCESS) \
+		*o_val = s_cnt[usSlot].field[usCh]; \
+	return iRet; \
+}
+#define CNT_SET(name, field, type) \
+int name(int handle, unsigned short usSlot, unsigned short usCh, type val) \
+{ \
+	int iRet = CheckCnt(handle, usSlot, usCh); \
+	if (iRet == ERR_SUCCESS) \
+		s_cnt[usSlot].field[usCh] = val; \
+	return iRet; \
+}
+
+CNT_GET(CNT_GetValue, uiValue, unsigned int)
+CNT_GET(CNT_GetRange, byRange, unsigned char)
+CNT_SET(CNT_SetRange, byRange, unsigned char)
+CNT_GET(CNT_GetStartup, uiStartup, unsigned int)
+CNT_SET(CNT_SetStartup, uiStartup, unsigned int)
+CNT_GET(CNT_GetState, bRun, int)
+CNT_SET(CNT_SetState, bRun, int)
+CNT_GET(CNT_GetOverflow, bOverflow, int)
+CNT_GET(CNT_GetAlarmFlag, bAlarmFlag, int)
+CNT_GET(CNT_GetAlarmType, byAlarmType, unsigned char)
+CNT_SET(CNT_SetAlarmType, byAlarmType, unsigned char)
+CNT_GET(CNT_GetAlarmEnable, bAlarmEnable, int)
+CNT_SET(CNT_SetAlarmEnable, bAlarmEnable, int)
+CNT_GET(CNT_GetAlarmMap, byAlarmMap, unsigned char)
+CNT_SET(CNT_SetAlarmMap, byAlarmMap, unsigned char)
+CNT_GET(CNT_GetAlarmLimit, uiLimit, unsigned int)
+CNT_SET(CNT_SetAlarmLimit, uiLimit, unsigned int)
+CNT_GET(CNT_GetDoValue, bDo, int)
+CNT_SET(CNT_SetDoValue, bDo, int)
+
+/* The count goes back to the channel's startup value. */
+int CNT_ClearValue(int handle, unsigned short usSlot, unsigned short usCh)
+{
+	int iRet = CheckCnt(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		s_cnt[usSlot].uiValue[usCh] = s_cnt[usSlot].uiStartup[usCh];
+	return iRet;
+}
+
+int CNT_ClearOverflow(int handle, unsigned short usSlot, unsigned short usCh)
+{
+	int iRet = CheckCnt(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		s_cnt[usSlot].bOverflow[usCh] = 0;
+	return iRet;
+}
+
+int CNT_ClearAlarmFlag(int handle, unsigned short usSlot, unsigned short usCh)
+{
+	int iRet = CheckCnt(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		s_cnt[usSlot].bAlarmFlag[usCh] = 0;
+	return iRet;
+}
+
+/* The alarm DOs as bits, DO 0 as bit 0. */
+int CNT_GetDoValues(int handle, unsigned short usSlot, unsigned char *o_byValue)
+{
+	int iRet = CheckCnt(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+	{
+		*o_byValue = 0;
+		for (int i = 0; i < CntTotal(usSlot); i++)
+			if (s_cnt[usSlot].bDo[i])
+				*o_byValue |= (unsigned char)(1 << i);
+	}
+	return iRet;
+}
+
+int CNT_SetDoValues(int handle, unsigned short usSlot, unsigned char byValue)
+{
+	int iRet = CheckCnt(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		for (int i = 0; i < CntTotal(usSlot); i++)
+			s_cnt[usSlot].bDo[i] = (byValue >> i) & 1;
+	return iRet;
+}
+
+int CNT_GetFilter(int handle, unsigned short usSlot, unsigned int *o_uiValue)
+{
+	int iRet = CheckCnt(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		*o_uiValue = s_cnt[usSlot].uiFilter;
+	return iRet;
+}
+
+int CNT_SetFilter(int handle, unsigned short usSlot, unsigned int uiValue)
+{
+	int iRet = CheckCnt(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		s_cnt[usSlot].uiFilter = uiValue;
+	return iRet;
+}
+
+int CNT_GetFreqAcqTime(int handle, unsigned short usSlot, unsigned int *o_uiValue)
+{
+	int iRet = CheckCnt(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		*o_uiValue = s_cnt[usSlot].uiFreqAcqTime;
+	return iRet;
+}
+
+int CNT_SetFreqAcqTime(int handle, unsigned short usSlot, unsigned int uiValue)
+{
+	int iRet = CheckCnt(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		s_cnt[usSlot].uiFreqAcqTime = uiValue;
 	return iRet;
 }
