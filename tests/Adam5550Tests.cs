@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Advantech.Adam;
 using Advantech.Adam5550;
 using Xunit;
 
@@ -33,6 +34,17 @@ namespace AdamNET.Tests
             return szShown;
         }
 
+        // the driver stand-in's controller (read at its first open): an ADAM-5024 in slot 1, an ADAM-5081 in slot 2
+        private const string Slots = "5050,5024,5081";
+
+        private static StatusStrip NewStatusStrip()
+        {
+            StatusStrip statusStrip = new StatusStrip();
+            for (int i = 0; i < 4; i++)
+                statusStrip.Items.Add("");
+            return statusStrip;
+        }
+
         private static T Find<T>(Form i_form, string i_szName) where T : Control
         {
             return (T)i_form.Controls.Find(i_szName, true)[0];
@@ -60,6 +72,70 @@ namespace AdamNET.Tests
                 Assert.Equal(1, Find<ComboBox>(form, "cmbMod1").SelectedIndex);
                 Assert.Equal(2, Find<ComboBox>(form, "cmbMod2").SelectedIndex);
                 Assert.True(Find<CheckBox>(form, "chbFix").Checked);
+            }
+        }
+
+        [Fact]
+        public void AoSlotPageWritesTheOutputThroughTheControllersDriver()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                string[] szSlots;
+                Assert.True(adamCtl.OpenDevice());
+                Assert.True(adamCtl.Configuration().GetSlotInfo(out szSlots));
+                Assert.Equal("5024", szSlots[1]);
+
+                StatusStrip statusStrip = NewStatusStrip();
+                using (FormAdam5024_A5550 form = new FormAdam5024_A5550(ref statusStrip, ref adamCtl, 1, Adam5000Type.Adam5024, 500))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Find<TextBox>(form, "txtOutputValue").Text = "12";
+                    Find<Button>(form, "btnApplyOutput").PerformClick();
+
+                    float fValue;
+                    Assert.True(adamCtl.AnalogOutput().GetCurrentValue(1, 0, out fValue));
+                    Assert.Equal(12f, fValue);
+                    Assert.StartsWith("12.", Find<TextBox>(form, "txtCurrentValue").Text);
+                    Assert.Equal("", statusStrip.Items[2].Text);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
+            }
+        }
+
+        [Fact]
+        public void CounterSlotPageClearsTheCountToTheStartupValueItSet()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                Assert.True(adamCtl.OpenDevice());
+                StatusStrip statusStrip = NewStatusStrip();
+                using (FormAdam5081_A5550 form = new FormAdam5081_A5550(ref statusStrip, ref adamCtl, 2, Adam5000Type.Adam5081, 500))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Equal("", statusStrip.Items[2].Text);
+                    Find<TextBox>(form, "txtOutputValue").Text = "100";
+                    Assert.Equal("Information", ClickAndAnswer(Find<Button>(form, "btnApplyStartup")));
+                    Find<Button>(form, "btnClearCounter").PerformClick();
+
+                    long lValue;
+                    Assert.True(adamCtl.Counter().GetValue(2, 0, 0, out lValue));
+                    Assert.Equal(100, lValue);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
             }
         }
     }
