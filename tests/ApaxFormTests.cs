@@ -17,27 +17,35 @@ namespace AdamNET.Tests
         }
 
         [Fact]
-        public void UdpServerPageListsTheApaxStreamMessagesItReceives()
+        public void DataStreamPageListsApaxMessagesAndDecodesTheSelectedOne()
         {
             int port = FreeUdpPort();
-            Form form = new Form();
-            uCtl_UdpServer page = new uCtl_UdpServer();
-            form.Controls.Add(page);
+            // The page reads the coupler's slot map at load; nothing answers on loopback, so no
+            // slot configuration is known, which analog data does not need.
+            FormApaxUdpServer form = new FormApaxUdpServer("127.0.0.1");
             form.Show();
+            uCtl_UdpServer page = (uCtl_UdpServer)form.Controls[0];
             try
             {
                 ListView lvPackage = (ListView)page.Controls.Find("lvPackage", true)[0];
+                ListView lvAnalysis = (ListView)page.Controls.Find("lvAnalysis", true)[0];
                 page.Controls.Find("txtPort", true)[0].Text = port.ToString();
                 ((Button)page.Controls.Find("btnStart", true)[0]).PerformClick();
 
-                // A datagram without the APAX header is passed over; the stream message is listed.
-                byte[] msg = new byte[30];
+                // A stream message of one APAX-5017 in slot 0 with two channels; a datagram
+                // without the APAX header is passed over.
+                byte[] msg = new byte[50];
                 Encoding.ASCII.GetBytes("#APAXMSG").CopyTo(msg, 0);
                 msg[8] = 0x55; msg[9] = 0xAA;
                 msg[10] = 0x01; msg[11] = 0x2C;
                 msg[12] = 0x01;
-                msg[20] = 0x05;
+                msg[20] = 0x01;
                 msg[25] = 1;
+                msg[30] = 0x50; msg[31] = 0x17;
+                msg[35] = 46;
+                msg[36] = 4;
+                msg[37] = 0x02;
+                msg[46] = 0x12; msg[47] = 0x34; msg[48] = 0x56; msg[49] = 0x78;
                 using (UdpClient sender = new UdpClient())
                 {
                     sender.Send(Encoding.ASCII.GetBytes("#OTHERMSG-0123456789"), 20, "127.0.0.1", port);
@@ -52,12 +60,21 @@ namespace AdamNET.Tests
                 ListViewItem item = lvPackage.Items[0];
                 Assert.Equal("0", item.SubItems[uCtl_UdpServer.IDX_INDEX].Text);
                 Assert.Equal("Stream", item.SubItems[uCtl_UdpServer.IDX_TYPE].Text);
-                Assert.Equal("SeqNum= 300,SlotMask= 0x 00000005,EventTriMask= 0x 00000000,SlotAmount= 1", item.SubItems[uCtl_UdpServer.IDX_SUMMARY].Text);
-                Assert.StartsWith("23415041584D534755AA012C01", item.SubItems[uCtl_UdpServer.IDX_RAWDATA].Text);
+                Assert.Equal("SeqNum= 300,SlotMask= 0x 00000001,EventTriMask= 0x 00000000,SlotAmount= 1", item.SubItems[uCtl_UdpServer.IDX_SUMMARY].Text);
+
+                lvAnalysis.Items.Clear();
+                item.Selected = false;
+                item.Selected = true;
+                Application.DoEvents();
+                Assert.Equal(1, lvAnalysis.Items.Count);
+                ListViewItem slot = lvAnalysis.Items[0];
+                Assert.Equal("0", slot.Text);
+                Assert.Equal("APAX-5017", slot.SubItems[1].Text);
+                Assert.Equal("02", slot.SubItems[2].Text);
+                Assert.Equal("Ch0=1234, Ch1=5678", slot.SubItems[3].Text);
             }
             finally
             {
-                page.uCtl_UdpServerClosingProcess();
                 form.Close();
             }
         }
