@@ -615,6 +615,20 @@ namespace Advantech.AdamForm
 		}
 
 		/// <summary>
+		/// The serial settings of a group row: the port timeout (Timeout2) and the framing, which the
+		/// row keeps as enum names (or their numbers), as the group tables write them.
+		/// </summary>
+		private void GetCOMsetting( ref int o_iTimeout, ref Baudrate o_baudrate, ref Databits o_databits,
+			ref Parity o_parity, ref Stopbits o_stopbits, DataRow i_Row )
+		{
+			o_iTimeout   = System.Convert.ToInt32( i_Row["Timeout2"].ToString() );
+			o_baudrate   = (Baudrate)Enum.Parse( typeof(Baudrate), i_Row["Baudrate"].ToString() );
+			o_databits   = (Databits)Enum.Parse( typeof(Databits), i_Row["Databits"].ToString() );
+			o_parity     = (Parity)Enum.Parse( typeof(Parity), i_Row["Parity"].ToString() );
+			o_stopbits   = (Stopbits)Enum.Parse( typeof(Stopbits), i_Row["Stopbits"].ToString() );
+		}
+
+		/// <summary>
 		/// Maps a configured module name to its enum value; the "+" and "P" spellings share a
 		/// value, and unknown names return 0.
 		/// </summary>

@@ -195,6 +195,16 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// True for the hardware of the M4 board, whose search reply gives the hardware type 65
+        /// (0x41 0x00), or 5 (0x05 0x00) while it runs its boot loader; the firmware checks of the
+        /// Ethernet pages treat the two alike.
+        /// </summary>
+        public static bool IsM4AdamHwardware(Int16 i_sHardwareType)
+        {
+            return i_sHardwareType == 0x41 || i_sHardwareType == 0x05;
+        }
+
+        /// <summary>
         /// The model name shown in page titles, e.g. "ADAM-6050W" for Adam6050W.
         /// </summary>
         public static string GetAdam6000Description(Adam6000Type i_type)
