@@ -19,6 +19,13 @@ namespace Advantech.Adam
             InitializeComponent();
         }
 
+        /// <summary>The main window's start box under a customised company name (its title).</summary>
+        public FormPrompt(string i_szCompanyName)
+            : this()
+        {
+            this.Text = i_szCompanyName;
+        }
+
         /// <summary>Moves the bar to i_iValue (the pages pass the position reached, 0 to 100).</summary>
         public void IncreaseBar(int i_iValue)
         {
