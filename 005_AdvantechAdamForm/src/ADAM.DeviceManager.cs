@@ -313,7 +313,7 @@ namespace Advantech.AdamForm
         /// <summary>
         /// Unlike Post, the timeout here has no default and must be passed, even if it is null.
         /// </summary>
-        Task<HttpResponse> PostAsync(string url, object requestContent, TimeSpan? customTimeout);
+        Task<HttpResponse> PostAsync(string url, object requestContent, TimeSpan? customTimeout = null);
 
         HttpResponse Put(string url, object requestContent);
 

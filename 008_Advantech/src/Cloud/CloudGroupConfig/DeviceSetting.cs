@@ -1,4 +1,8 @@
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
+using JsonOtaCfg = Advantech.Cloud.MqttPayload.JsonOtaCfg;
+using JsonOtaAck = Advantech.Cloud.MqttPayload.JsonOtaAck;
+using JsonNetworkSettingCfg = Advantech.Cloud.MqttPayload.JsonNetworkSettingCfg;
 using Advantech.AdamMqttClientHelper;
 using Mqtt_managedClient;
 using Newtonsoft.Json;

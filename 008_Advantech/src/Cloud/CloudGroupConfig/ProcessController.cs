@@ -1,6 +1,5 @@
 using Advantech.AdamForm;
 using Advantech.AdamMqttClientHelper;
-using Advantech.Cloud.AdamMqttClientSetting;
 using Advantech.EdgeHub.Library;
 using System;
 using System.Collections.Concurrent;
@@ -82,7 +81,7 @@ namespace Advantech.Cloud.CloudGroupConfig
         /// Maps a device OTA status report to a display message and wakes the waiting worker on
         /// completion or failure.
         /// </summary>
-        public void OnReceiveClientOTAData(string mac, Advantech.AdamForm.JsonOtaCfg ota_cfg, ref UpdateProgress prog)
+        public void OnReceiveClientOTAData(string mac, Advantech.Cloud.MqttPayload.JsonOtaCfg ota_cfg, ref UpdateProgress prog)
         {
             string StatusMsg = "";
             otaState otaStatus = otaState.processing;
@@ -149,7 +148,7 @@ namespace Advantech.Cloud.CloudGroupConfig
             prog.Signal = new AutoResetEvent(false);
             prog.SettingClinet = new DeviceSetting(deviceInfo, m_isEdgeHub);
             prog.SettingClinet.EvtReceiveClientOTAData += new DeviceSetting.ReceiveClientOTADataDelegate
-                (delegate (Advantech.AdamForm.JsonOtaCfg ota_cfg)
+                (delegate (Advantech.Cloud.MqttPayload.JsonOtaCfg ota_cfg)
                      {
                          // The handler captures prog, so reports arriving after the wait has ended
                          // still update this same object.

@@ -4,18 +4,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using MQTTnet.Diagnostics;
 using Advantech.Common;
 using System.Threading;
 using System.Management;
 using MQTTnet;
 using MQTTnet.Client;
-using MQTTnet.Client.Connecting;
-using MQTTnet.Client.Options;
-using MQTTnet.Client.Publishing;
-using MQTTnet.Client.Receiving;
 using MQTTnet.Extensions.ManagedClient;
-using MQTTnet.Client.Disconnecting;
 
 namespace Advantech.Cloud.TabAccessCtrl
 {

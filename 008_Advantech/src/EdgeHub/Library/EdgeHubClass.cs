@@ -1,9 +1,9 @@
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using Advantech.Common;
 using MQTTnet;
 using MQTTnet.Client;
 using MQTTnet.Extensions.ManagedClient;
-using MQTTnet.Formatter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

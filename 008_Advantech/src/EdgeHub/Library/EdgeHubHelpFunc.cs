@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 
 namespace Advantech.EdgeHub.Library
 {

@@ -60,6 +60,18 @@ namespace Advantech.EdgeHub.Library
     }
 
     /// <summary>
+    /// One organisation of a tenant: its id is what the device list and device requests name.
+    /// </summary>
+    public class Org
+    {
+        [JsonProperty("orgId")]
+        public int OrgId { get; set; }
+
+        [JsonProperty("name")]
+        public string Name { get; set; }
+    }
+
+    /// <summary>
     /// Login reply; AccessToken with TokenType is what later requests authenticate with, and
     /// ExpiresIn is the lifetime the server reports.
     /// </summary>

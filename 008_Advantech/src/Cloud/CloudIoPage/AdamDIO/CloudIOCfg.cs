@@ -1,4 +1,5 @@
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using System.Collections.Generic;
 
 namespace Advantech.Cloud.CloudIoPage.AdamDIO

@@ -1,5 +1,6 @@
 using Advantech.Adam;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using Advantech.AdamMqttClientHelper;
 using Mqtt_managedClient;
 using Newtonsoft.Json;

@@ -2,10 +2,11 @@ using System;
 using System.Collections.Generic;
 
 using Newtonsoft.Json;
-using Mqtt_managedClient = Advantech.AdamMqttClientHelper.Mqtt_managedClient;
+using Mqtt_managedClient;
 using Advantech.AdamMqttClientHelper;
 using System.Text;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using Advantech.Adam;
 using Advantech.Cloud.CloudIoPage.AdamDIO;
 using Newtonsoft.Json.Linq;

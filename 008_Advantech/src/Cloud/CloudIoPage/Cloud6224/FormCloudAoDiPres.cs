@@ -1,5 +1,6 @@
 using Advantech.Adam;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using Advantech.AdamMqttClientHelper;
 using Advantech.Cloud.CloudIoPage.AdamDIO;
 using Mqtt_managedClient;
@@ -339,7 +340,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
             m_view.RefreshDiValue(
                 jsonConvertObj.ChannelNumber,
                 jsonConvertObj.SignalLogicStatus == 1,
-                DiOperationModeConverter.ToAdam((string)jsonConvertObj.Mode)
+                DiOperationModeConverter.ToAdam(jsonConvertObj.Mode)
             );
         }
 
@@ -356,7 +357,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
                                         jsonConvertObj.InvertSignal == 1
                                         );
 
-            m_view.RefreshDiChannelOpMode(DiOperationModeConverter.ToAdam((string)jsonConvertObj.Mode), jsonConvertObj.ChannelNumber);
+            m_view.RefreshDiChannelOpMode(DiOperationModeConverter.ToAdam(jsonConvertObj.Mode), jsonConvertObj.ChannelNumber);
         }
 
         /// <summary>
@@ -364,7 +365,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
         /// </summary>
         internal byte GetDiChannelOpMode(int channel)
         {
-            return DiOperationModeConverter.ToAdam((string)m_cloudIoCfg.DiChCfg[channel].Mode);
+            return DiOperationModeConverter.ToAdam(m_cloudIoCfg.DiChCfg[channel].Mode);
         }
 
         internal void GetDiChannelConfig(int i_iChannel, ref uint filterHigh, ref uint filterLow, ref bool digitalFilterEn, ref bool invertSignalEn)

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using Advantech.Cloud.CloudIoPage.AdamDIO;
 using Advantech.AdamMqttClientHelper;
 using Advantech.Common;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Advantech.AdamForm;
+using Advantech.Cloud.MqttPayload;
 using Advantech.Adam;
 using Advantech.Common;
 using Newtonsoft.Json;
@@ -31,7 +32,7 @@ namespace Advantech.Cloud.CloudIoPage.CloudDIO
             m_view = view;
             m_deviceInfo = deviceInfo;
 
-            m_a6type = deviceInfo.DeviceName.Replace("ADAM-", "").GetAdam6000Type();
+            m_a6type = UtClass.GetAdam6000Type(deviceInfo.DeviceName.Replace("ADAM-", ""));
             m_cfgId = 0;
             // The view's tag carries the channel offset by 100, for example tag 103 is channel 3;
             // nothing here checks that the result is below DOn.
