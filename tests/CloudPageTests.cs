@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Advantech.AdamMqttClientHelper;
 using Advantech.Cloud.CloudIoPage.AdamDIO;
+using Advantech.Cloud.CloudIoPage.Cloud6x17Series;
 using Advantech.Cloud.MqttPayload;
 using Mqtt_managedClient;
 using Xunit;
@@ -26,13 +27,38 @@ namespace AdamNET.Tests
             };
         }
 
+        private static Process StartBroker(int port)
+        {
+            string conf = Path.Combine(Path.GetTempPath(), "adamnet-mosquitto-" + port + ".conf");
+            File.WriteAllText(conf, "listener " + port + " 127.0.0.1\nallow_anonymous true\n");
+            return Process.Start(new ProcessStartInfo("mosquitto", "-c " + conf) { UseShellExecute = false });
+        }
+
+        /// <summary>
+        /// The device publishes its reports (topic, payload pairs) again and again until the page shows them.
+        /// </summary>
+        private static bool PublishUntil(AdamMqttClient device, Func<bool> shown, params string[] reports)
+        {
+            for (Stopwatch watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < 10000; )
+            {
+                for (int i = 0; i < reports.Length; i += 2)
+                    device.PublishAsync("Advantech/0000D0C0FFEE/update/sensor/" + reports[i], reports[i + 1], "");
+                for (int i = 0; i < 4; i++)
+                {
+                    Thread.Sleep(50);
+                    Application.DoEvents();
+                }
+                if (shown())
+                    return true;
+            }
+            return false;
+        }
+
         [Fact]
         public void DioPageShowsTheDiValuePublishedOnTheDevicesTopic()
         {
             const int port = 18834;
-            string conf = Path.Combine(Path.GetTempPath(), "adamnet-mosquitto-" + port + ".conf");
-            File.WriteAllText(conf, "listener " + port + " 127.0.0.1\nallow_anonymous true\n");
-            Process broker = Process.Start(new ProcessStartInfo("mosquitto", "-c " + conf) { UseShellExecute = false });
+            Process broker = StartBroker(port);
             AdamMqttClient device = new AdamMqttClient(ClientConfig("adamnet-device", port));
             try
             {
@@ -52,23 +78,56 @@ namespace AdamNET.Tests
                 {
                     form.Show();
                     ListView listViewModbus = (ListView)form.Controls.Find("listViewModbus", true)[0];
-                    // DI 0's config and value, as the device reports them, until the page shows the value.
-                    bool shown = false;
-                    for (Stopwatch watch = Stopwatch.StartNew(); !shown && watch.ElapsedMilliseconds < 10000; )
-                    {
-                        device.PublishAsync("Advantech/0000D0C0FFEE/update/sensor/di_config/slot_0/ch_3", "{\"Ch\":3,\"Md\":0}", "");
-                        device.PublishAsync("Advantech/0000D0C0FFEE/update/sensor/di_value/slot_0/ch_3", "{\"Ch\":3,\"Md\":0,\"Val\":1}", "");
-                        for (int i = 0; i < 4; i++)
-                        {
-                            Thread.Sleep(50);
-                            Application.DoEvents();
-                        }
-                        shown = listViewModbus.Items[3].SubItems[2].Text == "1";
-                    }
-                    Assert.True(shown);
+                    // DI 3's config and value, as the device reports them.
+                    Assert.True(PublishUntil(device, () => listViewModbus.Items[3].SubItems[2].Text == "1",
+                        "di_config/slot_0/ch_3", "{\"Ch\":3,\"Md\":0}", "di_value/slot_0/ch_3", "{\"Ch\":3,\"Md\":0,\"Val\":1}"));
                     Assert.Equal("DI", listViewModbus.Items[3].SubItems[4].Text);
                     Assert.Equal("*", listViewModbus.Items[2].SubItems[2].Text);
                     Assert.Equal("ADAM-6050:", statusStrip.Items[0].Text);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+            finally
+            {
+                device.Disconnect();
+                broker.Kill();
+                broker.WaitForExit();
+            }
+        }
+    
+        [Fact]
+        public void AlarmPageShowsTheChannelsAlarmSettingsAndTheDoItDrives()
+        {
+            const int port = 18835;
+            Process broker = StartBroker(port);
+            AdamMqttClient device = new AdamMqttClient(ClientConfig("adamnet-device", port));
+            try
+            {
+                MqttDeviceInfo deviceInfo = new MqttDeviceInfo
+                {
+                    DeviceName = "ADAM-6017", MacId = "0000D0C0FFEE",
+                    Profile = new JsonProfile { AIn = 8, DOn = 2 },
+                    MqttClientConf = ClientConfig("adamnet-alarm-page", port)
+                };
+                StatusStrip statusStrip = new StatusStrip();
+                statusStrip.Items.Add(new ToolStripStatusLabel());
+                Assert.True(device.Connect());
+
+                FormCloudAlarmChView form = new FormCloudAlarmChView(deviceInfo, ref statusStrip, 2);
+                try
+                {
+                    form.Show();
+                    Func<string, string> text = name => form.Controls.Find(name, true)[0].Text;
+                    // AI 2: high alarm latched at 5.5, low alarm off; DO 1 driven by AI 2's high alarm.
+                    Assert.True(PublishUntil(device, () => text("txtHighLimit") == "5.5" && text("cbxHighChannel") == "1",
+                        "ai_config/slot_0/ch_2", "{\"Ch\":2,\"En\":1,\"Rng\":322,\"EnHA\":1,\"HAMd\":1,\"EnLA\":0,\"HiA\":\"5.5\",\"LoA\":\"-1\"}",
+                        "do_config/slot_0/ch_1", "{\"Ch\":1,\"ACh\":2,\"AMd\":1}"));
+                    Assert.Equal("Latch", text("cbxHighMode"));
+                    Assert.Equal("Disable", text("cbxLowMode"));
+                    Assert.Equal("Disable", text("cbxLowChannel"));
                 }
                 finally
                 {
