@@ -1,15 +1,11 @@
 using Advantech.Adam;
 using Advantech.AdamForm;
-using Advantech.Cloud.CloudIoPage.Utilities;
 using Advantech.Common;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Advantech.AdamMqttClientHelper;
-using Advantech.Cloud.CustomWidget;
-using Advantech.Cloud.Common;
-using Advantech.Cloud.CloudIoPage.WebUIDialog;
 
 namespace Advantech.Cloud.CloudIoPage.CloudDIO
 {
