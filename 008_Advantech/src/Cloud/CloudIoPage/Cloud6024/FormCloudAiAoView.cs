@@ -767,7 +767,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
             fValue = 0;
             try
             {
-                fValue = UtClass.ConvertUSSingle(this.txtOutputValue.Text);
+                fValue = Advantech.IOUserCtl.ClassBasicFcn.ConvertUSSingle(this.txtOutputValue.Text);
                 byte byRange = m_presenter.GetAoRange(iChannel);
                 UpdateTrackBarValue(fValue, byRange);
             }
