@@ -71,5 +71,11 @@ namespace Advantech.AdamMqttClientHelper
         /// free one.
         /// </summary>
         SystemOTA = 0x14,
+
+        /// <summary>
+        /// Firmware of the EdgeHub's own list (read-only in FormCouldConfigFileSelect). The files give
+        /// no code for it: 0x15 is the next free one.
+        /// </summary>
+        IIoTFirmware = 0x15,
     }
 }
