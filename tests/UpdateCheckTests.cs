@@ -15,7 +15,17 @@ namespace AdamNET.Tests
     /// </summary>
     public class UpdateCheckTests : IDisposable
     {
-        private const int Port = 8780;
+        // a free port, so that a run right after another is not refused by its closing connections
+        private static readonly int Port = FreePort();
+
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
         private static readonly string Root = Path.Combine(Path.GetTempPath(), "adamUpdateServer");
         private static readonly string ProfileFile = Path.Combine(Root, "ProductFile", "CUtility", "AdamApaxUtilityUpdateServiceProfile.xml");
         private readonly UpdateFileServer m_server;
