@@ -41,6 +41,7 @@ namespace Advantech.Adam
         private Counter m_counter;
         private Alarm m_alarm;
         private Pid m_pid;
+        private Adam6300 m_adam6300;
 
         public AdamSocket()
             : this(AdamType.Adam6000)
@@ -390,6 +391,11 @@ namespace Advantech.Adam
         public Pid Pid()
         {
             return m_pid ?? (m_pid = new Pid(this));
+        }
+
+        public Adam6300 Adam6300()
+        {
+            return m_adam6300 ?? (m_adam6300 = new Adam6300(this));
         }
         #endregion
 

@@ -1,0 +1,43 @@
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Advantech.Adam;
+using Advantech.OpcUa;
+using AdamEthernetModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class OpcUaPageTests
+    {
+        [Fact]
+        public void DoSettingPageSwitchesTheOutputOfTheModule()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.63", "--type", "6350" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket();
+            StatusStrip status = new StatusStrip();
+            status.Items.Add(""); status.Items.Add(""); status.Items.Add("");
+            Form63XXDOSetting form = null;
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6300, "127.0.0.63", ProtocolType.Udp));
+                // tag 102: DO 2 of an ADAM-6350 (no relays); its coil is 00019
+                form = new Form63XXDOSetting(ref status, ref adamUDP, null, 102, Adam6000Type.Adam6350, 60000, "");
+                form.Show();
+                Assert.Equal("", status.Items[2].Text);
+
+                ((Button)form.Controls.Find("btnDo", true)[0]).PerformClick();
+                Assert.True(module.Coils[18]);
+                Assert.False(module.Coils[17]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+    }
+}
