@@ -3,10 +3,18 @@ namespace Advantech.Adam
     /// <summary>
     /// The I/O configuration bytes of an Ethernet module: the same list of all its channels as
     /// DigitalInput reads (see DigitalInput.Config.Device.cs); the outputs' bytes start at
-    /// DigitalOutput.GetChannelStart.
+    /// DigitalOutput.GetChannelStart. Then an ADAM-6200's pulse and delay times and its keep
+    /// last value mask, over Modbus. The tree shows no register layout for those: the blocks
+    /// are this library's own choice, eight holding registers an output from 40401 (pulse high
+    /// width, pulse low width, low-to-high delay, high-to-low delay, each 32 bits low word first,
+    /// as the 62XX pulse registers hold counts) and one coil an output from 00201 for the mask.
     /// </summary>
     public partial class DigitalOutput
     {
+        internal const int PULSE_TIME_REG_START = 401;
+        internal const int KLV_COIL_START = 201;
+        internal const int KLV_TOTAL = 16;
+
         public bool GetIOConfig(out byte[] o_byConfig)
         {
             return DigitalInput.GetIOConfig(m_adamSocket, out o_byConfig);
@@ -15,6 +23,61 @@ namespace Advantech.Adam
         public bool SetIOConfig(byte[] i_byConfig)
         {
             return DigitalInput.SetIOConfig(m_adamSocket, i_byConfig);
+        }
+
+        /// <summary>An output's pulse widths and delay times.</summary>
+        public bool GetPulseOutputWidthAndDelayTime(int i_iChannel, out long o_lPulseHigh, out long o_lPulseLow, out long o_lDelayHigh, out long o_lDelayLow)
+        {
+            int[] iData;
+            o_lPulseHigh = o_lPulseLow = o_lDelayHigh = o_lDelayLow = 0;
+            if (m_adamSocket == null || !m_adamSocket.Modbus().ReadHoldingRegs(PULSE_TIME_REG_START + i_iChannel * 8, 8, out iData))
+                return false;
+            o_lPulseHigh = (long)DigitalInput.GetCounterScaledValue(iData[1], iData[0]);
+            o_lPulseLow = (long)DigitalInput.GetCounterScaledValue(iData[3], iData[2]);
+            o_lDelayHigh = (long)DigitalInput.GetCounterScaledValue(iData[5], iData[4]);
+            o_lDelayLow = (long)DigitalInput.GetCounterScaledValue(iData[7], iData[6]);
+            return true;
+        }
+
+        public bool SetPulseOutputWidthAndDelayTime(int i_iChannel, long i_lPulseHigh, long i_lPulseLow, long i_lDelayHigh, long i_lDelayLow)
+        {
+            if (m_adamSocket == null)
+                return false;
+            int[] iData = new int[8];
+            long[] lValues = { i_lPulseHigh, i_lPulseLow, i_lDelayHigh, i_lDelayLow };
+            for (int i = 0; i < 4; i++)
+            {
+                iData[2 * i] = (int)(lValues[i] & 0xFFFF);
+                iData[2 * i + 1] = (int)((lValues[i] >> 16) & 0xFFFF);
+            }
+            return m_adamSocket.Modbus().PresetMultiRegs(PULSE_TIME_REG_START + i_iChannel * 8, iData);
+        }
+
+        /// <summary>The form the pages use on modules with more than 16 outputs; the registers are the same.</summary>
+        public bool GetPulseOutputWidthAndDelayTimeEx(int i_iChannel, out long o_lPulseHigh, out long o_lPulseLow, out long o_lDelayHigh, out long o_lDelayLow)
+        {
+            return GetPulseOutputWidthAndDelayTime(i_iChannel, out o_lPulseHigh, out o_lPulseLow, out o_lDelayHigh, out o_lDelayLow);
+        }
+
+        public bool SetPulseOutputWidthAndDelayTimeEx(int i_iChannel, long i_lPulseHigh, long i_lPulseLow, long i_lDelayHigh, long i_lDelayLow)
+        {
+            return SetPulseOutputWidthAndDelayTime(i_iChannel, i_lPulseHigh, i_lPulseLow, i_lDelayHigh, i_lDelayLow);
+        }
+
+        /// <summary>Which outputs keep their last value (one flag an output).</summary>
+        public bool GetKLVMask(out bool[] o_bMask)
+        {
+            o_bMask = null;
+            if (m_adamSocket == null)
+                return false;
+            return m_adamSocket.Modbus().ReadCoilStatus(KLV_COIL_START, KLV_TOTAL, out o_bMask);
+        }
+
+        public bool SetKLVMask(bool[] i_bMask)
+        {
+            if (m_adamSocket == null)
+                return false;
+            return m_adamSocket.Modbus().ForceMultiCoils(KLV_COIL_START, i_bMask);
         }
     }
 }

@@ -173,5 +173,24 @@ namespace Advantech.Adam
             byte[] byRecv;
             return ModbusRequest(bySend, out byRecv);
         }
+
+        /// <summary>
+        /// Writes i_iTotal registers from i_byData as the request carries them (i_iByteCount
+        /// bytes, two a register, high byte first).
+        /// </summary>
+        public bool PresetMultiRegs(int i_iStart, int i_iTotal, int i_iByteCount, byte[] i_byData)
+        {
+            ushort usStart = Offset(i_iStart);
+            byte[] bySend = new byte[6 + i_iByteCount];
+            bySend[0] = 0x10;
+            bySend[1] = (byte)(usStart >> 8);
+            bySend[2] = (byte)usStart;
+            bySend[3] = (byte)(i_iTotal >> 8);
+            bySend[4] = (byte)i_iTotal;
+            bySend[5] = (byte)i_iByteCount;
+            System.Array.Copy(i_byData, 0, bySend, 6, i_iByteCount);
+            byte[] byRecv;
+            return ModbusRequest(bySend, out byRecv);
+        }
     }
 }

@@ -373,5 +373,52 @@ namespace Advantech.AdamForm
             toolTip.InitialDelay = 200;
             toolTip.SetToolTip(i_control, i_szText);
         }
+
+        /// <summary>
+        /// The base address (or the length) of one block of the module's Modbus address table,
+        /// the XML that FormMain downloads ("$01UMBINIT"): i_szRef names the table ("ref0x" coils,
+        /// "ref4x" registers), i_szName the block ("DO status"). The tree holds no such XML: this
+        /// reads it as an element named after the table holding one element a block, whose name,
+        /// base and length stand as attributes or child elements. 0 and false when the block is
+        /// not found or the text is no XML.
+        /// </summary>
+        public static bool GetFlexibleModbusAddressInfo(string i_szXmlContent, string i_szRef, string i_szName, FlexibleModbusAddr_QueryType i_type, out int o_iValue)
+        {
+            o_iValue = 0;
+            if (string.IsNullOrEmpty(i_szXmlContent))
+                return false;
+            System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+            try
+            {
+                doc.LoadXml(i_szXmlContent);
+            }
+            catch (System.Xml.XmlException)
+            {
+                return false;
+            }
+            string szField = i_type == FlexibleModbusAddr_QueryType.Base ? "base" : "length";
+            foreach (System.Xml.XmlNode table in doc.SelectNodes("//*[translate(local-name(),'REFX','refx')='" + i_szRef.ToLower() + "']"))
+            {
+                foreach (System.Xml.XmlNode block in table.ChildNodes)
+                {
+                    if (string.Compare(XmlField(block, "name"), i_szName, true) == 0)
+                        return int.TryParse(XmlField(block, szField), out o_iValue);
+                }
+            }
+            return false;
+        }
+
+        // An attribute or a child element of the node, whatever its letter case.
+        private static string XmlField(System.Xml.XmlNode i_node, string i_szName)
+        {
+            if (i_node.Attributes != null)
+                foreach (System.Xml.XmlAttribute attr in i_node.Attributes)
+                    if (string.Compare(attr.Name, i_szName, true) == 0)
+                        return attr.Value.Trim();
+            foreach (System.Xml.XmlNode child in i_node.ChildNodes)
+                if (string.Compare(child.Name, i_szName, true) == 0)
+                    return child.InnerText.Trim();
+            return null;
+        }
     }
 }
