@@ -1,6 +1,7 @@
 using System.Net.Sockets;
 using System.Windows.Forms;
 using Advantech.Adam;
+using Advantech.AdamForm;
 using Advantech.OpcUa;
 using AdamEthernetModule;
 using Xunit;
@@ -36,6 +37,40 @@ namespace AdamNET.Tests
                 if (form != null)
                     form.Dispose();
                 adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
+        public void AdamFormDoSettingPageSwitchesTheOutputAtTheModulesAddress()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.63", "--type", "6250" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+            StatusStrip status = new StatusStrip();
+            status.Items.Add(""); status.Items.Add(""); status.Items.Add("");
+            Form62XXDOSetting form = null;
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                adamModbus.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6200, "127.0.0.63", ProtocolType.Udp));
+                Assert.True(adamModbus.Connect("127.0.0.63", ProtocolType.Tcp, 502));
+                // the module's address table puts the DO coils at 00017: DO 1 is 00018
+                string szXml = "<ModbusAddress><ref0x><item name=\"DO status\" base=\"17\" length=\"8\"/></ref0x></ModbusAddress>";
+                form = new Form62XXDOSetting(ref status, ref adamUDP, ref adamModbus, 101, Adam6000Type.Adam6250, 60000, szXml);
+                form.Show();
+
+                ((Button)form.Controls.Find("btnDo", true)[0]).PerformClick();
+                Assert.True(module.Coils[17]);
+                Assert.False(module.Coils[16]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Dispose();
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
                 module.Stop();
             }
         }
