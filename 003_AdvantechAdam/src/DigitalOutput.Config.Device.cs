@@ -7,13 +7,16 @@ namespace Advantech.Adam
     /// last value mask, over Modbus. The tree shows no register layout for those: the blocks
     /// are this library's own choice, eight holding registers an output from 40401 (pulse high
     /// width, pulse low width, low-to-high delay, high-to-low delay, each 32 bits low word first,
-    /// as the 62XX pulse registers hold counts) and one coil an output from 00201 for the mask.
+    /// as the 62XX pulse registers hold counts) and one coil an output from 00201 for the mask;
+    /// the watchdog settings in coils from 00501 (the communication watchdog, its fail-safe
+    /// flag, then one a output, relays first).
     /// </summary>
     public partial class DigitalOutput
     {
         internal const int PULSE_TIME_REG_START = 401;
         internal const int KLV_COIL_START = 201;
         internal const int KLV_TOTAL = 16;
+        internal const int WDT_COIL_START = 501;
 
         public bool GetIOConfig(out byte[] o_byConfig)
         {
@@ -78,6 +81,32 @@ namespace Advantech.Adam
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ForceMultiCoils(KLV_COIL_START, i_bMask);
+        }
+
+        /// <summary>The communication watchdog, its fail-safe flag and the outputs' watchdog mask (relays first).</summary>
+        public bool GetWDTMask(out bool o_bCommWdt, out bool o_bCommFsv, out bool[] o_bMask)
+        {
+            bool[] bData;
+            o_bCommWdt = o_bCommFsv = false;
+            o_bMask = null;
+            if (m_adamSocket == null || !m_adamSocket.Modbus().ReadCoilStatus(WDT_COIL_START, 2 + KLV_TOTAL, out bData))
+                return false;
+            o_bCommWdt = bData[0];
+            o_bCommFsv = bData[1];
+            o_bMask = new bool[KLV_TOTAL];
+            System.Array.Copy(bData, 2, o_bMask, 0, KLV_TOTAL);
+            return true;
+        }
+
+        public bool SetWDTMask(bool i_bCommWdt, bool i_bCommFsv, bool[] i_bMask)
+        {
+            if (m_adamSocket == null)
+                return false;
+            bool[] bData = new bool[2 + i_bMask.Length];
+            bData[0] = i_bCommWdt;
+            bData[1] = i_bCommFsv;
+            i_bMask.CopyTo(bData, 2);
+            return m_adamSocket.Modbus().ForceMultiCoils(WDT_COIL_START, bData);
         }
     }
 }
