@@ -26,6 +26,8 @@ namespace AdamEthernetModule
         public readonly bool[] Coils = new bool[65536];
         public readonly ushort[] Registers = new ushort[65536];
         public readonly Dictionary<int, ushort> Ranges = new Dictionary<int, ushort>();
+        // the enabled analog input channels, bit i for channel i ("$AA6" gives it)
+        public int ChannelMask;
         // as an EtherCAT coupler: the error state of each sub-device behind it, by sub-device id
         public readonly Dictionary<int, int> SubDeviceStates = new Dictionary<int, int>();
         // and the input process data (PDO image) of each sub-device
@@ -326,6 +328,8 @@ namespace AdamEthernetModule
                 string szBody = szCmd.Substring(3);
                 if (szCmd[0] == '$' && szBody == "M")
                     szReply = "!" + szAddr + ModuleName;
+                else if (szCmd[0] == '$' && szBody == "6")
+                    szReply = "!" + szAddr + ChannelMask.ToString("X02");
                 else if (szCmd[0] == '$' && szBody == "F")
                     szReply = "!" + szAddr + Firmware;
                 else if (szCmd[0] == '$' && szBody.StartsWith("8C"))
@@ -342,7 +346,7 @@ namespace AdamEthernetModule
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, and state: --coil N=0|1 (00001 is 1),
-        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --subdevice ID=STATE (a coupler's sub-device),
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --channel-mask HEX (the enabled AI channels), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
@@ -369,6 +373,7 @@ namespace AdamEthernetModule
                         break;
                     case "--coil": module.Coils[int.Parse(kv[0]) - 1] = kv[1] == "1"; break;
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
+                    case "--channel-mask": module.ChannelMask = int.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
                     case "--pdoin":
