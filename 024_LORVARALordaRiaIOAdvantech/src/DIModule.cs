@@ -38,8 +38,8 @@ namespace LORVARA.LordaRia.IO.Advantech
                 GetConfigurationAndIndex();
                 // Filter settings are read on the first connection, before it is closed and
                 // reopened on Port.
-                if (!Socket.DigitalInput().GetDigitalFilterMiniSignalWidth(Slot, out var widthTime,
-                    out var enabled
+                if (!Socket.DigitalInput().GetDigitalFilterMiniSignalWidth(Slot, out uint widthTime,
+                    out bool enabled
                 )) throw new Exception("The sofware failed to get the DI Module 5040 digital filter minimum signal width");
                 UIWidth = widthTime;
                 DIFilterEnabled = enabled;

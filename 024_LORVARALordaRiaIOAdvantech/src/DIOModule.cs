@@ -76,8 +76,8 @@ namespace LORVARA.LordaRia.IO.Advantech
                 socket.SetTimeout(ConnectionTimeOut, ConnectionTimeOut, ConnectionTimeOut);
                 if (!socket.Connect(AdamType.Adam5000TCP, ip, ProtocolType.Tcp)) throw new Exception("The software failed to connect to the DIO Module 5045");
                 GetConfigurationAndIndex();
-                if (!socket.DigitalInput().GetDigitalFilterMiniSignalWidth(Slot, out var widthTime,
-                    out var enabled
+                if (!socket.DigitalInput().GetDigitalFilterMiniSignalWidth(Slot, out uint widthTime,
+                    out bool enabled
                 )) throw new Exception("The sofware failed to get the DI Module 5040 digital filter minimum signal width");
                 UIWidth = widthTime;
                 DIFilterEnabled = enabled;

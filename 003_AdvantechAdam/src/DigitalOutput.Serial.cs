@@ -1,0 +1,46 @@
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// Serial (ADAM-4000) DO settings asked with the ASCII commands through AdamCom. The tree
+    /// holds no command strings for these: the commands are this library's own, in the style of
+    /// the others (the module answering "!AA" and its mask in hex, output 0 in the lowest bit).
+    /// </summary>
+    public partial class DigitalOutput
+    {
+        /// <summary>"$AAKL": the outputs that keep their last value, "!AAmmmm". Not from the tree.</summary>
+        public bool GetKLVMask(int i_iTotal, out bool[] o_bMask)
+        {
+            return GetSerialMask(Cmd("$", "KL"), i_iTotal, out o_bMask);
+        }
+
+        /// <summary>
+        /// "~AAWM": the outputs that go to their safe value when the host watchdog ("~AA2",
+        /// "~AA3EVVV") fires, "!AAmmmm". Not from the tree.
+        /// </summary>
+        public bool GetWDTMask(out bool[] o_bMask)
+        {
+            return GetSerialMask(Cmd("~", "WM"), KLV_TOTAL, out o_bMask);
+        }
+
+        /// <summary>"~AAWMmmmm": sets the watchdog mask; the module answers "!AA". Not from the tree.</summary>
+        public bool SetWDTMask(bool[] i_bMask)
+        {
+            string szData;
+            return AsciiCommand(Cmd("~", "WM" + DigitalInput.MaskText(i_bMask)), true, out szData);
+        }
+
+        private bool GetSerialMask(string i_szCmd, int i_iTotal, out bool[] o_bMask)
+        {
+            string szData;
+            o_bMask = null;
+            if (!AsciiCommand(i_szCmd, true, out szData))
+                return false;
+            if (!DigitalInput.ParseMask(szData, i_iTotal, out o_bMask))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+    }
+}
