@@ -85,5 +85,35 @@ namespace AdamNET.Tests
                 adamCom.CloseComPort();
             }
         }
+
+        [Fact]
+        public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
+        {
+            m_module.DigitalInputs = 0x05;
+            m_module.DigitalOutputs = 0x02;
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = new StatusStrip();
+            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam40XXDIO form = new FormAdam40XXDIO(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4050, 1000))
+                {
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 1;
+                    typeof(FormAdam40XXDIO).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { null, EventArgs.Empty });
+                    // the 4050's seven inputs take rows 0-6, its outputs rows 8-15
+                    Func<int, bool> light = i => ((Advantech.Graph.AdamLight)form.Controls.Find("adamLight" + i, true)[0]).Value;
+                    Assert.True(light(0) && !light(1) && light(2));
+                    Assert.True(!light(8) && light(9));
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
     }
 }
