@@ -52,5 +52,19 @@ namespace Advantech.Adam
             string szData;
             return AsciiCommand(Cmd("$", "L" + (i_bLocated ? "1" : "0")), true, out szData);
         }
+
+        /// <summary>
+        /// The "Comm. WDT" of the output pages: the host (communication) watchdog timeout in
+        /// seconds, the one GetWDTTimeout reads with "~AA2" (0 while it is off).
+        /// </summary>
+        public bool GetCommunicationSafety(out float o_fTimeout)
+        {
+            return GetWDTTimeout(out o_fTimeout);
+        }
+
+        public bool SetCommunicationSafety(float i_fTimeout)
+        {
+            return SetWDTTimeout(i_fTimeout);
+        }
     }
 }
