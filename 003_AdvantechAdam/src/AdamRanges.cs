@@ -48,6 +48,22 @@ namespace Advantech.Adam
     /// </summary>
     internal static class AdamRanges
     {
+        // name, unit, format and ends of a range; those of no range for a code no table holds
+        internal static string Name(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Name : "Unknown"; }
+        internal static string Unit(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Unit : ""; }
+        internal static string Format(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Format : "0.000"; }
+
+        internal static void HighLow(AdamRangeInfo i_info, out float o_fHigh, out float o_fLow)
+        {
+            o_fHigh = (i_info != null) ? i_info.High : 0F;
+            o_fLow = (i_info != null) ? i_info.Low : 0F;
+        }
+
+        internal static float Scale(AdamRangeInfo i_info, long i_lRaw, long i_lFull)
+        {
+            return (i_info != null) ? i_info.Scale(i_lRaw, i_lFull) : 0F;
+        }
+
         private static AdamRangeInfo R(int i_iCode, string i_szName, string i_szUnit, float i_fLow, float i_fHigh, string i_szFormat)
         {
             return new AdamRangeInfo((ushort)i_iCode, i_szName, i_szUnit, i_fLow, i_fHigh, i_szFormat);

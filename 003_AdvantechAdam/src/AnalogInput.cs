@@ -1,4 +1,5 @@
 using System;
+using static Advantech.Adam.AdamRanges;
 
 namespace Advantech.Adam
 {
@@ -186,16 +187,6 @@ namespace Advantech.Adam
             return AdamRanges.Find(AdamRanges.Word, i_usCode);
         }
 
-        private static string Name(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Name : "Unknown"; }
-        private static string Unit(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Unit : ""; }
-        private static string Format(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Format : "0.000"; }
-
-        private static void HighLow(AdamRangeInfo i_info, out float o_fHigh, out float o_fLow)
-        {
-            o_fHigh = (i_info != null) ? i_info.High : 0F;
-            o_fLow = (i_info != null) ? i_info.Low : 0F;
-        }
-
         /// <summary>The name of a range, e.g. "+/- 10 V"; "Unknown" for a code the module does not have.</summary>
         public static string GetRangeName(Adam4000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
         public static string GetRangeName(Adam5000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
@@ -251,10 +242,6 @@ namespace Advantech.Adam
             return Scale(Info(i_usCode), Math.Min((long)i_usRaw, lFull), lFull);
         }
 
-        private static float Scale(AdamRangeInfo i_info, long i_lRaw, long i_lFull)
-        {
-            return (i_info != null) ? i_info.Scale(i_lRaw, i_lFull) : 0F;
-        }
         #endregion
 
         #region channel total

@@ -1,4 +1,5 @@
 using System;
+using static Advantech.Adam.AdamRanges;
 
 namespace Advantech.Adam
 {
@@ -75,16 +76,6 @@ namespace Advantech.Adam
         #region range name, unit, ends, format
         private static AdamRangeInfo Info(byte i_byCode) { return AdamRanges.Find(AdamRanges.AoByte, i_byCode); }
         private static AdamRangeInfo Info(ushort i_usCode) { return AdamRanges.Find(AdamRanges.Word, i_usCode); }
-        private static string Name(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Name : "Unknown"; }
-        private static string Unit(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Unit : ""; }
-        private static string Format(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Format : "0.000"; }
-
-        private static void HighLow(AdamRangeInfo i_info, out float o_fHigh, out float o_fLow)
-        {
-            o_fHigh = (i_info != null) ? i_info.High : 0F;
-            o_fLow = (i_info != null) ? i_info.Low : 0F;
-        }
-
         public static string GetRangeName(Adam4000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
         public static string GetRangeName(Adam5000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
         public static string GetRangeName(Adam6000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
@@ -108,10 +99,6 @@ namespace Advantech.Adam
         #endregion
 
         #region scaling
-        private static float Scale(AdamRangeInfo i_info, long i_lRaw, long i_lFull)
-        {
-            return (i_info != null) ? i_info.Scale(i_lRaw, i_lFull) : 0F;
-        }
 
         /// <summary>
         /// Scales a 12-bit output count (0 to 4095 over the range). For example 2048 in 4~20 mA
