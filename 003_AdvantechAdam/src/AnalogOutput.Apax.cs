@@ -1,0 +1,135 @@
+using System;
+using Advantech.Common;
+
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The output settings of an APAX-5070 slot and of the EtherNet/IP and PROFINET modules
+    /// (ADAM-6124/6150/6156/6160 EI/PN, addressed as slot 0) that the APAX-5070 page shows. Their
+    /// values keep to the slot's block of 64 registers (from slot x 64 + 1): the channels' values
+    /// first, the status words past the 32 channels (Apax5000Config.MaxChannel). Their settings
+    /// are slot commands (Configuration.TOOL_SetCmdWrite5Read10: the APAX-5070's command frame,
+    /// or the local driver's call). The tree names neither the status registers nor these
+    /// commands' message types: they are this library's choice, the message types even numbers
+    /// after the tree's own, a setting's "set" two below its "get" as the tree's 106/108,
+    /// 110/112 and 138/140 pairs. Not from the tree.
+    /// </summary>
+    public partial class AnalogOutput
+    {
+        /// <summary>Where the status words start in a slot's block: past the 32 channels' values.</summary>
+        internal const int ApaxStatusRegOffset = 32;
+        /// <summary>The burn-out flags of a slot's outputs: the third and fourth status words.</summary>
+        private const int BurnStatusRegOffset = ApaxStatusRegOffset + 2;
+
+        private const ushort CMD_SET_SLEW_RATE = 122, CMD_GET_SLEW_RATE = 124;
+        private const ushort CMD_SET_SAFETY_TRIG_TIME = 126, CMD_GET_SAFETY_TRIG_TIME = 128;
+        private const ushort CMD_SET_CJC_COMPENSATION = 134;
+
+        /// <summary>
+        /// The burn-out (open wire) flags of a slot's first i_iTotal outputs: one register per 16
+        /// outputs from the slot's block + 34, output i as bit i % 16 of word i / 16 (0x0004 in
+        /// the first word: output 2 is burnt out). Not from the tree.
+        /// </summary>
+        public bool GetAOBurnStatus(int i_iSlot, int i_iTotal, out int[] o_iStatus)
+        {
+            o_iStatus = null;
+            if (m_adamSocket == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            return m_adamSocket.Modbus().ReadHoldingRegs(ApaxRegStart(i_iSlot) + BurnStatusRegOffset, (i_iTotal + 15) / 16, out o_iStatus);
+        }
+
+        /// <summary>
+        /// Sets an output to a value of its range at a resolution of i_byResolution bits: 0 to
+        /// 2^bits - 1 over the range's low to high (12 bits: 0 to 4095), as GetScaledValueWithResolution
+        /// reads it back; written as SetCurrentValue writes the 16-bit value.
+        /// </summary>
+        public bool SetCurrentValueWithResolution(int i_iSlot, int i_iChannel, ushort i_usRange, float i_fValue, byte i_byResolution)
+        {
+            int iResolution = (i_byResolution == 0 || i_byResolution > 16) ? 16 : i_byResolution;
+            long lFull = (1L << iResolution) - 1;
+            float fHigh, fLow;
+            GetRangeHighLow(i_usRange, out fHigh, out fLow);
+            double dRaw = (fHigh > fLow) ? (i_fValue - fLow) * lFull / (fHigh - fLow) : 0;
+            ushort usRaw = (ushort)Math.Max(0, Math.Min(lFull, Math.Round(dRaw)));
+            if (m_adamCtl == null && m_adamSocket != null)
+                return m_adamSocket.Modbus().PresetSingleReg(ApaxRegStart(i_iSlot) + i_iChannel, usRaw);
+            return Api(h => ApaxAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, usRaw));
+        }
+
+        /// <summary>
+        /// An output's slew rate: command 124 with the channel, answering the interval code
+        /// (Get6124SlewRateName), the output rate and the calibration flag. Not from the tree.
+        /// </summary>
+        public bool GetSlewRate(int i_iSlot, int i_iChannel, out byte o_byInterval, out byte o_byRate, out byte o_byCal)
+        {
+            o_byInterval = o_byRate = o_byCal = 0;
+            uint[] uiValues;
+            if (!SlotCommand(i_iSlot, CMD_GET_SLEW_RATE, new uint[] { (uint)i_iChannel }, out uiValues))
+                return false;
+            o_byInterval = (byte)uiValues[0];
+            o_byRate = (byte)uiValues[1];
+            o_byCal = (byte)uiValues[2];
+            return true;
+        }
+
+        /// <summary>Sets an output's slew rate: command 122 with the channel and the three values GetSlewRate reads. Not from the tree.</summary>
+        public bool SetSlewRate(int i_iSlot, int i_iChannel, byte i_byInterval, byte i_byRate, byte i_byCal)
+        {
+            uint[] uiValues;
+            return SlotCommand(i_iSlot, CMD_SET_SLEW_RATE, new uint[] { (uint)i_iChannel, i_byInterval, i_byRate, i_byCal }, out uiValues);
+        }
+
+        /// <summary>
+        /// How long communication must be lost before the outputs take their safety values:
+        /// command 128, answering the time as its first value. Not from the tree.
+        /// </summary>
+        public bool GetSafetyTrigTime(int i_iSlot, out ushort o_usTime)
+        {
+            o_usTime = 0;
+            uint[] uiValues;
+            if (!SlotCommand(i_iSlot, CMD_GET_SAFETY_TRIG_TIME, null, out uiValues))
+                return false;
+            o_usTime = (ushort)uiValues[0];
+            return true;
+        }
+
+        /// <summary>Sets the safety trigger time: command 126 with the time. Not from the tree.</summary>
+        public bool SetSafetyTrigTime(int i_iSlot, ushort i_usTime)
+        {
+            uint[] uiValues;
+            return SlotCommand(i_iSlot, CMD_SET_SAFETY_TRIG_TIME, new uint[] { i_usTime }, out uiValues);
+        }
+
+        /// <summary>
+        /// Sets the CJC offset of a thermocouple slot: command 134 with the page's four bytes as
+        /// one parameter, high byte first (the offset x 550, bit 31 set when it is above 0). Not
+        /// from the tree.
+        /// </summary>
+        public bool SetCjcCompensationValue(int i_iSlot, ref byte[] io_byValue)
+        {
+            uint uiValue = 0;
+            for (int i = 0; i < 4 && i < io_byValue.Length; i++)
+                uiValue = (uiValue << 8) | io_byValue[i];
+            uint[] uiValues;
+            return SlotCommand(i_iSlot, CMD_SET_CJC_COMPENSATION, new uint[] { uiValue }, out uiValues);
+        }
+
+        /// <summary>A slot command through the part's Configuration; its ten values back.</summary>
+        private bool SlotCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out uint[] o_uiValues)
+        {
+            o_uiValues = null;
+            Configuration config = (m_adamCtl != null) ? m_adamCtl.Configuration() : (m_adamSocket != null) ? m_adamSocket.Configuration() : null;
+            if (config == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            bool bRet = config.TOOL_SetCmdWrite5Read10(i_iSlot, i_usMsgType, i_uiParams, out o_uiValues);
+            m_lastError = config.LastError;
+            return bRet;
+        }
+    }
+}

@@ -1,0 +1,74 @@
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The digital inputs of the ADAM-6124 EI/PN that the APAX-5070 page shows (addressed as
+    /// slot 0): the trigger status of its inputs in the slot's register block (as
+    /// AnalogOutput.Apax.cs lays it out: the status words past the 32 channels), and the modes
+    /// in which an input drives the outputs to their startup or safety values, as slot commands
+    /// (Configuration.TOOL_SetCmdWrite5Read10). The registers and the message types are this
+    /// library's choice. Not from the tree.
+    /// </summary>
+    public partial class DigitalInput
+    {
+        private const ushort CMD_SET_AO_GATE_TRIGGER_MODE = 130, CMD_GET_AO_GATE_TRIGGER_MODE = 132;
+
+        /// <summary>
+        /// The trigger status of a slot's first i_iTotal inputs: one register per 16 inputs from
+        /// the slot's block + 32 (slot x 64 + 33), input i as bit i % 16 of word i / 16. Not from
+        /// the tree.
+        /// </summary>
+        public bool Get6124DIStatus(int i_iSlot, int i_iTotal, out int[] o_iStatus)
+        {
+            o_iStatus = null;
+            if (m_adamSocket == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            return m_adamSocket.Modbus().ReadHoldingRegs(i_iSlot * 64 + 1 + AnalogOutput.ApaxStatusRegOffset, (i_iTotal + 15) / 16, out o_iStatus);
+        }
+
+        /// <summary>
+        /// The trigger mode of each input (0 normal; 0x55 / 0xA5 the output takes its startup
+        /// value when the input is true / false; 0x5A / 0xAA its safety value): command 132,
+        /// whose ten values hold four modes each, input i in byte i % 4 (lowest first) of value
+        /// i / 4. Not from the tree.
+        /// </summary>
+        public bool GetAOGateTriggerMode(int i_iSlot, out int[] o_iModes)
+        {
+            o_iModes = null;
+            uint[] uiValues;
+            if (!SlotCommand(i_iSlot, CMD_GET_AO_GATE_TRIGGER_MODE, null, out uiValues))
+                return false;
+            o_iModes = new int[4 * uiValues.Length];
+            for (int i = 0; i < o_iModes.Length; i++)
+                o_iModes[i] = (int)(uiValues[i / 4] >> (8 * (i % 4))) & 0xFF;
+            return true;
+        }
+
+        /// <summary>Sets the inputs' trigger modes: command 130, the modes packed as GetAOGateTriggerMode reads them (up to 20). Not from the tree.</summary>
+        public bool SetAOGateTriggerMode(int i_iSlot, int[] i_iModes)
+        {
+            uint[] uiParams = new uint[5];
+            for (int i = 0; i < i_iModes.Length && i < 4 * uiParams.Length; i++)
+                uiParams[i / 4] |= (uint)(i_iModes[i] & 0xFF) << (8 * (i % 4));
+            uint[] uiValues;
+            return SlotCommand(i_iSlot, CMD_SET_AO_GATE_TRIGGER_MODE, uiParams, out uiValues);
+        }
+
+        /// <summary>A slot command through the part's Configuration; its ten values back.</summary>
+        private bool SlotCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out uint[] o_uiValues)
+        {
+            o_uiValues = null;
+            Configuration config = (m_adamCtl != null) ? m_adamCtl.Configuration() : (m_adamSocket != null) ? m_adamSocket.Configuration() : null;
+            if (config == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            bool bRet = config.TOOL_SetCmdWrite5Read10(i_iSlot, i_usMsgType, i_uiParams, out o_uiValues);
+            m_lastError = config.LastError;
+            return bRet;
+        }
+    }
+}
