@@ -26,7 +26,7 @@ namespace AdamNET.Tests
             listener.Stop();
             return port;
         }
-        private static readonly string Root = Path.Combine(Path.GetTempPath(), "adamUpdateServer");
+        private static readonly string Root = Path.Combine(Path.GetTempPath(), "adamUpdateServer" + System.Diagnostics.Process.GetCurrentProcess().Id);
         private static readonly string ProfileFile = Path.Combine(Root, "ProductFile", "CUtility", "AdamApaxUtilityUpdateServiceProfile.xml");
         private readonly UpdateFileServer m_server;
 
