@@ -962,11 +962,11 @@ namespace Advantech.AdamForm
 					bResult = false;
 					if (IsDioModule())
 					{
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh);
 					}
 					else
 					{
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh, ref iDR);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh, out iDR);
 					}
 					if (bResult)
 					{
@@ -1032,11 +1032,11 @@ namespace Advantech.AdamForm
 
 									if (IsDioModule())
 									{
-										bResult = adamUDP.Configuration().GetP2P_Config(iCh, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh);
+										bResult = adamUDP.Configuration().GetP2P_Config(iCh, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh);
 									}
 									else
 									{
-										bResult = adamUDP.Configuration().GetP2P_Config(iCh, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh, ref iDR);
+										bResult = adamUDP.Configuration().GetP2P_Config(iCh, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh, out iDR);
 									}
 									if (bResult)
 									{
@@ -1245,11 +1245,11 @@ namespace Advantech.AdamForm
 					byLocalDR = 5; // Just fot old version FW
 					if (IsDioModule())
 					{ 
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bLocalEnable, ref iLocalDelay, ref byLocalCosIP, ref byLocalTargetModule, ref byLocalVer, ref bLocalCh);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bLocalEnable, out iLocalDelay, out byLocalCosIP, out byLocalTargetModule, out byLocalVer, out bLocalCh);
 					}
 					else
 					{ 
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bLocalEnable, ref iLocalDelay, ref byLocalCosIP, ref byLocalTargetModule, ref byLocalVer, ref bLocalCh, ref byLocalDR);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bLocalEnable, out iLocalDelay, out byLocalCosIP, out byLocalTargetModule, out byLocalVer, out bLocalCh, out byLocalDR);
 					}
 					if (bResult)
 					{ 
@@ -1285,11 +1285,11 @@ namespace Advantech.AdamForm
 					byLocalDR = 5; // Just for old version FW
 					if (IsDioModule())
 					{ 
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bLocalEnable, ref iLocalDelay, ref byLocalCosIP, ref byLocalTargetModule, ref byLocalVer, ref bLocalCh);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bLocalEnable, out iLocalDelay, out byLocalCosIP, out byLocalTargetModule, out byLocalVer, out bLocalCh);
 					}
 					else
 					{ 
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bLocalEnable, ref iLocalDelay, ref byLocalCosIP, ref byLocalTargetModule, ref byLocalVer, ref bLocalCh, ref byLocalDR);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bLocalEnable, out iLocalDelay, out byLocalCosIP, out byLocalTargetModule, out byLocalVer, out bLocalCh, out byLocalDR);
 					}
 					if (bResult)
 					{ 
@@ -1334,11 +1334,11 @@ namespace Advantech.AdamForm
 					byDR = 5; // Just for old version FW
 					if (IsDioModule())
 					{ 
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh);
 					}
 					else
 					{ 
-						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh, ref byDR);
+						bResult = adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh, out byDR);
 					}
 					if (bResult)
 					{ 
@@ -1521,7 +1521,7 @@ namespace Advantech.AdamForm
 					// module is in advanced mode before any per-channel record is sent.
 					if (IsDioModule())  // DIO
 					{
-						if (adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bLocalCh))
+						if (adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bLocalCh))
 						{
 							bResult = adamUDP.Configuration().SetP2P_Config(0xFF, bEnable, 0, byCosIP, byTargetModule, 0xFF, bLocalCh);
 						}
@@ -1533,7 +1533,7 @@ namespace Advantech.AdamForm
 					}
 					else  // AIO
 					{
-						if (adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bLocalCh, ref byDR))
+						if (adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bLocalCh, out byDR))
 						{
 							bResult = adamUDP.Configuration().SetP2P_Config(0xFF, bEnable, 0, byCosIP, byTargetModule, 0xFF, bLocalCh, byDR);
 						}
@@ -1611,7 +1611,7 @@ namespace Advantech.AdamForm
 					// which RefreshP2PInfo then reads back as disabled.
 					if (IsDioModule()) // DIO
 					{
-						if (adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bLocalCh))
+						if (adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bLocalCh))
 						{
 							bResult = adamUDP.Configuration().SetP2P_Config(0xFF, bEnable, iDelay, byCosIP, byTargetModule, 0x00, bLocalCh);
 						}
@@ -1623,7 +1623,7 @@ namespace Advantech.AdamForm
 					}
 					else
 					{
-						if (adamUDP.Configuration().GetP2P_Config(0xFF, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bLocalCh, ref byLocalDR))
+						if (adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bLocalCh, out byLocalDR))
 						{
 							bResult = adamUDP.Configuration().SetP2P_Config(0xFF, bEnable, iDelay, byCosIP, byTargetModule, 0x00, bLocalCh, byLocalDR);
 						}
@@ -1668,11 +1668,11 @@ namespace Advantech.AdamForm
 
 			if (IsDioModule())
 			{			
-				bResult = adamUDP.Configuration().GetP2P_Config(cbxChFromP2P_Adv.SelectedIndex, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh);
+				bResult = adamUDP.Configuration().GetP2P_Config(cbxChFromP2P_Adv.SelectedIndex, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh);
 			}
 			else
 			{
-				bResult = adamUDP.Configuration().GetP2P_Config(cbxChFromP2P_Adv.SelectedIndex, ref bEnable, ref iDelay, ref byCosIP, ref byTargetModule, ref byVer, ref bCh, ref byDR);
+				bResult = adamUDP.Configuration().GetP2P_Config(cbxChFromP2P_Adv.SelectedIndex, out bEnable, out iDelay, out byCosIP, out byTargetModule, out byVer, out bCh, out byDR);
 			}
 
 			if (bResult)

@@ -493,7 +493,7 @@ namespace Advantech.AdamForm
                 bool[] i_baWatchDogMask = null;
                 // The length check runs only after GetWDTMask succeeds, so the array is not read
                 // while still null. Fewer than eight entries counts as a failure.
-                if (adamUDP.Configuration().GetWDTMask(ref i_baWatchDogMask) && i_baWatchDogMask.Length >= 8)
+                if (adamUDP.Configuration().GetWDTMask(out i_baWatchDogMask) && i_baWatchDogMask.Length >= 8)
                 {
                     this.chkboxWDT0.Checked = i_baWatchDogMask[0];
                     this.chkboxWDT1.Checked = i_baWatchDogMask[1];

@@ -851,8 +851,8 @@ namespace Advantech.AdamForm
 			{
 				// Both reads must succeed before the row is updated; on failure the row keeps its
 				// previous values and a note is appended to the status bar.
-				if( adamUDP.Configuration().GetDataStreamingMask( i, ref bMask ) &&
-					adamUDP.Configuration().GetDataStreamingIP( i, ref szIP ) )
+				if( adamUDP.Configuration().GetDataStreamingMask( i, out bMask ) &&
+					adamUDP.Configuration().GetDataStreamingIP( i, out szIP ) )
 				{
 					UpdateStreamIP( i, bMask, szIP );
 				}
@@ -870,7 +870,7 @@ namespace Advantech.AdamForm
 			{
 				UpdateStreamIPCheckbox( false );
 			}
-			if( adamUDP.Configuration().GetDataStreamingInterval( ref iInterval ) )
+			if( adamUDP.Configuration().GetDataStreamingInterval( out iInterval ) )
 			{
 				UpdateStreamInterval( iInterval );
 			}
@@ -967,7 +967,7 @@ namespace Advantech.AdamForm
 			AdamInformation myAdam = (AdamInformation)adamList[m_iIndex];
 			if( tabControlStream.SelectedIndex == 0 )
 			{
-				if( adamUDP.Configuration().GetDataStreamingInterval( ref iInterval ) )
+				if( adamUDP.Configuration().GetDataStreamingInterval( out iInterval ) )
 				{
 					UpdateStreamInterval( iInterval );
 				}
@@ -1081,7 +1081,7 @@ namespace Advantech.AdamForm
 				eType = Adam_EventType.ADAM_ALARM_LOW;
 			else
 				eType = Adam_EventType.ADAM_ALARM_HIGH;
-			if( adamUDP.Configuration().GetEventTriggerMask( eType, ref szMask ) &&
+			if( adamUDP.Configuration().GetEventTriggerMask( eType, out szMask ) &&
 				szMask.Length >= 32 )
 			{
 				UpdateEventMask( szMask );

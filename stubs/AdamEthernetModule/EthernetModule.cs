@@ -1,9 +1,10 @@
 // Stand-in for an ADAM/APAX Ethernet I/O module (a device that is not on this machine). It
 // answers as the module does on one loopback address: Modbus/TCP (port 502) from plain
 // in-memory coils and registers, the ADAM ASCII commands (and Modbus frames) over UDP (port
-// 1025), and the search and setup commands over UDP (port 5048); as an EtherCAT coupler, the
-// error state and input process data of its sub-devices. Module type, firmware, MAC, address
-// and state come from the command line.
+// 1025; the settings of the configuration pages from a plain store keyed by their code), and
+// the search and setup commands over UDP (port 5048); as an EtherCAT coupler, the error state
+// and input process data of its sub-devices. Module type, firmware, MAC, address and state
+// come from the command line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -32,6 +33,8 @@ namespace AdamEthernetModule
         public readonly Dictionary<int, int> SubDeviceStates = new Dictionary<int, int>();
         // and the input process data (PDO image) of each sub-device
         public readonly Dictionary<int, byte[]> SubDeviceInputs = new Dictionary<int, byte[]>();
+        // the settings kept by a four-character code ("$01MBPT" reads one, "$01MBPT01F6" writes it)
+        public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 
         private TcpListener m_listener;
         private UdpClient m_ascii, m_search;
@@ -41,6 +44,8 @@ namespace AdamEthernetModule
         public void Start()
         {
             IPAddress address = IPAddress.Parse(IP);
+            // the module's own Modbus/TCP port, as the library asks it
+            Settings["MBPT"] = ModbusPort.ToString("X04");
             m_listener = new TcpListener(address, ModbusPort);
             // a connection the module closed last time stays in TIME_WAIT on this port
             m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
@@ -338,6 +343,20 @@ namespace AdamEthernetModule
                     ushort usRange;
                     Ranges.TryGetValue(iCh, out usRange);
                     szReply = "!" + szAddr + "C" + iCh.ToString("X") + "R" + usRange.ToString("X04");
+                }
+                else if (szCmd[0] == '$' && szBody.Length >= 4)
+                {
+                    string szKey = szBody.Substring(0, 4), szValue;
+                    lock (Settings)
+                    {
+                        if (szBody.Length > 4)
+                        {
+                            Settings[szKey] = szBody.Substring(4);
+                            szReply = "!" + szAddr;
+                        }
+                        else if (Settings.TryGetValue(szKey, out szValue))
+                            szReply = "!" + szAddr + szValue;
+                    }
                 }
             }
             return Encoding.ASCII.GetBytes(szReply + "\r");
