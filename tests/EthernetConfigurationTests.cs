@@ -1,5 +1,8 @@
+using System.Collections;
 using System.Net.Sockets;
+using System.Windows.Forms;
 using Advantech.Adam;
+using Advantech.AdamForm;
 using AdamEthernetModule;
 using Xunit;
 
@@ -78,6 +81,41 @@ namespace AdamNET.Tests
             finally
             {
                 client.Disconnect();
+                module.Stop();
+            }
+        }
+    
+        [Fact]
+        public void WatchdogPageShowsTheItemsTheModuleGuards()
+        {
+            // items 0 and 7 guarded (bits 0 and 7)
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.2", "--type", "5000" });
+            module.Start();
+            module.Settings["WDMK"] = "81";
+            AdamSocket adamUDP = new AdamSocket(AdamType.Adam5000TCP);
+            StatusBar status = new StatusBar();
+            TreeView tree = new TreeView();
+            AdamInformation node = new AdamInformation();
+            node.DeviceID = new byte[] { 0x50, 0x00 };
+            ArrayList adamList = new ArrayList { node };
+            FormAdamTCPLocal_RS485_WDT form = new FormAdamTCPLocal_RS485_WDT();
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam5000TCP, "127.0.0.2", ProtocolType.Udp));
+                form.SetReference(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 1000, 1000, 1000 }, 800, 600, true);
+                form.Show();
+                form.RefreshRS485WDT();
+                bool[] bChecked = new bool[8];
+                for (int i = 0; i < 8; i++)
+                    bChecked[i] = ((CheckBox)form.Controls.Find("chkboxWDT" + i, true)[0]).Checked;
+                Assert.Equal(new[] { true, false, false, false, false, false, false, true }, bChecked);
+                Assert.DoesNotContain("GetWDTMask() failed", status.Text);
+            }
+            finally
+            {
+                form.Dispose();
+                adamUDP.Disconnect();
                 module.Stop();
             }
         }
