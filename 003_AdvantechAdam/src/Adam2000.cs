@@ -7,10 +7,12 @@ namespace Advantech.Adam
     /// </summary>
     public partial class Adam2000
     {
-        /// <summary>The function code of a frame: 00h reads the registers, 04h carries a command, 06h a CC2530 firmware block.</summary>
+        /// <summary>The function code of a frame: 00h reads the registers, 04h carries a command, 06h a CC2530 firmware block.
+        /// 01h writes a register block (Not from the tree).</summary>
         public enum MessageType : byte
         {
             RegisterRead = 0x00,
+            RegisterWrite = 0x01,
             Command = 0x04,
             CC2530 = 0x06,
         }
