@@ -35,10 +35,15 @@ namespace Advantech.Adam
             return (i_fValue < 0 ? "-" : "+") + Math.Abs(i_fValue).ToString("00.000", CultureInfo.InvariantCulture);
         }
 
-        /// <summary>"$AA6" on a single-output module (ADAM-4021): the last output value, "!AA(data)"; i_byFormat is the module's data format.</summary>
+        /// <summary>"$AA6" on a single-output module (ADAM-4021): the last output value, "!AA(data)"; i_byFormat is the module's data format (hex: the counts, e.g. "7FF").</summary>
         public bool GetCurrentValue(byte i_byFormat, out float o_fValue)
         {
-            return ReadValue("6", out o_fValue);
+            if (i_byFormat != (byte)Adam4000_DataFormat.Hex)
+                return ReadValue("6", out o_fValue);
+            int iCounts;
+            bool bRet = ReadHex("6", out iCounts);
+            o_fValue = iCounts;
+            return bRet;
         }
 
         /// <summary>"$AA6Cn" on a module with several outputs: channel n's last output value, "!AA(data)".</summary>
