@@ -56,6 +56,7 @@ namespace Advantech.Adam
         public AdamType AdamSeriesType
         {
             get { return m_adamType; }
+            set { m_adamType = value; }
         }
 
         internal bool IsApax

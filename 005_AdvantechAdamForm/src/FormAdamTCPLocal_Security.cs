@@ -1393,7 +1393,7 @@ namespace Advantech.AdamForm
 				// Entry 0 is read first only to learn the list-wide mode. The mode applies to all
 				// eight entries, so it decides the separators, the box lengths and whether the MAC
 				// panel is shown.
-				if(adamUDP.Configuration().GetAccessControl_Config(0, ref securityEnable, ref securityType, ref securityAddr))
+				if(adamUDP.Configuration().GetAccessControl_Config(0, out securityEnable, out securityType, out securityAddr))
 				{
 					if (securityType == 0)
 					{
@@ -1446,7 +1446,7 @@ namespace Advantech.AdamForm
 				}
 				for( i=0; i<8; i++)
 				{
-					if(adamUDP.Configuration().GetAccessControl_Config(i, ref securityEnable, ref securityType, ref securityAddr))
+					if(adamUDP.Configuration().GetAccessControl_Config(i, out securityEnable, out securityType, out securityAddr))
 					{
 						m_chbxSec[i].Checked = securityEnable;
 						// Fills only as many boxes as the device returned bytes. The array from
