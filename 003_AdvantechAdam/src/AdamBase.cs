@@ -82,6 +82,21 @@ namespace Advantech.Adam
             return m_iApiLastError == ApaxAPI.ERR_SUCCESS;
         }
 
+        /// <summary>A slot command through the part's Configuration; its ten values back.</summary>
+        protected bool SlotCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out uint[] o_uiValues)
+        {
+            o_uiValues = null;
+            Configuration config = (m_adamCtl != null) ? m_adamCtl.Configuration() : (m_adamSocket != null) ? m_adamSocket.Configuration() : null;
+            if (config == null)
+            {
+                SetError(ERR_NOT_CONNECTED);
+                return false;
+            }
+            bool bRet = config.TOOL_SetCmdWrite5Read10(i_iSlot, i_usMsgType, i_uiParams, out o_uiValues);
+            m_lastError = config.LastError;
+            return bRet;
+        }
+
         /// <summary>The local controller is an APAX one (ApaxAPI); else an ADAM-5550 (AdsdioAPI).</summary>
         protected bool IsLocalApax
         {

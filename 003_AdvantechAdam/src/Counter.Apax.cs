@@ -1,5 +1,3 @@
-using Advantech.Common;
-
 namespace Advantech.Adam
 {
     /// <summary>
@@ -17,20 +15,8 @@ namespace Advantech.Adam
         public bool GetGateTriggerStatus(int i_iSlot, int i_iChannel, out bool o_bTriggered)
         {
             o_bTriggered = false;
-            uint[] uiValues = new uint[10];
-            bool bRet;
-            if (m_adamCtl != null)
-                bRet = Api(h => ApaxAPI.TOOL_SetCmdWrite5Read10(h, (ushort)i_iSlot, CMD_GET_CNT_STATUS, new uint[5], uiValues));
-            else if (m_adamSocket != null)
-            {
-                bRet = m_adamSocket.Configuration().TOOL_SetCmdWrite5Read10(i_iSlot, CMD_GET_CNT_STATUS, null, out uiValues);
-                m_lastError = m_adamSocket.Configuration().LastError;
-            }
-            else
-            {
-                SetError(ERR_NOT_CONNECTED);
-                return false;
-            }
+            uint[] uiValues;
+            bool bRet = SlotCommand(i_iSlot, CMD_GET_CNT_STATUS, null, out uiValues);
             if (bRet)
                 o_bTriggered = (uiValues[0] & (1u << i_iChannel)) != 0;
             return bRet;

@@ -55,20 +55,5 @@ namespace Advantech.Adam
             uint[] uiValues;
             return SlotCommand(i_iSlot, CMD_SET_AO_GATE_TRIGGER_MODE, uiParams, out uiValues);
         }
-
-        /// <summary>A slot command through the part's Configuration; its ten values back.</summary>
-        private bool SlotCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out uint[] o_uiValues)
-        {
-            o_uiValues = null;
-            Configuration config = (m_adamCtl != null) ? m_adamCtl.Configuration() : (m_adamSocket != null) ? m_adamSocket.Configuration() : null;
-            if (config == null)
-            {
-                SetError(ERR_NOT_CONNECTED);
-                return false;
-            }
-            bool bRet = config.TOOL_SetCmdWrite5Read10(i_iSlot, i_usMsgType, i_uiParams, out o_uiValues);
-            m_lastError = config.LastError;
-            return bRet;
-        }
     }
 }
