@@ -24,6 +24,9 @@ namespace AdamSerialModule
         public byte DigitalInputs, DigitalOutputs;
         public readonly ushort[] Registers = new ushort[65536];
         public readonly bool[] Coils = new bool[65536];
+        // Other settings, by lead character and command letters ("$9C0", "@GM"): the command
+        // alone reads the value ("!AA" + value), the command with data after it stores the data.
+        public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 
         private FileStream m_file;
         private Thread m_thread;
@@ -156,8 +159,29 @@ namespace AdamSerialModule
                         DigitalOutputs &= (byte)~(1 << iCh);
                     szReply = ">";
                 }
+                else if (Setting(i_szCmd[0] + szBody) != null)
+                {
+                    string szKey = Setting(i_szCmd[0] + szBody);
+                    if (szKey.Length == szBody.Length + 1)
+                        szReply = "!" + szAddr + Settings[szKey];
+                    else
+                    {
+                        Settings[szKey] = szBody.Substring(szKey.Length - 1);
+                        szReply = "!" + szAddr;
+                    }
+                }
             }
             return Checksum ? szReply + Sum(szReply) : szReply;
+        }
+
+        // The longest setting key the command starts with; null when there is none.
+        private string Setting(string i_szCmd)
+        {
+            string szFound = null;
+            foreach (string szKey in Settings.Keys)
+                if (i_szCmd.StartsWith(szKey, StringComparison.Ordinal) && (szFound == null || szKey.Length > szFound.Length))
+                    szFound = szKey;
+            return szFound;
         }
 
         private static string Sum(string i_sz)
@@ -239,7 +263,8 @@ namespace AdamSerialModule
 
         /// <summary>
         /// Arguments: --device PATH --address N --name NAME --firmware VER --config BODY
-        /// --checksum 0|1, and state: --ai CH=VALUE, --di HEX, --do HEX, --reg N=VALUE (40001 is 1).
+        /// --checksum 0|1, and state: --ai CH=VALUE, --di HEX, --do HEX, --reg N=VALUE (40001 is 1),
+        /// --setting KEY=VALUE (an ASCII setting as Settings keeps it, e.g. "$9C0=+00.000").
         /// </summary>
         public static SerialModule FromArgs(string[] i_args)
         {
@@ -259,6 +284,7 @@ namespace AdamSerialModule
                     case "--ai": module.AnalogValues[int.Parse(kv[0])] = float.Parse(kv[1], CultureInfo.InvariantCulture); break;
                     case "--di": module.DigitalInputs = byte.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--do": module.DigitalOutputs = byte.Parse(szValue, NumberStyles.HexNumber); break;
+                    case "--setting": module.Settings[kv[0]] = kv[1]; break;
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
                     default: throw new ArgumentException("unknown option " + i_args[i]);
                 }

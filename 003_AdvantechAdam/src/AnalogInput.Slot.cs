@@ -1,0 +1,73 @@
+using System;
+
+namespace Advantech.Adam
+{
+    /// <summary>
+    /// The analog input module in a slot of an ADAM-5000 (over AdamCom, or the ADAM-5000/TCP's
+    /// UDP ASCII port through AdamSocket): "Si" after the address names the slot, as in the
+    /// library's other slot forms ("$AASi9(data)", "$AASiCj6"). Not from the tree.
+    /// </summary>
+    public partial class AnalogInput
+    {
+        private static string Slot(int i_iSlot)
+        {
+            return "S" + i_iSlot.ToString("X");
+        }
+
+        /// <summary>
+        /// "$AASiM": the name of the module in slot i that the base lists only by its kind
+        /// ("5000AI", "5000AO", ...), e.g. "!01ADAM-5017+" gives "ADAM-5017+".
+        /// </summary>
+        public bool GetUnknownModuleName(int i_iSlot, out string o_szName)
+        {
+            return AsciiCommand(Cmd("$", Slot(i_iSlot) + "M"), true, out o_szName);
+        }
+
+        /// <summary>"$AASi2": the range and integration time codes of the module in slot i, "!AARRII" (hex).</summary>
+        public bool GetRangeIntegration(int i_iSlot, out byte o_byRange, out byte o_byIntegration)
+        {
+            int iValue;
+            bool bRet = AsciiHex(Slot(i_iSlot) + "2", out iValue);
+            o_byRange = (byte)(iValue >> 8);
+            o_byIntegration = (byte)iValue;
+            return bRet;
+        }
+
+        /// <summary>"#AASiCj": the value of channel j of slot i in engineering units, ">+01.234".</summary>
+        public bool GetValue(int i_iSlot, int i_iChannel, out float o_fValue)
+        {
+            float[] fValues;
+            Adam4000_ChannelStatus[] status;
+            bool bRet = GetValues(Slot(i_iSlot) + "C" + i_iChannel.ToString("X"), 1, out fValues, out status);
+            o_fValue = bRet ? fValues[0] : 0F;
+            return bRet;
+        }
+
+        /// <summary>"$AASi9": the CJC offset of every channel of slot i, "!AA+01.500-00.250..." in degrees.</summary>
+        public bool GetCJCOffset(int i_iSlot, out float[] o_fOffsets)
+        {
+            string szData;
+            o_fOffsets = null;
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "9"), true, out szData))
+                return false;
+            if (!SplitValues(szData, out o_fOffsets) || o_fOffsets.Length == 0)
+            {
+                o_fOffsets = null;
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>"$AASi9Cj(data)": the CJC offset of each channel j of slot i; stops at the first that fails.</summary>
+        public bool SetCJCOffset(int i_iSlot, float[] i_fOffsets)
+        {
+            for (int i = 0; i < i_fOffsets.Length; i++)
+            {
+                if (!Ascii(Slot(i_iSlot) + "9C" + i.ToString("X") + FormatOffset(i_fOffsets[i])))
+                    return false;
+            }
+            return true;
+        }
+    }
+}
