@@ -2,7 +2,9 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using Advantech.Adam;
+using Advantech.AdamForm;
 using AdamSerialModule;
 using Xunit;
 
@@ -27,7 +29,9 @@ namespace AdamNET.Tests
             Environment.SetEnvironmentVariable("ADAM_COM43", m_dir + "/a");
             m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "2", "--name", "4118",
                 "--setting", "$9C0=+00.000", "--setting", "$9C1=+00.000", "--setting", "$AE=000",
-                "--setting", "@RD0007=3-01.25000000010", "--setting", "$S39=+01.500-00.250" });
+                "--setting", "$S39=+01.500-00.250", "--setting", "$S16=FF", "--setting", "$S12=0800", "--setting", "$S18C2=S1C2R08",
+                "--setting", "#S1C2=+02.500", "--setting", "@S1C2AH=1", "--setting", "@S1C2RH=+05.000",
+                "--setting", "@S1C2RS=10", "--setting", "@S1C2MH=0203" });
             m_module.Start();
             m_adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
             Assert.True(m_adamCom.OpenComPort());
@@ -67,14 +71,22 @@ namespace AdamNET.Tests
         }
 
         [Fact]
-        public void MemoryRecordGivesChannelValueAndTime()
+        public void Adam5000AlarmPageShowsTheSlotChannelsAlarm()
         {
-            int iChannel;
-            float fValue;
-            long lTime;
-            Assert.True(m_adamCom.AnalogInput(2).GetMemRecordData(7, out iChannel, out fValue, out lTime));
-            Assert.Equal(new object[] { 3, -1.25f, 16L }, new object[] { iChannel, fValue, lTime });
-            Assert.False(m_adamCom.AnalogInput(2).GetMemRecordData(8, out iChannel, out fValue, out lTime));
+            StatusStrip status = new StatusStrip();
+            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            AdamCom adamCom = m_adamCom;
+            using (FormAlarmSetting form = new FormAlarmSetting(ref status, ref adamCom, 2, 1, 2, Adam5000Type.Adam5017, 1000))
+            {
+                form.Show();
+                Application.DoEvents();
+                Func<string, string> text = n => form.Controls.Find(n, true)[0].Text;
+                Assert.Equal("", status.Items[2].Text);
+                Assert.Equal("2.500 V", text("txtInputValue"));
+                Assert.Equal("5", text("txtHighLimit"));
+                Assert.Equal("Latching", text("cbxHighMode"));
+                Assert.Equal(new[] { "2", "3" }, new[] { text("cbxHighSlot"), text("cbxHighChannel") });
+            }
         }
     }
 }

@@ -49,9 +49,14 @@ namespace Advantech.Adam
         /// <summary>"$AA8Ci": the range code of channel i; the module answers "!AACiRrrrr" (hex).</summary>
         public bool GetInputRange(int i_iChannel, out ushort o_usRange)
         {
+            return GetInputRange("8C" + i_iChannel.ToString("X"), out o_usRange);
+        }
+
+        private bool GetInputRange(string i_szBody, out ushort o_usRange)
+        {
             o_usRange = 0;
             string szData;
-            if (!AsciiCommand(Cmd("$", "8C" + i_iChannel.ToString("X")), true, out szData))
+            if (!AsciiCommand(Cmd("$", i_szBody), true, out szData))
                 return false;
             int iR = szData.IndexOf('R');
             if (iR < 0 || !ushort.TryParse(szData.Substring(iR + 1), NumberStyles.HexNumber, null, out o_usRange))

@@ -58,6 +58,8 @@ namespace Advantech.Adam
 
         public bool GetInputRange(int i_iSlot, int i_iChannel, out byte o_byRange)
         {
+            if (m_adamCtl == null)
+                return GetSlotInputRange(i_iSlot, i_iChannel, out o_byRange);
             byte by = 0;
             bool bRet = Api(h => AdsdioAPI.AI_GetInputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, out by));
             o_byRange = by;
@@ -71,6 +73,8 @@ namespace Advantech.Adam
 
         public bool GetChannelEnabled(int i_iSlot, int i_iTotal, out bool[] o_bEnabled)
         {
+            if (m_adamCtl == null)
+                return GetSlotChannelEnabled(i_iSlot, i_iTotal, out o_bEnabled);
             o_bEnabled = null;
             bool[] bEnabled = new bool[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
             if (!Api(h => AdsdioAPI.AI_GetChannelEnabled(h, (ushort)i_iSlot, bEnabled)))

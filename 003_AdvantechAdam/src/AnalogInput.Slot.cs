@@ -69,5 +69,27 @@ namespace Advantech.Adam
             }
             return true;
         }
+
+        /// <summary>"$AASi6": the channel enable mask of slot i, "!AAmm" (hex), as "$AA6" a module's (over AdamCom or AdamSocket).</summary>
+        private bool GetSlotChannelEnabled(int i_iSlot, int i_iTotal, out bool[] o_bEnabled)
+        {
+            int iMask;
+            o_bEnabled = null;
+            if (!AsciiHex(Slot(i_iSlot) + "6", out iMask))
+                return false;
+            o_bEnabled = new bool[i_iTotal];
+            for (int i = 0; i < i_iTotal; i++)
+                o_bEnabled[i] = (iMask & (1 << i)) != 0;
+            return true;
+        }
+
+        /// <summary>"$AASi8Cj": the range code of channel j of slot i, "!AASiCjRrr", as "$AA8Ci" a module's.</summary>
+        private bool GetSlotInputRange(int i_iSlot, int i_iChannel, out byte o_byRange)
+        {
+            ushort usRange;
+            bool bRet = GetInputRange(Slot(i_iSlot) + "8C" + i_iChannel.ToString("X"), out usRange);
+            o_byRange = (byte)usRange;
+            return bRet;
+        }
     }
 }

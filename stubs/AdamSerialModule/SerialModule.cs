@@ -25,7 +25,7 @@ namespace AdamSerialModule
         public readonly ushort[] Registers = new ushort[65536];
         public readonly bool[] Coils = new bool[65536];
         // Other settings, by lead character and command letters ("$9C0", "@GM"): the command
-        // alone reads the value ("!AA" + value), the command with data after it stores the data.
+        // alone reads the value ("!AA" + value; ">" + value for a "#" command), the command with data after it stores the data.
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 
         private FileStream m_file;
@@ -163,7 +163,7 @@ namespace AdamSerialModule
                 {
                     string szKey = Setting(i_szCmd[0] + szBody);
                     if (szKey.Length == szBody.Length + 1)
-                        szReply = "!" + szAddr + Settings[szKey];
+                        szReply = (i_szCmd[0] == '#' ? ">" : "!" + szAddr) + Settings[szKey];
                     else
                     {
                         Settings[szKey] = szBody.Substring(szKey.Length - 1);
