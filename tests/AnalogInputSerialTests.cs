@@ -31,7 +31,7 @@ namespace AdamNET.Tests
                 "--setting", "$9C0=+00.000", "--setting", "$9C1=+00.000", "--setting", "$AE=000",
                 "--setting", "$S39=+01.500-00.250", "--setting", "$S16=FF", "--setting", "$S12=0800", "--setting", "$S18C2=S1C2R08",
                 "--setting", "#S1C2=+02.500", "--setting", "@S1C2AH=1", "--setting", "@S1C2RH=+05.000",
-                "--setting", "@S1C2RS=10", "--setting", "@S1C2MH=0203" });
+                "--setting", "@S1C2RS=10", "--setting", "@S1C2MH=0203", "--setting", "$I=5051,5017,,5000AI" });
             m_module.Start();
             m_adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
             Assert.True(m_adamCom.OpenComPort());
@@ -71,8 +71,11 @@ namespace AdamNET.Tests
         }
 
         [Fact]
-        public void Adam5000AlarmPageShowsTheSlotChannelsAlarm()
+        public void Adam5000SlotsAndTheAlarmPageOfASlotChannel()
         {
+            string[] szSlots;
+            Assert.True(m_adamCom.Configuration(2).GetSlotInfo(out szSlots));
+            Assert.Equal(new[] { "5051", "5017", "", "5000AI" }, szSlots);
             StatusStrip status = new StatusStrip();
             status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
             AdamCom adamCom = m_adamCom;

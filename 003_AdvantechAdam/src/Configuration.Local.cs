@@ -160,13 +160,16 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The module name of every slot ("5017", "5051", ...); an empty slot (one the driver
-        /// refuses) gives "". An ADAM-5550 has 8 slots, an APAX controller APAX_MaxSlot.
+        /// refuses) gives "". An ADAM-5550 has 8 slots, an APAX controller APAX_MaxSlot; an
+        /// ADAM-5000 over a serial port or its TCP port lists its own (Configuration.Slot5000.cs).
         /// </summary>
         public bool GetSlotInfo(out string[] o_szSlots)
         {
             o_szSlots = null;
             if (m_adamCtl == null && m_adamSocket != null && m_adamSocket.IsApax)
                 return GetApaxSlotInfo(out o_szSlots);
+            if (m_adamCtl == null && (m_adamCom != null || m_adamSocket != null))
+                return Get5000SlotInfo(out o_szSlots);
             if (m_adamCtl == null)
             {
                 SetError(ERR_NOT_CONNECTED);
