@@ -201,17 +201,30 @@ namespace Advantech.Adam
             return Api(h => AdsdioAPI.CNT_SetFreqAcqTime(h, (ushort)i_iSlot, (uint)i_iTime));
         }
 
-        /// <summary>A channel's mode (its range code, CNT_GetRange).</summary>
+        /// <summary>A channel's mode (its range code, CNT_GetRange; on an ADAM-5000 "$AASiCj2", "!AAmm" (hex)).</summary>
         public bool GetMode(int i_iSlot, int i_iChannel, out byte o_byMode)
         {
+            if (m_adamCtl == null)
+            {
+                long lMode;
+                bool bOK = SlotHexValue("$", i_iSlot, i_iChannel, "2", out lMode);
+                o_byMode = (byte)lMode;
+                return bOK;
+            }
             byte by = 0;
             bool bRet = Api(h => AdsdioAPI.CNT_GetRange(h, (ushort)i_iSlot, (ushort)i_iChannel, out by));
             o_byMode = by;
             return bRet;
         }
 
+        /// <summary>Sets it (on an ADAM-5000 "%AASiCjmm", as "%AASimmff" a slot's).</summary>
         public bool SetMode(int i_iSlot, int i_iChannel, byte i_byMode)
         {
+            if (m_adamCtl == null)
+            {
+                string szData;
+                return SlotCommand("%", i_iSlot, i_iChannel, i_byMode.ToString("X02"), out szData);
+            }
             return Api(h => AdsdioAPI.CNT_SetRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byMode));
         }
 
