@@ -428,14 +428,13 @@ namespace Advantech.Adam
             return SetHexSetting("WDMK", 2, (int)ToMask(i_bMask, 8));
         }
 
-        /// <summary>The host watchdog timeout in whole seconds; io_iTimeout keeps its value when the module does not answer.</summary>
-        public bool GetWDTTimeout(ref int io_iTimeout)
+        /// <summary>The host watchdog timeout in whole seconds.</summary>
+        public bool GetWDTTimeout(out int o_iTimeout)
         {
             float fTimeout;
-            if (!GetWDTTimeout(out fTimeout))
-                return false;
-            io_iTimeout = (int)System.Math.Round(fTimeout);
-            return true;
+            bool bRet = GetWDTTimeout(out fTimeout);
+            o_iTimeout = (int)System.Math.Round(fTimeout);
+            return bRet;
         }
         #endregion
     }

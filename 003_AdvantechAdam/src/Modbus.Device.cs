@@ -111,6 +111,12 @@ namespace Advantech.Adam
             return ReadRegs(0x03, Offset(i_iStart), i_iTotal, out o_iData);
         }
 
+        /// <summary>The module's own registers as bytes, each register high byte first (e.g. the ASCII name of an ADAM-5000 slot).</summary>
+        public bool ReadAdvantechRegs(int i_iStart, int i_iTotal, out byte[] o_byData)
+        {
+            return ReadRegBytes(0x03, Offset(i_iStart), i_iTotal, out o_byData);
+        }
+
         /// <summary>Writes the module's own registers (60001 and up), as ReadAdvantechRegs reads them.</summary>
         public bool WriteAdvantechRegs(int i_iStart, int[] i_iData)
         {

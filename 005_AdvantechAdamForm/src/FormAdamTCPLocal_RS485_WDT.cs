@@ -482,7 +482,7 @@ namespace Advantech.AdamForm
                 // The value 15 is shown only if GetWDTTimeout succeeds and overwrites it. On
                 // failure the text box keeps its previous contents.
                 int i_iTimeout = 15;
-                if (adamUDP.Configuration().GetWDTTimeout(ref i_iTimeout))
+                if (adamUDP.Configuration().GetWDTTimeout(out i_iTimeout))
                 {
                     txtWDTTimeout.Text = i_iTimeout.ToString();
                 }
