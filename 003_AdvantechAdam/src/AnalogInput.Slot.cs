@@ -43,6 +43,27 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>
+        /// "$AASi3": the CJC temperature of slot i, ">+0025.5"; on an APAX controller its driver's
+        /// (AI_GetCjcValue). The ADAM-5550's driver (AdsdioAPI) has no CJC call: there it fails.
+        /// </summary>
+        public bool GetCJCValue(int i_iSlot, out float o_fValue)
+        {
+            Apax5000_ChannelStatus status;
+            if (IsLocalApax)
+                return GetCJCValue(i_iSlot, out o_fValue, out status);
+            o_fValue = 0F;
+            string szData;
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "3"), false, out szData))
+                return false;
+            if (!float.TryParse(szData, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out o_fValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>"$AASi9": the CJC offset of every channel of slot i, "!AA+01.500-00.250..." in degrees.</summary>
         public bool GetCJCOffset(int i_iSlot, out float[] o_fOffsets)
         {
