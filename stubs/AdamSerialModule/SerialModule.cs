@@ -6,15 +6,13 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Text;
 using System.Threading;
 
 namespace AdamSerialModule
 {
-    public class SerialModule
+    public class SerialModule : PtyDevice
     {
-        public string Device = "";
         public int Address = 1;
         public string ModuleName = "4017";
         public string Firmware = "A1.00";
@@ -28,62 +26,13 @@ namespace AdamSerialModule
         // alone reads the value ("!AA" + value; ">" + value for a "#" command), the command with data after it stores the data.
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 
-        private FileStream m_file;
-        private Thread m_thread;
-        private volatile bool m_bRun;
-        private readonly List<byte> m_buffer = new List<byte>();
-
-        public void Start()
-        {
-            m_file = new FileStream(Device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-            m_bRun = true;
-            m_thread = new Thread(ReadLoop) { IsBackground = true };
-            m_thread.Start();
-        }
-
-        public void Stop()
-        {
-            m_bRun = false;
-            try
-            {
-                m_file.Close();
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void ReadLoop()
-        {
-            byte[] byBuf = new byte[256];
-            try
-            {
-                int iRead;
-                while (m_bRun && (iRead = m_file.Read(byBuf, 0, byBuf.Length)) > 0)
-                {
-                    for (int i = 0; i < iRead; i++)
-                        m_buffer.Add(byBuf[i]);
-                    byte[] byReply;
-                    while (TakeRequest(out byReply))
-                        if (byReply != null)
-                        {
-                            m_file.Write(byReply, 0, byReply.Length);
-                            m_file.Flush();
-                        }
-                }
-            }
-            catch (Exception)
-            {
-            }
-        }
-
         private static bool IsAsciiLead(byte i_by)
         {
             return i_by == '$' || i_by == '#' || i_by == '%' || i_by == '@' || i_by == '~';
         }
 
         // Takes one whole request off the buffer and makes its reply (null: not for this module).
-        private bool TakeRequest(out byte[] o_byReply)
+        protected override bool TakeRequest(out byte[] o_byReply)
         {
             o_byReply = null;
             if (m_buffer.Count == 0)

@@ -6,20 +6,14 @@
 // commands (04h), from plain in-memory register blocks of each node.
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 
 namespace AdamSerialModule
 {
-    public class WsnCoordinator
+    public class WsnCoordinator : PtyDevice
     {
-        public string Device = "";
         public int Id = 1;
         /// <summary>The 64-byte register blocks of each node by short address, then by block number.</summary>
         public readonly Dictionary<ushort, Dictionary<ushort, byte[]>> Nodes = new Dictionary<ushort, Dictionary<ushort, byte[]>>();
-
-        private FileStream m_file;
-        private readonly List<byte> m_buffer = new List<byte>();
 
         /// <summary>Puts words (low byte first) into a node's register block from byte i_iOffset on.</summary>
         public void SetWords(ushort i_usShortAddr, ushort i_usBlock, int i_iOffset, params ushort[] i_usWords)
@@ -41,50 +35,9 @@ namespace AdamSerialModule
             }
         }
 
-        public void Start()
-        {
-            m_file = new FileStream(Device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-            new Thread(ReadLoop) { IsBackground = true }.Start();
-        }
-
-        public void Stop()
-        {
-            try
-            {
-                m_file.Close();
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void ReadLoop()
-        {
-            byte[] byBuf = new byte[256];
-            try
-            {
-                int iRead;
-                while ((iRead = m_file.Read(byBuf, 0, byBuf.Length)) > 0)
-                {
-                    for (int i = 0; i < iRead; i++)
-                        m_buffer.Add(byBuf[i]);
-                    byte[] byReply;
-                    while (TakeFrame(out byReply))
-                        if (byReply != null)
-                        {
-                            m_file.Write(byReply, 0, byReply.Length);
-                            m_file.Flush();
-                        }
-                }
-            }
-            catch (Exception)
-            {
-            }
-        }
-
         // Takes one whole frame off the buffer (bytes before FFh 5Ah are dropped) and makes its
         // reply: null when it is for another coordinator or an unknown node.
-        private bool TakeFrame(out byte[] o_byReply)
+        protected override bool TakeRequest(out byte[] o_byReply)
         {
             o_byReply = null;
             while (m_buffer.Count >= 2 && (m_buffer[0] != 0xFF || m_buffer[1] != 0x5A))
