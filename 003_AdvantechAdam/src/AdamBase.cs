@@ -97,6 +97,43 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>i_szLead + address + i_szBody, answered by "!AA".</summary>
+        protected bool AsciiSend(string i_szLead, string i_szBody)
+        {
+            string szData;
+            return AsciiCommand(Cmd(i_szLead, i_szBody), true, out szData);
+        }
+
+        /// <summary>i_szLead + address + i_szBody, answered by "!AA" and a hex number.</summary>
+        protected bool AsciiHex(string i_szLead, string i_szBody, out int o_iValue)
+        {
+            o_iValue = 0;
+            string szData;
+            if (!AsciiCommand(Cmd(i_szLead, i_szBody), true, out szData))
+                return false;
+            if (!int.TryParse(szData, System.Globalization.NumberStyles.HexNumber, null, out o_iValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>i_szLead + address + i_szBody, answered by "!AA" and a decimal number.</summary>
+        protected bool AsciiFloat(string i_szLead, string i_szBody, out float o_fValue)
+        {
+            o_fValue = 0;
+            string szData;
+            if (!AsciiCommand(Cmd(i_szLead, i_szBody), true, out szData))
+                return false;
+            if (!float.TryParse(szData, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out o_fValue))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            return true;
+        }
+
         /// <summary>The local controller is an APAX one (ApaxAPI); else an ADAM-5550 (AdsdioAPI).</summary>
         protected bool IsLocalApax
         {

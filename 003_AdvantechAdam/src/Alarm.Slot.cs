@@ -21,25 +21,11 @@ namespace Advantech.Adam
             return AsciiCommand(Cmd("@", i_szBody), true, out o_szData);
         }
 
-        private bool AlarmHex(string i_szBody, out int o_iValue)
-        {
-            string szData;
-            o_iValue = 0;
-            if (!AlarmCommand(i_szBody, out szData))
-                return false;
-            if (!int.TryParse(szData, NumberStyles.HexNumber, null, out o_iValue))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
-        }
-
         #region modes: "@AASiCjAH"/"@AASiCjAL", "!AAm" (hex)
         public bool GetHighMode(int i_iSlot, int i_iChannel, out Adam_AIAlarmMode o_mode)
         {
             int iValue;
-            bool bRet = AlarmHex(SlotCh(i_iSlot, i_iChannel) + "AH", out iValue);
+            bool bRet = AsciiHex("@", SlotCh(i_iSlot, i_iChannel) + "AH", out iValue);
             o_mode = (Adam_AIAlarmMode)iValue;
             return bRet;
         }
@@ -47,7 +33,7 @@ namespace Advantech.Adam
         public bool GetLowMode(int i_iSlot, int i_iChannel, out Adam_AIAlarmMode o_mode)
         {
             int iValue;
-            bool bRet = AlarmHex(SlotCh(i_iSlot, i_iChannel) + "AL", out iValue);
+            bool bRet = AsciiHex("@", SlotCh(i_iSlot, i_iChannel) + "AL", out iValue);
             o_mode = (Adam_AIAlarmMode)iValue;
             return bRet;
         }
@@ -55,7 +41,7 @@ namespace Advantech.Adam
         public bool GetHighMode(int i_iSlot, int i_iChannel, out Adam5000_CounterAlarmMode o_mode)
         {
             int iValue;
-            bool bRet = AlarmHex(SlotCh(i_iSlot, i_iChannel) + "AH", out iValue);
+            bool bRet = AsciiHex("@", SlotCh(i_iSlot, i_iChannel) + "AH", out iValue);
             o_mode = (Adam5000_CounterAlarmMode)iValue;
             return bRet;
         }
@@ -63,7 +49,7 @@ namespace Advantech.Adam
         public bool GetLowMode(int i_iSlot, int i_iChannel, out Adam5000_CounterAlarmMode o_mode)
         {
             int iValue;
-            bool bRet = AlarmHex(SlotCh(i_iSlot, i_iChannel) + "AL", out iValue);
+            bool bRet = AsciiHex("@", SlotCh(i_iSlot, i_iChannel) + "AL", out iValue);
             o_mode = (Adam5000_CounterAlarmMode)iValue;
             return bRet;
         }
@@ -209,7 +195,7 @@ namespace Advantech.Adam
         {
             int iValue;
             o_iDoSlot = o_iDoChannel = -1;
-            if (!AlarmHex(i_szBody, out iValue))
+            if (!AsciiHex("@", i_szBody, out iValue))
                 return false;
             o_iDoSlot = (sbyte)(iValue >> 8);
             o_iDoChannel = (sbyte)iValue;

@@ -16,20 +16,6 @@ namespace Advantech.Adam
             return AsciiCommand(Cmd("@", i_szBody), true, out o_szData);
         }
 
-        private bool MemHex(string i_szBody, out int o_iValue)
-        {
-            string szData;
-            o_iValue = 0;
-            if (!MemCommand(i_szBody, out szData))
-                return false;
-            if (!int.TryParse(szData, NumberStyles.HexNumber, null, out o_iValue))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
-        }
-
         /// <summary>
         /// "@AAGM": "!AAmmsrbiiii", the recorded channels mm (hex, channel 0 the lowest bit), s 1
         /// for stand-alone recording, the record mode r and buffer mode b (the pages' list
@@ -72,7 +58,7 @@ namespace Advantech.Adam
         public bool GetMemOperation(out bool o_bRecording)
         {
             int iValue;
-            bool bRet = MemHex("GO", out iValue);
+            bool bRet = AsciiHex("@", "GO", out iValue);
             o_bRecording = iValue != 0;
             return bRet;
         }
@@ -87,13 +73,13 @@ namespace Advantech.Adam
         /// <summary>"@AAGS": the number of standard records, "!AAnnnn" (hex).</summary>
         public bool GetMemStandardRecordCount(out int o_iCount)
         {
-            return MemHex("GS", out o_iCount);
+            return AsciiHex("@", "GS", out o_iCount);
         }
 
         /// <summary>"@AAGE": the number of event records, "!AAnnnn" (hex).</summary>
         public bool GetMemEventRecordCount(out int o_iCount)
         {
-            return MemHex("GE", out o_iCount);
+            return AsciiHex("@", "GE", out o_iCount);
         }
 
         /// <summary>

@@ -14,40 +14,6 @@ namespace Advantech.Adam
     /// </summary>
     public partial class AnalogInput
     {
-        private bool Ascii(string i_szBody)
-        {
-            string szData;
-            return AsciiCommand(Cmd("$", i_szBody), true, out szData);
-        }
-
-        private bool AsciiHex(string i_szBody, out int o_iValue)
-        {
-            o_iValue = 0;
-            string szData;
-            if (!AsciiCommand(Cmd("$", i_szBody), true, out szData))
-                return false;
-            if (!int.TryParse(szData, NumberStyles.HexNumber, null, out o_iValue))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
-        }
-
-        private bool AsciiFloat(string i_szBody, out float o_fValue)
-        {
-            o_fValue = 0;
-            string szData;
-            if (!AsciiCommand(Cmd("$", i_szBody), true, out szData))
-                return false;
-            if (!float.TryParse(szData, NumberStyles.Float, CultureInfo.InvariantCulture, out o_fValue))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
-        }
-
         /// <summary>Signed values one after the other, "+01.500-00.250" gives 1.5 and -0.25; false when a part does not parse.</summary>
         internal static bool SplitValues(string i_szData, out float[] o_fValues)
         {
@@ -98,14 +64,14 @@ namespace Advantech.Adam
         /// <summary>"$AA9Ci": the CJC offset of channel i in degrees, "!AA+01.500".</summary>
         public bool GetCJCOffset(int i_iChannel, out float o_fOffset)
         {
-            return AsciiFloat("9C" + i_iChannel.ToString("X"), out o_fOffset);
+            return AsciiFloat("$", "9C" + i_iChannel.ToString("X"), out o_fOffset);
         }
 
         /// <summary>"$AA9Ci(data)": the CJC offset of channel i; the value sent (to the field's 0.001 degrees) comes back in io_fOffset.</summary>
         public bool SetCJCOffset(int i_iChannel, ref float io_fOffset)
         {
             string szOffset = FormatOffset(io_fOffset);
-            if (!Ascii("9C" + i_iChannel.ToString("X") + szOffset))
+            if (!AsciiSend("$", "9C" + i_iChannel.ToString("X") + szOffset))
                 return false;
             io_fOffset = float.Parse(szOffset, CultureInfo.InvariantCulture);
             return true;
@@ -116,7 +82,7 @@ namespace Advantech.Adam
         {
             for (int i = 0; i < i_fOffsets.Length; i++)
             {
-                if (!Ascii("9C" + i.ToString("X") + FormatOffset(i_fOffsets[i])))
+                if (!AsciiSend("$", "9C" + i.ToString("X") + FormatOffset(i_fOffsets[i])))
                     return false;
             }
             return true;
@@ -127,7 +93,7 @@ namespace Advantech.Adam
         {
             for (int i = 0; i < i_bChannels.Length; i++)
             {
-                if (i_bChannels[i] && !Ascii("9C" + i.ToString("X") + FormatOffset(0F)))
+                if (i_bChannels[i] && !AsciiSend("$", "9C" + i.ToString("X") + FormatOffset(0F)))
                     return false;
             }
             return true;
@@ -136,13 +102,13 @@ namespace Advantech.Adam
         /// <summary>"$AAZCi": the bias (offset added to the reading) of channel i, "!AA+00.250".</summary>
         public bool GetBiasValue(int i_iChannel, out float o_fBias)
         {
-            return AsciiFloat("ZC" + i_iChannel.ToString("X"), out o_fBias);
+            return AsciiFloat("$", "ZC" + i_iChannel.ToString("X"), out o_fBias);
         }
 
         /// <summary>"$AAZCi(data)": the bias of channel i.</summary>
         public bool SetBiasValue(int i_iChannel, float i_fBias)
         {
-            return Ascii("ZC" + i_iChannel.ToString("X") + FormatOffset(i_fBias));
+            return AsciiSend("$", "ZC" + i_iChannel.ToString("X") + FormatOffset(i_fBias));
         }
         #endregion
 
@@ -150,19 +116,19 @@ namespace Advantech.Adam
         /// <summary>"$AAAS": starts the auto filter scan; GetAutoFilterProgress follows it.</summary>
         public bool SetAutoFilter()
         {
-            return Ascii("AS");
+            return AsciiSend("$", "AS");
         }
 
         /// <summary>"$AAAP": how far the scan is, "!AApp" in percent (hex), 100 when it is done.</summary>
         public bool GetAutoFilterProgress(out int o_iProgress)
         {
-            return AsciiHex("AP", out o_iProgress);
+            return AsciiHex("$", "AP", out o_iProgress);
         }
 
         /// <summary>"$AAAR": the sample rate the scan found, "!AArrrr" in Hz (hex).</summary>
         public bool GetAutoFilterSampleRate(out int o_iRate)
         {
-            return AsciiHex("AR", out o_iRate);
+            return AsciiHex("$", "AR", out o_iRate);
         }
 
         /// <summary>
@@ -174,7 +140,7 @@ namespace Advantech.Adam
             o_bEnabled = null;
             o_iRate = 0;
             int iValue;
-            if (!AsciiHex("AE", out iValue))
+            if (!AsciiHex("$", "AE", out iValue))
                 return false;
             o_iRate = iValue & 0x0F;
             o_bEnabled = new bool[i_iTotal];
@@ -186,7 +152,7 @@ namespace Advantech.Adam
         /// <summary>"$AAAEmmr": sets the filtered channels and the rate (1 to 15) as GetAutoFilterEnabled reads them.</summary>
         public bool SetAutoFilterEnabled(bool[] i_bEnabled, int i_iRate)
         {
-            return Ascii("AE" + ToMask(i_bEnabled).ToString(i_bEnabled.Length > 8 ? "X04" : "X02") + (i_iRate & 0x0F).ToString("X"));
+            return AsciiSend("$", "AE" + ToMask(i_bEnabled).ToString(i_bEnabled.Length > 8 ? "X04" : "X02") + (i_iRate & 0x0F).ToString("X"));
         }
         #endregion
 
@@ -199,7 +165,7 @@ namespace Advantech.Adam
         public bool GetBurnoutDetect(out bool o_bEnabled)
         {
             int iValue;
-            bool bRet = AsciiHex("B", out iValue);
+            bool bRet = AsciiHex("$", "B", out iValue);
             o_bEnabled = iValue != 0;
             return bRet;
         }
@@ -217,14 +183,14 @@ namespace Advantech.Adam
         /// <summary>"$AABb": turns the burnout detection on (1) or off (0).</summary>
         public bool SetBurnoutDetect(bool i_bEnabled)
         {
-            return Ascii("B" + (i_bEnabled ? "1" : "0"));
+            return AsciiSend("$", "B" + (i_bEnabled ? "1" : "0"));
         }
 
         /// <summary>"$AAU": the value an open input reads, "!AAm", m the Adam4100_BurnoutMap code (0 down scale, 1 up scale).</summary>
         public bool GetBurnoutMap(out Adam4100_BurnoutMap o_map)
         {
             int iValue;
-            bool bRet = AsciiHex("U", out iValue);
+            bool bRet = AsciiHex("$", "U", out iValue);
             o_map = (Adam4100_BurnoutMap)iValue;
             return bRet;
         }
@@ -232,7 +198,7 @@ namespace Advantech.Adam
         /// <summary>"$AAUm": sets it.</summary>
         public bool SetBurnoutMap(Adam4100_BurnoutMap i_map)
         {
-            return Ascii("U" + ((int)i_map).ToString("X"));
+            return AsciiSend("$", "U" + ((int)i_map).ToString("X"));
         }
 
         /// <summary>
@@ -291,7 +257,7 @@ namespace Advantech.Adam
         public bool GetMovingAverageSampleCount(int i_iChannel, out ushort o_usCount)
         {
             int iValue;
-            bool bRet = AsciiHex("VC" + i_iChannel.ToString("X"), out iValue);
+            bool bRet = AsciiHex("$", "VC" + i_iChannel.ToString("X"), out iValue);
             o_usCount = (ushort)iValue;
             return bRet;
         }
@@ -302,19 +268,19 @@ namespace Advantech.Adam
             string szBody = "V";
             foreach (ushort us in i_usCounts)
                 szBody += us.ToString("X04");
-            return Ascii(szBody);
+            return AsciiSend("$", szBody);
         }
 
         /// <summary>"$AAVCinnnn": channel i's count.</summary>
         public bool SetMovingAverageSampleCount(int i_iChannel, ushort i_usCount)
         {
-            return Ascii("VC" + i_iChannel.ToString("X") + i_usCount.ToString("X04"));
+            return AsciiSend("$", "VC" + i_iChannel.ToString("X") + i_usCount.ToString("X04"));
         }
 
         /// <summary>"$AAWi": the lead wire effect of an ADAM-4015T in the range of index i (GetRangeIndex), "!AA+00.120".</summary>
         public bool GetLeadWire(int i_iRangeIndex, out float o_fValue)
         {
-            return AsciiFloat("W" + i_iRangeIndex.ToString("X"), out o_fValue);
+            return AsciiFloat("$", "W" + i_iRangeIndex.ToString("X"), out o_fValue);
         }
 
         /// <summary>
@@ -323,12 +289,12 @@ namespace Advantech.Adam
         /// </summary>
         public bool SetAdcZeroCalibration(int i_iAdc)
         {
-            return Ascii("1A" + i_iAdc.ToString("X"));
+            return AsciiSend("$", "1A" + i_iAdc.ToString("X"));
         }
 
         public bool SetAdcSpanCalibration(int i_iAdc)
         {
-            return Ascii("0A" + i_iAdc.ToString("X"));
+            return AsciiSend("$", "0A" + i_iAdc.ToString("X"));
         }
 
         /// <summary>"#AACi": the value of channel i, ">+01.234", with its status as GetValues gives it.</summary>

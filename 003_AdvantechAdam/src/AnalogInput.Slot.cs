@@ -27,7 +27,7 @@ namespace Advantech.Adam
         public bool GetRangeIntegration(int i_iSlot, out byte o_byRange, out byte o_byIntegration)
         {
             int iValue;
-            bool bRet = AsciiHex(Slot(i_iSlot) + "2", out iValue);
+            bool bRet = AsciiHex("$", Slot(i_iSlot) + "2", out iValue);
             o_byRange = (byte)(iValue >> 8);
             o_byIntegration = (byte)iValue;
             return bRet;
@@ -85,7 +85,7 @@ namespace Advantech.Adam
         {
             for (int i = 0; i < i_fOffsets.Length; i++)
             {
-                if (!Ascii(Slot(i_iSlot) + "9C" + i.ToString("X") + FormatOffset(i_fOffsets[i])))
+                if (!AsciiSend("$", Slot(i_iSlot) + "9C" + i.ToString("X") + FormatOffset(i_fOffsets[i])))
                     return false;
             }
             return true;
@@ -96,7 +96,7 @@ namespace Advantech.Adam
         {
             int iMask;
             o_bEnabled = null;
-            if (!AsciiHex(Slot(i_iSlot) + "6", out iMask))
+            if (!AsciiHex("$", Slot(i_iSlot) + "6", out iMask))
                 return false;
             o_bEnabled = new bool[i_iTotal];
             for (int i = 0; i < i_iTotal; i++)

@@ -19,19 +19,19 @@ namespace Advantech.Adam
         /// <summary>"$AA3hh": trims the output by i_iCounts counts, e.g. -10 is "$013F6"; the module answers "!AA".</summary>
         public bool SetCalibrationCounts(int i_iCounts)
         {
-            return Send("3" + Trim(i_iCounts));
+            return AsciiSend("$", "3" + Trim(i_iCounts));
         }
 
         /// <summary>"$AA0": the trimmed output is stored as 4 mA.</summary>
         public bool Set4mACalibration()
         {
-            return Send("0");
+            return AsciiSend("$", "0");
         }
 
         /// <summary>"$AA1": the trimmed output is stored as 20 mA.</summary>
         public bool Set20mACalibration()
         {
-            return Send("1");
+            return AsciiSend("$", "1");
         }
         #endregion
 
@@ -39,19 +39,19 @@ namespace Advantech.Adam
         /// <summary>"$AA3Cnhh": trims channel n by i_iCounts counts.</summary>
         public bool SetCalibrationCounts(int i_iChannel, int i_iCounts)
         {
-            return Send("3" + Ch(i_iChannel) + Trim(i_iCounts));
+            return AsciiSend("$", "3" + Ch(i_iChannel) + Trim(i_iCounts));
         }
 
         /// <summary>"$AA0Cn": channel n's trimmed output is stored as 4 mA.</summary>
         public bool Set4mACalibration(int i_iChannel)
         {
-            return Send("0" + Ch(i_iChannel));
+            return AsciiSend("$", "0" + Ch(i_iChannel));
         }
 
         /// <summary>"$AA1Cn": channel n's trimmed output is stored as 20 mA.</summary>
         public bool Set20mACalibration(int i_iChannel)
         {
-            return Send("1" + Ch(i_iChannel));
+            return AsciiSend("$", "1" + Ch(i_iChannel));
         }
         #endregion
 
@@ -59,19 +59,19 @@ namespace Advantech.Adam
         /// <summary>"$AASiCj3hh": trims channel j of slot i by i_iCounts counts (the APAX form takes a ushort raw count).</summary>
         public bool SetCalibrationCounts(int i_iSlot, int i_iChannel, int i_iCounts)
         {
-            return Send(SlotCh(i_iSlot, i_iChannel) + "3" + Trim(i_iCounts));
+            return AsciiSend("$", SlotCh(i_iSlot, i_iChannel) + "3" + Trim(i_iCounts));
         }
 
         /// <summary>"$AASiCj0": channel j's trimmed output is stored as the low end of its range.</summary>
         public bool SetZeroCalibration(int i_iSlot, int i_iChannel)
         {
-            return Send(SlotCh(i_iSlot, i_iChannel) + "0");
+            return AsciiSend("$", SlotCh(i_iSlot, i_iChannel) + "0");
         }
 
         /// <summary>"$AASiCj1": channel j's trimmed output is stored as the high end of its range.</summary>
         public bool SetSpanCalibration(int i_iSlot, int i_iChannel)
         {
-            return Send(SlotCh(i_iSlot, i_iChannel) + "1");
+            return AsciiSend("$", SlotCh(i_iSlot, i_iChannel) + "1");
         }
         #endregion
 
@@ -79,19 +79,19 @@ namespace Advantech.Adam
         /// <summary>"$AAEX3hh": trims the excitation by i_iCounts counts.</summary>
         public bool SetExcitationCalibrationCounts(int i_iCounts)
         {
-            return Send("EX3" + Trim(i_iCounts));
+            return AsciiSend("$", "EX3" + Trim(i_iCounts));
         }
 
         /// <summary>"$AAEX0": the trimmed excitation is stored as 0 V.</summary>
         public bool SetExcitationZeroCalibration()
         {
-            return Send("EX0");
+            return AsciiSend("$", "EX0");
         }
 
         /// <summary>"$AAEX1": the trimmed excitation is stored as 10 V.</summary>
         public bool SetExcitationSpanCalibration()
         {
-            return Send("EX1");
+            return AsciiSend("$", "EX1");
         }
         #endregion
 
@@ -102,27 +102,27 @@ namespace Advantech.Adam
 
         public bool GetZeroCalibrationRaw(int i_iChannel, out int o_iRaw)
         {
-            return ReadHex("RZ" + Ch(i_iChannel), out o_iRaw);
+            return AsciiHex("$", "RZ" + Ch(i_iChannel), out o_iRaw);
         }
 
         public bool GetSpanCalibrationRaw(int i_iChannel, out int o_iRaw)
         {
-            return ReadHex("RS" + Ch(i_iChannel), out o_iRaw);
+            return AsciiHex("$", "RS" + Ch(i_iChannel), out o_iRaw);
         }
 
         public bool SetZeroCalibrationRaw(int i_iChannel, int i_iRaw)
         {
-            return Send("RZ" + Ch(i_iChannel) + i_iRaw.ToString("X03"));
+            return AsciiSend("$", "RZ" + Ch(i_iChannel) + i_iRaw.ToString("X03"));
         }
 
         public bool SetSpanCalibrationRaw(int i_iChannel, int i_iRaw)
         {
-            return Send("RS" + Ch(i_iChannel) + i_iRaw.ToString("X03"));
+            return AsciiSend("$", "RS" + Ch(i_iChannel) + i_iRaw.ToString("X03"));
         }
 
         public bool SetCalibrationRawOutput(int i_iChannel, int i_iRaw)
         {
-            return Send("RO" + Ch(i_iChannel) + i_iRaw.ToString("X03"));
+            return AsciiSend("$", "RO" + Ch(i_iChannel) + i_iRaw.ToString("X03"));
         }
         #endregion
     }

@@ -39,9 +39,9 @@ namespace Advantech.Adam
         public bool GetCurrentValue(byte i_byFormat, out float o_fValue)
         {
             if (i_byFormat != (byte)Adam4000_DataFormat.Hex)
-                return ReadValue("6", out o_fValue);
+                return AsciiFloat("$", "6", out o_fValue);
             int iCounts;
-            bool bRet = ReadHex("6", out iCounts);
+            bool bRet = AsciiHex("$", "6", out iCounts);
             o_fValue = iCounts;
             return bRet;
         }
@@ -49,7 +49,7 @@ namespace Advantech.Adam
         /// <summary>"$AA6Cn" on a module with several outputs: channel n's last output value, "!AA(data)".</summary>
         public bool GetCurrentValue(int i_iChannel, out float o_fValue)
         {
-            return ReadValue("6C" + i_iChannel.ToString("X"), out o_fValue);
+            return AsciiFloat("$", "6C" + i_iChannel.ToString("X"), out o_fValue);
         }
 
         /// <summary>An ADAM-4022T output: the tree gives it no other command than the multi-output "$AA6Cn".</summary>
@@ -64,19 +64,6 @@ namespace Advantech.Adam
             return SetCurrentValue(i_iChannel, i_fValue);
         }
 
-        private bool ReadValue(string i_szBody, out float o_fValue)
-        {
-            o_fValue = 0;
-            string szData;
-            if (!AsciiCommand(Cmd("$", i_szBody), true, out szData))
-                return false;
-            if (!float.TryParse(szData, NumberStyles.Float, CultureInfo.InvariantCulture, out o_fValue))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
-        }
     
         /// <summary>"$AA8Ci": the range code of output i; the module answers "!AACiRrr" (hex), as for the inputs.</summary>
         public bool GetOutputRange(int i_iChannel, out ushort o_usRange)

@@ -24,7 +24,7 @@ namespace Advantech.Adam
         public bool GetCurrentValue(int i_iSlot, int i_iChannel, out float o_fValue)
         {
             if (m_adamCtl == null)
-                return ReadValue("S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X") + "6", out o_fValue);
+                return AsciiFloat("$", "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X") + "6", out o_fValue);
             float f = 0;
             bool bRet = Api(h => AdsdioAPI.AO_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out f));
             o_fValue = f;

@@ -34,13 +34,13 @@ namespace Advantech.Adam
         /// <summary>"$AA4": the present output becomes the startup value; the module answers "!AA". Not from the tree.</summary>
         public bool SetCurrentToStartup()
         {
-            return Send("4");
+            return AsciiSend("$", "4");
         }
 
         /// <summary>"$AA5": the present output becomes the value the host watchdog sets. Not from the tree.</summary>
         public bool SetCurrentToSafety()
         {
-            return Send("5");
+            return AsciiSend("$", "5");
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace Advantech.Adam
         public bool GetChannelKeepLastValueEnabled(int i_iChannel, ref bool o_bEnabled)
         {
             int iMask;
-            if (!ReadHex("KL", out iMask))
+            if (!AsciiHex("$", "KL", out iMask))
                 return false;
             o_bEnabled = (iMask & (1 << i_iChannel)) != 0;
             return true;
@@ -60,10 +60,10 @@ namespace Advantech.Adam
         public bool SetChannelKeepLastValueEnabled(int i_iChannel, bool i_bEnabled)
         {
             int iMask;
-            if (!ReadHex("KL", out iMask))
+            if (!AsciiHex("$", "KL", out iMask))
                 return false;
             iMask = i_bEnabled ? iMask | (1 << i_iChannel) : iMask & ~(1 << i_iChannel);
-            return Send("KL" + iMask.ToString("X04"));
+            return AsciiSend("$", "KL" + iMask.ToString("X04"));
         }
         #endregion
 
@@ -71,44 +71,44 @@ namespace Advantech.Adam
         /// <summary>"$AAPVCn": channel n's startup (power-on) value, "!AA(data)". Not from the tree.</summary>
         public bool GetStartupValue(int i_iChannel, out float o_fValue)
         {
-            return ReadValue("PV" + Ch(i_iChannel), out o_fValue);
+            return AsciiFloat("$", "PV" + Ch(i_iChannel), out o_fValue);
         }
 
         /// <summary>"$AAPVCn(data)": sets channel n's startup value; the module answers "!AA". Not from the tree.</summary>
         public bool SetStartupValue(int i_iChannel, float i_fValue)
         {
-            return Send("PV" + Ch(i_iChannel) + FormatValue(i_fValue));
+            return AsciiSend("$", "PV" + Ch(i_iChannel) + FormatValue(i_fValue));
         }
 
         /// <summary>"$AAFVCn": the value channel n takes when the host watchdog fires, "!AA(data)". Not from the tree.</summary>
         public bool GetSafetyValue(int i_iChannel, out float o_fValue)
         {
-            return ReadValue("FV" + Ch(i_iChannel), out o_fValue);
+            return AsciiFloat("$", "FV" + Ch(i_iChannel), out o_fValue);
         }
 
         /// <summary>"$AAFVCn(data)": sets channel n's fail-safe value. Not from the tree.</summary>
         public bool SetSafetyValue(int i_iChannel, float i_fValue)
         {
-            return Send("FV" + Ch(i_iChannel) + FormatValue(i_fValue));
+            return AsciiSend("$", "FV" + Ch(i_iChannel) + FormatValue(i_fValue));
         }
 
         /// <summary>"$AAEVCn": the value channel n takes when its emergency input is raised, "!AA(data)". Not from the tree.</summary>
         public bool GetEmergencyValue(int i_iChannel, out float o_fValue)
         {
-            return ReadValue("EV" + Ch(i_iChannel), out o_fValue);
+            return AsciiFloat("$", "EV" + Ch(i_iChannel), out o_fValue);
         }
 
         /// <summary>"$AAEVCn(data)": sets channel n's emergency value. Not from the tree.</summary>
         public bool SetEmergencyValue(int i_iChannel, float i_fValue)
         {
-            return Send("EV" + Ch(i_iChannel) + FormatValue(i_fValue));
+            return AsciiSend("$", "EV" + Ch(i_iChannel) + FormatValue(i_fValue));
         }
 
         /// <summary>"$AAEFCn": whether channel n follows its emergency input, "!AAf" (1 on, 0 off). Not from the tree.</summary>
         public bool GetEmergencyFlag(int i_iChannel, out bool o_bEnabled)
         {
             int iFlag;
-            bool bRet = ReadHex("EF" + Ch(i_iChannel), out iFlag);
+            bool bRet = AsciiHex("$", "EF" + Ch(i_iChannel), out iFlag);
             o_bEnabled = iFlag != 0;
             return bRet;
         }
@@ -116,7 +116,7 @@ namespace Advantech.Adam
         /// <summary>"$AAEFCnf": turns channel n's emergency function on (f = 1) or off. Not from the tree.</summary>
         public bool SetEmergencyFlag(int i_iChannel, bool i_bEnabled)
         {
-            return Send("EF" + Ch(i_iChannel) + (i_bEnabled ? "1" : "0"));
+            return AsciiSend("$", "EF" + Ch(i_iChannel) + (i_bEnabled ? "1" : "0"));
         }
 
         /// <summary>"$AAED": the states of the emergency inputs, "!AAmm" (hex), input 0 in the lowest bit. Not from the tree.</summary>
@@ -124,7 +124,7 @@ namespace Advantech.Adam
         {
             o_bValues = null;
             int iMask;
-            if (!ReadHex("ED", out iMask))
+            if (!AsciiHex("$", "ED", out iMask))
                 return false;
             o_bValues = new bool[i_iTotal];
             for (int i = 0; i < i_iTotal; i++)
@@ -137,19 +137,19 @@ namespace Advantech.Adam
         /// <summary>"$AAEX": the excitation voltage, "!AA(data)" in volts. Not from the tree.</summary>
         public bool GetExcitationValue(out float o_fValue)
         {
-            return ReadValue("EX", out o_fValue);
+            return AsciiFloat("$", "EX", out o_fValue);
         }
 
         /// <summary>"$AAEX(data)": sets the excitation voltage, e.g. "$01EX+05.000"; the module answers "!AA". Not from the tree.</summary>
         public bool SetExcitationValue(float i_fValue)
         {
-            return Send("EX" + FormatValue(i_fValue));
+            return AsciiSend("$", "EX" + FormatValue(i_fValue));
         }
 
         /// <summary>"$AAEX4": the present excitation becomes its startup value. Not from the tree.</summary>
         public bool SetExcitationToStartup()
         {
-            return Send("EX4");
+            return AsciiSend("$", "EX4");
         }
         #endregion
 
@@ -184,25 +184,25 @@ namespace Advantech.Adam
         /// <summary>"$AASiCj7RrrSss": sets channel j's range and slew rate; the module answers "!AA". Not from the tree.</summary>
         public bool SetConfiguration(int i_iSlot, int i_iChannel, byte i_byRange, byte i_bySlew)
         {
-            return Send(SlotCh(i_iSlot, i_iChannel) + "7R" + i_byRange.ToString("X02") + "S" + i_bySlew.ToString("X02"));
+            return AsciiSend("$", SlotCh(i_iSlot, i_iChannel) + "7R" + i_byRange.ToString("X02") + "S" + i_bySlew.ToString("X02"));
         }
 
         /// <summary>"$AASiCj7Rrr": sets channel j's range, its slew rate left as it is. Not from the tree.</summary>
         public bool SetConfiguration(int i_iSlot, int i_iChannel, byte i_byRange)
         {
-            return Send(SlotCh(i_iSlot, i_iChannel) + "7R" + i_byRange.ToString("X02"));
+            return AsciiSend("$", SlotCh(i_iSlot, i_iChannel) + "7R" + i_byRange.ToString("X02"));
         }
 
         /// <summary>"$AASiCjPV": channel j's startup value, "!AA(data)". Not from the tree.</summary>
         public bool GetStartupValue(int i_iSlot, int i_iChannel, out float o_fValue)
         {
-            return ReadValue(SlotCh(i_iSlot, i_iChannel) + "PV", out o_fValue);
+            return AsciiFloat("$", SlotCh(i_iSlot, i_iChannel) + "PV", out o_fValue);
         }
 
         /// <summary>"$AASiCj4": channel j's present output becomes its startup value (the slot form of "$AA4"). Not from the tree.</summary>
         public bool SetCurrentToStartup(int i_iSlot, int i_iChannel)
         {
-            return Send(SlotCh(i_iSlot, i_iChannel) + "4");
+            return AsciiSend("$", SlotCh(i_iSlot, i_iChannel) + "4");
         }
         #endregion
 
@@ -216,26 +216,5 @@ namespace Advantech.Adam
             return "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X");
         }
 
-        /// <summary>"$AA" + i_szBody, answered by "!AA".</summary>
-        private bool Send(string i_szBody)
-        {
-            string szData;
-            return AsciiCommand(Cmd("$", i_szBody), true, out szData);
-        }
-
-        /// <summary>"$AA" + i_szBody, answered by "!AA" and a hex number.</summary>
-        private bool ReadHex(string i_szBody, out int o_iValue)
-        {
-            o_iValue = 0;
-            string szData;
-            if (!AsciiCommand(Cmd("$", i_szBody), true, out szData))
-                return false;
-            if (!int.TryParse(szData, NumberStyles.HexNumber, null, out o_iValue))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
-        }
     }
 }
