@@ -220,7 +220,7 @@ namespace Advantech.Adam
                 case Adam4000Type.Adam4018P: case Adam4000Type.Adam4018M: case Adam4000Type.Adam4019:
                 case Adam4000Type.Adam4019P: case Adam4000Type.Adam4117: case Adam4000Type.Adam4118: return new IoTotal(8, 0, 0, 0, 0, 0);
                 case Adam4000Type.Adam4021: return new IoTotal(0, 1, 0, 0, 0, 0);
-                case Adam4000Type.Adam4022T: return new IoTotal(2, 2, 2, 2, 0, 0);
+                case Adam4000Type.Adam4022T: return new IoTotal(4, 2, 2, 2, 0, 0);
                 case Adam4000Type.Adam4024: return new IoTotal(0, 4, 4, 0, 0, 0);
                 case Adam4000Type.Adam4050: return new IoTotal(0, 0, 7, 8, 0, 0);
                 case Adam4000Type.ADAM4050I: return new IoTotal(0, 0, 7, 8, 0, 0);
