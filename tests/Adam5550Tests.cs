@@ -11,6 +11,12 @@ namespace AdamNET.Tests
         // Closes the message box that a click opens, so the click returns; returns its caption.
         private static string ClickAndAnswer(Button i_btn)
         {
+            return Answer(i_btn.PerformClick);
+        }
+
+        // The same for any action (a form's Show, whose Load may open one).
+        private static string Answer(Action i_do)
+        {
             string szShown = null;
             Timer timer = new Timer();
             timer.Interval = 100;
@@ -28,14 +34,15 @@ namespace AdamNET.Tests
                 }
             };
             timer.Start();
-            i_btn.PerformClick();
+            i_do();
             timer.Stop();
             timer.Dispose();
             return szShown;
         }
 
-        // the driver stand-in's controller (read at its first open): an ADAM-5024 in slot 1, an ADAM-5081 in slot 2
-        private const string Slots = "5050,5024,5081";
+        // the driver stand-in's controller (read at its first open): an ADAM-5050 in slot 0, an ADAM-5024 in
+        // slot 1, an ADAM-5081 in slot 2, an ADAM-5017 in slot 3
+        private const string Slots = "5050,5024,5081,5017";
 
         private static StatusStrip NewStatusStrip()
         {
@@ -130,6 +137,62 @@ namespace AdamNET.Tests
                     long lValue;
                     Assert.True(adamCtl.Counter().GetValue(2, 0, 0, out lValue));
                     Assert.Equal(100, lValue);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
+            }
+        }
+
+        [Fact]
+        public void AiSlotPageShowsTheRangeAndValuesTheDriverHolds()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                Assert.True(adamCtl.OpenDevice());
+                Assert.True(adamCtl.AnalogInput().SetInputRange(3, 2, 0x0D));
+                StatusStrip statusStrip = NewStatusStrip();
+                using (FormAdam5017H_17UH_18P_A5550 form = new FormAdam5017H_17UH_18P_A5550(ref statusStrip, ref adamCtl, 3, Adam5000Type.ADAM_5017H, 500))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    ListView listView = Find<ListView>(form, "listViewChannel");
+                    Assert.Equal(AnalogInput.GetRangeName(Adam5000Type.ADAM_5017H, 0x0D), listView.Items[2].SubItems[2].Text);
+                    Assert.Equal(0f.ToString(AnalogInput.GetFloatFormat(Adam5000Type.ADAM_5017H, 0x08)), listView.Items[0].SubItems[1].Text);
+                    Assert.Equal("", statusStrip.Items[2].Text);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
+            }
+        }
+
+        [Fact]
+        public void DioSlotPageSetsTheOutputThroughTheControllersDriver()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                Assert.True(adamCtl.OpenDevice());
+                StatusStrip statusStrip = NewStatusStrip();
+                using (FormAdam50XXDIO_A5550 form = new FormAdam50XXDIO_A5550(ref statusStrip, ref adamCtl, 0, Adam5000Type.Adam5050, 500))
+                {
+                    Assert.Null(Answer(form.Show));
+                    Application.DoEvents();
+                    Assert.Equal("Ch02/DO", Find<Button>(form, "btnCh2").Text);
+                    Assert.Null(ClickAndAnswer(Find<Button>(form, "btnCh2")));
+
+                    bool[] bValues;
+                    Assert.True(adamCtl.DigitalOutput().GetValues(0, 16, out bValues));
+                    Assert.True(bValues[2]);
+                    Assert.False(bValues[3]);
                 }
                 adamCtl.CloseDevice();
             }

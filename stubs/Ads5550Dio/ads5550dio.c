@@ -1,18 +1,21 @@
 /*
  * Stand-in for ads5550dio.dll, the driver of the ADAM-5550 controller's I/O slots, which the
  * local controller pages reach through 017's AdsdioAPI (Advantech.Adam.AdamControl). It keeps
- * plain state: the module in each of the 8 slots, the analog outputs' ranges and values and the
- * counters' settings, counts (they count no pulses here) and alarms.
+ * plain state: the module in each of the 8 slots, the analog inputs' ranges, enabled channels
+ * and values (nothing drives them: they read 0), the digital channels' states (outputs read back
+ * as set, inputs read 0), the analog outputs' ranges and values and the counters' settings,
+ * counts (they count no pulses here) and alarms.
  * The slots are given by the setting ADS5550_SLOTS, the module ID of each slot in hex, slot 0
  * first, e.g. "5050,5024,,5081" (an empty entry is an empty slot). Without the setting there is
  * no controller: ADAMDrvOpen fails (map address failed).
- * Outputs start at range 0x30 (0~20 mA) and 0.
+ * Outputs start at range 0x30 (0~20 mA) and 0; inputs at range 0x08 (+/-10 V), all enabled.
  */
 #include <stdlib.h>
 #include <string.h>
 
 #define MAX_SLOT 8
 #define MAX_AO 8
+#define MAX_AI 8
 #define MAX_CNT 8
 /* The driver's codes (AdsdioAPI): DevErrorCode 300 + 1 map address failed (no controller), + 2
    handle, + 4 slot, + 5 channel. */
@@ -25,6 +28,10 @@
 static unsigned short s_usID[MAX_SLOT];
 static unsigned char s_byAoRange[MAX_SLOT][MAX_AO];
 static float s_fAoValue[MAX_SLOT][MAX_AO];
+static unsigned char s_byAiRange[MAX_SLOT][MAX_AI];
+static int s_bAiEnabled[MAX_SLOT][MAX_AI];
+static float s_fAiValue[MAX_SLOT][MAX_AI];
+static unsigned int s_uiDio[MAX_SLOT];
 static int s_bLoaded;
 
 typedef struct
@@ -46,8 +53,15 @@ static void Load(void)
 	s_bLoaded = 1;
 	memset(s_usID, 0, sizeof(s_usID));
 	for (int i = 0; i < MAX_SLOT; i++)
+	{
 		for (int j = 0; j < MAX_AO; j++)
 			s_byAoRange[i][j] = 0x30;
+		for (int j = 0; j < MAX_AI; j++)
+		{
+			s_byAiRange[i][j] = 0x08;
+			s_bAiEnabled[i][j] = 1;
+		}
+	}
 	while (szSlots != NULL && *szSlots != '\0' && iSlot < MAX_SLOT)
 	{
 		char *pEnd;
@@ -166,6 +180,124 @@ int AO_SetValues(int handle, unsigned short usSlot, const float *fValues)
 	int iRet = CheckAo(handle, usSlot, 0);
 	if (iRet == ERR_SUCCESS)
 		memcpy(s_fAoValue[usSlot], fValues, AoTotal(usSlot) * sizeof(float));
+	return iRet;
+}
+
+/* Analog inputs: an ADAM-5017 (and its H/UH/+ kinds) has 8 channels, an ADAM-5018 (+) 7. BOOLs
+   are 4 bytes. */
+static int AiTotal(int iSlot)
+{
+	return s_usID[iSlot] == 0x5017 ? 8 : (s_usID[iSlot] == 0x5018 ? 7 : 0);
+}
+
+static int CheckAi(int handle, unsigned short usSlot, unsigned short usCh)
+{
+	if (handle != 1)
+		return ERR_HANDLE;
+	if (usSlot >= MAX_SLOT)
+		return ERR_SLOT;
+	if (usCh >= AiTotal(usSlot))
+		return ERR_CHANNEL;
+	return ERR_SUCCESS;
+}
+
+int AI_GetValues(int handle, unsigned short usSlot, float *o_fValues)
+{
+	int iRet = CheckAi(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		memcpy(o_fValues, s_fAiValue[usSlot], AiTotal(usSlot) * sizeof(float));
+	return iRet;
+}
+
+int AI_GetInputRange(int handle, unsigned short usSlot, unsigned short usCh, unsigned char *o_byRange)
+{
+	int iRet = CheckAi(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		*o_byRange = s_byAiRange[usSlot][usCh];
+	return iRet;
+}
+
+int AI_SetInputRange(int handle, unsigned short usSlot, unsigned short usCh, unsigned char byRange)
+{
+	int iRet = CheckAi(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS)
+		s_byAiRange[usSlot][usCh] = byRange;
+	return iRet;
+}
+
+int AI_GetChannelEnabled(int handle, unsigned short usSlot, int *o_bEnabled)
+{
+	int iRet = CheckAi(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		memcpy(o_bEnabled, s_bAiEnabled[usSlot], AiTotal(usSlot) * sizeof(int));
+	return iRet;
+}
+
+int AI_SetChannelEnabled(int handle, unsigned short usSlot, const int *bEnabled)
+{
+	int iRet = CheckAi(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		memcpy(s_bAiEnabled[usSlot], bEnabled, AiTotal(usSlot) * sizeof(int));
+	return iRet;
+}
+
+/* Digital channels of the DI/DO modules, channel i as bit i: how many each has and which are
+   inputs (an ADAM-5050's are all outputs here, as if its switches set them so). */
+static const struct
+{
+	unsigned short usID;
+	int iTotal;
+	unsigned int uiInputs;
+} s_dioKinds[] =
+{
+	{ 0x5050, 16, 0 }, { 0x5051, 16, 0xFFFF }, { 0x5052, 8, 0xFF }, { 0x5055, 16, 0xFF00 },
+	{ 0x5056, 16, 0 }, { 0x5060, 6, 0 }, { 0x5068, 8, 0 }, { 0x5069, 8, 0 }
+};
+
+static int DioKind(int iSlot)
+{
+	for (int i = 0; i < (int)(sizeof(s_dioKinds) / sizeof(s_dioKinds[0])); i++)
+		if (s_dioKinds[i].usID == s_usID[iSlot])
+			return i;
+	return -1;
+}
+
+static int CheckDio(int handle, unsigned short usSlot, unsigned short usCh)
+{
+	if (handle != 1)
+		return ERR_HANDLE;
+	if (usSlot >= MAX_SLOT)
+		return ERR_SLOT;
+	if (DioKind(usSlot) < 0 || usCh >= s_dioKinds[DioKind(usSlot)].iTotal)
+		return ERR_CHANNEL;
+	return ERR_SUCCESS;
+}
+
+/* Which channels are inputs, as bits. */
+int DIO_GetUniversalStatus(int handle, unsigned short usSlot, unsigned short *o_usStatus)
+{
+	int iRet = CheckDio(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		*o_usStatus = (unsigned short)s_dioKinds[DioKind(usSlot)].uiInputs;
+	return iRet;
+}
+
+/* The states of all the slot's channels, outputs included. */
+int DI_GetValues(int handle, unsigned short usSlot, unsigned int *o_uiValue)
+{
+	int iRet = CheckDio(handle, usSlot, 0);
+	if (iRet == ERR_SUCCESS)
+		*o_uiValue = s_uiDio[usSlot];
+	return iRet;
+}
+
+int DO_SetValue(int handle, unsigned short usSlot, unsigned short usCh, int bValue)
+{
+	int iRet = CheckDio(handle, usSlot, usCh);
+	if (iRet == ERR_SUCCESS && (s_dioKinds[DioKind(usSlot)].uiInputs >> usCh) & 1)
+		iRet = ERR_CHANNEL;
+	if (iRet == ERR_SUCCESS)
+		s_uiDio[usSlot] = bValue ? (s_uiDio[usSlot] | (1u << usCh)) : (s_uiDio[usSlot] & ~(1u << usCh));
 	return iRet;
 }
 
