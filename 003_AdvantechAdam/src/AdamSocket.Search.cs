@@ -192,6 +192,15 @@ namespace Advantech.Adam
         /// </summary>
         public static bool SetAdamInformation(AdamInfoType i_infoType, int i_iTimeout, AdamInformation i_adamObject)
         {
+            return SetAdamInformation(i_infoType, i_iTimeout, i_adamObject, null);
+        }
+
+        /// <summary>As above, sent from the local network adapter i_szLocalIP (the tree's adapter node above the module).</summary>
+        public static bool SetAdamInformation(AdamInfoType i_infoType, int i_iTimeout, AdamInformation i_adamObject, string i_szLocalIP)
+        {
+            IPAddress localIP;
+            if (i_szLocalIP == null || !IPAddress.TryParse(i_szLocalIP, out localIP))
+                localIP = IPAddress.Any;
             byte[] byCmd = BuildAdamSetupCommandPacket(i_infoType, i_adamObject, unchecked(++m_byMsgID));
             if (byCmd == null)
                 return false;
@@ -200,7 +209,7 @@ namespace Advantech.Adam
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
                 {
                     socket.EnableBroadcast = true;
-                    socket.Bind(new IPEndPoint(IPAddress.Any, 0));
+                    socket.Bind(new IPEndPoint(localIP, 0));
                     socket.SendTo(byCmd, new IPEndPoint(IPAddress.Parse(GetConfigTarget(SearchBroadcastIP)), ConfigUdpPort));
                     DateTime dtEnd = DateTime.Now.AddMilliseconds(i_iTimeout);
                     byte[] byRecv = new byte[ADAMTCP_BUFSIZE];

@@ -156,5 +156,43 @@ namespace Advantech.Adam
             string szData;
             return AsciiCommand(Cmd("%", "SETCOMTP" + i_iSlot.ToString("X02") + szPorts), true, out szData);
         }
+
+        /// <summary>
+        /// "%AAGETCOMCFGsscc": the settings of COM port cc (1-4) of the serial module in slot ss,
+        /// "!AA" and the baud rate (eight hex digits), then data bits, stop bits, parity and flow
+        /// control (two hex digits each). Not from the tree.
+        /// </summary>
+        public bool GetModuleCOMConfig(int i_iSlot, int i_iComPort, out int o_iBaudrate, out int o_iDatabits, out int o_iStopbits, out int o_iParity, out int o_iFlowControl)
+        {
+            o_iBaudrate = o_iDatabits = o_iStopbits = o_iParity = o_iFlowControl = 0;
+            string szData;
+            if (!AsciiCommand(Cmd("%", "GETCOMCFG" + i_iSlot.ToString("X02") + i_iComPort.ToString("X02")), true, out szData))
+                return false;
+            int[] iValues = new int[5];
+            for (int i = 0; i < 5; i++)
+            {
+                int iStart = (i == 0) ? 0 : 6 + 2 * i, iLength = (i == 0) ? 8 : 2;
+                if (szData.Length < iStart + iLength ||
+                    !int.TryParse(szData.Substring(iStart, iLength), NumberStyles.HexNumber, null, out iValues[i]))
+                {
+                    SetError(ERR_INVALID_REPLY);
+                    return false;
+                }
+            }
+            o_iBaudrate = iValues[0];
+            o_iDatabits = iValues[1];
+            o_iStopbits = iValues[2];
+            o_iParity = iValues[3];
+            o_iFlowControl = iValues[4];
+            return true;
+        }
+
+        /// <summary>"%AASETCOMCFGsscc" and the settings as GetModuleCOMConfig reads them. Not from the tree.</summary>
+        public bool SetModuleCOMConfig(int i_iSlot, int i_iComPort, int i_iBaudrate, int i_iDatabits, int i_iStopbits, int i_iParity, int i_iFlowControl)
+        {
+            string szData;
+            return AsciiCommand(Cmd("%", "SETCOMCFG" + i_iSlot.ToString("X02") + i_iComPort.ToString("X02") + i_iBaudrate.ToString("X08") +
+                i_iDatabits.ToString("X02") + i_iStopbits.ToString("X02") + i_iParity.ToString("X02") + i_iFlowControl.ToString("X02")), true, out szData);
+        }
     }
 }

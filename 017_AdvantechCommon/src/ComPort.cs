@@ -13,7 +13,8 @@ namespace Advantech.Common
     {
         None = 0,
         XonXoff = 1,
-        Hardware = 2
+        Hardware = 2,
+        NONE = None
     }
 
     /// <summary>
