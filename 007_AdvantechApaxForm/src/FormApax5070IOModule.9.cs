@@ -5,6 +5,7 @@ using Advantech.Common;
 using Advantech.Adam;
 using Advantech.AdamForm;
 using Advantech.IOUserCtl;
+using FormAOCalibration = Advantech.IOUserCtl.FormAOCalibration;
 
 namespace Advantech.ApaxForm
 {

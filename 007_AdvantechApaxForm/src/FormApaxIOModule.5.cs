@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
 using Advantech.IOUserCtl;
+using FormAICalibration = Advantech.IOUserCtl.FormAICalibration;
 
 
 

@@ -6,6 +6,7 @@ using Advantech.Adam;
 using Advantech.AdamForm;
 using Advantech.Common;
 using Advantech.IOUserCtl;
+using FormAOCalibration = Advantech.IOUserCtl.FormAOCalibration;
 
 namespace Advantech.ApaxForm
 {
