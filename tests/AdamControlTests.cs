@@ -7,9 +7,9 @@ namespace AdamNET.Tests
 {
     public class AdamControlTests
     {
-        // No local controller here: opening it reports failure (the ADAM-5550 driver stand-in
-        // without a controller: map address failed; the APAX driver DLL is absent), and the
-        // parts' driver calls fail with the driver's error code instead of throwing.
+        // No local controller here: opening it reports failure (the ADAM-5550 and APAX driver
+        // stand-ins without a controller: map address failed), and the parts' driver calls fail
+        // with the driver's error code instead of throwing.
         [Fact]
         public void WithoutALocalControllerOpenDeviceFails()
         {
@@ -22,7 +22,7 @@ namespace AdamNET.Tests
             Assert.False(apax.OpenDevice());
             Apax5000Config config;
             Assert.False(apax.Configuration().GetModuleConfig(0, out config));
-            Assert.Equal(ApaxAPI.ERR_ApiException, apax.Configuration().ApiLastError);
+            Assert.Equal(ApaxAPI.ERR_HANDLE_INVALID, apax.Configuration().ApiLastError);
             bool[] bValues;
             Assert.False(apax.DigitalInput().GetValues(0, 8, out bValues));
             Assert.Null(bValues);

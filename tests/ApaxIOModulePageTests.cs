@@ -65,5 +65,44 @@ namespace AdamNET.Tests
                 module.Stop();
             }
         }
+
+        // A local APAX controller (the driver stand-in) with a 24-channel DI module (5040) in
+        // slot 2, its inputs 0 and 2 on.
+        [Fact]
+        public void LocalApaxSlotPageShowsTheInputStatesTheDriverGives()
+        {
+            Environment.SetEnvironmentVariable("APAX_SLOTS", ",,5040:1:18:5");
+            StatusStrip status = new StatusStrip();
+            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
+            DataSet dsInfo = new DataSet();
+            FormApaxIOModule form = null;
+            try
+            {
+                Assert.True(adamCtl.OpenDevice());
+                form = new FormApaxIOModule(ref status, 100, ref adamCtl, 2, ref dsInfo);
+                Assert.True(form.RefreshConfiguration(true));
+                form.Show();
+                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
+                Assert.Equal(2, tabs.TabPages.Count);
+                tabs.SelectedIndex = 1;
+                ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+                Assert.Equal(24, list.Items.Count);
+                DateTime until = DateTime.Now.AddSeconds(10);
+                while (list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text == "*****" && DateTime.Now < until)
+                    Application.DoEvents();
+
+                Assert.Equal("True", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+                Assert.Equal("False", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+                Assert.Equal("True", list.Items[2].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamCtl.CloseDevice();
+                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+            }
+        }
     }
 }
