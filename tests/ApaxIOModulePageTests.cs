@@ -12,51 +12,86 @@ namespace AdamNET.Tests
 {
     public class ApaxIOModulePageTests
     {
-        // An APAX-5070 coupler with an 8-channel AO module (5028) in slot 1: the slot's
-        // configuration block from register 1801 (two bytes a register, the first in the low
-        // byte), its outputs' values from register 65 (slot x 64 + 1).
-        [Fact]
-        public void Apax5070SlotPageShowsTheOutputValuesTheCouplerHolds()
+        // An APAX-5070 coupler (its own loopback address) with an 8-channel module in slot 1: the
+        // slot's configuration block from register 1801 (two bytes a register, the first in the
+        // low byte), its channels' values from register 65 (slot x 64 + 1), 0~10 V, 16 bits.
+        private static EthernetModule StartApax5070(string i_szIP, uint i_uiModName, byte i_byIoType)
         {
-            const string szApaxIP = "127.0.0.47";
-            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", szApaxIP, "--type", "5070" });
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--type", "5070" });
             byte[] block = new byte[448];
             BitConverter.GetBytes((ushort)0x0105).CopyTo(block, 2);    // wPktVer
-            BitConverter.GetBytes(0x50280000u).CopyTo(block, 12);      // dwModName "5028"
+            BitConverter.GetBytes(i_uiModName).CopyTo(block, 12);      // dwModName
             block[16] = 8;                                            // byChTotal
+            BitConverter.GetBytes(0xFFu).CopyTo(block, 17);            // dwChMask: all eight on
             for (int i = 0; i < 8; i++)
                 BitConverter.GetBytes((ushort)0x0142).CopyTo(block, 21 + 2 * i);   // wChRange: 0~10 V
-            block[85] = 4;                                            // HwIoType[0]: AO
+            block[85] = i_byIoType;                                   // HwIoType[0]
             block[90] = 8;                                            // HwIoTotal[0]
+            block[420] = 16;                                          // wHwIoType_0_Resolution
             for (int i = 0; i < block.Length / 2; i++)
                 module.Registers[1800 + i] = (ushort)(block[2 * i] | block[2 * i + 1] << 8);
             module.Registers[64 + 1] = 0xC000;                        // channel 1: 7.5 V
             module.Start();
+            return module;
+        }
 
+        // Opens slot 1's page on the coupler and waits for its values; the list of the values' tab.
+        private static ListView OpenSlotPage(string i_szIP, out FormApax5070IOModule o_form)
+        {
             StatusStrip status = new StatusStrip();
             status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
             AdamInformation adamInfo = new AdamInformation();
             AdamSocket adamSocket = new AdamSocket(AdamType.Apax5070);
             adamSocket.SetTimeout(500, 500, 500);
             DataSet dsInfo = new DataSet();
+            Assert.True(adamSocket.Connect(i_szIP, ProtocolType.Tcp, 502));
+            o_form = new FormApax5070IOModule(ref status, ref adamInfo, ref adamSocket, 1, ref dsInfo, AdamType.Apax5070, new[] { 500, 500, 500, 100 });
+            Assert.True(o_form.RefreshConfiguration(true));
+            o_form.Show();
+            TabControl tabs = (TabControl)o_form.Controls.Find("tabControlMain", true)[0];
+            Assert.Equal(2, tabs.TabPages.Count);
+            tabs.SelectedIndex = 1;
+            ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+            DateTime until = DateTime.Now.AddSeconds(10);
+            while (list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text == "*****" && DateTime.Now < until)
+                Application.DoEvents();
+            return list;
+        }
+
+        [Fact]
+        public void Apax5070SlotPageShowsTheOutputValuesTheCouplerHolds()
+        {
+            EthernetModule module = StartApax5070("127.0.0.47", 0x50280000u, 4);     // 5028, AO
             FormApax5070IOModule form = null;
             try
             {
-                Assert.True(adamSocket.Connect(szApaxIP, ProtocolType.Tcp, 502));
-                form = new FormApax5070IOModule(ref status, ref adamInfo, ref adamSocket, 1, ref dsInfo, AdamType.Apax5070, new[] { 500, 500, 500, 100 });
-                Assert.True(form.RefreshConfiguration(true));
-                form.Show();
-                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
-                Assert.Equal(2, tabs.TabPages.Count);
-                tabs.SelectedIndex = 1;
-                ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
-                DateTime until = DateTime.Now.AddSeconds(10);
-                while (list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text == "*****" && DateTime.Now < until)
-                    Application.DoEvents();
-
+                ListView list = OpenSlotPage("127.0.0.47", out form);
                 Assert.Equal("0~10 V", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
                 Assert.Equal("0.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
                 Assert.Equal("7.500", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
+        // The inputs' status bytes follow the slot's status words (block + 36), two channels a
+        // register, the first in the low byte: channel 1 under its range.
+        [Fact]
+        public void Apax5070SlotPageShowsTheInputValuesAndStatusTheCouplerHolds()
+        {
+            EthernetModule module = StartApax5070("127.0.0.48", 0x50170000u, 3);     // 5017, AI
+            module.Registers[64 + 36] = (ushort)Apax5000_ChannelStatus.UndertripAlarm << 8;
+            FormApax5070IOModule form = null;
+            try
+            {
+                ListView list = OpenSlotPage("127.0.0.48", out form);
+                Assert.Equal("7.500", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+                Assert.Equal("Normal", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_CHANNEL_STATUS].Text);
+                Assert.Equal("UndertripAlarm", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_CHANNEL_STATUS].Text);
             }
             finally
             {

@@ -43,9 +43,11 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>The status of each channel of an APAX slot (AIO_GetChannelStatus, one byte a channel).</summary>
+        /// <summary>The status of each channel of an APAX slot (AIO_GetChannelStatus, one byte a channel; over an APAX-5070 from its registers).</summary>
         public bool GetChannelStatus(int i_iSlot, int i_iTotal, out Apax5000_ChannelStatus[] o_status)
         {
+            if (m_adamCtl == null)
+                return GetSocketChannelStatus(i_iSlot, i_iTotal, out o_status);
             o_status = null;
             byte[] byStatus = new byte[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
             if (!Api(h => ApaxAPI.AIO_GetChannelStatus(h, (ushort)i_iSlot, byStatus)))

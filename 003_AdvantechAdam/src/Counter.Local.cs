@@ -61,6 +61,8 @@ namespace Advantech.Adam
 
         public bool GetChannelStatus(int i_iSlot, int i_iTotal, out Apax5000_ChannelStatus[] o_status)
         {
+            if (m_adamCtl == null)
+                return GetSocketChannelStatus(i_iSlot, i_iTotal, out o_status);
             o_status = null;
             byte[] byStatus = new byte[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
             if (!Api(h => ApaxAPI.CNT_GetChannelStatus(h, (ushort)i_iSlot, byStatus)))
