@@ -139,5 +139,55 @@ namespace AdamNET.Tests
                 Environment.SetEnvironmentVariable("APAX_SLOTS", null);
             }
         }
+
+        // The coupler's own page, opened as the program opens it: the coupler found by the search,
+        // its slots read over Modbus. It shows the coupler's address, its slot list and, on the
+        // address tab, the slot's Modbus area in the coupler's fixed layout (analog: 32 x slot + 1).
+        [Fact]
+        public void Apax5070PageShowsTheCouplerAddressSlotsAndModbusLayout()
+        {
+            EthernetModule module = StartApax5070("127.0.0.49", 0x50170000u, 3);     // 5017, AI
+            module.Registers[20001] = 2;                                        // slot 1 in use
+            Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.0.49");
+            FormApax5070 form = null;
+            try
+            {
+                System.Collections.ArrayList adamList;
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+                AdamInformation adamInfo = (AdamInformation)Assert.Single(adamList.ToArray());
+                AdamSocket adamSocket = new AdamSocket(AdamType.Apax5070);
+                string[] szSlots;
+                string szDspFw = "";
+                Assert.True(adamSocket.Connect("127.0.0.49", ProtocolType.Tcp, 502));
+                Assert.True(adamSocket.RefreshIOInfo());
+                Assert.True(adamSocket.Configuration().GetSlotInfo(out szSlots));
+                adamSocket.GetDSPFWVer(ref szDspFw);
+                adamSocket.Disconnect();
+                StatusStrip status = new StatusStrip();
+                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                TreeNode node = new TreeNode();
+                TreeView tree = new TreeView();
+                form = new FormApax5070(szDspFw, ref status, ref adamInfo, ref node, ref szSlots, ref tree);
+                form.Show();
+
+                Assert.Equal("127.0.0.49", ((IPTextBox)form.Controls.Find("txtIPAddress", true)[0]).GetText());
+                ListView slots = (ListView)form.Controls.Find("listViewDescription", true)[0];
+                Assert.Equal("5017", slots.Items[1].SubItems[1].Text);
+                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
+                tabs.SelectedTab = (TabPage)form.Controls.Find("tabAddressSetting", true)[0];
+                Application.DoEvents();
+                DataGridView grid = ((ModbusAddressSetting)form.Controls.Find("modbusAddressSetting", true)[0]).DataGridView;
+                Assert.Equal("5017", grid[ModbusAddressSetting.IDX_MODULENAME, 1].Value);
+                Assert.Equal("4X", grid[ModbusAddressSetting.IDX_ADDRESSTYPE, 1].Value);
+                Assert.Equal("33", grid[ModbusAddressSetting.IDX_STARTADDRESS, 1].Value);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                module.Stop();
+            }
+        }
     }
 }
