@@ -1,4 +1,5 @@
 using System;
+using Advantech.ValvaVia;
 
 namespace Advantech.BrilatiaForm
 {

@@ -16,6 +16,9 @@ namespace Advantech.BrilatiaForm
     public enum BrilatiaDlErr
     {
         Success = 0,
+        // the names the download pages give Success
+        NoErr = Success,
+        NoError = Success,
         CreateRemoteFolderFailed = 1,
         TransferFileToDeviceFailed = 2,
         EnableFtpFailed = 3,

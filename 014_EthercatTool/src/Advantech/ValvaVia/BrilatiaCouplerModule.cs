@@ -54,7 +54,7 @@ namespace Advantech.ValvaVia
         /// left at its defaults, if the transaction fails, the reply lacks '&gt;', or the reply is
         /// too short or not valid hex.
         /// </summary>
-        bool GetCouplerData(out CouplerData couplerData)
+        internal bool GetCouplerData(out CouplerData couplerData)
         {
             couplerData = new CouplerData();
             string strCommand = "";

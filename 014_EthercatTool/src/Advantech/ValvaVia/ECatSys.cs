@@ -35,6 +35,7 @@ namespace Advantech.ValvaVia
         public AdamType m_adamType;
         private AdamSocket m_adamUDP;
         private string m_szIP = "";
+        private int m_iTimeout;
         private EtherCATConfig m_eniConfig;
         private readonly List<string> m_esiFolders = new List<string>();
         private readonly List<EtherCATInfo> m_esiList = new List<EtherCATInfo>();
@@ -102,33 +103,66 @@ namespace Advantech.ValvaVia
             EtherCATConfigConfigSlave[] slaves = m_eniConfig.Config.Slave;
             for (int i = 0; i < slaves.Length; i++)
             {
-                ModuleEsiInfo esiInfo = FindModuleEsiInfo(slaves[i].Info.ProductCode, slaves[i].Info.RevisionNo);
-                esiInfo.EniSubDeviceCfg = slaves[i];
-                DeviceInfo deviceInfo = new DeviceInfo();
-                deviceInfo.SubDeviceId = i;
-                deviceInfo.ProductType = esiInfo.EtherCatDeviceInfoRef == null ? "Unknown" : esiInfo.EtherCatDeviceInfoRef.Type.Value;
-                deviceInfo.ProductCode = (uint)slaves[i].Info.ProductCode;
-                deviceInfo.Revision = (uint)slaves[i].Info.RevisionNo;
-                if (esiInfo.EtherCatDeviceInfoRef != null && esiInfo.EtherCatDeviceInfoRef.Name != null && esiInfo.EtherCatDeviceInfoRef.Name.Length > 0)
-                    deviceInfo.Description = esiInfo.EtherCatDeviceInfoRef.Name[0].Value;
-                string vendorId = "#x" + slaves[i].Info.VendorId.ToString("X8");
-                ECatModule module = new ECatModule(vendorId, esiInfo, ref m_adamUDP, deviceInfo);
-                module.SetSubDeviceGroupInfo(GroupIdOfLeadCoupler, i + 1, false);
+                ECatModule module = CreateEcatModule(i);
                 m_ecatModules.Add(module);
-                BrilatiaModuleCollection collection = new BrilatiaModuleCollection();
-                foreach (FunctionBitMap function in new[] { FunctionBitMap.AI, FunctionBitMap.AO, FunctionBitMap.DI,
-                    FunctionBitMap.DO, FunctionBitMap.CNT, FunctionBitMap.Power, FunctionBitMap.COM })
-                {
-                    if ((module.GetFunctionBitMap() & function) != 0)
-                        collection.SetModule(module, function);
-                }
-                m_moduleCollections.Add(collection);
+                m_moduleCollections.Add(CreateModuleCollection(module));
             }
             GroupInfo group = new GroupInfo();
             group.GroupId = GroupIdOfLeadCoupler;
             group.FirstSubDeviceId = 0;
             group.LastSubDeviceId = slaves.Length - 1;
             m_groupInfoList.Add(group);
+            return true;
+        }
+
+        /// <summary>
+        /// The sub-device i_iSubDeviceId of the ENI configuration with its ESI description (an
+        /// "Unknown" device when no ESI file has it), in the lead coupler's group, slot i_iSubDeviceId + 1.
+        /// </summary>
+        private ECatModule CreateEcatModule(int i_iSubDeviceId)
+        {
+            EtherCATConfigConfigSlave slave = m_eniConfig.Config.Slave[i_iSubDeviceId];
+            ModuleEsiInfo esiInfo = FindModuleEsiInfo(slave.Info.ProductCode, slave.Info.RevisionNo);
+            esiInfo.EniSubDeviceCfg = slave;
+            DeviceInfo deviceInfo = new DeviceInfo();
+            deviceInfo.SubDeviceId = i_iSubDeviceId;
+            deviceInfo.ProductType = esiInfo.EtherCatDeviceInfoRef == null ? "Unknown" : esiInfo.EtherCatDeviceInfoRef.Type.Value;
+            deviceInfo.ProductCode = (uint)slave.Info.ProductCode;
+            deviceInfo.Revision = (uint)slave.Info.RevisionNo;
+            if (esiInfo.EtherCatDeviceInfoRef != null && esiInfo.EtherCatDeviceInfoRef.Name != null && esiInfo.EtherCatDeviceInfoRef.Name.Length > 0)
+                deviceInfo.Description = esiInfo.EtherCatDeviceInfoRef.Name[0].Value;
+            string vendorId = "#x" + slave.Info.VendorId.ToString("X8");
+            ECatModule module = new ECatModule(vendorId, esiInfo, ref m_adamUDP, deviceInfo);
+            module.SetSubDeviceGroupInfo(GroupIdOfLeadCoupler, i_iSubDeviceId + 1, false);
+            return module;
+        }
+
+        private static BrilatiaModuleCollection CreateModuleCollection(ECatModule i_module)
+        {
+            BrilatiaModuleCollection collection = new BrilatiaModuleCollection();
+            foreach (FunctionBitMap function in new[] { FunctionBitMap.AI, FunctionBitMap.AO, FunctionBitMap.DI,
+                FunctionBitMap.DO, FunctionBitMap.CNT, FunctionBitMap.Power, FunctionBitMap.COM })
+            {
+                if ((i_module.GetFunctionBitMap() & function) != 0)
+                    collection.SetModule(i_module, function);
+            }
+            return collection;
+        }
+
+        /// <summary>
+        /// Builds the sub-device's module again from the configuration and the ESI files (after its
+        /// firmware or EEPROM was downloaded), in its group and slot as before.
+        /// </summary>
+        public bool RenewEcatModule(int i_iSubDeviceId)
+        {
+            ECatModule old = GetEcatModule(i_iSubDeviceId);
+            if (old == null || m_eniConfig == null)
+                return false;
+            DeviceInfo info = old.GetDeviceInfo();
+            ECatModule module = CreateEcatModule(i_iSubDeviceId);
+            module.SetSubDeviceGroupInfo(info.GroupId, info.SlotId, false);
+            m_ecatModules[i_iSubDeviceId] = module;
+            m_moduleCollections[i_iSubDeviceId] = CreateModuleCollection(module);
             return true;
         }
 
@@ -177,6 +211,7 @@ namespace Advantech.ValvaVia
         public bool Connect(string i_szIP, int i_iTimeout)
         {
             m_szIP = i_szIP;
+            m_iTimeout = i_iTimeout;
             m_adamUDP.SetTimeout(i_iTimeout, i_iTimeout, i_iTimeout);
             return m_adamUDP.Connect(i_szIP, ProtocolType.Udp, AdamSocket.AsciiUdpPort);
         }
@@ -398,6 +433,313 @@ namespace Advantech.ValvaVia
         public bool NotifyCheckAlarmConfig()
         {
             return CouplerCommand("$01ALC\r");
+        }
+
+        /// <summary>
+        /// Connects again, to i_szIP, after the coupler's network settings were changed.
+        /// </summary>
+        public bool RenewConnection(string i_szIP)
+        {
+            Disconnect();
+            return Connect(i_szIP, m_iTimeout);
+        }
+
+        /// <summary>
+        /// Whether the coupler answers its name command ("$01M"). Not from the tree.
+        /// </summary>
+        public bool IsCommunicable
+        {
+            get { string szName; return CouplerQuery("$01M\r", out szName); }
+        }
+
+        /// <summary>
+        /// The coupler's firmware version ("$01F"; "!01" and the version), "" when it does not
+        /// answer. Not from the tree.
+        /// </summary>
+        public string GetFwVersion()
+        {
+            string szVersion;
+            return CouplerQuery("$01F\r", out szVersion) ? szVersion : "";
+        }
+
+        /// <summary>
+        /// Whether the coupler's firmware is i_szVersion or later: the numbers of both are compared
+        /// in order ("v1.3.3_70.1.024" is 1, 3, 3, 70, 1, 24; a missing number counts as 0). False
+        /// when the firmware version cannot be read.
+        /// </summary>
+        public bool CheckFwSupport(string i_szVersion)
+        {
+            string szFw = GetFwVersion();
+            if (szFw.Length == 0)
+                return false;
+            string[] fw = System.Text.RegularExpressions.Regex.Split(szFw, @"\D+");
+            string[] required = System.Text.RegularExpressions.Regex.Split(i_szVersion, @"\D+");
+            List<long> fwNumbers = new List<long>(), requiredNumbers = new List<long>();
+            foreach (string part in fw)
+                if (part.Length > 0) fwNumbers.Add(long.Parse(part));
+            foreach (string part in required)
+                if (part.Length > 0) requiredNumbers.Add(long.Parse(part));
+            for (int i = 0; i < Math.Max(fwNumbers.Count, requiredNumbers.Count); i++)
+            {
+                long have = i < fwNumbers.Count ? fwNumbers[i] : 0;
+                long need = i < requiredNumbers.Count ? requiredNumbers[i] : 0;
+                if (have != need)
+                    return have > need;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The product name of the coupler this system is connected to.
+        /// </summary>
+        public string GetCouplerDeviceName()
+        {
+            return GetLeadCouplerDeviceInfo().ProductType;
+        }
+
+        /// <summary>
+        /// The sub-devices this system can describe: product type and name of each device of the
+        /// ESI files, in the order they were loaded.
+        /// </summary>
+        public void GetSupportList(out List<KeyValuePair<string, string>> o_list)
+        {
+            o_list = new List<KeyValuePair<string, string>>();
+            foreach (EtherCATInfo esi in m_esiList)
+            {
+                foreach (EtherCATInfoDescriptionsDevice device in esi.Descriptions.Devices)
+                {
+                    if (device.Type == null)
+                        continue;
+                    string szName = device.Name != null && device.Name.Length > 0 ? device.Name[0].Value : "";
+                    o_list.Add(new KeyValuePair<string, string>(device.Type.Value, szName));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Restarts the coupler; it scans its topology again afterwards. Not from the tree: "$01RSYS".
+        /// </summary>
+        public bool ResetSystem()
+        {
+            return CouplerCommand("$01RSYS\r");
+        }
+
+        /// <summary>
+        /// Has the coupler update itself from the image file sent to it before ("$01IFWU1" erases
+        /// the data it keeps, "$01IFWU0" keeps them); it restarts when done. Not from the tree.
+        /// </summary>
+        public bool ImageFwUpdate(bool i_bErasePreviousData)
+        {
+            return CouplerCommand(i_bErasePreviousData ? "$01IFWU1\r" : "$01IFWU0\r");
+        }
+
+        /// <summary>
+        /// Whether cable redundancy is enabled, from the coupler's information block ("#01MINFO").
+        /// </summary>
+        public bool GetCableRedundancyStatus(ref bool o_bEnable)
+        {
+            CouplerData data;
+            if (!GetCouplerData(out data))
+                return false;
+            o_bEnable = data.Cable_Redundancy_Status != 0;
+            return true;
+        }
+
+        /// <summary>
+        /// Whether the redundancy cable links the ring, from the coupler's information block ("#01MINFO").
+        /// </summary>
+        public bool GetCableRedundancyLinkStatus(ref bool o_bLinked)
+        {
+            CouplerData data;
+            if (!GetCouplerData(out data))
+                return false;
+            o_bLinked = data.Cable_Redundancy_Linking != 0;
+            return true;
+        }
+
+        private bool GetCouplerData(out CouplerData o_data)
+        {
+            BrilatiaCouplerModule module;
+            GetLeadCouplerModule(out module);
+            return module.GetCouplerData(out o_data);
+        }
+
+        /// <summary>
+        /// Enables ("$01CRED1") or disables ("$01CRED0") cable redundancy; the coupler restarts.
+        /// Not from the tree.
+        /// </summary>
+        public bool SetCableRedundancyEnable(bool i_bEnable)
+        {
+            return CouplerCommand(i_bEnable ? "$01CRED1\r" : "$01CRED0\r");
+        }
+
+        /// <summary>
+        /// Whether the coupler keeps a host idle timeout: it answers the read.
+        /// </summary>
+        public bool IsSupportHostIdleTime
+        {
+            get { uint timeout = 0; return GetHostIdleTimeout(ref timeout); }
+        }
+
+        /// <summary>
+        /// The host idle timeout in seconds ("$01HIDT": "!01" and four hex digits; 0 is off).
+        /// Not from the tree.
+        /// </summary>
+        public bool GetHostIdleTimeout(ref uint o_timeout)
+        {
+            return CouplerQueryHex("$01HIDT\r", ref o_timeout);
+        }
+
+        /// <summary>
+        /// Sets the host idle timeout ("$01HIDT" and four hex digits). Not from the tree.
+        /// </summary>
+        public bool SetHostIdleTimeout(uint i_timeout)
+        {
+            return CouplerCommand(string.Format("$01HIDT{0:X4}\r", i_timeout));
+        }
+
+        /// <summary>
+        /// Whether the coupler has the safety value watchdog: it answers the read of its state.
+        /// </summary>
+        public bool IsSupportFsvWdt
+        {
+            get { bool enable = false; return GetFsvWdtEnable(ref enable); }
+        }
+
+        /// <summary>
+        /// Whether the safety value watchdog is on ("$01FSVE": "!01" and 1 or 0). Not from the tree.
+        /// </summary>
+        public bool GetFsvWdtEnable(ref bool o_bEnable)
+        {
+            uint value = 0;
+            if (!CouplerQueryHex("$01FSVE\r", ref value))
+                return false;
+            o_bEnable = value != 0;
+            return true;
+        }
+
+        public bool SetFsvWdtEnable(bool i_bEnable)
+        {
+            return CouplerCommand(i_bEnable ? "$01FSVE1\r" : "$01FSVE0\r");
+        }
+
+        /// <summary>
+        /// The safety value watchdog's timeout ("$01FSVT": "!01" and four hex digits). Not from the tree.
+        /// </summary>
+        public bool GetFsvWdtTimeoutValue(ref int o_timeout)
+        {
+            uint value = 0;
+            if (!CouplerQueryHex("$01FSVT\r", ref value))
+                return false;
+            o_timeout = (int)value;
+            return true;
+        }
+
+        public bool SetFsvWdtTimeoutValue(int i_timeout)
+        {
+            return CouplerCommand(string.Format("$01FSVT{0:X4}\r", i_timeout));
+        }
+
+        /// <summary>
+        /// Whether the coupler can restart one sub-device: firmware of the level the alarm page
+        /// asks for. Not from the tree.
+        /// </summary>
+        public bool IsSupportResetModule
+        {
+            get { return CheckFwSupport("v1.3.3_70.1.024"); }
+        }
+
+        /// <summary>
+        /// Restarts one sub-device ("#iiRST", ii its id in hex, as "#iiSS"). Not from the tree.
+        /// </summary>
+        public bool ResetModule(int i_iSubDeviceId)
+        {
+            return SubDeviceCommand(i_iSubDeviceId, "RST");
+        }
+
+        /// <summary>
+        /// Has the coupler write the firmware file i_szFileName (sent to it before) into one
+        /// sub-device ("#iiFWDL", the password and the file name). Not from the tree.
+        /// </summary>
+        public bool DeviceFwDownload(int i_iSubDeviceId, string i_szFileName, string i_szPassword)
+        {
+            return SubDeviceCommand(i_iSubDeviceId, "FWDL" + i_szPassword + "," + i_szFileName);
+        }
+
+        /// <summary>
+        /// The same for an EEPROM file ("#iiEPDL" and the file name). Not from the tree.
+        /// </summary>
+        public bool DeviceEepromDownload(int i_iSubDeviceId, string i_szFileName)
+        {
+            return SubDeviceCommand(i_iSubDeviceId, "EPDL" + i_szFileName);
+        }
+
+        /// <summary>
+        /// The state of a firmware download ("#iiFWST": "&gt;ii" and 0 failed, 1 finished, 2
+        /// busy). False while it is busy or when the coupler does not answer. Not from the tree.
+        /// </summary>
+        public bool GetDeviceFwDownloadStatus(int i_iSubDeviceId, ref DeviceFwDownloadStatus o_status)
+        {
+            return SubDeviceDownloadStatus(i_iSubDeviceId, "FWST", ref o_status);
+        }
+
+        /// <summary>
+        /// The same for an EEPROM download ("#iiEPST"). Not from the tree.
+        /// </summary>
+        public bool GetDeviceEepromDownloadStatus(int i_iSubDeviceId, ref DeviceFwDownloadStatus o_status)
+        {
+            return SubDeviceDownloadStatus(i_iSubDeviceId, "EPST", ref o_status);
+        }
+
+        private bool SubDeviceDownloadStatus(int i_iSubDeviceId, string i_szCode, ref DeviceFwDownloadStatus o_status)
+        {
+            string strRecv;
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction("#" + i_iSubDeviceId.ToString("X02") + i_szCode + "\r", out strRecv)
+                || !strRecv.StartsWith(">") || strRecv.Length < 4)
+                return false;
+            if (strRecv[3] == '0')
+                o_status = DeviceFwDownloadStatus.Failed;
+            else if (strRecv[3] == '1')
+                o_status = DeviceFwDownloadStatus.Finished;
+            else
+                return false;
+            return true;
+        }
+
+        private bool SubDeviceCommand(int i_iSubDeviceId, string i_szBody)
+        {
+            string strRecv;
+            return m_adamUDP != null && m_adamUDP.AdamTransaction("#" + i_iSubDeviceId.ToString("X02") + i_szBody + "\r", out strRecv)
+                && strRecv.StartsWith(">");
+        }
+
+        /// <summary>
+        /// The text after "!01" of the coupler's reply to a read.
+        /// </summary>
+        private bool CouplerQuery(string i_szCommand, out string o_szValue)
+        {
+            string strRecv;
+            o_szValue = "";
+            if (m_adamUDP == null || !m_adamUDP.AdamTransaction(i_szCommand, out strRecv) || !strRecv.StartsWith("!") || strRecv.Length < 3)
+                return false;
+            o_szValue = strRecv.Substring(3).TrimEnd('\r');
+            return true;
+        }
+
+        private bool CouplerQueryHex(string i_szCommand, ref uint o_value)
+        {
+            string szValue;
+            if (!CouplerQuery(i_szCommand, out szValue) || szValue.Length == 0)
+                return false;
+            try
+            {
+                o_value = Convert.ToUInt32(szValue, 16);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            return true;
         }
 
         private bool CouplerCommand(string i_szCommand)

@@ -1,0 +1,55 @@
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Advantech.Adam;
+using Advantech.BrilatiaForm;
+using Advantech.ValvaVia;
+using AdamEthernetModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    public class Brilatia5070PageTests
+    {
+        // The sub-device page offers to restart the module when the coupler's firmware is of the
+        // level that can do it, as the coupler reports its firmware.
+        [Fact]
+        public void SubDevicePageOffersModuleResetByTheCouplersFirmware()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "Brilatia5070PageTests_" + System.Guid.NewGuid().ToString("N"));
+            string eniPath = Path.Combine(dir, "eni.xml");
+            string esiDir = Path.Combine(dir, "esi");
+            Directory.CreateDirectory(esiDir);
+            File.WriteAllText(Path.Combine(esiDir, "DIO.xml"), EthercatToolTests.EsiXml);
+            File.WriteAllText(eniPath, EthercatToolTests.EniXml);
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.63", "--firmware", "v1.3.4_70.1.001",
+                "--subdevice", "0=0", "--pdoin", "0=00,01" });
+            coupler.Start();
+            ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+            FormBrilatia5070IOModule form = null;
+            try
+            {
+                Assert.True(ecatSys.Connect("127.0.0.63", 1000));
+                ecatSys.AppendEsiFolder(esiDir);
+                ecatSys.SetEniFile(eniPath);
+                Assert.True(ecatSys.RefreshSystem());
+                StatusStrip status = new StatusStrip();
+                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                AdamInformation adamInfo = new AdamInformation();
+                DataSet dsInfo = new DataSet();
+                form = new FormBrilatia5070IOModule(ref status, ref adamInfo, ref ecatSys, 0, ref dsInfo, AdamType.Brilatia5070, 500);
+                Assert.True(form.RefreshConfiguration(true));
+                form.Show();
+                Assert.True(form.Controls.Find("gbxResetModule", true)[0].Visible);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                ecatSys.Disconnect();
+                coupler.Stop();
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
