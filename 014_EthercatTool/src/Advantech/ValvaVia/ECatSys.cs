@@ -5,6 +5,8 @@ using System.Net.Sockets;
 using Advantech.Adam;
 using EthercatTool.EtherCAT.ENI;
 using EthercatTool.EtherCAT.ESI;
+using Advantech.IOUserCtl;
+using BrilatiaEthernetIpTableGen = ValvaVia.BrilatiaEthernetIpTableGen;
 
 namespace Advantech.ValvaVia
 {
@@ -43,6 +45,7 @@ namespace Advantech.ValvaVia
         private readonly List<BrilatiaModuleCollection> m_moduleCollections = new List<BrilatiaModuleCollection>();
         private readonly List<GroupInfo> m_groupInfoList = new List<GroupInfo>();
         private BrilatiaModbusTableGen m_modbusTableGen = new BrilatiaModbusTableGen();
+        private BrilatiaEthernetIpTableGen m_eipTableGen = new BrilatiaEthernetIpTableGen();
 
         public ECatSys(AdamType i_adamType)
         {
@@ -98,6 +101,7 @@ namespace Advantech.ValvaVia
             m_moduleCollections.Clear();
             m_groupInfoList.Clear();
             m_modbusTableGen = new BrilatiaModbusTableGen();
+            m_eipTableGen = new BrilatiaEthernetIpTableGen();
             if (m_eniConfig == null || m_eniConfig.Config == null || m_eniConfig.Config.Slave == null)
                 return false;
             EtherCATConfigConfigSlave[] slaves = m_eniConfig.Config.Slave;
@@ -362,6 +366,64 @@ namespace Advantech.ValvaVia
             {
                 return false;
             }
+            return true;
+        }
+
+        /// <summary>
+        /// The EtherNet/IP input and output tables of the sub-devices in fixed mapping, built once per
+        /// topology.
+        /// </summary>
+        public void GetEthernetIpInputTable(out List<EthernetIpTable> o_table)
+        {
+            m_eipTableGen.GenerateEipAddressTable(this, out o_table, BrilatiaHelperFunc.DataSourceType.PdoInput);
+        }
+
+        public void GetEthernetIpOutputTable(out List<EthernetIpTable> o_table)
+        {
+            m_eipTableGen.GenerateEipAddressTable(this, out o_table, BrilatiaHelperFunc.DataSourceType.PdoOutput);
+        }
+
+        /// <summary>
+        /// Sets the EtherNet/IP mapping mode of a BRILATIA-5072 ("$01SMM" and the mode in hex, as
+        /// "$01GMM" reads it). Not from the tree.
+        /// </summary>
+        public bool Brilatia5072SetMappingMode(int i_mode)
+        {
+            return CouplerCommand(string.Format("$01SMM{0:X}\r", i_mode));
+        }
+
+        /// <summary>
+        /// Has a BRILATIA-5072 build its flexible map again from the files sent to it ("$01RFMM").
+        /// Not from the tree.
+        /// </summary>
+        public bool Brilatia5072ReMapFlexibleMode()
+        {
+            return CouplerCommand("$01RFMM\r");
+        }
+
+        /// <summary>
+        /// Whether the flexible map of a BRILATIA-5072 matches its sub-devices ("$01GFMS": "!01" and
+        /// 1 or 0). Not from the tree.
+        /// </summary>
+        public bool Brilatia5072GetFlexibleModeMapState(ref FlexibleModeState o_state)
+        {
+            uint value = 0;
+            if (!CouplerQueryHex("$01GFMS\r", ref value))
+                return false;
+            o_state = value != 0 ? FlexibleModeState.Match : FlexibleModeState.NotMatch;
+            return true;
+        }
+
+        /// <summary>
+        /// Whether a BRILATIA-5072 is still building its flexible map ("$01GFMB": "!01" and 1 or 0).
+        /// Not from the tree.
+        /// </summary>
+        public bool Brilatia5072CheckFlexibleModeMappingBusy(ref bool o_bBusy)
+        {
+            uint value = 0;
+            if (!CouplerQueryHex("$01GFMB\r", ref value))
+                return false;
+            o_bBusy = value != 0;
             return true;
         }
 
