@@ -18,7 +18,7 @@ namespace AdamNET.Tests
     /// </summary>
     public class CloudPageTests
     {
-        private static MqttClientConfig ClientConfig(string clientId, int port)
+        internal static MqttClientConfig ClientConfig(string clientId, int port)
         {
             return new MqttClientConfig
             {
@@ -27,7 +27,7 @@ namespace AdamNET.Tests
             };
         }
 
-        private static Process StartBroker(int port)
+        internal static Process StartBroker(int port)
         {
             string conf = Path.Combine(Path.GetTempPath(), "adamnet-mosquitto-" + port + ".conf");
             File.WriteAllText(conf, "listener " + port + " 127.0.0.1\nallow_anonymous true\n");

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Advantech.AdamForm;
-using AdvBaseLib;
 using Advantech.Cloud.TabNetwork;
 using Newtonsoft.Json;
 using Mqtt_managedClient;
@@ -376,7 +375,7 @@ namespace Advantech.Cloud
                 RegexOptions.None,
                 timeout
             );
-            JsonProfile profile = JsonConvert.DeserializeObject<Advantech.AdamForm.JsonProfile>(strPayload);
+            MqttPayload.JsonProfile profile = JsonConvert.DeserializeObject<MqttPayload.JsonProfile>(strPayload);
             if (this.InvokeRequired)
             {
                 this.BeginInvoke(new Action(() =>

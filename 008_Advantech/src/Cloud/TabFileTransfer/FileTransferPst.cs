@@ -2,6 +2,7 @@ using Advantech.Adam;
 using Advantech.AdamForm;
 using Advantech.AdamMqttClientHelper;
 using Advantech.Cloud.CommonConfigForm.TabFirmware;
+using EdgeHubJsonOtaAck = Advantech.Cloud.MqttPayload.EdgeHubJsonOtaAck;
 using Advantech.Common;
 using Advantech.EdgeHub.Library;
 using Newtonsoft.Json;

@@ -1,6 +1,6 @@
 using Advantech.AdamForm;
 using Advantech.Cloud.MqttPayload;
-using JsonNetworkSettingCfg = Advantech.Cloud.MqttPayload.JsonNetworkSettingCfg;
+using JsonNetworkSettingCfg = Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg;
 using Advantech.AdamMqttClientHelper;
 using Newtonsoft.Json.Linq;
 using System;
