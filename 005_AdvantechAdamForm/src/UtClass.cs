@@ -228,6 +228,32 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// The QR code matrix as a black-on-white bitmap of the same size.
+        /// </summary>
+        public static System.Drawing.Bitmap ToQrBitmap(com.google.zxing.common.ByteMatrix i_matrix)
+        {
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(i_matrix.Width, i_matrix.Height);
+            for (int y = 0; y < i_matrix.Height; y++)
+                for (int x = 0; x < i_matrix.Width; x++)
+                    bitmap.SetPixel(x, y, i_matrix.get(x, y) != 0 ? System.Drawing.Color.Black : System.Drawing.Color.White);
+            return bitmap;
+        }
+
+        /// <summary>
+        /// The length (channels) of each user-defined Modbus item of a secure-mode module, keyed by
+        /// the item names of its UserDefMBAddr settings: DI and DO status in 0X, AI and AO values in 4X.
+        /// </summary>
+        public static System.Collections.Generic.Dictionary<string, int> InitialModbusLengthDictionary(int i_iDiCount, int i_iDoCount, int i_iAiCount, int i_iAoCount)
+        {
+            System.Collections.Generic.Dictionary<string, int> lengths = new System.Collections.Generic.Dictionary<string, int>();
+            lengths["0x_DIStatus"] = i_iDiCount;
+            lengths["0x_DOStatus"] = i_iDoCount;
+            lengths["4x_AIVal"] = i_iAiCount;
+            lengths["4x_AOVal"] = i_iAoCount;
+            return lengths;
+        }
+
+        /// <summary>
         /// A decimal text in 0 ~ 4294967295 into o_lValue; false (o_lValue kept) for anything else.
         /// </summary>
         public static bool ConvertTextToUInt32(string i_szText, ref long o_lValue)
