@@ -1,3 +1,4 @@
+using Advantech.AdamForm.AdamRestfulLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using Advantech.AdamForm.AdamRestfulLib;
 using System.Collections.Generic;
 
 namespace Advantech.Cloud.TabModbus
