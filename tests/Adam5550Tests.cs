@@ -9,7 +9,7 @@ namespace AdamNET.Tests
     public class Adam5550Tests
     {
         // Closes the message box that a click opens, so the click returns; returns its caption.
-        private static string ClickAndAnswer(Button i_btn)
+        internal static string ClickAndAnswer(Button i_btn)
         {
             return Answer(i_btn.PerformClick);
         }

@@ -115,5 +115,31 @@ namespace AdamNET.Tests
                 adamCom.CloseComPort();
             }
         }
+
+        // The ADAM-4015T page's lead wire dialog writes the new effect of its range and shows what
+        // the module then reports.
+        [Fact]
+        public void LeadWireDialogWritesTheRangesEffectAndShowsItBack()
+        {
+            m_module.Settings["$W3"] = "+00.120";
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            try
+            {
+                using (FormLeadWire form = new FormLeadWire(ref adamCom, 2, 3, "ADAM-4015T lead wire effect", "0.12", "ohms"))
+                {
+                    form.Show();
+                    ((TextBox)form.Controls.Find("txtNew", true)[0]).Text = "-0.5";
+                    Assert.Equal("Information", Adam5550Tests.ClickAndAnswer((Button)form.Controls.Find("btnApply", true)[0]));
+                    Assert.Equal("-00.500", m_module.Settings["$W3"]);
+                    Assert.Equal("-0.5", ((TextBox)form.Controls.Find("txtCurrent", true)[0]).Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
     }
 }

@@ -283,6 +283,12 @@ namespace Advantech.Adam
             return AsciiFloat("$", "W" + i_iRangeIndex.ToString("X"), out o_fValue);
         }
 
+        /// <summary>"$AAWi(data)": sets the lead wire effect of the range of index i, as GetLeadWire reads it.</summary>
+        public bool SetLeadWire(int i_iRangeIndex, float i_fValue)
+        {
+            return AsciiSend("$", "W" + i_iRangeIndex.ToString("X") + FormatOffset(i_fValue));
+        }
+
         /// <summary>
         /// "$AA1Ai": zero calibration of the i-th A/D converter of a module with one converter a
         /// block of channels; "$AA0Ai": its span calibration. As "$AA1Ci"/"$AA0Ci" name a channel.
