@@ -35,6 +35,10 @@ namespace AdamEthernetModule
         public readonly Dictionary<int, byte[]> SubDeviceInputs = new Dictionary<int, byte[]>();
         // the settings kept by a four-character code ("$01MBPT" reads one, "$01MBPT01F6" writes it)
         public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
+        // the module's password: a check of another one (its ASCII characters, NUL-padded, two a
+        // register, written from register 62011) is answered with an exception; null takes none
+        public string Password;
+        public const int PASSWORD_CHECK_REG = 62010;
 
         private TcpListener m_listener;
         private UdpClient m_ascii, m_search;
@@ -224,6 +228,9 @@ namespace AdamEthernetModule
                             Coils[(iStart + i) & 0xFFFF] = (i_byPdu[6 + i / 8] & (1 << (i % 8))) != 0;
                         return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
                     case 16:
+                        // a password check is answered, not kept
+                        if (iStart == PASSWORD_CHECK_REG)
+                            return IsPassword(i_byPdu, 6, 2 * iCount) ? new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] } : new byte[] { (byte)(byFun | 0x80), 0x03 };
                         for (int i = 0; i < iCount; i++)
                             Registers[(iStart + i) & 0xFFFF] = (ushort)((i_byPdu[6 + 2 * i] << 8) | i_byPdu[7 + 2 * i]);
                         return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
@@ -231,6 +238,12 @@ namespace AdamEthernetModule
                         return new byte[] { (byte)(byFun | 0x80), 0x01 };
                 }
             }
+        }
+
+        private bool IsPassword(byte[] i_byPdu, int i_iOffset, int i_iLength)
+        {
+            string szGiven = Encoding.ASCII.GetString(i_byPdu, i_iOffset, i_iLength).TrimEnd('\0');
+            return Password != null && szGiven == Password;
         }
 
         public string Description = "";
