@@ -97,6 +97,18 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>"Si": slot i of an ADAM-5000 in a command, after the address.</summary>
+        protected static string Slot(int i_iSlot)
+        {
+            return "S" + i_iSlot.ToString("X");
+        }
+
+        /// <summary>"SiCj": channel j of slot i.</summary>
+        protected static string SlotCh(int i_iSlot, int i_iChannel)
+        {
+            return Slot(i_iSlot) + "C" + i_iChannel.ToString("X");
+        }
+
         /// <summary>i_szLead + address + i_szBody, answered by "!AA".</summary>
         protected bool AsciiSend(string i_szLead, string i_szBody)
         {

@@ -11,11 +11,6 @@ namespace Advantech.Adam
     /// </summary>
     public partial class Alarm
     {
-        private string SlotCh(int i_iSlot, int i_iChannel)
-        {
-            return "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X");
-        }
-
         private bool AlarmCommand(string i_szBody, out string o_szData)
         {
             return AsciiCommand(Cmd("@", i_szBody), true, out o_szData);

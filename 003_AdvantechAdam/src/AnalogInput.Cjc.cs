@@ -25,7 +25,7 @@ namespace Advantech.Adam
         public bool SetCJCOffset(int i_iSlot, float i_fOffset)
         {
             string szData;
-            return AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "9" + FormatOffset(i_fOffset)), true, out szData);
+            return AsciiCommand(Cmd("$", Slot(i_iSlot) + "9" + FormatOffset(i_fOffset)), true, out szData);
         }
 
         private static string FormatOffset(float i_fOffset)

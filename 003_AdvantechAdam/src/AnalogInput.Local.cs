@@ -33,7 +33,7 @@ namespace Advantech.Adam
             if (m_adamCtl == null)
             {
                 Adam4000_ChannelStatus[] status;
-                return GetValues("S" + i_iSlot.ToString("X"), i_iTotal, out o_fValues, out status);
+                return GetValues(Slot(i_iSlot), i_iTotal, out o_fValues, out status);
             }
             float[] fValues = new float[Math.Max(i_iTotal, AdamControl.APAX_MaxAIOCh)];
             if (!Api(h => AdsdioAPI.AI_GetValues(h, (ushort)i_iSlot, fValues)))

@@ -9,11 +9,6 @@ namespace Advantech.Adam
     /// </summary>
     public partial class AnalogInput
     {
-        private static string Slot(int i_iSlot)
-        {
-            return "S" + i_iSlot.ToString("X");
-        }
-
         /// <summary>
         /// "$AASiM": the name of the module in slot i that the base lists only by its kind
         /// ("5000AI", "5000AO", ...), e.g. "!01ADAM-5017+" gives "ADAM-5017+".

@@ -24,7 +24,7 @@ namespace Advantech.Adam
         public bool GetCurrentValue(int i_iSlot, int i_iChannel, out float o_fValue)
         {
             if (m_adamCtl == null)
-                return AsciiFloat("$", "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X") + "6", out o_fValue);
+                return AsciiFloat("$", SlotCh(i_iSlot, i_iChannel) + "6", out o_fValue);
             float f = 0;
             bool bRet = Api(h => AdsdioAPI.AO_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out f));
             o_fValue = f;
@@ -49,7 +49,7 @@ namespace Advantech.Adam
             if (m_adamCtl == null)
             {
                 string szData;
-                return AsciiCommand(Cmd("#", "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X") + FormatValue(i_fValue)), false, out szData);
+                return AsciiCommand(Cmd("#", SlotCh(i_iSlot, i_iChannel) + FormatValue(i_fValue)), false, out szData);
             }
             return Api(h => AdsdioAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, i_fValue));
         }

@@ -210,11 +210,5 @@ namespace Advantech.Adam
         {
             return "C" + i_iChannel.ToString("X");
         }
-
-        private static string SlotCh(int i_iSlot, int i_iChannel)
-        {
-            return "S" + i_iSlot.ToString("X") + "C" + i_iChannel.ToString("X");
-        }
-
     }
 }

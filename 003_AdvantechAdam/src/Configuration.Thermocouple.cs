@@ -1,5 +1,3 @@
-using System.Globalization;
-
 namespace Advantech.Adam
 {
     /// <summary>
@@ -12,23 +10,13 @@ namespace Advantech.Adam
         /// <summary>"$AAT": the thermocouple mode, "!AAm" (hex).</summary>
         public bool GetThermocoupleMode(out int o_iMode)
         {
-            o_iMode = 0;
-            string szData;
-            if (!AsciiCommand(Cmd("$", "T"), true, out szData))
-                return false;
-            if (!int.TryParse(szData, NumberStyles.HexNumber, null, out o_iMode))
-            {
-                SetError(ERR_INVALID_REPLY);
-                return false;
-            }
-            return true;
+            return AsciiHex("$", "T", out o_iMode);
         }
 
         /// <summary>"$AATm": sets it; the module answers "!AA".</summary>
         public bool SetThermocoupleMode(int i_iMode)
         {
-            string szData;
-            return AsciiCommand(Cmd("$", "T" + i_iMode.ToString("X")), true, out szData);
+            return AsciiSend("$", "T" + i_iMode.ToString("X"));
         }
     }
 }

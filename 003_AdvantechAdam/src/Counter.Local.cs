@@ -162,7 +162,7 @@ namespace Advantech.Adam
         private bool SlotCommand(string i_szLead, int i_iSlot, int i_iChannel, string i_szBody, out string o_szData)
         {
             string szChannel = (i_iChannel >= 0) ? "C" + i_iChannel.ToString("X") : "";
-            return AsciiCommand(Cmd(i_szLead, "S" + i_iSlot.ToString("X") + szChannel + i_szBody), true, out o_szData);
+            return AsciiCommand(Cmd(i_szLead, Slot(i_iSlot) + szChannel + i_szBody), true, out o_szData);
         }
 
         private bool SlotHexValue(string i_szLead, int i_iSlot, int i_iChannel, string i_szBody, out long o_lValue)

@@ -15,7 +15,7 @@ namespace Advantech.Adam
             o_byMode = o_byFormat = 0;
             string szData;
             int iValue;
-            if (!AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "2"), true, out szData))
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "2"), true, out szData))
                 return false;
             if (szData.Length != 4 || !int.TryParse(szData, NumberStyles.HexNumber, null, out iValue))
             {
@@ -30,7 +30,7 @@ namespace Advantech.Adam
         public bool SetModeFormat(int i_iSlot, byte i_byMode, byte i_byFormat)
         {
             string szData;
-            return AsciiCommand(Cmd("%", "S" + i_iSlot.ToString("X") + i_byMode.ToString("X02") + i_byFormat.ToString("X02")), true, out szData);
+            return AsciiCommand(Cmd("%", Slot(i_iSlot) + i_byMode.ToString("X02") + i_byFormat.ToString("X02")), true, out szData);
         }
 
         /// <summary>The mode of the slot's counters (GetModeFormat's mode).</summary>

@@ -79,7 +79,7 @@ namespace Advantech.Adam
             o_bValues = null;
             string szData;
             int iValue;
-            if (!AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "6"), false, out szData))
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "6"), false, out szData))
                 return false;
             if (szData.Length < 4 || !int.TryParse(szData.Substring(0, 4), System.Globalization.NumberStyles.HexNumber, null, out iValue))
             {

@@ -20,7 +20,7 @@ namespace Advantech.Adam
         public bool SetInvertMask(int i_iSlot, bool[] i_bInvert)
         {
             string szData;
-            return AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "IV" + MaskText(i_bInvert)), true, out szData);
+            return AsciiCommand(Cmd("$", Slot(i_iSlot) + "IV" + MaskText(i_bInvert)), true, out szData);
         }
 
         /// <summary>"$AASiIH": as "$AASiIV" for the slot's inputs 16-31, input 16 in the lowest bit.</summary>
@@ -33,7 +33,7 @@ namespace Advantech.Adam
         public bool SetInvertMaskHighWord(int i_iSlot, bool[] i_bInvert)
         {
             string szData;
-            return AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "IH" + MaskText(i_bInvert)), true, out szData);
+            return AsciiCommand(Cmd("$", Slot(i_iSlot) + "IH" + MaskText(i_bInvert)), true, out szData);
         }
 
         /// <summary>"$AASiFW": the minimum high and low signal widths of the slot's filter, "!AAhhhhllll" (hex).</summary>
@@ -41,7 +41,7 @@ namespace Advantech.Adam
         {
             o_usHigh = o_usLow = 0;
             string szData;
-            if (!AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "FW"), true, out szData))
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "FW"), true, out szData))
                 return false;
             if (szData.Length < 8 || !ushort.TryParse(szData.Substring(0, 4), NumberStyles.HexNumber, null, out o_usHigh) ||
                 !ushort.TryParse(szData.Substring(4, 4), NumberStyles.HexNumber, null, out o_usLow))
@@ -56,14 +56,14 @@ namespace Advantech.Adam
         public bool SetDigitalFilterMiniSignalWidth(int i_iSlot, ushort i_usHigh, ushort i_usLow)
         {
             string szData;
-            return AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + "FW" + i_usHigh.ToString("X04") + i_usLow.ToString("X04")), true, out szData);
+            return AsciiCommand(Cmd("$", Slot(i_iSlot) + "FW" + i_usHigh.ToString("X04") + i_usLow.ToString("X04")), true, out szData);
         }
 
         private bool GetSlotMask(int i_iSlot, string i_szCode, out bool[] o_bMask)
         {
             string szData;
             o_bMask = null;
-            if (!AsciiCommand(Cmd("$", "S" + i_iSlot.ToString("X") + i_szCode), true, out szData))
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + i_szCode), true, out szData))
                 return false;
             if (!ParseMask(szData, 16, out o_bMask))
             {

@@ -44,7 +44,7 @@ namespace Advantech.Adam
             {
                 // "#AASi1c0d": the slot form of "#AA1c0d" on an ADAM-5000 over a serial port
                 string szData;
-                return AsciiCommand(Cmd("#", "S" + i_iSlot.ToString("X") + "1" + i_iChannel.ToString("X") + (i_bValue ? "01" : "00")), false, out szData);
+                return AsciiCommand(Cmd("#", Slot(i_iSlot) + "1" + i_iChannel.ToString("X") + (i_bValue ? "01" : "00")), false, out szData);
             }
             if (m_adamSocket == null)
                 return false;

@@ -10,14 +10,14 @@ namespace Advantech.Adam
         /// <summary>"~AASiWM": the slot's outputs that go to their safe value when the watchdog fires, "!AAmmmm".</summary>
         public bool GetWDTMask(int i_iSlot, out bool[] o_bMask)
         {
-            return GetSerialMask(Cmd("~", "S" + i_iSlot.ToString("X") + "WM"), KLV_TOTAL, out o_bMask);
+            return GetSerialMask(Cmd("~", Slot(i_iSlot) + "WM"), KLV_TOTAL, out o_bMask);
         }
 
         /// <summary>"~AASiWMmmmm": sets the slot's watchdog mask; the module answers "!AA".</summary>
         public bool SetWDTMask(int i_iSlot, bool[] i_bMask)
         {
             string szData;
-            return AsciiCommand(Cmd("~", "S" + i_iSlot.ToString("X") + "WM" + DigitalInput.MaskText(i_bMask)), true, out szData);
+            return AsciiCommand(Cmd("~", Slot(i_iSlot) + "WM" + DigitalInput.MaskText(i_bMask)), true, out szData);
         }
     }
 }
