@@ -15,7 +15,7 @@ using System.Threading;
 
 namespace AdamEthernetModule
 {
-    public class EthernetModule
+    public partial class EthernetModule
     {
         public string IP = "127.0.0.2";
         public string ModuleName = "6050";

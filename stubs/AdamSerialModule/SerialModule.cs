@@ -11,7 +11,7 @@ using System.Threading;
 
 namespace AdamSerialModule
 {
-    public class SerialModule : PtyDevice
+    public partial class SerialModule : PtyDevice
     {
         public int Address = 1;
         public string ModuleName = "4017";

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace AdamSerialModule
 {
-    public class WsnCoordinator : PtyDevice
+    public partial class WsnCoordinator : PtyDevice
     {
         public int Id = 1;
         /// <summary>The 64-byte register blocks of each node by short address, then by block number.</summary>
