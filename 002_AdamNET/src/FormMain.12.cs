@@ -20,10 +20,8 @@ using Advantech.WsnForm;
 using Advantech.Cloud;
 using Advantech.RFID;
 using Advantech.IOUserCtl;
-using Advantech.IOUserControl;
 using ValvaVia;
 using Adam5550_inter;
-using Advantech.PcodeForm;
 
 // for MQTT
 using Advantech.AdamMqttClientHelper;

@@ -12,22 +12,13 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Reflection;
 using Microsoft.Win32;
+using Registry = Microsoft.Win32.Registry;
 using Advantech.Common;
 using Advantech.Adam;
-using Advantech.BrilatiaNet;
 using Advantech.AdamForm;
-using Advantech.Adam55xx;
 using Advantech.BrilatiaForm;
-using Advantech.ApaxNetForm;
 using Advantech.ApaxForm;
 using Advantech.WsnForm;
-using Advantech.UaFunction;
-using Advantech.UaSecurityPage;
-using Advantech.WebServices;
-using Advantech.UaForm;
-using Advantech.RegisterInfo;
-using Advantech.RfidNetForm;
-using Advantech.RfidReader;
 
 namespace AdamNET
 {
@@ -349,7 +340,7 @@ namespace AdamNET
                 this.terminalForCommandTestingToolStripMenuItem.Enabled = false;
             }
 
-            if (tn.FullPath.IndexOf(this.EthernetTreeNodeName) == 0 && tn.Level == 2 ||
+            if (tn.FullPath.IndexOf(EthernetTreeNodeName) == 0 && tn.Level == 2 ||
                 tn.FullPath.IndexOf("Favorite") == 0 && tn.Level == 2)
             {
                 if (tn.ImageIndex == 57 || tn.ImageIndex == 58)//WISE
@@ -485,7 +476,7 @@ namespace AdamNET
             //Bind to EdgeHub
             this.toolStripButtonBindToEdgeHub.Enabled = false;
 
-            if (tn.FullPath.IndexOf(this.EthernetTreeNodeName) == 0 && tn.Level == 2)
+            if (tn.FullPath.IndexOf(EthernetTreeNodeName) == 0 && tn.Level == 2)
             {
                 int index = Convert.ToInt32(tn.Tag);
                 AdamInformation info = (AdamInformation)m_adamList[index];
@@ -789,6 +780,19 @@ namespace AdamNET
 
             if (dlgOpen.ShowDialog() == DialogResult.OK)
             {
+                LoadDsXmlFile(dlgOpen.FileName);
+
+                FileInfo fi = new FileInfo(dlgOpen.FileName);
+                SetxmlFileInitialPath(fi.DirectoryName);    //保存路徑
+            }
+        }
+
+        /// <summary>
+        /// Loads the favorite groups from an XML file into the data set and the Favorite tree.
+        /// </summary>
+        private void LoadDsXmlFile(string fileName)
+        {
+            {
                 if (dsUserDfd != null)
                 {
                     dsUserDfd = null;
@@ -804,7 +808,7 @@ namespace AdamNET
                 }
 
                 //// load the data set from a xml file using filestream object
-                XmlTextReader fileOpen = new XmlTextReader(new FileStream(dlgOpen.FileName, FileMode.Open));
+                XmlTextReader fileOpen = new XmlTextReader(new FileStream(fileName, FileMode.Open));
                 fileOpen.DtdProcessing = DtdProcessing.Prohibit;
 
                 dsUserDfd.ReadXml(fileOpen);
@@ -1001,9 +1005,6 @@ namespace AdamNET
                     dsUserDfd = new DataSet(m_DataSetTitle);
                     MessageBox.Show("It is not the AdvAdamNETUtility dataset type", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
-
-                FileInfo fi = new FileInfo(dlgOpen.FileName);
-                SetxmlFileInitialPath(fi.DirectoryName);    //保存路徑
             }
         }
         #endregion

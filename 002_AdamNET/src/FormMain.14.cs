@@ -568,7 +568,7 @@ namespace AdamNET
                     {
                         if (this.m_adamUDP.Connect(AdamType.Adam6000, ipStr, ProtocolType.Udp))
                         {
-                            if (Advantech.AdamForm.UtClass.ChkFwSup(ref this.m_adamUDP, 4.01) == 1)
+                            if (Advantech.AdamForm.UtClass.ChkFwSup(ref this.m_adamUDP, 4.01F) == 1)
                             {
                                 this.frmGCL = new FormGCL(ref this.statusStripMain, ref this.m_adamUDP);
                                 byte GCL_Mode;

@@ -21,6 +21,8 @@ using Advantech.Cloud;
 using Advantech.Cloud.CloudGroupConfig;
 using ValvaVia;
 using Microsoft.Win32;
+using Registry = Microsoft.Win32.Registry;
+using Advantech.Cloud.MqttPayload;
 using System.Security.AccessControl;
 using Advantech.WsnForm;
 using Advantech.IOUserCtl;

@@ -101,10 +101,11 @@ namespace AdamNET
         private enum ScalingDPI
         {
             Other = 0,
-            _100 = 1,
-            _125 = 2,
-            _150 = 3,
-            _200 = 4
+            Rate100 = 1,
+            Rate125 = 2,
+            Rate150 = 3,
+            Rate200 = 4,
+            Rate175 = 5
         }
         private ScalingDPI m_ScalingDPI = ScalingDPI.Other;
         /// <summary>

@@ -59,7 +59,14 @@ namespace Advantech.AdamForm
     {
         DefaultSetting,
         DisableDPIAware,
-        AutoFontSize
+        AutoFontSize,
+        // The names the main window and the EdgeHub pages give the auto font size mode, in which
+        // fonts are resized by the scale factor.
+        scaling = AutoFontSize,
+        Modern = AutoFontSize,
+        HighDpi = AutoFontSize,
+        Hdpi = AutoFontSize,
+        DPIAware = AutoFontSize
     }
 
     /// <summary>
@@ -475,6 +482,7 @@ namespace Advantech.AdamForm
         /// Security disable.
         /// </summary>
         Disable = 0,
+        TLS_SECURITY_MODE_DISABLE = Disable,
 
         /// <summary>
         /// Security enable.

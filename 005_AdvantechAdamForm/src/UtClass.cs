@@ -228,6 +228,32 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// The module name as the tree shows it and the type lookups read it: a module that reports
+        /// "6018+" is shown as "6018P".
+        /// </summary>
+        public static string GetModuleDisplayName(string i_szName)
+        {
+            return i_szName.Replace("+", "P");
+        }
+
+        /// <summary>
+        /// The main window's title: the utility's name and the program's version.
+        /// </summary>
+        public string GetUtilityTitle()
+        {
+            return "Adam.NET Utility Version " + Application.ProductVersion;
+        }
+
+        /// <summary>
+        /// The title of a customized build: the company name from UtCustomizedSetting.json in
+        /// place of the utility's own.
+        /// </summary>
+        public string GetCustomizedUtilityTitle(string i_szCompanyName)
+        {
+            return i_szCompanyName + " .NET Utility Version " + Application.ProductVersion;
+        }
+
+        /// <summary>
         /// The QR code matrix as a black-on-white bitmap of the same size.
         /// </summary>
         public static System.Drawing.Bitmap ToQrBitmap(com.google.zxing.common.ByteMatrix i_matrix)

@@ -293,7 +293,7 @@ namespace Advantech.EdgeHub.Library
                 m_isTokenExpired = true;
             }
         }
-        public bool HttpGetDeviceList(int orgIdx)
+        public bool HttpGetDeviceList(int orgIdx = 0)
         {
             return AsyncHelpers.RunSync(() => HttpGetDeviceListAsync(orgIdx));
         }

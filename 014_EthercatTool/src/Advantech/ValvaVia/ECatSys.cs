@@ -16,9 +16,9 @@ namespace Advantech.ValvaVia
     /// </summary>
     public class ECatSys
     {
-        public const string productNameOfBrilatia5070 = "BRILATIA-5070";
+        public static string productNameOfBrilatia5070 = "BRILATIA-5070";
         public const string productNameOfBrilatia5072 = "BRILATIA-5072";
-        public const string productNameOfBrilatia5074 = "BRILATIA-5074";
+        public static string productNameOfBrilatia5074 = "BRILATIA-5074";
         public const string productNameOfBrilatia5001 = "BRILATIA-5001";
         public const string productNameOfBrilatia5051 = "BRILATIA-5051";
         public const string productNameOfBrilatia5052 = "BRILATIA-5052";
