@@ -48,13 +48,22 @@ namespace Advantech.Adam
         /// </summary>
         public static bool GetAdamDeviceList(string i_szIP, int i_iTimeout, out ArrayList o_adamList)
         {
+            return GetAdamDeviceList(i_szIP, i_iTimeout, 0, out o_adamList);
+        }
+
+        /// <summary>
+        /// As above, sent from the local UDP port i_iLocalPort (0: any free port), the port the
+        /// user assigns where a firewall lets only it through. Not from the tree.
+        /// </summary>
+        public static bool GetAdamDeviceList(string i_szIP, int i_iTimeout, int i_iLocalPort, out ArrayList o_adamList)
+        {
             o_adamList = new ArrayList();
             try
             {
                 using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
                 {
                     socket.EnableBroadcast = true;
-                    socket.Bind(new IPEndPoint(IPAddress.Any, 0));
+                    socket.Bind(new IPEndPoint(IPAddress.Any, i_iLocalPort));
                     IPEndPoint target = new IPEndPoint(IPAddress.Parse(GetConfigTarget(i_szIP)), ConfigUdpPort);
                     QueryInfo(socket, target, AdamInfoType.Basic, i_iTimeout, o_adamList);
                     o_adamList.Sort(new AdamMacComparer());
