@@ -116,7 +116,7 @@ namespace AdamEthernetModule
                 byte[] byHeader = new byte[7];
                 try
                 {
-                    while (m_bRun && WaitData(i_client) && ReadAll(stream, byHeader, 7))
+                    while (m_bRun && WaitData(i_client) && AnswerAsciiOnTcp(i_client) && ReadAll(stream, byHeader, 7))
                     {
                         byte[] byPdu = new byte[((byHeader[4] << 8) | byHeader[5]) - 1];
                         if (!ReadAll(stream, byPdu, byPdu.Length))
