@@ -122,7 +122,8 @@ namespace AdamNET.Tests
         }
 
         // The bus scan finds the module at address 2 (addresses 1 and 3 do not answer) and adds it
-        // under the COM node with its type in the text, its address as Tag, the ASCII image.
+        // under the COM node with its type in the text, its address as Tag, the ASCII image, then
+        // the Modbus image when found over Modbus RTU.
         [Fact]
         public void ComSearchAddsTheSerialModuleUnderTheComNode()
         {
@@ -148,11 +149,19 @@ namespace AdamNET.Tests
                     ((NumericUpDown)search.Controls.Find("numStart", true)[0]).Value = 1;
                     ((NumericUpDown)search.Controls.Find("numEnd", true)[0]).Value = 3;
                     ((Button)search.Controls.Find("btnSearch", true)[0]).PerformClick();
+                    TreeNode node = Assert.Single(tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>());
+                    Assert.Equal("4017(02)", node.Text);
+                    Assert.Equal(2, node.Tag);
+                    Assert.Equal(11, node.ImageIndex);
+
+                    // over Modbus RTU the name comes from input registers 30211-30212; the node is replaced
+                    module.Registers[210] = 0x4017;
+                    ((RadioButton)search.Controls.Find("rbModbus", true)[0]).Checked = true;
+                    ((Button)search.Controls.Find("btnSearch", true)[0]).PerformClick();
+                    node = Assert.Single(tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>());
+                    Assert.Equal("4017(02)", node.Text);
+                    Assert.Equal(15, node.ImageIndex);
                 }
-                TreeNode node = Assert.Single(tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>());
-                Assert.Equal("4017(02)", node.Text);
-                Assert.Equal(2, node.Tag);
-                Assert.Equal(11, node.ImageIndex);
             }
             finally
             {
