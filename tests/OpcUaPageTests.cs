@@ -74,5 +74,36 @@ namespace AdamNET.Tests
                 module.Stop();
             }
         }
+    
+
+        // An ADAM-6350 keeps its first two DI channels fixed: their page shows them without the
+        // mode settings, which channel 2 has.
+        [Fact]
+        public void DiCounterPageShowsTheFixedChannelsReadOnly()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.63", "--type", "6350" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket();
+            StatusStrip status = new StatusStrip();
+            status.Items.Add(""); status.Items.Add(""); status.Items.Add("");
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6300, "127.0.0.63", ProtocolType.Udp));
+                foreach (int iCh in new[] { 1, 2 })
+                {
+                    using (Form63XXDICounterSetting form = new Form63XXDICounterSetting(ref status, ref adamUDP, null, iCh, Adam6000Type.Adam6350, 60000, ""))
+                    {
+                        form.Show();
+                        Assert.Equal(iCh >= 2, form.Controls.Find("btnApplyMode", true)[0].Enabled);
+                    }
+                }
+            }
+            finally
+            {
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
     }
 }

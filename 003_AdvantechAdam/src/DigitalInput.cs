@@ -21,7 +21,17 @@ namespace Advantech.Adam
         /// <summary>The first channel whose mode can be set; the channels below it are plain inputs.</summary>
         public static int GetDIConfigurableChannelStartIndex(Adam6000Type i_type)
         {
-            return 0;
+            // The ADAM-6300 DIO modules keep their first two channels fixed; the pages show them
+            // read-only.
+            switch (i_type)
+            {
+                case Adam6000Type.Adam6350:
+                case Adam6000Type.Adam16360:
+                case Adam6000Type.Adam6366:
+                    return 2;
+                default:
+                    return 0;
+            }
         }
 
         /// <summary>Builds the I/O configuration byte of a channel from its mode and options.</summary>

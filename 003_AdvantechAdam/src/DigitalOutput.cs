@@ -33,7 +33,17 @@ namespace Advantech.Adam
         /// <summary>The first output whose mode can be set; the outputs below it only switch.</summary>
         public static int GetDOConfigurableChannelStartIndex(Adam6000Type i_type)
         {
-            return 0;
+            // The ADAM-6300 DIO modules keep their first two channels fixed; the pages show them
+            // read-only.
+            switch (i_type)
+            {
+                case Adam6000Type.Adam6350:
+                case Adam6000Type.Adam16360:
+                case Adam6000Type.Adam6366:
+                    return 2;
+                default:
+                    return 0;
+            }
         }
 
         /// <summary>The outputs of the module that are not relays.</summary>

@@ -96,9 +96,12 @@ namespace Advantech.AdamForm
             get { return this.columnTreeViewChInfo; }
         }
 
+        /// <summary>
+        /// The channel of the row in focus: its root's index, or -1 when none is.
+        /// </summary>
         public int SelectedListIndex
         {
-            get { return -1; }
+            get { return SelectedRootNodeIndex; }
         }
 
         public int SelectedRootNodeIndex
@@ -184,8 +187,31 @@ namespace Advantech.AdamForm
             this.columnTreeViewChInfo.EndUpdate();
         }
 
+        /// <summary>
+        /// Fits each column to the wider of its caption and its cells, not below its minimum.
+        /// </summary>
         public void AdjustListViewColumns()
         {
+            TreeListColumnCollection columns = this.columnTreeViewChInfo.Columns;
+            for (int i = 0; i < columns.Count; i++)
+            {
+                int iWidth = Math.Max(columns[i].AutoSizeMinSize, TextRenderer.MeasureText(columns[i].Caption, this.Font).Width + 8);
+                columns[i].Width = Math.Max(iWidth, MeasureColumn(this.columnTreeViewChInfo.Nodes, i));
+            }
+            this.columnTreeViewChInfo.Invalidate();
+        }
+
+        private int MeasureColumn(NodeCollection i_nodes, int i_iColumn)
+        {
+            int iWidth = 0;
+            foreach (Node node in i_nodes)
+            {
+                object data = node.GetDataByIdx(i_iColumn);
+                if (data != null)
+                    iWidth = Math.Max(iWidth, TextRenderer.MeasureText(data.ToString(), this.Font).Width + 8);
+                iWidth = Math.Max(iWidth, MeasureColumn(node.Nodes, i_iColumn));
+            }
+            return iWidth;
         }
 
         public void CollapseSplitContainerSetting(bool bIsCollapse)
