@@ -224,12 +224,12 @@ namespace Advantech.ApaxForm
 
         private void AddListviewItem(byte[] i_byData, System.Net.EndPoint i_RemoteEP, int iLen)
         {
-            // the message has the header "#APAXMSG" followed by 0x55 0xAA
-            if (Encoding.ASCII.GetString(i_byData, 0, 8) == "#APAXMSG" && i_byData[8] == 0x55 && i_byData[9] == 0xAA)
+            string type;
+            string dataCol4 /* col 4 in list view of package data */;
+            bool bKeepRaw;
+            if (ReadMessage(i_byData, iLen, out type, out dataCol4, out bKeepRaw))
             {
                 string assemble = "";
-                string type = "";
-                string dataCol4 /* col 4 in list view of package data */;
 
                 // process the data format and create a item for the insert of the List view
 
@@ -243,36 +243,12 @@ namespace Advantech.ApaxForm
                 lvItem.SubItems.Add(dtCurrentTime.Hour.ToString() + ":" + dtCurrentTime.Minute.ToString() + ":" + dtCurrentTime.Second.ToString() + "." + dtCurrentTime.Millisecond.ToString());
 
                 // col 3: type
-                if (i_byData[12] == 0x01)
-                {
-                    type = "Stream";
-                }
-                else if (i_byData[12] == 0x02)
-                {
-                    type = "Alarm";
-                }
                 lvItem.SubItems.Add(type);
-
-                string dataSeqNum;
-                string dataSlotMask;
-                string dataEventTriMask;
-                string dataSlotAmount;
-
-                // Bytes 10 and 11 form a big-endian sequence number: 0x01 and 0x2C give 1*256 + 44
-                // = 300.
-                dataSeqNum = Convert.ToString(i_byData[10] * 256 + i_byData[11]);
-                // The four mask bytes are joined as hex in arrival order, so 0x00 0x00 0x00 0x05
-                // shows as "00000005". The summary text adds "0x " in front of it.
-                dataSlotMask = i_byData[17].ToString("X2") + i_byData[18].ToString("X2") + i_byData[19].ToString("X2") + i_byData[20].ToString("X2");
-                dataEventTriMask = i_byData[21].ToString("X2") + i_byData[22].ToString("X2") + i_byData[23].ToString("X2") + i_byData[24].ToString("X2");
-                dataSlotAmount = i_byData[25].ToString();
-
-                dataCol4 = "SeqNum= " + dataSeqNum + ",SlotMask= 0x " + dataSlotMask + ",EventTriMask= 0x " + dataEventTriMask + ",SlotAmount= " + dataSlotAmount;
 
                 lvItem.SubItems.Add(dataCol4);
 
                 // col 5: raw data
-                if (Convert.ToInt32(dataSlotAmount) > 0)
+                if (bKeepRaw)
                 {
                     for (int i = 0; i < iLen; i++)
                     {
@@ -303,6 +279,55 @@ namespace Advantech.ApaxForm
                     lvPackage.Invoke(new EventHandler(lvPackage_ThreadUpdate));
                 }
             }
+        }
+
+        /// <summary>
+        /// Whether a datagram is a message this page lists, with its type, summary and whether its
+        /// raw data is kept: here the APAX messages, the header "#APAXMSG" followed by 0x55 0xAA.
+        /// </summary>
+        protected virtual bool ReadMessage(byte[] i_byData, int iLen, out string type, out string dataCol4, out bool bKeepRaw)
+        {
+            type = "";
+            dataCol4 = "";
+            bKeepRaw = false;
+            // the message has the header "#APAXMSG" followed by 0x55 0xAA
+            if (!(Encoding.ASCII.GetString(i_byData, 0, 8) == "#APAXMSG" && i_byData[8] == 0x55 && i_byData[9] == 0xAA))
+            {
+                return false;
+            }
+            if (i_byData[12] == 0x01)
+            {
+                type = "Stream";
+            }
+            else if (i_byData[12] == 0x02)
+            {
+                type = "Alarm";
+            }
+
+            string dataSeqNum;
+            string dataSlotMask;
+            string dataEventTriMask;
+            string dataSlotAmount;
+
+            // Bytes 10 and 11 form a big-endian sequence number: 0x01 and 0x2C give 1*256 + 44
+            // = 300.
+            dataSeqNum = Convert.ToString(i_byData[10] * 256 + i_byData[11]);
+            // The four mask bytes are joined as hex in arrival order, so 0x00 0x00 0x00 0x05
+            // shows as "00000005". The summary text adds "0x " in front of it.
+            dataSlotMask = i_byData[17].ToString("X2") + i_byData[18].ToString("X2") + i_byData[19].ToString("X2") + i_byData[20].ToString("X2");
+            dataEventTriMask = i_byData[21].ToString("X2") + i_byData[22].ToString("X2") + i_byData[23].ToString("X2") + i_byData[24].ToString("X2");
+            dataSlotAmount = i_byData[25].ToString();
+
+            dataCol4 = "SeqNum= " + dataSeqNum + ",SlotMask= 0x " + dataSlotMask + ",EventTriMask= 0x " + dataEventTriMask + ",SlotAmount= " + dataSlotAmount;
+
+            bKeepRaw = Convert.ToInt32(dataSlotAmount) > 0;
+            return true;
+        }
+
+        /// <summary>The port the page listens on, as its box shows it.</summary>
+        public int ListenPort
+        {
+            set { txtPort.Text = value.ToString(); }
         }
 
         private void lvPackage_SelectedIndexChanged(object sender, EventArgs e)

@@ -1,0 +1,25 @@
+namespace Advantech.ApaxForm
+{
+    /// <summary>
+    /// Opens the APAX-5070 data stream monitor of a coupler on the thread that calls
+    /// InvockFormUdpMonitor, so that it does not hold up the main window; it returns when the
+    /// monitor closes.
+    /// </summary>
+    public class ThreadFormUdpMonitor
+    {
+        string m_szIP;
+
+        public ThreadFormUdpMonitor(string szIP)
+        {
+            m_szIP = szIP;
+        }
+
+        public void InvockFormUdpMonitor()
+        {
+            using (FormApax5070UDPServer frmMonitor = new FormApax5070UDPServer(m_szIP))
+            {
+                frmMonitor.ShowDialog();
+            }
+        }
+    }
+}
