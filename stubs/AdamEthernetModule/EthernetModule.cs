@@ -60,6 +60,7 @@ namespace AdamEthernetModule
             Run(AcceptLoop);
             Run(() => UdpLoop(m_ascii, AnswerAscii));
             Run(() => UdpLoop(m_search, AnswerSearch));
+            Run(StreamLoop);
         }
 
         // The loops poll rather than block, so that they end here before their sockets close: a

@@ -75,7 +75,7 @@ namespace AdamSerialModule
             if (i_szCmd.Length < 3 || i_szCmd.Substring(1, 2) != szAddr)
                 return null;
             string szBody = i_szCmd.Substring(3);
-            string szReply = "?" + szAddr;
+            string szReply = "?" + szAddr, szDownload;
             lock (this)
             {
                 if (i_szCmd[0] == '$' && szBody == "M")
@@ -108,6 +108,8 @@ namespace AdamSerialModule
                         DigitalOutputs &= (byte)~(1 << iCh);
                     szReply = ">";
                 }
+                else if (i_szCmd[0] == '$' && (szDownload = AnswerDownload(szAddr, szBody)) != null)
+                    szReply = szDownload;
                 else if (Setting(i_szCmd[0] + szBody) != null)
                 {
                     string szKey = Setting(i_szCmd[0] + szBody);
