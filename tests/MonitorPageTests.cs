@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
@@ -102,6 +105,53 @@ namespace AdamNET.Tests
             finally
             {
                 module.Stop();
+            }
+        }
+        // As the main window opens it for an APAX-5070: on a thread of its own, the monitor of
+        // the coupler lists the APAX stream message that comes to its port.
+        [Fact]
+        public void ApaxMonitorOnItsOwnThreadListsAnApaxStreamMessage()
+        {
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.12.31", "--type", "5070" });
+            coupler.Start();
+            ThreadFormUdpMonitor ThreadObj = new ThreadFormUdpMonitor("127.0.12.31");
+            Thread t = new Thread(new ThreadStart(ThreadObj.InvockFormUdpMonitor));
+            t.Start();
+            try
+            {
+                Form form = null;
+                DateTime until = DateTime.Now.AddSeconds(10);
+                while (form == null && DateTime.Now < until)
+                {
+                    Thread.Sleep(50);
+                    form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is FormApax5070UDPServer && f.IsHandleCreated);
+                }
+                Assert.NotNull(form);
+                ListView lvPackage = (ListView)form.Controls.Find("lvPackage", true)[0];
+                form.Invoke(new Action(() =>
+                {
+                    form.Controls.Find("txtPort", true)[0].Text = "21203";
+                    ((Button)form.Controls.Find("btnStart", true)[0]).PerformClick();
+                }));
+                byte[] msg = new byte[30];
+                Encoding.ASCII.GetBytes("#APAXMSG").CopyTo(msg, 0);
+                msg[8] = 0x55; msg[9] = 0xAA; msg[11] = 5; msg[12] = 0x01;
+                using (UdpClient sender = new UdpClient())
+                    sender.Send(msg, msg.Length, "127.0.0.1", 21203);
+                string szType = null;
+                until = DateTime.Now.AddSeconds(5);
+                while (szType == null && DateTime.Now < until)
+                {
+                    Thread.Sleep(50);
+                    szType = (string)form.Invoke(new Func<string>(() => lvPackage.Items.Count > 0 ? lvPackage.Items[0].SubItems[3].Text : null));
+                }
+                Assert.Equal("Stream", szType);
+                form.Invoke(new Action(form.Close));
+                Assert.True(t.Join(5000));
+            }
+            finally
+            {
+                coupler.Stop();
             }
         }
     }
