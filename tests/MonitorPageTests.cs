@@ -61,6 +61,12 @@ namespace AdamNET.Tests
                     Assert.Equal("Stream", item.SubItems[uCtl_UdpServer.IDX_TYPE].Text);
                     Assert.StartsWith("127.0.12.12:", item.SubItems[uCtl_UdpServer.IDX_SOURCE].Text);
                     Assert.EndsWith(",Module= 6050,DIO= 0x0000,Reg= 7,0,0,0,0,0,0,0", item.SubItems[uCtl_UdpServer.IDX_SUMMARY].Text);
+                    // chosen, its registers are shown
+                    ((CheckBox)form.Controls.Find("chbxAlwaysTheLast", true)[0]).Checked = false;
+                    item.Selected = true;
+                    Application.DoEvents();
+                    ListView lvAnalysis = (ListView)form.Controls.Find("lvAnalysis", true)[0];
+                    Assert.StartsWith("40001=7, 40002=0", lvAnalysis.Items[1].SubItems[3].Text);
 
                     lock (module)
                         module.Coils[0] = true;

@@ -57,6 +57,23 @@ namespace Advantech.AdamForm
 			this.ClientSize = new System.Drawing.Size(902, 660);
 			this.Controls.Add(this.uctl_UdpServer);
 			this.Text = i_szTitle;
+			uctl_UdpServer.DataLvClick += new uCtl_UdpServer.EventHandler_DataLvClick(uctl_UdpServer_DataLvClick);
+		}
+
+		// A message chosen in the list: its coils and registers in the analysis list.
+		private void uctl_UdpServer_DataLvClick(ListViewItem selItem)
+		{
+			string szRaw = selItem.SubItems[uCtl_UdpServer.IDX_RAWDATA].Text;
+			byte[] data = new byte[szRaw.Length / 2];
+			for (int i = 0; i < data.Length; i++)
+				data[i] = Convert.ToByte(szRaw.Substring(i * 2, 2), 16);
+			string szModule = "ADAM-" + data[11].ToString("X2") + data[12].ToString("X2"), szCoils = "", szRegs = "";
+			for (int i = 0; i < 16; i++)
+				szCoils += (i == 0 ? "" : ", ") + (i + 1).ToString("00000") + "=" + ((data[13 + i / 8] >> (i % 8)) & 1);
+			for (int i = 0; i < data[15] && 17 + 2 * i < data.Length; i++)
+				szRegs += (i == 0 ? "" : ", ") + (40001 + i) + "=" + ((data[16 + 2 * i] << 8) | data[17 + 2 * i]);
+			uctl_UdpServer.UpdataAnalysisListView(new ListViewItem(new string[] { "0", szModule, "Coil", szCoils }));
+			uctl_UdpServer.UpdataAnalysisListView(new ListViewItem(new string[] { "0", szModule, "Register", szRegs }));
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
