@@ -10,7 +10,8 @@ namespace Advantech.AdamForm
 	/// <summary>
 	/// Monitor Stream/Event Data of the ADAM-6000, ADAM-5000/TCP or ADAM-6200 module selected in
 	/// the tree: its data stream and event trigger messages, listened for on the module's data
-	/// stream port (read from the module; the page's default when it does not answer).
+	/// stream port (read from the module; the page's default when it does not answer). The page
+	/// has no other tab to show for i_bViewTab400002 (the main window always gives false).
 	/// </summary>
 	public class FormDataStream : FormAdamUdpMonitor
 	{
