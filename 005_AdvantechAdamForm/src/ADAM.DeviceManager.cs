@@ -135,7 +135,12 @@ namespace Advantech.AdamForm
         /// <summary>
         /// Automatic private IP addressing
         /// </summary>
-        AutoIP
+        AutoIP,
+
+        /// <summary>
+        /// Get IP address from a BootP server.
+        /// </summary>
+        BootP
     }
 
     public enum FlexibleModbusAddr_QueryType

@@ -17,6 +17,10 @@ namespace Advantech.BrilatiaForm
         SingleKey,
         GroupKey,
         EightBitAlignedKey,
-        SixteenBitAlignedKey
+        SixteenBitAlignedKey,
+        // The names the mapping pages also use for the same kinds: one key alone, and a key
+        // taken once per instance (channel).
+        Single = SingleKey,
+        InstantKey = GroupKey
     }
 }

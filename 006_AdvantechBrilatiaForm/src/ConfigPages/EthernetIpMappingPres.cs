@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Linq;
 using System.IO;
+using Node = Aga.Controls.Tree.Node;
 
 namespace Advantech.BrilatiaForm.ConfigPages
 {

@@ -253,7 +253,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
             json.Add(jsonDeviceListNodeName, jsonDevice);
         }
 
-        public static List<FmDeviceInfo> GetCurrentDeviceList(ECatSys ecatSys, bool specifyGroup, int groupId)
+        public static List<FmDeviceInfo> GetCurrentDeviceList(ECatSys ecatSys, bool specifyGroup, int groupId = 0)
         {
             int subDevieCount = (int)ecatSys.GetSubDeviceCount();
             List<FmDeviceInfo> currentDeviceInfoList = new List<FmDeviceInfo>();

@@ -28,9 +28,9 @@ namespace Advantech.BrilatiaForm.ConfigPages.ModbusMapping {
 
         private FlexibleModeView m_flexibleModeView;
         private FlexibleModePres m_flexibleModePres;
-        private const string flexibleModeMatched = "Matched";
-        private const string flexibleModeUnmatched = "Unmatched";
-        private const string modbusFileNameFormat = "MBGroupTable{0}.json";
+        internal const string flexibleModeMatched = "Matched";
+        internal const string flexibleModeUnmatched = "Unmatched";
+        internal const string modbusFileNameFormat = "MBGroupTable{0}.json";
         private const string jsonDeviceListNodeName = "DeviceList";
         private const string jsonDeviceListBrilatiaNodeName = "BRILATIA";
         private const string jsonDeviceNodeName = "Dev#";
