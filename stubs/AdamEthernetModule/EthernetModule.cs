@@ -60,6 +60,7 @@ namespace AdamEthernetModule
             Run(AcceptLoop);
             Run(() => UdpLoop(m_ascii, AnswerAscii));
             Run(() => UdpLoop(m_search, AnswerSearch));
+            StartFtp();
         }
 
         // The loops poll rather than block, so that they end here before their sockets close: a
@@ -76,6 +77,7 @@ namespace AdamEthernetModule
             m_listener.Stop();
             m_ascii.Close();
             m_search.Close();
+            StopFtp();
         }
 
         private void Run(ThreadStart i_start)
@@ -321,6 +323,9 @@ namespace AdamEthernetModule
                 Array.Copy(byReply, 0, byFrame, 7, byReply.Length);
                 return byFrame;
             }
+            byte[] byCoupler = AnswerCoupler(i_byData);
+            if (byCoupler != null)
+                return byCoupler;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
             string szAddr = Address.ToString("X02");
             string szReply = "?" + szAddr;
@@ -412,7 +417,10 @@ namespace AdamEthernetModule
                         string[] szBytes = kv[1].Split(',');
                         module.SubDeviceInputs[int.Parse(kv[0])] = Array.ConvertAll(szBytes, b => byte.Parse(b, NumberStyles.HexNumber));
                         break;
-                    default: throw new ArgumentException("unknown option " + i_args[i]);
+                    default:
+                        if (!module.CouplerArg(i_args[i], szValue))
+                            throw new ArgumentException("unknown option " + i_args[i]);
+                        break;
                 }
             }
             return module;
