@@ -71,7 +71,7 @@ namespace AdamNET.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "BrilatiaMappingPageTests_" + System.Guid.NewGuid().ToString("N"));
             EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.20", "--subdevice", "0=0", "--subdevice", "1=0",
-                "--ftp-port", "21", "--ftp-data-port", "21720" });
+                "--pdoin", "0=00,00", "--pdoin", "1=00,00", "--ftp-port", "21", "--ftp-data-port", "21720" });
             coupler.Start();
             ECatSys ecatSys = null;
             Form host = new Form();
@@ -83,10 +83,11 @@ namespace AdamNET.Tests
                 host.Show();
                 Application.DoEvents();
                 Advantech.BrilatiaForm.FixedModeView fixedView = (Advantech.BrilatiaForm.FixedModeView)page.Controls.Find("BrilatiaModbusAddressSetting", true)[0];
-                Advantech.IOUserCtl.Node subDevice = fixedView.DataListTreeViewReg.Nodes[0].Nodes[0].Nodes[0];
-                Assert.Equal("DIO-16(G1)(S1)", subDevice[0]);
-                Assert.Equal("DI0", subDevice.Nodes[0][0]);
-                Assert.Equal("4x5001.0", subDevice.Nodes[0][1]);
+                // each sub-device's inputs take one register (its two input bytes), the next one after
+                Advantech.IOUserCtl.Node subDevice = fixedView.DataListTreeViewReg.Nodes[0].Nodes[0].Nodes[1];
+                Assert.Equal("DIO-16(G1)(S2)", subDevice[0]);
+                Assert.Equal("DI1", subDevice.Nodes[1][0]);
+                Assert.Equal("4x5002.8", subDevice.Nodes[1][1]);
                 TabControl tabs = (TabControl)page.Controls.Find("tabControlModbusMode", true)[0];
                 tabs.SelectedTab = (TabPage)page.Controls.Find("tabFlexibleMode", true)[0];
                 Application.DoEvents();
