@@ -27,7 +27,7 @@ namespace AdamNET.Tests
             FormBrilatia5070 form = null;
             try
             {
-                Assert.True(ecatSys.Connect("127.0.17.23", 1000));
+                Assert.True(ecatSys.Connect("127.0.17.23", new[] { 1000, 1000, 1000 }));
                 ecatSys.AppendEsiFolder(Path.Combine(dir, "esi"));
                 ecatSys.SetEniFile(Path.Combine(dir, "eni.xml"));
                 Assert.True(ecatSys.RefreshSystem());

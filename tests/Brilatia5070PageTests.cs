@@ -29,7 +29,7 @@ namespace AdamNET.Tests
             FormBrilatia5070IOModule form = null;
             try
             {
-                Assert.True(ecatSys.Connect("127.0.0.63", 1000));
+                Assert.True(ecatSys.Connect("127.0.0.63", new[] { 1000, 1000, 1000 }));
                 ecatSys.AppendEsiFolder(esiDir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());

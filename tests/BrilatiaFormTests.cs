@@ -31,7 +31,7 @@ namespace AdamNET.Tests
             ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
             try
             {
-                Assert.True(ecatSys.Connect("127.0.0.62", 1000));
+                Assert.True(ecatSys.Connect("127.0.0.62", new[] { 1000, 1000, 1000 }));
                 ecatSys.AppendEsiFolder(esiDir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());
@@ -76,7 +76,7 @@ namespace AdamNET.Tests
             ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
             try
             {
-                Assert.True(ecatSys.Connect("127.0.0.62", 1000));
+                Assert.True(ecatSys.Connect("127.0.0.62", new[] { 1000, 1000, 1000 }));
                 ecatSys.AppendEsiFolder(esiDir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());

@@ -26,7 +26,7 @@ namespace AdamNET.Tests
             string slave = EthercatToolTests.EniXml.Substring(slaveAt, slaveEnd - slaveAt);
             File.WriteAllText(Path.Combine(dir, "eni.xml"), EthercatToolTests.EniXml.Insert(slaveEnd, slave));
             ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
-            Assert.True(ecatSys.Connect(ip, 1000));
+            Assert.True(ecatSys.Connect(ip, new[] { 1000, 1000, 1000 }));
             ecatSys.AppendEsiFolder(esiDir);
             ecatSys.SetEniFile(Path.Combine(dir, "eni.xml"));
             Assert.True(ecatSys.RefreshSystem());

@@ -37,7 +37,7 @@ namespace Advantech.ValvaVia
         public AdamType m_adamType;
         private AdamSocket m_adamUDP;
         private string m_szIP = "";
-        private int m_iTimeout;
+        private int[] m_iTimeout;
         private EtherCATConfig m_eniConfig;
         private readonly List<string> m_esiFolders = new List<string>();
         private readonly List<EtherCATInfo> m_esiList = new List<EtherCATInfo>();
@@ -212,11 +212,15 @@ namespace Advantech.ValvaVia
             return info;
         }
 
-        public bool Connect(string i_szIP, int i_iTimeout)
+        /// <summary>
+        /// Connects to the coupler's ASCII port with the program's socket timeouts (connect, send,
+        /// receive).
+        /// </summary>
+        public bool Connect(string i_szIP, int[] i_iTimeout)
         {
             m_szIP = i_szIP;
             m_iTimeout = i_iTimeout;
-            m_adamUDP.SetTimeout(i_iTimeout, i_iTimeout, i_iTimeout);
+            m_adamUDP.SetTimeout(i_iTimeout[0], i_iTimeout[1], i_iTimeout[2]);
             return m_adamUDP.Connect(i_szIP, ProtocolType.Udp, AdamSocket.AsciiUdpPort);
         }
 
