@@ -70,6 +70,9 @@ namespace Advantech.Adam
 
         public bool SetInputRange(int i_iSlot, int i_iChannel, byte i_byRange)
         {
+            // "$AASi7CjRrr" on an ADAM-5000, as "$AA7CiRrr" a module's (the reader is "$AASi8Cj"). Not from the tree.
+            if (m_adamCtl == null)
+                return AsciiSend("$", Slot(i_iSlot) + "7C" + i_iChannel.ToString("X") + "R" + i_byRange.ToString("X02"));
             return Api(h => AdsdioAPI.AI_SetInputRange(h, (ushort)i_iSlot, (ushort)i_iChannel, i_byRange));
         }
 

@@ -92,6 +92,21 @@ namespace Advantech.AdamForm
 		}
 
 		/// <summary>
+		/// Modbus RTU (FormAdam40XXDIOMod): the inputs are the coils from 00001, the outputs the
+		/// coils from 00017; the module's settings, set over ASCII, are only shown.
+		/// </summary>
+		private bool m_bModbus;
+
+		protected void UseModbus(int i_iBaud)
+		{
+			m_bModbus = true;
+			lblTitle.Text += " (MODBUS)";
+			btnApplyModule.Enabled = false;
+			panelWDT.Visible = false;
+			cbxBaud.Text = i_iBaud.ToString();
+		}
+
+		/// <summary>
 		/// The DI channel shown in a row, or -1.
 		/// </summary>
 		private int DIChannelOfRow(int i_iRow)
@@ -166,6 +181,12 @@ namespace Advantech.AdamForm
 				cbxProtocol.Enabled = true;
 			}
 
+			if (m_bModbus)
+			{
+				txtAddrHex.Text = m_iAddr.ToString("X02");
+				numAddrDec.Value = m_iAddr;
+				return;
+			}
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
 				if (m_iAddr == 0)
@@ -196,6 +217,8 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private void RefreshDataArea()
 		{
+			if (m_bModbus)
+				return;
 			if (panelWDT.Visible)
 			{
 				float fTimeout;
@@ -278,8 +301,14 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private bool RefreshDIOValues()
 		{
-			bool[] bDI, bDO;
-			if (!adamCom.DigitalInput(m_iAddr).GetValues(out bDI, out bDO))
+			bool[] bDI = null, bDO = null;
+			if (m_bModbus)
+			{
+				if ((m_iDITotal > 0 && !adamCom.Modbus(m_iAddr).ReadCoilStatus(1, m_iDITotal, out bDI)) ||
+					(m_iDOTotal > 0 && !adamCom.Modbus(m_iAddr).ReadCoilStatus(17, m_iDOTotal, out bDO)))
+					return false;
+			}
+			else if (!adamCom.DigitalInput(m_iAddr).GetValues(out bDI, out bDO))
 				return false;
 
 			for (int iRow = 0; iRow < 16; iRow++)
@@ -290,7 +319,7 @@ namespace Advantech.AdamForm
 				else if (iDO >= 0 && bDO != null && iDO < bDO.Length)
 					m_adamLight[iRow].Value = bDO[iDO];
 			}
-			if (panelSource.Visible)
+			if (panelSource.Visible && !m_bModbus)
 				RefreshSRC();
 			return true;
 		}
@@ -356,7 +385,8 @@ namespace Advantech.AdamForm
 			if (iDO < 0)
 				return;
 			timer1.Enabled = false;
-			if (adamCom.DigitalOutput(m_iAddr).SetValue(iDO, !m_adamLight[i_iRow].Value))
+			if (m_bModbus ? adamCom.Modbus(m_iAddr).ForceSingleCoil(17 + iDO, !m_adamLight[i_iRow].Value) :
+				adamCom.DigitalOutput(m_iAddr).SetValue(iDO, !m_adamLight[i_iRow].Value))
 				RefreshDIOValues();
 			else
 				MessageBox.Show("Set digital output failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
