@@ -88,6 +88,8 @@ namespace Advantech.Adam
             byte byType = 0, byMap = 0;
             uint uiLimit = 0;
             ushort usSlot = (ushort)i_iSlot, usAlarm = (ushort)i_iAlarm;
+            if (m_adamCtl == null)
+                return GetSlotAlarmConfiguration(i_iSlot, i_iAlarm, out o_mode, out o_type, out o_iChannel, out o_lLimit);
             if (!Api(h => AdsdioAPI.CNT_GetAlarmEnable(h, usSlot, usAlarm, out bEnable)) ||
                 !Api(h => AdsdioAPI.CNT_GetAlarmType(h, usSlot, usAlarm, out byType)) ||
                 !Api(h => AdsdioAPI.CNT_GetAlarmMap(h, usSlot, usAlarm, out byMap)) ||
@@ -103,6 +105,9 @@ namespace Advantech.Adam
         public bool SetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, Adam5000_CounterAlarmMode i_mode, Adam_LocalAlarmType i_type, int i_iChannel, long i_lLimit)
         {
             ushort usSlot = (ushort)i_iSlot, usAlarm = (ushort)i_iAlarm;
+            if (m_adamCtl == null)
+                return AsciiSend("@", Slot(i_iSlot) + "A" + i_iAlarm.ToString("X") + ((int)i_mode).ToString("X") + ((int)i_type).ToString("X") +
+                    i_iChannel.ToString("X") + ((uint)i_lLimit).ToString("X08"));
             return Api(h => AdsdioAPI.CNT_SetAlarmType(h, usSlot, usAlarm, (byte)i_type)) &&
                 Api(h => AdsdioAPI.CNT_SetAlarmMap(h, usSlot, usAlarm, (byte)i_iChannel)) &&
                 Api(h => AdsdioAPI.CNT_SetAlarmLimit(h, usSlot, usAlarm, (uint)i_lLimit)) &&

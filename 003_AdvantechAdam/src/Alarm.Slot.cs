@@ -197,5 +197,33 @@ namespace Advantech.Adam
             return true;
         }
         #endregion
+
+        /// <summary>
+        /// "@AASiAj": the alarm of output j of a counter slot (ADAM-5081) of an ADAM-5000 over
+        /// ASCII, "!AAmtcllllllll": its mode m (Adam5000_CounterAlarmMode), the limit it watches t
+        /// (Adam_LocalAlarmType), its counter c and the limit (hex); the same with them after it
+        /// sets them. Not from the tree.
+        /// </summary>
+        private bool GetSlotAlarmConfiguration(int i_iSlot, int i_iAlarm, out Adam5000_CounterAlarmMode o_mode, out Adam_LocalAlarmType o_type, out int o_iChannel, out long o_lLimit)
+        {
+            string szData;
+            uint uiLimit;
+            o_mode = Adam5000_CounterAlarmMode.DO;
+            o_type = Adam_LocalAlarmType.Low;
+            o_iChannel = 0;
+            o_lLimit = 0;
+            if (!AlarmCommand(Slot(i_iSlot) + "A" + i_iAlarm.ToString("X"), out szData))
+                return false;
+            if (szData.Length != 11 || !uint.TryParse(szData.Substring(3), NumberStyles.HexNumber, null, out uiLimit))
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            o_mode = (Adam5000_CounterAlarmMode)(szData[0] - '0');
+            o_type = (Adam_LocalAlarmType)(szData[1] - '0');
+            o_iChannel = System.Convert.ToInt32(szData.Substring(2, 1), 16);
+            o_lLimit = uiLimit;
+            return true;
+        }
     }
 }
