@@ -20,7 +20,6 @@ namespace Advantech.AdamForm
 		Adam5000Type m_Adam5000Type;
 		int m_iSlot;
 		int m_iCh;
-		int m_iDOTotal;
 		int m_iInterval;
 		int m_iFailCount;
 
@@ -67,7 +66,6 @@ namespace Advantech.AdamForm
 			m_iCh = i_iCh;
 			m_Adam5000Type = i_Adam5000Type;
 			m_iInterval = i_iScanInterval;
-			m_iDOTotal = DigitalOutput.GetChannelTotal(i_Adam5000Type);
 			lblTitle.Text = "ADAM-" + ((int)i_Adam5000Type % 10000).ToString() + " DO[" + i_iCh.ToString() + "] setting:";
 			m_statusBarMain.Items[0].Text = lblTitle.Text;
 			cbxMode.Items.AddRange(new object[] { Adam5000_CounterAlarmMode.AUTO_CLEAR, Adam5000_CounterAlarmMode.ALARM, Adam5000_CounterAlarmMode.DO });
@@ -194,7 +192,8 @@ namespace Advantech.AdamForm
 		private bool RefreshValue()
 		{
 			bool[] bDO;
-			if (!m_do.GetValues(m_iSlot, m_iDOTotal, out bDO) || m_iCh >= bDO.Length)
+			// the outputs up to this one (the ADAM-5081's four are not in DigitalOutput's channel table)
+			if (!m_do.GetValues(m_iSlot, m_iCh + 1, out bDO) || m_iCh >= bDO.Length)
 				return false;
 			txtValue.Text = bDO[m_iCh] ? "ON" : "OFF";
 			return true;

@@ -78,7 +78,10 @@ namespace AdamSerialModule
             string szReply = "?" + szAddr;
             lock (this)
             {
-                if (i_szCmd[0] == '$' && szBody == "M")
+                string szPage = AnswerPages(i_szCmd[0], szBody, szAddr);
+                if (szPage != null)
+                    szReply = szPage;
+                else if (i_szCmd[0] == '$' && szBody == "M")
                     szReply = "!" + szAddr + ModuleName;
                 else if (i_szCmd[0] == '$' && szBody == "F")
                     szReply = "!" + szAddr + Firmware;
