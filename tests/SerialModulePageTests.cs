@@ -1,0 +1,268 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Advantech.Adam;
+using Advantech.AdamForm;
+using AdamSerialModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    /// <summary>
+    /// The ADAM-4000 and ADAM-5000 pages the main window opens for modules on a COM port, made as
+    /// it makes them, against the serial module stand-in (address 3) on a pseudo-terminal.
+    /// </summary>
+    public class SerialModulePageTests : IDisposable
+    {
+        private const int Scan = 60000;	// no polling tick while a test runs
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
+        private readonly Process m_socat;
+        private readonly SerialModule m_module;
+        private AdamCom m_adamCom;
+        private StatusStrip m_status = new StatusStrip();
+        private TreeView m_tree = new TreeView();
+
+        public SerialModulePageTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            m_socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("ADAM_COM131", m_dir + "/a");
+            m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "3" });
+            m_module.Start();
+            m_adamCom = new AdamCom(131);
+            m_adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(m_adamCom.OpenComPort());
+            for (int i = 0; i < 3; i++)
+                m_status.Items.Add(new ToolStripStatusLabel());
+        }
+
+        public void Dispose()
+        {
+            m_adamCom.CloseComPort();
+            m_module.Stop();
+            m_socat.Kill();
+            m_socat.WaitForExit();
+            Environment.SetEnvironmentVariable("ADAM_COM131", null);
+        }
+
+        private static T Find<T>(Form i_form, string i_szName) where T : Control
+        {
+            return (T)i_form.Controls.Find(i_szName, true)[0];
+        }
+
+        [Fact]
+        public void CounterPageShowsTheChannelsCountAndClearsIt()
+        {
+            m_module.ModuleName = "4080";
+            m_module.Config = "500600";
+            m_module.Counters[1] = 1234;
+            using (FormAdam4080 form = new FormAdam4080(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.ADAM4080, Scan))
+            {
+                form.Show();
+                Assert.Equal("Counter", Find<TextBox>(form, "txtCounterMode").Text);
+                Find<ComboBox>(form, "cbxChannel").SelectedIndex = 1;
+                Assert.Equal("1234", Find<TextBox>(form, "txtCurrentValue").Text.Trim());
+                Find<Button>(form, "btnClearCounter").PerformClick();
+                Assert.Equal(0, m_module.Counters[1]);
+                Assert.Equal("0", Find<TextBox>(form, "txtCurrentValue").Text.Trim());
+            }
+        }
+
+        [Fact]
+        public void ConverterPageShowsItsSettingsAndWritesANewAddressAndRate()
+        {
+            // RS-232 and RS-485 at 9600 (code 6), addressable, 8 data bits, no parity, 1 stop bit
+            m_module.Config = "40660003";
+            using (FormAdam4521 form = new FormAdam4521(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.iADAM4521, Scan))
+            {
+                form.Show();
+                Assert.Equal(Advantech.Common.Baudrate.Baud9600, Find<ComboBox>(form, "cbxBaud485").SelectedItem);
+                Assert.Equal(Advantech.Common.Databits.Eight, Find<ComboBox>(form, "cbxDatabits").SelectedItem);
+                Find<ComboBox>(form, "cbxBaud485").SelectedItem = Advantech.Common.Baudrate.Baud19200;
+                Find<NumericUpDown>(form, "numAddrDec").Value = 5;
+                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApply")));
+                Assert.Equal(5, m_module.Address);
+                Assert.Equal("40670003", m_module.Config);
+            }
+        }
+
+        [Fact]
+        public void DataLoggerPageListsTheRecordsAndStartsRecording()
+        {
+            m_module.ModuleName = "4117";
+            m_module.Settings["@GO"] = "0";
+            m_module.Settings["@GS"] = "0002";
+            m_module.Settings["@GE"] = "0000";
+            m_module.Settings["@RD0000"] = "1+01.5000000000A";	// channel 1, +1.5, 10 s
+            m_module.Settings["@RD0001"] = "2-00.2500000000B";
+            using (FormAdam41XX_DL form = new FormAdam41XX_DL(ref m_status, ref m_tree, ref m_adamCom, 3))
+            {
+                form.Show();
+                Assert.Equal("ADAM-4117", Find<Label>(form, "lblTitle").Text);
+                Assert.Equal("Stopped", Find<TextBox>(form, "txtStatus").Text);
+                Find<Button>(form, "btnReadRecords").PerformClick();
+                ListView list = Find<ListView>(form, "listViewRecord");
+                Assert.Equal(2, list.Items.Count);
+                Assert.Equal(new[] { "1", "1.500", "10" }, new[] { list.Items[0].SubItems[1].Text, list.Items[0].SubItems[2].Text, list.Items[0].SubItems[3].Text });
+                Find<Button>(form, "btnStartStop").PerformClick();
+                Assert.Equal("1", m_module.Settings["@GO"]);
+                Assert.Equal("Recording", Find<TextBox>(form, "txtStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void Modbus4024PageSetsAChannelsRangeAndOutput()
+        {
+            // channel 1's range code in register 202
+            m_module.Registers[201] = AnalogOutput.GetRangeCode(Adam4000Type.ADAM4024, 0);
+            using (FormAdam4024Mod form = new FormAdam4024Mod(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.ADAM4024, 9600, Scan))
+            {
+                form.ModuleName = "0000HB";
+                form.Show();
+                Assert.Contains("0000HB", Find<Label>(form, "lblTitle").Text);
+                Find<ComboBox>(form, "cbxChannel").SelectedIndex = 1;
+                Assert.Equal(0, Find<ComboBox>(form, "cbxOutputRange").SelectedIndex);
+                Find<ComboBox>(form, "cbxOutputRange").SelectedIndex = 1;
+                Find<Button>(form, "btnApplyRange").PerformClick();
+                Assert.Equal(AnalogOutput.GetRangeCode(Adam4000Type.ADAM4024, 1), m_module.Registers[201]);
+
+                float fHigh, fLow;
+                AnalogOutput.GetRangeHighLow(Adam4000Type.ADAM4024, AnalogOutput.GetRangeCode(Adam4000Type.ADAM4024, 1), out fHigh, out fLow);
+                Find<TextBox>(form, "txtOutputValue").Text = ((fHigh + fLow) / 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Find<Button>(form, "btnApplyOutput").PerformClick();
+                Assert.Equal(2048, m_module.Registers[1]);
+            }
+        }
+
+        [Fact]
+        public void ModbusDioPageShowsTheCoilsAndTogglesAnOutput()
+        {
+            m_module.Coils[0] = m_module.Coils[2] = true;	// DI 0 and 2 (coils 1 and 3)
+            m_module.Coils[17] = true;	// DO 1 (coil 18)
+            using (FormAdam40XXDIOMod form = new FormAdam40XXDIOMod(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.Adam4050, 9600, Scan))
+            {
+                form.Show();
+                Find<TabControl>(form, "tabControlChannel").SelectedIndex = 1;
+                typeof(FormAdam40XXDIO).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                // the 4050's seven inputs take rows 0-6, its outputs rows 8-15
+                Func<int, bool> light = i => Find<Advantech.Graph.AdamLight>(form, "adamLight" + i).Value;
+                Assert.True(light(0) && !light(1) && light(2) && !light(8) && light(9));
+                Find<Button>(form, "btnCh8").PerformClick();
+                Assert.True(m_module.Coils[16]);
+                Assert.True(light(8));
+            }
+        }
+
+        [Fact]
+        public void AlarmPageOfA4117ChannelShowsItsValueAndWritesItsLimits()
+        {
+            m_module.Settings["#C2"] = "+01.250";
+            m_module.Settings["@C2RH"] = "+05.000";
+            m_module.Settings["@C2RL"] = "-01.000";
+            m_module.Settings["@C2HI"] = "";
+            m_module.Settings["@C2LO"] = "";
+            using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 2, Adam4000Type.ADAM_4117, Scan, null))
+            {
+                form.Show();
+                Assert.Equal("1.250", Find<TextBox>(form, "txtValue").Text);
+                Assert.Equal("5.000", Find<TextBox>(form, "txtHighLimit").Text);
+                Assert.Equal("-1.000", Find<TextBox>(form, "txtLowLimit").Text);
+                Find<TextBox>(form, "txtHighLimit").Text = "7.5";
+                Find<Button>(form, "btnApply").PerformClick();
+                Assert.Equal("+07.500", m_module.Settings["@C2HI"]);
+                Assert.Equal("-01.000", m_module.Settings["@C2LO"]);
+            }
+        }
+
+        // A counter of an ADAM-4150 over Modbus RTU (tag 201: counter 1) and an output of one over
+        // ASCII (tag 103: DO 3), as the main window's 4100 channel handlers open them.
+        [Fact]
+        public void ChannelPagesOfA4150ShowACountAndSetAnOutput()
+        {
+            m_module.Registers[2] = 5;	// counter 1: registers 30003 (low word) and 30004
+            m_module.Registers[3] = 1;
+            using (FormDICounterSetting form = new FormDICounterSetting(ref m_status, ref m_adamCom, 3, 201, Adam4000Type.ADAM_4150, Scan, true))
+            {
+                form.Show();
+                Assert.Equal("65541 times", Find<TextBox>(form, "txtValue").Text);
+                Find<Button>(form, "btnClearCounter").PerformClick();
+                Assert.True(m_module.Coils[37]);	// coil 00038 = 34 + 4 x 1
+            }
+            using (FormDOSetting form = new FormDOSetting(ref m_status, ref m_adamCom, 3, 103, Adam4000Type.ADAM_4150, Scan, false))
+            {
+                form.Show();
+                Assert.Equal("OFF", Find<TextBox>(form, "txtValue").Text);
+                Find<Button>(form, "btnOn").PerformClick();
+                Assert.Equal(0x08, m_module.DigitalOutputs);
+                Assert.Equal("ON", Find<TextBox>(form, "txtValue").Text);
+            }
+        }
+
+        [Fact]
+        public void Adam5000PageListsTheSlots()
+        {
+            m_module.ModuleName = "5000";
+            m_module.Settings["$I"] = "5017,5051,,5024";
+            using (FormAdam5000 form = new FormAdam5000(ref m_status, ref m_adamCom, 3, Adam5000Type.ADAM5000, false))
+            {
+                form.Show();
+                ListView list = Find<ListView>(form, "listViewSlot");
+                Assert.Equal(4, list.Items.Count);
+                Assert.Equal("ADAM-5017", list.Items[0].SubItems[1].Text);
+                Assert.Equal("(empty)", list.Items[2].SubItems[1].Text);
+                Assert.Equal("ADAM-5024", list.Items[3].SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void AnalogInputSlotPageAppliesARangeAndReadsItBack()
+        {
+            Adam5000Type type = Adam5000Type.Adam5017H;
+            byte byCode0 = AnalogInput.GetRangeCode(type, 0), byCode1 = AnalogInput.GetRangeCode(type, 1);
+            for (int i = 0; i < AnalogInput.GetChannelTotal(type); i++)
+            {
+                m_module.Settings["$S18C" + i.ToString("X")] = "R" + byCode0.ToString("X02");
+                m_module.Settings["#S1C" + i.ToString("X")] = "+01.000";
+            }
+            m_module.Settings["#S1C1"] = "+02.500";
+            using (FormAdam5017H_17UH_18P form = new FormAdam5017H_17UH_18P(ref m_status, ref m_adamCom, 3, 1, type, Scan, false))
+            {
+                form.Show();
+                ListView list = Find<ListView>(form, "listViewChannel");
+                Assert.StartsWith("2.5", list.Items[1].SubItems[1].Text);
+                Assert.Equal(AnalogInput.GetRangeName(type, byCode0), list.Items[1].SubItems[2].Text);
+                Find<ComboBox>(form, "cbxChannel").SelectedIndex = 1;
+                Find<ComboBox>(form, "cbxRange").SelectedIndex = 1;
+                Find<Button>(form, "btnApplyRange").PerformClick();
+                Assert.Equal("R" + byCode1.ToString("X02"), m_module.Settings["$S18C1"]);
+                Assert.Equal(AnalogInput.GetRangeName(type, byCode1), list.Items[1].SubItems[2].Text);
+                Assert.Equal(AnalogInput.GetRangeName(type, byCode0), list.Items[0].SubItems[2].Text);
+            }
+        }
+
+        [Fact]
+        public void CounterOutputPageShowsAndSetsTheAlarmThatDrivesIt()
+        {
+            // output 1 of the ADAM-5081 in slot 2: alarm mode, on the high limit, counter 3, limit 100
+            m_module.Settings["@S2A1"] = "11300000064";
+            using (FormDOAlarmSetting form = new FormDOAlarmSetting(ref m_status, ref m_adamCom, 3, 2, 1, Adam5000Type.Adam5081, Scan))
+            {
+                form.Show();
+                Assert.Equal(Adam5000_CounterAlarmMode.ALARM, Find<ComboBox>(form, "cbxMode").SelectedItem);
+                Assert.Equal(Adam_LocalAlarmType.High, Find<ComboBox>(form, "cbxType").SelectedItem);
+                Assert.Equal(3, Find<ComboBox>(form, "cbxCounter").SelectedIndex);
+                Assert.Equal("100", Find<TextBox>(form, "txtLimit").Text);
+                Find<TextBox>(form, "txtLimit").Text = "200";
+                Find<ComboBox>(form, "cbxType").SelectedItem = Adam_LocalAlarmType.Low;
+                Find<Button>(form, "btnApply").PerformClick();
+                Assert.Equal("103000000C8", m_module.Settings["@S2A1"]);
+            }
+        }
+    }
+}
