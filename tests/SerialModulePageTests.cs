@@ -264,5 +264,124 @@ namespace AdamNET.Tests
                 Assert.Equal("103000000C8", m_module.Settings["@S2A1"]);
             }
         }
+
+        // The 6000 channel pages of older firmware take the default coils (DO from 00017); newer
+        // firmware's Modbus XML gives the bases (here DO status from 00033, DI status from 00041).
+        [Fact]
+        public void EthernetChannelPagesTakeTheXmlsBasesOrTheDefaultCoils()
+        {
+            AdamEthernetModule.EthernetModule module = AdamEthernetModule.EthernetModule.FromArgs(new[] { "--ip", "127.0.13.5", "--type", "6050" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                adamModbus.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.13.5", System.Net.Sockets.ProtocolType.Udp));
+                Assert.True(adamModbus.Connect("127.0.13.5", System.Net.Sockets.ProtocolType.Tcp, 502));
+                using (FormDOSetting form = new FormDOSetting(ref m_status, ref adamUDP, ref adamModbus, 101, Adam6000Type.Adam6050, Scan))
+                {
+                    form.Show();
+                    Find<Button>(form, "btnOn").PerformClick();
+                    Assert.True(module.Coils[17]);
+                }
+                string szXml = "<ModbusAddress><ref0x><item name=\"DO status\" base=\"33\" length=\"6\"/>"
+                    + "<item name=\"DI status\" base=\"41\" length=\"12\"/></ref0x></ModbusAddress>";
+                using (FormDOSetting form = new FormDOSetting(ref m_status, ref adamUDP, ref adamModbus, 101, Adam6000Type.Adam6050, Scan, szXml))
+                {
+                    form.Show();
+                    Find<Button>(form, "btnOn").PerformClick();
+                    Assert.True(module.Coils[33]);
+                }
+                module.Coils[42] = true;
+                using (FormDICounterSetting form = new FormDICounterSetting(ref m_status, ref adamUDP, ref adamModbus, 2, Adam6000Type.Adam6050, Scan, szXml))
+                {
+                    form.Show();
+                    Assert.Equal("ON", Find<TextBox>(form, "txtValue").Text);
+                }
+            }
+            finally
+            {
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
+                module.Stop();
+            }
+        }
+
+        // Pages given an address no module answers at: they say what failed, leave the apply
+        // buttons off where there is nothing to apply to, and a set says it failed.
+        [Fact]
+        public void PagesOfAModuleThatDoesNotAnswerSayWhatFailed()
+        {
+            m_module.ModuleName = "4080";
+            using (FormAdam4080 form = new FormAdam4080(ref m_status, ref m_tree, ref m_adamCom, 9, Adam4000Type.ADAM4080, Scan))
+            {
+                form.Show();
+                Assert.Contains("GetFirmwareVer() failed;", m_status.Items[2].Text);
+                Assert.Contains("GetValue() failed;", m_status.Items[2].Text);
+                Assert.Equal("", Find<TextBox>(form, "txtCurrentValue").Text);
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnClearCounter")));
+            }
+            m_status.Items[2].Text = "";
+            using (FormAdam4521 form = new FormAdam4521(ref m_status, ref m_tree, ref m_adamCom, 9, Adam4000Type.iADAM4521, Scan))
+            {
+                form.Show();
+                Assert.False(Find<Button>(form, "btnApply").Enabled);
+                Assert.Contains("GetModuleConfig() failed;", m_status.Items[2].Text);
+            }
+            m_status.Items[2].Text = "";
+            using (FormAdam5000 form = new FormAdam5000(ref m_status, ref m_adamCom, 9, Adam5000Type.ADAM5000, false))
+            {
+                form.Show();
+                Assert.Empty(Find<ListView>(form, "listViewSlot").Items);
+                Assert.Contains("GetSlotInfo() failed;", m_status.Items[2].Text);
+            }
+            using (FormAdam5013_17_18 form = new FormAdam5013_17_18(ref m_status, ref m_adamCom, 9, 0, Adam5000Type.Adam5017, Scan, false))
+            {
+                form.Show();
+                Find<ComboBox>(form, "cbxChannel").SelectedIndex = 0;
+                Find<ComboBox>(form, "cbxRange").SelectedIndex = 0;
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyRange")));
+            }
+        }
+
+        // Values the pages refuse never reach the module: an output past its range, a low alarm
+        // limit above the high one, a negative counter alarm limit.
+        [Fact]
+        public void RefusedValuesAreNotSent()
+        {
+            m_module.Registers[200] = AnalogOutput.GetRangeCode(Adam4000Type.ADAM4024, 0);
+            m_module.Registers[0] = 7;
+            using (FormAdam4024Mod form = new FormAdam4024Mod(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.ADAM4024, 9600, Scan))
+            {
+                form.Show();
+                float fHigh, fLow;
+                AnalogOutput.GetRangeHighLow(Adam4000Type.ADAM4024, AnalogOutput.GetRangeCode(Adam4000Type.ADAM4024, 0), out fHigh, out fLow);
+                Find<TextBox>(form, "txtOutputValue").Text = (fHigh + 1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyOutput")));
+                Assert.Equal(7, m_module.Registers[0]);
+            }
+            m_module.Settings["#C0"] = "+01.000";
+            m_module.Settings["@C0RH"] = "+05.000";
+            m_module.Settings["@C0RL"] = "+01.000";
+            m_module.Settings["@C0HI"] = "";
+            m_module.Settings["@C0LO"] = "";
+            using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 0, Adam4000Type.ADAM_4117, Scan, null))
+            {
+                form.Show();
+                Find<TextBox>(form, "txtLowLimit").Text = "6";
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApply")));
+                Assert.Equal("", m_module.Settings["@C0HI"]);
+                Assert.Equal("", m_module.Settings["@C0LO"]);
+            }
+            m_module.Settings["@S0A0"] = "10000000001";
+            using (FormDOAlarmSetting form = new FormDOAlarmSetting(ref m_status, ref m_adamCom, 3, 0, 0, Adam5000Type.Adam5081, Scan))
+            {
+                form.Show();
+                Find<TextBox>(form, "txtLimit").Text = "-5";
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApply")));
+                Assert.Equal("10000000001", m_module.Settings["@S0A0"]);
+            }
+        }
     }
 }

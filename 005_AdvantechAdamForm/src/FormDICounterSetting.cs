@@ -12,7 +12,7 @@ namespace Advantech.AdamForm
 	/// and the clear counter button. Tags as Form62XXDICounterSetting takes them: below 100 the
 	/// input, from 200 the counter. Over Modbus the inputs are the coils from 00001 and the
 	/// counts two input registers a channel from 30001 (low word first), cleared by coil
-	/// 00034 + 4 x channel, unless the module's Modbus XML gives the bases, as for
+	/// 00034 + 4 x channel, but for the bases the module's Modbus XML gives, as for
 	/// Form62XXDICounterSetting.
 	/// </summary>
 	public class FormDICounterSetting : Form
@@ -24,7 +24,7 @@ namespace Advantech.AdamForm
 		int m_iType;	// 0 DI, 1 counter
 		int m_iInterval;
 		int m_iFailCount;
-		bool m_bXmlAddr;
+		bool m_bClearFromXml;	// the XML's clear counter coils are one a channel
 		int m_iDiStart = 1;
 		int m_iCounterFreqStart = 1;
 		int m_iClearCounterStart = 34;
@@ -52,14 +52,14 @@ namespace Advantech.AdamForm
 		public FormDICounterSetting(ref StatusStrip statusBarMain, ref AdamSocket adamUDP, ref AdamSocket adamModbus, int i_iTag, Adam6000Type i_Adam6000Type, int i_iScanInterval, string i_szXmlContent)
 		{
 			m_modbus = adamModbus.Modbus();
-			m_bXmlAddr = UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "DI status", FlexibleModbusAddr_QueryType.Base, out m_iDiStart) &
-				UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref4x", "Counter frequency", FlexibleModbusAddr_QueryType.Base, out m_iCounterFreqStart) &
-				UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "Clear counter", FlexibleModbusAddr_QueryType.Base, out m_iClearCounterStart);
-			if (!m_bXmlAddr)
-			{
-				m_iDiStart = m_iCounterFreqStart = 1;
+			// Each base the XML does not give keeps its default.
+			if (!UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "DI status", FlexibleModbusAddr_QueryType.Base, out m_iDiStart))
+				m_iDiStart = 1;
+			if (!UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref4x", "Counter frequency", FlexibleModbusAddr_QueryType.Base, out m_iCounterFreqStart))
+				m_iCounterFreqStart = 1;
+			m_bClearFromXml = UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "Clear counter", FlexibleModbusAddr_QueryType.Base, out m_iClearCounterStart);
+			if (!m_bClearFromXml)
 				m_iClearCounterStart = 34;
-			}
 			Init(ref statusBarMain, "ADAM-" + ((int)i_Adam6000Type).ToString(), i_iTag, i_iScanInterval);
 		}
 
@@ -196,7 +196,7 @@ namespace Advantech.AdamForm
 		private void btnClearCounter_Click(object sender, System.EventArgs e)
 		{
 			timer1.Enabled = false;
-			bool bRet = (m_modbus != null) ? m_modbus.ForceSingleCoil(m_iClearCounterStart + m_iCh * (m_bXmlAddr ? 1 : 4), true) :
+			bool bRet = (m_modbus != null) ? m_modbus.ForceSingleCoil(m_iClearCounterStart + m_iCh * (m_bClearFromXml ? 1 : 4), true) :
 				adamCom.Counter(m_iAddr).SetClear(m_iCh);
 			if (bRet)
 				RefreshValue();
