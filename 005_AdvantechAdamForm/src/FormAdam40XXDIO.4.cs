@@ -103,7 +103,7 @@ namespace Advantech.AdamForm
 			lblTitle.Text += " (MODBUS)";
 			btnApplyModule.Enabled = false;
 			panelWDT.Visible = false;
-			cbxBaud.Text = i_iBaud.ToString();
+			cbxBaud.SelectedIndex = cbxBaud.Items.IndexOf(i_iBaud.ToString() + " bps");
 		}
 
 		/// <summary>
