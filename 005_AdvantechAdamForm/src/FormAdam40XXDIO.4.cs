@@ -91,18 +91,18 @@ namespace Advantech.AdamForm
 			}
 		}
 
+		private bool m_bModbus;
+
 		/// <summary>
 		/// Modbus RTU (FormAdam40XXDIOMod): the inputs are the coils from 00001, the outputs the
 		/// coils from 00017; the module's settings, set over ASCII, are only shown.
 		/// </summary>
-		private bool m_bModbus;
-
 		protected void UseModbus(int i_iBaud)
 		{
 			m_bModbus = true;
 			lblTitle.Text += " (MODBUS)";
 			btnApplyModule.Enabled = false;
-			panelWDT.Visible = false;
+			panelWDT.Visible = panelSource.Visible = btnApplyGroup.Visible = btnApplyInvert.Visible = btnLocatModule.Visible = false;
 			cbxBaud.SelectedIndex = cbxBaud.Items.IndexOf(i_iBaud.ToString() + " bps");
 		}
 
@@ -319,7 +319,7 @@ namespace Advantech.AdamForm
 				else if (iDO >= 0 && bDO != null && iDO < bDO.Length)
 					m_adamLight[iRow].Value = bDO[iDO];
 			}
-			if (panelSource.Visible && !m_bModbus)
+			if (panelSource.Visible)
 				RefreshSRC();
 			return true;
 		}
