@@ -2,6 +2,7 @@ using Advantech.Adam;
 using Advantech.AdamForm;
 using Advantech.AdamForm.AdamRestfulLib;
 using Advantech.AdamMqttClientHelper;
+using Advantech.Common;
 using Advantech.EdgeHub;
 using Advantech.IOUserCtl;
 using System;
@@ -292,7 +293,7 @@ namespace AdamNET
             // The port of the local file server that cloud modules download an OTA file from.
             using (Form frm = new Form())
             {
-                NumericUpDown nud = new NumericUpDown { Minimum = 1, Maximum = 65535, Value = Advantech.Cloud.FileTransferHelper.HttpFileServerPort, Location = new Point(12, 12), Width = 120 };
+                NumericUpDown nud = new NumericUpDown { Minimum = 1, Maximum = 65535, Value = Advantech.AdamMqttClientHelper.FileTransferHelper.HttpFileServerPort, Location = new Point(12, 12), Width = 120 };
                 Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(140, 10) };
                 frm.Text = CloudIoFileServerPortSettingToolStripMenuItem.Text;
                 frm.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -303,7 +304,7 @@ namespace AdamNET
                 frm.AcceptButton = btnOk;
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
-                    Advantech.Cloud.FileTransferHelper.HttpFileServerPort = (int)nud.Value;
+                    Advantech.AdamMqttClientHelper.FileTransferHelper.HttpFileServerPort = (int)nud.Value;
                 }
             }
         }

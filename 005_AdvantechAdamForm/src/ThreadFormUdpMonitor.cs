@@ -1,4 +1,6 @@
-namespace Advantech.ApaxForm
+using Advantech.ApaxForm;
+
+namespace Advantech.AdamForm
 {
     /// <summary>
     /// Opens the APAX-5070 data stream monitor of a coupler on the thread that calls
