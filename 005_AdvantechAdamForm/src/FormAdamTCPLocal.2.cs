@@ -779,9 +779,9 @@ namespace Advantech.AdamForm
                     // FormDownload gets the extra argument 5 only for files that passed the
                     // checksum. Other files use the constructor's default.
                     if (bDHCP)
-                        dlg = new FormDownload(txtFirmware.Text, this.adamUDP.GetIP(), Adam_FirmwareType.Adam5KTCP, 5);
+                        dlg = new FormDownload(txtFirmware.Text, this.adamUDP.GetIP(), Adam_FirmwareType.ADAM5000, 5);
                     else
-                        dlg = new FormDownload(txtFirmware.Text, this.adamUDP.GetIP(), Adam_FirmwareType.Adam5KTCP);
+                        dlg = new FormDownload(txtFirmware.Text, this.adamUDP.GetIP(), Adam_FirmwareType.ADAM5000);
                     dlg.ShowDialog();
                     dlg.Dispose();
                     // iLength is larger than FwVer.Length only on the path where

@@ -89,7 +89,7 @@ namespace Advantech.AdamForm
                 string szResult;
                 if (adamUDP.AdamTransaction(szCmd, out szResult))
                 {
-                    FormDownload form = new FormDownload(szPath, adamUDP.GetIP(), Adam_FirmwareType.ADAM6050W_Firmware);
+                    FormDownload form = new FormDownload(szPath, adamUDP.GetIP(), Adam_FirmwareType.Firm6000W);
                     form.ShowDialog();
                     if (form.Succeed)
                     {
@@ -364,7 +364,7 @@ namespace Advantech.AdamForm
                     string szResult;
                     if (adamUDP.AdamTransaction(szCommand, out szResult))
                     {
-                        FormDownload form = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.ADU251_Firmware);
+                        FormDownload form = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.Firm8051);
                         form.ShowDialog();
                         bool bRet = form.Succeed;
                         form.Dispose();
@@ -476,7 +476,7 @@ namespace Advantech.AdamForm
                     // download starts.
                     Thread.Sleep(1000);
 
-                    FormDownload form = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.ADAM6000EVA_Firmware);
+                    FormDownload form = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.EVA6000);
                     form.ShowDialog();
                     if (form.Succeed)
                     {
@@ -613,7 +613,7 @@ namespace Advantech.AdamForm
                         string szCommand = "$01D0\r";
                         if (adamUDP.AdamTransaction(szCommand, out szResult))
                         {
-                            FormDownload form = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.ADAM6060W_Firmware);
+                            FormDownload form = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.Firm6000W);
                             form.ShowDialog();
                             if (form.Succeed)
                             {
@@ -638,7 +638,7 @@ namespace Advantech.AdamForm
                         string szCommand = "$01D2\r";
                         if (adamUDP.AdamTransaction(szCommand, out szResult))
                         {
-                            FormDownload form = new FormDownload(txtHtml.Text, adamUDP.GetIP(), Adam_FirmwareType.ADAM6060W_HTML);
+                            FormDownload form = new FormDownload(txtHtml.Text, adamUDP.GetIP(), Adam_FirmwareType.Html6000W);
                             form.ShowDialog();
                             form.Dispose();
                             bFileUpdate = true;
@@ -656,7 +656,7 @@ namespace Advantech.AdamForm
                         string szCommand = "$01D1\r";
                         if (adamUDP.AdamTransaction(szCommand, out szResult))
                         {
-                            FormDownload form = new FormDownload(txtJar.Text, adamUDP.GetIP(), Adam_FirmwareType.ADAM6060W_JAVA);
+                            FormDownload form = new FormDownload(txtJar.Text, adamUDP.GetIP(), Adam_FirmwareType.Java6000W);
                             form.ShowDialog();
                             form.Dispose();
                             bFileUpdate = true;

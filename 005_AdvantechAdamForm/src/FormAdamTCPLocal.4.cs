@@ -290,11 +290,11 @@ namespace Advantech.AdamForm
               // 0 does not.
               if (i_bResetAfterDownload)
               {
-                frmDwn = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.Firmware_Adam6k, 1);
+                frmDwn = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.ARM6000, 1);
               }
               else
               {
-                frmDwn = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.Firmware_Adam6k, 0);
+                frmDwn = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.ARM6000, 0);
               }
 
               frmDwn.ShowDialog();
@@ -325,7 +325,7 @@ namespace Advantech.AdamForm
             szCmd = "$01D2\r";
             if (adamUDP.AdamTransaction(szCmd, out szResp))
             {
-              frmDwn = new FormDownload(txtHtml.Text, adamUDP.GetIP(), Adam_FirmwareType.Firmware_Adam6k, 2);
+              frmDwn = new FormDownload(txtHtml.Text, adamUDP.GetIP(), Adam_FirmwareType.ARM6000, 2);
               frmDwn.ShowDialog();
               frmDwn.Dispose();
               frmDwn = null;
@@ -345,7 +345,7 @@ namespace Advantech.AdamForm
             szCmd = "$01D1\r";
             if (adamUDP.AdamTransaction(szCmd, out szResp))
             {
-              frmDwn = new FormDownload(txtJar.Text, adamUDP.GetIP(), Adam_FirmwareType.Firmware_Adam6k, 3);
+              frmDwn = new FormDownload(txtJar.Text, adamUDP.GetIP(), Adam_FirmwareType.ARM6000, 3);
               frmDwn.ShowDialog();
               frmDwn.Dispose();
               frmDwn = null;
@@ -437,7 +437,7 @@ namespace Advantech.AdamForm
             if (adamUDP.AdamTransaction(szCmd, out szResp))
             {
               // Upload kind 4 marks the firmware transfer on this path.
-              FormDownload frmDwn = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.Firmware_Adam6k, 4);
+              FormDownload frmDwn = new FormDownload(txtFirmware.Text, adamUDP.GetIP(), Adam_FirmwareType.ARM6000, 4);
               frmDwn.ShowDialog();
               if (frmDwn.Succeed)
               {

@@ -500,7 +500,7 @@ namespace Advantech.AdamForm
                         var num = Convert.ToInt16(table.Rows[0]["Baudrate"].ToString());
                         var num2 = Convert.ToInt16(table.Rows[0]["Parity"].ToString());
                         var num3 = Convert.ToInt16(table.Rows[0]["Stopbits"].ToString());
-                        ApplyRS485(num, num2, num3, boolApply: false);
+                        ApplyRS485(num, num2, num3, bShowDone: false);
                     }
                     // These defaults apply only if the Timeout table is missing, which the guard
                     // above already excludes.
@@ -511,7 +511,7 @@ namespace Advantech.AdamForm
                     {
                         text = table.Rows[0]["ModbusRTU"].ToString();
                         num4 = Convert.ToInt16(table.Rows[0]["WDT"].ToString());
-                        ApplyModbus(text, boolApply: false);
+                        ApplyModbus(text, bShowDone: false);
                     }
                     bool[] array = null;
                     table = dataSet.Tables["WDTMask"];
@@ -524,7 +524,7 @@ namespace Advantech.AdamForm
                             array[i] = Convert.ToBoolean(dataRow[i]);
                         }
                     }
-                    ApplyWDT(num4, array, boolApply: false);
+                    ApplyWDT(num4, array, bShowDone: false);
                 }
                 if (dataSet.Tables["Stream"] != null && dataSet.Tables["StreamIP"] != null && dataSet.Tables["StreamMask"] != null)
                 {

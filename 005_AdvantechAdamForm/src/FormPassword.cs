@@ -6,17 +6,22 @@ using Advantech.Adam;
 namespace Advantech.AdamForm
 {
 	/// <summary>
-	/// Password dialog of the ADAM-6000 security page: asks for the module's password and has the
-	/// module check it (Configuration.IsValidPasswordEx). A wrong password keeps the dialog open
-	/// with a note; IsCorrectPassword tells the page afterwards whether the module took one.
+	/// Password dialog of the ADAM-6000 security page and of UtPasswordUtility: asks for the
+	/// module's password and has the module check it (Configuration.IsValidPasswordEx). A wrong
+	/// password keeps the dialog open with a note; IsCorrectPassword, LastResult and LastPassword
+	/// tell the caller afterwards what the module said. A module that does not answer closes the
+	/// dialog with LastResult ConectFail.
 	/// </summary>
-	public class FormPassword : System.Windows.Forms.Form
+	public class FormPassword : System.Windows.Forms.Form, PasswordFormBase
 	{
 		// the longest password when neither the module's information nor the module tells one
 		private const int DEFAULT_MAX_LENGTH = 8;
 		private AdamSocket m_adamSocket;
+		private bool m_bOwnSocket;
 		private int m_iMaxLength;
 		private bool m_bCorrect;
+		private PasswordResult m_lastResult = PasswordResult.PasswordInvalid;
+		private string m_szLastPassword = "";
 		private Label lblPassword;
 		private Label lblResult;
 		private TextBox txtPassword;
@@ -37,6 +42,74 @@ namespace Advantech.AdamForm
 				m_iMaxLength = DEFAULT_MAX_LENGTH;
 			m_bCorrect = false;
 			InitializeComponent();
+		}
+
+		/// <summary>
+		/// UtPasswordUtility's form: the dialog opens its own link to the module at i_szIP (the
+		/// ASCII port of the module type's family).
+		/// </summary>
+		public FormPassword(AdamType i_aType, string i_szIP, int i_iMaxLength)
+		{
+			m_adamSocket = new AdamSocket();
+			m_bOwnSocket = true;
+			m_adamSocket.SetTimeout(2000, 2000, 2000);
+			m_adamSocket.Connect(i_aType, i_szIP, System.Net.Sockets.ProtocolType.Udp);
+			m_iMaxLength = (i_iMaxLength > 0) ? i_iMaxLength : DEFAULT_MAX_LENGTH;
+			m_bCorrect = false;
+			InitializeComponent();
+		}
+
+		/// <summary>The module's answer to the last password checked.</summary>
+		public PasswordResult LastResult
+		{
+			get { return m_lastResult; }
+		}
+
+		/// <summary>The last password checked.</summary>
+		public string LastPassword
+		{
+			get { return m_szLastPassword; }
+		}
+
+		/// <summary>
+		/// Has the module check i_szPassword: PasswordOK, PasswordInvalid when the module refuses
+		/// it (or it is longer than the module takes), ConectFail when the module does not answer.
+		/// </summary>
+		public PasswordResult VerifyPassword(string i_szPassword)
+		{
+			m_szLastPassword = i_szPassword;
+			m_bCorrect = ModuleTakes(i_szPassword);
+			int iError = (int)m_adamSocket.Configuration().LastError;
+			if (m_bCorrect)
+				m_lastResult = PasswordResult.PasswordOK;
+			else if (iError == AdamBase.ERR_COMMAND_FAILED || (iError & ~0xFF) == AdamBase.ERR_MODBUS_EXCEPTION)
+				m_lastResult = PasswordResult.PasswordInvalid;
+			else
+				m_lastResult = PasswordResult.ConectFail;
+			return m_lastResult;
+		}
+
+		/// <summary>Has the module check the password (the secure-mode dialog has it set one).</summary>
+		protected virtual bool ModuleTakes(string i_szPassword)
+		{
+			return m_adamSocket.Configuration().IsValidPasswordEx(i_szPassword, m_iMaxLength);
+		}
+
+		protected AdamSocket Module
+		{
+			get { return m_adamSocket; }
+		}
+
+		protected int MaxLength
+		{
+			get { return m_iMaxLength; }
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && m_bOwnSocket)
+				m_adamSocket.Disconnect();
+			base.Dispose(disposing);
 		}
 
 		/// <summary>Whether the module took the password last entered.</summary>
@@ -94,9 +167,9 @@ namespace Advantech.AdamForm
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			m_bCorrect = m_adamSocket.Configuration().IsValidPasswordEx(txtPassword.Text, m_iMaxLength);
+			VerifyPassword(txtPassword.Text);
 			Cursor.Current = Cursors.Default;
-			if (m_bCorrect)
+			if (m_lastResult != PasswordResult.PasswordInvalid)
 			{
 				this.DialogResult = DialogResult.OK;
 				this.Close();
