@@ -539,7 +539,7 @@ namespace Advantech.AdamForm
         {
             try
             {
-                FormP2PAdvCopyTo form = new FormP2PAdvCopyTo(ref listViewP2P_Adv, ref cbxChFromP2P_Adv);
+                FormP2PAdvCopyTo form = new FormP2PAdvCopyTo(ref listViewP2P_Adv, ref cbxChFromP2P_Adv, this.Width, this.Height);
                 form.ShowDialog();   
             }
             catch

@@ -28,6 +28,7 @@ namespace Advantech.AdamForm
         private System.Windows.Forms.TextBox txtSubnetAddress;
         private System.Windows.Forms.TextBox txtDefaultGateway;
         private System.Windows.Forms.TextBox txtHostIdle;
+        private System.Windows.Forms.Button btnApplyNetwork;
         private System.Windows.Forms.Label labHostIdleTurnOff;
         private System.Windows.Forms.Button btnHostIdleTurnOn;
         private System.Windows.Forms.TextBox txtDatastreamPort;
@@ -358,6 +359,7 @@ namespace Advantech.AdamForm
             this.txtSubnetAddress = new System.Windows.Forms.TextBox();
             this.txtDefaultGateway = new System.Windows.Forms.TextBox();
             this.txtHostIdle = new System.Windows.Forms.TextBox();
+            this.btnApplyNetwork = new System.Windows.Forms.Button { Name = "btnApplyNetwork", Text = "Apply" };
             this.labHostIdleTurnOff = new System.Windows.Forms.Label();
             this.btnHostIdleTurnOn = new System.Windows.Forms.Button();
             this.txtDatastreamPort = new System.Windows.Forms.TextBox();
@@ -1338,6 +1340,7 @@ namespace Advantech.AdamForm
             flp_tabPageNetwork.Controls.Add(this.txtDefaultGateway);
             flp_tabPageNetwork.Controls.Add(new System.Windows.Forms.Label { Text = "Host Idle", AutoSize = true });
             flp_tabPageNetwork.Controls.Add(this.txtHostIdle);
+            flp_tabPageNetwork.Controls.Add(this.btnApplyNetwork);
             flp_tabPageNetwork.Controls.Add(this.labHostIdleTurnOff);
             flp_tabPageNetwork.Controls.Add(this.btnHostIdleTurnOn);
             flp_tabPageNetwork.Controls.Add(new System.Windows.Forms.Label { Text = "Datastream Port", AutoSize = true });
@@ -1650,6 +1653,7 @@ namespace Advantech.AdamForm
             this.btnApplyIP6.Click += new System.EventHandler(this.btnApplyIP6_Click);
             this.btnApplyIP7.Click += new System.EventHandler(this.btnApplyIP7_Click);
             this.btnApplyModbus.Click += new System.EventHandler(this.btnApplyModbus_Click);
+            this.btnApplyNetwork.Click += new System.EventHandler(this.btnApplyNetwork_Click);
             this.btnApplyNetworkDiag.Click += new System.EventHandler(this.btnApplyNetworkDiag_Click);
             this.btnApplyP2PMode.Click += new System.EventHandler(this.btnApplyP2PMode_Click);
             this.btnApplyP2pGclPort.Click += new System.EventHandler(this.btnApplyP2pGclPort_Click);

@@ -326,7 +326,7 @@ public partial class FormAdamTCPLocal : Form
 		AdamInformation config = (AdamInformation)adamList[m_iIndex];
 		AdamInformation infoModify = new AdamInformation();
 		config.CopyTo(ref infoModify);
-		if (IsValidFrameTimeout(RTUTimeout, ref infoModify))
+		if (FormAdamTCPLocal_RS485_WDT.IsValidFrameTimeout(RTUTimeout, ref infoModify))
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			if (UtClass.SetAdamInformationEx(AdamInfoType.Modbus, m_iTimeout[2], infoModify))

@@ -647,7 +647,7 @@ namespace Advantech.AdamForm
         /// <summary>
         /// An empty string returns false without touching adamObject.
         /// </summary>
-        private bool IsValidFrameTimeout(string i_szTime, ref AdamInformation adamObject)
+        internal static bool IsValidFrameTimeout(string i_szTime, ref AdamInformation adamObject)
         {
             if (i_szTime.Length > 0)
             {

@@ -78,6 +78,21 @@ namespace Advantech.AdamForm
 		}
 
 		/// <summary>
+		/// The page of a WISE module the search found, with its own link to the module
+		/// (FormWiseSiteSurvey).
+		/// </summary>
+		protected FormAdamWireless(AdamInformation i_adamObject)
+		{
+			InitializeComponent();
+			adamList = new ArrayList { i_adamObject };
+			adamUDP = new AdamSocket();
+			adamUDP.Connect(AdamType.Adam6000, string.Join(".", Array.ConvertAll(i_adamObject.IP, b => b.ToString())), System.Net.Sockets.ProtocolType.Udp);
+			m_iTimeout = new int[] { 2000, 2000, 2000 };
+			m_iIndex = 0;
+			this.Disposed += delegate { adamUDP.Disconnect(); };
+		}
+
+		/// <summary>
 		/// 清除任何使用中的資源。
 		/// </summary>
 		protected override void Dispose( bool disposing )
