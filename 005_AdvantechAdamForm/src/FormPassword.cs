@@ -79,10 +79,11 @@ namespace Advantech.AdamForm
 		{
 			m_szLastPassword = i_szPassword;
 			m_bCorrect = ModuleTakes(i_szPassword);
-			int iError = (int)m_adamSocket.Configuration().LastError;
+			// the module refuses a wrong password with an exception; a longer one is not sent
+			int iError = (int)m_adamSocket.Modbus().LastError;
 			if (m_bCorrect)
 				m_lastResult = PasswordResult.PasswordOK;
-			else if (iError == AdamBase.ERR_COMMAND_FAILED || (iError & ~0xFF) == AdamBase.ERR_MODBUS_EXCEPTION)
+			else if (System.Text.Encoding.ASCII.GetByteCount(i_szPassword ?? "") > m_iMaxLength || (iError & ~0xFF) == AdamBase.ERR_MODBUS_EXCEPTION)
 				m_lastResult = PasswordResult.PasswordInvalid;
 			else
 				m_lastResult = PasswordResult.ConectFail;

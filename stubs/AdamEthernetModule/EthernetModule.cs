@@ -60,6 +60,7 @@ namespace AdamEthernetModule
             Run(AcceptLoop);
             Run(() => UdpLoop(m_ascii, AnswerAscii));
             Run(() => UdpLoop(m_search, AnswerSearch));
+            StartRommon(address);
         }
 
         // The loops poll rather than block, so that they end here before their sockets close: a
@@ -76,6 +77,7 @@ namespace AdamEthernetModule
             m_listener.Stop();
             m_ascii.Close();
             m_search.Close();
+            StopRommon();
         }
 
         private void Run(ThreadStart i_start)
@@ -288,6 +290,8 @@ namespace AdamEthernetModule
                 // setup: 0x0200-0x0202 carry the name and description (lengths at 64, 65, texts from 66)
                 if (iCode <= 0x0202)
                     Description = Encoding.ASCII.GetString(i_byData, 66 + i_byData[64], i_byData[65]);
+                if (iCode == 0x020B)
+                    TakeNetworkSetting(i_byData);
                 Array.Resize(ref byReply, 60);
                 return byReply;
             }
