@@ -202,5 +202,35 @@ namespace AdamNET.Tests
             }
             File.Delete(szFile);
         }
+        [Fact]
+        public void WebPageTakesTheSettingsItsModulesPageReports()
+        {
+            EthernetModule module = StartModule("127.0.14.15");
+            StatusStrip status = new StatusStrip();
+            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            TreeView tree = new TreeView();
+            FormAdamRESTfulEmbedHtml form = null;
+            try
+            {
+                ArrayList adamList = Search("127.0.14.15");
+                ArrayList adamNetList = new ArrayList { new AdamNetInfo() };
+                form = new FormAdamRESTfulEmbedHtml(ref status, ref tree, ref adamList, ref adamNetList, 0, false);
+                // what the module's web page reports through the page's script object
+                string szMac = BitConverter.ToString(module.Mac);
+                form.UtSyncCallBackFun("/net_config/", "<MAC>" + szMac + "</MAC><Idl>30</Idl><PWeb>8080</PWeb><EnSNTP>0</EnSNTP>");
+                Assert.Equal(30, ((AdamInformation)adamList[0]).HostIdleTime);
+                Assert.Equal(8080, ((AdamInformation)adamList[0]).PortNumber);
+                // another module's report is not taken
+                form.UtSyncCallBackFun("/net_config/", "<MAC>00-11-22-33-44-55</MAC><Idl>60</Idl><PWeb>80</PWeb><EnSNTP>0</EnSNTP>");
+                Assert.Equal(30, ((AdamInformation)adamList[0]).HostIdleTime);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                if (form != null)
+                    form.Dispose();
+                module.Stop();
+            }
+        }
     }
 }
