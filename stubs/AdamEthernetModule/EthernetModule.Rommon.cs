@@ -3,7 +3,7 @@
 // packets of the utility's ROM monitor helper (005 momcom2: header "EVAROM" and a zero, control,
 // command and body length, two bytes each, low first, then the body). It keeps the file it is
 // sent whole and sends the file it holds; and it keeps the network setting (address, subnet,
-// gateway) a setup command (0x020B) gives it.
+// gateway) a setup command (0x020B) gives it and answers its secure mode ("%01GETSECEN").
 using System;
 using System.IO;
 using System.Net;
@@ -22,6 +22,8 @@ namespace AdamEthernetModule
         public byte[] FileToSend = new byte[0];
         // the network setting last given by a setup command
         public byte[] NetIP, NetSubnet, NetGateway;
+        // the secure (TLS) mode: 0 off, 1 on, 255 on without a password yet
+        public int SecurityMode;
 
         private TcpListener m_rommon, m_rommonSend;
 

@@ -354,6 +354,8 @@ namespace AdamEthernetModule
                     szReply = "!" + szAddr + ChannelMask.ToString("X02");
                 else if (szCmd[0] == '$' && szBody == "F")
                     szReply = "!" + szAddr + Firmware;
+                else if (szCmd[0] == '%' && szBody == "GETSECEN")
+                    szReply = "!" + SecurityMode.ToString("X02");
                 else if (szCmd[0] == '$' && szBody.StartsWith("8C"))
                 {
                     int iCh = int.Parse(szBody.Substring(2), NumberStyles.HexNumber);

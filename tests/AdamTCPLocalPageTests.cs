@@ -1,0 +1,201 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using AdamEthernetModule;
+using Advantech.Adam;
+using Advantech.AdamForm;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    // The ADAM-6000 device pages (FormAdamTCPLocal, FormAdamTCPLocal2) made as the main window
+    // makes them, against the Ethernet module stand-in.
+    public class AdamTCPLocalPageTests
+    {
+        private static T Find<T>(Control i_parent, string i_szName) where T : Control
+        {
+            return (T)i_parent.Controls.Find(i_szName, true)[0];
+        }
+
+        // Runs i_do; the dialogs it opens are handed to i_answer (a password dialog) or closed
+        // (a message box, whose message is returned).
+        private static string Answer(Action i_do, Action<Form> i_answer = null)
+        {
+            string szShown = "";
+            System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form frm in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (frm.GetType().Name.Contains("MessageBox"))
+                    {
+                        foreach (System.Reflection.FieldInfo field in frm.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+                            if (field.FieldType == typeof(string))
+                                szShown += field.GetValue(frm) + ";";
+                        frm.Close();
+                    }
+                    else if (frm is FormPassword && frm.Visible && i_answer != null && answered.Add(frm))
+                        i_answer(frm);
+                }
+            };
+            timer.Start();
+            i_do();
+            timer.Stop();
+            timer.Dispose();
+            return szShown;
+        }
+
+        // enters the password in the dialog; one the module refuses leaves the dialog open with its
+        // note, which is returned as the dialog is cancelled
+        private static string EnterPassword(Form i_dialog, string i_szPassword)
+        {
+            Find<TextBox>(i_dialog, "txtPassword").Text = i_szPassword;
+            Find<Button>(i_dialog, "btnOK").PerformClick();
+            if (!i_dialog.Visible)
+                return null;
+            i_dialog.Close();
+            return Find<Label>(i_dialog, "lblResult").Text;
+        }
+
+        private static StatusStrip MainStatus()
+        {
+            StatusStrip status = new StatusStrip();
+            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            return status;
+        }
+
+        private static ArrayList Search(string i_szIP)
+        {
+            Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
+            ArrayList adamList;
+            Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+            return adamList;
+        }
+
+        [Fact]
+        public void PageShowsTheModulesFirmwareAndAppliesANetworkSettingItThenHolds()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.21", "--type", "6050", "--firmware", "A3.05" });
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            FormAdamTCPLocal form = new FormAdamTCPLocal();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.21");
+                adamUDP.SetTimeout(500, 500, 500);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.21", ProtocolType.Udp));
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
+                form.Show();
+                TabControl tabs = Find<TabControl>(form, "tabControlMain");
+                tabs.SelectedTab = (TabPage)Find<TabPage>(form, "tabPageFirmware");
+                Assert.Equal("A3.05", Find<TextBox>(form, "txtVersion").Text);
+
+                tabs.SelectedTab = (TabPage)Find<TabPage>(form, "tabPageNetwork");
+                Assert.Equal("127.0.14.21", Find<TextBox>(form, "txtIPAddress").Text);
+                Find<TextBox>(form, "txtIPAddress").Text = "192.168.14.21";
+                Find<TextBox>(form, "txtSubnetAddress").Text = "255.255.255.0";
+                Find<TextBox>(form, "txtDefaultGateway").Text = "192.168.14.254";
+                Assert.Contains("Change network done!", Answer(Find<Button>(form, "btnApplyNetwork").PerformClick));
+                Assert.Equal(new byte[] { 192, 168, 14, 21 }, module.NetIP);
+                Assert.Equal(new byte[] { 192, 168, 14, 254 }, module.NetGateway);
+                // the page now talks to the module at its new address
+                Assert.Equal("192.168.14.21", adamUDP.GetIP());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
+        public void Fw5PageReadsTheModulesNameAndModbusSettingAndSetsItWithItsPassword()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.22", "--type", "6250", "--firmware", "A5.01" });
+            module.Settings["MBEN"] = "1";
+            module.Password = "adv1234";
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            TlsServer tlsServer = new TlsServer();
+            FormAdamTCPLocal2 form = new FormAdamTCPLocal2();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.22");
+                adamUDP.SetTimeout(500, 500, 500);
+                Assert.True(adamUDP.Connect(AdamType.Adam6200, "127.0.14.22", ProtocolType.Udp));
+                byte[] byMac = null;
+                form.NetworkSettingChanged += delegate (byte[] mac) { byMac = mac; };
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
+                form.SetTlsServer(ref tlsServer);
+                form.Show();
+                Assert.Equal("6250", Find<TextBox>(form, "txtModuleName").Text);
+                Assert.True(Find<CheckBox>(form, "chbxModbusTcpEnable").Checked);
+                Assert.Equal("502", Find<TextBox>(form, "txtModbusTcpPort").Text);
+
+                // a wrong password is refused by the module and nothing is set
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageModbusTcp");
+                Find<TextBox>(form, "txtModbusTcpPort").Text = "1502";
+                string szNote = null;
+                Assert.Equal("", Answer(Find<Button>(form, "btnApplyModbusTcp").PerformClick, dlg => szNote = EnterPassword(dlg, "guess")));
+                Assert.Equal("Invalid password!", szNote);
+                Assert.Equal("01F6", module.Settings["MBPT"]);
+                Assert.Contains("Change Modbus/TCP setting done!", Answer(Find<Button>(form, "btnApplyModbusTcp").PerformClick, dlg => EnterPassword(dlg, "adv1234")));
+                Assert.Equal("05DE", module.Settings["MBPT"]);
+
+                // the limited page keeps only the information tab
+                form.SetAsLimitedFunctionPage();
+                Assert.Equal(1, Find<TabControl>(form, "tabControlMain").TabPages.Count);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
+        public void PageOfAModuleThatDoesNotAnswerSaysSo()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.23", "--type", "6050" });
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            FormAdamTCPLocal2 form = new FormAdamTCPLocal2();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.23");
+                module.Stop();
+                module = null;
+                adamUDP.SetTimeout(300, 300, 300);
+                adamUDP.Connect(AdamType.Adam6000, "127.0.14.23", ProtocolType.Udp);
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 300, 300, 300 });
+                form.DisableButtonsOnNetworkTab();
+                form.Show();
+                Assert.Equal("", Find<TextBox>(form, "txtModuleName").Text);
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageFirmware");
+                Assert.Contains("GetFirmwareVer() failed;", status.Items[2].Text);
+                Assert.False(Find<Button>(form, "btnApplyNetwork").Enabled);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                if (module != null)
+                    module.Stop();
+            }
+        }
+    }
+}
