@@ -40,7 +40,7 @@ namespace Advantech.AdamForm
             panel.Controls.Add(btnApplyModbusTcp);
             tabPageModbusTcp.Controls.Add(panel);
             TabControl tabMain = (TabControl)Controls.Find("tabControlMain", false)[0];
-            tabMain.TabPages.Insert(1, tabPageModbusTcp);
+            tabMain.TabPages.Add(tabPageModbusTcp);
         }
 
         public new void ReInitialize(ref StatusStrip statusBarMain, ref TreeView tree, int i_iIndex, ref ArrayList i_adamList, ref AdamSocket i_adamUDP, int[] i_iTimeout)
