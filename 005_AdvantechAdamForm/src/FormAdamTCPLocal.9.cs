@@ -11,10 +11,10 @@ namespace Advantech.AdamForm
     public partial class FormAdamTCPLocal
     {
         // Firmware file sizes in bytes. The ADAM-6000/TCP image's own layout (Upgrade6000TCPFirmware
-        // patches the web page at 94208 and its copy 129024 bytes on, the applet at 96256 and its
-        // copy) gives the image of two 128 KB halves, a web page of at most 2044 bytes (up to the
-        // applet's length) and an applet up to the half's end. The tree gives no others: the new
-        // style, EVA and wireless sizes are this library's choice.
+        // patches the web page at 94208 and the applet at 96256, and their copies 129024 bytes on,
+        // the name and checksum in its last 8 bytes) gives a web page of at most 2044 bytes (up to
+        // the applet's length), an applet up to the copy's start and 256 KB in all. The tree gives
+        // no others: the new style, EVA and wireless sizes are this library's choice.
         private const int m_Adam6000TCPSize = 262144;
         private const int m_Adam6000TCPHtmlLimit = 2044;
         private const int m_Adam6000TCPJarLimit = 32764;
