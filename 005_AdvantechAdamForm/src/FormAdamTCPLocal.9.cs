@@ -77,10 +77,12 @@ namespace Advantech.AdamForm
             TabPage page = tabControlMain.SelectedTab;
             if (page == tabPageNetwork)
             {
+                m_statusBarMain.Items[2].Text = string.Empty;
                 RefreshNetwork();
                 RefreshDatastreamPort();
                 RefreshP2pGclPort();
                 RefreshNetworkDiag();
+                RefreshUpperHalfValue();
             }
             else if (page == tabPageFirmware)
             {
