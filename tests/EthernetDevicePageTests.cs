@@ -166,6 +166,43 @@ namespace AdamNET.Tests
         }
 
         [Fact]
+        public void SecureModePasswordIsCheckedOnlyWhileTheUtilitysTlsServerRuns()
+        {
+            EthernetModule module = StartModule("127.0.14.16");
+            module.Password = "adv1234";
+            module.SecurityMode = 1;
+            TlsServer tlsServer = new TlsServer();
+            AdamSocket adamUDP = new AdamSocket();
+            Environment.SetEnvironmentVariable("ADAM_TLS_PORT", "21416");
+            try
+            {
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.16", System.Net.Sockets.ProtocolType.Udp));
+                TlsSecurityMode mode;
+                Assert.True(UtPasswordUtility.GetTlsSecurityModeEnable(ref adamUDP, out mode));
+                Assert.Equal(TlsSecurityMode.Enable, mode);
+                string szPassword = "adv1234";
+                Assert.False(UtPasswordUtility.ValidatePassword(ref tlsServer, "127.0.14.16", AdamType.Adam6000, mode, ref szPassword, 8, false));
+                Assert.StartsWith("Because of security issues", UtPasswordUtility.GetLastErrorMessage());
+
+                System.Threading.Thread thread = new System.Threading.Thread(tlsServer.ServiceThread) { IsBackground = true };
+                thread.Start();
+                for (int i = 0; i < 50 && !tlsServer.IsStarted; i++)
+                    System.Threading.Thread.Sleep(20);
+                Assert.True(UtPasswordUtility.ValidatePassword(ref tlsServer, "127.0.14.16", AdamType.Adam6000, mode, ref szPassword, 8, false));
+                szPassword = "guess";
+                Assert.False(UtPasswordUtility.ValidatePassword(ref tlsServer, "127.0.14.16", AdamType.Adam6000, mode, ref szPassword, 8, false));
+                Assert.Equal("Invalid password!", UtPasswordUtility.GetLastErrorMessage());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_TLS_PORT", null);
+                tlsServer.Stop();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
         public void FirmwareDownloadSendsTheFileTheModuleReceivesWhole()
         {
             EthernetModule module = StartModule("127.0.14.14");
