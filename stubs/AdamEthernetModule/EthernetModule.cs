@@ -62,6 +62,7 @@ namespace AdamEthernetModule
             Run(() => UdpLoop(m_search, AnswerSearch));
             Run(StreamLoop);
             StartFtp();
+            StartRommon(address);
         }
 
         // The loops poll rather than block, so that they end here before their sockets close: a
@@ -79,6 +80,7 @@ namespace AdamEthernetModule
             m_ascii.Close();
             m_search.Close();
             StopFtp();
+            StopRommon();
         }
 
         private void Run(ThreadStart i_start)
@@ -291,6 +293,8 @@ namespace AdamEthernetModule
                 // setup: 0x0200-0x0202 carry the name and description (lengths at 64, 65, texts from 66)
                 if (iCode <= 0x0202)
                     Description = Encoding.ASCII.GetString(i_byData, 66 + i_byData[64], i_byData[65]);
+                if (iCode == 0x020B)
+                    TakeNetworkSetting(i_byData);
                 Array.Resize(ref byReply, 60);
                 return byReply;
             }
@@ -356,6 +360,8 @@ namespace AdamEthernetModule
                     szReply = "!" + szAddr + ChannelMask.ToString("X02");
                 else if (szCmd[0] == '$' && szBody == "F")
                     szReply = "!" + szAddr + Firmware;
+                else if (szCmd[0] == '%' && szBody == "GETSECEN")
+                    szReply = "!" + SecurityMode.ToString("X02");
                 else if (szCmd[0] == '$' && szBody.StartsWith("8C"))
                 {
                     int iCh = int.Parse(szBody.Substring(2), NumberStyles.HexNumber);
