@@ -158,10 +158,11 @@ namespace Dispatch
                 "Resources/PluginMasterStyles.xaml",
             };
             // Merge order matters: a later dictionary overrides keys defined by an earlier one.
+            // The dictionaries are this assembly's, not the application's (the host or DispatchApp).
             foreach (string resourceName in resourceList)
             {
                 ResourceDictionary resourceDict = new ResourceDictionary();
-                resourceDict.Source = new System.Uri(resourceName, UriKind.Relative);
+                resourceDict.Source = new System.Uri("/Dispatch;component/" + resourceName, UriKind.Relative);
                 Application.Current.Resources.MergedDictionaries.Add(resourceDict);
             }
         }

@@ -74,6 +74,7 @@ namespace Dispatch
         public void Login(string credentials)
         {
             RunBootstrapper();
+            _bootstrapper.Container.Resolve<IHostSvc>().StoreCredentials(credentials);
         }
 
         public void Logout()

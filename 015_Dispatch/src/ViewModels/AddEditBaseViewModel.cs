@@ -17,7 +17,13 @@ namespace Dispatch.ViewModels
     class AddEditBaseViewModel : BaseViewModel
     {
         private DispatchItemModel _dispatchModel;
-        public bool IsEdit { get; protected set; }
+        private bool _isEdit;
+        // The add button is hidden while an item is edited.
+        public bool IsEdit
+        {
+            get { return _isEdit; }
+            protected set { SetProperty(ref _isEdit, value); }
+        }
         public DelegateCommand AddCmd { get; private set; }
 
         #region Constructor

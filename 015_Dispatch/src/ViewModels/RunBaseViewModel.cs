@@ -36,7 +36,10 @@ namespace Dispatch.ViewModels
             // on showing the last item it was given.
             var val = navigationContext.Parameters[Resources._ArgsDispatchModel];
             if (val != null)
+            {
                 _dispatchModel = val as DispatchItemModel;
+                OnPropertyChanged("DispatchItem");
+            }
         }
 
         #endregion

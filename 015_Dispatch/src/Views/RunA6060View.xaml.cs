@@ -1,4 +1,5 @@
 using Dispatch.Models;
+using Dispatch.Services.Dispatch.Adam6060;
 using Dispatch.ViewModels;
 using Prism.Mvvm;
 using System.Windows.Controls;
@@ -23,13 +24,12 @@ namespace Dispatch.Views
         }
 
         /// <summary>
-        /// Casts DataContext to MainListViewModel, although this view's DataContext is set to a
-        /// RunA6060ViewModel.
+        /// Bound per row through the item container style: triggers the row's relay.
         /// </summary>
         void ListViewItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            DispatchItemModel item = (sender as ListViewItem).Content as DispatchItemModel;
-            ((MainListViewModel)DataContext).ViewDispatchItemCmd.Execute(item);
+            A6060DispatchSvc item = (sender as ListViewItem).Content as A6060DispatchSvc;
+            ((RunA6060ViewModel)DataContext).TriggerCmd.Execute(item);
         }
     }
 }

@@ -1,4 +1,5 @@
 using Dispatch.Models;
+using Dispatch.Services.Dispatch.ASCII;
 using Dispatch.ViewModels;
 using Prism.Mvvm;
 using System.Windows.Controls;
@@ -23,13 +24,12 @@ namespace Dispatch.Views
         }
 
         /// <summary>
-        /// Casts DataContext to MainListViewModel, although this view's DataContext is set to a
-        /// RunASCIIAlarmViewModel.
+        /// Bound per row through the item container style: triggers the row's alarm.
         /// </summary>
         void ListViewItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            DispatchItemModel item = (sender as ListViewItem).Content as DispatchItemModel;
-            ((MainListViewModel)DataContext).ViewDispatchItemCmd.Execute(item);
+            ASCIIAlarmDispatchSvc item = (sender as ListViewItem).Content as ASCIIAlarmDispatchSvc;
+            ((RunASCIIAlarmViewModel)DataContext).TriggerCmd.Execute(item);
         }
     }
 }
