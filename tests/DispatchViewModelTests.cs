@@ -61,14 +61,14 @@ namespace AdamNET.Tests
         }
 
         // The images a test button shows, in turn.
-        private static List<string> TriggerImages(BaseViewModel viewModel)
+        private static List<string> TriggerImages(BaseViewModel viewModel, Func<string> triggerSrc)
         {
             var images = new List<string>();
             viewModel.PropertyChanged += (s, e) =>
             {
                 if (e.PropertyName == "TriggerSrc")
                     lock (images)
-                        images.Add((string)viewModel.GetType().GetProperty("TriggerSrc").GetValue(viewModel));
+                        images.Add(triggerSrc());
             };
             return images;
         }
@@ -139,7 +139,7 @@ namespace AdamNET.Tests
             var listener = new TcpListener(IPAddress.Parse("127.0.22.61"), 22161);
             listener.Start();
             var add = NavigatedTo<AddEditASCIICommandViewModel>(MakeContainer(), Resources._RegionDispatchAddItem);
-            var images = TriggerImages(add);
+            var images = TriggerImages(add, () => add.TriggerSrc);
             add.DispatchItem.IPAddress = "127.0.22.61";
             add.DispatchItem.Port = 22161;
             add.DispatchItem.Command = "CAM 3 PRESET 2";
@@ -167,7 +167,7 @@ namespace AdamNET.Tests
         public async Task AnHttpItemWithAnEmptyUrlIsRefused()
         {
             var add = NavigatedTo<AddEditHttpReqViewModel>(MakeContainer(), Resources._RegionDispatchAddItem);
-            var images = TriggerImages(add);
+            var images = TriggerImages(add, () => add.TriggerSrc);
             add.DispatchItem.RequestInfo.URI = "";
             add.TestCmd.Execute();
 
