@@ -97,7 +97,8 @@ namespace Advantech.Adam
         /// <summary>
         /// The fixed information of a node (register block 0002h, words low byte first): module
         /// type, network role, short address, PAN ID, RF channel, Modbus slave ID, the data cycle
-        /// (a double word, low word first), firmware version and build. Not from the tree.
+        /// (a double word, low word first), firmware version and build, the parent's short address.
+        /// Not from the tree.
         /// </summary>
         public bool GetFixInformation(ushort i_usShortAddr, ref Adam2000Config o_config)
         {
@@ -113,6 +114,7 @@ namespace Advantech.Adam
             o_config.dwActCycle = BitConverter.ToUInt32(byBlock, 12);
             o_config.wFwVerNo = BitConverter.ToUInt16(byBlock, 16);
             o_config.wFwVerBld = BitConverter.ToUInt16(byBlock, 18);
+            o_config.wParentAddr = BitConverter.ToUInt16(byBlock, 20);
             return true;
         }
 
@@ -139,7 +141,7 @@ namespace Advantech.Adam
         {
             byte[] byBlock = new byte[BLOCK_LEN];
             ushort[] usWords = { i_config.w430DevType, i_config.wDevType, i_config.wShortAddr, i_config.wPanID, i_config.wWirelessCh, i_config.wMBSlaveID,
-                (ushort)(i_config.dwActCycle & 0xFFFF), (ushort)(i_config.dwActCycle >> 16), i_config.wFwVerNo, i_config.wFwVerBld };
+                (ushort)(i_config.dwActCycle & 0xFFFF), (ushort)(i_config.dwActCycle >> 16), i_config.wFwVerNo, i_config.wFwVerBld, i_config.wParentAddr };
             for (int i = 0; i < usWords.Length; i++)
                 BitConverter.GetBytes(usWords[i]).CopyTo(byBlock, 2 * i);
             byte[] byReply;

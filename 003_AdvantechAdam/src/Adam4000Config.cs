@@ -58,6 +58,8 @@ namespace Advantech.Adam
         public ushort wAdvStatus;
         public ushort wFwVerNo;
         public ushort wFwVerBld;
+        /// <summary>Short address of the node it joined through (the coordinator 0000h or a router).</summary>
+        public ushort wParentAddr;
         /// <summary>Report cycle in seconds.</summary>
         public uint dwActCycle;
 

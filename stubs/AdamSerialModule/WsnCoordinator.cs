@@ -57,7 +57,7 @@ namespace AdamSerialModule
             switch (byFrame[6])
             {
                 case 0x00:
-                    byData = (byte[])Block(usShortAddr, usAddress).Clone();
+                    byData = usShortAddr == 0 && usAddress == 0x0004 ? NodeList() : (byte[])Block(usShortAddr, usAddress).Clone();
                     break;
                 case 0x01:
                     Array.Copy(byFrame, 12, Block(usShortAddr, usAddress), 0, 64);
