@@ -59,7 +59,9 @@ namespace Advantech.AdamForm
     {
         DefaultSetting,
         DisableDPIAware,
-        AutoFontSize
+        AutoFontSize,
+        /// <summary>The name the EdgeHub pages give AutoFontSize (fonts scaled by the DPI).</summary>
+        DPIAware = AutoFontSize
     }
 
     /// <summary>

@@ -261,6 +261,25 @@ namespace Advantech.EdgeHub.Library
         }
 
         /// <summary>
+        /// Gives the module the certificate profile of its organization for its X.509 key
+        /// ("%01SETCERTPF" and the profile's organization, key length, digest, version and virtual
+        /// host, comma separated). Not from the tree.
+        /// </summary>
+        public bool SetModuleCertProfile(EdgeHubCertProfile certProfile)
+        {
+            return SettingMqtt("SETCERTPF" + string.Join(",", certProfile.Organization, certProfile.Length, certProfile.Md, certProfile.Version, certProfile.Vhost));
+        }
+
+        /// <summary>
+        /// The certificate signing request the module made for that profile ("%01GETCSR", the
+        /// request in PEM after "!"). Not from the tree.
+        /// </summary>
+        public bool GetModuleCsr(out string csrString)
+        {
+            return QueryMqtt("GETCSR", out csrString) && csrString != "";
+        }
+
+        /// <summary>
         /// A setting command counts as accepted only when the reply is exactly "&gt;01\r"; any
         /// other reply, such as an error, returns false.
         /// </summary>

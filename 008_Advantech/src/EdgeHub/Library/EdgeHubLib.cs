@@ -117,7 +117,8 @@ namespace Advantech.EdgeHub.Library
 
         public async Task<bool> HttpGetStationListAsync()
         {
-            string apiUrl = "https://station-directory.example/api/stationList";
+            // ADAM_EDGEHUB_STATIONS (a setting) names another station list, e.g. a stand-in's.
+            string apiUrl = Environment.GetEnvironmentVariable("ADAM_EDGEHUB_STATIONS") ?? "https://station-directory.example/api/stationList";
             HttpResponse res = await m_advHttpClient.GetAsync(apiUrl);
 
             if (res.IsSuccess)
