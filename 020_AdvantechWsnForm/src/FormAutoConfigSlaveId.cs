@@ -105,7 +105,7 @@ namespace Advantech.WsnForm
                     used.Add(iNewId);
                     kept.Add(iNewId);
                     TreeNode tn = m_treeNodes[idx];
-                    tn.Text = tn.Text.Substring(0, tn.Text.Length - 3) + iNewId.ToString("X2") + "h)";
+                    tn.Text = tn.Text.Substring(0, tn.Text.Length - 4) + iNewId.ToString("X2") + "h)";
                     item.SubItems[3].Text = iNewId.ToString();
                     item.SubItems[4].Text = "Done";
                 }
