@@ -40,8 +40,10 @@ namespace AdamSerialModule
         protected override bool TakeRequest(out byte[] o_byReply)
         {
             o_byReply = null;
-            while (m_buffer.Count >= 2 && (m_buffer[0] != 0xFF || m_buffer[1] != 0x5A))
+            while (m_buffer.Count >= 2 && (m_buffer[0] != 0xFF || (m_buffer[1] != 0x5A && m_buffer[1] != 0x5B)))
                 m_buffer.RemoveAt(0);
+            if (m_buffer.Count >= 2 && m_buffer[1] == 0x5B)
+                return TakeRadioRequest(out o_byReply);
             if (m_buffer.Count < 14)
                 return false;
             int iLen = m_buffer[6] == 0x01 ? 12 + 64 : 14;
