@@ -74,7 +74,7 @@ namespace Advantech.Cloud.CloudGroupConfig
         private List<EdgeHubConfigurationFileInfo> m_edgeHubConfigFileInfo;
 
         List<string> m_localIpList;
-        public CloudGroupConfigPst(IFormCloudGroupConfig groupConfigView, bool isEdgeHub,EdgeHubLib edgeHubLib)
+        public CloudGroupConfigPst(IFormCloudGroupConfig groupConfigView, bool isEdgeHub, EdgeHubLib edgeHubLib = null)
         {
             m_edgeHubLib = edgeHubLib;
             m_groupConfigView = groupConfigView;

@@ -294,7 +294,7 @@ namespace Advantech.EdgeHub.Library
                 m_isTokenExpired = true;
             }
         }
-        public bool HttpGetDeviceList(int orgIdx)
+        public bool HttpGetDeviceList(int orgIdx = DefaultOrgenziationIndex)
         {
             return AsyncHelpers.RunSync(() => HttpGetDeviceListAsync(orgIdx));
         }
