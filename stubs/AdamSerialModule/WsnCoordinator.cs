@@ -40,8 +40,10 @@ namespace AdamSerialModule
         protected override bool TakeRequest(out byte[] o_byReply)
         {
             o_byReply = null;
-            while (m_buffer.Count >= 2 && (m_buffer[0] != 0xFF || m_buffer[1] != 0x5A))
+            while (m_buffer.Count >= 2 && (m_buffer[0] != 0xFF || (m_buffer[1] != 0x5A && m_buffer[1] != 0x5B)))
                 m_buffer.RemoveAt(0);
+            if (m_buffer.Count >= 2 && m_buffer[1] == 0x5B)
+                return TakeRadioRequest(out o_byReply);
             if (m_buffer.Count < 14)
                 return false;
             int iLen = m_buffer[6] == 0x01 ? 12 + 64 : 14;
@@ -57,7 +59,7 @@ namespace AdamSerialModule
             switch (byFrame[6])
             {
                 case 0x00:
-                    byData = (byte[])Block(usShortAddr, usAddress).Clone();
+                    byData = usShortAddr == 0 && usAddress == 0x0004 ? NodeList() : (byte[])Block(usShortAddr, usAddress).Clone();
                     break;
                 case 0x01:
                     Array.Copy(byFrame, 12, Block(usShortAddr, usAddress), 0, 64);
