@@ -120,7 +120,7 @@ namespace Advantech.AdamForm
 					(m_Adam6000Type == Adam6000Type.Adam6066) ||
 					(adamInfo.FwVer[1] >= 5) ||
 					(m_Adam500Type == Adam500Type.Adam500_518) ||
-					(adamInfo.DeviceID[0] == (byte)Adam5000Type.Adam5018_P)
+					(adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5018_P)
 					)
 				{
 					if (!GetLogicProgressItem(out auxFlagValue, out timerValue, out counterValue))
@@ -288,16 +288,16 @@ namespace Advantech.AdamForm
 					j = 0;
 					while (j < m_iAiTotal)
 					{
-						if (adamInfo.DeviceID[0] == (byte)Adam5000Type.Adam5018_P)
+						if (adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5018_P)
 						{
 							fValueAI[j] = Advantech.Adam.AnalogInput.GetScaledValue(m_usAiRange[j], (UInt16)values[j]);
 						}
-						else if ((adamInfo.DeviceID[0] == (byte)Adam5000Type.Adam5000)
+						else if ((adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5000)
 						  && (adamInfo.FwVer[1] >= 5))
 						{
 							fValueAI[j] = Advantech.Adam.AnalogInput.GetScaledValue(m_usAiRange[j], (UInt16)values[j]);
 						}
-						else if (adamInfo.DeviceID[0] == (byte)Adam5000Type.Adam5000_TCP)
+						else if (adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5000_TCP)
 						{
 							//Adam5000/TCP
 							fValueAI[j] = Advantech.Adam.AnalogInput.GetScaledValue(m_usAiRange[j], (UInt16)values[j]);
@@ -325,11 +325,11 @@ namespace Advantech.AdamForm
 					j = 0;
 					while (j < m_iAoTotal)
 					{
-						if (adamInfo.DeviceID[0] == (byte)Adam5000Type.Adam5018_P)
+						if (adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5018_P)
 						{
 							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(values[j]), resolution);
 						}
-						else if ((adamInfo.DeviceID[0] == (byte)Adam5000Type.Adam5000)
+						else if ((adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5000)
 						  && (adamInfo.FwVer[1] >= 5))
 						{
 							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(values[j]), resolution);
