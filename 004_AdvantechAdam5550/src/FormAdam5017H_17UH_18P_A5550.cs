@@ -30,7 +30,7 @@ namespace Advantech.Adam5550
         private IContainer components;
 		private System.Windows.Forms.Panel Adam5017H_17UH_18P_Panel;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
-		private System.Windows.Forms.Label lblTitle;
+		protected System.Windows.Forms.Label lblTitle;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2;
 		private System.Windows.Forms.TabControl tabControlChannel;
 		private System.Windows.Forms.TabPage tabPageChannel;
@@ -58,7 +58,7 @@ namespace Advantech.Adam5550
 		private System.Windows.Forms.Label label2;
 		private System.Windows.Forms.Button btnApplyConfigAll;
 		private System.Windows.Forms.Panel panel2;
-		private System.Windows.Forms.Button btnCjcCalib;
+		protected System.Windows.Forms.Button btnCjcCalib;
 		private System.Windows.Forms.Button btnSpanCalib;
 		private System.Windows.Forms.Button btnZeroCalib;
 
