@@ -24,7 +24,9 @@ namespace Advantech.AdamForm
                 }
 				RefreshModbusAddressInfo();		// modbus addr start
 				RefreshChannelRange();		// get ch range
-                RefreshChannelEnabled();    // get enabled state
+                // The enabled flags exist only on modules with analog inputs.
+                if(m_iAiTotal>0)
+                    RefreshChannelEnabled();    // get enabled state
                 RefreshConfiguration();   // GCL read all config
 				
 				// Frequency precision matters only for DI and counter channels.

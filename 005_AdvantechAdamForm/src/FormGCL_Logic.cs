@@ -45,7 +45,7 @@ namespace Advantech.AdamForm
 
 		private void SetLogic(byte i_byLogicType)
 		{
-			cbxLogic.SelectedItem = Enum.IsDefined(typeof(LOGIC_TYPE), i_byLogicType) ? (object)(LOGIC_TYPE)i_byLogicType : LOGIC_TYPE.AND;
+			cbxLogic.SelectedItem = Enum.IsDefined(typeof(LOGIC_TYPE), (int)i_byLogicType) ? (object)(LOGIC_TYPE)i_byLogicType : LOGIC_TYPE.AND;
 		}
 
 		/// <summary>The rule takes the chosen logic type.</summary>

@@ -321,6 +321,9 @@ namespace AdamEthernetModule
                 Array.Copy(byReply, 0, byFrame, 7, byReply.Length);
                 return byFrame;
             }
+            byte[] byGcl = AnswerGcl(i_byData);
+            if (byGcl != null)
+                return byGcl;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
             string szAddr = Address.ToString("X02");
             string szReply = "?" + szAddr;

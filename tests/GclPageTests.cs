@@ -1,0 +1,194 @@
+using System;
+using System.Collections;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Advantech.Adam;
+using Advantech.AdamForm;
+using AdamEthernetModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    /// <summary>005's GCL pages, made as FormMain makes them, against the Ethernet module stand-in.</summary>
+    public class GclPageTests
+    {
+        private static T Field<T>(object i_form, string i_szName)
+        {
+            return (T)i_form.GetType().GetField(i_szName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(i_form);
+        }
+
+        private static void Call(object i_form, string i_szMethod, params object[] i_args)
+        {
+            i_form.GetType().GetMethod(i_szMethod, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(i_form, i_args);
+        }
+
+        // Runs i_open, which shows a modal dialog of type T; i_act works on the dialog once it is up.
+        // Message boxes it raises are closed and their captions collected.
+        private static string OnDialog<T>(Action i_open, Action<T> i_act) where T : Form
+        {
+            string szShown = null;
+            bool bDone = false;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form frm in Application.OpenForms)
+                {
+                    if (frm.GetType().Name.Contains("MessageBox"))
+                    {
+                        szShown = frm.Text;
+                        frm.Close();
+                        return;
+                    }
+                }
+                foreach (Form frm in Application.OpenForms)
+                {
+                    if (frm is T && !bDone && frm.Visible)
+                    {
+                        bDone = true;
+                        i_act((T)frm);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            i_open();
+            timer.Stop();
+            timer.Dispose();
+            return szShown;
+        }
+
+        private static StatusStrip NewStatusStrip()
+        {
+            StatusStrip status = new StatusStrip();
+            for (int i = 0; i < 4; i++)
+                status.Items.Add(new ToolStripStatusLabel());
+            return status;
+        }
+
+        [Fact]
+        public void RuleSetUpInThePageIsDownloadedAndReadBackTheSame()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.1", "--type", "6050", "--firmware", "A2.05" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+            ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x60, 0x50 }, FwVer = new byte[] { 2, 5 }, IP = new byte[] { 127, 0, 16, 1 } } };
+            StatusStrip status = NewStatusStrip();
+            FormGCL form = null;
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.16.1", ProtocolType.Udp));
+                Assert.True(adamModbus.Connect("127.0.16.1", ProtocolType.Tcp, 502));
+                form = new FormGCL(ref status, ref adamUDP, ref adamModbus, Adam6000Type.Adam6050, 0, ref adamList, new int[] { 1000, 1000, 1000 });
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("It is ready!", status.Items[2].Text);
+
+                // rule 1: NOR of its inputs, output 1 sets DO 2 of the module at IP 1 (10.0.0.7) true
+                OnDialog<FormGCL_IPtable>(() => Call(form, "toolBar1_ButtonClick", null, new ToolBarButtonClickEventArgs(Field<ToolBarButton>(form, "tBarBtnIPtable"))), dlg =>
+                {
+                    dlg.Controls.Find("txtIP0", true)[0].Text = "10.0.0.7";
+                    ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                });
+                OnDialog<FormGCL_Logic>(() => Call(form, "pBoxLogic_Click", null, EventArgs.Empty), dlg =>
+                {
+                    ((ComboBox)dlg.Controls.Find("cbxLogic", true)[0]).SelectedItem = LOGIC_TYPE.NOR;
+                    ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                });
+                OnDialog<FormGCL_Output>(() => Call(form, "pBoxOutput1_Click", null, EventArgs.Empty), dlg =>
+                {
+                    ((ComboBox)dlg.Controls.Find("cbxIdxIP", true)[0]).SelectedIndex = 1;
+                    ((ComboBox)dlg.Controls.Find("cbxOpType", true)[0]).SelectedItem = GCL_OutputType.DO;
+                    ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).SelectedIndex = 2;
+                    ((ComboBox)dlg.Controls.Find("cbxTargetRange", true)[0]).SelectedItem = "True";
+                    ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                });
+                Assert.Equal("NOR", Field<Label>(form, "labLogic").Text);
+                Assert.Equal("10.0.0.7", Field<Label[]>(form, "labOutputIP_All")[0].Text);
+
+                Assert.Null(OnDialog<Form>(() => Call(form, "ProjectDownload"), dlg => { }));
+                Assert.Equal(new byte[] { 10, 0, 0, 7 }, module.GclIPs[0]);
+                Assert.Equal(5, module.GclRules[0][11]);                  // after the time unit and the three inputs: the logic type
+
+                // a page opened afresh uploads the project: the same rule and IP table
+                form.Close();
+                form = new FormGCL(ref status, ref adamUDP, ref adamModbus, Adam6000Type.Adam6050, 0, ref adamList, new int[] { 1000, 1000, 1000 });
+                form.Show();
+                Application.DoEvents();
+                Assert.Null(OnDialog<Form>(() => Call(form, "ProjectUpload"), dlg => { }));
+                RuleClass rule = Field<RuleClass[]>(form, "m_Rules")[0];
+                Assert.Equal((byte)LOGIC_TYPE.NOR, rule.byLogicType);
+                Assert.Equal((byte)GCL_OutputType.DO, rule.byOutputType[0]);
+                Assert.Equal(2u, rule.iOutputMbAddr[0]);
+                Assert.Equal(0, rule.ruleDetails[0].byIdxIP);
+                Assert.Equal(1, rule.ruleDetails[0].byTargetRange[1]);
+                Assert.Equal(new byte[] { 10, 0, 0, 7 }, Field<byte[][]>(form, "m_byIPs")[0]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
+                module.Stop();
+            }
+        }
+
+        // FormMain reads the logic status through the page before the data stream monitor opens,
+        // and the page made for the module shows it.
+        [Fact]
+        public void Adam5000TcpPageShowsTheLogicStatusTheModuleReports()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.2", "--type", "5000" });
+            module.GclStatus = 0x66;                                           // running
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+            ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x50, 0x00 }, IP = new byte[] { 127, 0, 16, 2 } } };
+            StatusStrip status = NewStatusStrip();
+            FormAdam5000TCP_GCL form = null;
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam5000Tcp, "127.0.16.2", ProtocolType.Udp));
+                byte byMode;
+                Assert.True(new FormAdam5000TCP_GCL(ref status, ref adamUDP).GetLogicStatus(out byMode));
+                Assert.Equal(0x66, byMode);
+
+                form = new FormAdam5000TCP_GCL(ref status, ref adamUDP, ref adamModbus, new Adam5000Type[4], new[] { "", "", "", "" }, 0, ref adamList, new int[] { 1000, 1000, 1000 });
+                OnDialog<Form>(() => form.Show(), dlg => { });
+                Application.DoEvents();
+                Assert.Equal(System.Drawing.Color.Lime, Field<Panel>(form, "panelRun").BackColor);
+                Assert.Equal(System.Drawing.Color.Gray, Field<Panel>(form, "panelProg").BackColor);
+
+                // a module that does not answer: the status is not read
+                module.Stop();
+                Assert.False(form.GetLogicStatus(out byMode));
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        [Fact]
+        public void IPTableRefusesAnEntryThatIsNoAddress()
+        {
+            byte[][] byIPs = new byte[16][];
+            for (int i = 0; i < byIPs.Length; i++)
+                byIPs[i] = new byte[] { 10, 0, 0, (byte)i };
+            using (FormGCL_IPtable dlg = new FormGCL_IPtable(byIPs))
+            {
+                dlg.Show();
+                dlg.Controls.Find("txtIP0", true)[0].Text = "192.168.1.20";
+                dlg.Controls.Find("txtIP1", true)[0].Text = "192.168.1.300";
+                Assert.Equal("Error", OnDialog<Form>(((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick, d => { }));
+                Assert.Equal(new byte[] { 10, 0, 0, 0 }, byIPs[0]);      // nothing is taken
+                Assert.Equal(DialogResult.None, dlg.DialogResult);
+            }
+        }
+    }
+}
