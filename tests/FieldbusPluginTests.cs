@@ -65,5 +65,34 @@ namespace AdamNET.Tests
                 module.Stop();
             }
         }
+
+        [Fact]
+        public void FieldbusReadsTheInputsOfA5040CardInSlot0()
+        {
+            // a 24-channel DI card (5040) in slot 0: its configuration block from register 1 (name
+            // 0x5040, 24 channels, the digital filter as function 1 with a 100 width), its inputs
+            // the coils from 00001; input 3 is on
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.3", "--type", "5070",
+                "--reg", "20002=1", "--reg", "8=20544", "--reg", "9=24", "--reg", "46=24",
+                "--reg", "212=1", "--reg", "214=25600", "--coil", "4=1" });
+            module.Start();
+            Errors errors = new Errors();
+            AdvantechFieldbus fieldbus = new AdvantechFieldbus(errors, new Constants());
+            try
+            {
+                Assert.True(fieldbus.Connect("127.0.16.3"));
+                Assert.Equal("5040", fieldbus.ModulesTypes[0]);
+                Assert.True(fieldbus.SendReceive());
+                Assert.True(fieldbus.DI[3]);
+                Assert.False(fieldbus.DI[2]);
+                Assert.Empty(errors.Caught);
+            }
+            finally
+            {
+                fieldbus.Disconnect();
+                fieldbus.Dispose();
+                module.Stop();
+            }
+        }
     }
 }

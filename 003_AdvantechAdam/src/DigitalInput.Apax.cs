@@ -1,3 +1,5 @@
+using System;
+
 namespace Advantech.Adam
 {
     /// <summary>
@@ -11,6 +13,33 @@ namespace Advantech.Adam
     public partial class DigitalInput
     {
         private const ushort CMD_SET_AO_GATE_TRIGGER_MODE = 130, CMD_GET_AO_GATE_TRIGGER_MODE = 132;
+        // the slot function that is the digital filter (as 2 is the AI integration and 3 the counter frequency)
+        private const byte FUN_DIGITAL_FILTER = 1;
+
+        /// <summary>
+        /// An APAX-5070 slot's digital filter, from the slot's configuration block as
+        /// GetModuleConfig reads it: the function of type 1 (byFunType_N) holds the minimum signal
+        /// width (dwFunParam_N); the filter is on when the slot has that function. Not from the
+        /// tree.
+        /// </summary>
+        private bool GetSocketDigitalFilter(int i_iSlot, out uint o_uiWidth, out bool o_bEnable)
+        {
+            o_uiWidth = 0;
+            o_bEnable = false;
+            Apax5000Config config;
+            if (!m_adamSocket.Configuration().GetModuleConfig(i_iSlot, out config))
+            {
+                m_lastError = m_adamSocket.Configuration().LastError;
+                return false;
+            }
+            byte[] byTypes = { config.byFunType_0, config.byFunType_1, config.byFunType_2, config.byFunType_3, config.byFunType_4 };
+            uint[] uiParams = { config.dwFunParam_0, config.dwFunParam_1, config.dwFunParam_2, config.dwFunParam_3, config.dwFunParam_4 };
+            int iFun = Array.IndexOf(byTypes, FUN_DIGITAL_FILTER);
+            o_bEnable = iFun >= 0;
+            if (o_bEnable)
+                o_uiWidth = uiParams[iFun];
+            return true;
+        }
 
         /// <summary>
         /// The trigger status of a slot's first i_iTotal inputs: one register per 16 inputs from

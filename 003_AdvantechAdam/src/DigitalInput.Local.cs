@@ -57,6 +57,8 @@ namespace Advantech.Adam
         /// <summary>The minimum signal width of the slot's digital filter (DI_GetFilters); enabled when a channel has it on.</summary>
         public bool GetDigitalFilterMiniSignalWidth(int i_iSlot, out uint o_uiWidth, out bool o_bEnable)
         {
+            if (m_adamSocket != null)
+                return GetSocketDigitalFilter(i_iSlot, out o_uiWidth, out o_bEnable);
             uint uiHigh = 0, uiLow = 0, uiValue = 0;
             bool bRet = Api(h => ApaxAPI.DI_GetFilters(h, (ushort)i_iSlot, out uiHigh, out uiLow, out uiValue));
             o_uiWidth = uiValue;
