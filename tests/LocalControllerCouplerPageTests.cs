@@ -99,5 +99,45 @@ namespace AdamNET.Tests
                 Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
             }
         }
+
+        [Fact]
+        public void TrendLogRecordsTheValuesOfAnAISlot()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", "5050,5024,5081,5017");
+            try
+            {
+                using (FormTrendLog5550 form = new FormTrendLog5550(100))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    // the slot's wave scan opens recording and asks whether to save to a file: no
+                    Timer answer = new Timer { Interval = 100 };
+                    answer.Tick += delegate
+                    {
+                        foreach (Form frm in Application.OpenForms)
+                            if (frm.GetType().Name.Contains("MessageBox"))
+                            {
+                                frm.Close();
+                                return;
+                            }
+                    };
+                    answer.Start();
+                    Find<TabControl>(form, "tabControl1").SelectedIndex = 3;
+                    Advantech.IOUserCtl.FormWaveScan scan = ((Advantech.IOUserCtl.FormWaveScan[])typeof(FormTrendLog5550)
+                        .GetField("frmWaveScan", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form))[3];
+                    Assert.True(scan.Visible, "shown");
+                    TextBox history = Find<TextBox>(scan, "txtHistory");
+                    DateTime until = DateTime.Now.AddSeconds(5);
+                    while ((history.Text.Length == 0 || history.Text == "0") && DateTime.Now < until)
+                        Application.DoEvents();
+                    answer.Dispose();
+                    Assert.True(int.Parse(history.Text) > 0, history.Text);         // the samples read from slot 3
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
+            }
+        }
     }
 }

@@ -30,6 +30,8 @@ namespace Advantech.Adam5550
 		public FormPanelMain()
 		{
 			InitializeComponent();
+			// the panel and the form it scrolls are child windows: a form is placed in another only so
+			TopLevel = false;
 		}
 
 		private void FormPanelMain_Load(object sender, EventArgs e)
@@ -195,6 +197,7 @@ namespace Advantech.Adam5550
 					// earlier.
 					m_frm.Location = new Point(0, 0);
 				}
+				m_frm.TopLevel = false;
 				Controls.Add(m_frm);
 				vPanel.ResumeLayout(performLayout: false);
 				hPanel.ResumeLayout(performLayout: false);

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
+using Advantech.IOUserCtl;
 
 namespace Advantech.Adam5550
 {

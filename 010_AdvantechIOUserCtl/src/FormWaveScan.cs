@@ -10,7 +10,7 @@ namespace Advantech.IOUserCtl
 	/// <summary>
 	/// FormWaveScan 的摘要描述。
 	/// </summary>
-	public class FormWaveScan : System.Windows.Forms.Form
+	public partial class FormWaveScan : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.Timer m_timer;
 		private Advantech.Graph.AdamTrend adamTrend;
