@@ -25,7 +25,7 @@ namespace AdamNET.Tests
 
         // Runs i_open, which shows a modal dialog of type T; i_act works on the dialog once it is up.
         // Message boxes it raises are closed and their captions collected.
-        private static string OnDialog<T>(Action i_open, Action<T> i_act) where T : Form
+        internal static string OnDialog<T>(Action i_open, Action<T> i_act) where T : Form
         {
             string szShown = null;
             bool bDone = false;
