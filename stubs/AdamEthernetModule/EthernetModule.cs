@@ -331,6 +331,9 @@ namespace AdamEthernetModule
             byte[] byCoupler = AnswerCoupler(i_byData);
             if (byCoupler != null)
                 return byCoupler;
+            byte[] byGcl = AnswerGcl(i_byData);
+            if (byGcl != null)
+                return byGcl;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
             string szAddr = Address.ToString("X02");
             string szReply = "?" + szAddr;
