@@ -11,7 +11,6 @@ using ApaxExceptionHandlers = Advantech.ApaxForm.ApaxExceptionHandlers;
 
 using Advantech.Common;
 using Advantech.Adam;
-using Advantech.WOP.Wise;
 
 using Advantech.AdamForm;
 using Advantech.ApaxForm;
