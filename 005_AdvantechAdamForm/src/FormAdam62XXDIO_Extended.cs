@@ -30,10 +30,10 @@ namespace Advantech.AdamForm
         private Advantech.Adam.AdamSocket adamModbus;
         private Advantech.Adam.Adam6000Type m_Adam6000Type;
         private string m_szXmlContent;
-        private int m_iDoTotal;
-        private int m_iDiTotal;
+        protected int m_iDoTotal;
+        protected int m_iDiTotal;
         private int m_iCntTotal;
-        private int m_iRelayTotal;
+        protected int m_iRelayTotal;
         private int m_iDiStart;
         private int m_iDoStart;
         private int[] m_iTimeout;
@@ -52,7 +52,7 @@ namespace Advantech.AdamForm
         private int m_iFwVer;
         private bool m_isSupportWDT;
         private TlsServer m_tlsServer;
-        private Advantech.IOUserCtl.ControlDIO controlDIO;
+        protected Advantech.IOUserCtl.ControlDIO controlDIO;
 
         private const int MAX_CHANNEL_IN_GUI = 18;
 
@@ -478,11 +478,7 @@ namespace Advantech.AdamForm
 
         private void FormAdam62XXDIO_Extended_Load(object sender, System.EventArgs e)
         {
-            if (m_Adam6000Type == Advantech.Adam.Adam6000Type.Adam6268)
-            {
-                InitAmat6268();
-
-            }
+            InitChannels();
 
             RefreshIOMode();
 
@@ -494,6 +490,17 @@ namespace Advantech.AdamForm
             // milliseconds. A Windows Forms Timer rejects intervals below 1.
             timer1.Interval = m_iTimeout[3];
             timer1.Enabled = true;
+        }
+
+        /// <summary>
+        /// Sets up the channel rows of the control; here only the 6268's (see InitAmat6268).
+        /// </summary>
+        protected virtual void InitChannels()
+        {
+            if (m_Adam6000Type == Advantech.Adam.Adam6000Type.Adam6268)
+            {
+                InitAmat6268();
+            }
         }
 
         private void InitAmat6268()

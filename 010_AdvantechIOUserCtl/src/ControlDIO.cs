@@ -275,6 +275,8 @@ namespace Advantech.IOUserCtl
 			DI = 0,
 			DO = 1,
 			Relay = 2,
+			// universal channels (input or output by their mode), shown as the DI group's rows
+			DIO = 3,
 		}
 
 		public ControlDIO()
@@ -508,7 +510,7 @@ namespace Advantech.IOUserCtl
 			var panelValue = GetDioPannel(dioType);
 			iControlCount = panelValue.Controls.Count;
 
-			if (dioType == DIOType.DI)
+			if (dioType == DIOType.DI || dioType == DIOType.DIO)
 			{
 				if (b_bVisable)
 				{
@@ -820,7 +822,7 @@ namespace Advantech.IOUserCtl
         {
 			Panel panelValue = null;
 
-			if (dioType == DIOType.DI)
+			if (dioType == DIOType.DI || dioType == DIOType.DIO)
             {
 				panelValue = panelDIValue;
 			}
