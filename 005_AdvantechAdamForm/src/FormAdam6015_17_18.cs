@@ -1,0 +1,18 @@
+using System.Collections;
+using System.Windows.Forms;
+using Advantech.Adam;
+
+namespace Advantech.AdamForm
+{
+    /// <summary>
+    /// Analog input page of the ADAM-6015/6017/6018 before firmware 5 (no address table: the fixed registers): the analog I/O page of FormAdam6024 with this module's channels.
+    /// </summary>
+    public class FormAdam6015_17_18 : FormAdam6024
+    {
+        public FormAdam6015_17_18(ref StatusStrip statusBarMain, ref TreeView tree, int i_iIndex, ref ArrayList adamList,
+            ref AdamSocket adamUDP, ref AdamSocket adamModbus, Adam6000Type i_Adam6000Type, int[] i_iTimeout, TlsServer tlsServer)
+            : base(ref statusBarMain, ref tree, i_iIndex, ref adamList, ref adamUDP, ref adamModbus, i_Adam6000Type, i_iTimeout, null, tlsServer)
+        {
+        }
+    }
+}
