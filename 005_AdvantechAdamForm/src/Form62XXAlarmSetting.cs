@@ -153,6 +153,13 @@ namespace Advantech.AdamForm
                     this.panelHighMapping.Visible = false;
                     this.panelLowMapping.Visible = false;
                     break;
+                // The ADAM-6300 inputs (Form63XXAlarmSetting) show no DO mapping.
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
+                    this.lblTitle.Text = "ADAM-" + (int)i_Adam6000Type;
+                    this.panelHighMapping.Visible = false;
+                    this.panelLowMapping.Visible = false;
+                    break;
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                     this.lblTitle.Text = "ADAM-6017";
                     // Index 0 is "Disable" and index n+1 is DO channel n. RefreshHighAlarmMapping
