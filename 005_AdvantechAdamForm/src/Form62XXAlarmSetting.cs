@@ -1018,6 +1018,8 @@ namespace Advantech.AdamForm
 						this.m_statusBarMain.Items[2].Text += "GetConfiguration() failed;";
 					}
 					break;
+				case Advantech.Adam.Adam6000Type.Adam6315:
+				case Advantech.Adam.Adam6000Type.Adam6317:
 				case Advantech.Adam.Adam6000Type.ADAM6015:
 				case Advantech.Adam.Adam6000Type.ADAM6017:
 				case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1059,6 +1061,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1097,6 +1101,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1120,6 +1126,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1144,6 +1152,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1167,6 +1177,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1341,6 +1353,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1388,6 +1402,8 @@ namespace Advantech.AdamForm
                 {
                     case Advantech.Adam.Adam6000Type.ADAM6217:
                     case Advantech.Adam.Adam6000Type.ADAM6218:
+                    case Advantech.Adam.Adam6000Type.Adam6315:
+                    case Advantech.Adam.Adam6000Type.Adam6317:
                     case Advantech.Adam.Adam6000Type.ADAM6015:
                     case Advantech.Adam.Adam6000Type.ADAM6017:
                     case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1470,6 +1486,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1510,6 +1528,8 @@ namespace Advantech.AdamForm
                 {
                     case Advantech.Adam.Adam6000Type.ADAM6217:
                     case Advantech.Adam.Adam6000Type.ADAM6218:
+                    case Advantech.Adam.Adam6000Type.Adam6315:
+                    case Advantech.Adam.Adam6000Type.Adam6317:
                     case Advantech.Adam.Adam6000Type.ADAM6015:
                     case Advantech.Adam.Adam6000Type.ADAM6017:
                     case Advantech.Adam.Adam6000Type.ADAM6018:
