@@ -357,6 +357,8 @@ namespace AdamEthernetModule
                     Ranges.TryGetValue(iCh, out usRange);
                     szReply = "!" + szAddr + "C" + iCh.ToString("X") + "R" + usRange.ToString("X04");
                 }
+                else if (szCmd[0] == '$' && SetRange(szBody))
+                    szReply = "!" + szAddr;
                 else if (szCmd[0] == '$' && szBody.Length >= 4)
                 {
                     string szKey = szBody.Substring(0, 4), szValue;
