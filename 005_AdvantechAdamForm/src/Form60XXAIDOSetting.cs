@@ -5,7 +5,8 @@ using Advantech.Adam;
 namespace Advantech.AdamForm
 {
     /// <summary>
-    /// Analog input (and digital output) page of the ADAM-6015/6017/6018 from firmware 5, on the module's address table: the analog I/O page of FormAdam6024 with this module's channels.
+    /// Analog input (and digital output) page of the ADAM-6015/6017/6018 from firmware 5, on the
+    /// module's address table: FormAdam6024's page with this module's channels.
     /// </summary>
     public class Form60XXAIDOSetting : FormAdam6024
     {

@@ -5,7 +5,8 @@ using Advantech.Adam;
 namespace Advantech.AdamForm
 {
     /// <summary>
-    /// Analog output and digital input page of the ADAM-6224, on the module's address table: the analog I/O page of FormAdam6024 with this module's channels.
+    /// Analog output and digital input page of the ADAM-6224, on the module's address table:
+    /// FormAdam6024's page with this module's channels.
     /// </summary>
     public class Form62XXAODISetting : FormAdam6024
     {

@@ -5,7 +5,8 @@ using Advantech.Adam;
 namespace Advantech.AdamForm
 {
     /// <summary>
-    /// Analog input page of the ADAM-6015/6017/6018 before firmware 5 (no address table: the fixed registers): the analog I/O page of FormAdam6024 with this module's channels.
+    /// Analog input page of the ADAM-6015/6017/6018 before firmware 5, which has no address
+    /// table (the page's fixed registers): FormAdam6024's page with this module's channels.
     /// </summary>
     public class FormAdam6015_17_18 : FormAdam6024
     {

@@ -333,7 +333,7 @@ namespace Advantech.AdamForm
         {
             int iCh = SelectedRow(listViewDIO) - m_iDiTotal;
             if (iCh < 0)
-                iCh = 0;
+                return;
             timer1.Enabled = false;
             if (adamModbus.Modbus().ForceSingleCoil(m_iDoStart + iCh, !m_bDo[iCh]))
                 RefreshValues();
