@@ -153,6 +153,13 @@ namespace Advantech.AdamForm
                     this.panelHighMapping.Visible = false;
                     this.panelLowMapping.Visible = false;
                     break;
+                // The ADAM-6300 inputs (Form63XXAlarmSetting) show no DO mapping.
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
+                    this.lblTitle.Text = "ADAM-" + (int)i_Adam6000Type;
+                    this.panelHighMapping.Visible = false;
+                    this.panelLowMapping.Visible = false;
+                    break;
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                     this.lblTitle.Text = "ADAM-6017";
                     // Index 0 is "Disable" and index n+1 is DO channel n. RefreshHighAlarmMapping
@@ -1011,6 +1018,8 @@ namespace Advantech.AdamForm
 						this.m_statusBarMain.Items[2].Text += "GetConfiguration() failed;";
 					}
 					break;
+				case Advantech.Adam.Adam6000Type.Adam6315:
+				case Advantech.Adam.Adam6000Type.Adam6317:
 				case Advantech.Adam.Adam6000Type.ADAM6015:
 				case Advantech.Adam.Adam6000Type.ADAM6017:
 				case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1052,6 +1061,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1090,6 +1101,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1113,6 +1126,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1137,6 +1152,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1160,6 +1177,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1334,6 +1353,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1381,6 +1402,8 @@ namespace Advantech.AdamForm
                 {
                     case Advantech.Adam.Adam6000Type.ADAM6217:
                     case Advantech.Adam.Adam6000Type.ADAM6218:
+                    case Advantech.Adam.Adam6000Type.Adam6315:
+                    case Advantech.Adam.Adam6000Type.Adam6317:
                     case Advantech.Adam.Adam6000Type.ADAM6015:
                     case Advantech.Adam.Adam6000Type.ADAM6017:
                     case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1463,6 +1486,8 @@ namespace Advantech.AdamForm
             {
                 case Advantech.Adam.Adam6000Type.ADAM6217:
                 case Advantech.Adam.Adam6000Type.ADAM6218:
+                case Advantech.Adam.Adam6000Type.Adam6315:
+                case Advantech.Adam.Adam6000Type.Adam6317:
                 case Advantech.Adam.Adam6000Type.ADAM6015:
                 case Advantech.Adam.Adam6000Type.ADAM6017:
                 case Advantech.Adam.Adam6000Type.ADAM6018:
@@ -1503,6 +1528,8 @@ namespace Advantech.AdamForm
                 {
                     case Advantech.Adam.Adam6000Type.ADAM6217:
                     case Advantech.Adam.Adam6000Type.ADAM6218:
+                    case Advantech.Adam.Adam6000Type.Adam6315:
+                    case Advantech.Adam.Adam6000Type.Adam6317:
                     case Advantech.Adam.Adam6000Type.ADAM6015:
                     case Advantech.Adam.Adam6000Type.ADAM6017:
                     case Advantech.Adam.Adam6000Type.ADAM6018:

@@ -374,6 +374,8 @@ namespace AdamEthernetModule
                 }
                 else if (szCmd[0] == '%')
                     szReply = AnswerPercent(szBody, szAddr) ?? szReply;
+                else if (szCmd[0] == '$' && SetRange(szBody))
+                    szReply = "!" + szAddr;
                 else if (szCmd[0] == '$' && szBody.Length >= 4)
                 {
                     string szKey = szBody.Substring(0, 4), szValue;
