@@ -15,5 +15,11 @@ namespace Advantech.AdamForm
             : base(ref statusBarMain, ref tree, i_iIndex, ref adamList, ref adamUDP, ref adamModbus, i_Adam6000Type, i_iTimeout, null, tlsServer)
         {
         }
+
+        public FormAdam6015_17_18(ref StatusStrip statusBarMain, ref TreeView tree, int i_iIndex, ref ArrayList adamList,
+            ref AdamSocket adamUDP, Adam6000Type i_Adam6000Type, int[] i_iTimeout, Form owner, TlsServer tlsServer)
+            : base(ref statusBarMain, ref tree, i_iIndex, ref adamList, ref adamUDP, i_Adam6000Type, i_iTimeout, owner, tlsServer)
+        {
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -44,6 +45,61 @@ namespace Advantech.AdamForm
             m_statusBarMain.Items[0].Text = "ADAM-6022:";
             cbxLoop.Items.Add("Loop 0");
             cbxLoop.Items.Add("Loop 1");
+        }
+
+        /// <summary>
+        /// The page as the device page makes it to save and load the loops' set points and
+        /// modes (over the ASCII commands).
+        /// </summary>
+        public FormAdam6022(ref StatusStrip statusBarMain, ref TreeView tree, int i_iIndex, ref ArrayList adamList,
+            ref AdamSocket adamUDP, Adam6000Type i_Adam6000Type, int[] i_iTimeout, Form owner, TlsServer tlsServer)
+            : this(ref statusBarMain, ref tree, i_iIndex, ref adamList, ref adamUDP, ref adamUDP, i_Adam6000Type, i_iTimeout, tlsServer)
+        {
+            m_owner = owner;
+        }
+
+        private Form m_owner;
+
+        /// <summary>Saves both loops' set points and control mode to a configuration file.</summary>
+        public void SaveConfig()
+        {
+            Pid pid = adamModbus.Pid();
+            DataTable table = new DataTable("PID");
+            table.Columns.Add("Loop");
+            table.Columns.Add("Item");
+            table.Columns.Add("Value");
+            foreach (PID_Loop loop in new[] { PID_Loop.Loop_0, PID_Loop.Loop_1 })
+            {
+                if (!pid.AsciiRefreshBuffer(loop))
+                {
+                    MessageBox.Show("Failed to read the PID loop!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+                table.Rows.Add((int)loop, PID_Addr.PID_SV0, pid.GetBufferFloat(loop, PID_Addr.PID_SV0).ToString(CultureInfo.InvariantCulture));
+                table.Rows.Add((int)loop, PID_Addr.PID_SV1, pid.GetBufferFloat(loop, PID_Addr.PID_SV1).ToString(CultureInfo.InvariantCulture));
+                table.Rows.Add((int)loop, PID_Addr.PID_ControlMode, pid.GetBufferInt(loop, PID_Addr.PID_ControlMode));
+            }
+            PageConfigFile.Save(m_owner, Adam6000Type.Adam6022.ToString(), table);
+        }
+
+        /// <summary>Sets the loops' set points and control mode of a configuration file.</summary>
+        public void LoadConfig()
+        {
+            DataTable table = PageConfigFile.Load(m_owner, Adam6000Type.Adam6022.ToString(), "PID");
+            if (table == null)
+                return;
+            Pid pid = adamModbus.Pid();
+            bool bOk = true;
+            foreach (DataRow row in table.Rows)
+            {
+                PID_Loop loop = (PID_Loop)Convert.ToInt32(row["Loop"]);
+                PID_Addr addr = (PID_Addr)Enum.Parse(typeof(PID_Addr), row["Item"].ToString());
+                if (addr == PID_Addr.PID_ControlMode)
+                    bOk &= pid.AsciiSetValue(loop, addr, Convert.ToInt32(row["Value"]));
+                else
+                    bOk &= pid.AsciiSetValue(loop, addr, float.Parse(row["Value"].ToString(), CultureInfo.InvariantCulture));
+            }
+            MessageBox.Show(bOk ? "Load configuration done." : "Load configuration failed!", "Information", MessageBoxButtons.OK, bOk ? MessageBoxIcon.Information : MessageBoxIcon.Error);
         }
 
         protected override void Dispose(bool disposing)

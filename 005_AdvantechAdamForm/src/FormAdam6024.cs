@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
@@ -36,6 +37,7 @@ namespace Advantech.AdamForm
         private ushort[] m_usAoRange;
         private bool[] m_bDo;
         private int m_iFailCount, m_iScanCount;
+        private Form m_owner;
 
         public FormAdam6024(ref StatusStrip statusBarMain, ref TreeView tree, int i_iIndex, ref ArrayList adamList,
             ref AdamSocket adamUDP, ref AdamSocket adamModbus, Adam6000Type i_Adam6000Type, int[] i_iTimeout,
@@ -83,6 +85,51 @@ namespace Advantech.AdamForm
             listViewAI.Visible = cbxAiRange.Visible = btnApplyAiRange.Visible = (m_iAiTotal > 0);
             listViewAO.Visible = txtAoValue.Visible = btnApplyAo.Visible = (m_iAoTotal > 0);
             btnDo.Visible = (m_iDoTotal > 0);
+        }
+
+        /// <summary>
+        /// The page as the device page makes it to save and load the module's ranges (no Modbus
+        /// connection: the ranges go over the ASCII commands).
+        /// </summary>
+        public FormAdam6024(ref StatusStrip statusBarMain, ref TreeView tree, int i_iIndex, ref ArrayList adamList,
+            ref AdamSocket adamUDP, Adam6000Type i_Adam6000Type, int[] i_iTimeout, Form owner, TlsServer tlsServer)
+            : this(ref statusBarMain, ref tree, i_iIndex, ref adamList, ref adamUDP, ref adamUDP, i_Adam6000Type, i_iTimeout, null, tlsServer)
+        {
+            m_owner = owner;
+        }
+
+        /// <summary>Saves the inputs' and outputs' ranges to a configuration file.</summary>
+        public void SaveConfig()
+        {
+            RefreshRanges();
+            DataTable table = new DataTable("Range");
+            table.Columns.Add("Type");
+            table.Columns.Add("Channel");
+            table.Columns.Add("Code");
+            for (int i = 0; i < m_iAiTotal; i++)
+                table.Rows.Add("AI", i, m_byAiRange[i]);
+            for (int i = 0; i < m_iAoTotal; i++)
+                table.Rows.Add("AO", i, m_usAoRange[i]);
+            PageConfigFile.Save(m_owner, m_Adam6000Type.ToString(), table);
+        }
+
+        /// <summary>Sets the ranges of a configuration file to the module.</summary>
+        public void LoadConfig()
+        {
+            DataTable table = PageConfigFile.Load(m_owner, m_Adam6000Type.ToString(), "Range");
+            if (table == null)
+                return;
+            bool bOk = true;
+            foreach (DataRow row in table.Rows)
+            {
+                int iCh = Convert.ToInt32(row["Channel"]);
+                ushort usCode = Convert.ToUInt16(row["Code"]);
+                if (row["Type"].ToString() == "AI")
+                    bOk &= adamUDP.AnalogInput().SetInputRange(iCh, (byte)usCode);
+                else
+                    bOk &= adamUDP.AnalogOutput().SetOutputRange(iCh, (byte)usCode);
+            }
+            MessageBox.Show(bOk ? "Load configuration done." : "Load configuration failed!", "Information", MessageBoxButtons.OK, bOk ? MessageBoxIcon.Information : MessageBoxIcon.Error);
         }
 
         protected override void Dispose(bool disposing)
