@@ -1,48 +1,17 @@
 using System;
-using System.Windows.Forms;
 
 namespace Adam5510S
 {
 	/// <summary>
-	/// Asks for a name on the controller's disk (a new folder or a file's new name). The caller
-	/// sets the title and textBox1.MaxLength; on OK the name is in m_fileName.
+	/// Asks for a name on the controller's disk (a new folder or a file's new name): the file
+	/// explorer's name dialog. The caller sets the title and textBox1.MaxLength; on OK the name is
+	/// in m_fileName.
 	/// </summary>
-	public class FormRename : System.Windows.Forms.Form
+	public class FormRename : Advantech.Graph.FormNewFolder
 	{
-		public System.Windows.Forms.TextBox textBox1;
-		private System.Windows.Forms.Button btnOK;
-		private System.Windows.Forms.Button btnCancel;
-		public string m_fileName = "";
-
 		public FormRename()
 		{
-			textBox1 = new TextBox();
-			btnOK = new Button();
-			btnCancel = new Button();
-			textBox1.SetBounds(12, 12, 240, 20);
-			btnOK.SetBounds(96, 44, 75, 23);
-			btnOK.Text = "OK";
-			btnOK.Click += new EventHandler(btnOK_Click);
-			btnCancel.SetBounds(177, 44, 75, 23);
-			btnCancel.Text = "Cancel";
-			btnCancel.DialogResult = DialogResult.Cancel;
-			ClientSize = new System.Drawing.Size(264, 79);
-			Controls.AddRange(new Control[] { textBox1, btnOK, btnCancel });
-			AcceptButton = btnOK;
-			CancelButton = btnCancel;
-			FormBorderStyle = FormBorderStyle.FixedDialog;
-			MaximizeBox = false;
-			MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterParent;
 			Text = "Rename";
-		}
-
-		private void btnOK_Click(object sender, System.EventArgs e)
-		{
-			m_fileName = textBox1.Text.Trim();
-			if (m_fileName.Length == 0)
-				return;
-			DialogResult = DialogResult.OK;
 		}
 	}
 }

@@ -446,7 +446,16 @@ namespace Advantech.Graph
 		{
 			int hr;
 
-			hr = SHGetDesktopFolder( ref m_desktop );
+			// Where the Windows shell is not there (Mono), m_desktop stays null: the local side
+			// lists nothing and remote items go without the shell's icons and type names.
+			try
+			{
+				hr = SHGetDesktopFolder( ref m_desktop );
+			}
+			catch( DllNotFoundException )
+			{
+				hr = 0;
+			}
 			if( hr != 0 ) 
 			{
 				Marshal.ThrowExceptionForHR( hr );
@@ -502,6 +511,8 @@ namespace Advantech.Graph
 			int hr;
 			IntPtr ptr = IntPtr.Zero;
 
+			if( m_desktop == null )
+				return ptr;
 			hr = SHGetSpecialFolderLocation( m_formHandle, id, ref ptr );
 			if( hr != 0 )
 			{
@@ -519,6 +530,9 @@ namespace Advantech.Graph
 			IntPtr hicon = IntPtr.Zero;
 			SHFILEINFO sfi = new SHFILEINFO();
 			SHGFI flsInfo = SHGFI.SHGFI_SYSICONINDEX | SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_USEFILEATTRIBUTES;
+
+			if( m_desktop == null )
+				return;
 
 			// The Return Image List is Shared by Both Large and Small Icons
 			hicon = SHGetFileInfo( "C:\\", 0, out sfi, (uint)Marshal.SizeOf(sfi), flsInfo );
@@ -556,6 +570,8 @@ namespace Advantech.Graph
 			IntPtr          BackupPIDL = m_lastPidl;
 			NumberFormatInfo numInfo = new CultureInfo("en-US",false).NumberFormat;
 			//
+			if( m_desktop == null )
+				return;
 			attr = m_desktop.BindToObject( pidl, IntPtr.Zero, ref IID_IShellFolder, out m_lastFolder );
 			if( attr != 0 )
 			{
@@ -881,6 +897,22 @@ namespace Advantech.Graph
 			m_remoteLastComboSelect = 0;
 			cbx.SelectedIndex = 0;
 		}
+		public IntPtr LastLocalPidl
+		{
+			get { return m_lastPidl; }
+		}
+		public string LastRemotePath
+		{
+			get { return m_remoteLastPath; }
+		}
+		/// <summary>
+		/// A folder with no file system path (the desktop, My Computer) is a top: nothing can be
+		/// copied there.
+		/// </summary>
+		public bool IsLocalTop( IntPtr pidl )
+		{
+			return m_desktop == null || SHGetPathFromIDList( pidl, new StringBuilder( 260 ) ) == 0;
+		}
 		public int RemoteLastComboSelect
 		{
 			get 
@@ -1142,7 +1174,9 @@ namespace Advantech.Graph
 			item.Attributes = attr;
 			SHFILEINFO fileinfo = new SHFILEINFO();
 			SHGFI flags;
-			if( isFolder )
+			if( m_desktop == null )
+				item.TypeName = isFolder ? "File Folder" : "File";
+			else if( isFolder )
 			{
 				// Folders with the device attribute show the drive icon; with no date they are
 				// labelled as a drive.
