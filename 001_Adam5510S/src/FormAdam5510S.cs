@@ -4323,12 +4323,12 @@ namespace Adam5510S
         /// <summary>
         /// The install path is the parent of the startup folder. For example, "C:\Tool\Bin" gives
         /// "C:\Tool" and a config path of "C:\Tool\Config". The startup path must contain a
-        /// backslash.
+        /// folder separator.
         /// </summary>
         private void GetAdamAppDir()
         {
             m_szAppPath = System.Windows.Forms.Application.StartupPath;
-            int len = m_szAppPath.LastIndexOf ("\\");
+            int len = m_szAppPath.LastIndexOf (System.IO.Path.DirectorySeparatorChar);
             m_szInstallPath = m_szAppPath.Remove (len, m_szAppPath.Length-len);
             m_szConfigPath = m_szInstallPath+"\\Config";
         }

@@ -50,6 +50,7 @@ namespace Adam5510S
 			byte[] byData;
 			byte[] byPacket = new byte[PACKETSIZE + 2];
 			byte[] byCRC;
+			byte[] byBuffer = new byte[1];
 			string szCommand;
 
 			try
@@ -63,12 +64,17 @@ namespace Adam5510S
 			}
 			szCommand = "RECV " + i_szRemote + " " + byData.Length.ToString() + "\r";
 			AppendCmd(szCommand);
+			// What the prompt still prints is read first, so it is not taken for the echo.
+			for (int iTry = 0; iTry <= 1024 && adamCom.Recv(1, ref byBuffer) == 1; iTry++)
+				;
 			if (!SendAdamCommand(szCommand))
 			{
 				m_szErr = "Unable to send command '" + szCommand + "'!\n\nPlease make sure the device is in INIT mode\n\nand no program is running";
 				return false;
 			}
-			// The controller answers once the file is open.
+			// The line feed after the echoed Enter, then the controller's answer once the file is
+			// open.
+			adamCom.Recv(1, ref byBuffer);
 			if (!RecvAck(10))
 				return false;
 			for (int iOffset = 0; iOffset < byData.Length; iOffset += PACKETSIZE)

@@ -116,6 +116,11 @@ namespace Advantech.Common
         // written as a file, a thread queueing what comes in.
         private System.IO.FileStream m_file;
         private System.Collections.Concurrent.BlockingCollection<byte> m_rx;
+        // One file and reader a device file while it lasts: a read blocked on a pseudo-terminal
+        // does not end when its file closes, and would take the bytes meant for the port opened
+        // next on the same file.
+        private static readonly System.Collections.Generic.Dictionary<string, System.Collections.Generic.KeyValuePair<System.IO.FileStream, System.Collections.Concurrent.BlockingCollection<byte>>> s_devices =
+            new System.Collections.Generic.Dictionary<string, System.Collections.Generic.KeyValuePair<System.IO.FileStream, System.Collections.Concurrent.BlockingCollection<byte>>>();
         private int m_iReadInterval = 50, m_iReadTotalConstant = 500, m_iReadTotalMultiplier = 0;
         private int m_iWriteTotalConstant = 500, m_iWriteTotalMultiplier = 0;
         private Baudrate m_baud = Baudrate.Baud9600;
@@ -167,32 +172,47 @@ namespace Advantech.Common
         {
             if (!i_szPath.StartsWith("/") || !System.IO.File.Exists(i_szPath))
                 return false;
-            try
+            lock (s_devices)
             {
-                m_file = new System.IO.FileStream(i_szPath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite, 1);
-            }
-            catch (System.Exception)
-            {
-                return false;
-            }
-            System.IO.FileStream file = m_file;
-            System.Collections.Concurrent.BlockingCollection<byte> rx = m_rx = new System.Collections.Concurrent.BlockingCollection<byte>();
-            System.Threading.Thread thread = new System.Threading.Thread(() =>
-            {
-                byte[] byBuf = new byte[256];
-                try
+                System.Collections.Generic.KeyValuePair<System.IO.FileStream, System.Collections.Concurrent.BlockingCollection<byte>> device;
+                if (!s_devices.TryGetValue(i_szPath, out device))
                 {
-                    int iRead;
-                    while ((iRead = file.Read(byBuf, 0, byBuf.Length)) > 0)
-                        for (int i = 0; i < iRead; i++)
-                            rx.Add(byBuf[i]);
+                    System.IO.FileStream file;
+                    try
+                    {
+                        file = new System.IO.FileStream(i_szPath, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite, 1);
+                    }
+                    catch (System.Exception)
+                    {
+                        return false;
+                    }
+                    System.Collections.Concurrent.BlockingCollection<byte> rx = new System.Collections.Concurrent.BlockingCollection<byte>();
+                    device = s_devices[i_szPath] = new System.Collections.Generic.KeyValuePair<System.IO.FileStream, System.Collections.Concurrent.BlockingCollection<byte>>(file, rx);
+                    System.Threading.Thread thread = new System.Threading.Thread(() =>
+                    {
+                        byte[] byBuf = new byte[256];
+                        try
+                        {
+                            int iRead;
+                            while ((iRead = file.Read(byBuf, 0, byBuf.Length)) > 0)
+                                for (int i = 0; i < iRead; i++)
+                                    rx.Add(byBuf[i]);
+                        }
+                        catch (System.Exception)
+                        {
+                        }
+                        lock (s_devices)
+                            s_devices.Remove(i_szPath);
+                    });
+                    thread.IsBackground = true;
+                    thread.Start();
                 }
-                catch (System.Exception)
-                {
-                }
-            });
-            thread.IsBackground = true;
-            thread.Start();
+                m_file = device.Key;
+                m_rx = device.Value;
+                // What came while the port was closed is gone, as on a port.
+                byte byDrop;
+                while (m_rx.TryTake(out byDrop)) ;
+            }
             return true;
         }
 
@@ -204,8 +224,6 @@ namespace Advantech.Common
             {
                 if (m_port != null)
                     m_port.Close();
-                if (m_file != null)
-                    m_file.Close();
             }
             catch (System.Exception)
             {

@@ -35,6 +35,8 @@ namespace AdamSerialModule
         protected override bool TakeRequest(out byte[] o_byReply)
         {
             o_byReply = null;
+            if (IsController)
+                return TakeControllerInput(out o_byReply);
             if (m_buffer.Count == 0)
                 return false;
             if (IsAsciiLead(m_buffer[0]))

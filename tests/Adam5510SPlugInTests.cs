@@ -1,0 +1,108 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AdamSerialModule;
+using Xunit;
+
+namespace AdamNET.Tests
+{
+    /// <summary>
+    /// The ADAM-4500/5510 plug-in page (001), loaded from Plug\Adam5510S.dll as FormMain loads it,
+    /// against the serial stand-in answering as an ADAM-5510 controller on a pseudo-terminal.
+    /// </summary>
+    public class Adam5510SPlugInTests : IDisposable
+    {
+        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
+        private readonly Process m_socat;
+        private readonly SerialModule m_controller;
+
+        public Adam5510SPlugInTests()
+        {
+            Directory.CreateDirectory(m_dir);
+            m_socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
+            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
+                Thread.Sleep(100);
+            Environment.SetEnvironmentVariable("ADAM_COM190", m_dir + "/a");
+            m_controller = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--name", "5510", "--firmware", "A2.10" });
+            m_controller.Files["\\AUTOEXEC.BAT"] = new byte[300];
+            m_controller.Start();
+        }
+
+        public void Dispose()
+        {
+            m_controller.Stop();
+            m_socat.Kill();
+            m_socat.WaitForExit();
+            Environment.SetEnvironmentVariable("ADAM_COM190", null);
+            Directory.Delete(m_dir, true);
+        }
+
+        // As FormMain's AfterSelect_ADAM5510Series: the page from Plug\Adam5510S.dll beside the
+        // program, its PORT set, shown; its timer then lists the controller's root.
+        private static Form OpenPage(int i_iPort)
+        {
+            // the tests' folder stands for the program's (Application.StartupPath is the test host's)
+            string szStartupPath = Path.GetDirectoryName(typeof(Adam5510SPlugInTests).Assembly.Location);
+            Assembly plugin = Assembly.LoadFrom(szStartupPath + "\\Plug\\Adam5510S.dll");
+            Type pageType = plugin.GetType("Adam5510S.FormAdam5510S");
+            Form page = (Form)Activator.CreateInstance(pageType);
+            pageType.GetProperty("PORT").SetValue(page, i_iPort, null);
+            page.Show();
+            ListView listAdam = (ListView)page.Controls.Find("listViewAdam", true)[0];
+            for (int i = 0; i < 100 && listAdam.Items.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return page;
+        }
+
+        private static bool TransferFile(Form i_page, string i_szLocalDir, string i_szName)
+        {
+            return (bool)i_page.GetType().GetMethod("TransferFile", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(i_page, new object[] { "D:", i_szLocalDir, i_szName });
+        }
+
+        [Fact]
+        public void PageOpensOnTheControllersPortAndShowsItsNameAndFiles()
+        {
+            using (Form page = OpenPage(190))
+            {
+                Assert.Contains("ADAM-5510", page.Controls.Find("rtbCmd", true)[0].Text);
+                ListView listAdam = (ListView)page.Controls.Find("listViewAdam", true)[0];
+                Assert.Equal("AUTOEXEC.BAT", listAdam.Items[0].Text);
+            }
+        }
+
+        [Fact]
+        public void FileCopiedToTheControllerArrivesWhole()
+        {
+            // 1000 bytes: fifteen whole packets and a padded last one
+            byte[] byData = new byte[1000];
+            new Random(5510).NextBytes(byData);
+            File.WriteAllBytes(Path.Combine(m_dir, "DATA.BIN"), byData);
+            using (Form page = OpenPage(190))
+            {
+                Assert.True(TransferFile(page, m_dir, "DATA.BIN"));
+            }
+            Assert.Equal(byData, m_controller.Files["\\DATA.BIN"]);
+        }
+
+        [Fact]
+        public void TransferFailsWithinTheTimeoutWhenTheControllerDoesNotAnswer()
+        {
+            File.WriteAllBytes(Path.Combine(m_dir, "DATA.BIN"), new byte[100]);
+            using (Form page = OpenPage(190))
+            {
+                m_controller.Stop();
+                Stopwatch watch = Stopwatch.StartNew();
+                Assert.False(TransferFile(page, m_dir, "DATA.BIN"));
+                Assert.True(watch.ElapsedMilliseconds < 5000, watch.ElapsedMilliseconds + " ms");
+            }
+        }
+    }
+}
