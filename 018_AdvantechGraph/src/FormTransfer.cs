@@ -16,16 +16,13 @@ namespace Advantech.Graph
 	/// </summary>
 	public class FormTransfer : System.Windows.Forms.Form
 	{
-		// Packet head codes of the file contents. Not from the tree: the explorer's own packets
-		// (0x65-0x68 listing, 0xB5-0xBC folders) show the head, these codes are the library's.
-		private const byte FILE_CREATE = 0x6B;
-		private const byte FILE_ACK = 0x6C;
-		private const byte FILE_DATA = 0x6D;
-		private const byte FILE_ERROR = 0x6E;
-		private const byte FILE_OPEN = 0x6F;
-		private const byte FILE_INFO = 0x70;
-		private const byte FILE_READ = 0x71;
-		private const byte FILE_CONTENT = 0x72;
+		// Request codes of the file contents, answered with the code + 1, refused with the code + 3
+		// and a message, as the explorer's folder requests (0xB5/0xB6/0xB8). Not from the tree:
+		// the explorer's packets show the head, these codes are the library's.
+		private const byte FILE_CREATE = 0xC1;
+		private const byte FILE_DATA = 0xC5;
+		private const byte FILE_OPEN = 0xC9;
+		private const byte FILE_READ = 0xCD;
 		private const int SENDBUFFER = 1460;
 
 		private System.Windows.Forms.Label labelSourceTarget;
@@ -161,7 +158,7 @@ namespace Advantech.Graph
 		/// <summary>
 		/// Sends one local file to the controller's i_szRemote: a create head (file length at 5,
 		/// the name's Unicode length at 30, then the name), then data heads (offset at 5, length at
-		/// 30, then the bytes), each acknowledged with FILE_ACK and the same packet number.
+		/// 30, then the bytes), each answered with the same packet number.
 		/// </summary>
 		protected virtual bool SendFile(string i_szLocal, string i_szRemote)
 		{
@@ -176,7 +173,7 @@ namespace Advantech.Graph
 				m_szErr = ex.Message;
 				return false;
 			}
-			if (!Exchange(FILE_CREATE, byData.Length, System.Text.Encoding.Unicode.GetBytes(i_szRemote), FILE_ACK, out byReply))
+			if (!Exchange(FILE_CREATE, byData.Length, System.Text.Encoding.Unicode.GetBytes(i_szRemote), out byReply))
 				return false;
 			int iOffset = 0;
 			while (iOffset < byData.Length)
@@ -185,7 +182,7 @@ namespace Advantech.Graph
 					return false;
 				byte[] byPacket = new byte[Math.Min(SENDBUFFER - 32, byData.Length - iOffset)];
 				Array.Copy(byData, iOffset, byPacket, 0, byPacket.Length);
-				if (!Exchange(FILE_DATA, iOffset, byPacket, FILE_ACK, out byReply))
+				if (!Exchange(FILE_DATA, iOffset, byPacket, out byReply))
 					return false;
 				iOffset += byPacket.Length;
 				AddProgress(byPacket.Length);
@@ -195,14 +192,14 @@ namespace Advantech.Graph
 
 		/// <summary>
 		/// Receives the controller's i_szRemote into the local file: an open head with the name is
-		/// answered with FILE_INFO (file length at 5), then each read head (offset at 5) with
-		/// FILE_CONTENT and the bytes.
+		/// answered with the file length at 5, then each read head (offset at 5) with the bytes
+		/// from there.
 		/// </summary>
 		protected virtual bool ReceiveFile(string i_szRemote, string i_szLocal)
 		{
 			byte[] byReply;
 			byte[] byHead;
-			if (!Exchange(FILE_OPEN, 0, System.Text.Encoding.Unicode.GetBytes(i_szRemote), FILE_INFO, out byReply, out byHead))
+			if (!Exchange(FILE_OPEN, 0, System.Text.Encoding.Unicode.GetBytes(i_szRemote), out byReply, out byHead))
 				return false;
 			int iLength = BitConverter.ToInt32(byHead, 5);
 			MemoryStream ms = new MemoryStream();
@@ -210,7 +207,7 @@ namespace Advantech.Graph
 			{
 				if (m_bCancel)
 					return false;
-				if (!Exchange(FILE_READ, (int)ms.Length, new byte[0], FILE_CONTENT, out byReply) || byReply.Length == 0)
+				if (!Exchange(FILE_READ, (int)ms.Length, new byte[0], out byReply) || byReply.Length == 0)
 					return false;
 				ms.Write(byReply, 0, byReply.Length);
 				AddProgress(byReply.Length);
@@ -227,18 +224,18 @@ namespace Advantech.Graph
 			return true;
 		}
 
-		private bool Exchange(byte byCode, int iValue, byte[] byData, byte byOK, out byte[] byReply)
+		private bool Exchange(byte byCode, int iValue, byte[] byData, out byte[] byReply)
 		{
 			byte[] byHead;
-			return Exchange(byCode, iValue, byData, byOK, out byReply, out byHead);
+			return Exchange(byCode, iValue, byData, out byReply, out byHead);
 		}
 
 		/// <summary>
 		/// One request and its reply, heads as the explorer's: code at 0, packet number at 1, a
-		/// value at 5, the data length at 30. A reply with another code or number fails (its text,
-		/// for FILE_ERROR, in m_szErr); a socket error is a lost connection.
+		/// value at 5, the data length at 30. A reply with another code or number fails (a refusal's
+		/// text in m_szErr); a socket error is a lost connection.
 		/// </summary>
-		private bool Exchange(byte byCode, int iValue, byte[] byData, byte byOK, out byte[] byReply, out byte[] byHead)
+		private bool Exchange(byte byCode, int iValue, byte[] byData, out byte[] byReply, out byte[] byHead)
 		{
 			byReply = null;
 			byHead = new byte[32];
@@ -264,9 +261,9 @@ namespace Advantech.Graph
 				m_bLost = true;
 				return false;
 			}
-			if (byHead[0] != byOK || BitConverter.ToInt32(byHead, 1) != m_iNumber)
+			if (byHead[0] != byCode + 1 || BitConverter.ToInt32(byHead, 1) != m_iNumber)
 			{
-				m_szErr = (byHead[0] == FILE_ERROR) ? System.Text.Encoding.Unicode.GetString(byReply) : "File transfer failed!";
+				m_szErr = (byHead[0] == byCode + 3) ? System.Text.Encoding.Unicode.GetString(byReply) : "File transfer failed!";
 				return false;
 			}
 			return true;

@@ -60,6 +60,8 @@ namespace AdamEthernetModule
             Run(AcceptLoop);
             Run(() => UdpLoop(m_ascii, AnswerAscii));
             Run(() => UdpLoop(m_search, AnswerSearch));
+            if (ExplorerPort > 0)
+                StartExplorer(address);
         }
 
         // The loops poll rather than block, so that they end here before their sockets close: a
@@ -377,7 +379,7 @@ namespace AdamEthernetModule
 
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
-        /// --modbus-port P --ascii-port P --search-port P, and state: --coil N=0|1 (00001 is 1),
+        /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
         /// --reg N=VALUE (40001 is 1), --range CH=HEX, --channel-mask HEX (the enabled AI channels), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data).
         /// </summary>
@@ -398,6 +400,8 @@ namespace AdamEthernetModule
                     case "--modbus-port": module.ModbusPort = int.Parse(szValue); break;
                     case "--ascii-port": module.AsciiPort = int.Parse(szValue); break;
                     case "--search-port": module.SearchPort = int.Parse(szValue); break;
+                    case "--explorer-port": module.ExplorerPort = int.Parse(szValue); break;
+                    case "--explorer-phrase": module.ExplorerPhrase = szValue; break;
                     case "--mac":
                         string[] parts = szValue.Split(':', '-');
                         for (int j = 0; j < 6; j++)
