@@ -94,6 +94,36 @@ namespace AdamNET.Tests
         }
 
         [Fact]
+        public void FileReceivedFromTheControllerArrivesWhole()
+        {
+            byte[] byData = new byte[5000];
+            new Random(5570).NextBytes(byData);
+            m_module.Files["D:\\DATA.TXT"] = byData;
+            string szDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(szDir);
+            using (FormExplorer form = new FormExplorer("127.0.19.20", "5570", 21923))
+            {
+                form.Show();
+                ListView list = (ListView)form.Controls.Find("listView2", true)[0];
+                Pump(() => list.Items.Count > 0);
+                list.Items[1].Selected = true;
+                Call(form, "listView2_DoubleClick");
+                // as buttonRecv_Click hands the dialog the selected remote file and the local folder
+                FormTransfer trans = new FormTransfer();
+                trans.ClientSocket = (System.Net.Sockets.Socket)typeof(FormExplorer).GetField("m_client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                trans.Shell = (Shell32)typeof(FormExplorer).GetField("shell", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                trans.SourcePath = "D:";
+                trans.TargetPath = szDir;
+                trans.TotalSize = byData.Length;
+                trans.FileList = new[] { 1 };
+                trans.SendToRemote = false;
+                Assert.Equal(DialogResult.OK, trans.ShowDialog(form));
+            }
+            Assert.Equal(byData, System.IO.File.ReadAllBytes(System.IO.Path.Combine(szDir, "DATA.TXT")));
+            System.IO.Directory.Delete(szDir, true);
+        }
+
+        [Fact]
         public void ExplorerWithAWrongPasswordIsRefusedAndCloses()
         {
             FormExplorer form = new FormExplorer("127.0.19.20", "0000", 21923);
