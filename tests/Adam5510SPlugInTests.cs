@@ -18,6 +18,10 @@ namespace AdamNET.Tests
         private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
         private readonly Process m_socat;
         private readonly SerialModule m_controller;
+        // closes a message box the page opens (so that a failing step fails the test, not hangs it)
+        // and keeps its caption
+        private readonly System.Windows.Forms.Timer m_guard = new System.Windows.Forms.Timer { Interval = 100 };
+        private string m_szMessageBox;
 
         public Adam5510SPlugInTests()
         {
@@ -30,10 +34,22 @@ namespace AdamNET.Tests
             m_controller = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--name", "5510", "--firmware", "A2.10" });
             m_controller.Files["\\AUTOEXEC.BAT"] = new byte[300];
             m_controller.Start();
+            m_guard.Tick += delegate
+            {
+                foreach (Form frm in Application.OpenForms)
+                    if (frm.GetType().Name.Contains("MessageBox"))
+                    {
+                        m_szMessageBox = frm.Text;
+                        frm.Close();
+                        return;
+                    }
+            };
+            m_guard.Start();
         }
 
         public void Dispose()
         {
+            m_guard.Dispose();
             m_controller.Stop();
             m_socat.Kill();
             m_socat.WaitForExit();
@@ -43,7 +59,7 @@ namespace AdamNET.Tests
 
         // As FormMain's AfterSelect_ADAM5510Series: the page from Plug\Adam5510S.dll beside the
         // program, its PORT set, shown; its timer then lists the controller's root.
-        private static Form OpenPage(int i_iPort)
+        private Form OpenPage(int i_iPort)
         {
             // the tests' folder stands for the program's (Application.StartupPath is the test host's)
             string szStartupPath = Path.GetDirectoryName(typeof(Adam5510SPlugInTests).Assembly.Location);
@@ -76,6 +92,7 @@ namespace AdamNET.Tests
                 ListView listAdam = (ListView)page.Controls.Find("listViewAdam", true)[0];
                 Assert.Equal("AUTOEXEC.BAT", listAdam.Items[0].Text);
             }
+            Assert.Null(m_szMessageBox);
         }
 
         [Fact]
@@ -90,6 +107,7 @@ namespace AdamNET.Tests
                 Assert.True(TransferFile(page, m_dir, "DATA.BIN"));
             }
             Assert.Equal(byData, m_controller.Files["\\DATA.BIN"]);
+            Assert.Null(m_szMessageBox);
         }
 
         [Fact]
@@ -103,6 +121,7 @@ namespace AdamNET.Tests
                 Assert.False(TransferFile(page, m_dir, "DATA.BIN"));
                 Assert.True(watch.ElapsedMilliseconds < 5000, watch.ElapsedMilliseconds + " ms");
             }
+            Assert.Null(m_szMessageBox);
         }
     }
 }
