@@ -110,6 +110,33 @@ namespace AdamNET.Tests
             Assert.Null(m_szMessageBox);
         }
 
+        // The page's TCP configuration dialog (toolbar button 4, given the free size the listing
+        // read and the port) writes SOCKET.CFG and copies it to the controller's D:\CONF.
+        [Fact]
+        public void TcpConfigurationDialogSendsTheControllerItsAddress()
+        {
+            m_controller.Folders.Add("\\CONF");
+            Assembly plugin = Assembly.LoadFrom(Path.GetDirectoryName(typeof(Adam5510SPlugInTests).Assembly.Location) + "\\Plug\\Adam5510S.dll");
+            Type dialogType = plugin.GetType("Adam5510S.FormAdamTCPConf");
+            object[] args = { null, new RichTextBox(), 1474260, 190 };
+            using (Form dialog = (Form)Activator.CreateInstance(dialogType, args))
+            {
+                dialog.Show();
+                // the tests' folder stands for the program's, where the file is written first
+                dialogType.GetField("m_AppPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, m_dir + "/");
+                ((RadioButton)dialog.Controls.Find("RBt_IP", true)[0]).Checked = true;
+                ((CheckBox)dialog.Controls.Find("chk_DNS", true)[0]).Checked = true;
+                string[] szIP = { "10", "0", "0", "5" }, szMask = { "255", "255", "255", "0" };
+                for (int i = 0; i < 4; i++)
+                {
+                    dialog.Controls.Find("Edt_IP" + i, true)[0].Text = szIP[i];
+                    dialog.Controls.Find("Edt_SN" + i, true)[0].Text = szMask[i];
+                }
+                ((Button)dialog.Controls.Find("Bt_IPUpdate", true)[0]).PerformClick();
+            }
+            Assert.Contains("ip address 10.0.0.5/24\n", System.Text.Encoding.ASCII.GetString(m_controller.Files["\\CONF\\SOCKET.CFG"]));
+        }
+
         [Fact]
         public void TransferFailsWithinTheTimeoutWhenTheControllerDoesNotAnswer()
         {
