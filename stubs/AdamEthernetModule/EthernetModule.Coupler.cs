@@ -20,7 +20,8 @@ namespace AdamEthernetModule
         // each sub-device's ESC register space, 4 KB, by sub-device id
         public readonly Dictionary<int, byte[]> SubDeviceRegisters = new Dictionary<int, byte[]>();
         // the files of the FTP service, by name
-        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        // The files the module keeps (FTP and the file explorer), names in any letter case.
+        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         public volatile bool FtpEnabled;
         // 0: no FTP service; the data connections take FtpDataPort (0: any free port)
         public int FtpPort, FtpDataPort;
