@@ -24,10 +24,12 @@ namespace AdamNET.Tests
             cfg["EN1"] = 1;
             cfg["IP1"] = "10.0.0.7";
             module.Configs["AccessControl"] = cfg;
+            module.Accounts["admin"] = "adv1234";
             module.Start();
             try
             {
                 AdamRestfulClient client = new AdamRestfulClient("127.0.0.1:8481", "00D0C9000001", new AdvHttpClient(), false);
+                client.UserAccount.SetHttpAuthorization("admin", "adv1234");
                 // read first on its own: on a failed read the presenter shows a message box
                 Assert.True(client.AccessControl.GetAccessControlSettings(out _));
                 using (TabAccessCtrlView view = new TabAccessCtrlView())

@@ -26,10 +26,12 @@ namespace AdamNET.Tests
             RestModule module = new RestModule { Prefix = "http://127.0.0.1:8482/" };
             module.Configs["sensor/profile"] = new JObject { ["FwVer"] = "B1.05", ["DIn"] = 12, ["DOn"] = 6 };
             module.Configs["UserDefMBAddr"] = new JObject { ["0x_DIStatus"] = "0x0001", ["4x_AIVal"] = "4x0017" };
+            module.Accounts["admin"] = "adv1234";
             module.Start();
             try
             {
                 AdamRestfulClient client = new AdamRestfulClient("127.0.0.1:8482", "00D0C9000001", new AdvHttpClient(), false);
+                client.UserAccount.SetHttpAuthorization("admin", "adv1234");
                 StatusStrip status = new StatusStrip();
                 status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
                 TreeView tree = new TreeView();

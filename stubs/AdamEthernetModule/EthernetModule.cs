@@ -229,9 +229,9 @@ namespace AdamEthernetModule
                             Coils[(iStart + i) & 0xFFFF] = (i_byPdu[6 + i / 8] & (1 << (i % 8))) != 0;
                         return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
                     case 16:
-                        // a password check is answered, not kept
-                        if (iStart == PASSWORD_CHECK_REG)
-                            return IsPassword(i_byPdu, 6, 2 * iCount) ? new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] } : new byte[] { (byte)(byFun | 0x80), 0x03 };
+                        // a password check or change is answered, not kept
+                        if (iStart == PASSWORD_CHECK_REG || iStart == PASSWORD_CHANGE_REG)
+                            return (iStart == PASSWORD_CHECK_REG ? IsPassword(i_byPdu, 6, 2 * iCount) : ChangePassword(i_byPdu, iCount)) ? new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] } : new byte[] { (byte)(byFun | 0x80), 0x03 };
                         for (int i = 0; i < iCount; i++)
                             Registers[(iStart + i) & 0xFFFF] = (ushort)((i_byPdu[6 + 2 * i] << 8) | i_byPdu[7 + 2 * i]);
                         return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
@@ -251,12 +251,13 @@ namespace AdamEthernetModule
 
         /// <summary>
         /// The reply to a search query datagram (magic "UCES", command code in bytes 24-25):
-        /// 0x0010 asks the basic information (device id at 56, IP, mask and gateway at 80, 84,
-        /// 88), 0x0000 the name (status at 56, firmware at 60, name and description lengths at
-        /// 64 and 65, the texts from 66). The reply repeats the header with the code's high bit
+        /// 0x0010 asks the basic information (device id at 56, Ethernet mode at 68, IP, mask and
+        /// gateway at 80, 84, 88: EthernetMode, NetworkIP, SubnetMask, Gateway), 0x0000 the name
+        /// (status at 56, firmware at 60, name and description lengths at 64 and 65, the texts
+        /// from 66). The reply repeats the header with the code's high bit
         /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5). Setup commands (0x0200 to
-        /// 0x020F) for this MAC are answered with the header and a result of 0 in bytes 56-59; null
-        /// for anything else.
+        /// 0x020F) for this MAC are answered with the header and a result of 0 in bytes 56-59 (IP
+        /// and Set change the network settings); null for anything else.
         /// </summary>
         public byte[] AnswerSearch(byte[] i_byData)
         {
@@ -276,9 +277,7 @@ namespace AdamEthernetModule
                 string szId = (ModuleName + "0000").Substring(0, 4);
                 byReply[56] = byte.Parse(szId.Substring(0, 2), NumberStyles.HexNumber);
                 byReply[57] = byte.Parse(szId.Substring(2, 2), NumberStyles.HexNumber);
-                Array.Copy(IPAddress.Parse(IP).GetAddressBytes(), 0, byReply, 80, 4);
-                Array.Copy(new byte[] { 255, 0, 0, 0 }, 0, byReply, 84, 4);
-                Array.Copy(IPAddress.Parse(IP).GetAddressBytes(), 0, byReply, 88, 4);
+                PutNetworkSettings(byReply);
                 return byReply;
             }
             bool bOurs = byReply[17] == Mac[0] && byReply[18] == Mac[1] && byReply[19] == Mac[2] &&
@@ -289,6 +288,7 @@ namespace AdamEthernetModule
                 // setup: 0x0200-0x0202 carry the name and description (lengths at 64, 65, texts from 66)
                 if (iCode <= 0x0202)
                     Description = Encoding.ASCII.GetString(i_byData, 66 + i_byData[64], i_byData[65]);
+                TakeSetup(iCode, i_byData);
                 Array.Resize(ref byReply, 60);
                 return byReply;
             }

@@ -1,7 +1,10 @@
 // Stand-in for the web (REST) interface of an ADAM Ethernet module (a device that is not on this
-// machine). It answers on one loopback prefix: GET /cfg/<name> returns the JSON object kept
-// under <name> (404 when there is none), POST /ctl/<name> merges the posted object's keys into
-// it. The objects are plain state that the caller fills.
+// machine). It answers on one loopback prefix, to a request whose Basic credentials are one of
+// the accounts it holds (else 401, as the module's web server refuses them): GET /cfg/<name>
+// returns the JSON object kept under <name> (404 when there is none), POST /ctl/<name> takes
+// the posted object's keys into it when it holds each of them and answers {"status":1}, or
+// changes nothing and answers {"status":0} when one is not a key of that setting. The objects
+// and accounts are plain state that the caller fills.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +19,8 @@ namespace AdamRestModule
     {
         public string Prefix = "http://127.0.0.1:8480/";
         public readonly Dictionary<string, JObject> Configs = new Dictionary<string, JObject>();
+        // user name to password
+        public readonly Dictionary<string, string> Accounts = new Dictionary<string, string>();
 
         private HttpListener m_listener;
         private Thread m_thread;
@@ -47,18 +52,25 @@ namespace AdamRestModule
                 lock (Configs)
                 {
                     JObject cfg;
-                    if (path.StartsWith("cfg/") && Configs.TryGetValue(path.Substring(4), out cfg))
+                    if (!IsAccount(ctx.Request.Headers["Authorization"]))
+                    {
+                        status = 401;
+                        ctx.Response.AddHeader("WWW-Authenticate", "Basic realm=\"module\"");
+                    }
+                    else if (path.StartsWith("cfg/") && Configs.TryGetValue(path.Substring(4), out cfg))
                     {
                         body = cfg.ToString();
                         status = 200;
                     }
-                    else if (path.StartsWith("ctl/") && ctx.Request.HttpMethod == "POST")
+                    else if (path.StartsWith("ctl/") && ctx.Request.HttpMethod == "POST" && Configs.TryGetValue(path.Substring(4), out cfg))
                     {
-                        string name = path.Substring(4);
                         JObject posted = JObject.Parse(new StreamReader(ctx.Request.InputStream).ReadToEnd());
-                        if (!Configs.TryGetValue(name, out cfg)) Configs[name] = cfg = new JObject();
-                        cfg.Merge(posted);
-                        body = "{\"status\":1}";
+                        bool taken = true;
+                        foreach (JProperty key in posted.Properties())
+                            taken &= cfg[key.Name] != null;
+                        if (taken)
+                            cfg.Merge(posted);
+                        body = taken ? "{\"status\":1}" : "{\"status\":0}";
                         status = 200;
                     }
                 }
@@ -68,6 +80,18 @@ namespace AdamRestModule
                 ctx.Response.OutputStream.Write(data, 0, data.Length);
                 ctx.Response.Close();
             }
+        }
+
+        // "Basic " and the Base64 of "user:password"
+        private bool IsAccount(string i_szAuthorization)
+        {
+            if (i_szAuthorization == null || !i_szAuthorization.StartsWith("Basic "))
+                return false;
+            string szPassword, szPair;
+            try { szPair = Encoding.UTF8.GetString(Convert.FromBase64String(i_szAuthorization.Substring(6).Trim())); }
+            catch (FormatException) { return false; }
+            int iColon = szPair.IndexOf(':');
+            return iColon >= 0 && Accounts.TryGetValue(szPair.Substring(0, iColon), out szPassword) && szPassword == szPair.Substring(iColon + 1);
         }
     }
 }

@@ -3,7 +3,11 @@
 // `socat pty,raw,echo=0,link=A pty,raw,echo=0,link=B`, the binary frames that the library's
 // Adam2000 sends (FFh 5Ah, coordinator id, short address, function, flag, address word, length
 // word, data; words low byte first): register block reads (00h), block writes (01h) and
-// commands (04h), from plain in-memory register blocks of each node.
+// commands (04h), from plain in-memory register blocks of each node. A command (its code in
+// bytes 12-13) sets or clears the node's "ready for settings" bit (bit 0 of the advanced status,
+// the second word of block 0003h): Ready and SetCfgMode set it, SetNormalMode and Reset clear
+// it; Baudrate, RxOn and SetDownloadMode are taken with no change to the blocks (the serial
+// rate and the radio are not held here); another code is refused (status 0001h).
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +39,32 @@ namespace AdamSerialModule
             }
         }
 
+        // Applies a command code to the node; false for an unknown code.
+        private bool Command(ushort i_usShortAddr, ushort i_usCode)
+        {
+            byte[] byBlock = Block(i_usShortAddr, 0x0003);
+            ushort usAdvStatus = BitConverter.ToUInt16(byBlock, 2);
+            switch (i_usCode)
+            {
+                case 0x0003:    // Ready
+                case 0x0005:    // SetCfgMode
+                    usAdvStatus |= 1;
+                    break;
+                case 0x0001:    // Reset
+                case 0x0006:    // SetNormalMode
+                    usAdvStatus &= 0xFFFE;
+                    break;
+                case 0x0002:    // Baudrate
+                case 0x0004:    // RxOn
+                case 0x0007:    // SetDownloadMode
+                    break;
+                default:
+                    return false;
+            }
+            BitConverter.GetBytes(usAdvStatus).CopyTo(byBlock, 2);
+            return true;
+        }
+
         // Takes one whole frame off the buffer (bytes before FFh 5Ah are dropped) and makes its
         // reply: null when it is for another coordinator or an unknown node.
         protected override bool TakeRequest(out byte[] o_byReply)
@@ -64,7 +94,7 @@ namespace AdamSerialModule
                     byData = new byte[2];
                     break;
                 case 0x04:
-                    byData = new byte[2];
+                    byData = new byte[] { (byte)(Command(usShortAddr, BitConverter.ToUInt16(byFrame, 12)) ? 0x00 : 0x01), 0x00 };
                     break;
                 default:
                     byData = new byte[] { 0x01, 0x00 };
