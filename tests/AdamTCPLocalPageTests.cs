@@ -101,8 +101,8 @@ namespace AdamNET.Tests
                 Find<TextBox>(form, "txtSubnetAddress").Text = "255.255.255.0";
                 Find<TextBox>(form, "txtDefaultGateway").Text = "192.168.14.254";
                 Assert.Contains("Change network done!", Answer(Find<Button>(form, "btnApplyNetwork").PerformClick));
-                Assert.Equal(new byte[] { 192, 168, 14, 21 }, module.NetIP);
-                Assert.Equal(new byte[] { 192, 168, 14, 254 }, module.NetGateway);
+                Assert.Equal(new byte[] { 192, 168, 14, 21 }, module.NetworkIP);
+                Assert.Equal(new byte[] { 192, 168, 14, 254 }, module.Gateway);
                 // the page now talks to the module at its new address
                 Assert.Equal("192.168.14.21", adamUDP.GetIP());
             }

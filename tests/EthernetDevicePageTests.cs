@@ -86,9 +86,9 @@ namespace AdamNET.Tests
                 Find<TextBox>(form, "txtSubnetAddress").Text = "255.255.255.0";
                 Find<TextBox>(form, "txtDefaultGateway").Text = "192.168.14.254";
                 Assert.Contains("Change network done!", Answer(Find<Button>(form, "btnApplyNetwork").PerformClick));
-                Assert.Equal(new byte[] { 192, 168, 14, 11 }, module.NetIP);
-                Assert.Equal(new byte[] { 255, 255, 255, 0 }, module.NetSubnet);
-                Assert.Equal(new byte[] { 192, 168, 14, 254 }, module.NetGateway);
+                Assert.Equal(new byte[] { 192, 168, 14, 11 }, module.NetworkIP);
+                Assert.Equal(new byte[] { 255, 255, 255, 0 }, module.SubnetMask);
+                Assert.Equal(new byte[] { 192, 168, 14, 254 }, module.Gateway);
                 Assert.Equal(module.Mac, byMac);
                 Assert.Equal(new byte[] { 192, 168, 14, 11 }, ((AdamInformation)adamList[0]).IP);
             }

@@ -20,8 +20,6 @@ namespace AdamEthernetModule
         public byte[] ReceivedFile;
         // the file the module sends on port 5452 (e.g. its Modbus address table)
         public byte[] FileToSend = new byte[0];
-        // the network setting last given by a setup command
-        public byte[] NetIP, NetSubnet, NetGateway;
         // the secure (TLS) mode: 0 off, 1 on, 255 on without a password yet
         public int SecurityMode;
 
@@ -44,18 +42,6 @@ namespace AdamEthernetModule
         {
             m_rommon.Stop();
             m_rommonSend.Stop();
-        }
-
-        private void TakeNetworkSetting(byte[] i_byData)
-        {
-            if (i_byData.Length < 92)
-                return;
-            NetIP = new byte[4];
-            NetSubnet = new byte[4];
-            NetGateway = new byte[4];
-            Array.Copy(i_byData, 80, NetIP, 0, 4);
-            Array.Copy(i_byData, 84, NetSubnet, 0, 4);
-            Array.Copy(i_byData, 88, NetGateway, 0, 4);
         }
 
         private void AcceptRommon(TcpListener i_listener, Action<TcpClient> i_serve)
