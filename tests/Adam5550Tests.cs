@@ -27,7 +27,6 @@ namespace AdamNET.Tests
                     if (frm.GetType().Name.Contains("MessageBox"))
                     {
                         szShown = frm.Text;
-                        timer.Stop();
                         frm.Close();
                         return;
                     }

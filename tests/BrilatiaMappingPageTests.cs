@@ -46,7 +46,6 @@ namespace AdamNET.Tests
                     {
                         FieldInfo fi = frm.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         szShown = (fi != null) ? (string)fi.GetValue(frm) : frm.Text;
-                        timer.Stop();
                         frm.Close();
                         return;
                     }

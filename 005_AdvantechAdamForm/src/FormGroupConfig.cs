@@ -23,7 +23,7 @@ namespace Advantech.AdamForm
 		private static readonly string[] SettingNames = { "Modbus/TCP port", "P2P/GCL port", "Data stream port", "Data stream interval (ms)" };
 
 		private ArrayList m_adamList;
-		// the listener of the modules in secure mode, kept for their password exchange (FormTlsPassword, not in the tree)
+		// the listener of the modules in secure mode, kept for their password exchange (FormTlsPassword)
 		private TlsServer m_tlsServer;
 		private ComboBox cbxModuleType;
 		private ComboBox cbxSetting;

@@ -236,18 +236,12 @@ namespace Advantech.AdamForm
             return i_szName.Replace("+", "P");
         }
 
-        // the program's version (major.minor.build.revision), as the update check compares it
-        private static string ProgramVersion
-        {
-            get { return System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString(); }
-        }
-
         /// <summary>
         /// The main window's title: the utility's name and the program's version.
         /// </summary>
         public string GetUtilityTitle()
         {
-            return "Adam.NET Utility Version " + ProgramVersion;
+            return "Adam.NET Utility Version " + Application.ProductVersion;
         }
 
         /// <summary>
@@ -256,7 +250,7 @@ namespace Advantech.AdamForm
         /// </summary>
         public string GetCustomizedUtilityTitle(string i_szCompanyName)
         {
-            return i_szCompanyName + " .NET Utility Version " + ProgramVersion;
+            return i_szCompanyName + " .NET Utility Version " + Application.ProductVersion;
         }
 
         /// <summary>
