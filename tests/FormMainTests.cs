@@ -23,13 +23,15 @@ namespace AdamNET.Tests
     {
         private const BindingFlags ANY = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
         private readonly List<string> m_messages = new List<string>();
-        private readonly System.Windows.Forms.Timer m_driver = new System.Windows.Forms.Timer { Interval = 100 };
+        private System.Windows.Forms.Timer m_driver;
         private FormMain m_form;
 
-        public FormMainTests()
+        // Answers the dialogs a user would, on the thread that runs the test (a WinForms timer
+        // ticks on the thread that made it): see Open.
+        private void StartDriver()
         {
-            // Answers the dialogs a user would: message boxes are read and closed, the new group
-            // dialog gets a name, the COM search scans addresses 1 to 3.
+            // message boxes are read and closed, the new group and device dialogs get a name, the
+            // COM search scans addresses 1 to 3
             m_driver.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
@@ -67,7 +69,8 @@ namespace AdamNET.Tests
 
         public void Dispose()
         {
-            m_driver.Stop();
+            if (m_driver != null)
+                m_driver.Stop();
             if (m_form != null)
                 m_form.Dispose();
             foreach (string name in new[] { "ADAM_SEARCH_IP", "ADAM_COM4" })
@@ -86,6 +89,11 @@ namespace AdamNET.Tests
 
         private TreeView Open()
         {
+            if (m_driver == null)
+            {
+                m_driver = new System.Windows.Forms.Timer { Interval = 100 };
+                StartDriver();
+            }
             m_form = new FormMain();
             m_form.Show();
             Application.DoEvents();
@@ -183,7 +191,12 @@ namespace AdamNET.Tests
         [Fact]
         public void FavoriteGroupSavedOpensAgain()
         {
+            // no group saved before, and Auto-Initial Group off at the first start
+            string szSaved = Path.Combine(Application.StartupPath, "Data", "AdvInitialGroup.xml");
+            File.Delete(szSaved);
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Advantech\\Adam.NET Utility").SetValue("AutoOpenFileInitialization", "MANUAL");
             TreeView tree = Open();
+            Assert.Empty(tree.Nodes[2].Nodes);
             Assert.True((bool)Call(m_form, "SetAutoOpenFileState", "AUTO"));
             try
             {
@@ -202,7 +215,7 @@ namespace AdamNET.Tests
             finally
             {
                 Call(m_form, "SetAutoOpenFileState", "MANUAL");
-                File.Delete(Path.Combine(Application.StartupPath, "Data", "AdvInitialGroup.xml"));
+                File.Delete(szSaved);
             }
         }
     }
