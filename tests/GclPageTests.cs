@@ -157,7 +157,12 @@ namespace AdamNET.Tests
 
                 form = new FormAdam5000TCP_GCL(ref status, ref adamUDP, ref adamModbus, new Adam5000Type[4], new[] { "", "", "", "" }, 0, ref adamList, new int[] { 1000, 1000, 1000 });
                 OnDialog<Form>(() => form.Show(), dlg => { });
-                Application.DoEvents();
+                // the page shows the status its timer reads
+                for (int i = 0; i < 50 && Field<Panel>(form, "panelRun").BackColor != System.Drawing.Color.Lime; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
                 Assert.Equal(System.Drawing.Color.Lime, Field<Panel>(form, "panelRun").BackColor);
                 Assert.Equal(System.Drawing.Color.Gray, Field<Panel>(form, "panelProg").BackColor);
 
