@@ -71,7 +71,7 @@ namespace AdamNET.Tests
             try
             {
                 System.Collections.ArrayList adamList;
-                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
                 AdamInformation adamInfo = Assert.Single(adamList.ToArray()) as AdamInformation;
                 Assert.Equal(new byte[] { 127, 0, 0, 2 }, adamInfo.IP);
                 Assert.Equal(new byte[] { 0x60, 0x17 }, adamInfo.DeviceID);

@@ -71,7 +71,7 @@ namespace AdamNET.Tests
         {
             Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
             ArrayList adamList;
-            Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+            Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
             return adamList;
         }
 

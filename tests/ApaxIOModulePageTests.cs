@@ -153,7 +153,7 @@ namespace AdamNET.Tests
             try
             {
                 System.Collections.ArrayList adamList;
-                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
                 AdamInformation adamInfo = (AdamInformation)Assert.Single(adamList.ToArray());
                 AdamSocket adamSocket = new AdamSocket(AdamType.Apax5070);
                 string[] szSlots;

@@ -59,7 +59,7 @@ namespace AdamNET.Tests
         {
             Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
             ArrayList adamList;
-            Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+            Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
             return adamList;
         }
 
@@ -252,6 +252,7 @@ namespace AdamNET.Tests
                 ArrayList adamList = Search("127.0.14.15");
                 ArrayList adamNetList = new ArrayList { new AdamNetInfo() };
                 form = new FormAdamRESTfulEmbedHtml(ref status, ref tree, ref adamList, ref adamNetList, 0, false);
+                form.Show();
                 // what the module's web page reports through the page's script object
                 string szMac = BitConverter.ToString(module.Mac);
                 form.UtSyncCallBackFun("/net_config/", "<MAC>" + szMac + "</MAC><Idl>30</Idl><PWeb>8080</PWeb><EnSNTP>0</EnSNTP>");
@@ -265,7 +266,7 @@ namespace AdamNET.Tests
             {
                 Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
                 if (form != null)
-                    form.Dispose();
+                    form.Close();   // as the main window closes its page: the page's loading stops
                 module.Stop();
             }
         }

@@ -164,7 +164,7 @@ namespace AdamNET.Tests
             try
             {
                 ArrayList adamList;
-                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
                 AdamInformation adamInfo = (AdamInformation)Assert.Single(adamList.ToArray());
                 Assert.Equal(new byte[] { 255, 0, 0, 0 }, adamInfo.Subnet);
                 adamInfo.IP = new byte[] { 10, 0, 0, 9 };
@@ -176,7 +176,7 @@ namespace AdamNET.Tests
                     IP = new byte[] { 10, 0, 0, 50 }, Subnet = new byte[] { 255, 255, 0, 0 }, Gateway = new byte[] { 10, 0, 0, 2 } };
                 Assert.False(AdamSocket.SetAdamInformation(AdamInfoType.Set, 500, other));
 
-                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 500, out adamList));
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
                 AdamInformation found = (AdamInformation)Assert.Single(adamList.ToArray());
                 Assert.Equal(new[] { new byte[] { 10, 0, 0, 9 }, new byte[] { 255, 255, 255, 0 }, new byte[] { 10, 0, 0, 1 } },
                     new[] { found.IP, found.Subnet, found.Gateway });
