@@ -308,26 +308,7 @@ namespace Advantech.AdamForm
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            m_statusBarMain.Items[1].ForeColor = Color.Black;
-            m_statusBarMain.Items[1].Text = "Polling (Interval=" + timer1.Interval + "ms): ";
-            if (RefreshValues())
-            {
-                m_iScanCount++;
-                m_iFailCount = 0;
-                m_statusBarMain.Items[1].BackColor = Color.Lime;
-                m_statusBarMain.Items[1].Text += m_iScanCount + " times...";
-                return;
-            }
-            m_iFailCount++;
-            m_statusBarMain.Items[1].BackColor = Color.Yellow;
-            m_statusBarMain.Items[1].Text += m_iFailCount + " failures...";
-            if (m_iFailCount > 5)
-            {
-                timer1.Enabled = false;
-                m_statusBarMain.Items[1].BackColor = Color.Red;
-                m_statusBarMain.Items[1].ForeColor = Color.White;
-                m_statusBarMain.Items[1].Text += " polling suspended!!";
-            }
+            UtClass.ShowPolling(m_statusBarMain, timer1, RefreshValues(), ref m_iScanCount, ref m_iFailCount, false);
         }
 
         private int SelectedRow(ListView i_list)

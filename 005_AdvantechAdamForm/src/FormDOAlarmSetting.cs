@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 
@@ -231,27 +230,7 @@ namespace Advantech.AdamForm
 
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
-			m_statusBarMain.Items[1].ForeColor = Color.Black;
-			m_statusBarMain.Items[1].Text = "Polling (Interval=" + timer1.Interval.ToString() + "ms): ";
-			if (RefreshValue())
-			{
-				m_iFailCount = 0;
-				m_statusBarMain.Items[1].BackColor = Color.Lime;
-			}
-			else
-			{
-				m_iFailCount++;
-				m_statusBarMain.Items[1].BackColor = Color.Yellow;
-				m_statusBarMain.Items[1].Text += m_iFailCount.ToString() + " failures...";
-			}
-			if (m_iFailCount > 5)
-			{
-				timer1.Enabled = false;
-				m_statusBarMain.Items[1].BackColor = Color.Red;
-				m_statusBarMain.Items[1].ForeColor = Color.White;
-				m_statusBarMain.Items[1].Text += " polling suspended!!";
-				MessageBox.Show("Failed more than 5 times! Please check the physical connection!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
-			}
+			UtClass.ShowPolling(m_statusBarMain, timer1, RefreshValue(), ref m_iFailCount, true);
 		}
 	}
 }

@@ -413,6 +413,44 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// Shows one poll of a page's timer in the status bar's polling item (item 1): lime on a
+        /// read, yellow with the failures in a row. Six failures in a row stop i_timer until the page
+        /// starts it again (red), with a message box where i_bWarn.
+        /// </summary>
+        public static void ShowPolling(StatusStrip i_statusBar, Timer i_timer, bool i_bRead, ref int io_iFailCount, bool i_bWarn)
+        {
+            ToolStripItem item = i_statusBar.Items[1];
+            item.ForeColor = System.Drawing.Color.Black;
+            item.Text = "Polling (Interval=" + i_timer.Interval.ToString() + "ms): ";
+            if (i_bRead)
+            {
+                io_iFailCount = 0;
+                item.BackColor = System.Drawing.Color.Lime;
+                return;
+            }
+            io_iFailCount++;
+            item.BackColor = System.Drawing.Color.Yellow;
+            item.Text += io_iFailCount.ToString() + " failures...";
+            if (io_iFailCount > 5)
+            {
+                i_timer.Enabled = false;
+                item.BackColor = System.Drawing.Color.Red;
+                item.ForeColor = System.Drawing.Color.White;
+                item.Text += " polling suspended!!";
+                if (i_bWarn)
+                    MessageBox.Show("Failed more than 5 times! Please check the physical connection!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop, MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        /// <summary>As above, a read also counted in io_iScanCount and shown ("n times...").</summary>
+        public static void ShowPolling(StatusStrip i_statusBar, Timer i_timer, bool i_bRead, ref int io_iScanCount, ref int io_iFailCount, bool i_bWarn)
+        {
+            ShowPolling(i_statusBar, i_timer, i_bRead, ref io_iFailCount, i_bWarn);
+            if (i_bRead)
+                i_statusBar.Items[1].Text += (++io_iScanCount).ToString() + " times...";
+        }
+
+        /// <summary>
         /// Shows i_szText with the title i_szTitle while the pointer rests on i_control, for as long
         /// as the longest text takes to read.
         /// </summary>
