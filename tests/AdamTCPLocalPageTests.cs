@@ -67,7 +67,8 @@ namespace AdamNET.Tests
             return status;
         }
 
-        private static ArrayList Search(string i_szIP)
+        // the module as the main window's search lists it
+        internal static ArrayList Search(string i_szIP)
         {
             Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
             ArrayList adamList;

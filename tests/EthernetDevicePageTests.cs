@@ -54,15 +54,6 @@ namespace AdamNET.Tests
             return shown.ToString();
         }
 
-        // the module as the main window's search lists it
-        private static ArrayList Search(string i_szIP)
-        {
-            Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
-            ArrayList adamList;
-            Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
-            return adamList;
-        }
-
         [Fact]
         public void OtherPageAppliesANetworkSettingTheModuleThenHolds()
         {
@@ -74,7 +65,7 @@ namespace AdamNET.Tests
             FormAdamTCPOther2 form = new FormAdamTCPOther2();
             try
             {
-                ArrayList adamList = Search("127.0.14.11");
+                ArrayList adamList = AdamTCPLocalPageTests.Search("127.0.14.11");
                 byte[] byMac = null;
                 form.NetworkSettingChanged += delegate (byte[] mac) { byMac = mac; };
                 form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
@@ -109,7 +100,7 @@ namespace AdamNET.Tests
             FormWiseUDPOther form = null;
             try
             {
-                ArrayList adamList = Search("127.0.14.12");
+                ArrayList adamList = AdamTCPLocalPageTests.Search("127.0.14.12");
                 module.Stop();
                 module = null;
                 form = new FormWiseUDPOther(ref status, ref tree, 0, ref adamList, new int[] { 500, 500, 500 });
@@ -249,7 +240,7 @@ namespace AdamNET.Tests
             FormAdamRESTfulEmbedHtml form = null;
             try
             {
-                ArrayList adamList = Search("127.0.14.15");
+                ArrayList adamList = AdamTCPLocalPageTests.Search("127.0.14.15");
                 ArrayList adamNetList = new ArrayList { new AdamNetInfo() };
                 form = new FormAdamRESTfulEmbedHtml(ref status, ref tree, ref adamList, ref adamNetList, 0, false);
                 form.Show();
