@@ -15,8 +15,7 @@ namespace AdamNET.Tests
     /// </summary>
     public class Adam5510SPlugInTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly SerialModule m_controller;
         // closes a message box the page opens (so that a failing step fails the test, not hangs it)
         // and keeps its caption
@@ -25,13 +24,8 @@ namespace AdamNET.Tests
 
         public Adam5510SPlugInTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM190", m_dir + "/a");
-            m_controller = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--name", "5510", "--firmware", "A2.10" });
+            m_pty = new PtyPair(190);
+            m_controller = SerialModule.FromArgs(new[] { "--device", m_pty.Device, "--name", "5510", "--firmware", "A2.10" });
             m_controller.Files["\\AUTOEXEC.BAT"] = new byte[300];
             m_controller.Start();
             m_guard.Tick += delegate
@@ -51,10 +45,7 @@ namespace AdamNET.Tests
         {
             m_guard.Dispose();
             m_controller.Stop();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            Environment.SetEnvironmentVariable("ADAM_COM190", null);
-            Directory.Delete(m_dir, true);
+            m_pty.Dispose();
         }
 
         // As FormMain's AfterSelect_ADAM5510Series: the page from Plug\Adam5510S.dll beside the
@@ -101,10 +92,10 @@ namespace AdamNET.Tests
             // 1000 bytes: fifteen whole packets and a padded last one
             byte[] byData = new byte[1000];
             new Random(5510).NextBytes(byData);
-            File.WriteAllBytes(Path.Combine(m_dir, "DATA.BIN"), byData);
+            File.WriteAllBytes(Path.Combine(m_pty.Dir, "DATA.BIN"), byData);
             using (Form page = OpenPage(190))
             {
-                Assert.True(TransferFile(page, m_dir, "DATA.BIN"));
+                Assert.True(TransferFile(page, m_pty.Dir, "DATA.BIN"));
             }
             Assert.Equal(byData, m_controller.Files["\\DATA.BIN"]);
             Assert.Null(m_szMessageBox);
@@ -123,7 +114,7 @@ namespace AdamNET.Tests
             {
                 dialog.Show();
                 // the tests' folder stands for the program's, where the file is written first
-                dialogType.GetField("m_AppPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, m_dir + "/");
+                dialogType.GetField("m_AppPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, m_pty.Dir + "/");
                 ((RadioButton)dialog.Controls.Find("RBt_IP", true)[0]).Checked = true;
                 ((CheckBox)dialog.Controls.Find("chk_DNS", true)[0]).Checked = true;
                 string[] szIP = { "10", "0", "0", "5" }, szMask = { "255", "255", "255", "0" };
@@ -140,12 +131,12 @@ namespace AdamNET.Tests
         [Fact]
         public void TransferFailsWithinTheTimeoutWhenTheControllerDoesNotAnswer()
         {
-            File.WriteAllBytes(Path.Combine(m_dir, "DATA.BIN"), new byte[100]);
+            File.WriteAllBytes(Path.Combine(m_pty.Dir, "DATA.BIN"), new byte[100]);
             using (Form page = OpenPage(190))
             {
                 m_controller.Stop();
                 Stopwatch watch = Stopwatch.StartNew();
-                Assert.False(TransferFile(page, m_dir, "DATA.BIN"));
+                Assert.False(TransferFile(page, m_pty.Dir, "DATA.BIN"));
                 Assert.True(watch.ElapsedMilliseconds < 5000, watch.ElapsedMilliseconds + " ms");
             }
             Assert.Null(m_szMessageBox);

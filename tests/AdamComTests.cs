@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using Advantech.Adam;
 using Advantech.Common;
 using AdamSerialModule;
@@ -11,20 +10,14 @@ namespace AdamNET.Tests
 {
     public class AdamComTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly SerialModule m_module;
 
         public AdamComTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM41", m_dir + "/a");
+            m_pty = new PtyPair(41);
             m_module = SerialModule.FromArgs(new[] {
-                "--device", m_dir + "/b", "--address", "3", "--name", "4017", "--firmware", "B1.05",
+                "--device", m_pty.Device, "--address", "3", "--name", "4017", "--firmware", "B1.05",
                 "--checksum", "1", "--config", "0806C2", "--ai", "0=1.25", "--ai", "1=-0.5", "--ai", "2=9999.9", "--di", "05" });
             m_module.Start();
         }
@@ -32,9 +25,7 @@ namespace AdamNET.Tests
         public void Dispose()
         {
             m_module.Stop();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            Environment.SetEnvironmentVariable("ADAM_COM41", null);
+            m_pty.Dispose();
         }
 
         private static AdamCom Open()

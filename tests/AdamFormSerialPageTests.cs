@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
@@ -14,28 +12,20 @@ namespace AdamNET.Tests
     /// <summary>The serial module pages of 005 against the serial module stand-in on a pseudo-terminal.</summary>
     public class AdamFormSerialPageTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly SerialModule m_module;
 
         public AdamFormSerialPageTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM42", m_dir + "/a");
-            m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "2", "--name", "4022T" });
+            m_pty = new PtyPair(42);
+            m_module = SerialModule.FromArgs(new[] { "--device", m_pty.Device, "--address", "2", "--name", "4022T" });
             m_module.Start();
         }
 
         public void Dispose()
         {
             m_module.Stop();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            Environment.SetEnvironmentVariable("ADAM_COM42", null);
+            m_pty.Dispose();
         }
 
         private void SetFloatRegs(int i_iIndex, float i_fValue)

@@ -1,7 +1,5 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
@@ -14,20 +12,14 @@ namespace AdamNET.Tests
     // stand-in, which keeps them as it is given them.
     public class AnalogInputSerialTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly SerialModule m_module;
         private readonly AdamCom m_adamCom = new AdamCom(43);
 
         public AnalogInputSerialTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM43", m_dir + "/a");
-            m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "2", "--name", "4118",
+            m_pty = new PtyPair(43);
+            m_module = SerialModule.FromArgs(new[] { "--device", m_pty.Device, "--address", "2", "--name", "4118",
                 "--setting", "$9C0=+00.000", "--setting", "$9C1=+00.000", "--setting", "$AE=000",
                 "--setting", "$S39=+01.500-00.250", "--setting", "$S16=FF", "--setting", "$S12=0800", "--setting", "$S18C2=S1C2R08",
                 "--setting", "#S1C2=+02.500", "--setting", "@S1C2AH=1", "--setting", "@S1C2RH=+05.000",
@@ -41,9 +33,7 @@ namespace AdamNET.Tests
         {
             m_adamCom.CloseComPort();
             m_module.Stop();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            Environment.SetEnvironmentVariable("ADAM_COM43", null);
+            m_pty.Dispose();
         }
 
         [Fact]

@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.AdamForm;
 using AdamEthernetModule;
@@ -154,14 +152,8 @@ namespace AdamNET.Tests
         [Fact]
         public void ComSearchFindsTheSerialModule()
         {
-            string szDir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(szDir);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + szDir + "/a pty,raw,echo=0,link=" + szDir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(szDir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM4", szDir + "/a");
-            SerialModule module = SerialModule.FromArgs(new[] { "--device", szDir + "/b", "--address", "2", "--name", "4017" });
+            PtyPair pty = new PtyPair(4);
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", "4017" });
             module.Start();
             try
             {
@@ -181,8 +173,7 @@ namespace AdamNET.Tests
                 m_form.Dispose();
                 m_form = null;
                 module.Stop();
-                socat.Kill();
-                socat.WaitForExit();
+                pty.Dispose();
             }
         }
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
@@ -82,14 +80,8 @@ namespace AdamNET.Tests
         [Fact]
         public void RS485GroupConfigDownloadsTheFirmwareToTheTickedModule()
         {
-            string szDir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(szDir);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + szDir + "/a pty,raw,echo=0,link=" + szDir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(szDir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM121", szDir + "/a");
-            SerialModule module = SerialModule.FromArgs(new[] { "--device", szDir + "/b", "--address", "1", "--name", "4017", "--firmware", "A1.02" });
+            PtyPair pty = new PtyPair(121);
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "1", "--name", "4017", "--firmware", "A1.02" });
             module.Start();
             AdamCom adamCom = new AdamCom(121);
             Assert.True(adamCom.OpenComPort());
@@ -97,7 +89,7 @@ namespace AdamNET.Tests
             try
             {
                 byte[] byFirmware = Enumerable.Range(0, 100).Select(i => (byte)(i * 7)).ToArray();
-                File.WriteAllBytes(szDir + "/fw.bin", byFirmware);
+                File.WriteAllBytes(pty.Dir + "/fw.bin", byFirmware);
                 using (FormGroupConfigRS485 form = OpenRS485(121, adamCom))
                 {
                     form.Show();
@@ -108,7 +100,7 @@ namespace AdamNET.Tests
 
                     dgvModule.Rows[0].Cells[0].Value = true;
                     form.Controls.Find("txtTargetModule", true)[0].Text = "ADAM-4017";
-                    form.Controls.Find("txtFile", true)[0].Text = szDir + "/fw.bin";
+                    form.Controls.Find("txtFile", true)[0].Text = pty.Dir + "/fw.bin";
                     ((Button)form.Controls.Find("btnApply", true)[0]).PerformClick();
                     WaitFor(() => form.Controls.Find("lblMessage", true)[0].Text == "Firmware upgrade finished.");
                     Assert.Equal("Successed ok", dgvModule.Rows[0].Cells[6].Value);
@@ -119,9 +111,7 @@ namespace AdamNET.Tests
             {
                 adamCom.CloseComPort();
                 module.Stop();
-                socat.Kill();
-                socat.WaitForExit();
-                Environment.SetEnvironmentVariable("ADAM_COM121", null);
+                pty.Dispose();
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
 using System.Threading;
@@ -97,15 +96,9 @@ namespace AdamNET.Tests
         [Fact]
         public void AnswersARegisterReadWithAValidCrc()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "rtu" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + dir + "/a pty,raw,echo=0,link=" + dir + "/b") { UseShellExecute = false });
+            PtyPair pty = new PtyPair(97);
             try
             {
-                for (int i = 0; i < 50 && !(File.Exists(dir + "/a") && File.Exists(dir + "/b")); i++)
-                    Thread.Sleep(100);
-                Environment.SetEnvironmentVariable("ADAM_COM97", dir + "/a");
                 ModbusRTUServer server = new ModbusRTUServer(97);
                 byte[] value = { 0xAB, 0xCD };
                 ModbusServerBase.TOOLSetHoldReg(7, 1, ref value);
@@ -114,7 +107,7 @@ namespace AdamNET.Tests
                 Thread.Sleep(300);
                 try
                 {
-                    using (FileStream master = new FileStream(dir + "/b", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
+                    using (FileStream master = new FileStream(pty.Device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1))
                     {
                         byte[] request = { 5, 3, 0, 7, 0, 1, 0, 0 };
                         byte[] crc;
@@ -145,8 +138,7 @@ namespace AdamNET.Tests
             }
             finally
             {
-                socat.Kill();
-                Environment.SetEnvironmentVariable("ADAM_COM97", null);
+                pty.Dispose();
             }
         }
     }

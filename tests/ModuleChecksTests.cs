@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -194,15 +193,9 @@ namespace AdamNET.Tests
         [Fact]
         public void WsnApplyWritesABatteryNodeOnceItIsInSettingsMode()
         {
-            string szDir = Path.Combine(Path.GetTempPath(), "wsn" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(szDir);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + szDir + "/a pty,raw,echo=0,link=" + szDir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(szDir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM200", szDir + "/a");
+            PtyPair pty = new PtyPair(200);
             // Node 1234h: ADAM-2017PZ end device, PAN ID 5, channel 11, slave 2, cycle 60 s; initialised, on battery, normal mode.
-            WsnCoordinator coordinator = new WsnCoordinator { Device = szDir + "/b", Id = 1 };
+            WsnCoordinator coordinator = new WsnCoordinator { Device = pty.Device, Id = 1 };
             coordinator.SetWords(0x1234, 2, 0, 12017, 1, 0x1234, 5, 11, 2, 60, 0, 0x0123, 5);
             coordinator.SetWords(0x1234, 3, 0, 0x0001, 0);
             coordinator.Start();
@@ -242,9 +235,7 @@ namespace AdamNET.Tests
             {
                 adamCom.CloseComPort();
                 coordinator.Stop();
-                socat.Kill();
-                socat.WaitForExit();
-                Environment.SetEnvironmentVariable("ADAM_COM200", null);
+                pty.Dispose();
             }
         }
     }

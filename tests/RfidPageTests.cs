@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.RFID;
 using Xunit;
@@ -18,22 +16,15 @@ namespace AdamNET.Tests
         {
             public readonly int Com;
             public readonly RfidReader.RfidReader Reader;
-            private readonly Process m_socat;
-            private readonly string m_dir;
+            private readonly PtyPair m_pty;
 
             public ReaderLink(int i_com, bool i_bReader)
             {
                 Com = i_com;
-                m_dir = Path.Combine(Path.GetTempPath(), "rfid" + Guid.NewGuid().ToString("N"));
-                Directory.CreateDirectory(m_dir);
-                m_socat = Process.Start(new ProcessStartInfo("socat",
-                    "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-                for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                    Thread.Sleep(100);
-                Environment.SetEnvironmentVariable("ADAM_COM" + i_com, m_dir + "/a");
+                m_pty = new PtyPair(i_com);
                 if (!i_bReader)
                     return;
-                Reader = RfidReader.RfidReader.FromArgs(new[] { "--device", m_dir + "/b",
+                Reader = RfidReader.RfidReader.FromArgs(new[] { "--device", m_pty.Device,
                     "--tag", "E2003412B802011526801234=4150", "--tag", "E2003412B802011526805678=4117,off" });
                 Reader.Start();
             }
@@ -49,10 +40,7 @@ namespace AdamNET.Tests
             {
                 if (Reader != null)
                     Reader.Stop();
-                m_socat.Kill();
-                m_socat.WaitForExit();
-                Environment.SetEnvironmentVariable("ADAM_COM" + Com, null);
-                Directory.Delete(m_dir, true);
+                m_pty.Dispose();
             }
         }
 

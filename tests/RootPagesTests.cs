@@ -1,11 +1,9 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
@@ -127,14 +125,8 @@ namespace AdamNET.Tests
         [Fact]
         public void ComSearchAddsTheSerialModuleUnderTheComNode()
         {
-            string szDir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(szDir);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + szDir + "/a pty,raw,echo=0,link=" + szDir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(szDir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM110", szDir + "/a");
-            SerialModule module = SerialModule.FromArgs(new[] { "--device", szDir + "/b", "--address", "2", "--name", "4017" });
+            PtyPair pty = new PtyPair(110);
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", "4017" });
             module.Start();
             AdamCom adamCom = new AdamCom(110);
             try
@@ -167,9 +159,7 @@ namespace AdamNET.Tests
             {
                 adamCom.CloseComPort();
                 module.Stop();
-                socat.Kill();
-                socat.WaitForExit();
-                Environment.SetEnvironmentVariable("ADAM_COM110", null);
+                pty.Dispose();
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
@@ -18,8 +16,7 @@ namespace AdamNET.Tests
     public class SerialModulePageTests : IDisposable
     {
         private const int Scan = 60000;	// no polling tick while a test runs
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly SerialModule m_module;
         private AdamCom m_adamCom;
         private StatusStrip m_status = new StatusStrip();
@@ -27,13 +24,8 @@ namespace AdamNET.Tests
 
         public SerialModulePageTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM131", m_dir + "/a");
-            m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "3" });
+            m_pty = new PtyPair(131);
+            m_module = SerialModule.FromArgs(new[] { "--device", m_pty.Device, "--address", "3" });
             m_module.Start();
             m_adamCom = new AdamCom(131);
             m_adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
@@ -46,9 +38,7 @@ namespace AdamNET.Tests
         {
             m_adamCom.CloseComPort();
             m_module.Stop();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            Environment.SetEnvironmentVariable("ADAM_COM131", null);
+            m_pty.Dispose();
         }
 
         private static T Find<T>(Form i_form, string i_szName) where T : Control

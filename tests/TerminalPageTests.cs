@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,28 +14,20 @@ namespace AdamNET.Tests
     /// <summary>The terminals of the Tools menu against the serial and Ethernet module stand-ins.</summary>
     public class TerminalPageTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "adam" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly SerialModule m_module;
 
         public TerminalPageTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM120", m_dir + "/a");
-            m_module = SerialModule.FromArgs(new[] { "--device", m_dir + "/b", "--address", "1", "--name", "4017" });
+            m_pty = new PtyPair(120);
+            m_module = SerialModule.FromArgs(new[] { "--device", m_pty.Device, "--address", "1", "--name", "4017" });
             m_module.Start();
         }
 
         public void Dispose()
         {
             m_module.Stop();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            Environment.SetEnvironmentVariable("ADAM_COM120", null);
+            m_pty.Dispose();
         }
 
         private static string[] Send(FormCOMCommander i_form, string i_szCommand)

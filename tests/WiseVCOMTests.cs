@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -16,8 +15,7 @@ namespace AdamNET.Tests
     /// </summary>
     public class WiseVCOMTests : IDisposable
     {
-        private readonly string m_dir = Path.Combine(Path.GetTempPath(), "wise" + Guid.NewGuid().ToString("N"));
-        private readonly Process m_socat;
+        private readonly PtyPair m_pty;
         private readonly FileStream m_device;
         private readonly List<string> m_requests = new List<string>();
         private byte[] m_rawLog;
@@ -25,22 +23,15 @@ namespace AdamNET.Tests
 
         public WiseVCOMTests()
         {
-            Directory.CreateDirectory(m_dir);
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + m_dir + "/a pty,raw,echo=0,link=" + m_dir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(m_dir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM42", m_dir + "/a");
-            m_device = new FileStream(m_dir + "/b", FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            m_pty = new PtyPair(42);
+            m_device = new FileStream(m_pty.Device, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             new Thread(Serve) { IsBackground = true }.Start();
         }
 
         public void Dispose()
         {
-            m_socat.Kill();
-            m_socat.WaitForExit();
+            m_pty.Dispose();
             m_device.Dispose();
-            Environment.SetEnvironmentVariable("ADAM_COM42", null);
         }
 
         private void Serve()

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.Graph;
@@ -24,23 +22,15 @@ namespace AdamNET.Tests
 
         private sealed class Network : IDisposable
         {
-            private readonly string m_szDir = Path.Combine(Path.GetTempPath(), "wsnpage" + Guid.NewGuid().ToString("N"));
-            private readonly Process m_socat;
-            private readonly int m_iPort;
+            private readonly PtyPair m_pty;
             public readonly WsnCoordinator Coordinator;
             public AdamCom AdamCom;
             public TreeView Tree = new TreeView();
 
             public Network(int i_iPort)
             {
-                m_iPort = i_iPort;
-                Directory.CreateDirectory(m_szDir);
-                m_socat = Process.Start(new ProcessStartInfo("socat",
-                    "pty,raw,echo=0,link=" + m_szDir + "/a pty,raw,echo=0,link=" + m_szDir + "/b") { UseShellExecute = false });
-                for (int i = 0; i < 50 && !File.Exists(m_szDir + "/b"); i++)
-                    Thread.Sleep(100);
-                Environment.SetEnvironmentVariable("ADAM_COM" + i_iPort, m_szDir + "/a");
-                Coordinator = new WsnCoordinator { Device = m_szDir + "/b", Id = CoordinatorId };
+                m_pty = new PtyPair(i_iPort);
+                Coordinator = new WsnCoordinator { Device = m_pty.Device, Id = CoordinatorId };
                 // fixed block: type, role (0 coordinator/router, 1 end device), short address, PAN ID,
                 // channel, slave ID, data cycle (2 words), firmware and build, parent
                 Coordinator.SetWords(0x0000, 2, 0, 2520, 0, 0x0000, 5, 11, CoordinatorId, 60, 0, 0x0104, 3, 0);
@@ -76,9 +66,7 @@ namespace AdamNET.Tests
             {
                 AdamCom.CloseComPort();
                 Coordinator.Stop();
-                m_socat.Kill();
-                m_socat.WaitForExit();
-                Environment.SetEnvironmentVariable("ADAM_COM" + m_iPort, null);
+                m_pty.Dispose();
             }
         }
 

@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Advantech.WsnForm;
 using AdamSerialModule;
@@ -23,14 +21,8 @@ namespace AdamNET.Tests
 
         private static void WithRadio(int i_iPort, Action<WsnCoordinator> i_test)
         {
-            string szDir = Path.Combine(Path.GetTempPath(), "wsnradio" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(szDir);
-            Process socat = Process.Start(new ProcessStartInfo("socat",
-                "pty,raw,echo=0,link=" + szDir + "/a pty,raw,echo=0,link=" + szDir + "/b") { UseShellExecute = false });
-            for (int i = 0; i < 50 && !File.Exists(szDir + "/b"); i++)
-                Thread.Sleep(100);
-            Environment.SetEnvironmentVariable("ADAM_COM" + i_iPort, szDir + "/a");
-            WsnCoordinator coordinator = new WsnCoordinator { Device = szDir + "/b" };
+            PtyPair pty = new PtyPair(i_iPort);
+            WsnCoordinator coordinator = new WsnCoordinator { Device = pty.Device };
             coordinator.Start();
             try
             {
@@ -39,9 +31,7 @@ namespace AdamNET.Tests
             finally
             {
                 coordinator.Stop();
-                socat.Kill();
-                socat.WaitForExit();
-                Environment.SetEnvironmentVariable("ADAM_COM" + i_iPort, null);
+                pty.Dispose();
             }
         }
 
