@@ -84,8 +84,7 @@ namespace AdamNET.Tests
             AdamCom adamCom = new AdamCom(42);
             adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
             Assert.True(adamCom.OpenComPort());
-            StatusStrip status = new StatusStrip();
-            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             TreeView tree = new TreeView();
             try
             {

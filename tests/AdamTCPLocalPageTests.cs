@@ -60,7 +60,8 @@ namespace AdamNET.Tests
             return Find<Label>(i_dialog, "lblResult").Text;
         }
 
-        private static StatusStrip MainStatus()
+        // the main window's status bar, its three items
+        internal static StatusStrip MainStatus()
         {
             StatusStrip status = new StatusStrip();
             status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });

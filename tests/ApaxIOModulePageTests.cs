@@ -38,8 +38,7 @@ namespace AdamNET.Tests
         // Opens slot 1's page on the coupler and waits for its values; the list of the values' tab.
         private static ListView OpenSlotPage(string i_szIP, out FormApax5070IOModule o_form)
         {
-            StatusStrip status = new StatusStrip();
-            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             AdamInformation adamInfo = new AdamInformation();
             AdamSocket adamSocket = new AdamSocket(AdamType.Apax5070);
             adamSocket.SetTimeout(500, 500, 500);
@@ -107,8 +106,7 @@ namespace AdamNET.Tests
         public void LocalApaxSlotPageShowsTheInputStatesTheDriverGives()
         {
             Environment.SetEnvironmentVariable("APAX_SLOTS", ",,5040:1:18:5");
-            StatusStrip status = new StatusStrip();
-            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
             DataSet dsInfo = new DataSet();
             FormApaxIOModule form = null;
@@ -163,8 +161,7 @@ namespace AdamNET.Tests
                 Assert.True(adamSocket.Configuration().GetSlotInfo(out szSlots));
                 adamSocket.GetDSPFWVer(ref szDspFw);
                 adamSocket.Disconnect();
-                StatusStrip status = new StatusStrip();
-                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
                 TreeNode node = new TreeNode();
                 TreeView tree = new TreeView();
                 form = new FormApax5070(szDspFw, ref status, ref adamInfo, ref node, ref szSlots, ref tree);

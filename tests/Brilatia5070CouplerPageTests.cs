@@ -31,8 +31,7 @@ namespace AdamNET.Tests
                 ecatSys.AppendEsiFolder(Path.Combine(dir, "esi"));
                 ecatSys.SetEniFile(Path.Combine(dir, "eni.xml"));
                 Assert.True(ecatSys.RefreshSystem());
-                StatusStrip status = new StatusStrip();
-                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
                 ArrayList adamList = new ArrayList { new AdamInformation { DeviceName = "BRILATIA-5070", Description = "BRILATIA-5000" } };
                 TreeView tree = new TreeView();
                 TreeNode node = tree.Nodes.Add("127.0.17.23");

@@ -33,8 +33,7 @@ namespace AdamNET.Tests
                 ecatSys.AppendEsiFolder(esiDir);
                 ecatSys.SetEniFile(eniPath);
                 Assert.True(ecatSys.RefreshSystem());
-                StatusStrip status = new StatusStrip();
-                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
                 AdamInformation adamInfo = new AdamInformation();
                 DataSet dsInfo = new DataSet();
                 form = new FormBrilatia5070IOModule(ref status, ref adamInfo, ref ecatSys, 0, ref dsInfo, AdamType.Brilatia5070, 500);

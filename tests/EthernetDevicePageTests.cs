@@ -58,8 +58,7 @@ namespace AdamNET.Tests
         public void OtherPageAppliesANetworkSettingTheModuleThenHolds()
         {
             EthernetModule module = StartModule("127.0.14.11");
-            StatusStrip status = new StatusStrip();
-            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             TreeView tree = new TreeView();
             AdamSocket adamUDP = new AdamSocket();
             FormAdamTCPOther2 form = new FormAdamTCPOther2();
@@ -234,8 +233,7 @@ namespace AdamNET.Tests
         public void WebPageTakesTheSettingsItsModulesPageReports()
         {
             EthernetModule module = StartModule("127.0.14.15");
-            StatusStrip status = new StatusStrip();
-            status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             TreeView tree = new TreeView();
             FormAdamRESTfulEmbedHtml form = null;
             try

@@ -42,8 +42,7 @@ namespace AdamNET.Tests
             {
                 AdamRestfulClient client = new AdamRestfulClient("127.0.21.1:22001", "00D0C9000001", new AdvHttpClient(), false);
                 client.UserAccount.SetHttpAuthorization("admin", "guess");
-                StatusStrip status = new StatusStrip();
-                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
                 TreeView tree = new TreeView();
                 ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x60, 0x50 }, IP = new byte[] { 127, 0, 21, 1 } } };
                 using (FormAdamTCPLocalSecure form = new FormAdamTCPLocalSecure(ref status, ref tree, 0, ref adamList, ref client, new[] { 1000, 1000, 1000 }))

@@ -32,8 +32,7 @@ namespace AdamNET.Tests
             {
                 AdamRestfulClient client = new AdamRestfulClient("127.0.0.1:8482", "00D0C9000001", new AdvHttpClient(), false);
                 client.UserAccount.SetHttpAuthorization("admin", "adv1234");
-                StatusStrip status = new StatusStrip();
-                status.Items.AddRange(new ToolStripItem[] { new ToolStripStatusLabel(), new ToolStripStatusLabel(), new ToolStripStatusLabel() });
+                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
                 TreeView tree = new TreeView();
                 AdamInformation node = new AdamInformation { DeviceID = new byte[] { 0x60, 0x50 }, IP = new byte[] { 127, 0, 0, 1 } };
                 ArrayList adamList = new ArrayList { node };
