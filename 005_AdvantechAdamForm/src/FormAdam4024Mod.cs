@@ -100,20 +100,7 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Firmware version", "Baud rate", "Channel", "Output range", "Current value", "Output value" };
 			Control[] ctrls = { this.txtVersion, this.txtBaudrate, this.cbxChannel, this.cbxOutputRange, this.txtCurrentValue, this.txtOutputValue };
 			string[] szNames = { "txtVersion", "txtBaudrate", "cbxChannel", "cbxOutputRange", "txtCurrentValue", "txtOutputValue" };
-			for (int i = 0; i < ctrls.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(lbl);
-				ctrls[i].Name = szNames[i];
-				ctrls[i].Location = new System.Drawing.Point(140, 40 + i * 30);
-				ctrls[i].Size = new System.Drawing.Size(160, 20);
-				if (ctrls[i] is ComboBox)
-					((ComboBox)ctrls[i]).DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-				this.Controls.Add(ctrls[i]);
-			}
+			UtClass.AddLabelledRows(this, szLabels, ctrls, szNames, 120, 160);
 			this.txtVersion.ReadOnly = this.txtBaudrate.ReadOnly = this.txtCurrentValue.ReadOnly = true;
 			this.cbxChannel.SelectedIndexChanged += new System.EventHandler(this.cbxChannel_SelectedIndexChanged);
 

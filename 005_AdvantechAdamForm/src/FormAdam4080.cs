@@ -79,21 +79,8 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Address (hex)", "Firmware version", "Counter mode", "Channel", "Current value" };
 			Control[] ctrls = { this.txtAddrHex, this.txtVersion, this.txtCounterMode, this.cbxChannel, this.txtCurrentValue };
 			string[] szNames = { "txtAddrHex", "txtVersion", "txtCounterMode", "cbxChannel", "txtCurrentValue" };
-			for (int i = 0; i < ctrls.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(lbl);
-				ctrls[i].Name = szNames[i];
-				ctrls[i].Location = new System.Drawing.Point(140, 40 + i * 30);
-				ctrls[i].Size = new System.Drawing.Size(160, 20);
-				if (ctrls[i] is TextBox)
-					((TextBox)ctrls[i]).ReadOnly = true;
-				this.Controls.Add(ctrls[i]);
-			}
-			this.cbxChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			UtClass.AddLabelledRows(this, szLabels, ctrls, szNames, 120, 160);
+			this.txtAddrHex.ReadOnly = this.txtVersion.ReadOnly = this.txtCounterMode.ReadOnly = this.txtCurrentValue.ReadOnly = true;
 			this.cbxChannel.SelectedIndexChanged += new System.EventHandler(this.cbxChannel_SelectedIndexChanged);
 
 			this.btnClearCounter.Location = new System.Drawing.Point(310, 159);

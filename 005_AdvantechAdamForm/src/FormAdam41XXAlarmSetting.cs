@@ -71,18 +71,7 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Current value", "High alarm limit", "Low alarm limit" };
 			TextBox[] txts = { this.txtValue, this.txtHighLimit, this.txtLowLimit };
 			string[] szNames = { "txtValue", "txtHighLimit", "txtLowLimit" };
-			for (int i = 0; i < txts.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(lbl);
-				txts[i].Name = szNames[i];
-				txts[i].Location = new System.Drawing.Point(140, 40 + i * 30);
-				txts[i].Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(txts[i]);
-			}
+			UtClass.AddLabelledRows(this, szLabels, txts, szNames, 120, 120);
 			this.txtValue.ReadOnly = true;
 
 			this.btnApply.Location = new System.Drawing.Point(140, 130);

@@ -56,19 +56,8 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Firmware version", "Data logger", "Records (standard/event)" };
 			TextBox[] txts = { this.txtVersion, this.txtStatus, this.txtRecordCount };
 			string[] szNames = { "txtVersion", "txtStatus", "txtRecordCount" };
-			for (int i = 0; i < txts.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(140, 20);
-				this.Controls.Add(lbl);
-				txts[i].Name = szNames[i];
-				txts[i].ReadOnly = true;
-				txts[i].Location = new System.Drawing.Point(160, 40 + i * 30);
-				txts[i].Size = new System.Drawing.Size(140, 20);
-				this.Controls.Add(txts[i]);
-			}
+			UtClass.AddLabelledRows(this, szLabels, txts, szNames, 140, 140);
+			this.txtVersion.ReadOnly = this.txtStatus.ReadOnly = this.txtRecordCount.ReadOnly = true;
 
 			this.btnStartStop.Location = new System.Drawing.Point(310, 69);
 			this.btnStartStop.Size = new System.Drawing.Size(90, 23);

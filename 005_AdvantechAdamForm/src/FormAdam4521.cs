@@ -79,20 +79,7 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Address (dec)", "RS-232 baud rate", "RS-485 baud rate", "Parity", "Data bits", "Stop bits" };
 			Control[] ctrls = { this.numAddrDec, this.cbxBaud232, this.cbxBaud485, this.cbxParity, this.cbxDatabits, this.cbxStopbits };
 			string[] szNames = { "numAddrDec", "cbxBaud232", "cbxBaud485", "cbxParity", "cbxDatabits", "cbxStopbits" };
-			for (int i = 0; i < ctrls.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(lbl);
-				ctrls[i].Name = szNames[i];
-				ctrls[i].Location = new System.Drawing.Point(140, 40 + i * 30);
-				ctrls[i].Size = new System.Drawing.Size(120, 20);
-				if (ctrls[i] is ComboBox)
-					((ComboBox)ctrls[i]).DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-				this.Controls.Add(ctrls[i]);
-			}
+			UtClass.AddLabelledRows(this, szLabels, ctrls, szNames, 120, 120);
 			this.numAddrDec.Minimum = 1;
 			this.numAddrDec.Maximum = 255;
 

@@ -58,19 +58,8 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Address (hex)", "Firmware version", "Protocol" };
 			TextBox[] txts = { this.txtAddrHex, this.txtVersion, this.txtProtocol };
 			string[] szNames = { "txtAddrHex", "txtVersion", "txtProtocol" };
-			for (int i = 0; i < txts.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(lbl);
-				txts[i].Name = szNames[i];
-				txts[i].ReadOnly = true;
-				txts[i].Location = new System.Drawing.Point(140, 40 + i * 30);
-				txts[i].Size = new System.Drawing.Size(140, 20);
-				this.Controls.Add(txts[i]);
-			}
+			UtClass.AddLabelledRows(this, szLabels, txts, szNames, 120, 140);
+			this.txtAddrHex.ReadOnly = this.txtVersion.ReadOnly = this.txtProtocol.ReadOnly = true;
 
 			this.listViewSlot.Location = new System.Drawing.Point(16, 136);
 			this.listViewSlot.Size = new System.Drawing.Size(400, 200);

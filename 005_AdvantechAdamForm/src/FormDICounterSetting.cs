@@ -97,16 +97,8 @@ namespace Advantech.AdamForm
 			this.lblTitle.Name = "lblTitle";
 			this.Controls.Add(this.lblTitle);
 
-			Label lbl = new Label();
-			lbl.Text = "Value";
-			lbl.Location = new System.Drawing.Point(16, 44);
-			lbl.Size = new System.Drawing.Size(120, 20);
-			this.Controls.Add(lbl);
-			this.txtValue.Location = new System.Drawing.Point(140, 40);
-			this.txtValue.Size = new System.Drawing.Size(140, 20);
-			this.txtValue.Name = "txtValue";
+			UtClass.AddLabelledRows(this, new[] { "Value" }, new Control[] { this.txtValue }, new[] { "txtValue" }, 120, 140);
 			this.txtValue.ReadOnly = true;
-			this.Controls.Add(this.txtValue);
 
 			this.btnClearCounter.Location = new System.Drawing.Point(290, 39);
 			this.btnClearCounter.Size = new System.Drawing.Size(100, 23);

@@ -104,20 +104,7 @@ namespace Advantech.AdamForm
 			string[] szLabels = { "Output", "Alarm mode", "Alarm on", "Counter", "Limit" };
 			Control[] ctrls = { this.txtValue, this.cbxMode, this.cbxType, this.cbxCounter, this.txtLimit };
 			string[] szNames = { "txtValue", "cbxMode", "cbxType", "cbxCounter", "txtLimit" };
-			for (int i = 0; i < ctrls.Length; i++)
-			{
-				Label lbl = new Label();
-				lbl.Text = szLabels[i];
-				lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
-				lbl.Size = new System.Drawing.Size(120, 20);
-				this.Controls.Add(lbl);
-				ctrls[i].Name = szNames[i];
-				ctrls[i].Location = new System.Drawing.Point(140, 40 + i * 30);
-				ctrls[i].Size = new System.Drawing.Size(160, 20);
-				if (ctrls[i] is ComboBox)
-					((ComboBox)ctrls[i]).DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-				this.Controls.Add(ctrls[i]);
-			}
+			UtClass.AddLabelledRows(this, szLabels, ctrls, szNames, 120, 160);
 			this.txtValue.ReadOnly = true;
 
 			this.btnOn.Location = new System.Drawing.Point(310, 39);

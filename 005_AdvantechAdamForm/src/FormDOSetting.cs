@@ -84,16 +84,8 @@ namespace Advantech.AdamForm
 			this.lblTitle.Name = "lblTitle";
 			this.Controls.Add(this.lblTitle);
 
-			Label lbl = new Label();
-			lbl.Text = "Output";
-			lbl.Location = new System.Drawing.Point(16, 44);
-			lbl.Size = new System.Drawing.Size(120, 20);
-			this.Controls.Add(lbl);
-			this.txtValue.Location = new System.Drawing.Point(140, 40);
-			this.txtValue.Size = new System.Drawing.Size(80, 20);
-			this.txtValue.Name = "txtValue";
+			UtClass.AddLabelledRows(this, new[] { "Output" }, new Control[] { this.txtValue }, new[] { "txtValue" }, 120, 80);
 			this.txtValue.ReadOnly = true;
-			this.Controls.Add(this.txtValue);
 
 			this.btnOn.Location = new System.Drawing.Point(230, 39);
 			this.btnOn.Size = new System.Drawing.Size(60, 23);

@@ -413,6 +413,29 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
+        /// Lays i_ctrls out on i_page in rows 30 apart below the page's title, each named
+        /// i_szNames[i] with its label i_szLabels[i] (i_iLabelWidth wide) on its left; a combo box
+        /// is a drop-down list.
+        /// </summary>
+        public static void AddLabelledRows(Control i_page, string[] i_szLabels, Control[] i_ctrls, string[] i_szNames, int i_iLabelWidth, int i_iWidth)
+        {
+            for (int i = 0; i < i_ctrls.Length; i++)
+            {
+                Label lbl = new Label();
+                lbl.Text = i_szLabels[i];
+                lbl.Location = new System.Drawing.Point(16, 44 + i * 30);
+                lbl.Size = new System.Drawing.Size(i_iLabelWidth, 20);
+                i_page.Controls.Add(lbl);
+                i_ctrls[i].Name = i_szNames[i];
+                i_ctrls[i].Location = new System.Drawing.Point(i_iLabelWidth + 20, 40 + i * 30);
+                i_ctrls[i].Size = new System.Drawing.Size(i_iWidth, 20);
+                if (i_ctrls[i] is ComboBox)
+                    ((ComboBox)i_ctrls[i]).DropDownStyle = ComboBoxStyle.DropDownList;
+                i_page.Controls.Add(i_ctrls[i]);
+            }
+        }
+
+        /// <summary>
         /// Shows one poll of a page's timer in the status bar's polling item (item 1): lime on a
         /// read, yellow with the failures in a row. Six failures in a row stop i_timer until the page
         /// starts it again (red), with a message box where i_bWarn.
