@@ -27,5 +27,23 @@ namespace AdamNET.Tests
             Assert.False(apax.DigitalInput().GetValues(0, 8, out bValues));
             Assert.Null(bValues);
         }
+
+        // The controller's watchdog ("WDT1:", the coredll stand-in): the timeout and enable set
+        // stay in the driver, where the next open reads them.
+        [Fact]
+        public void WatchdogSettingsAreReadBackFromTheDriver()
+        {
+            var wdt = new Watchdog();
+            Assert.True(wdt.Initialize());
+            wdt.Timeout = 5000;
+            wdt.EnableStatus = true;
+            Assert.True(wdt.Strobe());
+            Assert.True(wdt.Terminate());
+            var again = new Watchdog();
+            Assert.True(again.Initialize());
+            Assert.Equal(5000, again.Timeout);
+            Assert.True(again.EnableStatus);
+            Assert.True(again.Terminate());
+        }
     }
 }

@@ -4,6 +4,9 @@
  * It holds the registry calls the pages make (RegOpenKeyEx, RegCreateKeyEx, RegQueryValueEx,
  * RegSetValueEx, RegCloseKey) over a registry kept in this process's memory, and CreateProcess,
  * which starts nothing here and reports success.
+ * It also holds the controller's watchdog device "WDT1:" (003's Watchdog): CreateFile opens it
+ * (any other name is not opened), DeviceIoControl takes the watchdog's control codes over its
+ * state kept in memory (timeout, enabled, chip type, reboot status), CloseHandle closes it.
  */
 #include <stdlib.h>
 #include <string.h>
@@ -156,5 +159,70 @@ int RegCloseKey(unsigned int hKey)
 int CreateProcess(const char *strImageName, const char *strCmdLine, void *pProcessAttributes, void *pThreadAttributes,
 	int bInheritsHandle, int dwCreationFlags, void *pEnvironment, void *pCurrentDir, void *bArray, int *oProc)
 {
+	return 1;
+}
+
+/* The watchdog device "WDT1:": its control codes are CTL_CODE(34, 0x900 + n, 0, 0) (003's WDTCTL),
+   values go as 4 bytes. No timer runs here: a strobe is taken while the device is open and the
+   controller is never reset, so the reboot status stays 0 and a reboot request restarts nothing. */
+#define INVALID_HANDLE_VALUE ((void *)-1)
+#define WDT_HANDLE ((void *)0x5744)
+#define IOCTL_WDT(n) ((34u << 16) | ((0x900u + (n)) << 2))
+
+static int s_wdtOpen, s_wdtTimeout, s_wdtEnable;
+static const int s_wdtChipType = 5;	/* WDTCHIP.Chip_ADAM5550 */
+static const int s_wdtReboot = 0;
+
+void *CreateFile(const char *lpFileName, unsigned int dwDesiredAccess, unsigned int dwShareMode, void *lpSecurityAttributes,
+	unsigned int dwCreationDisposition, unsigned int dwFlagsAndAttributes, void *hTemplateFile)
+{
+	if (lpFileName == NULL || strcasecmp(lpFileName, "WDT1:") != 0 || s_wdtOpen)
+		return INVALID_HANDLE_VALUE;
+	s_wdtOpen = 1;
+	return WDT_HANDLE;
+}
+
+int CloseHandle(void *hObject)
+{
+	if (hObject != WDT_HANDLE || !s_wdtOpen)
+		return 0;
+	s_wdtOpen = 0;
+	return 1;
+}
+
+int DeviceIoControl(void *hDevice, unsigned int dwIoControlCode, const unsigned char *lpInBuffer, unsigned int nInBufferSize,
+	unsigned char *lpOutBuffer, unsigned int nOutBufferSize, unsigned int *lpBytesReturned, void *lpOverlapped)
+{
+	const int *pOut = NULL;
+	if (hDevice != WDT_HANDLE || !s_wdtOpen)
+		return 0;
+	*lpBytesReturned = 0;
+	if (dwIoControlCode == IOCTL_WDT(0) || dwIoControlCode == IOCTL_WDT(1))	/* enable, disable */
+		s_wdtEnable = dwIoControlCode == IOCTL_WDT(0);
+	else if (dwIoControlCode == IOCTL_WDT(2) || dwIoControlCode == IOCTL_WDT(5))	/* strobe, reboot */
+		;
+	else if (dwIoControlCode == IOCTL_WDT(4))	/* set timeout */
+	{
+		if (lpInBuffer == NULL || nInBufferSize < 4)
+			return 0;
+		memcpy(&s_wdtTimeout, lpInBuffer, 4);
+	}
+	else if (dwIoControlCode == IOCTL_WDT(3))
+		pOut = &s_wdtTimeout;
+	else if (dwIoControlCode == IOCTL_WDT(6))
+		pOut = &s_wdtChipType;
+	else if (dwIoControlCode == IOCTL_WDT(7))
+		pOut = &s_wdtEnable;
+	else if (dwIoControlCode == IOCTL_WDT(8))
+		pOut = &s_wdtReboot;
+	else
+		return 0;
+	if (pOut != NULL)
+	{
+		if (lpOutBuffer == NULL || nOutBufferSize < 4)
+			return 0;
+		memcpy(lpOutBuffer, pOut, 4);
+		*lpBytesReturned = 4;
+	}
 	return 1;
 }
