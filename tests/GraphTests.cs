@@ -69,5 +69,22 @@ namespace AdamNET.Tests
             trend.ClearGraph();
             Assert.Equal(-1, RowsOf(trend, Color.Red)[1]);
         }
+
+        // A WSN node's battery indicator (4 segments, gray when off) falling from 100 to 30 keeps 2
+        // segments lit.
+        [Fact]
+        public void BatteryIndicatorKeepsItsLowerSegmentsLitWhenTheLevelFalls()
+        {
+            AdamBatteryIndicator battery = new AdamWSNNode("ADAM-2017PZ(02h)", 0x1234, false, 0, false, 100).BatteryLevel;
+            var bmp = new Bitmap(battery.Width, battery.Height);
+            battery.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            battery.Value = 30;
+            battery.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            int lit = 0;
+            for (int i = 0; i < 4; i++)
+                if (bmp.GetPixel(i * 6 + 4, 7).ToArgb() != Color.Gray.ToArgb())
+                    lit++;
+            Assert.Equal(2, lit);
+        }
     }
 }

@@ -442,10 +442,8 @@ namespace Advantech.Graph
 				//當preLineOnIndex比指定的index大, 則亮的地方要往左移
 				else if( m_PreLineOnIndex > lineNumNeedOn )
 				{
-					// Every segment below the previous count goes gray, including the ones that
-					// should stay lit. Those segments are filled on the next call only if the
-					// count rises again.
-					for( indexI=0 ; indexI<m_PreLineOnIndex ; indexI++ )
+					// The segments from the new count up to the previous one go gray.
+					for( indexI=lineNumNeedOn ; indexI<m_PreLineOnIndex ; indexI++ )
 					{
 						lineX = (indexI)*(m_LineWidth+1)+2;
 						lineHeight = panelRect.Height - 2;
