@@ -2,9 +2,16 @@
 // one loopback prefix, the HTTP calls that EdgeHubLib makes for sign-in, tenants, organizations
 // and devices, from plain in-memory state: GET /stationList (the one station, this server),
 // POST /connect/login, /connect/set/tenant, /connect/token/refresh, GET /connect/product/list,
-// GET /connect/device/list?orgId=, POST /connect/device/create and /connect/device/credential,
-// and the account codes (GET /connect/sso/users/<email>/active-code and /pwdresetemail, PUT
-// .../active, POST /connect/sso/users/password/codevalide, PATCH .../password?mode=reset).
+// GET /connect/device/list?orgId=, POST /connect/device/create, /connect/device/credential and
+// /connect/device/credential/list, GET /connect/device/profile/<id> and /param/<id> (from the
+// device's I/O counts, firmware, IoConfig and Parameters), DELETE /connect/device/delete/<id>, the
+// configuration files (GET, POST, DELETE /connect/device/groupconfig), the firmware (GET
+// /connect/device/firmware/dev/<id>: the Firmwares of the device's type), the update requests (POST
+// /connect/device/groupconfig/ota and /connect/device/firmware/ota, kept in Otas; GET
+// /connect/device/firmware/ota/dev/<id>), GET /connect/cert/profile, POST /connect/subscription/bi
+// (a new account, inactive until its code), and the account codes (GET
+// /connect/sso/users/<email>/active-code and /pwdresetemail, PUT .../active, POST
+// /connect/sso/users/password/codevalide, PATCH .../password?mode=reset).
 // Errors come as 400 with a JSON body {"code", "message", "result"}; device calls before a
 // sign-in as 401. The code "sent by email" is Code.
 using System;
@@ -13,6 +20,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -34,6 +42,31 @@ namespace EdgeHubServer
             public string Name;
             public string Type;
             public string Mac;
+            public int Active;
+            public string IpAddr = "", FwVer = "";
+            public int DIn, DOn, AIn, AOn, Cntn;
+            public JObject IoConfig = new JObject(), Parameters = new JObject();
+        }
+
+        public class Firmware
+        {
+            public string Id, Model, Version, State = "Released", Comments = "";
+            public DateTime ReleaseTime = DateTime.UtcNow;
+        }
+
+        public class ConfigFile
+        {
+            public string Id, Module, FileName, Content, Comments;
+            public int Size;
+            public DateTime CreateTime;
+        }
+
+        /// <summary>An update request for one device: a firmware's or a configuration file's id.</summary>
+        public class Ota
+        {
+            public string Id, FileId;
+            public int Devid, Cmd;
+            public DateTime SetTime;
         }
 
         public string Prefix = "http://127.0.18.20:21820/";
@@ -44,6 +77,10 @@ namespace EdgeHubServer
         public string[] Products = { "ADAM-6050", "ADAM-6017" };
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         public readonly List<Device> Devices = new List<Device>();
+        public readonly List<Firmware> Firmwares = new List<Firmware>();
+        public readonly List<ConfigFile> ConfigFiles = new List<ConfigFile>();
+        public readonly List<Ota> Otas = new List<Ota>();
+        public int MqttPort = 1883;
 
         private HttpListener m_listener;
         private string m_signedIn;
@@ -110,6 +147,17 @@ namespace EdgeHubServer
                 JObject tenant = new JObject { ["tenantId"] = TenantId, ["name"] = TenantName, ["org"] = new JArray(org) };
                 return new JObject { ["tokenType"] = "Bearer", ["accessToken"] = "token", ["expiresIn"] = 3600, ["tenant"] = new JArray(tenant) }.ToString();
             }
+            if (i_szPath == "/connect/subscription/bi")
+            {
+                string szEmail = (string)i_request["email"];
+                if (Accounts.ContainsKey(szEmail ?? ""))
+                {
+                    io_iStatus = 400;
+                    return Error(4005, "The account exists.");
+                }
+                Accounts[szEmail] = new Account { Active = false };
+                return new JObject { ["tenantId"] = "T" + Accounts.Count, ["name"] = (string)i_request["name"], ["owner"] = szEmail }.ToString();
+            }
             if (i_szPath.StartsWith("/connect/sso/"))
                 return AnswerAccount(i_szMethod, i_szPath, i_query, i_request, ref io_iStatus);
             if (m_signedIn == null)
@@ -117,38 +165,90 @@ namespace EdgeHubServer
                 io_iStatus = 401;
                 return Error(401, "Not signed in.");
             }
-            switch (i_szPath)
+            Device target = Devices.Find(d => i_szPath.EndsWith("/" + d.Devid));
+            if (target == null && Regex.IsMatch(i_szPath, "/[0-9]+$"))
             {
-                case "/connect/set/tenant":
-                case "/connect/token/refresh":
+                io_iStatus = 400;
+                return Error(4004, "No such device.");
+            }
+            switch (i_szMethod + " " + Regex.Replace(i_szPath, "/[0-9]+$", "/<id>"))
+            {
+                case "POST /connect/set/tenant":
+                case "POST /connect/token/refresh":
                     return "{}";
-                case "/connect/product/list":
+                case "GET /connect/product/list":
                     JArray products = new JArray(Products.Select((p, i) => new JObject { ["_id"] = i + 1, ["Name"] = p }));
                     return new JArray(new JObject { ["CatId"] = 1, ["Name"] = "ADAM", ["Products"] = products }).ToString();
-                case "/connect/device/list":
+                case "GET /connect/device/list":
                     return JsonConvert.SerializeObject(Devices.Where(d => d.OrgId.ToString() == i_query["orgId"]).Select(d =>
-                        new { d.Devid, d.Name, d.Type, d.Mac, Deviceserial = d.Mac, Active = 0, Model = d.Type, ipAddr = "" }));
-                case "/connect/device/create":
+                        new { d.Devid, d.Name, d.Type, d.Mac, Deviceserial = d.Mac, d.Active, Model = d.Type, ipAddr = d.IpAddr }));
+                case "POST /connect/device/create":
                     string szMac = (string)i_request["serialNo"];
                     if (Devices.Exists(d => d.Mac == szMac))
                     {
                         io_iStatus = 400;
                         return Error(4001, "The MAC address is repeated.");
                     }
-                    Devices.Add(new Device { OrgId = (int)i_request["orgId"], Devid = Devices.Count + 1, Name = (string)i_request["name"]["en"], Type = (string)i_request["type"], Mac = szMac });
+                    Devices.Add(new Device { OrgId = (int)i_request["orgId"], Devid = Devices.Select(d => d.Devid).DefaultIfEmpty().Max() + 1, Name = (string)i_request["name"]["en"], Type = (string)i_request["type"], Mac = szMac });
                     return "{}";
-                case "/connect/device/credential":
+                case "POST /connect/device/credential":
                     Device device = Devices.Find(d => d.Mac == (string)i_request["macAddress"] && d.OrgId == (int)i_request["orgId"]);
                     if (device == null)
                     {
                         io_iStatus = 400;
                         return Error(4004, "No such device.");
                     }
-                    JObject mqtt = new JObject { ["host"] = new Uri(Prefix).Host, ["port"] = 1883, ["ssl"] = false, ["username"] = "dev" + device.Devid, ["password"] = "pw" + device.Devid, ["vhost"] = "/" };
-                    return new JObject { ["devId"] = device.Devid, ["name"] = device.Name, ["mac"] = device.Mac, ["uuid"] = "uuid-" + device.Devid, ["protocols"] = new JObject { ["mqtt"] = mqtt } }.ToString();
+                    return Credential(device).ToString();
+                case "POST /connect/device/credential/list":
+                    return new JArray(i_request["deviceId"].Select(id => Devices.Find(d => d.Devid == (int)id)).Where(d => d != null).Select(Credential)).ToString();
+                case "GET /connect/device/profile/<id>":
+                    var channel = new { Id = target.Type, target.DIn, target.DOn, target.AIn, target.AOn, target.Cntn, FwVer = target.FwVer };
+                    return JsonConvert.SerializeObject(new { _id = target.Devid, name = target.Name, fw = target.FwVer, io_config = new[] { target.IoConfig }, Channel = new[] { channel } });
+                case "GET /connect/device/param/<id>":
+                    return new JArray(target.Parameters).ToString();
+                case "DELETE /connect/device/delete/<id>":
+                    Devices.Remove(target);
+                    return "{}";
+                case "GET /connect/device/groupconfig":
+                    return JsonConvert.SerializeObject(ConfigFiles.Select(f => new { _id = f.Id, createtime = f.CreateTime, comments = f.Comments, filename = f.FileName, filesize = f.Size, downloadurl = Prefix + "groupconfig/" + f.Id, module = f.Module }));
+                case "POST /connect/device/groupconfig":
+                    ConfigFiles.Add(new ConfigFile { Id = "cfg" + (ConfigFiles.Count + 1), Module = (string)i_request["moduleName"], FileName = (string)i_request["name"], Size = (int)i_request["size"], Content = (string)i_request["content"], Comments = (string)i_request["comments"], CreateTime = DateTime.UtcNow });
+                    return "{}";
+                case "DELETE /connect/device/groupconfig":
+                    ConfigFiles.RemoveAll(f => i_request["ids_cfgs"].Any(id => (string)id == f.Id));
+                    return "{}";
+                case "POST /connect/device/groupconfig/ota":
+                case "POST /connect/device/firmware/ota":
+                    string szFileId = (string)(i_request["groupCfgId"] ?? i_request["firmwareId"]);
+                    if (!ConfigFiles.Exists(f => f.Id == szFileId) && !Firmwares.Exists(f => f.Id == szFileId))
+                    {
+                        io_iStatus = 400;
+                        return Error(4004, "No such file.");
+                    }
+                    JArray ids = new JArray();
+                    foreach (JToken id in i_request["deviceId"])
+                    {
+                        Otas.Add(new Ota { Id = "ota" + (Otas.Count + 1), FileId = szFileId, Devid = (int)id, Cmd = (int)i_request["cmd"], SetTime = DateTime.UtcNow });
+                        ids.Add(Otas.Last().Id);
+                    }
+                    return new JObject { ["_id"] = ids }.ToString();
+                case "GET /connect/device/firmware/dev/<id>":
+                    return JsonConvert.SerializeObject(Firmwares.Where(f => f.Model == target.Type).Select(f => new { _id = f.Id, version = f.Version, state = f.State, releasetime = f.ReleaseTime, comments = f.Comments }));
+                case "GET /connect/device/firmware/ota/dev/<id>":
+                    var records = Otas.Where(o => o.Devid == target.Devid).OrderByDescending(o => o.SetTime).Take(10).Select(o =>
+                        new { _id = o.Id, orgid = target.OrgId, devname = target.Name, fwver = Firmwares.Where(f => f.Id == o.FileId).Select(f => f.Version).FirstOrDefault(), settime = o.SetTime, cmd = o.Cmd, updatetime = o.SetTime });
+                    return JsonConvert.SerializeObject(new { data = records, ota_processing = false, curfwver = target.FwVer });
+                case "GET /connect/cert/profile":
+                    return new JObject { ["organization"] = OrgId, ["length"] = 2048, ["md"] = "sha256", ["version"] = "v3", ["vhost"] = "/", ["useIotHub"] = false }.ToString();
             }
             io_iStatus = 404;
             return Error(404, "Not served by the stand-in.");
+        }
+
+        private JObject Credential(Device i_device)
+        {
+            JObject mqtt = new JObject { ["host"] = new Uri(Prefix).Host, ["port"] = MqttPort, ["ssl"] = false, ["username"] = "dev" + i_device.Devid, ["password"] = "pw" + i_device.Devid, ["vhost"] = "/" };
+            return new JObject { ["devId"] = i_device.Devid, ["name"] = i_device.Name, ["mac"] = i_device.Mac, ["uuid"] = "uuid-" + i_device.Devid, ["protocols"] = new JObject { ["mqtt"] = mqtt } };
         }
 
         /// <summary>The account codes: activation of an inactive account, password reset.</summary>
