@@ -479,7 +479,8 @@ namespace AdamNET
         #region EdgeHub tree
         /// <summary>
         /// Shows an organisation's devices under the EdgeHub root: the organisation node, and a
-        /// node for each device whose Tag is its index in m_edgeHubDeviceInfoList.
+        /// node for each device whose Tag is its index in m_edgeHubDeviceInfoList; no organisation
+        /// (the logout) leaves the root empty.
         /// </summary>
         private void CallBack_EdgeHubDeviceTreeNodeChanged(string org, bool expendTree)
         {
@@ -488,9 +489,12 @@ namespace AdamNET
             treeView1.BeginUpdate();
             root.Nodes.Clear();
             TreeNode orgNode = new TreeNode(org) { ImageIndex = 79, SelectedImageIndex = 79 };
-            root.Nodes.Add(orgNode);
+            if (org != null)
+            {
+                root.Nodes.Add(orgNode);
+            }
             treeView1.EndUpdate();
-            if (RefreshEdgeHubDeviceInfoList())
+            if (org != null && RefreshEdgeHubDeviceInfoList())
             {
                 treeView1.BeginUpdate();
                 for (int i = 0; i < m_edgeHubDeviceInfoList.Count; i++)
