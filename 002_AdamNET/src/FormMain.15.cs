@@ -509,6 +509,12 @@ namespace AdamNET
             {
                 root.ExpandAll();
             }
+            // The selected node was one of those removed (a removed device, the old organisation
+            // node): the new organisation node takes its place.
+            if (treeView1.SelectedNode != null && treeView1.SelectedNode.TreeView == null)
+            {
+                treeView1.SelectedNode = org != null ? orgNode : root;
+            }
             RefreshMenuAndToolbar(treeView1.SelectedNode);
         }
 
