@@ -37,39 +37,90 @@ namespace AdamNET.Tests
             return devices.Select(d => d.Name).ToArray();
         }
 
+        // Signs in on the EdgeHub root's page in the main window as a user does (the tenant dialog
+        // takes its first tenant); the EdgeHub root, and the page's Login/Logout button.
+        private static TreeNode SignIn(FormMain i_main, out Button o_login)
+        {
+            i_main.Show();
+            TreeView tree = FormMainTests.Field<TreeView>(i_main, "treeView1");
+            TreeNode root = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "EdgeHub");
+            tree.SelectedNode = root;
+            Form page = FormMainTests.Field<Form>(i_main, "m_frmActive");
+            Assert.Equal(0, ((ComboBox)page.Controls.Find("cbxStation", true)[0]).SelectedIndex);
+            page.Controls.Find("txtUserName", true)[0].Text = "ann@example.com";
+            page.Controls.Find("txtPassword", true)[0].Text = "s3cret";
+            o_login = (Button)page.Controls.Find("btnLogin", true)[0];
+            Assert.Null(GclPageTests.OnDialog<FormSelectTenant>(o_login.PerformClick, d => d.DialogResult = DialogResult.OK));
+            return root;
+        }
+
         [Fact]
-        public void SignInWithTheAccountListsTheOrganizationsDevices()
+        public void SignInOnTheEdgeHubPageListsTheOrganizationsDevicesInTheTreeAndLogoutClearsIt()
         {
             EdgeHubService service = StartService(21820);
+            service.Devices.Add(new EdgeHubService.Device { OrgId = 7, Devid = 2, Name = "Tank", Type = "ADAM-6017", Mac = "00D0C9000011" });
+            FormMain main = new FormMain();
             try
             {
-                EdgeHubLib lib = new EdgeHubLib();
-                string org = null;
-                using (FormEdgeHubLogin form = new FormEdgeHubLogin(lib, false, DisplayMode.DefaultSetting, 1f))
-                {
-                    form.EdgeHubDeviceTreeNodeChanged += (o, expand) => org = o;
-                    form.Show();
-                    Assert.Equal(0, ((ComboBox)form.Controls.Find("cbxStation", true)[0]).SelectedIndex);
-                    form.Controls.Find("txtUserName", true)[0].Text = "ann@example.com";
-                    form.Controls.Find("txtPassword", true)[0].Text = "s3cret";
-                    // The tenant dialog opens modally: a timer takes its first tenant.
-                    Timer timer = new Timer { Interval = 100 };
-                    timer.Tick += (s, e) =>
-                    {
-                        foreach (FormSelectTenant dialog in Application.OpenForms.OfType<FormSelectTenant>().ToArray())
-                            dialog.DialogResult = DialogResult.OK;
-                    };
-                    timer.Start();
-                    ((Button)form.Controls.Find("btnLogin", true)[0]).PerformClick();
-                    timer.Stop();
-                    Assert.Equal("Line A", org);
-                    Assert.Equal("Logout", form.Controls.Find("btnLogin", true)[0].Text);
-                }
-                Assert.True(lib.IsLogin);
-                Assert.Equal(new[] { "Boiler" }, DeviceNames(lib));
+                Button login;
+                TreeNode root = SignIn(main, out login);
+                Assert.Equal("Logout", login.Text);
+                Assert.Equal("Line A", root.Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Equal(new[] { "Boiler (ADAM-6050)", "Tank (ADAM-6017)" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                login.PerformClick();
+                Assert.Empty(root.Nodes);
             }
             finally
             {
+                main.Dispose();
+                service.Stop();
+                Environment.SetEnvironmentVariable("ADAM_EDGEHUB_STATIONS", null);
+            }
+        }
+
+        // The organisation's node opens the page listing its devices with the firmware of their
+        // profiles; Remove Device on a device's node, answered Yes, takes it off the service and
+        // the tree.
+        [Fact]
+        public void TheOrganizationPageListsTheDevicesFirmwareAndRemoveDeviceTakesOneOff()
+        {
+            EdgeHubService service = StartService(21823);
+            service.Devices[0].Active = 1;
+            service.Devices[0].FwVer = "A1.02";
+            service.Devices.Add(new EdgeHubService.Device { OrgId = 7, Devid = 2, Name = "Tank", Type = "ADAM-6017", Mac = "00D0C9000011", Active = 1, FwVer = "6.14 B03", AIn = 8 });
+            FormMain main = new FormMain();
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToArray())
+                {
+                    Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (yes != null)
+                        yes.PerformClick();
+                    else
+                        box.Close();
+                }
+            };
+            try
+            {
+                Button login;
+                TreeNode root = SignIn(main, out login);
+                TreeView tree = root.TreeView;
+                answer.Start();
+                tree.SelectedNode = root.Nodes[0];
+                Application.DoEvents();
+                DataGridView grid = (DataGridView)FormMainTests.Field<Form>(main, "m_frmActive").Controls.Find("dgvDeviceStatus", true)[0];
+                Assert.Equal(new[] { "Boiler Online A1.02", "Tank Online 6.14 B03" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[5].Value));
+
+                tree.SelectedNode = root.Nodes[0].Nodes[1];
+                FormMainTests.Field<ToolStripMenuItem>(main, "removeFromEdgeHubToolStripMenuItem").PerformClick();
+                Assert.Equal(new[] { "Boiler" }, service.Devices.Select(d => d.Name));
+                Assert.Equal(new[] { "Boiler (ADAM-6050)" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                answer.Dispose();
+                main.Dispose();
                 service.Stop();
                 Environment.SetEnvironmentVariable("ADAM_EDGEHUB_STATIONS", null);
             }

@@ -75,7 +75,7 @@ namespace AdamNET.Tests
                 Environment.SetEnvironmentVariable(name, null);
         }
 
-        private static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, ANY).GetValue(o);
         }
