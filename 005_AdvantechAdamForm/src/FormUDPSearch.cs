@@ -142,10 +142,16 @@ namespace Advantech.AdamForm
         /// The family image by the device ID (the model number in hex digits): 0x5000 ADAM-5000/TCP
         /// (52), 0x5070/0x5071/0x5072 APAX-5070/5071/5072 (54/55/56), 0x56.. WISE (52, opened as a
         /// web page), 0x62.. ADAM-6200 (50; 0x6268 the 6200H, 74), 0x05.. ADAM-5024D/5028D (88),
-        /// other ADAM-6000 (0x60.., 0x63.. ADAM-6300, 0x67.. IO-6000) 53.
+        /// other ADAM-6000 (0x60.., 0x63.. ADAM-6300, 0x67.. IO-6000) 53. The EtherCAT couplers
+        /// are told apart from the APAX couplers by the name they give: BRILATIA-5070 (61),
+        /// BRILATIA-5072 (62).
         /// </summary>
         private static int GetImageIndex(AdamInformation i_adamObject)
         {
+            if (i_adamObject.DeviceName.StartsWith("BRILATIA-5070"))
+                return 61;
+            if (i_adamObject.DeviceName.StartsWith("BRILATIA-5072"))
+                return 62;
             byte byID0 = i_adamObject.DeviceID[0], byID1 = i_adamObject.DeviceID[1];
             if (byID0 == 0x50)
             {
