@@ -279,8 +279,9 @@ namespace AdamEthernetModule
             Array.Copy(Mac, 3, byReply, 21, 3);
             if (iCode == 0x0010)
             {
-                // the model number's digits as two hex bytes: "6050" gives 0x60, 0x50
-                string szId = (ModuleName + "0000").Substring(0, 4);
+                // the model number's digits as two hex bytes: "6050" gives 0x60, 0x50 (as
+                // "BRILATIA-5070", a name given whole, gives 0x50, 0x70)
+                string szId = (ModuleName.Substring(ModuleName.IndexOf('-') + 1) + "0000").Substring(0, 4);
                 byReply[56] = byte.Parse(szId.Substring(0, 2), NumberStyles.HexNumber);
                 byReply[57] = byte.Parse(szId.Substring(2, 2), NumberStyles.HexNumber);
                 PutNetworkSettings(byReply);
@@ -300,7 +301,7 @@ namespace AdamEthernetModule
             }
             if (iCode == 0x0000)
             {
-                byte[] byName = Encoding.ASCII.GetBytes("ADAM" + ModuleName);
+                byte[] byName = Encoding.ASCII.GetBytes((ModuleName.Contains("-") ? "" : "ADAM") + ModuleName);
                 byte[] byDescription = Encoding.ASCII.GetBytes(Description);
                 Array.Copy(Encoding.ASCII.GetBytes((Firmware + "    ").Substring(0, 4)), 0, byReply, 60, 4);
                 byReply[64] = (byte)byName.Length;
@@ -331,6 +332,9 @@ namespace AdamEthernetModule
             byte[] byCoupler = AnswerCoupler(i_byData);
             if (byCoupler != null)
                 return byCoupler;
+            byte[] byEthercat = AnswerEthercat(i_byData);
+            if (byEthercat != null)
+                return byEthercat;
             byte[] byGcl = AnswerGcl(i_byData);
             if (byGcl != null)
                 return byGcl;
@@ -434,7 +438,7 @@ namespace AdamEthernetModule
                         module.SubDeviceInputs[int.Parse(kv[0])] = Array.ConvertAll(szBytes, b => byte.Parse(b, NumberStyles.HexNumber));
                         break;
                     default:
-                        if (!module.CouplerArg(i_args[i], szValue))
+                        if (!module.CouplerArg(i_args[i], szValue) && !module.EthercatArg(i_args[i], szValue))
                             throw new ArgumentException("unknown option " + i_args[i]);
                         break;
                 }
