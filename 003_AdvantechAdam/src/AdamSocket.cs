@@ -239,14 +239,16 @@ namespace Advantech.Adam
         }
 
         /// <summary>
-        /// Sends an ADAM ASCII command ("$01M\r") and returns the module's reply ("!01ADAM-6050\r").
+        /// Sends an ADAM ASCII command ("$01M\r") and returns the module's reply ("!01ADAM-6050\r"),
+        /// one character a byte (ISO-8859-1), so that the binary data some commands carry (an
+        /// EtherCAT coupler's process data) pass unchanged.
         /// </summary>
         public bool AdamTransaction(string i_szSend, out string o_szRecv)
         {
             o_szRecv = "";
             lock (m_lock)
             {
-                byte[] bySend = Encoding.ASCII.GetBytes(i_szSend);
+                byte[] bySend = Encoding.GetEncoding("ISO-8859-1").GetBytes(i_szSend);
                 if (m_protocol == ProtocolType.Udp)
                     DropPending();
                 if (!Send(bySend, bySend.Length))
@@ -255,7 +257,7 @@ namespace Advantech.Adam
                 int iLen;
                 if (!Receive(byRecv, out iLen))
                     return false;
-                o_szRecv = Encoding.ASCII.GetString(byRecv, 0, iLen);
+                o_szRecv = Encoding.GetEncoding("ISO-8859-1").GetString(byRecv, 0, iLen);
                 return true;
             }
         }
