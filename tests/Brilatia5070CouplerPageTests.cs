@@ -1,6 +1,7 @@
-using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.BrilatiaForm;
@@ -12,43 +13,59 @@ namespace AdamNET.Tests
 {
     public class Brilatia5070CouplerPageTests
     {
-        // The coupler page, made as FormMain makes it for a coupler whose topology it read, lists
-        // the coupler's sub-devices with their group and slot.
+        // From the program's start: the search lists the coupler with its image (61), its node
+        // opens the coupler page with the sub-devices of the ENI file the coupler holds, described
+        // by the ESI files beside the program, and the alarm tab shows the coupler's alarm states.
         [Fact]
-        public void CouplerPageListsTheSubDevices()
+        public void SearchedCouplerOpensItsPageWithTheSubDevicesOfItsEniAndItsAlarmStates()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "Brilatia5070CouplerPageTests_" + System.Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(dir, "esi"));
-            File.WriteAllText(Path.Combine(dir, "esi", "DIO.xml"), EthercatToolTests.EsiXml);
-            File.WriteAllText(Path.Combine(dir, "eni.xml"), EthercatToolTests.EniXml);
-            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.23", "--firmware", "v1.3.4_70.1.001", "--subdevice", "0=0" });
+            string eniPath = Path.Combine(Path.GetTempPath(), "Brilatia5070CouplerPageTests_" + System.Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(eniPath, EthercatToolTests.EniXml);
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.23", "--type", "BRILATIA-5070", "--description", "BRILATIA-5000",
+                "--firmware", "v1.3.4_70.1.001", "--subdevice", "0=0", "--ftp-port", "21", "--file", "ENI.xml=" + eniPath, "--alarm", "01" });
             coupler.Start();
-            ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
-            FormBrilatia5070 form = null;
+            System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.17.23");
+            FormMain main = new FormMain();
             try
             {
+                main.Show();
+                TreeView tree = FormMainTests.Field<TreeView>(main, "treeView1");
+                tree.SelectedNode = tree.Nodes[1];
+                FormMainTests.Call(main, "SearchFunction");
+                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                Assert.Equal(61, node.ImageIndex);
+                // The program reads the ESI files beside itself (Application.StartupPath), here the
+                // test host's folder: the coupler's system, which the program keeps by address and
+                // uses again, is given the program's files as copied beside the tests.
+                ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+                ecatSys.AppendEsiFolder(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "EtherCatESI"));
                 Assert.True(ecatSys.Connect("127.0.17.23", new[] { 1000, 1000, 1000 }));
-                ecatSys.AppendEsiFolder(Path.Combine(dir, "esi"));
-                ecatSys.SetEniFile(Path.Combine(dir, "eni.xml"));
-                Assert.True(ecatSys.RefreshSystem());
-                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
-                ArrayList adamList = new ArrayList { new AdamInformation { DeviceName = "BRILATIA-5070", Description = "BRILATIA-5000" } };
-                TreeView tree = new TreeView();
-                TreeNode node = tree.Nodes.Add("127.0.17.23");
-                form = new FormBrilatia5070("v1.3.4_70.1.001", ref status, ref adamList, 0, ref node, ref tree, ref ecatSys);
-                form.Show();
+                typeof(FormMain).GetField("m_ecatSysList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, new List<ECatSys> { ecatSys });
+                tree.SelectedNode = node;
+                Application.DoEvents();
+
+                FormBrilatia5070 form = Assert.IsType<FormBrilatia5070>(FormMainTests.Field<Form>(main, "m_frmActive"));
                 ListView modules = form.Controls.Find("listViewDescription", true).Cast<ListView>().First();
-                Assert.Equal(1, modules.Items.Count);
                 Assert.Equal("(G1)(S1)", modules.Items[0].Text);
-                Assert.Equal("DIO-16", modules.Items[0].SubItems[1].Text);
+                Assert.Equal("BRILATIA-5051", modules.Items[0].SubItems[1].Text);
+                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
+                tabs.SelectedTab = (TabPage)form.Controls.Find("tabAlarm", true)[0];
+                Application.DoEvents();
+                DataGridView alarms = FormMainTests.Field<DataGridView>(FormMainTests.Field<Advantech.BrilatiaForm.ConfigPages.Alarm.AlarmView>(form, "m_alarmView"), "gridAlarm");
+                // the tab's timer reads the states once a second
+                for (int i = 0; i < 30 && (string)alarms[7, 1].Value != "Alarm"; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.Equal(new[] { "Normal", "Alarm" }, new[] { alarms[7, 0].Value, alarms[7, 1].Value });
             }
             finally
             {
-                if (form != null)
-                    form.Close();
-                ecatSys.Disconnect();
+                main.Dispose();
+                System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
                 coupler.Stop();
-                Directory.Delete(dir, true);
+                File.Delete(eniPath);
             }
         }
     }

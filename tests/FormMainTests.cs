@@ -75,12 +75,12 @@ namespace AdamNET.Tests
                 Environment.SetEnvironmentVariable(name, null);
         }
 
-        private static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, ANY).GetValue(o);
         }
 
-        private static object Call(object o, string name, params object[] args)
+        internal static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, ANY).Invoke(o, args);
         }
