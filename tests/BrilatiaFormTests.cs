@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.BrilatiaForm;
 using Advantech.BrilatiaForm.ConfigPages;
@@ -94,6 +97,109 @@ namespace AdamNET.Tests
                 ecatSys.Disconnect();
                 coupler.Stop();
                 Directory.Delete(dir, true);
+            }
+        }
+
+        // A coupler with a DO (sub-device 0), an AI (1) and an AO module (2) as the ESI files the
+        // program ships describe them (copied beside the tests); the coupler holds the ENI file the
+        // program writes for them, whose output entries place the modules' output data.
+        private static ECatSys StartIoCoupler(string i_szIP, out EthernetModule o_coupler, params string[] i_args)
+        {
+            string eniPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(eniPath, "<EtherCATConfig><Config>" + string.Concat(new[] { 0x5056, 0x5017, 0x5024 }.Select(code =>
+                "<Slave><Info><Name>M</Name><VendorId>2730</VendorId><ProductCode>" + code + "</ProductCode><RevisionNo>65536</RevisionNo></Info></Slave>")) + "</Config></EtherCATConfig>");
+            o_coupler = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--subdevice", "0=0", "--subdevice", "1=0", "--subdevice", "2=0" }.Concat(i_args).ToArray());
+            ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+            ecatSys.AppendEsiFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "EtherCatESI"));
+            ecatSys.SetEniFile(eniPath);
+            Assert.True(ecatSys.RefreshSystem());
+            Assert.True(BrilatiaEsiHelper.GenerateEniFile(ecatSys, eniPath));
+            o_coupler.Files["ENI.xml"] = File.ReadAllBytes(eniPath);
+            File.Delete(eniPath);
+            o_coupler.Start();
+            Assert.True(ecatSys.Connect(i_szIP, new[] { 1000, 1000, 1000 }));
+            Assert.True(ecatSys.RefreshSystem());
+            return ecatSys;
+        }
+
+        // Set True on the DO page sets the channel's output in the module's output data the coupler
+        // holds, and the page shows it read back.
+        [Fact]
+        public void DoPageSetsTheOutputTheCouplerHolds()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.24", out coupler);
+            try
+            {
+                SettingBrilatiaDO settingDo = new SettingBrilatiaDO();
+                BrilatiaModuleInfoData infoData = new BrilatiaModuleInfoData(settingDo, AdamType.Brilatia5070, 0);
+                TabBrilatiaDoPage page = new TabBrilatiaDoPage(ref ecatSys, 0, infoData, settingDo);
+                FormMainTests.Call(settingDo, "btnTrue_Click", null, EventArgs.Empty);
+
+                Assert.Equal(1, coupler.SubDeviceOutputs[0][0]);
+                Assert.Equal("True", infoData.DataListTreeView.Nodes[0].Nodes[1].GetDataByIdx(1));
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
+        // The AI page shows each channel's range and its value in it, from the module's objects
+        // and input data the coupler holds (8000h is the middle of +/-10 V).
+        [Fact]
+        public void AiPageShowsTheRangesAndValuesTheCouplerHolds()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.25", out coupler, "--pdoin", "1=00,80,00,00", "--sdo", "1:8000:0=07", "--sdo", "1:8010:0=0C");
+            try
+            {
+                SettingBrilatiaAI settingAi = new SettingBrilatiaAI();
+                BrilatiaModuleInfoData infoData = new BrilatiaModuleInfoData(settingAi, AdamType.Brilatia5070, 0);
+                TabBrilatiaAiPage page = new TabBrilatiaAiPage(ref ecatSys, 1, infoData, settingAi);
+                page.TabSelectedIndexChanged();
+
+                Assert.True(page.RefreshData());
+                string[] ch0 = infoData.DataListTreeView.Nodes[0].Nodes.Cast<Advantech.IOUserCtl.Node>().Select(n => n.GetDataByIdx(0) + "=" + n.GetDataByIdx(1)).ToArray();
+                Assert.Contains("Raw=8000", ch0);
+                Assert.Contains("Scale=0.000", ch0);
+                Assert.Contains("Range=+/-10 V", ch0);
+                Assert.Contains("Range=0~10 V", infoData.DataListTreeView.Nodes[1].Nodes.Cast<Advantech.IOUserCtl.Node>().Select(n => n.GetDataByIdx(0) + "=" + n.GetDataByIdx(1)));
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
+        // A value applied on the AO page of a channel with a 0~10 V range arrives in the module's
+        // output data the coupler holds as its raw value (5 V: 8000h).
+        [Fact]
+        public void AoPageSetsTheOutputValueTheCouplerHolds()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.26", out coupler, "--sdo", "2:8000:0=0C");
+            try
+            {
+                SettingBrilatiaAO settingAo = new SettingBrilatiaAO();
+                BrilatiaModuleInfoData infoData = new BrilatiaModuleInfoData(settingAo, AdamType.Brilatia5070, 0);
+                TabBrilatiaAoPage page = new TabBrilatiaAoPage(ref ecatSys, 2, infoData, settingAo);
+                List<string> messages = new List<string>();
+                page.ShowErrorMessage += (bError, szTitle, szMessage) => messages.Add(szMessage);
+                page.TabSelectedIndexChanged();
+                TextBox value = FormMainTests.Field<TextBox>(settingAo, "txtOutputValue");
+                value.Text = "5";
+                FormMainTests.Call(value.Parent.Controls.OfType<Button>().First(b => b.Text == "Apply"), "OnClick", EventArgs.Empty);
+
+                Assert.Equal(new[] { "Set output value done!" }, messages);
+                Assert.Equal(new byte[] { 0x00, 0x80, 0x00, 0x00 }, coupler.SubDeviceOutputs[2]);
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
             }
         }
     }
