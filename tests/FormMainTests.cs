@@ -80,7 +80,7 @@ namespace AdamNET.Tests
             return (T)o.GetType().GetField(name, ANY).GetValue(o);
         }
 
-        private static object Call(object o, string name, params object[] args)
+        internal static object Call(object o, string name, params object[] args)
         {
             return o.GetType().GetMethod(name, ANY).Invoke(o, args);
         }
