@@ -105,7 +105,7 @@ namespace AdamNET.Tests
                 form = new FormWiseUDPOther(ref status, ref tree, 0, ref adamList, new int[] { 500, 500, 500 });
                 form.Show();
                 ListViewItem[] items = Find<ListView>(form, "listViewInfo").Items.Cast<ListViewItem>().ToArray();
-                Assert.Contains(items, item => item.Text == "Firmware Version" && item.SubItems[1].Text == "A5.0");
+                Assert.Contains(items, item => item.Text == "Firmware Version" && item.SubItems[1].Text == "A5.02 B00");
                 Assert.Contains(items, item => item.Text == "IP Address" && item.SubItems[1].Text == "127.0.14.12");
 
                 // the module is gone: the setting is refused and the list keeps the old one

@@ -67,7 +67,7 @@ namespace Advantech.AdamForm
             AddItem("Subnet Address", Dotted(adamObject.Subnet));
             AddItem("Default Gateway", Dotted(adamObject.Gateway));
             AddItem("MAC Address", BitConverter.ToString(adamObject.Mac));
-            AddItem("Firmware Version", Encoding.ASCII.GetString(adamObject.FwVer).TrimEnd('\0', ' '));
+            AddItem("Firmware Version", string.Format("{0}{1:X}.{2:X2} B{3:X2}", (char)adamObject.FwVer[0], adamObject.FwVer[1], adamObject.FwVer[2], adamObject.FwVer[3]));
             AddItem("Device ID", adamObject.DeviceID[0].ToString("X02") + adamObject.DeviceID[1].ToString("X02"));
         }
 

@@ -259,7 +259,8 @@ namespace AdamEthernetModule
         /// The reply to a search query datagram (magic "UCES", command code in bytes 24-25):
         /// 0x0010 asks the basic information (device id at 56, Ethernet mode at 68, IP, mask and
         /// gateway at 80, 84, 88: EthernetMode, NetworkIP, SubnetMask, Gateway), 0x0000 the name
-        /// (status at 56, firmware at 60, name and description lengths at 64 and 65, the texts
+        /// (status at 56, firmware at 60 as its letter, major, minor and build, name and description
+        /// lengths at 64 and 65, the texts
         /// from 66). The reply repeats the header with the code's high bit
         /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5). Setup commands (0x0200 to
         /// 0x020F) for this MAC are answered with the header and a result of 0 in bytes 56-59 (IP
@@ -302,7 +303,7 @@ namespace AdamEthernetModule
             {
                 byte[] byName = Encoding.ASCII.GetBytes("ADAM" + ModuleName);
                 byte[] byDescription = Encoding.ASCII.GetBytes(Description);
-                Array.Copy(Encoding.ASCII.GetBytes((Firmware + "    ").Substring(0, 4)), 0, byReply, 60, 4);
+                Array.Copy(FirmwareBytes(), 0, byReply, 60, 4);
                 byReply[64] = (byte)byName.Length;
                 byReply[65] = (byte)byDescription.Length;
                 Array.Copy(byName, 0, byReply, 66, byName.Length);
@@ -310,6 +311,20 @@ namespace AdamEthernetModule
                 return byReply;
             }
             return null;
+        }
+
+        /// <summary>The firmware as the search reply carries it: its letter, then major, minor and build as numbers ("A4.01 B02" gives 'A', 4, 1, 2; hex digits, no build gives 0).</summary>
+        public byte[] FirmwareBytes()
+        {
+            string[] szParts = (Firmware.Substring(1) + ". . B").Split('.', ' ');
+            return new byte[] { (byte)Firmware[0], Hex(szParts[0]), Hex(szParts[1]), Hex(szParts[2].TrimStart('B')) };
+        }
+
+        private static byte Hex(string i_szText)
+        {
+            byte byValue;
+            byte.TryParse(i_szText, NumberStyles.HexNumber, null, out byValue);
+            return byValue;
         }
 
         /// <summary>The reply to one ADAM ASCII command datagram ("$01M\r" gives "!01" + name + "\r"), or to a Modbus frame sent by UDP.</summary>
