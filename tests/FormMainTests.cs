@@ -132,7 +132,8 @@ namespace AdamNET.Tests
                 Assert.Equal(53, node.ImageIndex);
                 tree.SelectedNode = node;
                 Application.DoEvents();
-                Assert.NotNull(ActivePage);
+                // firmware A1.02 (before 5): the first page of another network's module
+                Assert.IsType<FormAdamTCPOther>(ActivePage);
                 Assert.Equal(1, Field<ArrayList>(m_form, "m_adamList").Count);
 
                 Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.6");

@@ -119,6 +119,30 @@ namespace AdamNET.Tests
             }
         }
 
+        // A module in secure mode marks its reply's payload (55h AAh 55h AAh in place of the device
+        // ID and hardware type): the search gives it the secure mode image, which its page opens by.
+        [Fact]
+        public void UdpSearchGivesAModuleInSecureModeItsImage()
+        {
+            TreeView tree = MakeTree(111);
+            ArrayList adamList = new ArrayList();
+            FormUDPSearch search;
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.11.9", "--type", "6050", "--mac", "00:D0:C9:00:11:05", "--secure-mode", "1" });
+            module.Start();
+            Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.11.9");
+            try
+            {
+                RunSearch(tree, adamList, out search);
+                Assert.Equal(92, search.MacNode.ImageIndex);
+                search.Dispose();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                module.Stop();
+            }
+        }
+
         // The bus scan finds the module at address 2 (addresses 1 and 3 do not answer) and adds it
         // under the COM node with its type in the text, its address as Tag, the ASCII image, then
         // the Modbus image when found over Modbus RTU.

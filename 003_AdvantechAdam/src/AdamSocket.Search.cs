@@ -103,6 +103,7 @@ namespace Advantech.Adam
                 if (i_infoType == AdamInfoType.Basic && n >= 92 && i < 0)
                 {
                     adamObject.SetDeviceID(byRecv, AdamInformation.CATEGORY_DEVICE_ID);
+                    adamObject.SetHardwareType(byRecv, AdamInformation.CATEGORY_HARDWARE_TYPE);
                     adamObject.SetPassword(byRecv, AdamInformation.CATEGORY_PASSWORD);
                     adamObject.SetEthernetMode(byRecv, AdamInformation.CATEGORY_ETHERNET_MODE);
                     adamObject.SetHostIdle(byRecv, AdamInformation.CATEGORY_HOST_IDLE_TIMEOUT);

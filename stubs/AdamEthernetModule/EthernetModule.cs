@@ -254,10 +254,14 @@ namespace AdamEthernetModule
         }
 
         public string Description = "";
+        // the hardware type (search reply bytes 58-59: 02h 02h a wireless W variant) and the secure mode
+        public byte[] HardwareType = new byte[2];
+        public bool SecureMode;
 
         /// <summary>
         /// The reply to a search query datagram (magic "UCES", command code in bytes 24-25):
-        /// 0x0010 asks the basic information (device id at 56, Ethernet mode at 68, IP, mask and
+        /// 0x0010 asks the basic information (device id at 56, hardware type at 58, or in secure
+        /// mode the mark 55h AAh 55h AAh at 56, Ethernet mode at 68, IP, mask and
         /// gateway at 80, 84, 88: EthernetMode, NetworkIP, SubnetMask, Gateway), 0x0000 the name
         /// (status at 56, firmware at 60 as its letter, major, minor and build, name and description
         /// lengths at 64 and 65, the texts
@@ -284,6 +288,10 @@ namespace AdamEthernetModule
                 string szId = (ModuleName + "0000").Substring(0, 4);
                 byReply[56] = byte.Parse(szId.Substring(0, 2), NumberStyles.HexNumber);
                 byReply[57] = byte.Parse(szId.Substring(2, 2), NumberStyles.HexNumber);
+                Array.Copy(HardwareType, 0, byReply, 58, 2);
+                // in secure mode the payload starts with the secure packet's mark in place of both
+                if (SecureMode)
+                    Array.Copy(new byte[] { 0x55, 0xAA, 0x55, 0xAA }, 0, byReply, 56, 4);
                 PutNetworkSettings(byReply);
                 return byReply;
             }
@@ -412,7 +420,7 @@ namespace AdamEthernetModule
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
-        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --channel-mask HEX (the enabled AI channels), --subdevice ID=STATE (a coupler's sub-device),
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --hardware-type HEX4 (0202 a W variant), --secure-mode 1, --channel-mask HEX (the enabled AI channels), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
@@ -441,6 +449,8 @@ namespace AdamEthernetModule
                         break;
                     case "--coil": module.Coils[int.Parse(kv[0]) - 1] = kv[1] == "1"; break;
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
+                    case "--hardware-type": module.HardwareType = new[] { byte.Parse(szValue.Substring(0, 2), NumberStyles.HexNumber), byte.Parse(szValue.Substring(2, 2), NumberStyles.HexNumber) }; break;
+                    case "--secure-mode": module.SecureMode = szValue == "1"; break;
                     case "--channel-mask": module.ChannelMask = int.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
