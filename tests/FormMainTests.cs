@@ -23,6 +23,8 @@ namespace AdamNET.Tests
         private readonly List<string> m_messages = new List<string>();
         private System.Windows.Forms.Timer m_driver;
         private FormMain m_form;
+        // where set, the new device dialog makes an ADAM-6000 at this address
+        private string m_szFavoriteIP;
 
         // Answers the dialogs a user would, on the thread that runs the test (a WinForms timer
         // ticks on the thread that made it): see Open.
@@ -44,6 +46,11 @@ namespace AdamNET.Tests
                     else if (f is FormNewDeviceAdam && f.Visible)
                     {
                         f.Controls.Find("txtTitle", true)[0].Text = "Pump";
+                        if (m_szFavoriteIP != null)
+                        {
+                            ((ComboBox)f.Controls.Find("cbxType", true)[0]).SelectedIndex = 2;
+                            f.Controls.Find("txtIP", true)[0].Text = m_szFavoriteIP;
+                        }
                         ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
                     }
                     else if (f is FormNewGroup && f.Visible)
@@ -176,6 +183,21 @@ namespace AdamNET.Tests
                 module.Stop();
                 pty.Dispose();
             }
+        }
+
+        // A favorite ADAM-6000 that does not answer: selecting it says so.
+        [Fact]
+        public void FavoriteDeviceThatDoesNotAnswerSaysSo()
+        {
+            m_szFavoriteIP = "127.0.20.9";
+            TreeView tree = Open();
+            Call(m_form, "AddNewGroup");
+            TreeNode group = tree.Nodes[2].Nodes.Cast<TreeNode>().Single(n => n.Text == "Line 1");
+            tree.SelectedNode = group;
+            Call(m_form, "AddNewDevice");
+            tree.SelectedNode = Assert.Single(group.Nodes.Cast<TreeNode>());
+            Application.DoEvents();
+            Assert.Contains(m_messages, m => m.Contains("Get module information failed!"));
         }
 
         // With Auto-Initial Group on, a favorite group made in the window, with a device in it, is

@@ -1228,9 +1228,8 @@ namespace AdamNET
 
                                     if (AdamSocket.GetAdamDeviceList(szIp, 2000, out m_adamList_Group))
                                     {
-                                        // Index 0 is read without checking the count first, so the
-                                        // query is assumed to return at least one entry when it
-                                        // succeeds.
+                                        // The query succeeds only when the module answered, so
+                                        // index 0 is its entry.
                                         if (((AdamInformation)(m_adamList_Group[0])).FwVer[1] < 5)
                                         {
                                             // ADAM-6000

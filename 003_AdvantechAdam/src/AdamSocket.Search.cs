@@ -44,7 +44,8 @@ namespace Advantech.Adam
         /// <summary>
         /// Asks the module(s) at i_szIP (one module's address, or the broadcast address) for their
         /// basic information (id, MAC, addresses), then their names, description, status and
-        /// firmware. The list is ordered by MAC. False when the query cannot be sent.
+        /// firmware. The list is ordered by MAC. True when a module answered; false when none did,
+        /// or, with the list null, when the query cannot be sent.
         /// </summary>
         public static bool GetAdamDeviceList(string i_szIP, int i_iTimeout, out ArrayList o_adamList)
         {
@@ -73,9 +74,10 @@ namespace Advantech.Adam
             }
             catch (Exception)
             {
+                o_adamList = null;
                 return false;
             }
-            return true;
+            return o_adamList.Count > 0;
         }
 
         private static void QueryInfo(Socket i_socket, IPEndPoint i_target, AdamInfoType i_infoType, int i_iTimeout, ArrayList io_adamList)

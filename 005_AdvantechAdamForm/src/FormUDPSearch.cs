@@ -64,13 +64,13 @@ namespace Advantech.AdamForm
         public bool Search()
         {
             ArrayList found;
-            bool bRet = AdamSocket.GetAdamDeviceList(SearchBroadcastIP, m_iTimeout, m_iLocalPort, out found);
+            AdamSocket.GetAdamDeviceList(SearchBroadcastIP, m_iTimeout, m_iLocalPort, out found);
             m_adamList.Clear();
             m_adamNetList.Clear();
             m_MacNode = null;
             m_TreeView.BeginUpdate();
             ClearNodes(ref m_TreeView);
-            foreach (AdamInformation adamObject in found)
+            foreach (AdamInformation adamObject in found ?? new ArrayList())
             {
                 AdamNetInfo netInfo = new AdamNetInfo();
                 Array.Copy(adamObject.Mac, netInfo.Mac, netInfo.Mac.Length);
@@ -82,9 +82,9 @@ namespace Advantech.AdamForm
             }
             m_TreeView.Nodes[1].ExpandAll();
             m_TreeView.EndUpdate();
-            if (!bRet)
+            if (found == null)
                 MessageBox.Show("Search failed! The local port " + m_iLocalPort.ToString() + " may be in use.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            return bRet;
+            return found != null;
         }
 
         /// <summary>Removes the module nodes under every adapter node of the Ethernet root.</summary>
