@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -20,8 +21,8 @@ namespace AdamNET.Tests
         }
 
         // Runs i_do; the dialogs it opens are handed to i_answer (a password dialog) or closed
-        // (a message box, whose message is returned).
-        private static string Answer(Action i_do, Action<Form> i_answer = null)
+        // (a message box, whose message is returned; with i_szButton, by that button where it has one).
+        private static string Answer(Action i_do, Action<Form> i_answer = null, string i_szButton = null)
         {
             string szShown = "";
             System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
@@ -35,7 +36,11 @@ namespace AdamNET.Tests
                         foreach (System.Reflection.FieldInfo field in frm.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
                             if (field.FieldType == typeof(string))
                                 szShown += field.GetValue(frm) + ";";
-                        frm.Close();
+                        Button button = frm.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == i_szButton);
+                        if (button != null)
+                            button.PerformClick();
+                        else
+                            frm.Close();
                     }
                     else if (frm is FormPassword && frm.Visible && i_answer != null && answered.Add(frm))
                         i_answer(frm);
@@ -118,8 +123,10 @@ namespace AdamNET.Tests
         }
 
         [Fact]
-        public void Fw5PageReadsTheModulesNameAndModbusSettingAndSetsItWithItsPassword()
+        public void Fw5PageSetsTheModbusSettingAndUpgradesAFileWithTheModulesPassword()
         {
+            string szPage = Path.Combine(Path.GetTempPath(), "adam-page-" + Guid.NewGuid().ToString("N") + ".htm");
+            File.WriteAllText(szPage, "<html>6250</html>");
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.22", "--type", "6250", "--firmware", "A5.01" });
             module.Settings["MBEN"] = "1";
             module.Password = "adv1234";
@@ -153,6 +160,13 @@ namespace AdamNET.Tests
                 Assert.Contains("Change Modbus/TCP setting done!", Answer(Find<Button>(form, "btnApplyModbusTcp").PerformClick, dlg => EnterPassword(dlg, "adv1234")));
                 Assert.Equal("05DE", module.Settings["MBPT"]);
 
+                // the firmware tab's Upgrade2 sends an HTML file to the module, after its password
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageFirmware");
+                Find<ComboBox>(form, "cbxUploadType").SelectedIndex = 2;
+                Find<TextBox>(form, "txtFirmware2").Text = szPage;
+                Assert.Contains("Download file done!", Answer(Find<Button>(form, "btnUpgrade2").PerformClick, dlg => EnterPassword(dlg, "adv1234"), "Yes"));
+                Assert.Equal(File.ReadAllBytes(szPage), module.ReceivedFile);
+
                 // the limited page keeps only the information tab
                 form.SetAsLimitedFunctionPage();
                 Assert.Equal(1, Find<TabControl>(form, "tabControlMain").TabPages.Count);
@@ -163,6 +177,7 @@ namespace AdamNET.Tests
                 form.Dispose();
                 adamUDP.Disconnect();
                 module.Stop();
+                File.Delete(szPage);
             }
         }
 

@@ -93,6 +93,7 @@ namespace Advantech.AdamForm
             // Clears the status text, which the upgrade handler appends errors to.
             m_statusBarMain.Items[2].Text = string.Empty;
             RefreshFirmware01(adamObject);
+            RefreshFirmware02(adamObject);
         }
 
         private void btnLoadFirmware_Click(object sender, System.EventArgs e)
