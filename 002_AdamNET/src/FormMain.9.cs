@@ -663,6 +663,13 @@ namespace AdamNET
                 case Adam6000Type.Adam6366:
                     if (node.Text.StartsWith("AI"))
                     {
+                        // The alarm page reads the input by the module's Modbus address table, over
+                        // Modbus/TCP, as the ADAM-6000 channel pages do.
+                        if (false == RefreshModbusTable())
+                        {
+                            break;
+                        }
+                        ConnectSubDeviceModbus(AdamType.Adam6000, m_adamUDP.GetIP());
                         frm63XXAlarmSetting = new Form63XXAlarmSetting(ref statusStripMain, ref m_adamUDP, ref m_adamModbusSocket, iCh, a6type, iScanInterval, m_szLastModbusXml);
                         SetActiveForm(frm63XXAlarmSetting);
                     }
