@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Advantech.Adam;
 using Advantech.AdamForm;
 using AdamEthernetModule;
 using AdamSerialModule;
@@ -140,6 +141,30 @@ namespace AdamNET.Tests
                 Call(m_form, "SearchFunction");
                 Assert.Empty(tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()));
                 Assert.Contains(m_messages, m => m.Contains("No module was found"));
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
+        // Before a firmware 5 module's nodes open their pages, the window reads the module's
+        // Modbus address table (its ID, then the table), which it gives the pages.
+        [Fact]
+        public void WindowReadsTheModbusAddressTableOfAFirmware5Module()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.7", "--type", "6050", "--firmware", "A5.00",
+                "--modbus-table", "<ModbusAddress><ref0x><item name=\"DI status\" base=\"5\"/></ref0x></ModbusAddress>" });
+            module.Start();
+            try
+            {
+                Open();
+                AdamSocket adamUDP = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.20.7", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                Assert.True((bool)Call(m_form, "RefreshModbusTable"));
+                Assert.Equal(module.ModbusTable, Field<string>(m_form, "m_szLastModbusXml"));
+                adamUDP.Disconnect();
             }
             finally
             {

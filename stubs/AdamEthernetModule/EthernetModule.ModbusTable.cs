@@ -1,0 +1,49 @@
+// Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
+// machine): the Modbus address table of a firmware 5 module, an XML text kept as it is given, as
+// the main window reads it over the ASCII port. "$01PD" gives the table's ID ("!01" and eight hex
+// digits; the stand-in's choice is the sum of the table's bytes, so another table has another ID),
+// "$01UMBINIT" starts the upload and gives the table's length (">01" and four hex digits), each
+// "$01UMBUPLD" the next piece (">01", the piece's number and length, two hex digits each, and its
+// text) and, after the last one, ">01FFFF" and the sum of the table's bytes (the low four hex
+// digits).
+using System.Text;
+
+namespace AdamEthernetModule
+{
+    public partial class EthernetModule
+    {
+        public string ModbusTable = "<ModbusAddress/>";
+        private const int MODBUS_TABLE_PIECE = 200;
+        // the next character the upload sends
+        private int m_iModbusTableAt;
+
+        /// <summary>The reply to a Modbus address table command, null for another command.</summary>
+        private byte[] AnswerModbusTable(byte[] i_byData)
+        {
+            string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
+            string szAddr = Address.ToString("X02");
+            int iSum = 0;
+            foreach (byte by in Encoding.ASCII.GetBytes(ModbusTable))
+                iSum += by;
+            string szReply;
+            if (szCmd == "$" + szAddr + "PD")
+                szReply = "!" + szAddr + iSum.ToString("X08");
+            else if (szCmd == "$" + szAddr + "UMBINIT")
+            {
+                m_iModbusTableAt = 0;
+                szReply = ">" + szAddr + ModbusTable.Length.ToString("X04");
+            }
+            else if (szCmd == "$" + szAddr + "UMBUPLD" && m_iModbusTableAt >= ModbusTable.Length)
+                szReply = ">" + szAddr + "FFFF" + (iSum & 0xFFFF).ToString("X04");
+            else if (szCmd == "$" + szAddr + "UMBUPLD")
+            {
+                int iLength = System.Math.Min(MODBUS_TABLE_PIECE, ModbusTable.Length - m_iModbusTableAt);
+                szReply = ">" + szAddr + (m_iModbusTableAt / MODBUS_TABLE_PIECE).ToString("X02") + iLength.ToString("X02") + ModbusTable.Substring(m_iModbusTableAt, iLength);
+                m_iModbusTableAt += iLength;
+            }
+            else
+                return null;
+            return Encoding.ASCII.GetBytes(szReply + "\r");
+        }
+    }
+}
