@@ -70,6 +70,7 @@ namespace AdamNET.Tests
         public void RuleSetUpInThePageIsDownloadedAndReadBackTheSame()
         {
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.1", "--type", "6050", "--firmware", "A2.05" });
+            module.GclStatus = 0xFF;                                           // enabled: the project can be edited
             module.Start();
             AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
             ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x60, 0x50 }, FwVer = new byte[] { 2, 5 }, IP = new byte[] { 127, 0, 16, 1 } } };
@@ -124,6 +125,10 @@ namespace AdamNET.Tests
                 Assert.Equal(0, rule.ruleDetails[0].byIdxIP);
                 Assert.Equal(1, rule.ruleDetails[0].byTargetRange[1]);
                 Assert.Equal(new byte[] { 10, 0, 0, 7 }, Field<byte[][]>(form, "m_byIPs")[0]);
+
+                // RUN after the download runs the logic
+                Assert.Null(OnDialog<Form>(() => Call(form, "btnRun_Click", null, EventArgs.Empty), dlg => { }));
+                Assert.Equal(0x66, module.GclStatus);
             }
             finally
             {

@@ -10,8 +10,10 @@ namespace AdamEthernetModule
 {
     public partial class EthernetModule
     {
-        // the logic status ("$01VD"): 0 disabled, 0xFF program mode, 0x11 invalid project, 0x66 running
-        public byte GclStatus = 0xFF;
+        // the logic status ("$01VD"): 0 disabled (a fresh module), 0xFF enabled (program mode), 0x11
+        // invalid project, 0x66 running; "#01VD55" ends a download: the module takes the project
+        // and is enabled
+        public byte GclStatus = 0;
         // "#01VC": a rule's bytes after its index and length byte, by rule index
         public readonly Dictionary<int, byte[]> GclRules = new Dictionary<int, byte[]>();
         // "#01VN": a rule detail's bytes after the rule and detail index, by rule x 256 + detail
@@ -50,7 +52,10 @@ namespace AdamEthernetModule
                 {
                     case 'D':
                         if (bSet)
-                            GclStatus = Convert.ToByte(Encoding.ASCII.GetString(byBody), 16);
+                        {
+                            byte byStatus = Convert.ToByte(Encoding.ASCII.GetString(byBody), 16);
+                            GclStatus = byStatus == 0x55 ? (byte)0xFF : byStatus;
+                        }
                         else
                             byReply.AddRange(Encoding.ASCII.GetBytes(GclStatus.ToString("X02")));
                         break;
