@@ -172,6 +172,33 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-5000/TCP's node lists the modules in its slots, and a GCL node as one of them
+        // takes part in GCL.
+        [Fact]
+        public void Adam5000TcpNodeListsItsSlotsAndGcl()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.8", "--type", "5000", "--firmware", "A1.50", "--slots", "5017,,5051" });
+            module.Start();
+            try
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.8");
+                TreeView tree = Open();
+                tree.SelectedNode = tree.Nodes[1];
+                Call(m_form, "SearchFunction");
+                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                AdamSocket adamUDP = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam5000TCP, "127.0.20.8", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                Call(m_form, "AfterSelect_ADAM5000TcpDevice", node, Field<ArrayList>(m_form, "m_adamList"), 0, true, Field<int[]>(m_form, "m_iTimeout"));
+                Assert.Equal(new[] { "5017(S0)", "5051(S2)", "GCL" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                adamUDP.Disconnect();
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
         // COM4 is the serial stand-in's pseudo-terminal: the window lists it, and a search on it
         // adds the module under the COM node.
         [Fact]

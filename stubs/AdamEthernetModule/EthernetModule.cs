@@ -334,7 +334,7 @@ namespace AdamEthernetModule
             byte[] byGcl = AnswerGcl(i_byData);
             if (byGcl != null)
                 return byGcl;
-            byte[] byTable = AnswerModbusTable(i_byData);
+            byte[] byTable = AnswerModbusTable(i_byData) ?? AnswerSlots(i_byData);
             if (byTable != null)
                 return byTable;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
@@ -400,7 +400,7 @@ namespace AdamEthernetModule
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
-        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --subdevice ID=STATE (a coupler's sub-device),
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --slots NAME,NAME,... (an ADAM-5000/TCP's), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
@@ -431,6 +431,7 @@ namespace AdamEthernetModule
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
                     case "--channel-mask": module.ChannelMask = int.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--modbus-table": module.ModbusTable = szValue; break;
+                    case "--slots": module.Slots = szValue.Split(','); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
                     case "--pdoin":

@@ -1,0 +1,22 @@
+// Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
+// machine): the I/O modules in the slots of an ADAM-5000/TCP ("$01I" gives "!01" and their names,
+// comma separated, "" for an empty slot, as the serial stand-in's "$I" setting does).
+using System.Text;
+
+namespace AdamEthernetModule
+{
+    public partial class EthernetModule
+    {
+        // the module names by slot (--slots 5017,5051,,5060); null: no slots
+        public string[] Slots;
+
+        /// <summary>The reply to "$01I" when the module has slots, null for another command.</summary>
+        private byte[] AnswerSlots(byte[] i_byData)
+        {
+            string szAddr = Address.ToString("X02");
+            if (Slots == null || Encoding.ASCII.GetString(i_byData).TrimEnd('\r') != "$" + szAddr + "I")
+                return null;
+            return Encoding.ASCII.GetBytes("!" + szAddr + string.Join(",", Slots) + "\r");
+        }
+    }
+}
