@@ -37,7 +37,9 @@ namespace AdamNET.Tests
                 AdamSocket adamSocket = new AdamSocket(AdamType.Apax5072);
                 string[] szSlots;
                 string szDspFw = "";
-                Assert.True(adamSocket.Connect("127.0.16.4", ProtocolType.Tcp, 502));
+                // over Modbus on the coupler's UDP port 5048, as the main window reads them
+                Assert.True(adamSocket.Connect("127.0.16.4", ProtocolType.Udp, 5048));
+                Assert.True(adamSocket.RefreshIOInfo());
                 Assert.True(adamSocket.Configuration().GetSlotInfo(out szSlots));
                 adamSocket.GetDSPFWVer(ref szDspFw);
                 adamSocket.Disconnect();

@@ -1,6 +1,8 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
 // machine): the I/O modules in the slots of an ADAM-5000/TCP ("$01I" gives "!01" and their names,
-// comma separated, "" for an empty slot, as the serial stand-in's "$I" setting does).
+// comma separated, "" for an empty slot, as the serial stand-in's "$I" setting does), and the
+// Modbus frames an APAX-5072 coupler takes on its search port (UDP 5048), answered from the same
+// registers as on port 502.
 using System.Text;
 
 namespace AdamEthernetModule
@@ -17,6 +19,12 @@ namespace AdamEthernetModule
             if (Slots == null || Encoding.ASCII.GetString(i_byData).TrimEnd('\r') != "$" + szAddr + "I")
                 return null;
             return Encoding.ASCII.GetBytes("!" + szAddr + string.Join(",", Slots) + "\r");
+        }
+
+        /// <summary>A datagram on the search port: a Modbus frame (protocol id 0) or a search command.</summary>
+        private byte[] AnswerSearchPort(byte[] i_byData)
+        {
+            return i_byData.Length >= 8 && i_byData[2] == 0 && i_byData[3] == 0 ? AnswerAscii(i_byData) : AnswerSearch(i_byData);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace AdamEthernetModule
             m_bRun = true;
             Run(AcceptLoop);
             Run(() => UdpLoop(m_ascii, AnswerAscii));
-            Run(() => UdpLoop(m_search, AnswerSearch));
+            Run(() => UdpLoop(m_search, AnswerSearchPort));
             Run(StreamLoop);
             StartFtp();
             StartRommon(address);
