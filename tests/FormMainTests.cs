@@ -199,6 +199,42 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-500 module over Ethernet names itself "0518": its module node opens the 518E page
+        // with the module's channels.
+        [Fact]
+        public void Adam518ENodeOpensItsPageWithItsChannels()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.9", "--type", "0518", "--firmware", "A5.00" });
+            module.Start();
+            try
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.9");
+                TreeView tree = Open();
+                tree.SelectedNode = tree.Nodes[1];
+                Call(m_form, "SearchFunction");
+                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam500, "127.0.20.9", System.Net.Sockets.ProtocolType.Udp));
+                adamModbus.AdamSeriesType = AdamType.Adam6000;
+                Assert.True(adamModbus.Connect("127.0.20.9", System.Net.Sockets.ProtocolType.Tcp, 502));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                m_form.GetType().GetField("m_adamModbusSocket", ANY).SetValue(m_form, adamModbus);
+                ArrayList adamList = Field<ArrayList>(m_form, "m_adamList");
+                int[] iTimeout = Field<int[]>(m_form, "m_iTimeout");
+                Call(m_form, "AfterSelect_ADAM500_ADAM200Device", node, adamList, 0, true, iTimeout);
+                TreeNode sub = node.Nodes[0];
+                Call(m_form, "AfterSelect_ADAM500DeviceSub", Call(m_form, "GetAdam500Type", sub.Text), sub, adamList, 0, iTimeout);
+                Assert.IsType<Form518EAISetting>(ActivePage);
+                Assert.Equal(8, ((DataGridView)ActivePage.Controls.Find("dgViewChannelMask", true)[0]).Rows.Count);
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
         // COM4 is the serial stand-in's pseudo-terminal: the window lists it, and a search on it
         // adds the module under the COM node.
         [Fact]

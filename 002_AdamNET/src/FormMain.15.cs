@@ -406,7 +406,8 @@ namespace AdamNET
         }
 
         /// <summary>
-        /// Like GetAdam4000Type, for the ADAM-500 modules: "518(...)" gives ADAM518.
+        /// Like GetAdam4000Type, for the ADAM-500 modules: "518(...)", or "0518" as the module
+        /// names itself over Ethernet, gives ADAM518.
         /// </summary>
         protected Adam500Type GetAdam500Type(string i_szName)
         {
@@ -415,6 +416,7 @@ namespace AdamNET
             switch (szModule.Replace("ADAM-", ""))
             {
                 case "518":
+                case "0518":
                     return Adam500Type.ADAM518;
                 default:
                     return Adam500Type.Non;
