@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Advantech.Adam;
 using Advantech.AdamForm;
 using AdamEthernetModule;
 using AdamSerialModule;
@@ -148,6 +149,93 @@ namespace AdamNET.Tests
                 Call(m_form, "SearchFunction");
                 Assert.Empty(tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()));
                 Assert.Contains(m_messages, m => m.Contains("No module was found"));
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
+        // Before a firmware 5 module's nodes open their pages, the window reads the module's
+        // Modbus address table (its ID, then the table), which it gives the pages.
+        [Fact]
+        public void WindowReadsTheModbusAddressTableOfAFirmware5Module()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.7", "--type", "6050", "--firmware", "A5.00",
+                "--modbus-table", "<ModbusAddress><ref0x><item name=\"DI status\" base=\"5\"/></ref0x></ModbusAddress>" });
+            module.Start();
+            try
+            {
+                Open();
+                AdamSocket adamUDP = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.20.7", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                Assert.True((bool)Call(m_form, "RefreshModbusTable"));
+                Assert.Equal(module.ModbusTable, Field<string>(m_form, "m_szLastModbusXml"));
+                adamUDP.Disconnect();
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
+        // An ADAM-5000/TCP's node lists the modules in its slots, and a GCL node as one of them
+        // takes part in GCL.
+        [Fact]
+        public void Adam5000TcpNodeListsItsSlotsAndGcl()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.8", "--type", "5000", "--firmware", "A1.50", "--slots", "5017,,5051" });
+            module.Start();
+            try
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.8");
+                TreeView tree = Open();
+                tree.SelectedNode = tree.Nodes[1];
+                Call(m_form, "SearchFunction");
+                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                AdamSocket adamUDP = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam5000TCP, "127.0.20.8", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                Call(m_form, "AfterSelect_ADAM5000TcpDevice", node, Field<ArrayList>(m_form, "m_adamList"), 0, true, Field<int[]>(m_form, "m_iTimeout"));
+                Assert.Equal(new[] { "5017(S0)", "5051(S2)", "GCL" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                adamUDP.Disconnect();
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
+        // An ADAM-500 module over Ethernet names itself "0518": its module node opens the 518E page
+        // with the module's channels.
+        [Fact]
+        public void Adam518ENodeOpensItsPageWithItsChannels()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.9", "--type", "0518", "--firmware", "A5.00" });
+            module.Start();
+            try
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.9");
+                TreeView tree = Open();
+                tree.SelectedNode = tree.Nodes[1];
+                Call(m_form, "SearchFunction");
+                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam500, "127.0.20.9", System.Net.Sockets.ProtocolType.Udp));
+                adamModbus.AdamSeriesType = AdamType.Adam6000;
+                Assert.True(adamModbus.Connect("127.0.20.9", System.Net.Sockets.ProtocolType.Tcp, 502));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                m_form.GetType().GetField("m_adamModbusSocket", ANY).SetValue(m_form, adamModbus);
+                ArrayList adamList = Field<ArrayList>(m_form, "m_adamList");
+                int[] iTimeout = Field<int[]>(m_form, "m_iTimeout");
+                Call(m_form, "AfterSelect_ADAM500_ADAM200Device", node, adamList, 0, true, iTimeout);
+                TreeNode sub = node.Nodes[0];
+                Call(m_form, "AfterSelect_ADAM500DeviceSub", Call(m_form, "GetAdam500Type", sub.Text), sub, adamList, 0, iTimeout);
+                Assert.IsType<Form518EAISetting>(ActivePage);
+                Assert.Equal(8, ((DataGridView)ActivePage.Controls.Find("dgViewChannelMask", true)[0]).Rows.Count);
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
             }
             finally
             {
