@@ -92,6 +92,7 @@ namespace AdamNET.Tests
                 Assert.True(adamCtl.OpenDevice());
                 Assert.True(adamCtl.Configuration().GetSlotInfo(out szSlots));
                 Assert.Equal("5024", szSlots[1]);
+                Assert.Equal("", szSlots[4]);       // an empty slot
 
                 StatusStrip statusStrip = NewStatusStrip();
                 using (FormAdam5024_A5550 form = new FormAdam5024_A5550(ref statusStrip, ref adamCtl, 1, Adam5000Type.Adam5024, 500))

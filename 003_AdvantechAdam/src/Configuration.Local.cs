@@ -220,7 +220,8 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The module name of a slot and its order among modules of the same kind
-        /// (SYS_GetModuleID_EX); the name is the module ID in hex digits ("5017").
+        /// (SYS_GetModuleID_EX); the name is the module ID in hex digits ("5017"), "" for an empty
+        /// slot.
         /// </summary>
         public bool GetModuleOrder(int i_iSlot, ref string o_szName, ref int o_iOrder)
         {
@@ -238,7 +239,7 @@ namespace Advantech.Adam
                 ushort usID = 0;
                 if (!Api(h => AdsdioAPI.SYS_GetModuleID_EX(h, (ushort)i_iSlot, out usID, out iOrder)))
                     return false;
-                szName = usID.ToString("X04");
+                szName = usID == 0 ? "" : usID.ToString("X04");
             }
             o_szName = szName;
             o_iOrder = iOrder;
