@@ -14,7 +14,7 @@ namespace AdamNET.Tests
     {
         // An APAX-5070 coupler (its own loopback address) with an 8-channel module in slot 1: the
         // slot's configuration block from register 1801 (two bytes a register, the first in the
-        // low byte), its channels' values from register 65 (slot x 64 + 1), 0~10 V, 16 bits.
+        // low byte), its channels' values from register 33 (slot x 32 + 1), 0~10 V, 16 bits.
         private static EthernetModule StartApax5070(string i_szIP, uint i_uiModName, byte i_byIoType)
         {
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--type", "5070" });
@@ -30,7 +30,7 @@ namespace AdamNET.Tests
             block[420] = 16;                                          // wHwIoType_0_Resolution
             for (int i = 0; i < block.Length / 2; i++)
                 module.Registers[1800 + i] = (ushort)(block[2 * i] | block[2 * i + 1] << 8);
-            module.Registers[64 + 1] = 0xC000;                        // channel 1: 7.5 V
+            module.Registers[32 + 1] = 0xC000;                        // channel 1: 7.5 V
             module.Start();
             return module;
         }
@@ -77,13 +77,13 @@ namespace AdamNET.Tests
             }
         }
 
-        // The inputs' status bytes follow the slot's status words (block + 36), two channels a
-        // register, the first in the low byte: channel 1 under its range.
+        // The inputs' status bytes follow the slot's status words (from register 1800 + 1025 + 4),
+        // two channels a register, the first in the low byte: channel 1 under its range.
         [Fact]
         public void Apax5070SlotPageShowsTheInputValuesAndStatusTheCouplerHolds()
         {
             EthernetModule module = StartApax5070("127.0.0.48", 0x50170000u, 3);     // 5017, AI
-            module.Registers[64 + 36] = (ushort)Apax5000_ChannelStatus.UndertripAlarm << 8;
+            module.Registers[1800 + 1024 + 4] = (ushort)Apax5000_ChannelStatus.UndertripAlarm << 8;
             FormApax5070IOModule form = null;
             try
             {

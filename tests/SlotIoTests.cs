@@ -17,8 +17,8 @@ namespace AdamNET.Tests
         [Fact]
         public void Adam6124WritesTwelveBitOutputsAndReadsItsBurnOutFlags()
         {
-            // slot 0's block: output 1 is register 2; the burn-out flags are register 35 (output 2 burnt out)
-            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", DeviceIP, "--type", "6124", "--reg", "35=4" });
+            // slot 0: output 1 is register 2; the burn-out flags are register 1027, the third status word (output 2 burnt out)
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", DeviceIP, "--type", "6124", "--reg", "1027=4" });
             module.Start();
             AdamSocket adamSocket = new AdamSocket();
             try

@@ -148,8 +148,8 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The status of each of an APAX-5070 slot's first i_iTotal channels (Apax5000_ChannelStatus),
-        /// one byte a channel from the slot's block + 36 (past the input and burn-out status words,
-        /// AnalogOutput.ApaxStatusRegOffset), two channels a register, the first in the low byte as
+        /// one byte a channel from the slot's status words + 4 (past the input and burn-out status
+        /// words, AnalogOutput.ApaxStatusRegStart), two channels a register, the first in the low byte as
         /// the slot's configuration block is packed. Not from the tree.
         /// </summary>
         protected bool GetSocketChannelStatus(int i_iSlot, int i_iTotal, out Apax5000_ChannelStatus[] o_status)
@@ -161,7 +161,7 @@ namespace Advantech.Adam
                 SetError(ERR_NOT_CONNECTED);
                 return false;
             }
-            if (!m_adamSocket.Modbus().ReadHoldingRegs(i_iSlot * 64 + 1 + AnalogOutput.ApaxStatusRegOffset + 4, (i_iTotal + 1) / 2, out iRegs))
+            if (!m_adamSocket.Modbus().ReadHoldingRegs(AnalogOutput.ApaxStatusRegStart(i_iSlot) + 4, (i_iTotal + 1) / 2, out iRegs))
                 return false;
             o_status = new Apax5000_ChannelStatus[i_iTotal];
             for (int i = 0; i < i_iTotal; i++)

@@ -6,7 +6,7 @@ namespace Advantech.Adam
 {
     /// <summary>
     /// The analog inputs of a module. Over Ethernet the raw channel values are the holding
-    /// registers from 40001 (an APAX slot's block from slot x 64 + 1, an ADAM-5000/TCP slot's
+    /// registers from 40001 (an APAX slot's block from slot x 32 + 1, an ADAM-5000/TCP slot's
     /// from slot x 8 + 1), scaled by the static range helpers; the range codes come with the
     /// ASCII command "$AA8Ci". Over a serial port "#AA" gives every channel in engineering units.
     /// </summary>
@@ -25,7 +25,7 @@ namespace Advantech.Adam
         private int GetRegStart(int i_iSlot)
         {
             if (m_adamSocket.IsApax)
-                return i_iSlot * 64 + 1;
+                return i_iSlot * 32 + 1;
             if (m_adamSocket.AdamSeriesType == AdamType.Adam5000TCP)
                 return i_iSlot * 8 + 1;
             return 1;

@@ -6,8 +6,10 @@ namespace Advantech.Adam
     /// <summary>
     /// The output settings of an APAX-5070 slot and of the EtherNet/IP and PROFINET modules
     /// (ADAM-6124/6150/6156/6160 EI/PN, addressed as slot 0) that the APAX-5070 page shows. Their
-    /// values keep to the slot's block of 64 registers (from slot x 64 + 1): the channels' values
-    /// first, the status words past the 32 channels (Apax5000Config.MaxChannel). Their settings
+    /// values are the slot's 32 registers from slot x 32 + 1, as the coupler page's address tab
+    /// lays out an analog slot; the status words are in the slot's 1800-register block
+    /// (Configuration.SlotRegBlock) from its register 1025, past its configuration block and the
+    /// 32 slots' values. Their settings
     /// are slot commands (Configuration.TOOL_SetCmdWrite5Read10: the APAX-5070's command frame,
     /// or the local driver's call). The tree names neither the status registers nor these
     /// commands' message types: they are this library's choice, the message types even numbers
@@ -16,10 +18,13 @@ namespace Advantech.Adam
     /// </summary>
     public partial class AnalogOutput
     {
-        /// <summary>Where the status words start in a slot's block: past the 32 channels' values.</summary>
-        internal const int ApaxStatusRegOffset = 32;
+        /// <summary>Where a slot's status words start: register 1025 of the slot's 1800-register block.</summary>
+        internal static int ApaxStatusRegStart(int i_iSlot)
+        {
+            return i_iSlot * Configuration.SlotRegBlock + 1025;
+        }
         /// <summary>The burn-out flags of a slot's outputs: the third and fourth status words.</summary>
-        private const int BurnStatusRegOffset = ApaxStatusRegOffset + 2;
+        private const int BurnStatusRegOffset = 2;
 
         private const ushort CMD_SET_SLEW_RATE = 122, CMD_GET_SLEW_RATE = 124;
         private const ushort CMD_SET_SAFETY_TRIG_TIME = 126, CMD_GET_SAFETY_TRIG_TIME = 128;
@@ -27,7 +32,7 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The burn-out (open wire) flags of a slot's first i_iTotal outputs: one register per 16
-        /// outputs from the slot's block + 34, output i as bit i % 16 of word i / 16 (0x0004 in
+        /// outputs from the slot's status words + 2, output i as bit i % 16 of word i / 16 (0x0004 in
         /// the first word: output 2 is burnt out). Not from the tree.
         /// </summary>
         public bool GetAOBurnStatus(int i_iSlot, int i_iTotal, out int[] o_iStatus)
@@ -38,7 +43,7 @@ namespace Advantech.Adam
                 SetError(ERR_NOT_CONNECTED);
                 return false;
             }
-            return m_adamSocket.Modbus().ReadHoldingRegs(ApaxRegStart(i_iSlot) + BurnStatusRegOffset, (i_iTotal + 15) / 16, out o_iStatus);
+            return m_adamSocket.Modbus().ReadHoldingRegs(ApaxStatusRegStart(i_iSlot) + BurnStatusRegOffset, (i_iTotal + 15) / 16, out o_iStatus);
         }
 
         /// <summary>

@@ -11,10 +11,10 @@ namespace Advantech.Adam
         {
         }
 
-        // An APAX-5070 slot's registers start at slot x 64 + 1, as its inputs' (AnalogInput).
+        // An APAX-5070 slot's registers start at slot x 32 + 1, as its inputs' (AnalogInput).
         private static int ApaxRegStart(int i_iSlot)
         {
-            return i_iSlot * 64 + 1;
+            return i_iSlot * 32 + 1;
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The raw values of an APAX slot's outputs: AIO_GetValues, on an APAX-5070 the holding
-        /// registers of the slot's block (from slot x 64 + 1, as the inputs').
+        /// registers of the slot's block (from slot x 32 + 1, as the inputs').
         /// </summary>
         public bool GetValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
         {

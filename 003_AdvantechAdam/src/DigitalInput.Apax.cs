@@ -43,8 +43,8 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The trigger status of a slot's first i_iTotal inputs: one register per 16 inputs from
-        /// the slot's block + 32 (slot x 64 + 33), input i as bit i % 16 of word i / 16. Not from
-        /// the tree.
+        /// the slot's status words (AnalogOutput.ApaxStatusRegStart), input i as bit i % 16 of
+        /// word i / 16. Not from the tree.
         /// </summary>
         public bool Get6124DIStatus(int i_iSlot, int i_iTotal, out int[] o_iStatus)
         {
@@ -54,7 +54,7 @@ namespace Advantech.Adam
                 SetError(ERR_NOT_CONNECTED);
                 return false;
             }
-            return m_adamSocket.Modbus().ReadHoldingRegs(i_iSlot * 64 + 1 + AnalogOutput.ApaxStatusRegOffset, (i_iTotal + 15) / 16, out o_iStatus);
+            return m_adamSocket.Modbus().ReadHoldingRegs(AnalogOutput.ApaxStatusRegStart(i_iSlot), (i_iTotal + 15) / 16, out o_iStatus);
         }
 
         /// <summary>
