@@ -77,6 +77,33 @@ namespace AdamNET.Tests
             }
         }
 
+        // The AO page writes an output within its range to the slot's register (slot x 32 + 1 +
+        // channel) once the coupler says this utility holds control, and refuses one out of range.
+        [Fact]
+        public void Apax5070SlotPageWritesAnOutputAndRefusesOneOutOfRange()
+        {
+            EthernetModule module = StartApax5070("127.0.33.1", 0x50280000u, 4);     // 5028, AO
+            FormApax5070IOModule form = null;
+            try
+            {
+                OpenSlotPage("127.0.33.1", out form);
+                TextBox value = (TextBox)form.Controls.Find("txtOutputValue", true)[0];
+                Button apply = (Button)form.Controls.Find("btnApplyOutput", true)[0];
+                value.Text = "5";
+                Assert.Equal("Set output value done!", BrilatiaMappingPageTests.CloseMessageBox(apply.PerformClick));
+                Assert.Equal(0x8000, module.Registers[32]);                      // channel 0: half of 0~10 V
+                value.Text = "12";
+                Assert.StartsWith("Illegal value!", BrilatiaMappingPageTests.CloseMessageBox(apply.PerformClick));
+                Assert.Equal(0x8000, module.Registers[32]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
         // The inputs' status bytes follow the slot's status words (from register 1800 + 1025 + 4),
         // two channels a register, the first in the low byte: channel 1 under its range.
         [Fact]

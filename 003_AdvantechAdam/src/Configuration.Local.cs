@@ -263,8 +263,21 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>
+        /// Whether this utility holds control of the slots (1; else another controller holds it):
+        /// on an APAX-5070 register 60010, which the tree does not name (this library's choice).
+        /// </summary>
         public bool SYS_GetGlobalActive(out ushort o_usActive)
         {
+            o_usActive = 0;
+            int[] iData;
+            if (m_adamCtl == null)
+            {
+                if (!ReadApaxRegs(60010, 1, out iData))
+                    return false;
+                o_usActive = (ushort)iData[0];
+                return true;
+            }
             ushort us = 0;
             bool bRet = Api(h => ApaxAPI.SYS_GetGlobalActive(h, out us));
             o_usActive = us;

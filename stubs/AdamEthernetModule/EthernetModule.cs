@@ -39,6 +39,8 @@ namespace AdamEthernetModule
         // register, written from register 62011) is answered with an exception; null takes none
         public string Password;
         public const int PASSWORD_CHECK_REG = 62010;
+        // an APAX coupler's register 60010: 1 while no other controller holds its slots' control
+        public const int GLOBAL_ACTIVE_REG = 60009;
 
         private TcpListener m_listener;
         private UdpClient m_ascii, m_search;
@@ -403,6 +405,7 @@ namespace AdamEthernetModule
         public static EthernetModule FromArgs(string[] i_args)
         {
             EthernetModule module = new EthernetModule();
+            module.Registers[GLOBAL_ACTIVE_REG] = 1;
             for (int i = 0; i + 1 < i_args.Length; i += 2)
             {
                 string szValue = i_args[i + 1];
