@@ -165,6 +165,79 @@ namespace AdamNET.Tests
             }
         }
 
+        // The local controller's page, made as the main window makes it for its "Local system"
+        // node: the driver stand-in's slots (a 5040 in slot 0, a 5046 in slot 1) and the
+        // controller's own firmware version (its block, slot 210).
+        [Fact]
+        public void LocalApaxPageListsTheControllersSlots()
+        {
+            Environment.SetEnvironmentVariable("APAX_SLOTS", "5040:1:18:5,5046:2:18:0");
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
+            int[] iScanTime = { 500 };
+            DataSet dsInfo;
+            FormApax5000 form = null;
+            try
+            {
+                // the product table beside the program, which the page reads
+                Assert.True(ClassBasicFcn.GetXmlDataset(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "AdvModuleInfo.xml"), out dsInfo));
+                Assert.True(adamCtl.OpenDevice());
+                form = new FormApax5000(ref status, ref iScanTime, ref adamCtl, ref dsInfo);
+                form.Show();
+                Application.DoEvents();
+                ListView slots = (ListView)form.Controls.Find("listViewDescription", true)[0];
+                Assert.Equal("5040", slots.Items[0].SubItems[1].Text);
+                Assert.Equal("5046", slots.Items[1].SubItems[1].Text);
+                Assert.Equal("", slots.Items[2].SubItems[1].Text);
+                Assert.Equal("01.00", form.Controls.Find("txtFwVer", true)[0].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamCtl.CloseDevice();
+                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+            }
+        }
+
+        // A local 24-channel DO module (5046) in slot 1: "Set True" on the selected channels
+        // switches them through the driver.
+        [Fact]
+        public void LocalApaxSlotPageSwitchesAnOutput()
+        {
+            Environment.SetEnvironmentVariable("APAX_SLOTS", ",5046:2:18:0");
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
+            DataSet dsInfo = new DataSet();
+            FormApaxIOModule form = null;
+            try
+            {
+                Assert.True(adamCtl.OpenDevice());
+                form = new FormApaxIOModule(ref status, 100, ref adamCtl, 1, ref dsInfo);
+                Assert.True(form.RefreshConfiguration(true));
+                form.Show();
+                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+                foreach (ListViewItem item in list.Items)
+                    item.Selected = item.Index == 2 || item.Index == 3;
+                Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnTrue", true)[0]).PerformClick));
+
+                bool[] bValues;
+                Assert.True(adamCtl.DigitalOutput().GetValues(1, 24, out bValues));
+                Assert.True(bValues[2] && bValues[3]);
+                Assert.False(bValues[1]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamCtl.CloseDevice();
+                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+            }
+        }
+
         // The coupler's own page, opened as the program opens it: the coupler found by the search,
         // its slots read over Modbus. It shows the coupler's address, its slot list and, on the
         // address tab, the slot's Modbus area in the coupler's fixed layout (analog: 32 x slot + 1).

@@ -54,6 +54,8 @@ namespace Advantech.Adam
         /// <summary>Sets all the outputs of a slot (or of the module) at once, channel 0 first.</summary>
         public bool SetValues(int i_iSlot, bool[] i_bValues)
         {
+            if (m_adamCtl != null)
+                return SetLocalValues(i_iSlot, i_bValues);
             if (m_adamSocket == null)
                 return false;
             return m_adamSocket.Modbus().ForceMultiCoils(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17), i_bValues);

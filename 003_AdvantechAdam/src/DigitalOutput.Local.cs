@@ -29,6 +29,14 @@ namespace Advantech.Adam
                 Api(h => AdsdioAPI.DO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bValue));
         }
 
+        /// <summary>Sets a local APAX slot's outputs, channel i from i_bValues[i] (DO_SetValues).</summary>
+        internal bool SetLocalValues(int i_iSlot, bool[] i_bValues)
+        {
+            uint uiHigh, uiLow;
+            DigitalInput.FromBits(i_bValues, out uiHigh, out uiLow);
+            return Api(h => ApaxAPI.DO_SetValues(h, (ushort)i_iSlot, uiHigh, uiLow));
+        }
+
         /// <summary>The values the slot's outputs take when communication is lost (DIO_GetSaftyValues).</summary>
         public bool GetSafetyValues(int i_iSlot, int i_iTotal, out bool[] o_bValues)
         {
