@@ -159,8 +159,8 @@ namespace Advantech.Adam
         }
 
         /// <summary>
-        /// The module name of every slot ("5017", "5051", ...); an empty slot (one the driver
-        /// refuses) gives "". An ADAM-5550 has 8 slots, an APAX controller APAX_MaxSlot; an
+        /// The module name of every slot ("5017", "5051", ...); an empty slot (module ID 0, or one
+        /// the driver refuses) gives "". An ADAM-5550 has 8 slots, an APAX controller APAX_MaxSlot; an
         /// ADAM-5000 over a serial port or its TCP port lists its own (Configuration.Slot5000.cs).
         /// </summary>
         public bool GetSlotInfo(out string[] o_szSlots)
@@ -232,7 +232,7 @@ namespace Advantech.Adam
                 uint dwID = 0;
                 if (!Api(h => ApaxAPI.SYS_GetModuleID_EX(h, (ushort)i_iSlot, out dwID, out iOrder)))
                     return false;
-                szName = Apax5000Config.GetModuleName(dwID);
+                szName = dwID == 0 ? "" : Apax5000Config.GetModuleName(dwID);
             }
             else
             {

@@ -158,6 +158,8 @@ namespace Advantech.ApaxForm
 			
 			// Both panels are parented to the form itself rather than the CAN tab, so their
 			// z-order is switched by hand when tabs change.
+			this.fCan0.TopLevel = false;
+			this.fCan1.TopLevel = false;
 			this.fCan0.Parent = this;
 			this.fCan1.Parent = this;
 			this.fCan0.Show();

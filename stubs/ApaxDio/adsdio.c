@@ -221,12 +221,12 @@ int SYS_GetFpgaVersion(int handle, unsigned int *o_dwVer)
 	return ERR_SUCCESS;
 }
 
-/* The module ID as SYS_GetSlotInfo's name (ID in the high word) and its order among the modules
-   of the same ID in the slots before it. */
+/* The module ID as SYS_GetSlotInfo's name (ID in the high word; 0 in an empty slot, as FormApax5090
+   walks every slot) and its order among the modules of the same ID in the slots before it. */
 int SYS_GetModuleID_EX(int handle, unsigned short i_usSlot, unsigned int *o_dwModuleID, int *o_iOrder)
 {
 	int iRet = Check(handle, i_usSlot);
-	if (iRet != ERR_SUCCESS)
+	if (iRet != ERR_SUCCESS && iRet != ERR_MODULE_INVALID)
 		return iRet;
 	*o_dwModuleID = (unsigned int)s_usID[i_usSlot] << 16;
 	*o_iOrder = 0;
