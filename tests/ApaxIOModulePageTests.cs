@@ -14,7 +14,7 @@ namespace AdamNET.Tests
     {
         // An APAX-5070 coupler (its own loopback address) with an 8-channel module in slot 1: the
         // slot's configuration block from register 1801 (two bytes a register, the first in the
-        // low byte), its channels' values from register 65 (slot x 64 + 1), 0~10 V, 16 bits.
+        // low byte), its channels' values from register 33 (slot x 32 + 1), 0~10 V, 16 bits.
         private static EthernetModule StartApax5070(string i_szIP, uint i_uiModName, byte i_byIoType)
         {
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--type", "5070" });
@@ -30,7 +30,7 @@ namespace AdamNET.Tests
             block[420] = 16;                                          // wHwIoType_0_Resolution
             for (int i = 0; i < block.Length / 2; i++)
                 module.Registers[1800 + i] = (ushort)(block[2 * i] | block[2 * i + 1] << 8);
-            module.Registers[64 + 1] = 0xC000;                        // channel 1: 7.5 V
+            module.Registers[32 + 1] = 0xC000;                        // channel 1: 7.5 V
             module.Start();
             return module;
         }
@@ -77,13 +77,40 @@ namespace AdamNET.Tests
             }
         }
 
-        // The inputs' status bytes follow the slot's status words (block + 36), two channels a
-        // register, the first in the low byte: channel 1 under its range.
+        // The AO page writes an output within its range to the slot's register (slot x 32 + 1 +
+        // channel) once the coupler says this utility holds control, and refuses one out of range.
+        [Fact]
+        public void Apax5070SlotPageWritesAnOutputAndRefusesOneOutOfRange()
+        {
+            EthernetModule module = StartApax5070("127.0.33.1", 0x50280000u, 4);     // 5028, AO
+            FormApax5070IOModule form = null;
+            try
+            {
+                OpenSlotPage("127.0.33.1", out form);
+                TextBox value = (TextBox)form.Controls.Find("txtOutputValue", true)[0];
+                Button apply = (Button)form.Controls.Find("btnApplyOutput", true)[0];
+                value.Text = "5";
+                Assert.Equal("Set output value done!", BrilatiaMappingPageTests.CloseMessageBox(apply.PerformClick));
+                Assert.Equal(0x8000, module.Registers[32]);                      // channel 0: half of 0~10 V
+                value.Text = "12";
+                Assert.StartsWith("Illegal value!", BrilatiaMappingPageTests.CloseMessageBox(apply.PerformClick));
+                Assert.Equal(0x8000, module.Registers[32]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
+        // The inputs' status bytes follow the slot's status words (from register 1800 + 1025 + 4),
+        // two channels a register, the first in the low byte: channel 1 under its range.
         [Fact]
         public void Apax5070SlotPageShowsTheInputValuesAndStatusTheCouplerHolds()
         {
             EthernetModule module = StartApax5070("127.0.0.48", 0x50170000u, 3);     // 5017, AI
-            module.Registers[64 + 36] = (ushort)Apax5000_ChannelStatus.UndertripAlarm << 8;
+            module.Registers[1800 + 1024 + 4] = (ushort)Apax5000_ChannelStatus.UndertripAlarm << 8;
             FormApax5070IOModule form = null;
             try
             {
@@ -128,6 +155,79 @@ namespace AdamNET.Tests
                 Assert.Equal("True", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
                 Assert.Equal("False", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
                 Assert.Equal("True", list.Items[2].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamCtl.CloseDevice();
+                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+            }
+        }
+
+        // The local controller's page, made as the main window makes it for its "Local system"
+        // node: the driver stand-in's slots (a 5040 in slot 0, a 5046 in slot 1) and the
+        // controller's own firmware version (its block, slot 210).
+        [Fact]
+        public void LocalApaxPageListsTheControllersSlots()
+        {
+            Environment.SetEnvironmentVariable("APAX_SLOTS", "5040:1:18:5,5046:2:18:0");
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
+            int[] iScanTime = { 500 };
+            DataSet dsInfo;
+            FormApax5000 form = null;
+            try
+            {
+                // the product table beside the program, which the page reads
+                Assert.True(ClassBasicFcn.GetXmlDataset(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "AdvModuleInfo.xml"), out dsInfo));
+                Assert.True(adamCtl.OpenDevice());
+                form = new FormApax5000(ref status, ref iScanTime, ref adamCtl, ref dsInfo);
+                form.Show();
+                Application.DoEvents();
+                ListView slots = (ListView)form.Controls.Find("listViewDescription", true)[0];
+                Assert.Equal("5040", slots.Items[0].SubItems[1].Text);
+                Assert.Equal("5046", slots.Items[1].SubItems[1].Text);
+                Assert.Equal("", slots.Items[2].SubItems[1].Text);
+                Assert.Equal("01.00", form.Controls.Find("txtFwVer", true)[0].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamCtl.CloseDevice();
+                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+            }
+        }
+
+        // A local 24-channel DO module (5046) in slot 1: "Set True" on the selected channels
+        // switches them through the driver.
+        [Fact]
+        public void LocalApaxSlotPageSwitchesAnOutput()
+        {
+            Environment.SetEnvironmentVariable("APAX_SLOTS", ",5046:2:18:0");
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
+            DataSet dsInfo = new DataSet();
+            FormApaxIOModule form = null;
+            try
+            {
+                Assert.True(adamCtl.OpenDevice());
+                form = new FormApaxIOModule(ref status, 100, ref adamCtl, 1, ref dsInfo);
+                Assert.True(form.RefreshConfiguration(true));
+                form.Show();
+                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+                foreach (ListViewItem item in list.Items)
+                    item.Selected = item.Index == 2 || item.Index == 3;
+                Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnTrue", true)[0]).PerformClick));
+
+                bool[] bValues;
+                Assert.True(adamCtl.DigitalOutput().GetValues(1, 24, out bValues));
+                Assert.True(bValues[2] && bValues[3]);
+                Assert.False(bValues[1]);
             }
             finally
             {

@@ -159,8 +159,8 @@ namespace Advantech.Adam
         }
 
         /// <summary>
-        /// The module name of every slot ("5017", "5051", ...); an empty slot (one the driver
-        /// refuses) gives "". An ADAM-5550 has 8 slots, an APAX controller APAX_MaxSlot; an
+        /// The module name of every slot ("5017", "5051", ...); an empty slot (module ID 0, or one
+        /// the driver refuses) gives "". An ADAM-5550 has 8 slots, an APAX controller APAX_MaxSlot; an
         /// ADAM-5000 over a serial port or its TCP port lists its own (Configuration.Slot5000.cs).
         /// </summary>
         public bool GetSlotInfo(out string[] o_szSlots)
@@ -220,7 +220,8 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The module name of a slot and its order among modules of the same kind
-        /// (SYS_GetModuleID_EX); the name is the module ID in hex digits ("5017").
+        /// (SYS_GetModuleID_EX); the name is the module ID in hex digits ("5017"), "" for an empty
+        /// slot.
         /// </summary>
         public bool GetModuleOrder(int i_iSlot, ref string o_szName, ref int o_iOrder)
         {
@@ -231,14 +232,14 @@ namespace Advantech.Adam
                 uint dwID = 0;
                 if (!Api(h => ApaxAPI.SYS_GetModuleID_EX(h, (ushort)i_iSlot, out dwID, out iOrder)))
                     return false;
-                szName = Apax5000Config.GetModuleName(dwID);
+                szName = dwID == 0 ? "" : Apax5000Config.GetModuleName(dwID);
             }
             else
             {
                 ushort usID = 0;
                 if (!Api(h => AdsdioAPI.SYS_GetModuleID_EX(h, (ushort)i_iSlot, out usID, out iOrder)))
                     return false;
-                szName = usID.ToString("X04");
+                szName = usID == 0 ? "" : usID.ToString("X04");
             }
             o_szName = szName;
             o_iOrder = iOrder;
@@ -262,8 +263,21 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>
+        /// Whether this utility holds control of the slots (1; else another controller holds it):
+        /// on an APAX-5070 register 60010, which the tree does not name (this library's choice).
+        /// </summary>
         public bool SYS_GetGlobalActive(out ushort o_usActive)
         {
+            o_usActive = 0;
+            int[] iData;
+            if (m_adamCtl == null)
+            {
+                if (!ReadApaxRegs(60010, 1, out iData))
+                    return false;
+                o_usActive = (ushort)iData[0];
+                return true;
+            }
             ushort us = 0;
             bool bRet = Api(h => ApaxAPI.SYS_GetGlobalActive(h, out us));
             o_usActive = us;
