@@ -177,6 +177,35 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-518 that the search finds on COM4 gets the ADAM-500 image, and its node opens the ADAM-518 page.
+        [Fact]
+        public void ComSearchFindsAnAdam500ModuleAndOpensItsPage()
+        {
+            PtyPair pty = new PtyPair(4);
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", "518" });
+            module.Start();
+            try
+            {
+                TreeView tree = Open();
+                TreeNode com = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "COM4");
+                tree.SelectedNode = com;
+                Application.DoEvents();
+                Call(m_form, "SearchFunction");
+                TreeNode node = Assert.Single(com.Nodes.Cast<TreeNode>());
+                Assert.Equal(82, node.ImageIndex);
+                tree.SelectedNode = node;
+                Application.DoEvents();
+                Assert.IsType<FormAdam518>(ActivePage);
+            }
+            finally
+            {
+                m_form.Dispose();
+                m_form = null;
+                module.Stop();
+                pty.Dispose();
+            }
+        }
+
         // With Auto-Initial Group on, a favorite group made in the window, with a device in it, is
         // saved on the way out and stands in the tree again at the next start.
         [Fact]

@@ -11,8 +11,8 @@ namespace Advantech.AdamForm
     /// asks each address of a range, at each baud rate chosen, for the module's name, in ADAM
     /// ASCII (without, then with checksum) or Modbus RTU. A module that answers is added under the
     /// COM node as the main window reads it: text "name(AA)" (the name before "(" gives its type),
-    /// Tag the address, image 11/13/15 (ADAM-4000 ASCII, ASCII with checksum, Modbus) or 17/19/21
-    /// (ADAM-5000). The port's own baud rate is set back after the scan; a module found at another
+    /// Tag the address, image 11/13/15 (ADAM-4000 ASCII, ASCII with checksum, Modbus), 17/19/21
+    /// (ADAM-5000) or 82/84/86 (ADAM-500). The port's own baud rate is set back after the scan; a module found at another
     /// rate is shown with it, for the port's page.
     /// </summary>
     public class FormCOMSearch : System.Windows.Forms.Form
@@ -100,7 +100,8 @@ namespace Advantech.AdamForm
                 {
                     o_szName = o_szName.Trim();
                     bool b5000 = o_szName.StartsWith("5000");
-                    o_iImage = b5000 ? (i == 1 ? 19 : 17) : (i == 1 ? 13 : 11);
+                    bool b500 = o_szName.StartsWith("518");
+                    o_iImage = b5000 ? (i == 1 ? 19 : 17) : b500 ? (i == 1 ? 84 : 82) : (i == 1 ? 13 : 11);
                     return true;
                 }
             }
@@ -119,9 +120,11 @@ namespace Advantech.AdamForm
             o_iImage = 15;
             if (m_adamCom.Modbus(i_iAddr).ReadInputRegs(211, 2, out values) && values.Length >= 4)
             {
-                o_szName = values[0].ToString("X02") + values[1].ToString("X02");
+                o_szName = values[0].ToString("X") + values[1].ToString("X02");
                 if (values[2] != 0)
                     o_szName += Encoding.ASCII.GetString(values, 2, (values[3] == 0) ? 1 : 2);
+                if (o_szName.StartsWith("518"))
+                    o_iImage = 86;
                 return true;
             }
             if (m_adamCom.Modbus(i_iAddr).ReadHoldingRegs(10001, 2, out values) && values.Length >= 2)
