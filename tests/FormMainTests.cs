@@ -148,7 +148,7 @@ namespace AdamNET.Tests
         }
 
         // COM4 is the serial stand-in's pseudo-terminal: the window lists it, and a search on it
-        // adds the module under the COM node.
+        // adds the module under the COM node; Allow Calibration enables its open page's calibration panel.
         [Fact]
         public void ComSearchFindsTheSerialModule()
         {
@@ -166,7 +166,10 @@ namespace AdamNET.Tests
                 Assert.Equal("4017(02)", node.Text);
                 tree.SelectedNode = node;
                 Application.DoEvents();
-                Assert.NotNull(ActivePage);
+                Control panel = ActivePage.Controls.Find("panelCalibration", true)[0];
+                Assert.False(panel.Enabled);
+                Field<ToolStripMenuItem>(m_form, "allowCalibrationToolStripMenuItem").PerformClick();
+                Assert.True(panel.Enabled);
             }
             finally
             {

@@ -238,9 +238,10 @@ namespace AdamNET
 
         private void allowCalibrationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The open page reads the key when its calibration is asked for; a new page clears it.
+            // The open page (its EnableCalibration, where it has one) is told at once; a new page clears the key.
             allowCalibrationToolStripMenuItem.Checked = !allowCalibrationToolStripMenuItem.Checked;
             ClassBasicFcn.SetEnableCalibrationKey(allowCalibrationToolStripMenuItem.Checked);
+            m_frmActive?.GetType().GetMethod("EnableCalibration", new[] { typeof(bool) })?.Invoke(m_frmActive, new object[] { allowCalibrationToolStripMenuItem.Checked });
         }
 
         private void bindToEdgehubToolStripMenuItem_Click(object sender, EventArgs e)
