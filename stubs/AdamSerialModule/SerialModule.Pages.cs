@@ -2,8 +2,9 @@
 // talk to: what SerialModule.cs's answers and its Settings do not cover, from plain in-memory
 // state. The counts of an ADAM-4080 ("#AAi", cleared by "$AA6i"), the ten-digit configuration
 // of an ADAM-4521 ("%AANN" + eight digits), the data logger's start and stop ("@AASOo", read
-// back by "@AAGO") and an ADAM-5000 slot channel's range ("$AASi7CjRrr", read back by
-// "$AASi8Cj").
+// back by "@AAGO"), an ADAM-5000 slot channel's range ("$AASi7CjRrr", read back by
+// "$AASi8Cj") and an analog input module's enabled channels ("$AA5mm", read back by "$AA6",
+// once the setting "$5" is given).
 using System;
 using System.Globalization;
 
@@ -35,6 +36,8 @@ namespace AdamSerialModule
                 Settings["@GO"] = i_szBody.Substring(2);
                 return "!" + i_szAddr;
             }
+            if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
+                return "!" + i_szAddr + Settings["$5"];
             int iR = i_szBody.IndexOf("7C");
             if (i_cLead == '$' && i_szBody.StartsWith("S") && iR == 2 && i_szBody.Length == 8 && i_szBody[5] == 'R')
             {
