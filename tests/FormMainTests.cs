@@ -244,7 +244,7 @@ namespace AdamNET.Tests
         }
 
         // COM4 is the serial stand-in's pseudo-terminal: the window lists it, and a search on it
-        // adds the module under the COM node.
+        // adds the module under the COM node; Allow Calibration enables its open page's calibration panel.
         [Fact]
         public void ComSearchFindsTheSerialModule()
         {
@@ -262,7 +262,39 @@ namespace AdamNET.Tests
                 Assert.Equal("4017(02)", node.Text);
                 tree.SelectedNode = node;
                 Application.DoEvents();
-                Assert.NotNull(ActivePage);
+                Control panel = ActivePage.Controls.Find("panelCalibration", true)[0];
+                Assert.False(panel.Enabled);
+                Field<ToolStripMenuItem>(m_form, "allowCalibrationToolStripMenuItem").PerformClick();
+                Assert.True(panel.Enabled);
+            }
+            finally
+            {
+                m_form.Dispose();
+                m_form = null;
+                module.Stop();
+                pty.Dispose();
+            }
+        }
+
+        // An ADAM-518 that the search finds on COM4 gets the ADAM-500 image, and its node opens the ADAM-518 page.
+        [Fact]
+        public void ComSearchFindsAnAdam500ModuleAndOpensItsPage()
+        {
+            PtyPair pty = new PtyPair(4);
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", "518" });
+            module.Start();
+            try
+            {
+                TreeView tree = Open();
+                TreeNode com = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "COM4");
+                tree.SelectedNode = com;
+                Application.DoEvents();
+                Call(m_form, "SearchFunction");
+                TreeNode node = Assert.Single(com.Nodes.Cast<TreeNode>());
+                Assert.Equal(82, node.ImageIndex);
+                tree.SelectedNode = node;
+                Application.DoEvents();
+                Assert.IsType<FormAdam518>(ActivePage);
             }
             finally
             {
