@@ -122,6 +122,46 @@ namespace AdamNET.Tests
             }
         }
 
+        // an ADAM-5000/TCP's Stream/Event tab lists the event types and shows the first one's
+        // trigger mask as the module holds it; Apply Event sets the chosen type's mask
+        [Fact]
+        public void Adam5000TcpPageShowsAndSetsTheEventTriggerMask()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.24", "--type", "5000", "--firmware", "A1.50", "--slots", "5017,5051" });
+            module.Settings["EM00"] = "0001000200030004000500060007000F";
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            FormAdamTCPLocal form = new FormAdamTCPLocal();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.24");
+                adamUDP.SetTimeout(500, 500, 500);
+                Assert.True(adamUDP.Connect(AdamType.Adam5000TCP, "127.0.14.24", ProtocolType.Udp));
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
+                form.Show();
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageStream");
+                Find<TabControl>(form, "tabControlStream").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageEventTrigger");
+                ComboBox cbxEventType = Find<ComboBox>(form, "cbxEventType");
+                Assert.Equal(4, cbxEventType.Items.Count);
+                Assert.Equal(new[] { "0001", "000F" }, new[] { Find<TextBox>(form, "txtEventMaskS0").Text, Find<TextBox>(form, "txtEventMaskS7").Text });
+
+                cbxEventType.SelectedIndex = 2;
+                for (int i = 0; i < 8; i++)
+                    Find<TextBox>(form, "txtEventMaskS" + i).Text = i == 7 ? "00FF" : "0000";
+                Assert.Contains("Change Event trigger mask done!", Answer(Find<Button>(form, "btnApplyEvent").PerformClick));
+                Assert.Equal("000000000000000000000000000000FF", module.Settings["EM02"]);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
         [Fact]
         public void Fw5PageSetsTheModbusSettingAndUpgradesAFileWithTheModulesPassword()
         {

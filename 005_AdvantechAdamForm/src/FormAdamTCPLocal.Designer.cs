@@ -872,6 +872,7 @@ namespace Advantech.AdamForm
             this.panelEventTrigger.AutoSize = true;
             this.cbxEventType.Name = "cbxEventType";
             this.cbxEventType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxEventType.Items.AddRange(new object[] { "All sensor state (hardware)", "All sensor state (software)", "All digital value (hardware)", "All digital value (software)" });
             this.txtEventMaskS0.Name = "txtEventMaskS0";
             this.txtEventMaskS0.Width = 120;
             this.txtEventMaskS1.Name = "txtEventMaskS1";
