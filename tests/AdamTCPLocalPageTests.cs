@@ -22,7 +22,7 @@ namespace AdamNET.Tests
 
         // Runs i_do; the dialogs it opens are handed to i_answer (a password dialog) or closed
         // (a message box, whose message is returned; with i_szButton, by that button where it has one).
-        private static string Answer(Action i_do, Action<Form> i_answer = null, string i_szButton = null)
+        internal static string Answer(Action i_do, Action<Form> i_answer = null, string i_szButton = null)
         {
             string szShown = "";
             System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();

@@ -50,5 +50,36 @@ namespace AdamNET.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The coupler's own node (its local I/O, sub-device id -1) opens the page of the coupler
+        // with its power tab.
+        [Fact]
+        public void CouplersOwnNodeOpensItsLocalIoPage()
+        {
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.27", "--type", "BRILATIA-5070" });
+            coupler.Start();
+            ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+            FormBrilatia5070IOModule form = null;
+            try
+            {
+                Assert.True(ecatSys.Connect("127.0.17.27", new[] { 1000, 1000, 1000 }));
+                StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+                AdamInformation adamInfo = new AdamInformation();
+                DataSet dsInfo = new DataSet();
+                form = new FormBrilatia5070IOModule(ref status, ref adamInfo, ref ecatSys, ECatSys.SLAVEID_LOCALIO, ref dsInfo, AdamType.Brilatia5070, 500);
+                bool bRefreshed = false;
+                Assert.Equal("", AdamTCPLocalPageTests.Answer(() => bRefreshed = form.RefreshConfiguration(true)));
+                Assert.True(bRefreshed);
+                Assert.Equal("BRILATIA-5070", form.Controls.Find("labName", true)[0].Text);
+                Assert.Equal(2, ((TabControl)form.Controls.Find("tabControlMain", true)[0]).TabPages.Count);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
     }
 }

@@ -46,6 +46,7 @@ namespace Advantech.ValvaVia
         private readonly List<GroupInfo> m_groupInfoList = new List<GroupInfo>();
         private BrilatiaModbusTableGen m_modbusTableGen = new BrilatiaModbusTableGen();
         private BrilatiaEthernetIpTableGen m_eipTableGen = new BrilatiaEthernetIpTableGen();
+        private ECatModule m_leadCouplerModule;
 
         public ECatSys(AdamType i_adamType)
         {
@@ -262,6 +263,9 @@ namespace Advantech.ValvaVia
 
         public ECatModule GetEcatModule(int i_iSubDeviceId)
         {
+            // SLAVEID_LOCALIO: the coupler's own I/O, one module kept for the system
+            if (i_iSubDeviceId == SLAVEID_LOCALIO)
+                return m_leadCouplerModule ?? (m_leadCouplerModule = new ECatModule("", new ModuleEsiInfo(), ref m_adamUDP, GetLeadCouplerDeviceInfo()));
             if (i_iSubDeviceId < 0 || i_iSubDeviceId >= m_ecatModules.Count)
                 return null;
             return m_ecatModules[i_iSubDeviceId];
@@ -324,7 +328,7 @@ namespace Advantech.ValvaVia
         /// </summary>
         public bool GetLeadCouplerModule(out BrilatiaCouplerModule o_module)
         {
-            ECatModule module = new ECatModule("", new ModuleEsiInfo(), ref m_adamUDP, GetLeadCouplerDeviceInfo());
+            ECatModule module = GetEcatModule(SLAVEID_LOCALIO);
             o_module = new BrilatiaCouplerModule(ref module);
             return true;
         }
