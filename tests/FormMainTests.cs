@@ -180,6 +180,37 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-6317's AI channel node opens its alarm page, which shows the channel's input
+        // (read by the module's Modbus address table over Modbus/TCP) and keeps polling it.
+        [Fact]
+        public void Adam6317AiChannelNodeOpensItsAlarmPageWithTheInput()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.10", "--type", "6317", "--channel-mask", "02", "--range", "1=0143", "--reg", "2=49152",
+                "--modbus-table", "<ModbusAddress><ref4x><item name=\"AI value\" base=\"1\"/></ref4x></ModbusAddress>" });
+            module.Start();
+            try
+            {
+                Open();
+                AdamSocket adamUDP = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam6300, "127.0.20.10", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                m_form.GetType().GetField("m_adamModbusSocket", ANY).SetValue(m_form, new AdamSocket());
+                Call(m_form, "AfterSelect_ADAM6300Channel", Adam6000Type.Adam6317, 1, 100, new TreeNode("AI_01"));
+                Form page = Assert.IsType<Advantech.OpcUa.Form63XXAlarmSetting>(ActivePage);
+                Assert.Equal("5.000 V", page.Controls.Find("txtInputValue", true)[0].Text);
+                module.Registers[1] = 57344;
+                DateTime end = DateTime.Now.AddSeconds(3);
+                while (DateTime.Now < end && page.Controls.Find("txtInputValue", true)[0].Text != "7.500 V")
+                    Application.DoEvents();
+                Assert.Equal("7.500 V", page.Controls.Find("txtInputValue", true)[0].Text);
+                adamUDP.Disconnect();
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
         // An ADAM-5000/TCP's node lists the modules in its slots, and a GCL node as one of them
         // takes part in GCL.
         [Fact]
