@@ -127,26 +127,43 @@ namespace AdamNET.Tests
             }
         }
 
+        // A local APAX controller's slot page as the main window opens it, on its channel tab: the
+        // driver stand-in holding the slots i_szSlots (as APAX_SLOTS gives them) opened.
+        private static ListView OpenLocalSlotPage(string i_szSlots, AdamControl i_adamCtl, byte i_bySlot, out FormApaxIOModule o_form)
+        {
+            Environment.SetEnvironmentVariable("APAX_SLOTS", i_szSlots);
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            DataSet dsInfo = new DataSet();
+            Assert.True(i_adamCtl.OpenDevice());
+            o_form = new FormApaxIOModule(ref status, 100, ref i_adamCtl, i_bySlot, ref dsInfo);
+            Assert.True(o_form.RefreshConfiguration(true));
+            o_form.Show();
+            TabControl tabs = (TabControl)o_form.Controls.Find("tabControlMain", true)[0];
+            tabs.SelectedIndex = 1;
+            Application.DoEvents();
+            return ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+        }
+
+        // closes the local controller's page and the controller, and takes its slots away
+        private static void CloseLocalApax(Form i_form, AdamControl i_adamCtl)
+        {
+            if (i_form != null)
+                i_form.Close();
+            i_adamCtl.CloseDevice();
+            Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+        }
+
         // A local APAX controller (the driver stand-in) with a 24-channel DI module (5040) in
         // slot 2, its inputs 0 and 2 on.
         [Fact]
         public void LocalApaxSlotPageShowsTheInputStatesTheDriverGives()
         {
-            Environment.SetEnvironmentVariable("APAX_SLOTS", ",,5040:1:18:5");
-            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
-            DataSet dsInfo = new DataSet();
             FormApaxIOModule form = null;
             try
             {
-                Assert.True(adamCtl.OpenDevice());
-                form = new FormApaxIOModule(ref status, 100, ref adamCtl, 2, ref dsInfo);
-                Assert.True(form.RefreshConfiguration(true));
-                form.Show();
-                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
-                Assert.Equal(2, tabs.TabPages.Count);
-                tabs.SelectedIndex = 1;
-                ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+                ListView list = OpenLocalSlotPage(",,5040:1:18:5", adamCtl, 2, out form);
+                Assert.Equal(2, ((TabControl)form.Controls.Find("tabControlMain", true)[0]).TabPages.Count);
                 Assert.Equal(24, list.Items.Count);
                 DateTime until = DateTime.Now.AddSeconds(10);
                 while (list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text == "*****" && DateTime.Now < until)
@@ -158,10 +175,7 @@ namespace AdamNET.Tests
             }
             finally
             {
-                if (form != null)
-                    form.Close();
-                adamCtl.CloseDevice();
-                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+                CloseLocalApax(form, adamCtl);
             }
         }
 
@@ -193,10 +207,7 @@ namespace AdamNET.Tests
             }
             finally
             {
-                if (form != null)
-                    form.Close();
-                adamCtl.CloseDevice();
-                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+                CloseLocalApax(form, adamCtl);
             }
         }
 
@@ -205,21 +216,11 @@ namespace AdamNET.Tests
         [Fact]
         public void LocalApaxSlotPageSwitchesAnOutput()
         {
-            Environment.SetEnvironmentVariable("APAX_SLOTS", ",5046:2:18:0");
-            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             AdamControl adamCtl = new AdamControl(AdamType.Apax5000);
-            DataSet dsInfo = new DataSet();
             FormApaxIOModule form = null;
             try
             {
-                Assert.True(adamCtl.OpenDevice());
-                form = new FormApaxIOModule(ref status, 100, ref adamCtl, 1, ref dsInfo);
-                Assert.True(form.RefreshConfiguration(true));
-                form.Show();
-                TabControl tabs = (TabControl)form.Controls.Find("tabControlMain", true)[0];
-                tabs.SelectedIndex = 1;
-                Application.DoEvents();
-                ListView list = ((ModuleInfoData)tabs.TabPages[1].Controls[0]).DataListView;
+                ListView list = OpenLocalSlotPage(",5046:2:18:0", adamCtl, 1, out form);
                 foreach (ListViewItem item in list.Items)
                     item.Selected = item.Index == 2 || item.Index == 3;
                 Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnTrue", true)[0]).PerformClick));
@@ -231,10 +232,7 @@ namespace AdamNET.Tests
             }
             finally
             {
-                if (form != null)
-                    form.Close();
-                adamCtl.CloseDevice();
-                Environment.SetEnvironmentVariable("APAX_SLOTS", null);
+                CloseLocalApax(form, adamCtl);
             }
         }
 

@@ -122,6 +122,16 @@ namespace AdamNET.Tests
             Assert.Empty(m_messages);
         }
 
+        // A search on the Ethernet root that asks i_szIP (ADAM_SEARCH_IP): the one module node it lists.
+        private TreeNode SearchEthernet(string i_szIP)
+        {
+            Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
+            TreeView tree = Open();
+            tree.SelectedNode = tree.Nodes[1];
+            Call(m_form, "SearchFunction");
+            return tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+        }
+
         // The search on the Ethernet root lists the module found (under Others: a loopback address
         // is on no adapter's network) and its node opens the module's page; with no module
         // answering the search adds nothing and says so.
@@ -132,11 +142,8 @@ namespace AdamNET.Tests
             module.Start();
             try
             {
-                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.5");
-                TreeView tree = Open();
-                tree.SelectedNode = tree.Nodes[1];
-                Call(m_form, "SearchFunction");
-                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                TreeNode node = SearchEthernet("127.0.20.5");
+                TreeView tree = node.TreeView;
                 Assert.Equal(53, node.ImageIndex);
                 tree.SelectedNode = node;
                 Application.DoEvents();
@@ -220,11 +227,7 @@ namespace AdamNET.Tests
             module.Start();
             try
             {
-                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.8");
-                TreeView tree = Open();
-                tree.SelectedNode = tree.Nodes[1];
-                Call(m_form, "SearchFunction");
-                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                TreeNode node = SearchEthernet("127.0.20.8");
                 AdamSocket adamUDP = new AdamSocket();
                 Assert.True(adamUDP.Connect(AdamType.Adam5000TCP, "127.0.20.8", System.Net.Sockets.ProtocolType.Udp));
                 m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
@@ -247,11 +250,7 @@ namespace AdamNET.Tests
             module.Start();
             try
             {
-                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.20.9");
-                TreeView tree = Open();
-                tree.SelectedNode = tree.Nodes[1];
-                Call(m_form, "SearchFunction");
-                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                TreeNode node = SearchEthernet("127.0.20.9");
                 AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
                 Assert.True(adamUDP.Connect(AdamType.Adam500, "127.0.20.9", System.Net.Sockets.ProtocolType.Udp));
                 adamModbus.AdamSeriesType = AdamType.Adam6000;
@@ -274,13 +273,12 @@ namespace AdamNET.Tests
             }
         }
 
-        // COM4 is the serial stand-in's pseudo-terminal: the window lists it, and a search on it
-        // adds the module under the COM node; Allow Calibration enables its open page's calibration panel.
-        [Fact]
-        public void ComSearchFindsTheSerialModule()
+        // A search on COM4 (the serial stand-in's pseudo-terminal, the module at address 2 named
+        // i_szName) finds one module; i_check gets its node.
+        private void SearchCom4(string i_szName, Action<TreeNode> i_check)
         {
             PtyPair pty = new PtyPair(4);
-            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", "4017" });
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", i_szName });
             module.Start();
             try
             {
@@ -289,14 +287,7 @@ namespace AdamNET.Tests
                 tree.SelectedNode = com;
                 Application.DoEvents();
                 Call(m_form, "SearchFunction");
-                TreeNode node = Assert.Single(com.Nodes.Cast<TreeNode>());
-                Assert.Equal("4017(02)", node.Text);
-                tree.SelectedNode = node;
-                Application.DoEvents();
-                Control panel = ActivePage.Controls.Find("panelCalibration", true)[0];
-                Assert.False(panel.Enabled);
-                Field<ToolStripMenuItem>(m_form, "allowCalibrationToolStripMenuItem").PerformClick();
-                Assert.True(panel.Enabled);
+                i_check(Assert.Single(com.Nodes.Cast<TreeNode>()));
             }
             finally
             {
@@ -307,33 +298,34 @@ namespace AdamNET.Tests
             }
         }
 
+        // COM4 is the serial stand-in's pseudo-terminal: the window lists it, and a search on it
+        // adds the module under the COM node; Allow Calibration enables its open page's calibration panel.
+        [Fact]
+        public void ComSearchFindsTheSerialModule()
+        {
+            SearchCom4("4017", node =>
+            {
+                Assert.Equal("4017(02)", node.Text);
+                node.TreeView.SelectedNode = node;
+                Application.DoEvents();
+                Control panel = ActivePage.Controls.Find("panelCalibration", true)[0];
+                Assert.False(panel.Enabled);
+                Field<ToolStripMenuItem>(m_form, "allowCalibrationToolStripMenuItem").PerformClick();
+                Assert.True(panel.Enabled);
+            });
+        }
+
         // An ADAM-518 that the search finds on COM4 gets the ADAM-500 image, and its node opens the ADAM-518 page.
         [Fact]
         public void ComSearchFindsAnAdam500ModuleAndOpensItsPage()
         {
-            PtyPair pty = new PtyPair(4);
-            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", "518" });
-            module.Start();
-            try
+            SearchCom4("518", node =>
             {
-                TreeView tree = Open();
-                TreeNode com = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "COM4");
-                tree.SelectedNode = com;
-                Application.DoEvents();
-                Call(m_form, "SearchFunction");
-                TreeNode node = Assert.Single(com.Nodes.Cast<TreeNode>());
                 Assert.Equal(82, node.ImageIndex);
-                tree.SelectedNode = node;
+                node.TreeView.SelectedNode = node;
                 Application.DoEvents();
                 Assert.IsType<FormAdam518>(ActivePage);
-            }
-            finally
-            {
-                m_form.Dispose();
-                m_form = null;
-                module.Stop();
-                pty.Dispose();
-            }
+            });
         }
 
         // A favorite ADAM-6000 that does not answer: selecting it says so.
