@@ -363,7 +363,7 @@ namespace AdamEthernetModule
             byte[] byGcl = AnswerGcl(i_byData);
             if (byGcl != null)
                 return byGcl;
-            byte[] byTable = AnswerModbusTable(i_byData) ?? AnswerSlots(i_byData);
+            byte[] byTable = AnswerModbusTable(i_byData) ?? AnswerSlots(i_byData) ?? AnswerSlotIo(i_byData);
             if (byTable != null)
                 return byTable;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');

@@ -1,0 +1,49 @@
+// Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
+// machine): the ASCII commands an ADAM-5000/TCP's slot pages send for a slot's I/O, as the serial
+// stand-in answers an ADAM-5000's: "#AASiCj" the value of channel j of slot i (">+01.234"),
+// "$AASi8Cj" its range ("!AASiCjRrr"), which "$AASi7CjRrr" sets, and "$AAPNssFF" slot ss's
+// Modbus start and length code (its 16 coils from ss x 16 + 1, code 5), where the DIO page reads
+// its inputs.
+using System;
+using System.Globalization;
+using System.Text;
+
+namespace AdamEthernetModule
+{
+    public partial class EthernetModule
+    {
+        // the analog values and range codes of the slots' channels, slot x 8 + channel
+        public readonly float[] SlotValues = new float[64];
+        public readonly byte[] SlotRanges = new byte[64];
+
+        /// <summary>The reply to a slot I/O command of an ADAM-5000/TCP, null for another command.</summary>
+        private byte[] AnswerSlotIo(byte[] i_byData)
+        {
+            string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r'), szAddr = Address.ToString("X02"), szReply = null;
+            if (Slots == null || szCmd.Length < 4 || szCmd.Substring(1, 2) != szAddr)
+                return null;
+            string szBody = szCmd.Substring(3);
+            int iSlot, iCh;
+            bool bSlot = szBody.Length > 3 && szBody[0] == 'S' && int.TryParse(szBody.Substring(1, 1), out iSlot) && iSlot < 8;
+            iSlot = bSlot ? szBody[1] - '0' : 0;
+            lock (this)
+            {
+                if (szCmd[0] == '$' && szBody.Length == 6 && szBody.StartsWith("PN") && szBody.EndsWith("FF"))
+                    szReply = ">" + szAddr + (int.Parse(szBody.Substring(2, 2), NumberStyles.HexNumber) * 16 + 1).ToString("X04") + "05";
+                else if (szCmd[0] == '#' && bSlot && szBody.Length == 4 && szBody[2] == 'C' && (iCh = szBody[3] - '0') >= 0 && iCh < 8)
+                {
+                    float fValue = SlotValues[iSlot * 8 + iCh];
+                    szReply = ">" + (fValue < 0 ? "-" : "+") + Math.Abs(fValue).ToString("00.000", CultureInfo.InvariantCulture);
+                }
+                else if (szCmd[0] == '$' && bSlot && szBody.Length == 5 && szBody.Substring(2, 2) == "8C" && (iCh = szBody[4] - '0') >= 0 && iCh < 8)
+                    szReply = "!" + szAddr + szBody.Substring(0, 2) + "C" + iCh + "R" + SlotRanges[iSlot * 8 + iCh].ToString("X02");
+                else if (szCmd[0] == '$' && bSlot && szBody.Length == 8 && szBody.Substring(2, 2) == "7C" && szBody[5] == 'R' && (iCh = szBody[4] - '0') >= 0 && iCh < 8)
+                {
+                    SlotRanges[iSlot * 8 + iCh] = byte.Parse(szBody.Substring(6), NumberStyles.HexNumber);
+                    szReply = "!" + szAddr;
+                }
+            }
+            return szReply == null ? null : Encoding.ASCII.GetBytes(szReply + "\r");
+        }
+    }
+}
