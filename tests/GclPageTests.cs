@@ -126,9 +126,18 @@ namespace AdamNET.Tests
                 Assert.Equal(1, rule.ruleDetails[0].byTargetRange[1]);
                 Assert.Equal(new byte[] { 10, 0, 0, 7 }, Field<byte[][]>(form, "m_byIPs")[0]);
 
-                // RUN after the download runs the logic
-                Assert.Null(OnDialog<Form>(() => Call(form, "btnRun_Click", null, EventArgs.Empty), dlg => { }));
+                // RUN after the download runs the logic and monitors it: the page polls the rules' progress the module reports
+                Assert.Null(OnDialog<Form>(() =>
+                {
+                    Call(form, "btnRun_Click", null, EventArgs.Empty);
+                    for (int i = 0; i < 50 && !status.Items[1].Text.EndsWith("2 times..."); i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                }, dlg => { }));
                 Assert.Equal(0x66, module.GclStatus);
+                Assert.EndsWith("2 times...", status.Items[1].Text);
             }
             finally
             {

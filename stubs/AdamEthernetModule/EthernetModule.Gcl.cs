@@ -1,7 +1,7 @@
 // Stand-in for an ADAM-6000 / ADAM-5000/TCP module's GCL (graphic condition logic) engine, as the
 // GCL pages reach it over the ASCII port: it keeps a downloaded project (the rules, their
 // details and the IP table, each as the bytes the pages send) and the logic status, and answers
-// them back. It runs no logic.
+// them back. It runs no logic: while it runs ("$01VP"), each downloaded rule stays at its inputs.
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -39,7 +39,7 @@ namespace AdamEthernetModule
         {
             string szAddr = Address.ToString("X02");
             if (i_byData.Length < 6 || (i_byData[0] != '#' && i_byData[0] != '$') || i_byData[3] != 'V'
-                || Encoding.ASCII.GetString(i_byData, 1, 2) != szAddr || "DSCNa".IndexOf((char)i_byData[4]) < 0)
+                || Encoding.ASCII.GetString(i_byData, 1, 2) != szAddr || "DSCNaP".IndexOf((char)i_byData[4]) < 0)
                 return null;
             bool bSet = i_byData[0] == '#';
             // the body: after "#01Vx", without the closing carriage return
@@ -58,6 +58,24 @@ namespace AdamEthernetModule
                         }
                         else
                             byReply.AddRange(Encoding.ASCII.GetBytes(GclStatus.ToString("X02")));
+                        break;
+                    case 'P':
+                        // the progress of each rule: a status byte (bit 7 down: the three inputs,
+                        // the condition, the three outputs) and its change count; a running rule
+                        // that was downloaded reads its inputs in use, with no change
+                        bool b5000 = ModuleName.StartsWith("5000");
+                        byReply.Add((byte)(b5000 ? 32 : 16));
+                        for (int i = 0; i < (b5000 ? 32 : 16); i++)
+                        {
+                            byte byProgress = 0;
+                            byte[] byRule;
+                            if (GclStatus == 0x66 && GclRules.TryGetValue(i, out byRule))
+                                for (int j = 0; j < byRule[4]; j++)
+                                    if (byRule[b5000 ? 8 + j * 5 : 5 + j * 2] != 0)
+                                        byProgress |= (byte)(0x80 >> j);
+                            byReply.Add(byProgress);
+                            byReply.Add(0);
+                        }
                         break;
                     case 'S':
                         // the download starts: the module takes the program mode
