@@ -78,9 +78,10 @@ namespace AdamNET.Tests
             }
         }
 
-        // The organisation's node opens the page listing its devices with the firmware of their
-        // profiles; Remove Device on a device's node, answered Yes, takes it off the service and
-        // the tree.
+        // A device's I/O node opened right after sign-in has its channels from the profile; the
+        // organisation's node opens the page listing its devices with the firmware of their
+        // profiles, and its Refresh shows a firmware changed on the service; Remove Device on a
+        // device's node, answered Yes, takes it off the service and the tree.
         [Fact]
         public void TheOrganizationPageListsTheDevicesFirmwareAndRemoveDeviceTakesOneOff()
         {
@@ -107,10 +108,19 @@ namespace AdamNET.Tests
                 TreeNode root = SignIn(main, out login);
                 TreeView tree = root.TreeView;
                 answer.Start();
+                tree.SelectedNode = root.Nodes[0].Nodes[1];
+                tree.SelectedNode = root.Nodes[0].Nodes[1].Nodes[0];
+                Assert.Equal(8, tree.SelectedNode.Nodes.Count);
                 tree.SelectedNode = root.Nodes[0];
                 Application.DoEvents();
-                DataGridView grid = (DataGridView)FormMainTests.Field<Form>(main, "m_frmActive").Controls.Find("dgvDeviceStatus", true)[0];
-                Assert.Equal(new[] { "Boiler Online A1.02", "Tank Online 6.14 B03" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[5].Value));
+                Func<string[]> rows = () => ((DataGridView)FormMainTests.Field<Form>(main, "m_frmActive").Controls.Find("dgvDeviceStatus", true)[0]).Rows
+                    .Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[5].Value).ToArray();
+                Assert.Equal(new[] { "Boiler Online A1.02", "Tank Online 6.14 B03" }, rows());
+                service.Devices[0].FwVer = "A1.03";
+                ((Button)FormMainTests.Field<Form>(main, "m_frmActive").Controls.Find("btnRefresh", true)[0]).PerformClick();
+                Application.DoEvents();
+                Assert.Equal(new[] { "Boiler Online A1.03", "Tank Online 6.14 B03" }, rows());
+                Assert.Equal(2, root.Nodes[0].Nodes.Count);
 
                 tree.SelectedNode = root.Nodes[0].Nodes[1];
                 FormMainTests.Field<ToolStripMenuItem>(main, "removeFromEdgeHubToolStripMenuItem").PerformClick();

@@ -488,14 +488,22 @@ namespace AdamNET
         private void CallBack_EdgeHubDeviceTreeNodeChanged(string org, bool expendTree)
         {
             TreeNode root = FindRootNode(EdgeHubTreeNodeName);
+            // Read before the nodes are cleared: Mono reports no selected node once it is removed.
+            TreeNode selected = treeView1.SelectedNode;
             m_edgeHubDeviceInfoList.Clear();
             treeView1.BeginUpdate();
-            root.Nodes.Clear();
-            TreeNode orgNode = new TreeNode(org) { ImageIndex = 79, SelectedImageIndex = 79 };
-            if (org != null)
+            // The organisation shown already keeps its node, so a selection on it stays with its
+            // page; its devices are listed again.
+            TreeNode orgNode = root.Nodes.Count == 1 && root.Nodes[0].Text == org ? root.Nodes[0] : new TreeNode(org) { ImageIndex = 79, SelectedImageIndex = 79 };
+            if (orgNode.Parent == null)
             {
-                root.Nodes.Add(orgNode);
+                root.Nodes.Clear();
+                if (org != null)
+                {
+                    root.Nodes.Add(orgNode);
+                }
             }
+            orgNode.Nodes.Clear();
             treeView1.EndUpdate();
             if (org != null && RefreshEdgeHubDeviceInfoList())
             {
@@ -514,7 +522,7 @@ namespace AdamNET
             }
             // The selected node was one of those removed (a removed device, the old organisation
             // node): the new organisation node takes its place.
-            if (treeView1.SelectedNode != null && treeView1.SelectedNode.TreeView == null)
+            if (selected != null && selected.TreeView == null)
             {
                 treeView1.SelectedNode = org != null ? orgNode : root;
             }

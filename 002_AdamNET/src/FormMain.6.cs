@@ -217,6 +217,10 @@ namespace AdamNET
                 device.MqttClientConf = EdgeHubHelpFunc.GetEdgeHubMqttClientConfig(cred);
                 device.Profile = new JsonProfile();
                 device.Profile.Id = deviceList[i].Type;
+                // An online device's profile, loaded as the organisation page loads it, gives its
+                // pages their channels.
+                if (device.Connected && m_edgeHubLib.HttpGetDeviceProfile(device.EdgeHubDeviceId))
+                    device.Profile = EdgeHubHelpFunc.GetEdgeHubDeviceProfile(m_edgeHubLib.RetrivedDeviceProfile);
                 m_edgeHubDeviceInfoList.Add(device);
             }
             return true;
