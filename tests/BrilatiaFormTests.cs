@@ -100,15 +100,16 @@ namespace AdamNET.Tests
             }
         }
 
-        // A coupler with a DO (sub-device 0), an AI (1) and an AO module (2) as the ESI files the
-        // program ships describe them (copied beside the tests); the coupler holds the ENI file the
-        // program writes for them, whose output entries place the modules' output data.
+        // A coupler with a DO (sub-device 0), an AI (1), an AO (2), a counter (3), a COM (4) and a
+        // power module (5) as the ESI files the program ships describe them (copied beside the
+        // tests); the coupler holds the ENI file the program writes for them, whose output entries
+        // place the modules' output data.
         private static ECatSys StartIoCoupler(string i_szIP, out EthernetModule o_coupler, params string[] i_args)
         {
             string eniPath = Path.Combine(Path.GetTempPath(), "BrilatiaFormTests_" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(eniPath, "<EtherCATConfig><Config>" + string.Concat(new[] { 0x5056, 0x5017, 0x5024 }.Select(code =>
+            File.WriteAllText(eniPath, "<EtherCATConfig><Config>" + string.Concat(new[] { 0x5056, 0x5017, 0x5024, 0x5080, 0x5090, 0x5001 }.Select(code =>
                 "<Slave><Info><Name>M</Name><VendorId>2730</VendorId><ProductCode>" + code + "</ProductCode><RevisionNo>65536</RevisionNo></Info></Slave>")) + "</Config></EtherCATConfig>");
-            o_coupler = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--subdevice", "0=0", "--subdevice", "1=0", "--subdevice", "2=0" }.Concat(i_args).ToArray());
+            o_coupler = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--subdevice", "0=0", "--subdevice", "1=0", "--subdevice", "2=0", "--subdevice", "3=0", "--subdevice", "4=0", "--subdevice", "5=0" }.Concat(i_args).ToArray());
             ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
             ecatSys.AppendEsiFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "EtherCatESI"));
             ecatSys.SetEniFile(eniPath);
@@ -195,6 +196,83 @@ namespace AdamNET.Tests
 
                 Assert.Equal(new[] { "Set output value done!" }, messages);
                 Assert.Equal(new byte[] { 0x00, 0x80, 0x00, 0x00 }, coupler.SubDeviceOutputs[2]);
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
+        // The counter page shows a channel's mode and input filter from the module's objects the
+        // coupler holds, and an input filter applied there arrives in its object (1 ms: 1).
+        [Fact]
+        public void CounterPageShowsTheModeAndFilterAndSetsTheFilterTheCouplerHolds()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.28", out coupler, "--sdo", "3:8000:0=01", "--sdo", "3:8001:0=0A,00");
+            try
+            {
+                SettingBrilatiaCNT settingCnt = new SettingBrilatiaCNT();
+                TabBrilatiaCntPage page = new TabBrilatiaCntPage(ref ecatSys, 3, new BrilatiaModuleInfoData(settingCnt, AdamType.Brilatia5070, 0), settingCnt);
+                page.TabSelectedIndexChanged();
+                ComboBox filter = FormMainTests.Field<ComboBox>(settingCnt, "cbxDigitalFilter");
+                Assert.Equal(new[] { "Pulse/Direction", "10 ms" }, new[] { FormMainTests.Field<ComboBox>(settingCnt, "cbxCntMode").Text, filter.Text });
+                filter.SelectedIndex = filter.Items.IndexOf("1 ms");
+                FormMainTests.Call(settingCnt, "btnApplyFilter_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new byte[] { 0x01, 0x00 }, coupler.SubDeviceObjects["03:8001:00"]);
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
+        // The COM page shows the port settings the coupler holds in the module's objects, and a
+        // baud rate applied there arrives in its object (38400: 2).
+        [Fact]
+        public void ComPageShowsThePortSettingsAndSetsTheBaudRateTheCouplerHolds()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.29", out coupler, "--sdo", "4:8000:0=02,00", "--sdo", "4:8002:0=04");
+            try
+            {
+                SettingBrilatiaComPort settingCom = new SettingBrilatiaComPort();
+                TabBrilatiaComPortPage page = new TabBrilatiaComPortPage(ref ecatSys, 4, settingCom);
+                List<string> messages = new List<string>();
+                page.ShowErrorMessage += (bError, szTitle, szMessage) => messages.Add(szMessage);
+                page.TabSelectedIndexChanged();
+                ComboBox baudrate = FormMainTests.Field<ComboBox>(settingCom, "cbxBaudrate");
+                Assert.Equal(new[] { "115200", "2" }, new[] { baudrate.Text, FormMainTests.Field<TextBox>(settingCom, "txbModbusRtuPort").Text });
+                baudrate.SelectedIndex = baudrate.Items.IndexOf("38400");
+                FormMainTests.Call(settingCom, "btnApply_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new[] { "Apply Setting Successfully" }, messages);
+                Assert.Equal(2, coupler.SubDeviceObjects["04:8002:00"][0]);
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
+        // The power page shows the current and voltages of the module's input data the coupler
+        // holds (floats: 1.5 A, 24.5 V, 12.25 V).
+        [Fact]
+        public void PowerPageShowsTheCurrentAndVoltagesTheCouplerHolds()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.30", out coupler, "--pdoin", "5=00,00,00,C4,41,00,00,44,41,00,00,C0,3F");
+            try
+            {
+                SettingBrilatiaPower settingPwr = new SettingBrilatiaPower();
+                TabBrilatiaPowerPage page = new TabBrilatiaPowerPage(ref ecatSys, 5, new BrilatiaModuleInfoData(settingPwr, AdamType.Brilatia5070, 0), settingPwr);
+
+                Assert.True(page.RefreshData());
+                Assert.Equal(new[] { "1.500", "24.500", "12.250" }, new[] { "txbCurrnetValue", "txbVolt1Value", "txbVolt2Value" }.Select(n => FormMainTests.Field<TextBox>(settingPwr, n).Text));
             }
             finally
             {
