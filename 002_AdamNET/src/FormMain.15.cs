@@ -649,7 +649,7 @@ namespace AdamNET
             int iIndex = Convert.ToInt32(e.Node.Parent.Tag);
             ConnectSubDeviceModbus(AdamType.Adam6000, szIP);
             form217AISetting = new Form217AISetting(ref statusStripMain, ref treeView1, iIndex, ref m_adamList, ref m_adamUDP, ref m_adamModbusSocket,
-                UtClass.GetAdam6000Type(e.Node.Text), iTimeOutParameters, m_szLastModbusXml);
+                Adam6000Type.ADAM_6217, iTimeOutParameters, m_szLastModbusXml);
             SetActiveForm(form217AISetting);
         }
 

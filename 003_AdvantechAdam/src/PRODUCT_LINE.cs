@@ -2,6 +2,6 @@ namespace Advantech.Adam
 {
     public enum PRODUCT_LINE
     {
-        eAdam5Family = 0,
+        eAdam5Family = 5,
     }
 }
