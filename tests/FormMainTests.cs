@@ -273,6 +273,44 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-6300 TCP with its ADAM-217 (image 90): the module node opens the 217's AI page,
+        // which shows a channel's value in its range and sets another range on the module.
+        [Fact]
+        public void Adam217NodeOpensItsAiPageWhichSetsARange()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.42", "--type", "0217", "--reg", "2=49152", "--reg", "202=322" });
+            module.Start();
+            try
+            {
+                TreeNode node = SearchEthernet("127.0.20.42");
+                Assert.Equal(90, node.ImageIndex);
+                AdamSocket adamUDP = new AdamSocket();
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.20.42", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                m_form.GetType().GetField("m_adamModbusSocket", ANY).SetValue(m_form, new AdamSocket());
+                int[] iTimeout = Field<int[]>(m_form, "m_iTimeout");
+                Call(m_form, "AfterSelect_ADAM500_ADAM200Device", node, Field<ArrayList>(m_form, "m_adamList"), 0, true, iTimeout);
+                Call(m_form, "AfterSelect_ADAM217SubDeviceNode", new TreeViewEventArgs(node.Nodes[0]), "127.0.20.42", iTimeout);
+                Form page = Assert.IsType<Form217AISetting>(ActivePage);
+                DataGridView grid = (DataGridView)page.Controls.Find("dgViewChannelMask", true)[0];
+                DateTime end = DateTime.Now.AddSeconds(3);
+                while (DateTime.Now < end && !"7.500 V".Equals(grid.Rows[1].Cells[1].Value))
+                    Application.DoEvents();
+                Assert.Equal("7.500 V", grid.Rows[1].Cells[1].Value);
+
+                ((ComboBox)page.Controls.Find("cbxChannel", true)[0]).SelectedIndex = 1;
+                ((ComboBox)page.Controls.Find("cmbxInputRange", true)[0]).SelectedIndex = 0;
+                ((Button)page.Controls.Find("btnApplyAIConfig", true)[0]).PerformClick();
+                Assert.Equal(323, module.Registers[201]);
+                adamUDP.Disconnect();
+                Field<AdamSocket>(m_form, "m_adamModbusSocket").Disconnect();
+            }
+            finally
+            {
+                module.Stop();
+            }
+        }
+
         // A search on COM4 (the serial stand-in's pseudo-terminal, the module at address 2 named
         // i_szName) finds one module; i_check gets its node.
         private void SearchCom4(string i_szName, Action<TreeNode> i_check)

@@ -193,6 +193,48 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-500 (518) over Ethernet: the input dialog offers its AI channels in their range,
+        // and a rule on one downloads.
+        [Fact]
+        public void Adam518InputOffersItsAiChannelsAndARuleOnOneDownloads()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.42", "--type", "0518", "--reg", "203=513" });
+            module.GclStatus = 0xFF;
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+            ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x05, 0x18 }, FwVer = new byte[] { 1, 2 }, IP = new byte[] { 127, 0, 16, 42 } } };
+            StatusStrip status = NewStatusStrip();
+            FormGCL form = null;
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam500, "127.0.16.42", ProtocolType.Udp));
+                Assert.True(adamModbus.Connect("127.0.16.42", ProtocolType.Tcp, 502));
+                form = new FormGCL(ref status, ref adamUDP, ref adamModbus, Adam500Type.Adam500_518, 0, ref adamList, new int[] { 1000, 1000, 1000 });
+                form.Show();
+                Application.DoEvents();
+                Assert.Null(OnDialog<FormGCL_Input>(() => Call(form, "pBoxInput1_Click", null, EventArgs.Empty), dlg =>
+                {
+                    ((ComboBox)dlg.Controls.Find("cbxMode", true)[0]).SelectedItem = GCL_InputType.AI;
+                    Assert.Equal(8, ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).Items.Count);
+                    ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).SelectedIndex = 2;
+                    Assert.Equal("1370", dlg.Controls.Find("txtInput_Max", true)[0].Text);
+                    dlg.Controls.Find("txtOpVal", true)[0].Text = "300";
+                    ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
+                }));
+                Assert.Null(OnDialog<Form>(() => Call(form, "ProjectDownload"), dlg => { }));
+                Assert.Equal(new byte[] { (byte)GCL_InputType.AI, 2 }, new[] { module.GclRules[0][5], module.GclRules[0][6] });
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
+                module.Stop();
+            }
+        }
+
         [Fact]
         public void IPTableRefusesAnEntryThatIsNoAddress()
         {
