@@ -260,15 +260,15 @@ namespace Advantech.AdamForm
             Adam6000Type adamType;
             if (theAdam.DeviceID[0] == 0x60 && theAdam.DeviceID[1] == 0x50)
             {
-                adamType = Adam6000Type.ADAM6050;
+                adamType = Adam6000Type.Adam6050W;
             }
             else if (theAdam.DeviceID[0] == 0x60 && theAdam.DeviceID[1] == 0x51)
             {
-                adamType = Adam6000Type.ADAM6051;
+                adamType = Adam6000Type.Adam6051W;
             }
             else if (theAdam.DeviceID[0] == 0x60 && theAdam.DeviceID[1] == 0x60)
             {
-                adamType = Adam6000Type.ADAM6060;
+                adamType = Adam6000Type.Adam6060W;
             }
             else
             {

@@ -22,7 +22,8 @@ namespace Advantech.AdamForm
         private const int m_Adam6000EVASize = 1048576;
         private const int m_Adam6000WireMinSize = 65536;
         private const int m_Adam6000WireMaxSize = 1048576;
-        private const int m_Adam6000WireHtmlLimit = m_Adam6000TCPHtmlLimit;
+        // a W variant's page goes to the module whole: room for the page Edit Html writes (about 4 KB)
+        private const int m_Adam6000WireHtmlLimit = 8192;
         private const int m_Adam6000WireJarLimit = m_Adam6000TCPJarLimit;
 
         /// <summary>Raised with the module's MAC when the module took a new network setting (the main window searches again).</summary>

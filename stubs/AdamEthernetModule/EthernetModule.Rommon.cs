@@ -97,7 +97,10 @@ namespace AdamEthernetModule
                         foreach (byte b in byFile)
                             uSum += b;
                         if (byFile.Length == uLength && BitConverter.ToUInt32(byBody, 4) == uLength && BitConverter.ToUInt32(byBody, 0) == uSum)
+                        {
                             ReceivedFile = byFile;
+                            TakeDownload(byFile);
+                        }
                         else
                             byStatus = 1;
                     }

@@ -65,6 +65,7 @@ namespace AdamEthernetModule
             Run(StreamLoop);
             StartFtp();
             StartRommon(address);
+            StartWeb(address);
             if (ExplorerPort > 0)
                 StartExplorer(address);
         }
@@ -85,6 +86,7 @@ namespace AdamEthernetModule
             m_search.Close();
             StopFtp();
             StopRommon();
+            StopWeb();
         }
 
         private void Run(ThreadStart i_start)
@@ -363,7 +365,7 @@ namespace AdamEthernetModule
             byte[] byGcl = AnswerGcl(i_byData);
             if (byGcl != null)
                 return byGcl;
-            byte[] byTable = AnswerModbusTable(i_byData) ?? AnswerSlots(i_byData) ?? AnswerSlotIo(i_byData);
+            byte[] byTable = AnswerModbusTable(i_byData) ?? AnswerSlots(i_byData) ?? AnswerSlotIo(i_byData) ?? AnswerWeb(i_byData);
             if (byTable != null)
                 return byTable;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
@@ -430,7 +432,7 @@ namespace AdamEthernetModule
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
         /// --reg N=VALUE (40001 is 1), --range CH=HEX, --hardware-type HEX4 (0202 a W variant), --secure-mode 1, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --slots NAME,NAME,... (an ADAM-5000/TCP's), --subdevice ID=STATE (a coupler's sub-device),
-        /// --pdoin ID=HEX,HEX,... (its input process data).
+        /// --pdoin ID=HEX,HEX,... (its input process data), --web-page PATH (a W variant's web page).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
         {
@@ -471,7 +473,7 @@ namespace AdamEthernetModule
                         module.SubDeviceInputs[int.Parse(kv[0])] = Array.ConvertAll(szBytes, b => byte.Parse(b, NumberStyles.HexNumber));
                         break;
                     default:
-                        if (!module.CouplerArg(i_args[i], szValue) && !module.EthercatArg(i_args[i], szValue))
+                        if (!module.CouplerArg(i_args[i], szValue) && !module.EthercatArg(i_args[i], szValue) && !module.WebArg(i_args[i], szValue))
                             throw new ArgumentException("unknown option " + i_args[i]);
                         break;
                 }
