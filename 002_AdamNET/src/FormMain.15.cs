@@ -638,7 +638,19 @@ namespace AdamNET
                 client = new AdamRestfulClient(szIP, BitConverter.ToString(adamInfo.Mac).Replace("-", ""), new AdvHttpClient(), true);
                 m_adamRestfulClientDict[szIP] = client;
             }
-            SetActiveForm(new FormAdamTCPLocalSecure(ref statusStripMain, ref treeView1, iIndex, ref i_adamList, ref client, iTimeOutParameters));
+            formAdamTCPLocalSecure = new FormAdamTCPLocalSecure(ref statusStripMain, ref treeView1, iIndex, ref i_adamList, ref client, iTimeOutParameters);
+            formAdamTCPLocalSecure.SwitchToLogoutState += CallBack_AdamTCPLocalSecure_SwitchToLogoutState;
+            SetActiveForm(formAdamTCPLocalSecure);
+        }
+
+        /// <summary>
+        /// The secure-mode module page signed out (its logout, or a network setting applied): the
+        /// module's page again, at its sign-in.
+        /// </summary>
+        private void CallBack_AdamTCPLocalSecure_SwitchToLogoutState(int index)
+        {
+            // once the page's own handler has returned, as SetActiveForm disposes the page
+            BeginInvoke((MethodInvoker)(() => AfterSelect_ADAM6000ModSecuDevice(treeView1.SelectedNode, ref m_adamList, index, true, m_iTimeout)));
         }
 
         /// <summary>

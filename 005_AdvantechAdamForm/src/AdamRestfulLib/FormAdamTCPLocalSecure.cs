@@ -105,6 +105,10 @@ namespace Advantech.AdamForm.AdamRestfulLib
             SetupCertificateManagement();
             #endregion
 
+            // signed out: the page opens at its user account tab, to sign in
+            if (!m_adamRestfulClient.IsLogin)
+                tabControl1.SelectedTab = tabPageUserAccount;
+
             // refresh selected tabpage
             RefreshSubPage();            
         }

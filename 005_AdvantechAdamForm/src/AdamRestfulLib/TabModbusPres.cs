@@ -25,18 +25,6 @@ namespace Advantech.AdamForm.AdamRestfulLib
         }
         private void Initialize()
         {
-            if (this.m_adamRestfulClient.Profile.GetProfileSettings(out JsonProfile profile))
-            {
-                int diCount = profile.DIn;
-                int doCount = profile.DOn;
-                int aiCount = profile.AIn;
-                int aoCount = profile.AOn;
-
-                // If the profile cannot be read, the length map stays null and every item later
-                // shows length 0.
-                this.m_modbusLengths = UtClass.InitialModbusLengthDictionary(diCount, doCount, aiCount, aoCount);
-            }
-
             this.m_modbusView.TriggerRefreshSetting += new EventHandler_TabModbus_TriggerRefreshSetting(View_OnTriggerRefreshSetting);
             this.m_modbusView.ApplyModbusSetting += new EventHandler_TabModbus_ApplyModbusSetting(View_OnApplySetting);            
         }
@@ -69,6 +57,18 @@ namespace Advantech.AdamForm.AdamRestfulLib
 
         public void RefreshPage()
         {
+            // Read once the page is signed in. If the profile cannot be read, the length map stays
+            // null and every item shows length 0 until a later refresh reads it.
+            if (this.m_modbusLengths == null && this.m_adamRestfulClient.Profile.GetProfileSettings(out JsonProfile profile))
+            {
+                int diCount = profile.DIn;
+                int doCount = profile.DOn;
+                int aiCount = profile.AIn;
+                int aoCount = profile.AOn;
+
+                this.m_modbusLengths = UtClass.InitialModbusLengthDictionary(diCount, doCount, aiCount, aoCount);
+            }
+
             // Rows follow the dictionary's enumeration order; on failure the view keeps its old
             // rows and only shows a message.
             if (this.m_adamRestfulClient.UserDefModbus.GetUserDefModbusSettings(out Dictionary<string, string> diction))

@@ -4,8 +4,9 @@ using System.Collections.Generic;
 namespace Advantech.AdamForm.AdamRestfulLib
 {
     /// <summary>
-    /// Presents the signed-in user and the module's account list on the user account tab, and
-    /// signs out when the view asks to, telling the page to switch the module to its logout state.
+    /// Signs in on the user account tab (the module's seed, then the account), presents the
+    /// signed-in user and the module's account list, creates and deletes accounts, and signs out
+    /// when the view asks to, telling the page to switch the module to its logout state.
     /// </summary>
     class TabUserAccountPres
     {
@@ -26,7 +27,44 @@ namespace Advantech.AdamForm.AdamRestfulLib
             this.adamList = adamList;
             m_adamRestfulClient = adamRestfulClient;
 
+            m_view.Login += new System.EventHandler(View_Login);
             m_view.Logout += new System.EventHandler(View_Logout);
+            m_view.CreateAccount += new System.EventHandler(View_CreateAccount);
+            m_view.DeleteAccount += new System.EventHandler(View_DeleteAccount);
+        }
+
+        private void View_Login(object sender, System.EventArgs e)
+        {
+            int status = -1;
+            if (m_adamRestfulClient.UserAccount.GetLoginSeedData(out string seedData) &&
+                m_adamRestfulClient.UserAccount.Login(seedData, m_view.UserName, m_view.Password, out status))
+            {
+                m_view.Password = string.Empty;
+                RefreshUserAccount();
+            }
+            else
+            {
+                // the module's refusal as its status tells it, or no answer at all
+                m_view.ShowMessage(true, status < 0 ? "Failed to connect to the module." : ((AuthStatus)status).GetDescription());
+            }
+        }
+
+        private void View_CreateAccount(object sender, System.EventArgs e)
+        {
+            if (m_adamRestfulClient.UserAccount.CreateAccount(m_view.AccountLevel, m_view.AccountName, m_view.AccountPassword, m_view.AccountConfirmPassword))
+                m_view.ShowMessage(false, AuthStatus.AUTH_CREATED_SUCCESS.GetDescription());
+            else
+                m_view.ShowMessage(true, "Failed to create the account.");
+            RefreshUserAccount();
+        }
+
+        private void View_DeleteAccount(object sender, System.EventArgs e)
+        {
+            if (m_adamRestfulClient.UserAccount.DeleteAccount(m_view.AccountName, m_view.AccountPassword))
+                m_view.ShowMessage(false, AuthStatus.AUTH_DELETE_SUCCESS.GetDescription());
+            else
+                m_view.ShowMessage(true, "Failed to delete the account.");
+            RefreshUserAccount();
         }
 
         private void View_Logout(object sender, System.EventArgs e)
@@ -41,9 +79,13 @@ namespace Advantech.AdamForm.AdamRestfulLib
         {
             m_statusBarMain.Items[2].Text = string.Empty;
 
+            m_view.SignedIn = m_adamRestfulClient.IsLogin;
+            m_view.ClearAccountList();
+            // signed out: the tab asks for the account to sign in with
+            if (!m_adamRestfulClient.IsLogin)
+                return;
             m_view.UserName = m_adamRestfulClient.UserName;
             m_view.LevelType = m_adamRestfulClient.LevelType.ToString();
-            m_view.ClearAccountList();
             if (m_adamRestfulClient.UserAccount.GetAccountList(out List<AccountLevel> levels))
             {
                 foreach (AccountLevel level in levels)
