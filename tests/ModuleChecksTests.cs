@@ -29,8 +29,9 @@ namespace AdamNET.Tests
             return (T)i_parent.Controls.Find(i_szName, true).Single();
         }
 
-        // Secure-mode module page signed in with an account the module does not hold: the module
-        // refuses the profile read (401) and the page shows the firmware as unknown.
+        // Secure-mode module page signed in with a password the module does not hold: the module
+        // refuses it and the page says so as the module's status tells it; the information tab
+        // then gets the module's refusal (401) and shows the firmware as unknown.
         [Fact]
         public void SecurePageWithAWrongAccountGetsTheModulesRefusal()
         {
@@ -41,13 +42,16 @@ namespace AdamNET.Tests
             try
             {
                 AdamRestfulClient client = new AdamRestfulClient("127.0.21.1:22001", "00D0C9000001", new AdvHttpClient(), false);
-                client.UserAccount.SetHttpAuthorization("admin", "guess");
                 StatusStrip status = AdamTCPLocalPageTests.MainStatus();
                 TreeView tree = new TreeView();
                 ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x60, 0x50 }, IP = new byte[] { 127, 0, 21, 1 } } };
                 using (FormAdamTCPLocalSecure form = new FormAdamTCPLocalSecure(ref status, ref tree, 0, ref adamList, ref client, new[] { 1000, 1000, 1000 }))
                 {
                     form.Show();
+                    Find<TextBox>(form, "txtUserName").Text = "admin";
+                    Find<TextBox>(form, "txtPassword").Text = "guess";
+                    Assert.Equal("Password incorrect", BrilatiaMappingPageTests.CloseMessageBox(Find<Button>(form, "btnLogin").PerformClick));
+                    Find<TabControl>(form, "tabControl1").SelectedIndex = 0;   // Information
                     Assert.Equal("Unknown", Find<TextBox>(form, "txtFwVer").Text);
                     Assert.Equal("GetFirmwareVer() failed;", status.Items[2].Text);
                     Assert.Equal(HttpStatusCode.Unauthorized, client.LastHttpStatusCode);
