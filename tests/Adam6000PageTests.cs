@@ -107,12 +107,14 @@ namespace AdamNET.Tests
         [Fact]
         public void AnalogIoPageWritesAnOutputAndRefusesOneOutOfItsRange()
         {
-            // ADAM-6024: AO 0 on 0~10 V (32h), 12-bit counts at 40011
-            using (Module module = new Module("127.0.15.3", AdamType.Adam6000, "--type", "6024", "--range", "0=32"))
+            // ADAM-6024: AI 0 on +/-10 V (08h), AO 0 on 0~10 V (32h), 12-bit counts at 40011
+            using (Module module = new Module("127.0.15.3", AdamType.Adam6000, "--type", "6024", "--range", "0=08", "--ao-range", "0=32"))
             using (FormAdam6024 form = new FormAdam6024(ref module.Status, ref module.Tree, 0, ref module.List,
                 ref module.Udp, ref module.Modbus, Adam6000Type.Adam6024, Timeouts, "", null))
             {
                 form.Show();
+                Assert.Equal("+/- 10 V", Find<ListView>(form, "listViewAI").Items[0].SubItems[1].Text);
+                Assert.Equal("0~10 V", Find<ListView>(form, "listViewAO").Items[0].SubItems[1].Text);
                 TextBox txtAo = Find<TextBox>(form, "txtAoValue");
                 Button btnApply = Find<Button>(form, "btnApplyAo");
                 txtAo.Text = "5";
@@ -131,7 +133,7 @@ namespace AdamNET.Tests
         {
             // ADAM-6224: AO 0 on 0~20 mA (0182h), the outputs from 40101
             string szXml = "<ModbusAddress><ref4x><item name=\"AO value\" base=\"101\"/></ref4x></ModbusAddress>";
-            using (Module module = new Module("127.0.15.4", AdamType.Adam6200, "--type", "6224", "--range", "0=0182"))
+            using (Module module = new Module("127.0.15.4", AdamType.Adam6200, "--type", "6224", "--ao-range", "0=0182"))
             using (Form62XXAODISetting form = new Form62XXAODISetting(ref module.Status, ref module.Tree, 0, ref module.List,
                 ref module.Udp, ref module.Modbus, Adam6000Type.Adam6224, Timeouts, szXml))
             {

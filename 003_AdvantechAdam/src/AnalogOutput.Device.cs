@@ -65,12 +65,15 @@ namespace Advantech.Adam
         }
 
     
-        /// <summary>"$AA8Ci": the range code of output i; the module answers "!AACiRrr" (hex), as for the inputs.</summary>
+        /// <summary>
+        /// "$AA8Ci" (over Ethernet "$AA8OCi"): the range code of output i; the module answers
+        /// "!AACiRrr" (hex), as for the inputs.
+        /// </summary>
         public bool GetOutputRange(int i_iChannel, out ushort o_usRange)
         {
             o_usRange = 0;
             string szData;
-            if (!AsciiCommand(Cmd("$", "8C" + i_iChannel.ToString("X")), true, out szData))
+            if (!AsciiCommand(Cmd("$", RangeChannel("8", i_iChannel)), true, out szData))
                 return false;
             int iR = szData.IndexOf('R');
             if (iR < 0 || !ushort.TryParse(szData.Substring(iR + 1), NumberStyles.HexNumber, null, out o_usRange))
@@ -89,11 +92,18 @@ namespace Advantech.Adam
             return bRet;
         }
 
-        /// <summary>"$AA7CiRrr": sets output i to range code rr; the module answers "!AA".</summary>
+        /// <summary>"$AA7CiRrr" (over Ethernet "$AA7OCiRrr"): sets output i to range code rr; the module answers "!AA".</summary>
         public bool SetOutputRange(int i_iChannel, byte i_byRange)
         {
             string szData;
-            return AsciiCommand(Cmd("$", "7C" + i_iChannel.ToString("X") + "R" + i_byRange.ToString("X02")), true, out szData);
+            return AsciiCommand(Cmd("$", RangeChannel("7", i_iChannel) + "R" + i_byRange.ToString("X02")), true, out szData);
+        }
+
+        // An Ethernet module's "$AA8Ci"/"$AA7CiRrr" are its inputs' (AnalogInput): its outputs'
+        // go with an "O" before the channel. Not from the tree. A serial module's outputs keep "Ci".
+        private string RangeChannel(string i_szCode, int i_iChannel)
+        {
+            return i_szCode + (m_adamSocket != null ? "OC" : "C") + i_iChannel.ToString("X");
         }
     
         /// <summary>The ADAM-4022T's name for GetOutputRange.</summary>

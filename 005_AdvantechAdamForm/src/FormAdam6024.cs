@@ -221,7 +221,7 @@ namespace Advantech.AdamForm
             timer1.Enabled = false;
         }
 
-        /// <summary>The input and output ranges, "$AA8Ci".</summary>
+        /// <summary>The input and output ranges, "$AA8Ci" and "$AA8OCi".</summary>
         private void RefreshRanges()
         {
             for (int i = 0; i < m_iAiTotal; i++)

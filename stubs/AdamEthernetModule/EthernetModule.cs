@@ -397,11 +397,12 @@ namespace AdamEthernetModule
                     szReply = "!" + szAddr + Firmware;
                 else if (szCmd[0] == '%' && szBody == "GETSECEN")
                     szReply = "!" + SecurityMode.ToString("X02");
-                else if (szCmd[0] == '$' && szBody.StartsWith("8C"))
+                else if (szCmd[0] == '$' && (szBody.StartsWith("8C") || szBody.StartsWith("8OC")))
                 {
+                    Dictionary<int, ushort> ranges = RangesOf(ref szBody);
                     int iCh = int.Parse(szBody.Substring(2), NumberStyles.HexNumber);
                     ushort usRange;
-                    Ranges.TryGetValue(iCh, out usRange);
+                    ranges.TryGetValue(iCh, out usRange);
                     szReply = "!" + szAddr + "C" + iCh.ToString("X") + "R" + usRange.ToString("X04");
                 }
                 else if (szCmd[0] == '%')
@@ -429,7 +430,7 @@ namespace AdamEthernetModule
         /// <summary>
         /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
-        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --hardware-type HEX4 (0202 a W variant), --secure-mode 1, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --slots NAME,NAME,... (an ADAM-5000/TCP's), --subdevice ID=STATE (a coupler's sub-device),
+        /// --reg N=VALUE (40001 is 1), --range CH=HEX, --ao-range CH=HEX (an output's), --hardware-type HEX4 (0202 a W variant), --secure-mode 1, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --slots NAME,NAME,... (an ADAM-5000/TCP's), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data).
         /// </summary>
         public static EthernetModule FromArgs(string[] i_args)
@@ -465,6 +466,7 @@ namespace AdamEthernetModule
                     case "--modbus-table": module.ModbusTable = szValue; break;
                     case "--slots": module.Slots = szValue.Split(','); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
+                    case "--ao-range": module.AoRanges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
                     case "--pdoin":
                         string[] szBytes = kv[1].Split(',');
