@@ -39,8 +39,8 @@ namespace AdamNET.Tests
                 Assert.Equal(new byte[] { 10, 0, 0, 7 }, byIP);
                 Assert.Equal(new[] { true, false, true, false }, new[] { bMask[0], bMask[1], bMask[2], bMask[3] });
 
-                // a record the module never kept, or one cut short, is a failure
-                Assert.False(adamUDP.Configuration().GetP2P_Config(2, out bEnable, out iPeriod, out byIP, out iTarget, out byModule, out bMask));
+                // a record the module never kept (past its 32 channels), or one cut short, is a failure
+                Assert.False(adamUDP.Configuration().GetP2P_Config(0x20, out bEnable, out iPeriod, out byIP, out iTarget, out byModule, out bMask));
                 module.Settings["P2FF"] = "10BB8";
                 Assert.False(adamUDP.Configuration().GetP2P_Config(0xFF, out bEnable, out iPeriod, out byIP, out iTarget, out byModule, out bMask));
             }

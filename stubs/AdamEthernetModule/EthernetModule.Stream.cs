@@ -3,7 +3,8 @@
 // the data stream every "DSIV" milliseconds to the stream hosts ("DIhh" enabled by "DMhh") on
 // port "DSPT", an event message to them on port "ETPT" when coils 00001-00016 change, and each
 // enabled peer to peer record's message ("P2cc") every its period to its target on port "P2PT".
-// The messages' layout is the library's (Advantech.AdamForm.uCtl_AdamUdpServer).
+// The messages' layout is the library's (Advantech.AdamForm.uCtl_AdamUdpServer). A module holds
+// these settings from the start (PutDefaultSettings), each kept as written from then on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,6 +28,44 @@ namespace AdamEthernetModule
                 if (!Settings.TryGetValue(i_szCode, out szValue))
                     return 0;
             return int.TryParse(szValue, NumberStyles.HexNumber, null, out iValue) ? iValue : 0;
+        }
+
+        /// <summary>
+        /// Gives the settings the module holds from the start, where none was given: peer to peer
+        /// in basic mode (the module's record "P2FF": change of state off, every 3 s, to 0.0.0.0,
+        /// no channel, deviation 5), and for each of channels 00-1F a record that is off (period 0)
+        /// and names the same channel of a module of its own type (counted from 17 on a digital
+        /// module, from 11 on an analog one, as the P2P page counts them) at 0.0.0.0; P2P on port
+        /// 1025, not the upper half of the values ("P2VS" 0); the data stream every 1000 ms to none
+        /// of its eight hosts (0.0.0.0) on port 5168; no event trigger ("EM00"-"EM03" all 0) on
+        /// port 8168.
+        /// </summary>
+        private void PutDefaultSettings()
+        {
+            string szId = (ModuleName.Substring(ModuleName.IndexOf('-') + 1) + "0000").Substring(2, 2);
+            int iFirst = "50 51 52 60 66".Contains(szId) ? 0x11 : 0x0B;
+            Dictionary<string, string> defaults = new Dictionary<string, string>
+            {
+                { "P2FF", "0" + "0003" + "00000000" + "FF" + "FF" + "00000000" + "0005" },
+                { "P2PT", 1025.ToString("X04") },
+                { "P2VS", "0" },
+                { "DSIV", 1000.ToString("X08") },
+                { "DSPT", 5168.ToString("X04") },
+                { "ETPT", 8168.ToString("X04") }
+            };
+            for (int i = 0; i < 32; i++)
+                defaults["P2" + i.ToString("X02")] = "0" + "0000" + "00000000" + (iFirst + i).ToString("X02") + szId + "00000000" + "0005";
+            for (int i = 0; i < 8; i++)
+            {
+                defaults["DI" + i.ToString("X02")] = "00000000";
+                defaults["DM" + i.ToString("X02")] = "0";
+            }
+            for (int i = 0; i < 4; i++)
+                defaults["EM" + i.ToString("X02")] = new string('0', 32);
+            lock (Settings)
+                foreach (KeyValuePair<string, string> setting in defaults)
+                    if (!Settings.ContainsKey(setting.Key))
+                        Settings[setting.Key] = setting.Value;
         }
 
         /// <summary>The message of the given type: header, type, sequence, module id, coils 00001-00016, registers 40001-40008.</summary>

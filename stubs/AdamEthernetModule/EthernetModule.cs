@@ -52,6 +52,7 @@ namespace AdamEthernetModule
             IPAddress address = IPAddress.Parse(IP);
             // the module's own Modbus/TCP port, as the library asks it
             Settings["MBPT"] = ModbusPort.ToString("X04");
+            PutDefaultSettings();
             m_listener = new TcpListener(address, ModbusPort);
             // a connection the module closed last time stays in TIME_WAIT on this port
             m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
