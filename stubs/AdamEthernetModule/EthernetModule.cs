@@ -431,7 +431,7 @@ namespace AdamEthernetModule
         }
 
         /// <summary>
-        /// Arguments: --ip A --type NAME --firmware VER --description TEXT --mac XX:XX:XX:XX:XX:XX --address N
+        /// Arguments: --ip A --type NAME --firmware VER --description TEXT --password TEXT --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
         /// --reg N=VALUE (40001 is 1), --range CH=HEX, --ao-range CH=HEX (an output's), --hardware-type HEX4 (0202 a W variant), --secure-mode 1, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --slots NAME,NAME,... (an ADAM-5000/TCP's), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data), --web-page PATH (a W variant's web page).
@@ -450,6 +450,7 @@ namespace AdamEthernetModule
                     case "--type": module.ModuleName = szValue; break;
                     case "--firmware": module.Firmware = szValue; break;
                     case "--description": module.Description = szValue; break;
+                    case "--password": module.Password = szValue; break;
                     case "--address": module.Address = int.Parse(szValue); break;
                     case "--modbus-port": module.ModbusPort = int.Parse(szValue); break;
                     case "--ascii-port": module.AsciiPort = int.Parse(szValue); break;
