@@ -648,6 +648,7 @@ namespace AdamNET
             }
             formAdamTCPLocalSecure = new FormAdamTCPLocalSecure(ref statusStripMain, ref treeView1, iIndex, ref i_adamList, ref client, iTimeOutParameters);
             formAdamTCPLocalSecure.SwitchToLogoutState += CallBack_AdamTCPLocalSecure_SwitchToLogoutState;
+            formAdamTCPLocalSecure.NetworkSettingChanged += CallBack_AdamTCPLocal2_NetworkSettingChanged;
             SetActiveForm(formAdamTCPLocalSecure);
         }
 
