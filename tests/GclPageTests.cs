@@ -219,11 +219,26 @@ namespace AdamNET.Tests
                     Assert.Equal(8, ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).Items.Count);
                     ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).SelectedIndex = 2;
                     Assert.Equal("1370", dlg.Controls.Find("txtInput_Max", true)[0].Text);
+                    ((ComboBox)dlg.Controls.Find("cbxPostType", true)[0]).SelectedItem = "<=";
                     dlg.Controls.Find("txtOpVal", true)[0].Text = "300";
                     ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
                 }));
                 Assert.Null(OnDialog<Form>(() => Call(form, "ProjectDownload"), dlg => { }));
                 Assert.Equal(new byte[] { (byte)GCL_InputType.AI, 2 }, new[] { module.GclRules[0][5], module.GclRules[0][6] });
+
+                // uploaded by a page opened afresh, the rule's input reads back with its own comparison
+                form.Close();
+                form = new FormGCL(ref status, ref adamUDP, ref adamModbus, Adam500Type.Adam500_518, 0, ref adamList, new int[] { 1000, 1000, 1000 });
+                form.Show();
+                Application.DoEvents();
+                Assert.Null(OnDialog<Form>(() => Call(form, "ProjectUpload"), dlg => { }));
+                string szPostType = null;
+                Assert.Null(OnDialog<FormGCL_Input>(() => Call(form, "pBoxInput1_Click", null, EventArgs.Empty), dlg =>
+                {
+                    szPostType = dlg.Controls.Find("cbxPostType", true)[0].Text;
+                    dlg.Close();
+                }));
+                Assert.Equal("<=", szPostType);
             }
             finally
             {
