@@ -44,8 +44,9 @@ namespace Advantech.Adam
         /// <summary>
         /// Asks the module(s) at i_szIP (one module's address, or the broadcast address) for their
         /// basic information (id, MAC, addresses), then their names, description, status and
-        /// firmware. The list is ordered by MAC. True when a module answered; false when none did,
-        /// or, with the list null, when the query cannot be sent.
+        /// firmware, serial settings and Modbus RTU frame timeout (asked together, in one wait).
+        /// The list is ordered by MAC. True when a module answered; false when none did, or, with
+        /// the list null, when the query cannot be sent.
         /// </summary>
         public static bool GetAdamDeviceList(string i_szIP, int i_iTimeout, out ArrayList o_adamList)
         {
@@ -66,10 +67,10 @@ namespace Advantech.Adam
                     socket.EnableBroadcast = true;
                     socket.Bind(new IPEndPoint(IPAddress.Any, i_iLocalPort));
                     IPEndPoint target = new IPEndPoint(IPAddress.Parse(GetConfigTarget(i_szIP)), ConfigUdpPort);
-                    QueryInfo(socket, target, AdamInfoType.Basic, i_iTimeout, o_adamList);
+                    QueryInfo(socket, target, i_iTimeout, o_adamList, AdamInfoType.Basic);
                     o_adamList.Sort(new AdamMacComparer());
                     if (o_adamList.Count > 0)
-                        QueryInfo(socket, target, AdamInfoType.Name, i_iTimeout, o_adamList);
+                        QueryInfo(socket, target, i_iTimeout, o_adamList, AdamInfoType.Name, AdamInfoType.Serial, AdamInfoType.Timeout);
                 }
             }
             catch (Exception)
@@ -80,11 +81,10 @@ namespace Advantech.Adam
             return o_adamList.Count > 0;
         }
 
-        private static void QueryInfo(Socket i_socket, IPEndPoint i_target, AdamInfoType i_infoType, int i_iTimeout, ArrayList io_adamList)
+        private static void QueryInfo(Socket i_socket, IPEndPoint i_target, int i_iTimeout, ArrayList io_adamList, params AdamInfoType[] i_infoTypes)
         {
-            byte[] byQuery = BuildAdamInfoCommandData(i_infoType);
-            i_socket.SendTo(byQuery, i_target);
-            int iReply = (int)i_infoType | 0x8000;
+            foreach (AdamInfoType infoType in i_infoTypes)
+                i_socket.SendTo(BuildAdamInfoCommandData(infoType), i_target);
             DateTime dtEnd = DateTime.Now.AddMilliseconds(i_iTimeout);
             byte[] byRecv = new byte[ADAMTCP_BUFSIZE];
             IComparer comparer = new AdamMacComparer();
@@ -95,14 +95,14 @@ namespace Advantech.Adam
                     return;
                 EndPoint remote = new IPEndPoint(IPAddress.Any, 0);
                 int n = i_socket.ReceiveFrom(byRecv, ref remote);
-                if (n < AdamInformation.ADAM_HEADER_LENGTH ||
-                    byRecv[AdamInformation.CATEGORY_COMMAND_CODE] != (byte)(iReply >> 8) ||
-                    byRecv[AdamInformation.CATEGORY_COMMAND_CODE + 1] != (byte)iReply)
+                AdamInfoType infoType = (AdamInfoType)(((byRecv[AdamInformation.CATEGORY_COMMAND_CODE] & 0x7F) << 8) | byRecv[AdamInformation.CATEGORY_COMMAND_CODE + 1]);
+                if (n < AdamInformation.ADAM_HEADER_LENGTH || (byRecv[AdamInformation.CATEGORY_COMMAND_CODE] & 0x80) == 0 ||
+                    Array.IndexOf(i_infoTypes, infoType) < 0)
                     continue;
                 AdamInformation adamObject = new AdamInformation();
                 adamObject.SetMac(byRecv, AdamInformation.CATEGORY_MAC_ADDRESS);
                 int i = io_adamList.BinarySearch(adamObject, comparer);
-                if (i_infoType == AdamInfoType.Basic && n >= 92 && i < 0)
+                if (infoType == AdamInfoType.Basic && n >= 92 && i < 0)
                 {
                     adamObject.SetDeviceID(byRecv, AdamInformation.CATEGORY_DEVICE_ID);
                     adamObject.SetHardwareType(byRecv, AdamInformation.CATEGORY_HARDWARE_TYPE);
@@ -123,7 +123,7 @@ namespace Advantech.Adam
                     adamObject.SetGateway(byRecv, AdamInformation.CATEGORY_GATEWAY);
                     io_adamList.Insert(~i, adamObject);
                 }
-                else if (i_infoType == AdamInfoType.Name && n >= 88 && i >= 0)
+                else if (infoType == AdamInfoType.Name && n >= 88 && i >= 0)
                 {
                     AdamInformation adamFound = (AdamInformation)io_adamList[i];
                     int iNameLength = byRecv[AdamInformation.CATEGORY_DEVICE_NAME_LENGTH];
@@ -133,6 +133,17 @@ namespace Advantech.Adam
                     adamFound.SetModuleStatus(byRecv, AdamInformation.CATEGORY_MODULE_STATUS);
                     adamFound.SetFwVer(byRecv, AdamInformation.CATEGORY_FWVERSION);
                 }
+                else if (infoType == AdamInfoType.Serial && n >= 104 && i >= 0)
+                {
+                    AdamInformation adamFound = (AdamInformation)io_adamList[i];
+                    adamFound.SetDatabits(byRecv, AdamInformation.CATEGORY_DATABITS);
+                    adamFound.SetParity(byRecv, AdamInformation.CATEGORY_PARITY);
+                    adamFound.SetStopbits(byRecv, AdamInformation.CATEGORY_STOPBITS);
+                    adamFound.SetFlowControl(byRecv, AdamInformation.CATEGORY_FLOW_CONTROL);
+                    adamFound.SetBaudrate(byRecv, AdamInformation.CATEGORY_BAUDRATE);
+                }
+                else if (infoType == AdamInfoType.Timeout && n >= 96 && i >= 0)
+                    ((AdamInformation)io_adamList[i]).SetFrameTimeout(byRecv, AdamInformation.CATEGORY_FRAMETIMEOUT);
             }
         }
 
@@ -170,7 +181,7 @@ namespace Advantech.Adam
                 Array.Copy(byDescription, 0, byCmd, AdamInformation.CATEGORY_DEVICE_NAME + iNameLength, iDescriptionLength);
                 iLength = AdamInformation.CATEGORY_DEVICE_NAME + iNameLength + iDescriptionLength;
             }
-            else if (i_infoType == AdamInfoType.RS485 || i_infoType == AdamInfoType.Port2Setting)
+            else if (i_infoType == AdamInfoType.RS485 || i_infoType == AdamInfoType.Port2Setting || i_infoType == AdamInfoType.Modbus)
             {
                 byCmd[AdamInformation.CATEGORY_FRAMETIMEOUT] = (byte)(i_adamObject.FrameTimeout >> 8);
                 byCmd[AdamInformation.CATEGORY_FRAMETIMEOUT + 1] = (byte)i_adamObject.FrameTimeout;
