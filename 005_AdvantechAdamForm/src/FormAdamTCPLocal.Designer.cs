@@ -739,10 +739,13 @@ namespace Advantech.AdamForm
             this.cbxBaudrate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbxParity.Name = "cbxParity";
             this.cbxParity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxParity.Items.AddRange(new object[] { "None", "Odd", "Even" });
             this.cbxDatabits.Name = "cbxDatabits";
             this.cbxDatabits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxDatabits.Items.AddRange(new object[] { "4", "5", "6", "7", "8" });
             this.cbxStopbits.Name = "cbxStopbits";
             this.cbxStopbits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbxStopbits.Items.AddRange(new object[] { "1", "2" });
             this.btnApplyRS485.Name = "btnApplyRS485";
             this.btnApplyRS485.Text = "Apply RS485";
             this.btnApplyRS485.AutoSize = true;
