@@ -3,7 +3,11 @@
 // gives and the setup commands IP (0x0203) and Set (0x020B) change, and a change of its password
 // (the old password, then the new one, written from register 62031), which it takes only with
 // its present password. The stand-in stays on the address it was started on: a new IP address
-// shows in the search reply, as the module would give it after its restart.
+// shows in the search reply, as the module would give it after its restart. Its RS-485 port
+// (an ADAM-5000/TCP's) and Modbus RTU frame timeout, which the search's serial (0x0020) and
+// timeout (0x0030) replies give and the setup commands RS485 (0x0206) and Modbus (0x0207)
+// change, and its host watchdog ("~AA2" reads it, "~AA3EVVV" sets it: on/off and tenths of a
+// second in hex).
 using System;
 using System.Net;
 using System.Text;
@@ -17,6 +21,35 @@ namespace AdamEthernetModule
         public byte EthernetMode;
         public byte[] NetworkIP, SubnetMask, Gateway;
         public const int PASSWORD_CHANGE_REG = 62030;
+        // the RS-485 port as the serial reply carries it (9600, N, 8, 1: stop bits 0 one, 2 two),
+        // the frame timeout in ms, and the host watchdog as "~AA2" answers it (E then VVV: off)
+        public byte Databits = 8, Parity, Stopbits, FlowControl;
+        public int Baudrate = 9600, FrameTimeout = 100;
+        public string HostWatchdog = "0000";
+
+        /// <summary>Puts the frame timeout (92) and the serial settings (96-103) into a serial or timeout reply.</summary>
+        private void PutSerialSettings(byte[] io_byReply)
+        {
+            io_byReply[92] = (byte)(FrameTimeout >> 8);
+            io_byReply[93] = (byte)FrameTimeout;
+            io_byReply[96] = Databits;
+            io_byReply[97] = Parity;
+            io_byReply[98] = Stopbits;
+            io_byReply[99] = FlowControl;
+            for (int i = 0; i < 4; i++)
+                io_byReply[100 + i] = (byte)(Baudrate >> (24 - 8 * i));
+        }
+
+        /// <summary>"~AA2" gives the host watchdog, "~AA3EVVV" keeps it; null for another "~" command.</summary>
+        private string AnswerWatchdog(string i_szBody, string i_szAddr)
+        {
+            if (i_szBody == "2")
+                return "!" + i_szAddr + HostWatchdog;
+            if (i_szBody.Length != 5 || i_szBody[0] != '3')
+                return null;
+            HostWatchdog = i_szBody.Substring(1);
+            return "!" + i_szAddr;
+        }
 
         /// <summary>Puts the Ethernet mode (68), IP (80), mask (84) and gateway (88) into a basic search reply.</summary>
         private void PutNetworkSettings(byte[] io_byReply)
@@ -28,9 +61,19 @@ namespace AdamEthernetModule
             Array.Copy(Gateway ?? byOwn, 0, io_byReply, 88, 4);
         }
 
-        /// <summary>Takes the settings a setup command for this module carries (IP and Set: the Ethernet mode and addresses, at the basic reply's offsets).</summary>
+        /// <summary>Takes the settings a setup command for this module carries (IP and Set: the Ethernet mode and addresses, at the basic reply's offsets; RS485 the serial settings, Modbus the frame timeout, at the serial reply's).</summary>
         private void TakeSetup(int i_iCode, byte[] i_byData)
         {
+            if (i_iCode == 0x0206 && i_byData.Length >= 104)
+            {
+                Databits = i_byData[96];
+                Parity = i_byData[97];
+                Stopbits = i_byData[98];
+                FlowControl = i_byData[99];
+                Baudrate = (i_byData[100] << 24) | (i_byData[101] << 16) | (i_byData[102] << 8) | i_byData[103];
+            }
+            if (i_iCode == 0x0207 && i_byData.Length >= 94)
+                FrameTimeout = (i_byData[92] << 8) | i_byData[93];
             if ((i_iCode != 0x0203 && i_iCode != 0x020B) || i_byData.Length < 92)
                 return;
             EthernetMode = i_byData[68];

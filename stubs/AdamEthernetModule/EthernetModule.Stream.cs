@@ -38,7 +38,7 @@ namespace AdamEthernetModule
         /// module, from 11 on an analog one, as the P2P page counts them) at 0.0.0.0; P2P on port
         /// 1025, not the upper half of the values ("P2VS" 0); the data stream every 1000 ms to none
         /// of its eight hosts (0.0.0.0) on port 5168; no event trigger ("EM00"-"EM03" all 0) on
-        /// port 8168; the network diagnostic off ("NDEN" 0).
+        /// port 8168; the network diagnostic off ("NDEN" 0); the watchdog guarding no slot ("WDMK" 00).
         /// </summary>
         private void PutDefaultSettings()
         {
@@ -50,6 +50,7 @@ namespace AdamEthernetModule
                 { "P2PT", 1025.ToString("X04") },
                 { "P2VS", "0" },
                 { "NDEN", "0" },
+                { "WDMK", "00" },
                 { "DSIV", 1000.ToString("X08") },
                 { "DSPT", 5168.ToString("X04") },
                 { "ETPT", 8168.ToString("X04") }

@@ -267,7 +267,8 @@ namespace AdamEthernetModule
         /// The reply to a search query datagram (magic "UCES", command code in bytes 24-25):
         /// 0x0010 asks the basic information (device id at 56, hardware type at 58, or in secure
         /// mode the mark 55h AAh 55h AAh at 56, Ethernet mode at 68, IP, mask and
-        /// gateway at 80, 84, 88: EthernetMode, NetworkIP, SubnetMask, Gateway), 0x0000 the name
+        /// gateway at 80, 84, 88: EthernetMode, NetworkIP, SubnetMask, Gateway), 0x0020 and 0x0030
+        /// the serial settings and the frame timeout (PutSerialSettings), 0x0000 the name
         /// (status at 56, firmware at 60 as its letter, major, minor and build, name and description
         /// lengths at 64 and 65, the texts
         /// from 66). The reply repeats the header with the code's high bit
@@ -299,6 +300,12 @@ namespace AdamEthernetModule
                 if (SecureMode)
                     Array.Copy(new byte[] { 0x55, 0xAA, 0x55, 0xAA }, 0, byReply, 56, 4);
                 PutNetworkSettings(byReply);
+                return byReply;
+            }
+            if (iCode == 0x0020 || iCode == 0x0030)
+            {
+                PutSerialSettings(byReply);
+                Array.Resize(ref byReply, iCode == 0x0020 ? 104 : 96);
                 return byReply;
             }
             bool bOurs = byReply[17] == Mac[0] && byReply[18] == Mac[1] && byReply[19] == Mac[2] &&
@@ -408,6 +415,8 @@ namespace AdamEthernetModule
                     ranges.TryGetValue(iCh, out usRange);
                     szReply = "!" + szAddr + "C" + iCh.ToString("X") + "R" + usRange.ToString("X04");
                 }
+                else if (szCmd[0] == '~')
+                    szReply = AnswerWatchdog(szBody, szAddr) ?? szReply;
                 else if (szCmd[0] == '%')
                     szReply = AnswerPercent(szBody, szAddr) ?? szReply;
                 else if (szCmd[0] == '$' && SetRange(szBody))
