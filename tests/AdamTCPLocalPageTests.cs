@@ -123,12 +123,20 @@ namespace AdamNET.Tests
         }
 
         // an ADAM-5000/TCP's Stream/Event tab lists the event types and shows the first one's
-        // trigger mask as the module holds it; Apply Event sets the chosen type's mask
+        // trigger mask as the module holds it; Apply Event sets the chosen type's mask. Its
+        // RS-485 / WDT tab shows the port, frame timeout and watchdog the module holds, and its
+        // Apply buttons set them there
         [Fact]
-        public void Adam5000TcpPageShowsAndSetsTheEventTriggerMask()
+        public void Adam5000TcpPageShowsAndSetsTheEventTriggerMaskAndRs485Wdt()
         {
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.24", "--type", "5000", "--firmware", "A1.50", "--slots", "5017,5051" });
             module.Settings["EM00"] = "0001000200030004000500060007000F";
+            module.Baudrate = 19200;
+            module.Parity = 2;
+            module.Stopbits = 2;
+            module.FrameTimeout = 250;
+            module.HostWatchdog = "1032";
+            module.Settings["WDMK"] = "81";
             module.Start();
             StatusStrip status = MainStatus();
             TreeView tree = new TreeView();
@@ -152,6 +160,20 @@ namespace AdamNET.Tests
                     Find<TextBox>(form, "txtEventMaskS" + i).Text = i == 7 ? "00FF" : "0000";
                 Assert.Contains("Change Event trigger mask done!", Answer(Find<Button>(form, "btnApplyEvent").PerformClick));
                 Assert.Equal("000000000000000000000000000000FF", module.Settings["EM02"]);
+
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageRS485");
+                Assert.Equal(new[] { "19200", "Even", "8", "2", "250", "5" }, new[] { "cbxBaudrate", "cbxParity", "cbxDatabits", "cbxStopbits", "txtRTUTimeout", "txtWDTTimeout" }.Select(n => Find<Control>(form, n).Text));
+                Assert.Equal(new[] { true, false, true }, new[] { "chkboxWDT0", "chkboxWDT1", "chkboxWDT7" }.Select(n => Find<CheckBox>(form, n).Checked));
+                Find<ComboBox>(form, "cbxBaudrate").SelectedIndex = 12;
+                Find<ComboBox>(form, "cbxParity").SelectedIndex = 1;
+                Find<ComboBox>(form, "cbxStopbits").SelectedIndex = 0;
+                Assert.Contains("Change RS-485 port setting done!", Answer(Find<Button>(form, "btnApplyRS485").PerformClick));
+                Find<TextBox>(form, "txtRTUTimeout").Text = "300";
+                Assert.Contains("Change RTU frame timeout done!", Answer(Find<Button>(form, "btnApplyModbus").PerformClick));
+                Find<TextBox>(form, "txtWDTTimeout").Text = "9";
+                Find<CheckBox>(form, "chkboxWDT1").Checked = true;
+                Assert.Contains("Change WDT setting done!", Answer(Find<Button>(form, "btnApplyWDT").PerformClick));
+                Assert.Equal(new object[] { 115200, (byte)1, (byte)0, 300, "105A", "83" }, new object[] { module.Baudrate, module.Parity, module.Stopbits, module.FrameTimeout, module.HostWatchdog, module.Settings["WDMK"] });
             }
             finally
             {
