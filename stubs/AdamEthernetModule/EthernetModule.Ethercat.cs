@@ -2,11 +2,15 @@
 // machine): as an EtherCAT coupler, its topology ("$01GTS": total, ring 0 and ring 1 counts of the
 // sub-devices, eight hex digits each, and the scan busy flag), its information block ("#01MINFO":
 // hex words, the sub-device count in eight digits), its alarm states ("$01ALS": one digit an
-// alarm), its sub-devices' output process data ("#iiPDOOUT" the image, "#iiPDO" + index +
-// subindex + a length byte reads one entry, "$iiPDO" ... + bytes writes it) and their objects
-// ("#iiSDO" + index + subindex + a length byte reads, "$iiSDO" ... + bytes writes; unwritten
-// objects read as zeros). An entry's place in the output image is the one the coupler's ENI
-// file (ENI.xml of its files) gives: its RxPdo entries in order, bit after bit.
+// alarm), its sub-devices' process data ("#iiPDOOUT" the output image, "#iiPDOIN" the input
+// image, "#iiPDO" + index + subindex + a length byte reads one entry, "$iiPDO" ... + bytes writes
+// an output entry) and their objects ("#iiSDO" + index + subindex + a length byte reads, "$iiSDO"
+// ... + bytes writes; unwritten objects read as zeros). An entry's place in the output image is
+// the one the coupler's ENI file (ENI.xml of its files) gives: its RxPdo entries in order, bit
+// after bit; in the input image (as --pdoin gives it, else zeros), its TxPdo entries'. As a
+// counter it does the counter's part of setting a channel's counter value: Set_Counter's rising
+// edge loads Set_Counter_Value into the channel's Counter_Value input and raises Set_Counter_Done,
+// which falls with Set_Counter.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,7 +52,9 @@ namespace AdamEthernetModule
                 return null;
             string szId = szCmd.Substring(1, 2), szBody = szCmd.Substring(3);
             if (szCmd[0] == '#' && szBody == "PDOOUT")
-                return s_latin1.GetBytes(">" + szId + s_latin1.GetString(OutputImage(iId)) + "\r");
+                return s_latin1.GetBytes(">" + szId + s_latin1.GetString(Image(SubDeviceOutputs, iId, "RxPdo")) + "\r");
+            if (szCmd[0] == '#' && szBody == "PDOIN" && PdoEntries(iId, "TxPdo").Count > 0)
+                return s_latin1.GetBytes(">" + szId + s_latin1.GetString(Image(SubDeviceInputs, iId, "TxPdo")) + "\r");
             string szKind = szBody.Length >= 10 ? szBody.Substring(0, 3) : "";
             if ((szKind != "PDO" && szKind != "SDO") || !int.TryParse(szBody.Substring(3, 4), NumberStyles.HexNumber, null, out iIndex)
                 || !int.TryParse(szBody.Substring(7, 2), NumberStyles.HexNumber, null, out iSub))
@@ -68,33 +74,40 @@ namespace AdamEthernetModule
             }
             else
             {
-                int iBitOffset, iBitLen;
-                if (!FindOutputEntry(iId, iIndex, iSub, out iBitOffset, out iBitLen))
+                // a read finds an output entry, else an input entry; a write an output entry
+                string szPdo = "RxPdo";
+                PdoEntry entry = PdoEntries(iId, szPdo).Find(e => e.Index == iIndex && e.SubIndex == iSub);
+                if (entry == null && szCmd[0] == '#' && (entry = PdoEntries(iId, "TxPdo").Find(e => e.Index == iIndex && e.SubIndex == iSub)) != null)
+                    szPdo = "TxPdo";
+                if (entry == null)
                     return s_latin1.GetBytes("?" + szId + "\r");
                 lock (SubDeviceOutputs)
                 {
-                    byte[] byImage = OutputImage(iId);
+                    byte[] byImage = Image(szPdo == "RxPdo" ? SubDeviceOutputs : SubDeviceInputs, iId, szPdo);
                     if (szCmd[0] == '#')
-                        byValue = new byte[iLen];
-                    for (int i = 0; i < iBitLen && i < 8 * byValue.Length; i++)
+                        CopyBits(byImage, entry.BitOffset, byValue = new byte[iLen], 0, Math.Min(entry.BitLen, 8 * iLen));
+                    else
                     {
-                        int iBit = iBitOffset + i;
-                        if (szCmd[0] == '#')
-                            byValue[i / 8] |= (byte)(((byImage[iBit / 8] >> (iBit % 8)) & 1) << (i % 8));
-                        else if ((byValue[i / 8] & (1 << (i % 8))) != 0)
-                            byImage[iBit / 8] |= (byte)(1 << (iBit % 8));
-                        else
-                            byImage[iBit / 8] &= (byte)~(1 << (iBit % 8));
+                        bool bWasSet = (byImage[entry.BitOffset / 8] & (1 << (entry.BitOffset % 8))) != 0;
+                        CopyBits(byValue, 0, byImage, entry.BitOffset, Math.Min(entry.BitLen, 8 * byValue.Length));
+                        if (entry.Name.StartsWith("CO") && entry.Name.EndsWith("_Set_Counter"))
+                            SetCounter(iId, entry.Name.Substring(2, entry.Name.Length - 14), bWasSet, byValue.Length > 0 && (byValue[0] & 1) != 0);
                     }
                 }
             }
             return s_latin1.GetBytes((szCmd[0] == '$' ? "!" + szId : ">" + szId + s_latin1.GetString(byValue)) + "\r");
         }
 
-        /// <summary>The RxPdo entries of sub-device i_iId in the ENI file: index, subindex, bit length.</summary>
-        private List<int[]> OutputEntries(int i_iId)
+        private class PdoEntry
         {
-            List<int[]> entries = new List<int[]>();
+            public int Index, SubIndex, BitLen, BitOffset;
+            public string Name;
+        }
+
+        /// <summary>The i_szPdo (RxPdo or TxPdo) entries of sub-device i_iId in the ENI file, placed bit after bit.</summary>
+        private List<PdoEntry> PdoEntries(int i_iId, string i_szPdo)
+        {
+            List<PdoEntry> entries = new List<PdoEntry>();
             byte[] byEni;
             lock (Files)
                 Files.TryGetValue("ENI.xml", out byEni);
@@ -103,41 +116,65 @@ namespace AdamEthernetModule
             XElement slave = XDocument.Load(new MemoryStream(byEni)).Root.Element("Config").Elements("Slave").ElementAtOrDefault(i_iId);
             if (slave == null || slave.Element("ProcessData") == null)
                 return entries;
-            foreach (XElement entry in slave.Element("ProcessData").Elements("RxPdo").Elements("Entry"))
-                entries.Add(new[] { Number((string)entry.Element("Index")), Number((string)entry.Element("SubIndex") ?? "0"), Number((string)entry.Element("BitLen")) });
+            int iBitOffset = 0;
+            foreach (XElement entry in slave.Element("ProcessData").Elements(i_szPdo).Elements("Entry"))
+            {
+                entries.Add(new PdoEntry { Index = Number((string)entry.Element("Index")), SubIndex = Number((string)entry.Element("SubIndex")),
+                    BitLen = Number((string)entry.Element("BitLen")), BitOffset = iBitOffset, Name = (string)entry.Element("Name") ?? "" });
+                iBitOffset += entries[entries.Count - 1].BitLen;
+            }
             return entries;
         }
 
         private static int Number(string i_szText)
         {
+            if (string.IsNullOrEmpty(i_szText))
+                return 0;
             return i_szText.StartsWith("#x") ? int.Parse(i_szText.Substring(2), NumberStyles.HexNumber) : int.Parse(i_szText);
         }
 
-        private bool FindOutputEntry(int i_iId, int i_iIndex, int i_iSub, out int o_iBitOffset, out int o_iBitLen)
+        private static void CopyBits(byte[] i_byFrom, int i_iFromBit, byte[] o_byTo, int i_iToBit, int i_iCount)
         {
-            o_iBitOffset = o_iBitLen = 0;
-            foreach (int[] entry in OutputEntries(i_iId))
+            for (int i = 0; i < i_iCount; i++)
             {
-                if (entry[0] == i_iIndex && entry[1] == i_iSub)
-                {
-                    o_iBitLen = entry[2];
-                    return true;
-                }
-                o_iBitOffset += entry[2];
+                int iFrom = i_iFromBit + i, iTo = i_iToBit + i;
+                if (((i_byFrom[iFrom / 8] >> (iFrom % 8)) & 1) != 0)
+                    o_byTo[iTo / 8] |= (byte)(1 << (iTo % 8));
+                else
+                    o_byTo[iTo / 8] &= (byte)~(1 << (iTo % 8));
             }
-            return false;
         }
 
-        /// <summary>Sub-device i_iId's output image, as long as its ENI entries need (or as given).</summary>
-        private byte[] OutputImage(int i_iId)
+        /// <summary>
+        /// Sub-device i_iId's image of i_szPdo entries (outputs or inputs, as i_images holds them), at least as
+        /// long as its ENI entries need.
+        /// </summary>
+        private byte[] Image(Dictionary<int, byte[]> i_images, int i_iId, string i_szPdo)
         {
             lock (SubDeviceOutputs)
             {
                 byte[] byImage;
-                if (!SubDeviceOutputs.TryGetValue(i_iId, out byImage))
-                    SubDeviceOutputs[i_iId] = byImage = new byte[(OutputEntries(i_iId).Sum(e => e[2]) + 7) / 8];
+                int iBytes = (PdoEntries(i_iId, i_szPdo).Sum(e => e.BitLen) + 7) / 8;
+                if (!i_images.TryGetValue(i_iId, out byImage) || byImage.Length < iBytes)
+                {
+                    Array.Resize(ref byImage, iBytes);
+                    i_images[i_iId] = byImage;
+                }
                 return byImage;
             }
+        }
+
+        /// <summary>Counter channel i_szCh's part of setting its counter value, on a write of its Set_Counter bit.</summary>
+        private void SetCounter(int i_iId, string i_szCh, bool i_bWasSet, bool i_bSet)
+        {
+            List<PdoEntry> outputs = PdoEntries(i_iId, "RxPdo"), inputs = PdoEntries(i_iId, "TxPdo");
+            PdoEntry value = outputs.Find(e => e.Name == "CO" + i_szCh + "_Set_Counter_Value"), counter = inputs.Find(e => e.Name == "CI" + i_szCh + "_Counter_Value"),
+                done = inputs.Find(e => e.Name == "CI" + i_szCh + "_Set_Counter_Done");
+            byte[] byInputs = Image(SubDeviceInputs, i_iId, "TxPdo");
+            if (i_bSet && !i_bWasSet && value != null && counter != null)
+                CopyBits(Image(SubDeviceOutputs, i_iId, "RxPdo"), value.BitOffset, byInputs, counter.BitOffset, Math.Min(value.BitLen, counter.BitLen));
+            if (done != null)
+                CopyBits(new[] { (byte)(i_bSet ? 1 : 0) }, 0, byInputs, done.BitOffset, 1);
         }
 
         /// <summary>
