@@ -205,23 +205,46 @@ namespace AdamNET.Tests
         }
 
         // The counter page shows a channel's mode and input filter from the module's objects the
-        // coupler holds, and an input filter applied there arrives in its object (1 ms: 1).
+        // coupler holds, and an input filter applied there arrives in its object (1 ms: 1); a
+        // counter value set on channel 0 and another on channel 1 is each loaded into the
+        // channel's input data and shown in its row, with no failure on the way.
         [Fact]
-        public void CounterPageShowsTheModeAndFilterAndSetsTheFilterTheCouplerHolds()
+        public void CounterPageShowsTheModeAndFilterAndSetsTheFilterAndCounterValuesTheCouplerHolds()
         {
             EthernetModule coupler;
             ECatSys ecatSys = StartIoCoupler("127.0.17.28", out coupler, "--sdo", "3:8000:0=01", "--sdo", "3:8001:0=0A,00");
             try
             {
                 SettingBrilatiaCNT settingCnt = new SettingBrilatiaCNT();
-                TabBrilatiaCntPage page = new TabBrilatiaCntPage(ref ecatSys, 3, new BrilatiaModuleInfoData(settingCnt, AdamType.Brilatia5070, 0), settingCnt);
+                BrilatiaModuleInfoData infoData = new BrilatiaModuleInfoData(settingCnt, AdamType.Brilatia5070, 0);
+                TabBrilatiaCntPage page = new TabBrilatiaCntPage(ref ecatSys, 3, infoData, settingCnt);
+                List<string> messages = new List<string>();
+                page.ShowErrorMessage += (bError, szTitle, szMessage) => messages.Add(szMessage);
+                page.AppendErrorMessage += szMessage => messages.Add(szMessage);
                 page.TabSelectedIndexChanged();
                 ComboBox filter = FormMainTests.Field<ComboBox>(settingCnt, "cbxDigitalFilter");
                 Assert.Equal(new[] { "Pulse/Direction", "10 ms" }, new[] { FormMainTests.Field<ComboBox>(settingCnt, "cbxCntMode").Text, filter.Text });
                 filter.SelectedIndex = filter.Items.IndexOf("1 ms");
                 FormMainTests.Call(settingCnt, "btnApplyFilter_Click", null, EventArgs.Empty);
+                string[] values = { "1234", "56789" };
+                for (int ch = 0; ch < 2; ch++)
+                {
+                    infoData.SelectedRootNodeIndex = ch;
+                    FormMainTests.Field<TextBox>(settingCnt, "txtSetCntValue").Text = values[ch];
+                    FormMainTests.Call(settingCnt, "btnApplySetCntValue_Click", null, EventArgs.Empty);
+                }
+                Assert.True(page.RefreshData());
 
                 Assert.Equal(new byte[] { 0x01, 0x00 }, coupler.SubDeviceObjects["03:8001:00"]);
+                Assert.Empty(messages);
+                // each channel's input data: its counter value (4 bytes), then Set_Counter_Done's byte
+                Assert.Equal(new uint[] { 1234, 56789 }, new[] { 0, 5 }.Select(i => BitConverter.ToUInt32(coupler.SubDeviceInputs[3], i)));
+                for (int ch = 0; ch < 2; ch++)
+                {
+                    string[] row = infoData.DataListTreeView.Nodes[ch].Nodes.Cast<Advantech.IOUserCtl.Node>().Select(n => n.GetDataByIdx(0) + "=" + n.GetDataByIdx(1)).ToArray();
+                    Assert.Contains("Counter_Value=" + values[ch], row);
+                    Assert.Contains("Set_Counter_Value=" + values[ch], row);
+                }
             }
             finally
             {
