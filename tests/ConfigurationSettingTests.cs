@@ -40,11 +40,11 @@ namespace AdamNET.Tests
                 Assert.True(cfg.VerifyAccessControl(out bInForce));
                 Assert.True(bInForce);
 
-                // the IP method shows the entry's first four bytes; index 0xFF leaves the entries
+                // the IP method gives the entry's six bytes as the page reads them; index 0xFF leaves the entries
                 Assert.True(cfg.SetAccessControl_Config(0xFF, false, 0, null));
                 Assert.True(cfg.GetAccessControl_Config(2, out bEnable, out iMethod, out byData));
                 Assert.Equal(0, iMethod);
-                Assert.Equal(byMac.Take(4).ToArray(), byData);
+                Assert.Equal(byMac, byData);
             }
             finally
             {

@@ -111,7 +111,8 @@ namespace Advantech.Adam
 
         /// <summary>
         /// One entry (0-7) of the access control list: whether it is enabled, the list's method
-        /// (0 IP, 1 MAC) and the address, four bytes for an IP address and six for a MAC.
+        /// (0 IP, 1 MAC) and the entry's six bytes as the module holds them (an IP address in
+        /// the first four).
         /// </summary>
         public bool GetAccessControl_Config(int i_iIndex, out bool o_bEnable, out int o_iControlMethod, out byte[] o_byAccessData)
         {
@@ -125,7 +126,7 @@ namespace Advantech.Adam
                 return false;
             o_bEnable = iEntry[0] != 0;
             o_iControlMethod = iMethod[0];
-            o_byAccessData = new byte[(o_iControlMethod == 0) ? 4 : 6];
+            o_byAccessData = new byte[6];
             for (int i = 0; i < o_byAccessData.Length; i++)
                 o_byAccessData[i] = (byte)(iEntry[1 + i / 2] >> ((i & 1) == 0 ? 8 : 0));
             return true;
