@@ -902,7 +902,7 @@ namespace Advantech.AdamForm
             this.tabPageP2P.Text = "Peer to Peer";
             this.gbxP2P_Mode.Name = "gbxP2P_Mode";
             this.gbxP2P_Mode.Text = "P2 P Mode";
-            this.gbxP2P_Mode.AutoSize = true;
+            this.gbxP2P_Mode.Size = new System.Drawing.Size(528, 55);
             this.rbtnDisableP2P.Name = "rbtnDisableP2P";
             this.rbtnDisableP2P.Text = "Disable P2 P";
             this.rbtnDisableP2P.AutoSize = true;
@@ -919,7 +919,7 @@ namespace Advantech.AdamForm
             this.panelConfigP2P.AutoSize = true;
             this.gbxP2P_Basic.Name = "gbxP2P_Basic";
             this.gbxP2P_Basic.Text = "P2 P Basic";
-            this.gbxP2P_Basic.AutoSize = true;
+            this.gbxP2P_Basic.Size = new System.Drawing.Size(528, 270);
             this.txtIPFromP2P_Basic.Name = "txtIPFromP2P_Basic";
             this.txtIPFromP2P_Basic.Width = 120;
             this.txtIPToP2P_Basic.Name = "txtIPToP2P_Basic";
@@ -937,17 +937,28 @@ namespace Advantech.AdamForm
             this.listViewP2P_Basic.Name = "listViewP2P_Basic";
             this.listViewP2P_Basic.View = System.Windows.Forms.View.Details;
             this.listViewP2P_Basic.FullRowSelect = true;
-            this.listViewP2P_Basic.Size = new System.Drawing.Size(560, 160);
+            this.listViewP2P_Basic.CheckBoxes = true;
+            this.listViewP2P_Basic.Enabled = false;
+            this.listViewP2P_Basic.Columns.Add("Channel", 82);
+            this.listViewP2P_Basic.Columns.Add("Enable", 89);
+            this.listViewP2P_Basic.Size = new System.Drawing.Size(512, 117);
             this.btnP2PApplyBasic.Name = "btnP2PApplyBasic";
             this.btnP2PApplyBasic.Text = "P2 PApply Basic";
             this.btnP2PApplyBasic.AutoSize = true;
             this.gbxP2P_Advanced.Name = "gbxP2P_Advanced";
             this.gbxP2P_Advanced.Text = "P2 P Advanced";
-            this.gbxP2P_Advanced.AutoSize = true;
+            this.gbxP2P_Advanced.Size = new System.Drawing.Size(528, 270);
             this.listViewP2P_Adv.Name = "listViewP2P_Adv";
             this.listViewP2P_Adv.View = System.Windows.Forms.View.Details;
             this.listViewP2P_Adv.FullRowSelect = true;
-            this.listViewP2P_Adv.Size = new System.Drawing.Size(560, 160);
+            this.listViewP2P_Adv.Columns.Add("Ch", 50);
+            this.listViewP2P_Adv.Columns.Add("CoS", 50);
+            this.listViewP2P_Adv.Columns.Add("Peroid time", 70);
+            this.listViewP2P_Adv.Columns.Add("Map to IP", 60);
+            this.listViewP2P_Adv.Columns.Add("Map to ch", 75);
+            this.listViewP2P_Adv.Columns.Add("Map to Module", 88);
+            this.listViewP2P_Adv.Columns.Add("Dead Band", 90);
+            this.listViewP2P_Adv.Size = new System.Drawing.Size(512, 102);
             this.txtNameP2P_Adv.Name = "txtNameP2P_Adv";
             this.txtNameP2P_Adv.Width = 120;
             this.cbxNameP2P_Adv.Name = "cbxNameP2P_Adv";
@@ -1311,6 +1322,8 @@ namespace Advantech.AdamForm
             this.tabPageEventTrigger.Controls.Add(flp_tabPageEventTrigger);
             System.Windows.Forms.FlowLayoutPanel flp_tabPageP2P = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
             this.tabPageP2P.Controls.Add(flp_tabPageP2P);
+            // the basic and advanced groups in one place, the basic one in front while it is shown
+            System.Windows.Forms.Panel pnl_P2PConfig = new System.Windows.Forms.Panel { Size = new System.Drawing.Size(528, 270) };
             System.Windows.Forms.FlowLayoutPanel flp_gbxP2P_Mode = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
             this.gbxP2P_Mode.Controls.Add(flp_gbxP2P_Mode);
             System.Windows.Forms.FlowLayoutPanel flp_gbxP2P_Basic = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
@@ -1484,7 +1497,8 @@ namespace Advantech.AdamForm
             flp_gbxP2P_Mode.Controls.Add(this.rbtnAdvP2P);
             flp_gbxP2P_Mode.Controls.Add(this.btnApplyP2PMode);
             flp_tabPageP2P.Controls.Add(this.panelConfigP2P);
-            this.panelConfigP2P.Controls.Add(this.gbxP2P_Basic);
+            flp_tabPageP2P.Controls.Add(pnl_P2PConfig);
+            pnl_P2PConfig.Controls.Add(this.gbxP2P_Basic);
             flp_gbxP2P_Basic.Controls.Add(new System.Windows.Forms.Label { Text = "IPFrom P2 P Basic", AutoSize = true });
             flp_gbxP2P_Basic.Controls.Add(this.txtIPFromP2P_Basic);
             flp_gbxP2P_Basic.Controls.Add(new System.Windows.Forms.Label { Text = "IPTo P2 P Basic", AutoSize = true });
@@ -1497,7 +1511,7 @@ namespace Advantech.AdamForm
             flp_gbxP2P_Basic.Controls.Add(this.chbxP2PBasicMask);
             flp_gbxP2P_Basic.Controls.Add(this.listViewP2P_Basic);
             flp_gbxP2P_Basic.Controls.Add(this.btnP2PApplyBasic);
-            this.panelConfigP2P.Controls.Add(this.gbxP2P_Advanced);
+            pnl_P2PConfig.Controls.Add(this.gbxP2P_Advanced);
             flp_gbxP2P_Advanced.Controls.Add(this.listViewP2P_Adv);
             flp_gbxP2P_Advanced.Controls.Add(new System.Windows.Forms.Label { Text = "Name P2 P Adv", AutoSize = true });
             flp_gbxP2P_Advanced.Controls.Add(this.txtNameP2P_Adv);
