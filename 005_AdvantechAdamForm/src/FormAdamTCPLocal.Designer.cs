@@ -244,7 +244,7 @@ namespace Advantech.AdamForm
         private System.Windows.Forms.Label labSec72;
         private System.Windows.Forms.TextBox txtSec73;
         private System.Windows.Forms.Button btnSec7;
-        private System.Windows.Forms.FlowLayoutPanel panelSecurityMac;
+        private System.Windows.Forms.Panel panelSecurityMac;
         private System.Windows.Forms.Label labSec03;
         private System.Windows.Forms.Label labSec04;
         private System.Windows.Forms.Label labSec13;
@@ -317,7 +317,9 @@ namespace Advantech.AdamForm
         public FormAdamTCPLocal()
         {
             InitializeComponent();
-            // rows 0-7 of the access control page: enable box, six address boxes, five separators
+            // rows 0-7 of the access control page: enable box, six address boxes, five separators,
+            // placed as the first commit's page places them: a row every 32 pixels, a MAC's last
+            // two bytes (panelSecurityMac) beside its first four
             m_txtSec = new TextBox[8][];
             m_labSec = new Label[8][];
             m_chbxSec = new CheckBox[8];
@@ -330,7 +332,18 @@ namespace Advantech.AdamForm
                     m_txtSec[r][c] = (TextBox)Controls.Find("txtSec" + r + c, true)[0];
                 for (int c = 0; c < 5; c++)
                     m_labSec[r][c] = (Label)Controls.Find("labSec" + r + c, true)[0];
+                int y = 8 + 32 * r;
+                m_chbxSec[r].Bounds = new System.Drawing.Rectangle(18, y, 40, 24);
+                for (int c = 0; c < 6; c++)
+                    m_txtSec[r][c].Bounds = new System.Drawing.Rectangle(c < 4 ? 73 + 48 * c : 16 + 48 * (c - 4), y, 40, 22);
+                for (int c = 0; c < 5; c++)
+                {
+                    m_labSec[r][c].AutoSize = false;
+                    m_labSec[r][c].Bounds = new System.Drawing.Rectangle(c < 3 ? 113 + 48 * c : 8 + 48 * (c - 3), y, 8, 22);
+                }
+                Controls.Find("btnSec" + r, true)[0].Location = new System.Drawing.Point(385, y);
             }
+            panelSecurityMac.Bounds = new System.Drawing.Rectangle(249, 0, 120, 264);
         }
 
         protected override void Dispose(bool disposing)
@@ -575,7 +588,7 @@ namespace Advantech.AdamForm
             this.labSec72 = new System.Windows.Forms.Label();
             this.txtSec73 = new System.Windows.Forms.TextBox();
             this.btnSec7 = new System.Windows.Forms.Button();
-            this.panelSecurityMac = new System.Windows.Forms.FlowLayoutPanel();
+            this.panelSecurityMac = new System.Windows.Forms.Panel();
             this.labSec03 = new System.Windows.Forms.Label();
             this.labSec04 = new System.Windows.Forms.Label();
             this.labSec13 = new System.Windows.Forms.Label();
@@ -1017,7 +1030,7 @@ namespace Advantech.AdamForm
             this.tabPageSecurity.Text = "Access Control";
             this.gbxSecMode.Name = "gbxSecMode";
             this.gbxSecMode.Text = "Sec Mode";
-            this.gbxSecMode.AutoSize = true;
+            this.gbxSecMode.Size = new System.Drawing.Size(517, 55);
             this.rbtnSecIP.Name = "rbtnSecIP";
             this.rbtnSecIP.Text = "Sec IP";
             this.rbtnSecIP.AutoSize = true;
@@ -1029,9 +1042,9 @@ namespace Advantech.AdamForm
             this.btnSecApplyMode.AutoSize = true;
             this.gbxSecIPMac.Name = "gbxSecIPMac";
             this.gbxSecIPMac.Text = "Sec IPMac";
-            this.gbxSecIPMac.AutoSize = true;
+            this.gbxSecIPMac.Size = new System.Drawing.Size(517, 315);
             this.chbxSec0.Name = "chbxSec0";
-            this.chbxSec0.Text = "Sec0";
+            this.chbxSec0.Text = "0.";
             this.chbxSec0.AutoSize = true;
             this.txtSec00.Name = "txtSec00";
             this.txtSec00.Width = 34;
@@ -1051,10 +1064,10 @@ namespace Advantech.AdamForm
             this.txtSec03.Name = "txtSec03";
             this.txtSec03.Width = 34;
             this.btnSec0.Name = "btnSec0";
-            this.btnSec0.Text = "Sec0";
+            this.btnSec0.Text = "Apply";
             this.btnSec0.AutoSize = true;
             this.chbxSec1.Name = "chbxSec1";
-            this.chbxSec1.Text = "Sec1";
+            this.chbxSec1.Text = "1.";
             this.chbxSec1.AutoSize = true;
             this.txtSec10.Name = "txtSec10";
             this.txtSec10.Width = 34;
@@ -1074,10 +1087,10 @@ namespace Advantech.AdamForm
             this.txtSec13.Name = "txtSec13";
             this.txtSec13.Width = 34;
             this.btnSec1.Name = "btnSec1";
-            this.btnSec1.Text = "Sec1";
+            this.btnSec1.Text = "Apply";
             this.btnSec1.AutoSize = true;
             this.chbxSec2.Name = "chbxSec2";
-            this.chbxSec2.Text = "Sec2";
+            this.chbxSec2.Text = "2.";
             this.chbxSec2.AutoSize = true;
             this.txtSec20.Name = "txtSec20";
             this.txtSec20.Width = 34;
@@ -1097,10 +1110,10 @@ namespace Advantech.AdamForm
             this.txtSec23.Name = "txtSec23";
             this.txtSec23.Width = 34;
             this.btnSec2.Name = "btnSec2";
-            this.btnSec2.Text = "Sec2";
+            this.btnSec2.Text = "Apply";
             this.btnSec2.AutoSize = true;
             this.chbxSec3.Name = "chbxSec3";
-            this.chbxSec3.Text = "Sec3";
+            this.chbxSec3.Text = "3.";
             this.chbxSec3.AutoSize = true;
             this.txtSec30.Name = "txtSec30";
             this.txtSec30.Width = 34;
@@ -1120,10 +1133,10 @@ namespace Advantech.AdamForm
             this.txtSec33.Name = "txtSec33";
             this.txtSec33.Width = 34;
             this.btnSec3.Name = "btnSec3";
-            this.btnSec3.Text = "Sec3";
+            this.btnSec3.Text = "Apply";
             this.btnSec3.AutoSize = true;
             this.chbxSec4.Name = "chbxSec4";
-            this.chbxSec4.Text = "Sec4";
+            this.chbxSec4.Text = "4.";
             this.chbxSec4.AutoSize = true;
             this.txtSec40.Name = "txtSec40";
             this.txtSec40.Width = 34;
@@ -1143,10 +1156,10 @@ namespace Advantech.AdamForm
             this.txtSec43.Name = "txtSec43";
             this.txtSec43.Width = 34;
             this.btnSec4.Name = "btnSec4";
-            this.btnSec4.Text = "Sec4";
+            this.btnSec4.Text = "Apply";
             this.btnSec4.AutoSize = true;
             this.chbxSec5.Name = "chbxSec5";
-            this.chbxSec5.Text = "Sec5";
+            this.chbxSec5.Text = "5.";
             this.chbxSec5.AutoSize = true;
             this.txtSec50.Name = "txtSec50";
             this.txtSec50.Width = 34;
@@ -1166,10 +1179,10 @@ namespace Advantech.AdamForm
             this.txtSec53.Name = "txtSec53";
             this.txtSec53.Width = 34;
             this.btnSec5.Name = "btnSec5";
-            this.btnSec5.Text = "Sec5";
+            this.btnSec5.Text = "Apply";
             this.btnSec5.AutoSize = true;
             this.chbxSec6.Name = "chbxSec6";
-            this.chbxSec6.Text = "Sec6";
+            this.chbxSec6.Text = "6.";
             this.chbxSec6.AutoSize = true;
             this.txtSec60.Name = "txtSec60";
             this.txtSec60.Width = 34;
@@ -1189,10 +1202,10 @@ namespace Advantech.AdamForm
             this.txtSec63.Name = "txtSec63";
             this.txtSec63.Width = 34;
             this.btnSec6.Name = "btnSec6";
-            this.btnSec6.Text = "Sec6";
+            this.btnSec6.Text = "Apply";
             this.btnSec6.AutoSize = true;
             this.chbxSec7.Name = "chbxSec7";
-            this.chbxSec7.Text = "Sec7";
+            this.chbxSec7.Text = "7.";
             this.chbxSec7.AutoSize = true;
             this.txtSec70.Name = "txtSec70";
             this.txtSec70.Width = 34;
@@ -1212,10 +1225,9 @@ namespace Advantech.AdamForm
             this.txtSec73.Name = "txtSec73";
             this.txtSec73.Width = 34;
             this.btnSec7.Name = "btnSec7";
-            this.btnSec7.Text = "Sec7";
+            this.btnSec7.Text = "Apply";
             this.btnSec7.AutoSize = true;
             this.panelSecurityMac.Name = "panelSecurityMac";
-            this.panelSecurityMac.AutoSize = true;
             this.labSec03.Name = "labSec03";
             this.labSec03.Text = ".";
             this.labSec03.AutoSize = true;
@@ -1336,7 +1348,7 @@ namespace Advantech.AdamForm
             this.tabPageSecurity.Controls.Add(flp_tabPageSecurity);
             System.Windows.Forms.FlowLayoutPanel flp_gbxSecMode = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
             this.gbxSecMode.Controls.Add(flp_gbxSecMode);
-            System.Windows.Forms.FlowLayoutPanel flp_gbxSecIPMac = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
+            System.Windows.Forms.Panel flp_gbxSecIPMac = new System.Windows.Forms.Panel { Dock = System.Windows.Forms.DockStyle.Fill };
             this.gbxSecIPMac.Controls.Add(flp_gbxSecIPMac);
             this.tabControlMain.Controls.Add(this.tabPageInfo);
             this.tabPageInfo.Controls.Add(this.tabControlInfo);
