@@ -212,6 +212,22 @@ namespace Advantech.AdamForm
             MessageBox.Show("Flexible modbus address is not supported! \nPlease update firmware above '1.410'!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           }
         }
+
+        // A row per slot (slot, module, start and end address), read as btnModAddrSet_Click reads
+        // the map after its dialog.
+        string[] szSlots = null;
+        listViewModbusAddr.Items.Clear();
+        if (adamUDP.Configuration().GetSlotInfo(out szSlots) && GetModbusAddr(ref szSlots))
+        {
+          for (int i = 0; i < szSlots.Length; i++)
+          {
+            listViewModbusAddr.Items.Add(new ListViewItem(new string[] { i.ToString(), szSlots[i], m_iStartAddr[i].ToString("00000"), m_iEndAddr[i].ToString("00000") }));
+          }
+        }
+        else
+        {
+          this.m_statusBarMain.Items[2].Text += "GetModbusAddr() failed;";
+        }
       }
     }
 

@@ -86,14 +86,7 @@ namespace Advantech.AdamForm
                 RefreshUpperHalfValue();
             }
             else if (page == tabPageFirmware)
-            {
                 RefreshFirmware();
-                string szVersion;
-                if (adamUDP.Configuration().GetFirmwareVer(out szVersion))
-                    txtVersion.Text = szVersion;
-                else
-                    m_statusBarMain.Items[2].Text += "GetFirmwareVer() failed;";
-            }
             else if (page == tabPageRS485)
                 RefreshRS485WDT();
             else if (page == tabPageStream)
@@ -104,6 +97,15 @@ namespace Advantech.AdamForm
                 RefreshChangePassword();
             else if (page == tabPageSecurity)
                 RefreshSecurity();
+            // the firmware tab shows the version, the information tab's Modbus address page checks it
+            if (page == tabPageFirmware || page == tabPageInfo)
+            {
+                string szVersion;
+                if (adamUDP.Configuration().GetFirmwareVer(out szVersion))
+                    txtVersion.Text = szVersion;
+                else
+                    m_statusBarMain.Items[2].Text += "GetFirmwareVer() failed;";
+            }
         }
 
         /// <summary>The module's address, subnet, gateway and host idle time, as its search reply gave them.</summary>

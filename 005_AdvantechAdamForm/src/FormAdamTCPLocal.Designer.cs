@@ -652,6 +652,10 @@ namespace Advantech.AdamForm
             this.listViewModbusAddr.Name = "listViewModbusAddr";
             this.listViewModbusAddr.View = System.Windows.Forms.View.Details;
             this.listViewModbusAddr.FullRowSelect = true;
+            this.listViewModbusAddr.Columns.Add("Slot", 60);
+            this.listViewModbusAddr.Columns.Add("Module", 100);
+            this.listViewModbusAddr.Columns.Add("Start Address", 110);
+            this.listViewModbusAddr.Columns.Add("End Address", 110);
             this.listViewModbusAddr.Size = new System.Drawing.Size(560, 160);
             this.btnModAddrSet.Name = "btnModAddrSet";
             this.btnModAddrSet.Text = "Mod Addr Set";

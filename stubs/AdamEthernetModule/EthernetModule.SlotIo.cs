@@ -1,9 +1,11 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
 // machine): the ASCII commands an ADAM-5000/TCP's slot pages send for a slot's I/O, as the serial
 // stand-in answers an ADAM-5000's: "#AASiCj" the value of channel j of slot i (">+01.234"),
-// "$AASi8Cj" its range ("!AASiCjRrr"), which "$AASi7CjRrr" sets, and "$AAPNssFF" slot ss's
-// Modbus start and length code (its 16 coils from ss x 16 + 1, code 5), where the DIO page reads
-// its inputs.
+// "$AASi8Cj" its range ("!AASiCjRrr"), which "$AASi7CjRrr" sets, "$AAPNssFF" slot ss's
+// Modbus start and length code (">AA", four and two hex digits; from its start the slot's 16
+// coils from ss x 16 + 1, code 5, where the DIO page reads its inputs), which "#AAPNssFFhhhhL"
+// sets (start in hex, code in decimal), and "$AAPD" the address mode ("!AA1": flexible, the map
+// can be set).
 using System;
 using System.Globalization;
 using System.Text;
@@ -15,6 +17,9 @@ namespace AdamEthernetModule
         // the analog values and range codes of the slots' channels, slot x 8 + channel
         public readonly float[] SlotValues = new float[64];
         public readonly byte[] SlotRanges = new byte[64];
+        // the slots' Modbus start addresses (4X ones from 40001) and length codes
+        public readonly int[] SlotModbusStart = { 1, 17, 33, 49, 65, 81, 97, 113 };
+        public readonly int[] SlotModbusLength = { 5, 5, 5, 5, 5, 5, 5, 5 };
 
         /// <summary>The reply to a slot I/O command of an ADAM-5000/TCP, null for another command.</summary>
         private byte[] AnswerSlotIo(byte[] i_byData)
@@ -28,8 +33,16 @@ namespace AdamEthernetModule
             iSlot = bSlot ? szBody[1] - '0' : 0;
             lock (this)
             {
-                if (szCmd[0] == '$' && szBody.Length == 6 && szBody.StartsWith("PN") && szBody.EndsWith("FF"))
-                    szReply = ">" + szAddr + (int.Parse(szBody.Substring(2, 2), NumberStyles.HexNumber) * 16 + 1).ToString("X04") + "05";
+                if (szCmd[0] == '$' && szBody == "PD")
+                    szReply = "!" + szAddr + "1";
+                else if (szCmd[0] == '$' && szBody.Length == 6 && szBody.StartsWith("PN") && szBody.EndsWith("FF") && (iSlot = int.Parse(szBody.Substring(2, 2), NumberStyles.HexNumber)) < 8)
+                    szReply = ">" + szAddr + SlotModbusStart[iSlot].ToString("X04") + SlotModbusLength[iSlot].ToString("X02");
+                else if (szCmd[0] == '#' && szBody.Length == 11 && szBody.StartsWith("PN") && szBody.Substring(4, 2) == "FF" && (iSlot = int.Parse(szBody.Substring(2, 2), NumberStyles.HexNumber)) < 8)
+                {
+                    SlotModbusStart[iSlot] = int.Parse(szBody.Substring(6, 4), NumberStyles.HexNumber);
+                    SlotModbusLength[iSlot] = szBody[10] - '0';
+                    szReply = ">" + szAddr;
+                }
                 else if (szCmd[0] == '#' && bSlot && szBody.Length == 4 && szBody[2] == 'C' && (iCh = szBody[3] - '0') >= 0 && iCh < 8)
                 {
                     float fValue = SlotValues[iSlot * 8 + iCh];

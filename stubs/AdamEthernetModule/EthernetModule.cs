@@ -373,7 +373,7 @@ namespace AdamEthernetModule
             byte[] byGcl = AnswerGcl(i_byData);
             if (byGcl != null)
                 return byGcl;
-            byte[] byTable = AnswerModbusTable(i_byData) ?? AnswerSlots(i_byData) ?? AnswerSlotIo(i_byData) ?? AnswerWeb(i_byData);
+            byte[] byTable = AnswerSlots(i_byData) ?? AnswerSlotIo(i_byData) ?? AnswerModbusTable(i_byData) ?? AnswerWeb(i_byData);
             if (byTable != null)
                 return byTable;
             string szCmd = Encoding.ASCII.GetString(i_byData).TrimEnd('\r');
