@@ -57,7 +57,7 @@ namespace Advantech.AdamForm.AdamRestfulLib
             // rbtnDhcp, rbtnStatic
             // 
             this.AddLabel("IP mode", 24);
-            this.rbtnDhcp.AutoSize = true;
+            this.rbtnDhcp.Size = new System.Drawing.Size(70, 24);
             this.rbtnDhcp.Location = new System.Drawing.Point(150, 24);
             this.rbtnDhcp.Name = "rbtnDhcp";
             this.rbtnDhcp.Text = "DHCP";
