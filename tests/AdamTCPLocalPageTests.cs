@@ -125,11 +125,12 @@ namespace AdamNET.Tests
         // an ADAM-5000/TCP's Stream/Event tab lists the event types and shows the first one's
         // trigger mask as the module holds it; Apply Event sets the chosen type's mask. Its
         // RS-485 / WDT tab shows the port, frame timeout and watchdog the module holds, and its
-        // Apply buttons set them there
+        // Apply buttons set them there. Its Modbus Address tab lists the slots' maps the module
+        // holds, and its button's dialog sets one, which the list then shows
         [Fact]
-        public void Adam5000TcpPageShowsAndSetsTheEventTriggerMaskAndRs485Wdt()
+        public void Adam5000TcpPageShowsAndSetsTheEventTriggerMaskRs485WdtAndModbusAddresses()
         {
-            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.24", "--type", "5000", "--firmware", "A1.50", "--slots", "5017,5051" });
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.24", "--type", "5000", "--firmware", "A1.50", "--slots", "5017,5051,,,,,," });
             module.Settings["EM00"] = "0001000200030004000500060007000F";
             module.Baudrate = 19200;
             module.Parity = 2;
@@ -174,6 +175,90 @@ namespace AdamNET.Tests
                 Find<CheckBox>(form, "chkboxWDT1").Checked = true;
                 Assert.Contains("Change WDT setting done!", Answer(Find<Button>(form, "btnApplyWDT").PerformClick));
                 Assert.Equal(new object[] { 115200, (byte)1, (byte)0, 300, "105A", "83" }, new object[] { module.Baudrate, module.Parity, module.Stopbits, module.FrameTimeout, module.HostWatchdog, module.Settings["WDMK"] });
+
+                module.SlotModbusLength[1] = 4;
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageInfo");
+                Find<TabControl>(form, "tabControlInfo").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageModbusAddr");
+                ListView listAddr = Find<ListView>(form, "listViewModbusAddr");
+                Func<int, string> row = i => string.Join("|", listAddr.Items[i].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(si => si.Text));
+                Assert.Equal(new[] { "0|5017|00001|00016", "1|5051|00017|00024", "2||00000|00000" }, new[] { row(0), row(1), row(2) });
+                // in the dialog: slot 0 (analog) to 4X from 00001, eight registers, Apply, then closed
+                bool bApplied = false;
+                Timer dialog = new Timer { Interval = 200 };
+                dialog.Tick += delegate
+                {
+                    Form frm = Application.OpenForms.OfType<FormModAdrSet5000>().FirstOrDefault(f => f.Visible);
+                    if (frm == null || Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name.Contains("MessageBox")))
+                        return;
+                    if (bApplied)
+                    {
+                        frm.Close();
+                        return;
+                    }
+                    bApplied = true;
+                    Find<ComboBox>(frm, "CB_RefType_0").SelectedIndex = 1;
+                    Find<ComboBox>(frm, "CB_Len_0").SelectedIndex = 4;
+                    Find<TextBox>(frm, "Edt_StartAd0").Text = "00001";
+                    Find<Button>(frm, "Bt_Confirm").PerformClick();
+                };
+                dialog.Start();
+                string szShown = Answer(Find<Button>(form, "btnModAddrSet").PerformClick);
+                dialog.Dispose();
+                Assert.Contains("Update Modbus Setting succeeded!", szShown);
+                Assert.DoesNotContain("failed", szShown);
+                Assert.Equal(new[] { 40001, 4 }, new[] { module.SlotModbusStart[0], module.SlotModbusLength[0] });
+                Assert.Equal("0|5017|40001|40008", row(0));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
+        // a 6050's Peer to Peer tab lists its channels with check boxes, and the ones ticked are
+        // those Apply list sends (the mask of the module's own record); an IP entry of its Access
+        // Control list is applied, after the module's password, and read back
+        [Fact]
+        public void Adam6050PageSendsTheTickedP2PChannelsAndAppliesAnAccessControlIPEntry()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.25", "--type", "6050", "--firmware", "A3.05" });
+            module.Password = "adv1234";
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            FormAdamTCPLocal form = new FormAdamTCPLocal();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.25");
+                adamUDP.SetTimeout(500, 500, 500);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.25", ProtocolType.Udp));
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
+                form.Show();
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageP2P");
+                ListView list = Find<ListView>(form, "listViewP2P_Basic");
+                Assert.True(list.CheckBoxes);
+                Assert.Equal(12, list.Items.Count);
+                Find<TextBox>(form, "txtIPToP2P_Basic").Text = "127.0.14.9";
+                Find<CheckBox>(form, "chbxP2PBasicMask").Checked = true;
+                list.Items[1].Checked = list.Items[3].Checked = true;
+                Assert.Contains("Apply setting successfully.", Answer(Find<Button>(form, "btnConfP2PApply").PerformClick));
+                Assert.Equal("7F000E09FFFF0000000A", module.Settings["P2FF"].Substring(5, 20));
+
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageSecurity");
+                Find<CheckBox>(form, "chbxSec0").Checked = true;
+                for (int i = 0; i < 4; i++)
+                    Find<TextBox>(form, "txtSec0" + i).Text = "127.0.14.9".Split('.')[i];
+                Assert.Contains("Apply setting successfully.", Answer(Find<Button>(form, "btnSec0").PerformClick, dlg => EnterPassword(dlg, "adv1234")));
+                bool bEnable;
+                int iMethod;
+                byte[] byData;
+                Assert.True(adamUDP.Configuration().GetAccessControl_Config(0, out bEnable, out iMethod, out byData));
+                Assert.Equal(new byte[] { 127, 0, 14, 9, 0, 0 }, byData);
+                Assert.Equal("9", Find<TextBox>(form, "txtSec03").Text);
             }
             finally
             {
