@@ -155,8 +155,6 @@ namespace AdamNET.Tests
             m_module.Settings["#C2"] = "+01.250";
             m_module.Settings["@C2RH"] = "+05.000";
             m_module.Settings["@C2RL"] = "-01.000";
-            m_module.Settings["@C2HI"] = "";
-            m_module.Settings["@C2LO"] = "";
             using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 2, Adam4000Type.ADAM_4117, Scan, null))
             {
                 form.Show();
@@ -165,8 +163,8 @@ namespace AdamNET.Tests
                 Assert.Equal("-1.000", Find<TextBox>(form, "txtLowLimit").Text);
                 Find<TextBox>(form, "txtHighLimit").Text = "7.5";
                 Find<Button>(form, "btnApply").PerformClick();
-                Assert.Equal("+07.500", m_module.Settings["@C2HI"]);
-                Assert.Equal("-01.000", m_module.Settings["@C2LO"]);
+                Assert.Equal("+07.500", m_module.Settings["@C2RH"]);
+                Assert.Equal("-01.000", m_module.Settings["@C2RL"]);
             }
         }
 
@@ -354,15 +352,13 @@ namespace AdamNET.Tests
             m_module.Settings["#C0"] = "+01.000";
             m_module.Settings["@C0RH"] = "+05.000";
             m_module.Settings["@C0RL"] = "+01.000";
-            m_module.Settings["@C0HI"] = "";
-            m_module.Settings["@C0LO"] = "";
             using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 0, Adam4000Type.ADAM_4117, Scan, null))
             {
                 form.Show();
                 Find<TextBox>(form, "txtLowLimit").Text = "6";
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApply")));
-                Assert.Equal("", m_module.Settings["@C0HI"]);
-                Assert.Equal("", m_module.Settings["@C0LO"]);
+                Assert.Equal("+05.000", m_module.Settings["@C0RH"]);
+                Assert.Equal("+01.000", m_module.Settings["@C0RL"]);
             }
             m_module.Settings["@S0A0"] = "10000000001";
             using (FormDOAlarmSetting form = new FormDOAlarmSetting(ref m_status, ref m_adamCom, 3, 0, 0, Adam5000Type.Adam5081, Scan))
