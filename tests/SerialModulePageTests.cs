@@ -152,7 +152,7 @@ namespace AdamNET.Tests
         [Fact]
         public void AlarmPageOfA4117ChannelShowsItsValueAndWritesItsLimits()
         {
-            m_module.Settings["#C2"] = "+01.250";
+            m_module.AnalogValues[2] = 1.25F;
             m_module.Settings["@C2RH"] = "+05.000";
             m_module.Settings["@C2RL"] = "-01.000";
             using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 2, Adam4000Type.ADAM_4117, Scan, null))
@@ -349,7 +349,7 @@ namespace AdamNET.Tests
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyOutput")));
                 Assert.Equal(7, m_module.Registers[0]);
             }
-            m_module.Settings["#C0"] = "+01.000";
+            m_module.AnalogValues[0] = 1F;
             m_module.Settings["@C0RH"] = "+05.000";
             m_module.Settings["@C0RL"] = "+01.000";
             using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 0, Adam4000Type.ADAM_4117, Scan, null))

@@ -101,9 +101,11 @@ namespace AdamSerialModule
                 {
                     StringBuilder sb = new StringBuilder(">");
                     foreach (float fValue in AnalogValues)
-                        sb.Append((fValue < 0 ? "-" : "+") + Math.Abs(fValue).ToString("00.000", CultureInfo.InvariantCulture));
+                        sb.Append(Value(fValue));
                     szReply = sb.ToString();
                 }
+                else if (i_szCmd[0] == '#' && szBody.Length == 2 && szBody[0] == 'C' && Uri.IsHexDigit(szBody[1]))
+                    szReply = ">" + Value(AnalogValues[int.Parse(szBody.Substring(1), NumberStyles.HexNumber) % AnalogValues.Length]);
                 else if (i_szCmd[0] == '#' && szBody.Length == 4 && szBody[0] == '1')
                 {
                     int iCh = int.Parse(szBody.Substring(1, 1), NumberStyles.HexNumber);
@@ -128,6 +130,11 @@ namespace AdamSerialModule
                 }
             }
             return Checksum ? szReply + Sum(szReply) : szReply;
+        }
+
+        private static string Value(float i_fValue)
+        {
+            return (i_fValue < 0 ? "-" : "+") + Math.Abs(i_fValue).ToString("00.000", CultureInfo.InvariantCulture);
         }
 
         // The longest setting key the command starts with; null when there is none.
