@@ -168,6 +168,27 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-4011's alarm limit goes in its range's format, padded to the module's field
+        // (the negative numbers' section too); a text that is no number is refused.
+        [Fact]
+        public void Adam4011PageSendsAnAlarmLimitInItsRangesFormat()
+        {
+            m_module.ModuleName = "4011";
+            m_module.Config = "010600";	// +/- 50 mV, engineering units
+            m_module.Settings["@RH"] = "+10.000";
+            using (FormAdam4011_12_13 form = new FormAdam4011_12_13(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.Adam_4011, Scan))
+            {
+                form.Show();
+                Find<TabControl>(form, "tabControlChannel").SelectedIndex = 1;
+                Find<TextBox>(form, "txtHighAlarm").Text = "-1.5";
+                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyHighAlarm")));
+                Assert.Equal("-01.500", m_module.Settings["@RH"]);
+                Find<TextBox>(form, "txtHighAlarm").Text = "-";
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyHighAlarm")));
+                Assert.Equal("-01.500", m_module.Settings["@RH"]);
+            }
+        }
+
         // A counter of an ADAM-4150 over Modbus RTU (tag 201: counter 1) and an output of one over
         // ASCII (tag 103: DO 3), as the main window's 4100 channel handlers open them.
         [Fact]

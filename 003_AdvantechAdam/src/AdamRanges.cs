@@ -51,7 +51,7 @@ namespace Advantech.Adam
         // name, unit, format and ends of a range; those of no range for a code no table holds
         internal static string Name(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Name : "Unknown"; }
         internal static string Unit(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Unit : ""; }
-        internal static string Format(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Format : "0.000"; }
+        internal static string Format(AdamRangeInfo i_info) { return (i_info != null) ? i_info.Format : "0.000;-0.000"; }
 
         internal static void HighLow(AdamRangeInfo i_info, out float o_fHigh, out float o_fLow)
         {
@@ -66,7 +66,8 @@ namespace Advantech.Adam
 
         private static AdamRangeInfo R(int i_iCode, string i_szName, string i_szUnit, float i_fLow, float i_fHigh, string i_szFormat)
         {
-            return new AdamRangeInfo((ushort)i_iCode, i_szName, i_szUnit, i_fLow, i_fHigh, i_szFormat);
+            // the negative numbers' section after ';' (the ADAM-4011/4012 page pads each to send a limit)
+            return new AdamRangeInfo((ushort)i_iCode, i_szName, i_szUnit, i_fLow, i_fHigh, i_szFormat + ";-" + i_szFormat);
         }
 
         public static readonly AdamRangeInfo[] AiByte = new AdamRangeInfo[]
