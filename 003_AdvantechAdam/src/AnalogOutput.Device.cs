@@ -71,9 +71,14 @@ namespace Advantech.Adam
         /// </summary>
         public bool GetOutputRange(int i_iChannel, out ushort o_usRange)
         {
+            return GetOutputRange(i_iChannel, m_adamSocket != null, out o_usRange);
+        }
+
+        private bool GetOutputRange(int i_iChannel, bool i_bApart, out ushort o_usRange)
+        {
             o_usRange = 0;
             string szData;
-            if (!AsciiCommand(Cmd("$", RangeChannel("8", i_iChannel)), true, out szData))
+            if (!AsciiCommand(Cmd("$", RangeChannel("8", i_iChannel, i_bApart)), true, out szData))
                 return false;
             int iR = szData.IndexOf('R');
             if (iR < 0 || !ushort.TryParse(szData.Substring(iR + 1), NumberStyles.HexNumber, null, out o_usRange))
@@ -95,27 +100,36 @@ namespace Advantech.Adam
         /// <summary>"$AA7CiRrr" (over Ethernet "$AA7OCiRrr"): sets output i to range code rr; the module answers "!AA".</summary>
         public bool SetOutputRange(int i_iChannel, byte i_byRange)
         {
-            string szData;
-            return AsciiCommand(Cmd("$", RangeChannel("7", i_iChannel) + "R" + i_byRange.ToString("X02")), true, out szData);
+            return SetOutputRange(i_iChannel, m_adamSocket != null, i_byRange);
         }
 
-        // An Ethernet module's "$AA8Ci"/"$AA7CiRrr" are its inputs' (AnalogInput): its outputs'
-        // go with an "O" before the channel. Not from the tree. A serial module's outputs keep "Ci".
-        private string RangeChannel(string i_szCode, int i_iChannel)
+        private bool SetOutputRange(int i_iChannel, bool i_bApart, byte i_byRange)
         {
-            return i_szCode + (m_adamSocket != null ? "OC" : "C") + i_iChannel.ToString("X");
+            string szData;
+            return AsciiCommand(Cmd("$", RangeChannel("7", i_iChannel, i_bApart) + "R" + i_byRange.ToString("X02")), true, out szData);
+        }
+
+        // An Ethernet module's "$AA8Ci"/"$AA7CiRrr" are its inputs' (AnalogInput), and so are an
+        // ADAM-4022T's: their outputs' go with an "O" before the channel (i_bApart). Not from the
+        // tree. The other serial modules' outputs keep "Ci".
+        private string RangeChannel(string i_szCode, int i_iChannel, bool i_bApart)
+        {
+            return i_szCode + (i_bApart ? "OC" : "C") + i_iChannel.ToString("X");
         }
     
-        /// <summary>The ADAM-4022T's name for GetOutputRange.</summary>
+        /// <summary>The ADAM-4022T's GetOutputRange: "$AA8OCi", apart from its inputs' "$AA8Ci".</summary>
         public bool GetRange(int i_iChannel, out byte o_byRange)
         {
-            return GetOutputRange(i_iChannel, out o_byRange);
+            ushort usRange;
+            bool bRet = GetOutputRange(i_iChannel, true, out usRange);
+            o_byRange = (byte)usRange;
+            return bRet;
         }
 
-        /// <summary>The ADAM-4022T's name for SetOutputRange.</summary>
+        /// <summary>The ADAM-4022T's SetOutputRange: "$AA7OCiRrr", apart from its inputs' "$AA7CiRrr".</summary>
         public bool SetRange(int i_iChannel, byte i_byRange)
         {
-            return SetOutputRange(i_iChannel, i_byRange);
+            return SetOutputRange(i_iChannel, true, i_byRange);
         }
     }
 }

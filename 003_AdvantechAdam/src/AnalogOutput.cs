@@ -13,15 +13,17 @@ namespace Advantech.Adam
         #region ranges of each module
         private static readonly byte[] m_byRanges3 = { 0x30, 0x31, 0x32 };
         private static readonly byte[] m_byRanges4 = { 0x30, 0x31, 0x32, 0x33 };
+        private static readonly byte[] m_byRanges4022T = { 0, 1, 2 };	// its page's codes: 0~20 mA, 4~20 mA, 0~10 V
 
         internal static byte[] GetRanges(Adam4000Type i_type)
         {
             switch (i_type)
             {
                 case Adam4000Type.Adam4021:
-                case Adam4000Type.Adam4022T:
                 case Adam4000Type.Adam4016:
                     return m_byRanges3;
+                case Adam4000Type.Adam4022T:
+                    return m_byRanges4022T;
                 case Adam4000Type.Adam4024:
                     return m_byRanges4;
                 default:
@@ -76,23 +78,24 @@ namespace Advantech.Adam
         #region range name, unit, ends, format
         private static AdamRangeInfo Info(byte i_byCode) { return AdamRanges.Find(AdamRanges.AoByte, i_byCode); }
         private static AdamRangeInfo Info(ushort i_usCode) { return AdamRanges.Find(AdamRanges.Word, i_usCode); }
-        public static string GetRangeName(Adam4000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
+        private static AdamRangeInfo Info(Adam4000Type i_type, byte i_byCode) { return Info((i_type == Adam4000Type.Adam4022T && i_byCode < 3) ? (byte)(0x30 + i_byCode) : i_byCode); }
+        public static string GetRangeName(Adam4000Type i_type, byte i_byCode) { return Name(Info(i_type, i_byCode)); }
         public static string GetRangeName(Adam5000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
         public static string GetRangeName(Adam6000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
         public static string GetRangeName(Adam6000Type i_type, ushort i_usCode) { return Name(Info(i_usCode)); }
         public static string GetRangeName(ushort i_usCode) { return Name(Info(i_usCode)); }
 
-        public static string GetUnitName(Adam4000Type i_type, byte i_byCode) { return Unit(Info(i_byCode)); }
+        public static string GetUnitName(Adam4000Type i_type, byte i_byCode) { return Unit(Info(i_type, i_byCode)); }
         public static string GetUnitName(Adam5000Type i_type, byte i_byCode) { return Unit(Info(i_byCode)); }
         public static string GetUnitName(Adam6000Type i_type, byte i_byCode) { return Unit(Info(i_byCode)); }
         public static string GetUnitName(ushort i_usCode) { return Unit(Info(i_usCode)); }
 
-        public static void GetRangeHighLow(Adam4000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
+        public static void GetRangeHighLow(Adam4000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_type, i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(Adam5000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(Adam6000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(ushort i_usCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_usCode), out o_fHigh, out o_fLow); }
 
-        public static string GetFloatFormat(Adam4000Type i_type, byte i_byCode) { return Format(Info(i_byCode)); }
+        public static string GetFloatFormat(Adam4000Type i_type, byte i_byCode) { return Format(Info(i_type, i_byCode)); }
         public static string GetFloatFormat(Adam5000Type i_type, byte i_byCode) { return Format(Info(i_byCode)); }
         public static string GetFloatFormat(Adam6000Type i_type, byte i_byCode) { return Format(Info(i_byCode)); }
         public static string GetFloatFormat(ushort i_usCode) { return Format(Info(i_usCode)); }
@@ -104,7 +107,7 @@ namespace Advantech.Adam
         /// Scales a 12-bit output count (0 to 4095 over the range). For example 2048 in 4~20 mA
         /// gives 2048 * 16 / 4095 + 4, about 12.002 mA.
         /// </summary>
-        public static float GetScaledValue(Adam4000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_byCode), i_iRaw, 4095); }
+        public static float GetScaledValue(Adam4000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_type, i_byCode), i_iRaw, 4095); }
         public static float GetScaledValue(Adam5000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_byCode), i_iRaw, 4095); }
         public static float GetScaledValue(Adam6000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_byCode), i_iRaw, 4095); }
         /// <summary>Scales a 16-bit output value of a 2-byte range code.</summary>
@@ -169,9 +172,9 @@ namespace Advantech.Adam
         #endregion
 
         #region calibration
-        public static string GetZeroCalibrationName(Adam4000Type i_type, byte i_byCode) { return Zero(Info(i_byCode)); }
+        public static string GetZeroCalibrationName(Adam4000Type i_type, byte i_byCode) { return Zero(Info(i_type, i_byCode)); }
         public static string GetZeroCalibrationName(Adam5000Type i_type, byte i_byCode) { return Zero(Info(i_byCode)); }
-        public static string GetSpanCalibrationName(Adam4000Type i_type, byte i_byCode) { return Span(Info(i_byCode)); }
+        public static string GetSpanCalibrationName(Adam4000Type i_type, byte i_byCode) { return Span(Info(i_type, i_byCode)); }
         public static string GetSpanCalibrationName(Adam5000Type i_type, byte i_byCode) { return Span(Info(i_byCode)); }
 
         /// <summary>Zero trims the output to the low end of its range (0 V, 0 mA or 4 mA).</summary>
