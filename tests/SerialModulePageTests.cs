@@ -152,11 +152,9 @@ namespace AdamNET.Tests
         [Fact]
         public void AlarmPageOfA4117ChannelShowsItsValueAndWritesItsLimits()
         {
-            m_module.Settings["#C2"] = "+01.250";
+            m_module.AnalogValues[2] = 1.25F;
             m_module.Settings["@C2RH"] = "+05.000";
             m_module.Settings["@C2RL"] = "-01.000";
-            m_module.Settings["@C2HI"] = "";
-            m_module.Settings["@C2LO"] = "";
             using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 2, Adam4000Type.ADAM_4117, Scan, null))
             {
                 form.Show();
@@ -165,8 +163,29 @@ namespace AdamNET.Tests
                 Assert.Equal("-1.000", Find<TextBox>(form, "txtLowLimit").Text);
                 Find<TextBox>(form, "txtHighLimit").Text = "7.5";
                 Find<Button>(form, "btnApply").PerformClick();
-                Assert.Equal("+07.500", m_module.Settings["@C2HI"]);
-                Assert.Equal("-01.000", m_module.Settings["@C2LO"]);
+                Assert.Equal("+07.500", m_module.Settings["@C2RH"]);
+                Assert.Equal("-01.000", m_module.Settings["@C2RL"]);
+            }
+        }
+
+        // An ADAM-4011's alarm limit goes in its range's format, padded to the module's field
+        // (the negative numbers' section too); a text that is no number is refused.
+        [Fact]
+        public void Adam4011PageSendsAnAlarmLimitInItsRangesFormat()
+        {
+            m_module.ModuleName = "4011";
+            m_module.Config = "010600";	// +/- 50 mV, engineering units
+            m_module.Settings["@RH"] = "+10.000";
+            using (FormAdam4011_12_13 form = new FormAdam4011_12_13(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.Adam_4011, Scan))
+            {
+                form.Show();
+                Find<TabControl>(form, "tabControlChannel").SelectedIndex = 1;
+                Find<TextBox>(form, "txtHighAlarm").Text = "-1.5";
+                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyHighAlarm")));
+                Assert.Equal("-01.500", m_module.Settings["@RH"]);
+                Find<TextBox>(form, "txtHighAlarm").Text = "-";
+                Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyHighAlarm")));
+                Assert.Equal("-01.500", m_module.Settings["@RH"]);
             }
         }
 
@@ -351,18 +370,16 @@ namespace AdamNET.Tests
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyOutput")));
                 Assert.Equal(7, m_module.Registers[0]);
             }
-            m_module.Settings["#C0"] = "+01.000";
+            m_module.AnalogValues[0] = 1F;
             m_module.Settings["@C0RH"] = "+05.000";
             m_module.Settings["@C0RL"] = "+01.000";
-            m_module.Settings["@C0HI"] = "";
-            m_module.Settings["@C0LO"] = "";
             using (FormAdam41XXAlarmSetting form = new FormAdam41XXAlarmSetting(ref m_status, ref m_adamCom, 3, 0, Adam4000Type.ADAM_4117, Scan, null))
             {
                 form.Show();
                 Find<TextBox>(form, "txtLowLimit").Text = "6";
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApply")));
-                Assert.Equal("", m_module.Settings["@C0HI"]);
-                Assert.Equal("", m_module.Settings["@C0LO"]);
+                Assert.Equal("+05.000", m_module.Settings["@C0RH"]);
+                Assert.Equal("+01.000", m_module.Settings["@C0RL"]);
             }
             m_module.Settings["@S0A0"] = "10000000001";
             using (FormDOAlarmSetting form = new FormDOAlarmSetting(ref m_status, ref m_adamCom, 3, 0, 0, Adam5000Type.Adam5081, Scan))
