@@ -391,11 +391,28 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.OUT_SetSaftyEnable(h, (ushort)i_iSlot, i_bEnable));
         }
     
-        /// <summary>An APAX-5070's Modbus address mode: register 60009 is 0 in the fixed layout (true), else the slots' addresses are user set.</summary>
+        /// <summary>
+        /// An APAX-5070's Modbus address mode: register 60009 is 0 in the fixed layout (true), else
+        /// the slots' addresses are user set; over a serial port an ADAM-5000's "$AAPD", whose reply
+        /// "!AA" is followed by 0 in the fixed layout and 1 in the user-set one, as its TCP page reads it.
+        /// </summary>
         public bool GetModbusAddressMode(out bool o_bFixed)
         {
             o_bFixed = false;
             int[] iData;
+            if (m_adamSocket == null && m_adamCom != null)
+            {
+                string szData;
+                if (!AsciiCommand(Cmd("$", "PD"), true, out szData))
+                    return false;
+                if (szData.Length == 0 || (szData[0] != '0' && szData[0] != '1'))
+                {
+                    SetError(ERR_INVALID_REPLY);
+                    return false;
+                }
+                o_bFixed = szData[0] == '0';
+                return true;
+            }
             if (!ReadApaxRegs(60009, 1, out iData))
                 return false;
             o_bFixed = iData[0] == 0;

@@ -138,7 +138,7 @@ namespace Advantech.Adam
         }
         #endregion
 
-        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver; on an ADAM-5000 "$AASi4", "!AAS".</summary>
+        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver; on an ADAM-5000 "$AASi4", "!AAhhhh".</summary>
         public bool GetDigitalFilter(int i_iSlot, out int o_iFilter)
         {
             if (m_adamCtl == null)
@@ -179,13 +179,13 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>"$AASi4S" on an ADAM-5000: the slot's input filter on (1) or off (0).</summary>
+        /// <summary>"$AASi4hhhh" on an ADAM-5000: the slot's input filter (hex), as "$AASi4" reads it.</summary>
         public bool SetDigitalFilter(Adam5000Type i_type, int i_iSlot, int i_iFilter)
         {
             if (m_adamCtl == null)
             {
                 string szData;
-                return SlotCommand("$", i_iSlot, -1, "4" + (i_iFilter != 0 ? "1" : "0"), out szData);
+                return SlotCommand("$", i_iSlot, -1, "4" + i_iFilter.ToString("X04"), out szData);
             }
             return Api(h => AdsdioAPI.CNT_SetFilter(h, (ushort)i_iSlot, (uint)i_iFilter));
         }

@@ -468,7 +468,7 @@ namespace AdamEthernetModule
                     case "--secure-mode": module.SecureMode = szValue == "1"; break;
                     case "--channel-mask": module.ChannelMask = int.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--modbus-table": module.ModbusTable = szValue; break;
-                    case "--slots": module.Slots = szValue.Split(','); break;
+                    case "--slots": module.Slots = szValue.Split(','); module.PutSlotSettings(); break;
                     case "--range": module.Ranges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--ao-range": module.AoRanges[int.Parse(kv[0])] = ushort.Parse(kv[1], NumberStyles.HexNumber); break;
                     case "--subdevice": module.SubDeviceStates[int.Parse(kv[0])] = int.Parse(kv[1]); break;
