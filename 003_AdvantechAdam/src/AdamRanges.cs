@@ -261,7 +261,7 @@ namespace Advantech.Adam
                 case Adam5000Type.Adam5068: return new IoTotal(0, 0, 0, 8, 0, 8);
                 case Adam5000Type.Adam5069: return new IoTotal(0, 0, 0, 8, 0, 8);
                 case Adam5000Type.Adam5080: return new IoTotal(0, 0, 0, 0, 4, 0);
-                case Adam5000Type.Adam5081: return new IoTotal(0, 0, 0, 0, 8, 0);
+                case Adam5000Type.Adam5081: return new IoTotal(0, 0, 0, 4, 8, 0);
                 default: return new IoTotal();
             }
         }

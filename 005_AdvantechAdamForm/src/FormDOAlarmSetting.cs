@@ -178,7 +178,7 @@ namespace Advantech.AdamForm
 		private bool RefreshValue()
 		{
 			bool[] bDO;
-			// the outputs up to this one (the ADAM-5081's four are not in DigitalOutput's channel table)
+			// the outputs up to this one
 			if (!m_do.GetValues(m_iSlot, m_iCh + 1, out bDO) || m_iCh >= bDO.Length)
 				return false;
 			txtValue.Text = bDO[m_iCh] ? "ON" : "OFF";

@@ -3,7 +3,8 @@
 // state. The counts of an ADAM-4080 ("#AAi", cleared by "$AA6i"), the ten-digit configuration
 // of an ADAM-4521 ("%AANN" + eight digits), an analog input module's enabled channels ("$AA5mm",
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
-// in Settings where the command that reads it back reads it.
+// in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
+// fresh module holds them (PutSlotSettings).
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -25,7 +26,49 @@ namespace AdamSerialModule
             { @"^@SM(.+)$", "@GM", "{1}" },	// the data logger's configuration "@AASM...": "@AAGM"
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
+            { @"^@(S.C.)HI(.+)$", "@{1}RH", "{2}" },	// an ADAM-5000 slot channel's alarm limits "@AASiCjHI(data)": "@AASiCjRH"
+            { @"^@(S.C.)LO(.+)$", "@{1}RL", "{2}" },	// and "@AASiCjLO(data)": "@AASiCjRL"
+            { @"^@(S.C.)P(.+)$", "@{1}G", "{2}" },	// a slot counter's startup value "@AASiCjP(data)": "@AASiCjG"
+            { @"^%(S.C.)(..)$", "${1}2", "{2}" },	// its mode "%AASiCjmm": "$AASiCj2"
+            { @"^%(S.)(.{4})$", "${1}2", "{2}" },	// a counter slot's mode and data format "%AASimmff": "$AASi2"
         };
+
+        // what a fresh ADAM-5000 holds for each channel of an analog input or counter slot: its
+        // alarms' modes, limits ({0}), status and the outputs they drive (none); a counter's also
+        // its mode, run state, overflow flag and startup value
+        private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000";
+
+        /// <summary>
+        /// Puts what a fresh ADAM-5000 holds where no setting is given: for the analog input and
+        /// counter slots of its setting "$I", the slot's mode and format, an analog input slot's
+        /// enabled channels, a counter slot's digital filter, an ADAM-5081's outputs (off) and
+        /// their alarms (none: plain outputs, mode 2), the channels' settings above; and its
+        /// Modbus address mode ("$AAPD", 0: the fixed layout).
+        /// </summary>
+        public void PutSlotSettings()
+        {
+            string szSlots;
+            if (!Settings.TryGetValue("$I", out szSlots))
+                return;
+            Action<string, string> put = (k, v) => { if (!Settings.ContainsKey(k)) Settings[k] = v; };
+            put("$PD", "0");
+            string[] slots = szSlots.Split(',');
+            for (int i = 0; i < slots.Length; i++)
+            {
+                bool bCounter = slots[i].StartsWith("508");
+                if (!bCounter && !Regex.IsMatch(slots[i], "^50(13|17|18)"))
+                    continue;
+                put("$S" + i + "2", "0000");
+                put("$S" + i + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
+                for (int j = 0; j < 8; j++)
+                    foreach (string szSetting in string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000").Split(','))
+                        put(szSetting[0] + "S" + i + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
+                for (int j = 0; slots[i] == "5081" && j < 4; j++)
+                    put("@S" + i + "A" + j, "20000000000");
+                if (slots[i] == "5081")
+                    put("$S" + i + "6", "0000");
+            }
+        }
 
         // The reply to one of these commands; null for any other.
         private string AnswerPages(char i_cLead, string i_szBody, string i_szAddr)

@@ -245,6 +245,7 @@ namespace AdamSerialModule
                     default: throw new ArgumentException("unknown option " + i_args[i]);
                 }
             }
+            module.PutSlotSettings();
             return module;
         }
 
