@@ -253,6 +253,37 @@ namespace AdamNET.Tests
             }
         }
 
+        // The ADAM-5081 page takes as many counters as the module's Modbus address mode leaves it
+        // ("$AAPD": 0 the fixed layout, four counters and the page's note) and lists its four outputs.
+        [Fact]
+        public void CounterOutputSlotPageTakesItsCountersFromTheAddressMode()
+        {
+            m_module.Settings["$PD"] = "0";
+            using (FormAdam5081 form = new FormAdam5081(ref m_status, ref m_adamCom, 3, 2, Adam5000Type.Adam5081, Scan, false))
+            {
+                form.Show();
+                Assert.Equal(4, Find<ComboBox>(form, "cbxChannel").Items.Count);
+                Assert.True(Find<Label>(form, "labNote").Visible);
+                Assert.Equal(4, Find<ListView>(form, "listViewDO").Items.Count);
+            }
+        }
+
+        // The ADAM-5080 page sends the digital filter typed ("$AASi4" and the value in hex) and shows it read back.
+        [Fact]
+        public void CounterSlotPageSetsTheDigitalFilterTyped()
+        {
+            m_module.Settings["$S14"] = "0008";
+            using (FormAdam5080 form = new FormAdam5080(ref m_status, ref m_adamCom, 3, 1, Adam5000Type.Adam5080, Scan, false))
+            {
+                form.Show();
+                Assert.Equal("8", Find<TextBox>(form, "txtFilter").Text);
+                Find<TextBox>(form, "txtFilter").Text = "500";
+                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyFilter")));
+                Assert.Equal("01F4", m_module.Settings["$S14"]);
+                Assert.Equal("500", Find<TextBox>(form, "txtFilter").Text);
+            }
+        }
+
         // The 6000 channel pages of older firmware take the default coils (DO from 00017); newer
         // firmware's Modbus XML gives the bases (here DO status from 00033, DI status from 00041).
         [Fact]
