@@ -252,6 +252,7 @@ namespace AdamSerialModule
                     default: throw new ArgumentException("unknown option " + i_args[i]);
                 }
             }
+            module.PutSlotSettings();
             return module;
         }
 
