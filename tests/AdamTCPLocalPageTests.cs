@@ -82,22 +82,39 @@ namespace AdamNET.Tests
             return adamList;
         }
 
-        [Fact]
-        public void PageShowsTheModulesFirmwareAndAppliesANetworkSettingItThenHolds()
+        // the device page of the module (started here) as the main window opens it after its
+        // search; i_test works on the page and the page's connection
+        private static void OnPage(EthernetModule i_module, string i_szIP, AdamType i_type, Action<FormAdamTCPLocal, AdamSocket> i_test)
         {
-            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.21", "--type", "6050", "--firmware", "A3.05" });
-            module.Start();
+            i_module.Start();
             StatusStrip status = MainStatus();
             TreeView tree = new TreeView();
             AdamSocket adamUDP = new AdamSocket();
             FormAdamTCPLocal form = new FormAdamTCPLocal();
             try
             {
-                ArrayList adamList = Search("127.0.14.21");
+                ArrayList adamList = Search(i_szIP);
                 adamUDP.SetTimeout(500, 500, 500);
-                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.21", ProtocolType.Udp));
+                Assert.True(adamUDP.Connect(i_type, i_szIP, ProtocolType.Udp));
                 form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
                 form.Show();
+                i_test(form, adamUDP);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                i_module.Stop();
+            }
+        }
+
+        [Fact]
+        public void PageShowsTheModulesFirmwareAndAppliesANetworkSettingItThenHolds()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.21", "--type", "6050", "--firmware", "A3.05" });
+            OnPage(module, "127.0.14.21", AdamType.Adam6000, (form, adamUDP) =>
+            {
                 TabControl tabs = Find<TabControl>(form, "tabControlMain");
                 tabs.SelectedTab = (TabPage)Find<TabPage>(form, "tabPageFirmware");
                 Assert.Equal("A3.05", Find<TextBox>(form, "txtVersion").Text);
@@ -112,14 +129,7 @@ namespace AdamNET.Tests
                 Assert.Equal(new byte[] { 192, 168, 14, 254 }, module.Gateway);
                 // the page now talks to the module at its new address
                 Assert.Equal("192.168.14.21", adamUDP.GetIP());
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
-                form.Dispose();
-                adamUDP.Disconnect();
-                module.Stop();
-            }
+            });
         }
 
         // an ADAM-5000/TCP's Stream/Event tab lists the event types and shows the first one's
@@ -138,18 +148,8 @@ namespace AdamNET.Tests
             module.FrameTimeout = 250;
             module.HostWatchdog = "1032";
             module.Settings["WDMK"] = "81";
-            module.Start();
-            StatusStrip status = MainStatus();
-            TreeView tree = new TreeView();
-            AdamSocket adamUDP = new AdamSocket();
-            FormAdamTCPLocal form = new FormAdamTCPLocal();
-            try
+            OnPage(module, "127.0.14.24", AdamType.Adam5000TCP, (form, adamUDP) =>
             {
-                ArrayList adamList = Search("127.0.14.24");
-                adamUDP.SetTimeout(500, 500, 500);
-                Assert.True(adamUDP.Connect(AdamType.Adam5000TCP, "127.0.14.24", ProtocolType.Udp));
-                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
-                form.Show();
                 Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageStream");
                 Find<TabControl>(form, "tabControlStream").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageEventTrigger");
                 ComboBox cbxEventType = Find<ComboBox>(form, "cbxEventType");
@@ -208,14 +208,7 @@ namespace AdamNET.Tests
                 Assert.DoesNotContain("failed", szShown);
                 Assert.Equal(new[] { 40001, 4 }, new[] { module.SlotModbusStart[0], module.SlotModbusLength[0] });
                 Assert.Equal("0|5017|40001|40008", row(0));
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
-                form.Dispose();
-                adamUDP.Disconnect();
-                module.Stop();
-            }
+            });
         }
 
         // a 6050's Peer to Peer tab lists its channels with check boxes, and the ones ticked are
@@ -226,18 +219,8 @@ namespace AdamNET.Tests
         {
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.25", "--type", "6050", "--firmware", "A3.05" });
             module.Password = "adv1234";
-            module.Start();
-            StatusStrip status = MainStatus();
-            TreeView tree = new TreeView();
-            AdamSocket adamUDP = new AdamSocket();
-            FormAdamTCPLocal form = new FormAdamTCPLocal();
-            try
+            OnPage(module, "127.0.14.25", AdamType.Adam6000, (form, adamUDP) =>
             {
-                ArrayList adamList = Search("127.0.14.25");
-                adamUDP.SetTimeout(500, 500, 500);
-                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.25", ProtocolType.Udp));
-                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
-                form.Show();
                 Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageP2P");
                 ListView list = Find<ListView>(form, "listViewP2P_Basic");
                 Assert.True(list.CheckBoxes);
@@ -259,14 +242,7 @@ namespace AdamNET.Tests
                 Assert.True(adamUDP.Configuration().GetAccessControl_Config(0, out bEnable, out iMethod, out byData));
                 Assert.Equal(new byte[] { 127, 0, 14, 9, 0, 0 }, byData);
                 Assert.Equal("9", Find<TextBox>(form, "txtSec03").Text);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
-                form.Dispose();
-                adamUDP.Disconnect();
-                module.Stop();
-            }
+            });
         }
 
         [Fact]
