@@ -233,6 +233,10 @@ namespace AdamNET.Tests
                 m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
                 Call(m_form, "AfterSelect_ADAM5000TcpDevice", node, Field<ArrayList>(m_form, "m_adamList"), 0, true, Field<int[]>(m_form, "m_iTimeout"));
                 Assert.Equal(new[] { "5017(S0)", "5051(S2)", "GCL" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                // the wait dialog shown on its own thread while the slots are read closes itself
+                // after a second; a window closed before it leaves Mono's X11 driver hanging later
+                for (int i = 0; i < 50 && Application.OpenForms.Cast<Form>().Any(f => f is Advantech.AdamForm.FormWait); i++)
+                    System.Threading.Thread.Sleep(100);
                 adamUDP.Disconnect();
             }
             finally
