@@ -6,12 +6,12 @@
 // coils from ss x 16 + 1, code 5, where the DIO page reads its inputs), which "#AAPNssFFhhhhL"
 // sets (start in hex, code in decimal), "$AAPD" the address mode ("!AA1": flexible, the map
 // can be set); and the slots' counter and alarm settings (SlotSettings), each kept where the
-// command that reads it back reads it.
+// command that reads it back reads it, as the serial stand-in keeps an ADAM-5000's.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
-using System.Text.RegularExpressions;
+using AdamSerialModule;
 
 namespace AdamEthernetModule
 {
@@ -25,63 +25,23 @@ namespace AdamEthernetModule
         public readonly int[] SlotModbusLength = { 5, 5, 5, 5, 5, 5, 5, 5 };
         // the slots' counter and alarm settings by the command that reads them (lead and body after
         // the address: "$S14" slot 1's digital filter, "@S0C1RH" the high alarm limit of its channel
-        // 1); the command with data after it sets the same one, or a set of SlotSetReads another
+        // 1); the command with data after it sets the same one, or a set of the serial stand-in's
+        // SlotSetReads another
         public readonly Dictionary<string, string> SlotSettings = new Dictionary<string, string>();
-        // a set command's pattern, the read's key and the value it answers ({1}, {2} the groups)
-        private static readonly string[,] SlotSetReads =
-        {
-            { @"^@(S.C.)HI(.+)$", "@{1}RH", "{2}" },	// a channel's high alarm limit "@AASiCjHI(data)": "@AASiCjRH"
-            { @"^@(S.C.)LO(.+)$", "@{1}RL", "{2}" },	// its low limit: "@AASiCjRL"
-            { @"^@(S.C.)P(.+)$", "@{1}G", "{2}" },	// a counter's startup value "@AASiCjP(data)": "@AASiCjG"
-            { @"^%(S.C.)(..)$", "${1}2", "{2}" },	// a counter's mode "%AASiCjmm": "$AASiCj2"
-            { @"^%(S.)(.{4})$", "${1}2", "{2}" },	// a counter slot's mode and data format "%AASimmff": "$AASi2"
-        };
 
-        // what a fresh module holds for each channel of an analog input or counter slot: its alarms'
-        // modes, limits ({0}), status and the outputs they drive (none); a counter's also its mode,
-        // run state, overflow flag and startup value
-        private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000";
-
-        /// <summary>Puts what a fresh module holds for its analog input and counter slots into SlotSettings.</summary>
+        /// <summary>Puts what a fresh module holds for its analog input and counter slots into SlotSettings, as the serial stand-in's ADAM-5000 holds it.</summary>
         public void PutSlotSettings()
         {
             for (int i = 0; i < Slots.Length; i++)
-            {
-                bool bCounter = Slots[i].StartsWith("508");
-                if (!bCounter && !Regex.IsMatch(Slots[i], "^50(13|17|18)"))
-                    continue;
-                // the slot's mode and format (an analog input slot's range and integration), a
-                // counter slot's digital filter, an analog input slot's enabled channels
-                SlotSettings["$S" + i + "2"] = "0000";
-                SlotSettings["$S" + i + (bCounter ? "4" : "6")] = bCounter ? "0000" : "FF";
-                for (int j = 0; j < 8; j++)
-                    foreach (string szSetting in string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000").Split(','))
-                    {
-                        string[] kv = szSetting.Split('=');
-                        SlotSettings[kv[0][0] + "S" + i + "C" + j + kv[0].Substring(1)] = kv[1];
-                    }
-                // an ADAM-5081's outputs are plain outputs (mode 2), driven by no alarm
-                for (int j = 0; Slots[i] == "5081" && j < 4; j++)
-                    SlotSettings["@S" + i + "A" + j] = "20000000000";
-            }
+                SerialModule.PutFreshSlot(i, Slots[i], (k, v) => SlotSettings[k] = v);
         }
 
         /// <summary>The reply to a read or set of a slot setting (the command's lead and body), null for another command.</summary>
         private string AnswerSlotSetting(string i_szCmd, string i_szAddr)
         {
-            for (int i = 0; i < SlotSetReads.GetLength(0); i++)
-            {
-                Match m = Regex.Match(i_szCmd, SlotSetReads[i, 0]);
-                if (m.Success)
-                {
-                    SlotSettings[string.Format(SlotSetReads[i, 1], m.Groups[0], m.Groups[1], m.Groups[2])] = string.Format(SlotSetReads[i, 2], m.Groups[0], m.Groups[1], m.Groups[2]);
-                    return "!" + i_szAddr;
-                }
-            }
-            string szKey = null;
-            foreach (string sz in SlotSettings.Keys)
-                if (i_szCmd.StartsWith(sz, StringComparison.Ordinal) && (szKey == null || sz.Length > szKey.Length))
-                    szKey = sz;
+            if (SerialModule.KeepSet(SerialModule.SlotSetReads, i_szCmd, SlotSettings))
+                return "!" + i_szAddr;
+            string szKey = SerialModule.Setting(SlotSettings, i_szCmd);
             if (szKey == null)
                 return null;
             if (szKey.Length == i_szCmd.Length)

@@ -6,6 +6,7 @@
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
 // fresh module holds them (PutSlotSettings).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
 
@@ -26,7 +27,12 @@ namespace AdamSerialModule
             { @"^@SM(.+)$", "@GM", "{1}" },	// the data logger's configuration "@AASM...": "@AAGM"
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
-            { @"^@(S.C.)HI(.+)$", "@{1}RH", "{2}" },	// an ADAM-5000 slot channel's alarm limits "@AASiCjHI(data)": "@AASiCjRH"
+        };
+
+        // the same for an ADAM-5000's slot settings (the Ethernet stand-in's 5000/TCP keeps them too)
+        public static readonly string[,] SlotSetReads =
+        {
+            { @"^@(S.C.)HI(.+)$", "@{1}RH", "{2}" },	// a slot channel's alarm limits "@AASiCjHI(data)": "@AASiCjRH"
             { @"^@(S.C.)LO(.+)$", "@{1}RL", "{2}" },	// and "@AASiCjLO(data)": "@AASiCjRL"
             { @"^@(S.C.)P(.+)$", "@{1}G", "{2}" },	// a slot counter's startup value "@AASiCjP(data)": "@AASiCjG"
             { @"^%(S.C.)(..)$", "${1}2", "{2}" },	// its mode "%AASiCjmm": "$AASiCj2"
@@ -39,11 +45,9 @@ namespace AdamSerialModule
         private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000";
 
         /// <summary>
-        /// Puts what a fresh ADAM-5000 holds where no setting is given: for the analog input and
-        /// counter slots of its setting "$I", the slot's mode and format, an analog input slot's
-        /// enabled channels, a counter slot's digital filter, an ADAM-5081's outputs (off) and
-        /// their alarms (none: plain outputs, mode 2), the channels' settings above; and its
-        /// Modbus address mode ("$AAPD", 0: the fixed layout).
+        /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
+        /// setting "$I", PutFreshSlot's settings, and an ADAM-5081's outputs (off); its Modbus
+        /// address mode ("$AAPD", 0: the fixed layout).
         /// </summary>
         public void PutSlotSettings()
         {
@@ -55,19 +59,47 @@ namespace AdamSerialModule
             string[] slots = szSlots.Split(',');
             for (int i = 0; i < slots.Length; i++)
             {
-                bool bCounter = slots[i].StartsWith("508");
-                if (!bCounter && !Regex.IsMatch(slots[i], "^50(13|17|18)"))
-                    continue;
-                put("$S" + i + "2", "0000");
-                put("$S" + i + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
-                for (int j = 0; j < 8; j++)
-                    foreach (string szSetting in string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000").Split(','))
-                        put(szSetting[0] + "S" + i + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
-                for (int j = 0; slots[i] == "5081" && j < 4; j++)
-                    put("@S" + i + "A" + j, "20000000000");
+                PutFreshSlot(i, slots[i], put);
                 if (slots[i] == "5081")
                     put("$S" + i + "6", "0000");
             }
+        }
+
+        /// <summary>
+        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input or counter module, given
+        /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
+        /// enabled channels, a counter slot's digital filter, the channels' settings above, and an
+        /// ADAM-5081's output alarms (none: plain outputs, mode 2).
+        /// </summary>
+        public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
+        {
+            bool bCounter = i_szModule.StartsWith("508");
+            if (!bCounter && !Regex.IsMatch(i_szModule, "^50(13|17|18)"))
+                return;
+            i_put("$S" + i_iSlot + "2", "0000");
+            i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
+            for (int j = 0; j < 8; j++)
+                foreach (string szSetting in string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000").Split(','))
+                    i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
+            for (int j = 0; i_szModule == "5081" && j < 4; j++)
+                i_put("@S" + i_iSlot + "A" + j, "20000000000");
+        }
+
+        /// <summary>Keeps a set command of i_table (lead and body) in io_settings where its read reads it; false for another command.</summary>
+        public static bool KeepSet(string[,] i_table, string i_szCmd, IDictionary<string, string> io_settings)
+        {
+            for (int i = 0; i < i_table.GetLength(0); i++)
+            {
+                Match m = Regex.Match(i_szCmd, i_table[i, 0]);
+                if (!m.Success)
+                    continue;
+                object[] groups = new object[m.Groups.Count];
+                for (int g = 0; g < groups.Length; g++)
+                    groups[g] = m.Groups[g].Value;
+                io_settings[string.Format(i_table[i, 1], groups)] = string.Format(i_table[i, 2], groups);
+                return true;
+            }
+            return false;
         }
 
         // The reply to one of these commands; null for any other.
@@ -89,17 +121,8 @@ namespace AdamSerialModule
             }
             if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
                 return "!" + i_szAddr + Settings["$5"];
-            for (int i = 0; i < SetReads.GetLength(0); i++)
-            {
-                Match m = Regex.Match(i_cLead + i_szBody, SetReads[i, 0]);
-                if (!m.Success)
-                    continue;
-                object[] groups = new object[m.Groups.Count];
-                for (int g = 0; g < groups.Length; g++)
-                    groups[g] = m.Groups[g].Value;
-                Settings[string.Format(SetReads[i, 1], groups)] = string.Format(SetReads[i, 2], groups);
+            if (KeepSet(SetReads, i_cLead + i_szBody, Settings) || KeepSet(SlotSetReads, i_cLead + i_szBody, Settings))
                 return i_cLead == '#' ? ">" : "!" + i_szAddr;
-            }
             return null;
         }
     }

@@ -117,9 +117,9 @@ namespace AdamSerialModule
                 }
                 else if (i_szCmd[0] == '$' && (szDownload = AnswerDownload(szAddr, szBody)) != null)
                     szReply = szDownload;
-                else if (Setting(i_szCmd[0] + szBody) != null)
+                else if (Setting(Settings, i_szCmd[0] + szBody) != null)
                 {
-                    string szKey = Setting(i_szCmd[0] + szBody);
+                    string szKey = Setting(Settings, i_szCmd[0] + szBody);
                     if (szKey.Length == szBody.Length + 1)
                         szReply = (i_szCmd[0] == '#' ? ">" : "!" + szAddr) + Settings[szKey];
                     else
@@ -137,11 +137,11 @@ namespace AdamSerialModule
             return (i_fValue < 0 ? "-" : "+") + Math.Abs(i_fValue).ToString("00.000", CultureInfo.InvariantCulture);
         }
 
-        // The longest setting key the command starts with; null when there is none.
-        private string Setting(string i_szCmd)
+        // The longest key of i_settings the command starts with; null when there is none.
+        public static string Setting(IDictionary<string, string> i_settings, string i_szCmd)
         {
             string szFound = null;
-            foreach (string szKey in Settings.Keys)
+            foreach (string szKey in i_settings.Keys)
                 if (i_szCmd.StartsWith(szKey, StringComparison.Ordinal) && (szFound == null || szKey.Length > szFound.Length))
                     szFound = szKey;
             return szFound;
