@@ -289,6 +289,27 @@ namespace AdamNET.Tests
             }
         }
 
+        // The ADAM-5081 page shows an output in alarm mode on once its counter has reached the
+        // limit ("@AASiAjRS"), off before, with no failure in the status bar.
+        [Fact]
+        public void CounterOutputSlotPageShowsTheOutputsAlarmStatus()
+        {
+            for (int i = 0; i < 4; i++)
+                m_module.Settings["@S2A" + i] = "20000000000";
+            m_module.Settings["@S2A0"] = "11000000064";	// alarm mode, on the high limit, counter 0, limit 100
+            m_module.Settings["@S2A1"] = "11100000064";	// the same on counter 1
+            m_module.Settings["#S2C0"] = "0100000064";	// 100
+            m_module.Settings["#S2C1"] = "0100000063";	// 99
+            using (FormAdam5081 form = new FormAdam5081(ref m_status, ref m_adamCom, 3, 2, Adam5000Type.Adam5081, Scan, false))
+            {
+                form.Show();
+                ListView list = Find<ListView>(form, "listViewDO");
+                Assert.Equal("ON", list.Items[0].SubItems[2].Text);
+                Assert.Equal("OFF", list.Items[1].SubItems[2].Text);
+                Assert.DoesNotContain("GetLocalAlarmStatus", m_status.Items[2].Text);
+            }
+        }
+
         // The ADAM-5080 page sends the digital filter typed ("$AASi4" and the value in hex) and shows it read back.
         [Fact]
         public void CounterSlotPageSetsTheDigitalFilterTyped()

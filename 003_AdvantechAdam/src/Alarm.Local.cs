@@ -52,9 +52,11 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.CNT_ClearAlarmFlags(h, (ushort)i_iSlot, i_uiMask));
         }
 
-        /// <summary>Whether an ADAM-5550 counter alarm is set (CNT_GetAlarmFlag).</summary>
+        /// <summary>Whether an ADAM-5550 counter alarm is set (CNT_GetAlarmFlag); an ADAM-5000's through GetSlotAlarmStatus.</summary>
         public bool GetLocalAlarmStatus(int i_iSlot, int i_iAlarm, out bool o_bStatus)
         {
+            if (m_adamCtl == null)
+                return GetSlotAlarmStatus(i_iSlot, i_iAlarm, out o_bStatus);
             bool b = false;
             bool bRet = Api(h => AdsdioAPI.CNT_GetAlarmFlag(h, (ushort)i_iSlot, (ushort)i_iAlarm, out b));
             o_bStatus = b;

@@ -225,5 +225,24 @@ namespace Advantech.Adam
             o_lLimit = uiLimit;
             return true;
         }
+
+        /// <summary>
+        /// "@AASiAjRS": whether the alarm of output j of a counter slot (ADAM-5081) of an ADAM-5000
+        /// is on, "!AA1" (on) or "!AA0", as "@AASiCjRS" a channel's. Not from the tree.
+        /// </summary>
+        private bool GetSlotAlarmStatus(int i_iSlot, int i_iAlarm, out bool o_bStatus)
+        {
+            string szData;
+            o_bStatus = false;
+            if (!AlarmCommand(Slot(i_iSlot) + "A" + i_iAlarm.ToString("X") + "RS", out szData))
+                return false;
+            if (szData != "0" && szData != "1")
+            {
+                SetError(ERR_INVALID_REPLY);
+                return false;
+            }
+            o_bStatus = szData == "1";
+            return true;
+        }
     }
 }

@@ -393,14 +393,15 @@ namespace Advantech.Adam
     
         /// <summary>
         /// An APAX-5070's Modbus address mode: register 60009 is 0 in the fixed layout (true), else
-        /// the slots' addresses are user set; over a serial port an ADAM-5000's "$AAPD", whose reply
-        /// "!AA" is followed by 0 in the fixed layout and 1 in the user-set one, as its TCP page reads it.
+        /// the slots' addresses are user set; over a serial port or an ADAM-5000/TCP's socket an
+        /// ADAM-5000's "$AAPD", whose reply "!AA" is followed by 0 in the fixed layout and 1 in the
+        /// user-set one, as its TCP page reads it.
         /// </summary>
         public bool GetModbusAddressMode(out bool o_bFixed)
         {
             o_bFixed = false;
             int[] iData;
-            if (m_adamSocket == null && m_adamCom != null)
+            if ((m_adamSocket == null && m_adamCom != null) || (m_adamSocket != null && m_adamSocket.AdamSeriesType == AdamType.Adam5000TCP))
             {
                 string szData;
                 if (!AsciiCommand(Cmd("$", "PD"), true, out szData))

@@ -190,16 +190,30 @@ namespace Advantech.Adam
             return Api(h => AdsdioAPI.CNT_SetFilter(h, (ushort)i_iSlot, (uint)i_iFilter));
         }
 
+        /// <summary>The slot's frequency acquisition time in ms: CNT_GetFreqAcqTime of the controller's driver; on an ADAM-5000 "$AASiFT", "!AAhhhh".</summary>
         public bool GetFreqAcqTime(int i_iSlot, out int o_iTime)
         {
+            if (m_adamCtl == null)
+            {
+                long lTime;
+                bool bOK = SlotHexValue("$", i_iSlot, -1, "FT", out lTime);
+                o_iTime = (int)lTime;
+                return bOK;
+            }
             uint dw = 0;
             bool bRet = Api(h => AdsdioAPI.CNT_GetFreqAcqTime(h, (ushort)i_iSlot, out dw));
             o_iTime = (int)dw;
             return bRet;
         }
 
+        /// <summary>"$AASiFThhhh" on an ADAM-5000: the slot's frequency acquisition time (hex), as "$AASiFT" reads it.</summary>
         public bool SetFreqAcqTime(Adam5000Type i_type, int i_iSlot, int i_iTime)
         {
+            if (m_adamCtl == null)
+            {
+                string szData;
+                return SlotCommand("$", i_iSlot, -1, "FT" + i_iTime.ToString("X04"), out szData);
+            }
             return Api(h => AdsdioAPI.CNT_SetFreqAcqTime(h, (ushort)i_iSlot, (uint)i_iTime));
         }
 

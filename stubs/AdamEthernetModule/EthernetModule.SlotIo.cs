@@ -6,7 +6,8 @@
 // coils from ss x 16 + 1, code 5, where the DIO page reads its inputs), which "#AAPNssFFhhhhL"
 // sets (start in hex, code in decimal), "$AAPD" the address mode ("!AA1": flexible, the map
 // can be set); and the slots' counter and alarm settings (SlotSettings), each kept where the
-// command that reads it back reads it, as the serial stand-in keeps an ADAM-5000's.
+// command that reads it back reads it, as the serial stand-in keeps an ADAM-5000's (an ADAM-5081
+// output's alarm status from its counter's registers).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +40,10 @@ namespace AdamEthernetModule
         /// <summary>The reply to a read or set of a slot setting (the command's lead and body), null for another command.</summary>
         private string AnswerSlotSetting(string i_szCmd, string i_szAddr)
         {
+            // an output alarm's counter: its two registers, low word first, from the slot's Modbus start
+            string szAlarm = SerialModule.AnswerOutputAlarm(SlotSettings, i_szCmd, i_szAddr, (iSlot, iCh) => Registers[SlotModbusStart[iSlot] % 10000 - 1 + 2 * iCh] | (long)Registers[SlotModbusStart[iSlot] % 10000 + 2 * iCh] << 16);
+            if (szAlarm != null)
+                return szAlarm;
             if (SerialModule.KeepSet(SerialModule.SlotSetReads, i_szCmd, SlotSettings))
                 return "!" + i_szAddr;
             string szKey = SerialModule.Setting(SlotSettings, i_szCmd);

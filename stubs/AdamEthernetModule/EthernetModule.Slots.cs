@@ -3,6 +3,7 @@
 // comma separated, "" for an empty slot, as the serial stand-in's "$I" setting does), and the
 // Modbus frames an APAX-5072 coupler takes on its search port (UDP 5048), answered from the same
 // registers as on port 502.
+using System;
 using System.Text;
 
 namespace AdamEthernetModule
@@ -18,7 +19,7 @@ namespace AdamEthernetModule
             string szAddr = Address.ToString("X02");
             if (Slots == null || Encoding.ASCII.GetString(i_byData).TrimEnd('\r') != "$" + szAddr + "I")
                 return null;
-            return Encoding.ASCII.GetBytes("!" + szAddr + string.Join(",", Slots) + "\r");
+            return Encoding.ASCII.GetBytes("!" + szAddr + string.Join(",", Slots) + new string(',', Math.Max(0, 8 - Slots.Length)) + "\r");
         }
 
         /// <summary>A datagram on the search port: a Modbus frame (protocol id 0) or a search command.</summary>

@@ -4,7 +4,8 @@
 // of an ADAM-4521 ("%AANN" + eight digits), an analog input module's enabled channels ("$AA5mm",
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
-// fresh module holds them (PutSlotSettings).
+// fresh module holds them (PutSlotSettings), and its ADAM-5081 outputs' alarm status from their
+// alarms and counters (AnswerOutputAlarm).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -69,7 +70,8 @@ namespace AdamSerialModule
         /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input or counter module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
         /// enabled channels, a counter slot's digital filter, the channels' settings above, and an
-        /// ADAM-5081's output alarms (none: plain outputs, mode 2).
+        /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
+        /// ("$AASiFT", 1000 ms).
         /// </summary>
         public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
         {
@@ -83,6 +85,24 @@ namespace AdamSerialModule
                     i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
+            if (i_szModule == "5081")
+                i_put("$S" + i_iSlot + "FT", "03E8");
+        }
+
+        /// <summary>
+        /// The reply to "@AASiAjRS", the status of output j's alarm of an ADAM-5081 in slot i, from
+        /// that alarm ("@SiAj" in i_settings: mode, type, counter, limit): "!AA1" while it is on, its
+        /// counter (i_counter, by slot and channel) at or above a High limit or at or below a Low
+        /// one, else "!AA0" (and for a plain output); null for another command.
+        /// </summary>
+        public static string AnswerOutputAlarm(IDictionary<string, string> i_settings, string i_szCmd, string i_szAddr, Func<int, int, long> i_counter)
+        {
+            string szAlarm;
+            Match m = Regex.Match(i_szCmd, @"^(@S(.)A.)RS$");
+            if (!m.Success || !i_settings.TryGetValue(m.Groups[1].Value, out szAlarm))
+                return null;
+            long lLimit = long.Parse(szAlarm.Substring(3), NumberStyles.HexNumber), lCount = i_counter(m.Groups[2].Value[0] - '0', int.Parse(szAlarm.Substring(2, 1), NumberStyles.HexNumber));
+            return "!" + i_szAddr + (szAlarm[0] != '2' && (szAlarm[1] == '1' ? lCount >= lLimit : lCount <= lLimit) ? "1" : "0");
         }
 
         /// <summary>Keeps a set command of i_table (lead and body) in io_settings where its read reads it; false for another command.</summary>
@@ -121,6 +141,9 @@ namespace AdamSerialModule
             }
             if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
                 return "!" + i_szAddr + Settings["$5"];
+            string szAlarm = AnswerOutputAlarm(Settings, i_cLead + i_szBody, i_szAddr, (iSlot, iCh) => Settings.ContainsKey("#S" + iSlot + "C" + iCh) ? long.Parse(Settings["#S" + iSlot + "C" + iCh].Substring(2), NumberStyles.HexNumber) : 0);
+            if (szAlarm != null)
+                return szAlarm;
             if (KeepSet(SetReads, i_cLead + i_szBody, Settings) || KeepSet(SlotSetReads, i_cLead + i_szBody, Settings))
                 return i_cLead == '#' ? ">" : "!" + i_szAddr;
             return null;
