@@ -194,7 +194,7 @@ namespace AdamNET.Tests
         }
 
         // An ADAM-500 (518) over Ethernet: the input dialog offers its AI channels in their range,
-        // and a rule on one downloads.
+        // and a deviation rule on one downloads and reads back as written.
         [Fact]
         public void Adam518InputOffersItsAiChannelsAndARuleOnOneDownloads()
         {
@@ -219,8 +219,9 @@ namespace AdamNET.Tests
                     Assert.Equal(8, ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).Items.Count);
                     ((ComboBox)dlg.Controls.Find("cbxChannel", true)[0]).SelectedIndex = 2;
                     Assert.Equal("1370", dlg.Controls.Find("txtInput_Max", true)[0].Text);
+                    ((ComboBox)dlg.Controls.Find("cbxOpType", true)[0]).SelectedIndex = 1;
                     ((ComboBox)dlg.Controls.Find("cbxPostType", true)[0]).SelectedItem = "<=";
-                    dlg.Controls.Find("txtOpVal", true)[0].Text = "300";
+                    dlg.Controls.Find("txtOpVal", true)[0].Text = "10";
                     ((Button)dlg.Controls.Find("btnOK", true)[0]).PerformClick();
                 }));
                 Assert.Null(OnDialog<Form>(() => Call(form, "ProjectDownload"), dlg => { }));
@@ -232,13 +233,15 @@ namespace AdamNET.Tests
                 form.Show();
                 Application.DoEvents();
                 Assert.Null(OnDialog<Form>(() => Call(form, "ProjectUpload"), dlg => { }));
-                string szPostType = null;
+                string szPostType = null, szOpType = null, szOpVal = null;
                 Assert.Null(OnDialog<FormGCL_Input>(() => Call(form, "pBoxInput1_Click", null, EventArgs.Empty), dlg =>
                 {
                     szPostType = dlg.Controls.Find("cbxPostType", true)[0].Text;
+                    szOpType = dlg.Controls.Find("cbxOpType", true)[0].Text;
+                    szOpVal = dlg.Controls.Find("txtOpVal", true)[0].Text;
                     dlg.Close();
                 }));
-                Assert.Equal("<=", szPostType);
+                Assert.Equal(new[] { "<=", "Deviation", "10" }, new[] { szPostType, szOpType, szOpVal });
             }
             finally
             {

@@ -1,11 +1,11 @@
 namespace Advantech.Adam
 {
     /// <summary>
-    /// The operation of a GCL input (byOperationType): 0 compares the channel value, 1 its deviation.
+    /// The operation of a GCL input (byOperationType): 1 compares the channel value, 2 its deviation.
     /// </summary>
     public enum GCL_InputOperType
     {
-        ChannelValue = 0,
-        DeviationValue = 1,
+        ChannelValue = 1,
+        DeviationValue = 2,
     }
 }

@@ -2,6 +2,6 @@ namespace Advantech.Adam
 {
     public enum SCALING_RESULT_GCL
     {
-        PERCENT_RESULT = 0,
+        PERCENT_RESULT = GCL_OperationType.Deviation,
     }
 }
