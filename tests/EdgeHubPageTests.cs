@@ -80,8 +80,9 @@ namespace AdamNET.Tests
 
         // A device's I/O node opened right after sign-in has its channels from the profile; the
         // organisation's node opens the page listing its devices with the firmware of their
-        // profiles, and its Refresh shows a firmware changed on the service; Remove Device on a
-        // device's node, answered Yes, takes it off the service and the tree.
+        // profiles, and its Refresh shows a firmware changed on the service; Remove Device on the
+        // first device's node, answered Yes, takes it off the service and the tree, whose other
+        // device opens its page.
         [Fact]
         public void TheOrganizationPageListsTheDevicesFirmwareAndRemoveDeviceTakesOneOff()
         {
@@ -122,10 +123,12 @@ namespace AdamNET.Tests
                 Assert.Equal(new[] { "Boiler Online A1.03", "Tank Online 6.14 B03" }, rows());
                 Assert.Equal(2, root.Nodes[0].Nodes.Count);
 
-                tree.SelectedNode = root.Nodes[0].Nodes[1];
+                tree.SelectedNode = root.Nodes[0].Nodes[0];
                 FormMainTests.Field<ToolStripMenuItem>(main, "removeFromEdgeHubToolStripMenuItem").PerformClick();
-                Assert.Equal(new[] { "Boiler" }, service.Devices.Select(d => d.Name));
-                Assert.Equal(new[] { "Boiler (ADAM-6050)" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { "Tank" }, service.Devices.Select(d => d.Name));
+                Assert.Equal(new[] { "Tank (ADAM-6017)" }, root.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                tree.SelectedNode = root.Nodes[0].Nodes[0];
+                Assert.IsType<Advantech.Cloud.FormCloudDeviceSetting>(FormMainTests.Field<Form>(main, "m_frmActive"));
             }
             finally
             {

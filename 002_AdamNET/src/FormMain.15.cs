@@ -491,10 +491,18 @@ namespace AdamNET
             // Read before the nodes are cleared: Mono reports no selected node once it is removed.
             TreeNode selected = treeView1.SelectedNode;
             m_edgeHubDeviceInfoList.Clear();
-            treeView1.BeginUpdate();
+            bool bListed = org != null && RefreshEdgeHubDeviceInfoList();
             // The organisation shown already keeps its node, so a selection on it stays with its
             // page; its devices are listed again.
             TreeNode orgNode = root.Nodes.Count == 1 && root.Nodes[0].Text == org ? root.Nodes[0] : new TreeNode(org) { ImageIndex = 79, SelectedImageIndex = 79 };
+            // A device node selected while the devices are cleared would hand the selection to the
+            // next device, whose Tag no longer fits the list read now: the organisation takes it,
+            // and its page lists the devices read now.
+            if (selected != null && orgNode.Parent != null && selected.FullPath.StartsWith(orgNode.FullPath + treeView1.PathSeparator))
+            {
+                treeView1.SelectedNode = orgNode;
+            }
+            treeView1.BeginUpdate();
             if (orgNode.Parent == null)
             {
                 root.Nodes.Clear();
@@ -505,7 +513,7 @@ namespace AdamNET
             }
             orgNode.Nodes.Clear();
             treeView1.EndUpdate();
-            if (org != null && RefreshEdgeHubDeviceInfoList())
+            if (bListed)
             {
                 treeView1.BeginUpdate();
                 for (int i = 0; i < m_edgeHubDeviceInfoList.Count; i++)
