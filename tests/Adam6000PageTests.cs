@@ -115,6 +115,9 @@ namespace AdamNET.Tests
                 form.Show();
                 Assert.Equal("+/- 10 V", Find<ListView>(form, "listViewAI").Items[0].SubItems[1].Text);
                 Assert.Equal("0~10 V", Find<ListView>(form, "listViewAO").Items[0].SubItems[1].Text);
+                // the ADAM-6024-D cloud page's code of EdgeHub's 4~20 mA (384): its range member, named by the library
+                byte byCloud = Advantech.AdamMqttClientHelper.AoRangeCodeConverter.ToAdam(384);
+                Assert.Equal(new object[] { Adam6024_OutputRange.OutRange_4_20mA, "4~20 mA" }, new object[] { (Adam6024_OutputRange)byCloud, AnalogOutput.GetRangeName(Adam6000Type.Adam6024D, byCloud) });
                 TextBox txtAo = Find<TextBox>(form, "txtAoValue");
                 Button btnApply = Find<Button>(form, "btnApplyAo");
                 txtAo.Text = "5";

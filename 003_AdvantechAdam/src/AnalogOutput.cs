@@ -42,8 +42,9 @@ namespace Advantech.Adam
             {
                 case Adam6000Type.Adam6022:
                 case Adam6000Type.Adam6024:
-                case Adam6000Type.Adam6024D:
                     return m_byRanges3;
+                case Adam6000Type.Adam6024D:
+                    return m_byRanges4022T;	// the cloud page's codes (Adam6024_OutputRange), in the 4022T's order
                 default:
                     return AdamRanges.None;
             }
@@ -79,25 +80,26 @@ namespace Advantech.Adam
         private static AdamRangeInfo Info(byte i_byCode) { return AdamRanges.Find(AdamRanges.AoByte, i_byCode); }
         private static AdamRangeInfo Info(ushort i_usCode) { return AdamRanges.Find(AdamRanges.Word, i_usCode); }
         private static AdamRangeInfo Info(Adam4000Type i_type, byte i_byCode) { return Info((i_type == Adam4000Type.Adam4022T && i_byCode < 3) ? (byte)(0x30 + i_byCode) : i_byCode); }
+        private static AdamRangeInfo Info(Adam6000Type i_type, byte i_byCode) { return Info((i_type == Adam6000Type.Adam6024D && i_byCode < 3) ? (byte)(0x30 + i_byCode) : i_byCode); }
         public static string GetRangeName(Adam4000Type i_type, byte i_byCode) { return Name(Info(i_type, i_byCode)); }
         public static string GetRangeName(Adam5000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
-        public static string GetRangeName(Adam6000Type i_type, byte i_byCode) { return Name(Info(i_byCode)); }
+        public static string GetRangeName(Adam6000Type i_type, byte i_byCode) { return Name(Info(i_type, i_byCode)); }
         public static string GetRangeName(Adam6000Type i_type, ushort i_usCode) { return Name(Info(i_usCode)); }
         public static string GetRangeName(ushort i_usCode) { return Name(Info(i_usCode)); }
 
         public static string GetUnitName(Adam4000Type i_type, byte i_byCode) { return Unit(Info(i_type, i_byCode)); }
         public static string GetUnitName(Adam5000Type i_type, byte i_byCode) { return Unit(Info(i_byCode)); }
-        public static string GetUnitName(Adam6000Type i_type, byte i_byCode) { return Unit(Info(i_byCode)); }
+        public static string GetUnitName(Adam6000Type i_type, byte i_byCode) { return Unit(Info(i_type, i_byCode)); }
         public static string GetUnitName(ushort i_usCode) { return Unit(Info(i_usCode)); }
 
         public static void GetRangeHighLow(Adam4000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_type, i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(Adam5000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
-        public static void GetRangeHighLow(Adam6000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
+        public static void GetRangeHighLow(Adam6000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_type, i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(ushort i_usCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_usCode), out o_fHigh, out o_fLow); }
 
         public static string GetFloatFormat(Adam4000Type i_type, byte i_byCode) { return Format(Info(i_type, i_byCode)); }
         public static string GetFloatFormat(Adam5000Type i_type, byte i_byCode) { return Format(Info(i_byCode)); }
-        public static string GetFloatFormat(Adam6000Type i_type, byte i_byCode) { return Format(Info(i_byCode)); }
+        public static string GetFloatFormat(Adam6000Type i_type, byte i_byCode) { return Format(Info(i_type, i_byCode)); }
         public static string GetFloatFormat(ushort i_usCode) { return Format(Info(i_usCode)); }
         #endregion
 
@@ -109,7 +111,7 @@ namespace Advantech.Adam
         /// </summary>
         public static float GetScaledValue(Adam4000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_type, i_byCode), i_iRaw, 4095); }
         public static float GetScaledValue(Adam5000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_byCode), i_iRaw, 4095); }
-        public static float GetScaledValue(Adam6000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_byCode), i_iRaw, 4095); }
+        public static float GetScaledValue(Adam6000Type i_type, byte i_byCode, int i_iRaw) { return Scale(Info(i_type, i_byCode), i_iRaw, 4095); }
         /// <summary>Scales a 16-bit output value of a 2-byte range code.</summary>
         public static float GetScaledValue(ushort i_usCode, ushort i_usRaw) { return Scale(Info(i_usCode), i_usRaw, 0xFFFF); }
 
