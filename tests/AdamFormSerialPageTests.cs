@@ -76,6 +76,43 @@ namespace AdamNET.Tests
             }
         }
 
+        // The ADAM-4022T page's PID tab reads both loops from the module and its poll shows the
+        // loop's set point, PV, MV (percent of the output's 4~20) and control mode.
+        [Fact]
+        public void Adam4022TPidTabShowsTheLoopsTheModuleHolds()
+        {
+            Func<float, string> bits = f => BitConverter.ToUInt32(BitConverter.GetBytes(f), 0).ToString("X08");
+            m_module.Settings["$PR00A"] = bits(42.5f);
+            m_module.Settings["$PR012"] = bits(33f);
+            m_module.Settings["$PR014"] = bits(8f);
+            m_module.Settings["$PR000"] = "00000002";
+            m_module.Settings["$PR10A"] = bits(61f);
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022T form = new FormAdam4022T(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 60000))
+                {
+                    form.Show();
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    MethodInfo tick = typeof(FormAdam4022T).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    tick.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Func<string, string> text = name => form.Controls.Find(name, true)[0].Text;
+                    Assert.Equal(new[] { "42.500", "33.000", "25.000", "Manual" }, new[] { text("txtSV"), text("txtPV"), text("txtMV"), text("cbxControl") });
+                    ((ComboBox)form.Controls.Find("cbxLoop", true)[0]).SelectedIndex = 1;
+                    tick.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(new[] { "61.000", "Auto" }, new[] { text("txtSV"), text("cbxControl") });
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

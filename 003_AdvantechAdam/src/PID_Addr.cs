@@ -1,29 +1,32 @@
 namespace Advantech.Adam
 {
     /// <summary>
-    /// The registers of one PID loop (ADAM-4022T, ADAM-6022), as offsets in words into the
-    /// loop's register block; each takes two words, so that a float fits. The ADAM-4022T ASCII
-    /// page, its Modbus page and the ADAM-6022 page each name their own set.
+    /// The parameters of one PID loop (ADAM-4022T, ADAM-6022). The ADAM-4022T ASCII page's
+    /// names are the loop's parameter numbers, as its Tune window reads them (0 the control mode,
+    /// 10 the set point, 16 and 17 the output's high and low, 18 the PV, 20 the present MV, 31-33
+    /// KP, KI and KD, 69 and 70 the MV's limits, 73 the data format, 76 and 77 the PV label's high
+    /// and low); its Modbus page's and the ADAM-6022 page's are offsets in words into the loop's
+    /// register block, each taking two words, so that a float fits.
     /// </summary>
     public enum PID_Addr
     {
-        PV1_LblHigh = 0,
-        PV1_LblLow = 2,
-        PV2_LblHigh = 4,
-        PV2_LblLow = 6,
-        MV_OutputHigh = 8,
-        MV_OutputLow = 10,
-        PV_Input = 12,
-        PVRangeHigh = 14,
-        PVRangeLow = 16,
-        SV_Setpoint = 18,
-        DatafmtAndSetptUnit = 20,
-        MV_Present = 22,
-        PVAlarmStatus = 24,
-        MV_AlarmStatus = 26,
-        CtrlMode = 28,
-        SVInit = 30,
-        SVRangeLow = 32,
+        PV1_LblHigh = 76,
+        PV1_LblLow = 77,
+        PV2_LblHigh = 78,
+        PV2_LblLow = 79,
+        MV_OutputHigh = 16,
+        MV_OutputLow = 17,
+        PV_Input = 18,
+        PVRangeHigh = 74,
+        PVRangeLow = 75,
+        SV_Setpoint = 10,
+        DatafmtAndSetptUnit = 73,
+        MV_Present = 20,
+        PVAlarmStatus = 21,
+        MV_AlarmStatus = 22,
+        CtrlMode = 0,
+        SVInit = 69,
+        SVRangeLow = 70,
         SV_HI_LIM = 34,
         SV_LO_LIM = 36,
         HI_SCALE = 38,

@@ -4,12 +4,12 @@ namespace Advantech.Adam
 {
     /// <summary>
     /// The PID loops of a module (ADAM-4022T and the controllers). Each loop's parameters
-    /// (PID_Addr, word offsets in the loop's block) are 32-bit values in two words, high word
-    /// first, a float or an integer as the parameter is; the part keeps a local buffer of them
-    /// that the pages read and update, refreshed from and written to the module. Over Modbus
-    /// loop l's block starts at register 40001 + l x 200; in ASCII "$AAPRlxx" reads the
-    /// parameter at offset xx ("!AA" + eight hex digits) and "$AAPWlxx" + eight hex digits
-    /// writes it.
+    /// (PID_Addr) are 32-bit values, a float or an integer as the parameter is; the part keeps a
+    /// local buffer of them, one entry a PID_Addr, that the pages read and update, refreshed from
+    /// and written to the module. Over Modbus loop l's block starts at register 40001 + l x 200,
+    /// a parameter at its word offset in two words, high word first; in ASCII "$AAPRl" reads the
+    /// loop's parameters in one exchange ("!AA" + eight hex digits a parameter, from parameter 0
+    /// on; the library's command) and "$AAPWlxx" + eight hex digits writes parameter xx.
     /// </summary>
     public partial class Pid : AdamBase
     {
@@ -18,7 +18,7 @@ namespace Advantech.Adam
         // the words that the loop's parameters take (the last one's offset and its two words)
         internal const int PID_LOOP_WORDS = (int)PID_Addr.PID_PV1EULO + 2;
 
-        private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_LOOP_REGS / 2];
+        private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_LOOP_REGS];
 
         public Pid(AdamSocket i_adamSocket)
             : base(i_adamSocket)
@@ -42,22 +42,22 @@ namespace Advantech.Adam
 
         public float GetBufferFloat(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, (int)i_addr / 2]), 0);
+            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, (int)i_addr]), 0);
         }
 
         public int GetBufferInt(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return (int)m_uiBuffer[(int)i_loop, (int)i_addr / 2];
+            return (int)m_uiBuffer[(int)i_loop, (int)i_addr];
         }
 
         public void SetBufferFloat(PID_Loop i_loop, PID_Addr i_addr, float i_fValue)
         {
-            m_uiBuffer[(int)i_loop, (int)i_addr / 2] = FloatBits(i_fValue);
+            m_uiBuffer[(int)i_loop, (int)i_addr] = FloatBits(i_fValue);
         }
 
         public void SetBufferInt(PID_Loop i_loop, PID_Addr i_addr, int i_iValue)
         {
-            m_uiBuffer[(int)i_loop, (int)i_addr / 2] = (uint)i_iValue;
+            m_uiBuffer[(int)i_loop, (int)i_addr] = (uint)i_iValue;
         }
 
         /// <summary>Reads every parameter of the loop into the buffer over Modbus.</summary>
@@ -75,7 +75,7 @@ namespace Advantech.Adam
                     return false;
                 }
                 for (int i = 0; i + 1 < iCount; i += 2)
-                    m_uiBuffer[(int)i_loop, (iFirst + i) / 2] = (uint)((iRegs[i] << 16) | iRegs[i + 1]);
+                    m_uiBuffer[(int)i_loop, iFirst + i] = (uint)((iRegs[i] << 16) | iRegs[i + 1]);
             }
             return true;
         }
@@ -103,21 +103,19 @@ namespace Advantech.Adam
             return ((int)i_loop).ToString() + ((int)i_addr).ToString("X02");
         }
 
-        /// <summary>Reads every parameter of the loop into the buffer with the ASCII commands.</summary>
+        /// <summary>Reads every parameter of the loop into the buffer in one exchange ("$AAPRl").</summary>
         public bool AsciiRefreshBuffer(PID_Loop i_loop)
         {
-            for (int i = 0; i < PID_LOOP_WORDS; i += 2)
+            string szData;
+            if (!AsciiCommand(Cmd("$", "PR" + ((int)i_loop).ToString()), true, out szData))
+                return false;
+            for (int i = 0; i < szData.Length / 8 && i < PID_LOOP_REGS; i++)
             {
-                string szData;
-                uint uiValue;
-                if (!AsciiCommand(Cmd("$", "PR" + Param(i_loop, (PID_Addr)i)), true, out szData))
-                    return false;
-                if (!uint.TryParse(szData, System.Globalization.NumberStyles.HexNumber, null, out uiValue))
+                if (!uint.TryParse(szData.Substring(8 * i, 8), System.Globalization.NumberStyles.HexNumber, null, out m_uiBuffer[(int)i_loop, i]))
                 {
                     SetError(ERR_INVALID_REPLY);
                     return false;
                 }
-                m_uiBuffer[(int)i_loop, i / 2] = uiValue;
             }
             return true;
         }

@@ -105,6 +105,9 @@ namespace AdamSerialModule
         // The reply to one of these commands; null for any other.
         private string AnswerPages(char i_cLead, string i_szBody, string i_szAddr)
         {
+            string szPid = AnswerPid(i_cLead, i_szBody, i_szAddr);
+            if (szPid != null)
+                return szPid;
             bool bHex1 = i_szBody.Length == 1 && Uri.IsHexDigit(i_szBody[0]);
             if (i_cLead == '#' && bHex1 && ModuleName.StartsWith("4080"))
                 return ">" + Counters[int.Parse(i_szBody, NumberStyles.HexNumber) % 8].ToString("X08");

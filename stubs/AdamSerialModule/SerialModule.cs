@@ -253,6 +253,7 @@ namespace AdamSerialModule
                 }
             }
             module.PutSlotSettings();
+            module.PutPidSettings();
             return module;
         }
 
