@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Advantech.Adam;
@@ -189,19 +190,32 @@ namespace AdamNET.Tests
             }
         }
 
-        // A counter of an ADAM-4150 over Modbus RTU (tag 201: counter 1) and an output of one over
-        // ASCII (tag 103: DO 3), as the main window's 4100 channel handlers open them.
+        // A counter of an ADAM-4150 over Modbus RTU (its node Cnt-1 in the main window's tree) and
+        // an output of one over ASCII (tag 103: DO 3), as the main window's 4100 channel handlers open them.
         [Fact]
         public void ChannelPagesOfA4150ShowACountAndSetAnOutput()
         {
-            m_module.Registers[2] = 5;	// counter 1: registers 30003 (low word) and 30004
-            m_module.Registers[3] = 1;
-            using (FormDICounterSetting form = new FormDICounterSetting(ref m_status, ref m_adamCom, 3, 201, Adam4000Type.ADAM_4150, Scan, true))
+            m_module.ModuleName = "4150";
+            m_module.Counters[1] = 65541;
+            using (FormMain main = new FormMain())
             {
-                form.Show();
+                main.Show();
+                TreeView tree = FormMainTests.Field<TreeView>(main, "treeView1");
+                // COM131 and the module as a Modbus RTU search on it lists them
+                TreeNode com = new TreeNode("COM131") { Tag = 131 };
+                TreeNode device = new TreeNode("4150(03)") { Tag = 3, ImageIndex = 15 };
+                tree.Nodes[0].Nodes.Add(com);
+                com.Nodes.Add(device);
+                tree.SelectedNode = device;
+                Application.DoEvents();
+                tree.SelectedNode = device.Nodes.Cast<TreeNode>().Single(n => n.Text == "Cnt-1");
+                Application.DoEvents();
+                Form form = FormMainTests.Field<Form>(main, "m_frmActive");
+                Assert.IsType<FormDICounterSetting>(form);
                 Assert.Equal("65541 times", Find<TextBox>(form, "txtValue").Text);
                 Find<Button>(form, "btnClearCounter").PerformClick();
-                Assert.True(m_module.Coils[37]);	// coil 00038 = 34 + 4 x 1
+                Assert.Equal(0, m_module.Counters[1]);
+                Assert.Equal("0 times", Find<TextBox>(form, "txtValue").Text);
             }
             using (FormDOSetting form = new FormDOSetting(ref m_status, ref m_adamCom, 3, 103, Adam4000Type.ADAM_4150, Scan, false))
             {

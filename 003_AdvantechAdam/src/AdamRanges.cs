@@ -236,7 +236,7 @@ namespace Advantech.Adam
                 case Adam4000Type.Adam4068: return new IoTotal(0, 0, 0, 8, 0, 8);
                 case Adam4000Type.Adam4069: return new IoTotal(0, 0, 0, 8, 0, 8);
                 case Adam4000Type.Adam4080: case Adam4000Type.Adam4080D: return new IoTotal(0, 0, 0, 2, 2, 0);
-                case Adam4000Type.Adam4150: return new IoTotal(0, 0, 7, 8, 0, 0);
+                case Adam4000Type.Adam4150: return new IoTotal(0, 0, 7, 8, 7, 0);  // its inputs count: a counter an input
                 case Adam4000Type.Adam4168: return new IoTotal(0, 0, 0, 8, 0, 8);
                 default: return new IoTotal();
             }

@@ -3,7 +3,8 @@ using System.Globalization;
 namespace Advantech.Adam
 {
     /// <summary>
-    /// The counter/frequency channels of a serial module (ADAM-4080/4080D) over ASCII: "#AAi"
+    /// The counter/frequency channels of a serial module (ADAM-4080/4080D; an ADAM-4150's
+    /// inputs' counts) over ASCII: "#AAi"
     /// reads channel i's count or frequency, ">" and eight hex digits; "$AA6i" clears channel
     /// i's count, "!AA". Not from the tree.
     /// </summary>

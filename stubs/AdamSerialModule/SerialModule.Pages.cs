@@ -1,6 +1,7 @@
 // Stand-in for the ADAM-4000/5000 serial modules (devices) that the serial module pages of 005
 // talk to: what SerialModule.cs's answers and its Settings do not cover, from plain in-memory
-// state. The counts of an ADAM-4080 ("#AAi", cleared by "$AA6i"), the ten-digit configuration
+// state. The counts of an ADAM-4080 or 4150 ("#AAi", cleared by "$AA6i"; a 4150's also over
+// Modbus RTU, PutCounterRegs), the ten-digit configuration
 // of an ADAM-4521 ("%AANN" + eight digits), an analog input module's enabled channels ("$AA5mm",
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
@@ -102,6 +103,24 @@ namespace AdamSerialModule
             return false;
         }
 
+        /// <summary>
+        /// An ADAM-4150's counts over Modbus RTU, before a frame is answered: a clear counter coil
+        /// (00034 + 4 x channel) switched on clears its count, and the counts stand in the input
+        /// registers from 30001, two a channel, low word first.
+        /// </summary>
+        private void PutCounterRegs(byte i_byFun, int i_iStart, bool i_bOn)
+        {
+            if (!ModuleName.StartsWith("4150"))
+                return;
+            if (i_byFun == 5 && i_bOn && i_iStart >= 33 && (i_iStart - 33) % 4 == 0 && (i_iStart - 33) / 4 < Counters.Length)
+                Counters[(i_iStart - 33) / 4] = 0;
+            for (int i = 0; i < Counters.Length; i++)
+            {
+                Registers[2 * i] = (ushort)Counters[i];
+                Registers[2 * i + 1] = (ushort)(Counters[i] >> 16);
+            }
+        }
+
         // The reply to one of these commands; null for any other.
         private string AnswerPages(char i_cLead, string i_szBody, string i_szAddr)
         {
@@ -109,9 +128,9 @@ namespace AdamSerialModule
             if (szPid != null)
                 return szPid;
             bool bHex1 = i_szBody.Length == 1 && Uri.IsHexDigit(i_szBody[0]);
-            if (i_cLead == '#' && bHex1 && ModuleName.StartsWith("4080"))
+            if (i_cLead == '#' && bHex1 && (ModuleName.StartsWith("4080") || ModuleName.StartsWith("4150")))
                 return ">" + Counters[int.Parse(i_szBody, NumberStyles.HexNumber) % 8].ToString("X08");
-            if (i_cLead == '$' && i_szBody.Length == 2 && i_szBody[0] == '6' && ModuleName.StartsWith("4080"))
+            if (i_cLead == '$' && i_szBody.Length == 2 && i_szBody[0] == '6' && (ModuleName.StartsWith("4080") || ModuleName.StartsWith("4150")))
             {
                 Counters[int.Parse(i_szBody.Substring(1), NumberStyles.HexNumber) % 8] = 0;
                 return "!" + i_szAddr;

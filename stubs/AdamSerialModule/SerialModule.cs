@@ -167,6 +167,7 @@ namespace AdamSerialModule
             List<byte> reply = new List<byte> { (byte)Address, byFun };
             lock (this)
             {
+                PutCounterRegs(byFun, iStart, i_byFrame[4] == 0xFF);
                 switch (byFun)
                 {
                     case 1:
