@@ -13,7 +13,9 @@ namespace AdamEthernetModule
     public partial class EthernetModule
     {
         // by default the blocks of its own coils: DI status from 00001, DO status from 00017
-        public string ModbusTable = "<ModbusAddress><ref0x><item name=\"DI status\" base=\"1\"/><item name=\"DO status\" base=\"17\"/></ref0x></ModbusAddress>";
+        private const string PLAIN_MODBUS_TABLE = "<ModbusAddress><ref0x><item name=\"DI status\" base=\"1\"/><item name=\"DO status\" base=\"17\"/></ref0x></ModbusAddress>";
+        // (a 6200 module with DI counters also those of its counters: PutCounterTable)
+        public string ModbusTable = PLAIN_MODBUS_TABLE;
         private const int MODBUS_TABLE_PIECE = 200;
         // the next character the upload sends
         private int m_iModbusTableAt;

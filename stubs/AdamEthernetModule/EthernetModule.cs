@@ -53,6 +53,7 @@ namespace AdamEthernetModule
             // the module's own Modbus/TCP port, as the library asks it
             Settings["MBPT"] = ModbusPort.ToString("X04");
             PutDefaultSettings();
+            PutCounterTable();
             m_listener = new TcpListener(address, ModbusPort);
             // a connection the module closed last time stays in TIME_WAIT on this port
             m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
@@ -231,13 +232,19 @@ namespace AdamEthernetModule
                         }
                     case 5:
                         Coils[iStart] = i_byPdu[3] == 0xFF;
+                        if (Coils[iStart])
+                            ClearCounter(iStart);
                         return (byte[])i_byPdu.Clone();
                     case 6:
                         Registers[iStart] = (ushort)iCount;
                         return (byte[])i_byPdu.Clone();
                     case 15:
                         for (int i = 0; i < iCount; i++)
+                        {
                             Coils[(iStart + i) & 0xFFFF] = (i_byPdu[6 + i / 8] & (1 << (i % 8))) != 0;
+                            if (Coils[(iStart + i) & 0xFFFF])
+                                ClearCounter((iStart + i) & 0xFFFF);
+                        }
                         return new byte[] { byFun, i_byPdu[1], i_byPdu[2], i_byPdu[3], i_byPdu[4] };
                     case 16:
                         // a password check or change is answered, not kept
