@@ -15,9 +15,11 @@ namespace AdamNET.Tests
     {
         // From the program's start: the search lists the coupler with its image (61), its node
         // opens the coupler page with the sub-devices of the ENI file the coupler holds, described
-        // by the ESI files beside the program, and the alarm tab shows the coupler's alarm states.
+        // by the ESI files beside the program, the alarm tab shows the coupler's alarm states and
+        // the Setting tab its Fail Safe Value and Host Idle Timeout groups with the coupler's safety
+        // value watchdog (off, timeout 1) and host idle timeout (0).
         [Fact]
-        public void SearchedCouplerOpensItsPageWithTheSubDevicesOfItsEniAndItsAlarmStates()
+        public void SearchedCouplerOpensItsPageWithTheSubDevicesOfItsEniItsAlarmStatesAndItsTimeouts()
         {
             string eniPath = Path.Combine(Path.GetTempPath(), "Brilatia5070CouplerPageTests_" + System.Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(eniPath, EthercatToolTests.EniXml);
@@ -59,6 +61,13 @@ namespace AdamNET.Tests
                     System.Threading.Thread.Sleep(100);
                 }
                 Assert.Equal(new[] { "Normal", "Alarm" }, new[] { alarms[7, 0].Value, alarms[7, 1].Value });
+
+                tabs.SelectedTab = (TabPage)form.Controls.Find("tabSetting", true)[0];
+                Application.DoEvents();
+                Assert.True(form.Controls.Find("gbxFsvSetting", true)[0].Visible);
+                Assert.True(form.Controls.Find("gpxHostIdleTimeout", true)[0].Visible);
+                Assert.False(((CheckBox)form.Controls.Find("chbxEnableFsv", true)[0]).Checked);
+                Assert.Equal(new[] { "1", "0" }, new[] { form.Controls.Find("txtFsvTimeout", true)[0].Text, form.Controls.Find("txtHostIdleTimeout", true)[0].Text });
             }
             finally
             {

@@ -10,7 +10,9 @@
 // after bit; in the input image (as --pdoin gives it, else zeros), its TxPdo entries'. As a
 // counter it does the counter's part of setting a channel's counter value: Set_Counter's rising
 // edge loads Set_Counter_Value into the channel's Counter_Value input and raises Set_Counter_Done,
-// which falls with Set_Counter.
+// which falls with Set_Counter. It rescans its sub-devices from its ENI file ("$01RST"), answers a
+// restart ("$01RSYS") and holds its safety value watchdog and host idle timeout from its start
+// (PutCouplerSettings).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,6 +49,11 @@ namespace AdamEthernetModule
                     + SubDeviceStates.Count.ToString("X08") + CouplerInfo[9].ToString("X04") + CouplerInfo[10].ToString("X04") + "\r");
             if (szCmd == "$" + szAddr + "ALS")
                 return s_latin1.GetBytes("!" + szAddr + AlarmStates + "\r");
+            // a rescan of its topology ("$01RST") and a restart ("$01RSYS"), which keeps its settings
+            if (szCmd == "$" + szAddr + "RST")
+                Rescan();
+            if (szCmd == "$" + szAddr + "RST" || szCmd == "$" + szAddr + "RSYS")
+                return s_latin1.GetBytes("!" + szAddr + "\r");
             int iId, iIndex, iSub;
             if (szCmd.Length < 6 || !int.TryParse(szCmd.Substring(1, 2), NumberStyles.HexNumber, null, out iId))
                 return null;
@@ -96,6 +103,37 @@ namespace AdamEthernetModule
                 }
             }
             return s_latin1.GetBytes((szCmd[0] == '$' ? "!" + szId : ">" + szId + s_latin1.GetString(byValue)) + "\r");
+        }
+
+        /// <summary>
+        /// As a coupler (a BRILATIA name) it holds from its start its safety value watchdog off
+        /// ("FSVE" 0) with a timeout of 1 ("FSVT") and no host idle timeout ("HIDT" 0), each kept
+        /// as set from then on.
+        /// </summary>
+        private void PutCouplerSettings()
+        {
+            if (!ModuleName.StartsWith("BRILATIA"))
+                return;
+            lock (Settings)
+            {
+                Settings["FSVE"] = "0";
+                Settings["FSVT"] = "0001";
+                Settings["HIDT"] = "0000";
+            }
+        }
+
+        /// <summary>Reads its sub-devices again from its ENI file: one a Slave entry, a new one in operation (state 0).</summary>
+        private void Rescan()
+        {
+            byte[] byEni;
+            lock (Files)
+                Files.TryGetValue("ENI.xml", out byEni);
+            int iCount = byEni == null ? 0 : XDocument.Load(new MemoryStream(byEni)).Root.Element("Config").Elements("Slave").Count();
+            for (int i = 0; i < iCount; i++)
+                if (!SubDeviceStates.ContainsKey(i))
+                    SubDeviceStates[i] = 0;
+            foreach (int iId in SubDeviceStates.Keys.Where(k => k >= iCount).ToList())
+                SubDeviceStates.Remove(iId);
         }
 
         private class PdoEntry

@@ -73,6 +73,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
             dgvFsvSupportInfo.RowHeadersVisible = false;
             dgvFsvSupportInfo.ReadOnly = true;
 
+            dgvFsvSupportInfo.AllowUserToAddRows = false; // Disable add new row
             dgvFsvSupportInfo.Columns.Clear();
             DataGridViewTextBoxColumn col1 = new DataGridViewTextBoxColumn();
             DataGridViewTextBoxColumn col2 = new DataGridViewTextBoxColumn();
@@ -93,7 +94,6 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
             dgvFsvSupportInfo.Columns.Add(col3);
             dgvFsvSupportInfo.Columns.Add(col4);
 
-            dgvFsvSupportInfo.AllowUserToAddRows = false; // Disable add new row
             dgvFsvSupportInfo.AllowUserToResizeColumns = true; // Enable adjust column width
             dgvFsvSupportInfo.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter; // Align Text
 
