@@ -26,6 +26,8 @@ namespace AdamNET.Tests
         private FormMain m_form;
         // where set, the new device dialog makes an ADAM-6000 at this address
         private string m_szFavoriteIP;
+        // the COM search scans with Modbus RTU
+        private bool m_bModbusSearch;
 
         // Answers the dialogs a user would, on the thread that runs the test (a WinForms timer
         // ticks on the thread that made it): see Open.
@@ -64,6 +66,7 @@ namespace AdamNET.Tests
                         m_driver.Stop();
                         Field<NumericUpDown>(f, "numStart").Value = 1;
                         Field<NumericUpDown>(f, "numEnd").Value = 3;
+                        Field<RadioButton>(f, "rbModbus").Checked = m_bModbusSearch;
                         ((FormCOMSearch)f).Search();
                         f.Close();
                         m_driver.Start();
@@ -317,10 +320,10 @@ namespace AdamNET.Tests
 
         // A search on COM4 (the serial stand-in's pseudo-terminal, the module at address 2 named
         // i_szName) finds one module; i_check gets its node.
-        private void SearchCom4(string i_szName, Action<TreeNode> i_check)
+        private void SearchCom4(string i_szName, Action<TreeNode> i_check, params string[] i_args)
         {
             PtyPair pty = new PtyPair(4);
-            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", i_szName });
+            SerialModule module = SerialModule.FromArgs(new[] { "--device", pty.Device, "--address", "2", "--name", i_szName }.Concat(i_args).ToArray());
             module.Start();
             try
             {
@@ -368,6 +371,21 @@ namespace AdamNET.Tests
                 Application.DoEvents();
                 Assert.IsType<FormAdam518>(ActivePage);
             });
+        }
+
+        // An ADAM-4021 that a Modbus RTU search finds on COM4 (its name in input registers
+        // 30211-30212) gets the Modbus image, and its node opens the 4021's Modbus RTU page.
+        [Fact]
+        public void ModbusSearchFindsAnAdam4021AndOpensItsModbusPage()
+        {
+            m_bModbusSearch = true;
+            SearchCom4("4021", node =>
+            {
+                Assert.Equal(15, node.ImageIndex);
+                node.TreeView.SelectedNode = node;
+                Application.DoEvents();
+                Assert.IsType<FormAdam4021Mod>(ActivePage);
+            }, "--reg", "211=16417");
         }
 
         // A favorite ADAM-6000 that does not answer: selecting it says so.

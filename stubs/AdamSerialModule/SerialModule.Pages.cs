@@ -27,6 +27,7 @@ namespace AdamSerialModule
             { @"^@SM(.+)$", "@GM", "{1}" },	// the data logger's configuration "@AASM...": "@AAGM"
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
+            { @"^#(\d\d\.\d{3}|[+-]\d{3}\.\d\d|[0-9A-F]{3})$", "$6", "{1}" },	// the ADAM-4021's output "#AA(data)" (units, percent of span or hex): "$AA6" ("!AA(data)")
         };
 
         // the same for an ADAM-5000's slot settings (the Ethernet stand-in's 5000/TCP keeps them too)
@@ -85,6 +86,14 @@ namespace AdamSerialModule
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
         }
 
+        // an ADAM-4080's clear coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears
+        // the channel's count, the two registers from 40001 + 2 x channel
+        private void ClearCount(int i_iCoil)
+        {
+            if (ModuleName.StartsWith("4080") && i_iCoil >= 33 && i_iCoil < 41 && (i_iCoil - 33) % 4 == 0)
+                Registers[(i_iCoil - 33) / 2] = Registers[(i_iCoil - 33) / 2 + 1] = 0;
+        }
+
         /// <summary>Keeps a set command of i_table (lead and body) in io_settings where its read reads it; false for another command.</summary>
         public static bool KeepSet(string[,] i_table, string i_szCmd, IDictionary<string, string> io_settings)
         {
@@ -121,6 +130,8 @@ namespace AdamSerialModule
             }
             if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
                 return "!" + i_szAddr + Settings["$5"];
+            if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$6"))
+                return "!" + i_szAddr + Settings["$6"];
             if (KeepSet(SetReads, i_cLead + i_szBody, Settings) || KeepSet(SlotSetReads, i_cLead + i_szBody, Settings))
                 return i_cLead == '#' ? ">" : "!" + i_szAddr;
             return null;

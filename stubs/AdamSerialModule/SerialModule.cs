@@ -189,6 +189,7 @@ namespace AdamSerialModule
                         break;
                     case 5:
                         Coils[iStart] = i_byFrame[4] == 0xFF;
+                        ClearCount(iStart);
                         reply.AddRange(new byte[] { i_byFrame[2], i_byFrame[3], i_byFrame[4], i_byFrame[5] });
                         break;
                     case 6:
