@@ -308,7 +308,7 @@ namespace Advantech.AdamForm
 					(m_iDOTotal > 0 && !adamCom.Modbus(m_iAddr).ReadCoilStatus(17, m_iDOTotal, out bDO)))
 					return false;
 			}
-			else if (!adamCom.DigitalInput(m_iAddr).GetValues(out bDI, out bDO))
+			else if (!adamCom.DigitalInput(m_iAddr).GetValues(m_iDITotal, m_iDOTotal, out bDI, out bDO))
 				return false;
 
 			for (int iRow = 0; iRow < 16; iRow++)

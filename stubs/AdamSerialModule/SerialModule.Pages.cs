@@ -28,6 +28,7 @@ namespace AdamSerialModule
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
             { @"^#(\d\d\.\d{3}|[+-]\d{3}\.\d\d|[0-9A-F]{3})$", "$6", "{1}" },	// the ADAM-4021's output "#AA(data)" (units, percent of span or hex): "$AA6" ("!AA(data)")
+            { @"^~3(.{4})$", "~2", "{1}" },	// the host watchdog "~AA3EVVV": "~AA2" ("!AAEVVV")
         };
 
         // the same for an ADAM-5000's slot settings (the Ethernet stand-in's 5000/TCP keeps them too)
@@ -84,6 +85,18 @@ namespace AdamSerialModule
                     i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
+        }
+
+        // "$AA6": the digital states in the layout of the module's type, channel 0 in the lowest
+        // bit: a module with only inputs (4051-4053) or only outputs (4056S/SO, 406x) gives them
+        // all four digits, another the outputs' byte before the inputs'
+        private string DigitalStates()
+        {
+            if (Regex.IsMatch(ModuleName, "^405[1-3]"))
+                return DigitalInputs.ToString("X04");
+            if (Regex.IsMatch(ModuleName, "^40(56|6)"))
+                return DigitalOutputs.ToString("X04");
+            return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
         }
 
         // an ADAM-4080's clear coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears

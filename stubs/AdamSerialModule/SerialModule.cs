@@ -19,7 +19,7 @@ namespace AdamSerialModule
         public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format byte
         public bool Checksum;
         public float[] AnalogValues = new float[8];
-        public byte DigitalInputs, DigitalOutputs;
+        public ushort DigitalInputs, DigitalOutputs;
         public readonly ushort[] Registers = new ushort[65536];
         public readonly bool[] Coils = new bool[65536];
         // Other settings, by lead character and command letters ("$9C0", "@GM"): the command
@@ -96,7 +96,7 @@ namespace AdamSerialModule
                     szReply = "!" + szBody.Substring(0, 2);
                 }
                 else if (i_szCmd[0] == '$' && szBody == "6")
-                    szReply = "!" + DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02") + "00";
+                    szReply = "!" + DigitalStates() + "00";
                 else if (i_szCmd[0] == '#' && szBody == "")
                 {
                     StringBuilder sb = new StringBuilder(">");
@@ -110,9 +110,9 @@ namespace AdamSerialModule
                 {
                     int iCh = int.Parse(szBody.Substring(1, 1), NumberStyles.HexNumber);
                     if (szBody.Substring(2) == "01")
-                        DigitalOutputs |= (byte)(1 << iCh);
+                        DigitalOutputs |= (ushort)(1 << iCh);
                     else
-                        DigitalOutputs &= (byte)~(1 << iCh);
+                        DigitalOutputs &= (ushort)~(1 << iCh);
                     szReply = ">";
                 }
                 else if (i_szCmd[0] == '$' && (szDownload = AnswerDownload(szAddr, szBody)) != null)
@@ -246,8 +246,8 @@ namespace AdamSerialModule
                     case "--config": module.Config = szValue; break;
                     case "--checksum": module.Checksum = szValue == "1"; break;
                     case "--ai": module.AnalogValues[int.Parse(kv[0])] = float.Parse(kv[1], CultureInfo.InvariantCulture); break;
-                    case "--di": module.DigitalInputs = byte.Parse(szValue, NumberStyles.HexNumber); break;
-                    case "--do": module.DigitalOutputs = byte.Parse(szValue, NumberStyles.HexNumber); break;
+                    case "--di": module.DigitalInputs = ushort.Parse(szValue, NumberStyles.HexNumber); break;
+                    case "--do": module.DigitalOutputs = ushort.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--setting": module.Settings[kv[0]] = kv[1]; break;
                     case "--reg": module.Registers[int.Parse(kv[0]) - 1] = ushort.Parse(kv[1]); break;
                     default: throw new ArgumentException("unknown option " + i_args[i]);
