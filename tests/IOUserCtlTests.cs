@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.IO;
 using System.Threading;
 using System.Drawing;
@@ -160,11 +161,28 @@ namespace AdamNET.Tests
             string[] unit = { "V", "mA" };
             using (FormWaveScan scan = new FormWaveScan("Adam4017", ref timer, ref enabled, 2, ref high, ref low, ref unit, 500))
             {
+                // the page's tick feeds the form; the form starts the stopped timer it is handed
+                timer.Interval = 50;
+                timer.Tick += (s, e) => scan.RefreshWaveScanGraph(new double[] { 5.0, 4.0 });
                 scan.Show();
-                scan.RefreshWaveScanGraph(new double[] { 5.0, 4.0 });
-                scan.RefreshWaveScanGraph(new double[] { 6.0, 4.5 });
-                Assert.Equal("2", scan.Controls.Find("txtHistory", true)[0].Text);
+                Control history = scan.Controls.Find("txtHistory", true)[0];
+                DateTime until = DateTime.Now.AddSeconds(10);
+                while (int.Parse(history.Text) < 2 && DateTime.Now < until)
+                    Application.DoEvents();
+                timer.Enabled = false;
+                Assert.True(int.Parse(history.Text) >= 2);
                 Assert.Contains("Mb(free)", scan.Controls.Find("labelResidual", true)[0].Text);
+                // each pen draws its own channel: 5 of 0~10 and 4 of 0~20 on the plot's 0..100
+                Control trend = scan.Controls.Find("adamTrend", true)[0];
+                System.Collections.Generic.List<float[]> graph = (System.Collections.Generic.List<float[]>)typeof(Advantech.Graph.AdamTrend)
+                    .GetField("m_Graph", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(trend);
+                Assert.Equal(new[] { 50f, 20f }, new[] { graph[graph.Count - 1][0], graph[graph.Count - 1][1] });
+                // and is drawn: pen 0 is red
+                using (Bitmap bmp = new Bitmap(trend.Width, trend.Height))
+                {
+                    trend.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+                    Assert.Contains(Enumerable.Range(0, bmp.Width * bmp.Height), i => bmp.GetPixel(i % bmp.Width, i / bmp.Width).ToArgb() == Color.Red.ToArgb());
+                }
             }
         }
     }

@@ -207,6 +207,7 @@ namespace Advantech.Adam
         public static void GetRangeHighLow(Adam5000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(Adam6000Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(Adam500Type i_type, byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
+        public static void GetRangeHighLow(byte i_byCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_byCode), out o_fHigh, out o_fLow); }
         public static void GetRangeHighLow(ushort i_usCode, out float o_fHigh, out float o_fLow) { HighLow(Info(i_usCode), out o_fHigh, out o_fLow); }
 
         /// <summary>The number format that shows a value of the range to its resolution, e.g. "0.000".</summary>

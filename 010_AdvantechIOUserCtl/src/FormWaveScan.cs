@@ -203,6 +203,8 @@ namespace Advantech.IOUserCtl
 				string strLab=""+"ch"+i.ToString()+":"+i_strUnitName[i];
 				cbxLab1.Items.Add(strLab);
 				cbxLab2.Items.Add(strLab);
+				// Each pen draws its own channel until its cbxL box names another.
+				m_iSelectedCh[Math.Min(i,7)]=Math.Min(i,7);
 			}
 
 			m_FileLen=0;
@@ -1199,6 +1201,8 @@ namespace Advantech.IOUserCtl
 		private void FormWaveScan_Load(object sender, System.EventArgs e)
 		{
 			RefreshConfiguration();
+			// The page feeds this form on each tick of the timer it hands over, stopped or not.
+			m_timer.Enabled=true;
 		}
 
 		private void FormWaveScan_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -1303,6 +1307,13 @@ namespace Advantech.IOUserCtl
 					iEnableChTotal++;
 				}
 			}
+			// m_bShowCh is taken from the check boxes before the unused slots are unchecked below:
+			// each uncheck clears its own entry and calls Rescale, whose replay shows only the pens
+			// m_bShowCh marks, the live graph's too.
+			for(i=0;i<8;i++)
+			{
+				m_bShowCh[i]=m_checkBoxs[i].Checked;
+			}
 			// Legend slots are hidden from the count of enabled channels up to 8. This assumes the
 			// enabled channels are the first ones. With 3 enabled channels, slots 3 to 7 are
 			// hidden and unchecked.
@@ -1354,12 +1365,6 @@ namespace Advantech.IOUserCtl
 			this.panelCh5.BackColor=adamTrend.Pen5Color;
 			this.panelCh6.BackColor=adamTrend.Pen6Color;
 			this.panelCh7.BackColor=adamTrend.Pen7Color;
-			// m_bShowCh is taken from the check boxes after the unused slots are unchecked above,
-			// so hidden channels are never replayed in Rescale.
-			for(i=0;i<8;i++)
-			{
-				m_bShowCh[i]=m_checkBoxs[i].Checked;
-			}
 			// Free space is read for C: by default. Choosing a log file in SaveFile_Click re-reads
 			// it for that file's drive.
 			GetDriveFreeSpace("C:");
@@ -1547,7 +1552,7 @@ namespace Advantech.IOUserCtl
 
 				// m_bShowCh always has 8 entries, so eight pens are fed on every update. Each pen
 				// takes the scaled value of the channel chosen in its cbxL combo box.
-				// m_iSelectedCh entries stay 0 until a combo box selection sets them.
+				// A pen past the channels stays on channel 0.
 				float[] fValue=new float[m_bShowCh.Length];
 				for(i=0;i<m_bShowCh.Length;i++)
 				{
