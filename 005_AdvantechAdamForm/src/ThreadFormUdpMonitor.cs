@@ -1,11 +1,12 @@
+using System.Windows.Forms;
 using Advantech.ApaxForm;
 
 namespace Advantech.AdamForm
 {
     /// <summary>
     /// Opens the APAX-5070 data stream monitor of a coupler on the thread that calls
-    /// InvockFormUdpMonitor, so that it does not hold up the main window; it returns when the
-    /// monitor closes.
+    /// InvockFormUdpMonitor, as a window of its own (a title bar, closed by its close box), not
+    /// modal, so that the main window stays usable; it returns when the monitor closes.
     /// </summary>
     public class ThreadFormUdpMonitor
     {
@@ -20,7 +21,8 @@ namespace Advantech.AdamForm
         {
             using (FormApax5070UDPServer frmMonitor = new FormApax5070UDPServer(m_szIP))
             {
-                frmMonitor.ShowDialog();
+                frmMonitor.FormBorderStyle = FormBorderStyle.Sizable;
+                Application.Run(frmMonitor);
             }
         }
     }

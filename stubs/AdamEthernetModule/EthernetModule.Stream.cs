@@ -131,6 +131,7 @@ namespace AdamEthernetModule
                         iCoils = CoilBits();
                     bool bEvent = iCoils != iLastCoils;
                     iLastCoils = iCoils;
+                    SendApaxStream(udp, dtLast, dtNow);
                     int iInterval = HexSetting("DSIV");
                     bool bStream = iInterval > 0 && (!dtLast.ContainsKey("DSIV") || (dtNow - dtLast["DSIV"]).TotalMilliseconds >= iInterval);
                     if (bStream)

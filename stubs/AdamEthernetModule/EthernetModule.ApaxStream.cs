@@ -1,0 +1,113 @@
+// Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
+// machine): as an APAX-5070 coupler, the data stream it sends by itself, from its data stream
+// settings as the coupler page sets them (registers 60101-60102 the interval in milliseconds, high
+// word first, 60103 the port, 60104-60111 each host's enable flag, 60112-60127 each host's
+// address, a.b and c.d). Each message is laid out as the library's monitor reads it
+// (Advantech.ApaxForm.FormApax5070UDPServer): a 30-byte header ("#APAXMSG", 55h AAh, sequence,
+// type 1 stream, the slots' mask and event trigger mask high byte first, the slot count), then
+// a 16-byte block for each slot in use (20001-20002), lowest first (its module name, high byte
+// first; the start of its data in the message and the data's length in bytes; its data type, the
+// slot's first I/O type), then the slots' data in the coupler's fixed layout: a digital slot's
+// channels, one bit each, from its coils (slot x 64 + 1), an analog slot's, two bytes each, high
+// byte first, from its registers (slot x 32 + 1); the channel count and I/O type from the slot's
+// configuration block (slot x 1800 + 1, two bytes a register, the first in the low byte).
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+
+namespace AdamEthernetModule
+{
+    public partial class EthernetModule
+    {
+        public const int APAX_STREAM_REG = 60100, APAX_SLOT_MASK_REG = 20000;
+        private int m_iApaxSeq;
+
+        // a byte of slot i_iSlot's configuration block
+        private byte ApaxConfigByte(int i_iSlot, int i_iByte)
+        {
+            ushort usReg = Registers[i_iSlot * 1800 + i_iByte / 2];
+            return (byte)((i_iByte % 2 == 0) ? usReg : usReg >> 8);
+        }
+
+        /// <summary>The data stream message of an APAX-5070, from its slots' registers and coils.</summary>
+        public byte[] ApaxStreamMessage()
+        {
+            List<byte> head = new List<byte>(Encoding.ASCII.GetBytes("#APAXMSG"));
+            List<byte> blocks = new List<byte>(), data = new List<byte>();
+            int iSeq = Interlocked.Increment(ref m_iApaxSeq);
+            lock (this)
+            {
+                int iMask = (Registers[APAX_SLOT_MASK_REG] << 16) | Registers[APAX_SLOT_MASK_REG + 1];
+                List<int> slots = new List<int>();
+                for (int i = 0; i < 32; i++)
+                    if ((iMask & (1 << i)) != 0)
+                        slots.Add(i);
+                head.AddRange(new byte[] { 0x55, 0xAA, (byte)(iSeq >> 8), (byte)iSeq, 1, 0, 0, 0, 0,
+                    (byte)(iMask >> 24), (byte)(iMask >> 16), (byte)(iMask >> 8), (byte)iMask, 0, 0, 0, 0, (byte)slots.Count, 0, 0, 0, 0 });
+                foreach (int iSlot in slots)
+                {
+                    int iChTotal = ApaxConfigByte(iSlot, 16);
+                    byte byIoType = ApaxConfigByte(iSlot, 85);
+                    int iStart = head.Count + 16 * slots.Count + data.Count;
+                    List<byte> slotData = new List<byte>();
+                    if (byIoType == 1 || byIoType == 2)
+                    {
+                        for (int i = 0; i < iChTotal; i += 8)
+                        {
+                            int iByte = 0;
+                            for (int j = 0; j < 8 && i + j < iChTotal; j++)
+                                if (Coils[iSlot * 64 + i + j])
+                                    iByte |= 1 << j;
+                            slotData.Add((byte)iByte);
+                        }
+                    }
+                    else
+                    {
+                        for (int i = 0; i < iChTotal; i++)
+                        {
+                            slotData.Add((byte)(Registers[iSlot * 32 + i] >> 8));
+                            slotData.Add((byte)Registers[iSlot * 32 + i]);
+                        }
+                    }
+                    blocks.AddRange(new byte[] { ApaxConfigByte(iSlot, 15), ApaxConfigByte(iSlot, 14), ApaxConfigByte(iSlot, 13), ApaxConfigByte(iSlot, 12),
+                        (byte)(iStart >> 8), (byte)iStart, (byte)slotData.Count, byIoType, 0, 0, 0, 0, 0, 0, 0, 0 });
+                    data.AddRange(slotData);
+                }
+            }
+            head.AddRange(blocks);
+            head.AddRange(data);
+            return head.ToArray();
+        }
+
+        /// <summary>
+        /// As an APAX-5070, sends the data stream to each enabled host on its port when the
+        /// interval has passed since i_dtLast's last sending.
+        /// </summary>
+        private void SendApaxStream(UdpClient i_udp, Dictionary<string, DateTime> i_dtLast, DateTime i_dtNow)
+        {
+            int iInterval, iPort;
+            int[] iHosts = new int[8];
+            bool[] bEnabled = new bool[8];
+            lock (this)
+            {
+                iInterval = (Registers[APAX_STREAM_REG] << 16) | Registers[APAX_STREAM_REG + 1];
+                iPort = Registers[APAX_STREAM_REG + 2];
+                for (int i = 0; i < 8; i++)
+                {
+                    bEnabled[i] = Registers[APAX_STREAM_REG + 3 + i] != 0;
+                    iHosts[i] = (Registers[APAX_STREAM_REG + 11 + 2 * i] << 16) | Registers[APAX_STREAM_REG + 12 + 2 * i];
+                }
+            }
+            DateTime dtSent;
+            if (ModuleName != "5070" || iInterval <= 0 || (i_dtLast.TryGetValue("APAX", out dtSent) && (i_dtNow - dtSent).TotalMilliseconds < iInterval))
+                return;
+            i_dtLast["APAX"] = i_dtNow;
+            byte[] byMsg = ApaxStreamMessage();
+            for (int i = 0; i < 8; i++)
+                if (bEnabled[i])
+                    SendTo(i_udp, byMsg, iHosts[i], iPort);
+        }
+    }
+}
