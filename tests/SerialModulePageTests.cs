@@ -169,7 +169,8 @@ namespace AdamNET.Tests
         }
 
         // An ADAM-4011's alarm limit goes in its range's format, padded to the module's field
-        // (the negative numbers' section too); a text that is no number is refused.
+        // (the negative numbers' section too); a text that is no number is refused. Its DO safe
+        // value mode applies and reads back as itself, which turns on the DO buttons.
         [Fact]
         public void Adam4011PageSendsAnAlarmLimitInItsRangesFormat()
         {
@@ -186,6 +187,10 @@ namespace AdamNET.Tests
                 Find<TextBox>(form, "txtHighAlarm").Text = "-";
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyHighAlarm")));
                 Assert.Equal("-01.500", m_module.Settings["@RH"]);
+                Find<ComboBox>(form, "cbxAlarmType").SelectedIndex = 2;
+                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyAlarmType")));
+                Assert.Equal(2, Find<ComboBox>(form, "cbxAlarmType").SelectedIndex);
+                Assert.True(Find<Button>(form, "btnDOCh0").Enabled);
             }
         }
 

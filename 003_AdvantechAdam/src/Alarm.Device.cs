@@ -18,14 +18,13 @@ namespace Advantech.Adam
         #region analog input alarm of an ADAM-4011/4012/4013/4016 ("@AA" commands)
         /// <summary>
         /// "@AAEAM" (momentary) or "@AAEAL" (latching) turns the alarm on; the module answers
-        /// "!AA". The DO modes of the ADAM-4011/4012 are the momentary (DOSafeValueUpperLower) and
-        /// the latching (DOUpperHolding) alarm with the outputs driven by it.
+        /// "!AA". The DO modes of the ADAM-4011/4012 go as "@AAEAS" (DOSafeValueUpperLower) and
+        /// "@AAEAH" (DOUpperHolding). Not from the tree.
         /// </summary>
         public bool SetMode(Adam_AIAlarmMode i_mode)
         {
-            bool bLatch = i_mode == Adam_AIAlarmMode.Latching || i_mode == Adam_AIAlarmMode.DOUpperHolding;
             string szData;
-            return AsciiCommand(Cmd("@", "EA" + (bLatch ? "L" : "M")), true, out szData);
+            return AsciiCommand(Cmd("@", "EA" + "MLSH"[(int)i_mode < 4 ? (int)i_mode : 0]), true, out szData);
         }
 
         /// <summary>"@AACA": clears a latched alarm.</summary>
@@ -71,8 +70,9 @@ namespace Advantech.Adam
         }
 
         /// <summary>
-        /// "@AADI": "!AASOOII", the alarm state S (2 latching, else momentary) and the i_iTotal
-        /// alarm outputs in OO (hex, DO0 the lowest bit).
+        /// "@AADI": "!AASOOII", the alarm state S (2 latching, 3 and 4 the DO modes as
+        /// SetMode's S and H, else momentary) and the i_iTotal alarm outputs in OO (hex, DO0 the
+        /// lowest bit).
         /// </summary>
         public bool GetModeAlarmDO(int i_iTotal, out Adam_AIAlarmMode o_mode, out bool[] o_bDO)
         {
@@ -87,7 +87,7 @@ namespace Advantech.Adam
                 SetError(ERR_INVALID_REPLY);
                 return false;
             }
-            o_mode = (szData[0] == '2') ? Adam_AIAlarmMode.Latching : Adam_AIAlarmMode.Momentary;
+            o_mode = (szData[0] >= '2' && szData[0] <= '4') ? (Adam_AIAlarmMode)(szData[0] - '1') : Adam_AIAlarmMode.Momentary;
             o_bDO = DigitalInput.ToBits(0, (uint)iDO, i_iTotal);
             return true;
         }
