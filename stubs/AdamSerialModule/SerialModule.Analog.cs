@@ -3,7 +3,14 @@
 // (M momentary, L latching, S DO safe value at the upper/lower limit, H DO holding at the upper
 // limit), "@AADO0D" its outputs, "@AACA" clears the latch and the outputs it holds, and "@AADI"
 // reads them ("!AASOOII": the mode, 1 to 4 in that order, the outputs and the inputs).
+// The calibration commands of the analog modules: a zero, span or trim step is acknowledged
+// (nothing the stand-in holds changes), the cold junction temperature "$AA3" is answered as
+// ">+0025.0" (the setting "$3", 25 degrees where none is given, plus the offset "$AA9(data)"
+// keeps in "$9"), and an ADAM-4022T's trim counts "$AARZCn"/"$AARSCn" are held from their first
+// read at a fresh module's ends of the scale (000, FFF) in Settings, where "$AARZCnhhh" stores them.
+using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace AdamSerialModule
 {
@@ -27,6 +34,33 @@ namespace AdamSerialModule
             else
                 return null;
             return "!" + i_szAddr;
+        }
+
+        // an input's zero and span "$AA1"/"$AA0" (a channel's "$AA1Ci", its negative full scale
+        // "$AA0NCi", an A/D converter's "$AA1Ai"), an output's trim "$AA3hh" ("$AA3Cnhh"), the
+        // 4022T's trimmed count driven "$AAROCnhhh"
+        private static readonly Regex m_calibrationStep = new Regex(@"^\$((0N?|1)([CA].)?|3(C.)?[0-9A-F]{2}|ROC.[0-9A-F]{3})$");
+
+        // The reply to one of these commands; null for any other.
+        private string AnswerCalibration(char i_cLead, string i_szBody, string i_szAddr)
+        {
+            if (m_calibrationStep.IsMatch(i_cLead + i_szBody))
+                return "!" + i_szAddr;
+            if (i_cLead == '$' && Regex.IsMatch(i_szBody, "^9[+-]"))
+            {
+                Settings["$9"] = i_szBody.Substring(1);
+                return "!" + i_szAddr;
+            }
+            if (i_cLead == '$' && i_szBody == "3")
+            {
+                string szCjc, szOffset;
+                float fCjc = float.Parse(Settings.TryGetValue("$3", out szCjc) ? szCjc : "+0025.0", CultureInfo.InvariantCulture)
+                    + float.Parse(Settings.TryGetValue("$9", out szOffset) ? szOffset : "0", CultureInfo.InvariantCulture);
+                return ">" + (fCjc < 0 ? "-" : "+") + Math.Abs(fCjc).ToString("0000.0", CultureInfo.InvariantCulture);
+            }
+            if (i_cLead == '$' && Regex.IsMatch(i_szBody, "^R[ZS]C.$") && !Settings.ContainsKey("$" + i_szBody))
+                Settings["$" + i_szBody] = i_szBody[1] == 'Z' ? "000" : "FFF";
+            return null;
         }
     }
 }

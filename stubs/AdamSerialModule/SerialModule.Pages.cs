@@ -26,6 +26,7 @@ namespace AdamSerialModule
             { @"^@(C.)?LO(.+)$", "@{1}RL", "{2}" },	// its low limit: "@AARL"
             { @"^@SM(.+)$", "@GM", "{1}" },	// the data logger's configuration "@AASM...": "@AAGM"
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
+            { @"^@CE$", "@RE", "00000" },	// the event counter's clear "@AACE": "@AARE"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
         };
 

@@ -80,7 +80,7 @@ namespace AdamSerialModule
             string szReply = "?" + szAddr, szDownload;
             lock (this)
             {
-                string szPage = AnswerPages(i_szCmd[0], szBody, szAddr) ?? AnswerAlarm(i_szCmd[0], szBody, szAddr);
+                string szPage = AnswerPages(i_szCmd[0], szBody, szAddr) ?? AnswerAlarm(i_szCmd[0], szBody, szAddr) ?? AnswerCalibration(i_szCmd[0], szBody, szAddr);
                 if (szPage != null)
                     szReply = szPage;
                 else if (i_szCmd[0] == '$' && szBody == "M")
