@@ -27,6 +27,7 @@ namespace AdamSerialModule
             { @"^@(C.)?LO(.+)$", "@{1}RL", "{2}" },	// its low limit: "@AARL"
             { @"^@SM(.+)$", "@GM", "{1}" },	// the data logger's configuration "@AASM...": "@AAGM"
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
+            { @"^@CE$", "@RE", "00000" },	// the event counter's clear "@AACE": "@AARE"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
             { @"^#(\d\d\.\d{3}|[+-]\d{3}\.\d\d|[0-9A-F]{3})$", "$6", "{1}" },	// the ADAM-4021's output "#AA(data)" (units, percent of span or hex): "$AA6" ("!AA(data)")
             { @"^~3(.{4})$", "~2", "{1}" },	// the host watchdog "~AA3EVVV": "~AA2" ("!AAEVVV")
