@@ -305,6 +305,39 @@ namespace AdamNET.Tests
             }
         }
 
+        // The ADAM-5080 page's Clear sets the counter back to its startup value ("$AASiCj6"), read as the page reads the count again.
+        [Fact]
+        public void CounterSlotPageClearsACounterToItsStartupValue()
+        {
+            m_module.Settings["#S1C1"] = "0300000064";	// 100, read past "!AA"
+            m_module.Settings["@S1C1G"] = "00000010";
+            using (FormAdam5080 form = new FormAdam5080(ref m_status, ref m_adamCom, 3, 1, Adam5000Type.Adam5080, Scan, false))
+            {
+                form.Show();
+                ComboBox channel = Find<ComboBox>(form, "cbxChannel");
+                channel.SelectedIndex = 1;
+                Assert.Equal("100", Find<TextBox>(form, "txtCurrentValue").Text.Trim());
+                Assert.Null(Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnClearCounter")));
+                channel.SelectedIndex = 0;
+                channel.SelectedIndex = 1;
+                Assert.Equal("16", Find<TextBox>(form, "txtCurrentValue").Text.Trim());
+            }
+        }
+
+        // The ADAM-5051 page lights the inputs its slot's "$AASi6" gives ("!AA" and four hex digits).
+        [Fact]
+        public void DigitalInputSlotPageLightsTheSlotsInputs()
+        {
+            m_module.Settings["$S06"] = "0005";
+            using (FormAdam50XXDIO form = new FormAdam50XXDIO(ref m_status, ref m_adamCom, 3, 0, Adam5000Type.ADAM_5051, Scan, false))
+            {
+                form.Show();
+                typeof(FormAdam50XXDIO).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 16; i++)
+                    Assert.Equal(i == 0 || i == 2, Find<Advantech.Graph.AdamLight>(form, "adamLight" + i).Value);
+            }
+        }
+
         // The 6000 channel pages of older firmware take the default coils (DO from 00017); newer
         // firmware's Modbus XML gives the bases (here DO status from 00033, DI status from 00041).
         [Fact]

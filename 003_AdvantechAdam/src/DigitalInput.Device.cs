@@ -71,7 +71,7 @@ namespace Advantech.Adam
         }
     
         /// <summary>
-        /// "$AASi6" on an ADAM-5000 over a serial port: slot i's channel states, "!" and four hex
+        /// "$AASi6" on an ADAM-5000 over a serial port: slot i's channel states, "!AA" and four hex
         /// digits, channel 0 in the lowest bit (the slot form of "$AA6"; the tree shows no other).
         /// </summary>
         internal bool GetSlotValues(int i_iSlot, int i_iTotal, out bool[] o_bValues)
@@ -79,7 +79,7 @@ namespace Advantech.Adam
             o_bValues = null;
             string szData;
             int iValue;
-            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "6"), false, out szData))
+            if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "6"), true, out szData))
                 return false;
             if (szData.Length < 4 || !int.TryParse(szData.Substring(0, 4), System.Globalization.NumberStyles.HexNumber, null, out iValue))
             {

@@ -50,6 +50,30 @@ namespace AdamEthernetModule
             return "!" + i_szAddr;
         }
 
+        /// <summary>
+        /// Puts what slot i_iSlot holds and the pages read over Modbus into its registers, from its
+        /// Modbus start (SlotModbusStart): a counter slot's status words after its counts (two
+        /// registers a channel, low word first), bit 0 while the counter runs; an ADAM-5024's
+        /// outputs, 0 to 4095 over the channel's range.
+        /// </summary>
+        private void PutSlotRegisters(int i_iSlot)
+        {
+            int iStart = SlotModbusStart[i_iSlot] - 1, iChannels = Slots[i_iSlot] == "5081" ? 8 : 4;
+            string szValue, szRange;
+            for (int j = 0; j < iChannels; j++)
+            {
+                string szCh = "S" + i_iSlot + "C" + j;
+                if (SlotSettings.TryGetValue("$" + szCh + "5", out szValue))
+                    Registers[iStart + 2 * iChannels + j] = (ushort)(szValue == "1" ? 1 : 0);
+                else if (SlotSettings.TryGetValue("$" + szCh + "6", out szValue) && SlotSettings.TryGetValue("$" + szCh + "8", out szRange))
+                {
+                    float fLow = szRange.StartsWith("R31") ? 4 : 0, fHigh = szRange.StartsWith("R32") ? 10 : 20;
+                    float fValue = float.Parse(szValue, CultureInfo.InvariantCulture);
+                    Registers[iStart + j] = (ushort)Math.Max(0, Math.Min(4095, Math.Round((fValue - fLow) * 4095 / (fHigh - fLow))));
+                }
+            }
+        }
+
         /// <summary>The reply to a slot I/O command of an ADAM-5000/TCP, null for another command.</summary>
         private byte[] AnswerSlotIo(byte[] i_byData)
         {
@@ -84,8 +108,19 @@ namespace AdamEthernetModule
                     SlotRanges[iSlot * 8 + iCh] = byte.Parse(szBody.Substring(6), NumberStyles.HexNumber);
                     szReply = "!" + szAddr;
                 }
-                else if (bSlot)
-                    szReply = AnswerSlotSetting(szCmd[0] + szBody, szAddr);
+                // a counter's clear "$AASiCj6": its count registers to its startup value; an ADAM-5024's
+                // output, range and startup value and the other slot settings kept as the serial
+                // stand-in keeps them, those the pages read over Modbus also in the slot's registers
+                else if (szCmd[0] == '$' && bSlot && szBody.Length == 5 && szBody[2] == 'C' && szBody[4] == '6' && SlotSettings.ContainsKey("@" + szBody.Substring(0, 4) + "G"))
+                {
+                    uint uiStartup = uint.Parse(SlotSettings["@" + szBody.Substring(0, 4) + "G"], NumberStyles.HexNumber);
+                    iCh = SlotModbusStart[iSlot] - 1 + 2 * (szBody[3] - '0');
+                    Registers[iCh] = (ushort)uiStartup;
+                    Registers[iCh + 1] = (ushort)(uiStartup >> 16);
+                    szReply = "!" + szAddr;
+                }
+                else if (bSlot && (szReply = SerialModule.KeepSlotSet(szCmd[0] + szBody, SlotSettings) ? "!" + szAddr : AnswerSlotSetting(szCmd[0] + szBody, szAddr)) != null)
+                    PutSlotRegisters(iSlot);
             }
             return szReply == null ? null : Encoding.ASCII.GetBytes(szReply + "\r");
         }

@@ -37,17 +37,21 @@ namespace AdamSerialModule
             { @"^@(S.C.)P(.+)$", "@{1}G", "{2}" },	// a slot counter's startup value "@AASiCjP(data)": "@AASiCjG"
             { @"^%(S.C.)(..)$", "${1}2", "{2}" },	// its mode "%AASiCjmm": "$AASiCj2"
             { @"^%(S.)(.{4})$", "${1}2", "{2}" },	// a counter slot's mode and data format "%AASimmff": "$AASi2"
+            { @"^#(S.C.)([+-].*)$", "${1}6", "{2}" },	// an ADAM-5024 output "#AASiCj(data)": "$AASiCj6"
         };
 
         // what a fresh ADAM-5000 holds for each channel of an analog input or counter slot: its
         // alarms' modes, limits ({0}), status and the outputs they drive (none); a counter's also
         // its mode, run state, overflow flag and startup value
         private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000";
+        // and for each channel of an ADAM-5024: its range (0~20 mA) and slew rate (immediate), output and startup value
+        private const string SLOT_OUTPUT = "$8=R30S00,$6=+00.000,$PV=+00.000";
 
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
-        /// setting "$I", PutFreshSlot's settings, and an ADAM-5081's outputs (off); its Modbus
-        /// address mode ("$AAPD", 0: the fixed layout).
+        /// setting "$I", PutFreshSlot's settings, and the channels of a digital slot (an
+        /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6"; its Modbus address mode
+        /// ("$AAPD", 0: the fixed layout).
         /// </summary>
         public void PutSlotSettings()
         {
@@ -60,13 +64,13 @@ namespace AdamSerialModule
             for (int i = 0; i < slots.Length; i++)
             {
                 PutFreshSlot(i, slots[i], put);
-                if (slots[i] == "5081")
+                if (Regex.IsMatch(slots[i], "^50(5.|6.|81)$"))
                     put("$S" + i + "6", "0000");
             }
         }
 
         /// <summary>
-        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input or counter module, given
+        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output or counter module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
         /// enabled channels, a counter slot's digital filter, the channels' settings above, and an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2).
@@ -74,13 +78,19 @@ namespace AdamSerialModule
         public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
         {
             bool bCounter = i_szModule.StartsWith("508");
+            Action<int, string> putChannel = (j, szSettings) =>
+            {
+                foreach (string szSetting in szSettings.Split(','))
+                    i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
+            };
+            for (int j = 0; i_szModule == "5024" && j < 4; j++)
+                putChannel(j, SLOT_OUTPUT);
             if (!bCounter && !Regex.IsMatch(i_szModule, "^50(13|17|18)"))
                 return;
             i_put("$S" + i_iSlot + "2", "0000");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
             for (int j = 0; j < 8; j++)
-                foreach (string szSetting in string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000").Split(','))
-                    i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
+                putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000"));
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
         }
@@ -97,6 +107,38 @@ namespace AdamSerialModule
                 for (int g = 0; g < groups.Length; g++)
                     groups[g] = m.Groups[g].Value;
                 io_settings[string.Format(i_table[i, 1], groups)] = string.Format(i_table[i, 2], groups);
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Keeps an ADAM-5000 slot set that changes part of what the slot holds, in io_settings
+        /// where its read reads it: an output "#AASi1c0d" (an ADAM-5056's, a 5081's) as bit c of
+        /// "$AASi6", an ADAM-5024 channel's range "$AASiCj7Rrr" (with its slew rate "Sss" after
+        /// it, or keeping the one it has) in "$AASiCj8", and its present output ("$AASiCj6") as
+        /// its startup value "$AASiCj4" in "$AASiCjPV"; false for another command.
+        /// </summary>
+        public static bool KeepSlotSet(string i_szCmd, IDictionary<string, string> io_settings)
+        {
+            string szHeld;
+            Match m = Regex.Match(i_szCmd, @"^#(S.)1(.)0([01])$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "6", out szHeld))
+            {
+                int iHeld = int.Parse(szHeld, NumberStyles.HexNumber), iBit = 1 << int.Parse(m.Groups[2].Value, NumberStyles.HexNumber);
+                io_settings["$" + m.Groups[1].Value + "6"] = (m.Groups[3].Value == "1" ? iHeld | iBit : iHeld & ~iBit).ToString("X04");
+                return true;
+            }
+            m = Regex.Match(i_szCmd, @"^\$(S.C.)7(R..)(S..)?$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "8", out szHeld))
+            {
+                io_settings["$" + m.Groups[1].Value + "8"] = m.Groups[2].Value + (m.Groups[3].Success ? m.Groups[3].Value : szHeld.Substring(3));
+                return true;
+            }
+            m = Regex.Match(i_szCmd, @"^\$(S.C.)4$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "6", out szHeld))
+            {
+                io_settings["$" + m.Groups[1].Value + "PV"] = szHeld;
                 return true;
             }
             return false;
@@ -119,6 +161,15 @@ namespace AdamSerialModule
                 Config = i_szBody.Substring(2);
                 return "!" + i_szBody.Substring(0, 2);
             }
+            // a slot counter's clear "$AASiCj6": its count ("#AASiCj", read past "!AA") to its startup value
+            string szStartup;
+            if (i_cLead == '$' && Regex.IsMatch(i_szBody, "^S.C.6$") && Settings.TryGetValue("@" + i_szBody.Substring(0, 4) + "G", out szStartup))
+            {
+                Settings["#" + i_szBody.Substring(0, 4)] = i_szAddr + szStartup;
+                return "!" + i_szAddr;
+            }
+            if (KeepSlotSet(i_cLead + i_szBody, Settings))
+                return i_cLead == '#' ? ">" : "!" + i_szAddr;
             if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
                 return "!" + i_szAddr + Settings["$5"];
             if (KeepSet(SetReads, i_cLead + i_szBody, Settings) || KeepSet(SlotSetReads, i_cLead + i_szBody, Settings))
