@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Advantech.Adam;
@@ -169,7 +170,8 @@ namespace AdamNET.Tests
         }
 
         // An ADAM-4011's alarm limit goes in its range's format, padded to the module's field
-        // (the negative numbers' section too); a text that is no number is refused.
+        // (the negative numbers' section too); a text that is no number is refused. Its DO safe
+        // value mode applies and reads back as itself, which turns on the DO buttons.
         [Fact]
         public void Adam4011PageSendsAnAlarmLimitInItsRangesFormat()
         {
@@ -186,22 +188,39 @@ namespace AdamNET.Tests
                 Find<TextBox>(form, "txtHighAlarm").Text = "-";
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyHighAlarm")));
                 Assert.Equal("-01.500", m_module.Settings["@RH"]);
+                Find<ComboBox>(form, "cbxAlarmType").SelectedIndex = 2;
+                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyAlarmType")));
+                Assert.Equal(2, Find<ComboBox>(form, "cbxAlarmType").SelectedIndex);
+                Assert.True(Find<Button>(form, "btnDOCh0").Enabled);
             }
         }
 
-        // A counter of an ADAM-4150 over Modbus RTU (tag 201: counter 1) and an output of one over
-        // ASCII (tag 103: DO 3), as the main window's 4100 channel handlers open them.
+        // A counter of an ADAM-4150 over Modbus RTU (its node Cnt-1 in the main window's tree) and
+        // an output of one over ASCII (tag 103: DO 3), as the main window's 4100 channel handlers open them.
         [Fact]
         public void ChannelPagesOfA4150ShowACountAndSetAnOutput()
         {
-            m_module.Registers[2] = 5;	// counter 1: registers 30003 (low word) and 30004
-            m_module.Registers[3] = 1;
-            using (FormDICounterSetting form = new FormDICounterSetting(ref m_status, ref m_adamCom, 3, 201, Adam4000Type.ADAM_4150, Scan, true))
+            m_module.ModuleName = "4150";
+            m_module.Counters[1] = 65541;
+            using (FormMain main = new FormMain())
             {
-                form.Show();
+                main.Show();
+                TreeView tree = FormMainTests.Field<TreeView>(main, "treeView1");
+                // COM131 and the module as a Modbus RTU search on it lists them
+                TreeNode com = new TreeNode("COM131") { Tag = 131 };
+                TreeNode device = new TreeNode("4150(03)") { Tag = 3, ImageIndex = 15 };
+                tree.Nodes[0].Nodes.Add(com);
+                com.Nodes.Add(device);
+                tree.SelectedNode = device;
+                Application.DoEvents();
+                tree.SelectedNode = device.Nodes.Cast<TreeNode>().Single(n => n.Text == "Cnt-1");
+                Application.DoEvents();
+                Form form = FormMainTests.Field<Form>(main, "m_frmActive");
+                Assert.IsType<FormDICounterSetting>(form);
                 Assert.Equal("65541 times", Find<TextBox>(form, "txtValue").Text);
                 Find<Button>(form, "btnClearCounter").PerformClick();
-                Assert.True(m_module.Coils[37]);	// coil 00038 = 34 + 4 x 1
+                Assert.Equal(0, m_module.Counters[1]);
+                Assert.Equal("0 times", Find<TextBox>(form, "txtValue").Text);
             }
             using (FormDOSetting form = new FormDOSetting(ref m_status, ref m_adamCom, 3, 103, Adam4000Type.ADAM_4150, Scan, false))
             {
@@ -323,6 +342,39 @@ namespace AdamNET.Tests
                 Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyFilter")));
                 Assert.Equal("01F4", m_module.Settings["$S14"]);
                 Assert.Equal("500", Find<TextBox>(form, "txtFilter").Text);
+            }
+        }
+
+        // The ADAM-5080 page's Clear sets the counter back to its startup value ("$AASiCj6"), read as the page reads the count again.
+        [Fact]
+        public void CounterSlotPageClearsACounterToItsStartupValue()
+        {
+            m_module.Settings["#S1C1"] = "0300000064";	// 100, read past "!AA"
+            m_module.Settings["@S1C1G"] = "00000010";
+            using (FormAdam5080 form = new FormAdam5080(ref m_status, ref m_adamCom, 3, 1, Adam5000Type.Adam5080, Scan, false))
+            {
+                form.Show();
+                ComboBox channel = Find<ComboBox>(form, "cbxChannel");
+                channel.SelectedIndex = 1;
+                Assert.Equal("100", Find<TextBox>(form, "txtCurrentValue").Text.Trim());
+                Assert.Null(Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnClearCounter")));
+                channel.SelectedIndex = 0;
+                channel.SelectedIndex = 1;
+                Assert.Equal("16", Find<TextBox>(form, "txtCurrentValue").Text.Trim());
+            }
+        }
+
+        // The ADAM-5051 page lights the inputs its slot's "$AASi6" gives ("!AA" and four hex digits).
+        [Fact]
+        public void DigitalInputSlotPageLightsTheSlotsInputs()
+        {
+            m_module.Settings["$S06"] = "0005";
+            using (FormAdam50XXDIO form = new FormAdam50XXDIO(ref m_status, ref m_adamCom, 3, 0, Adam5000Type.ADAM_5051, Scan, false))
+            {
+                form.Show();
+                typeof(FormAdam50XXDIO).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                for (int i = 0; i < 16; i++)
+                    Assert.Equal(i == 0 || i == 2, Find<Advantech.Graph.AdamLight>(form, "adamLight" + i).Value);
             }
         }
 

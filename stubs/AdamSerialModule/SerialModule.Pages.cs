@@ -1,6 +1,7 @@
 // Stand-in for the ADAM-4000/5000 serial modules (devices) that the serial module pages of 005
 // talk to: what SerialModule.cs's answers and its Settings do not cover, from plain in-memory
-// state. The counts of an ADAM-4080 ("#AAi", cleared by "$AA6i"), the ten-digit configuration
+// state. The counts of an ADAM-4080 or 4150 ("#AAi", cleared by "$AA6i"; a 4150's also over
+// Modbus RTU, PutCounterRegs), the ten-digit configuration
 // of an ADAM-4521 ("%AANN" + eight digits), an analog input module's enabled channels ("$AA5mm",
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
@@ -27,7 +28,10 @@ namespace AdamSerialModule
             { @"^@(C.)?LO(.+)$", "@{1}RL", "{2}" },	// its low limit: "@AARL"
             { @"^@SM(.+)$", "@GM", "{1}" },	// the data logger's configuration "@AASM...": "@AAGM"
             { @"^@SO(.)$", "@GO", "{1}" },	// its start and stop "@AASOo": "@AAGO"
+            { @"^@CE$", "@RE", "00000" },	// the event counter's clear "@AACE": "@AARE"
             { @"^#(C.)([+-].*)$", "$6{1}", "{2}" },	// an output's value "#AACn(data)": "$AA6Cn"
+            { @"^#(\d\d\.\d{3}|[+-]\d{3}\.\d\d|[0-9A-F]{3})$", "$6", "{1}" },	// the ADAM-4021's output "#AA(data)" (units, percent of span or hex): "$AA6" ("!AA(data)")
+            { @"^~3(.{4})$", "~2", "{1}" },	// the host watchdog "~AA3EVVV": "~AA2" ("!AAEVVV")
         };
 
         // the same for an ADAM-5000's slot settings (the Ethernet stand-in's 5000/TCP keeps them too)
@@ -38,17 +42,21 @@ namespace AdamSerialModule
             { @"^@(S.C.)P(.+)$", "@{1}G", "{2}" },	// a slot counter's startup value "@AASiCjP(data)": "@AASiCjG"
             { @"^%(S.C.)(..)$", "${1}2", "{2}" },	// its mode "%AASiCjmm": "$AASiCj2"
             { @"^%(S.)(.{4})$", "${1}2", "{2}" },	// a counter slot's mode and data format "%AASimmff": "$AASi2"
+            { @"^#(S.C.)([+-].*)$", "${1}6", "{2}" },	// an ADAM-5024 output "#AASiCj(data)": "$AASiCj6"
         };
 
         // what a fresh ADAM-5000 holds for each channel of an analog input or counter slot: its
         // alarms' modes, limits ({0}), status and the outputs they drive (none); a counter's also
         // its mode, run state, overflow flag and startup value
         private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000";
+        // and for each channel of an ADAM-5024: its range (0~20 mA) and slew rate (immediate), output and startup value
+        private const string SLOT_OUTPUT = "$8=R30S00,$6=+00.000,$PV=+00.000";
 
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
-        /// setting "$I", PutFreshSlot's settings, and an ADAM-5081's outputs (off); its Modbus
-        /// address mode ("$AAPD", 0: the fixed layout).
+        /// setting "$I", PutFreshSlot's settings, and the channels of a digital slot (an
+        /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6"; its Modbus address mode
+        /// ("$AAPD", 0: the fixed layout).
         /// </summary>
         public void PutSlotSettings()
         {
@@ -61,13 +69,13 @@ namespace AdamSerialModule
             for (int i = 0; i < slots.Length; i++)
             {
                 PutFreshSlot(i, slots[i], put);
-                if (slots[i] == "5081")
+                if (Regex.IsMatch(slots[i], "^50(5.|6.|81)$"))
                     put("$S" + i + "6", "0000");
             }
         }
 
         /// <summary>
-        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input or counter module, given
+        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output or counter module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
         /// enabled channels, a counter slot's digital filter, the channels' settings above, and an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
@@ -76,13 +84,19 @@ namespace AdamSerialModule
         public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
         {
             bool bCounter = i_szModule.StartsWith("508");
+            Action<int, string> putChannel = (j, szSettings) =>
+            {
+                foreach (string szSetting in szSettings.Split(','))
+                    i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
+            };
+            for (int j = 0; i_szModule == "5024" && j < 4; j++)
+                putChannel(j, SLOT_OUTPUT);
             if (!bCounter && !Regex.IsMatch(i_szModule, "^50(13|17|18)"))
                 return;
             i_put("$S" + i_iSlot + "2", "0000");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
             for (int j = 0; j < 8; j++)
-                foreach (string szSetting in string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000").Split(','))
-                    i_put(szSetting[0] + "S" + i_iSlot + "C" + j + szSetting.Substring(1, szSetting.IndexOf('=') - 1), szSetting.Substring(szSetting.IndexOf('=') + 1));
+                putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000"));
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
             if (i_szModule == "5081")
@@ -105,6 +119,26 @@ namespace AdamSerialModule
             return "!" + i_szAddr + (szAlarm[0] != '2' && (szAlarm[1] == '1' ? lCount >= lLimit : lCount <= lLimit) ? "1" : "0");
         }
 
+        // "$AA6": the digital states in the layout of the module's type, channel 0 in the lowest
+        // bit: a module with only inputs (4051-4053) or only outputs (4056S/SO, 406x) gives them
+        // all four digits, another the outputs' byte before the inputs'
+        private string DigitalStates()
+        {
+            if (Regex.IsMatch(ModuleName, "^405[1-3]"))
+                return DigitalInputs.ToString("X04");
+            if (Regex.IsMatch(ModuleName, "^40(56|6)"))
+                return DigitalOutputs.ToString("X04");
+            return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
+        }
+
+        // an ADAM-4080's clear coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears
+        // the channel's count, the two registers from 40001 + 2 x channel
+        private void ClearCount(int i_iCoil)
+        {
+            if (ModuleName.StartsWith("4080") && i_iCoil >= 33 && i_iCoil < 41 && (i_iCoil - 33) % 4 == 0)
+                Registers[(i_iCoil - 33) / 2] = Registers[(i_iCoil - 33) / 2 + 1] = 0;
+        }
+
         /// <summary>Keeps a set command of i_table (lead and body) in io_settings where its read reads it; false for another command.</summary>
         public static bool KeepSet(string[,] i_table, string i_szCmd, IDictionary<string, string> io_settings)
         {
@@ -122,13 +156,66 @@ namespace AdamSerialModule
             return false;
         }
 
+        /// <summary>
+        /// An ADAM-4150's counts over Modbus RTU, before a frame is answered: a clear counter coil
+        /// (00034 + 4 x channel) switched on clears its count, and the counts stand in the input
+        /// registers from 30001, two a channel, low word first.
+        /// </summary>
+        private void PutCounterRegs(byte i_byFun, int i_iStart, bool i_bOn)
+        {
+            if (!ModuleName.StartsWith("4150"))
+                return;
+            if (i_byFun == 5 && i_bOn && i_iStart >= 33 && (i_iStart - 33) % 4 == 0 && (i_iStart - 33) / 4 < Counters.Length)
+                Counters[(i_iStart - 33) / 4] = 0;
+            for (int i = 0; i < Counters.Length; i++)
+            {
+                Registers[2 * i] = (ushort)Counters[i];
+                Registers[2 * i + 1] = (ushort)(Counters[i] >> 16);
+            }
+        }
+
+        /// <summary>
+        /// Keeps an ADAM-5000 slot set that changes part of what the slot holds, in io_settings
+        /// where its read reads it: an output "#AASi1c0d" (an ADAM-5056's, a 5081's) as bit c of
+        /// "$AASi6", an ADAM-5024 channel's range "$AASiCj7Rrr" (with its slew rate "Sss" after
+        /// it, or keeping the one it has) in "$AASiCj8", and its present output ("$AASiCj6") as
+        /// its startup value "$AASiCj4" in "$AASiCjPV"; false for another command.
+        /// </summary>
+        public static bool KeepSlotSet(string i_szCmd, IDictionary<string, string> io_settings)
+        {
+            string szHeld;
+            Match m = Regex.Match(i_szCmd, @"^#(S.)1(.)0([01])$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "6", out szHeld))
+            {
+                int iHeld = int.Parse(szHeld, NumberStyles.HexNumber), iBit = 1 << int.Parse(m.Groups[2].Value, NumberStyles.HexNumber);
+                io_settings["$" + m.Groups[1].Value + "6"] = (m.Groups[3].Value == "1" ? iHeld | iBit : iHeld & ~iBit).ToString("X04");
+                return true;
+            }
+            m = Regex.Match(i_szCmd, @"^\$(S.C.)7(R..)(S..)?$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "8", out szHeld))
+            {
+                io_settings["$" + m.Groups[1].Value + "8"] = m.Groups[2].Value + (m.Groups[3].Success ? m.Groups[3].Value : szHeld.Substring(3));
+                return true;
+            }
+            m = Regex.Match(i_szCmd, @"^\$(S.C.)4$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "6", out szHeld))
+            {
+                io_settings["$" + m.Groups[1].Value + "PV"] = szHeld;
+                return true;
+            }
+            return false;
+        }
+
         // The reply to one of these commands; null for any other.
         private string AnswerPages(char i_cLead, string i_szBody, string i_szAddr)
         {
+            string szPid = AnswerPid(i_cLead, i_szBody, i_szAddr);
+            if (szPid != null)
+                return szPid;
             bool bHex1 = i_szBody.Length == 1 && Uri.IsHexDigit(i_szBody[0]);
-            if (i_cLead == '#' && bHex1 && ModuleName.StartsWith("4080"))
+            if (i_cLead == '#' && bHex1 && (ModuleName.StartsWith("4080") || ModuleName.StartsWith("4150")))
                 return ">" + Counters[int.Parse(i_szBody, NumberStyles.HexNumber) % 8].ToString("X08");
-            if (i_cLead == '$' && i_szBody.Length == 2 && i_szBody[0] == '6' && ModuleName.StartsWith("4080"))
+            if (i_cLead == '$' && i_szBody.Length == 2 && i_szBody[0] == '6' && (ModuleName.StartsWith("4080") || ModuleName.StartsWith("4150")))
             {
                 Counters[int.Parse(i_szBody.Substring(1), NumberStyles.HexNumber) % 8] = 0;
                 return "!" + i_szAddr;
@@ -139,8 +226,19 @@ namespace AdamSerialModule
                 Config = i_szBody.Substring(2);
                 return "!" + i_szBody.Substring(0, 2);
             }
+            // a slot counter's clear "$AASiCj6": its count ("#AASiCj", read past "!AA") to its startup value
+            string szStartup;
+            if (i_cLead == '$' && Regex.IsMatch(i_szBody, "^S.C.6$") && Settings.TryGetValue("@" + i_szBody.Substring(0, 4) + "G", out szStartup))
+            {
+                Settings["#" + i_szBody.Substring(0, 4)] = i_szAddr + szStartup;
+                return "!" + i_szAddr;
+            }
+            if (KeepSlotSet(i_cLead + i_szBody, Settings))
+                return i_cLead == '#' ? ">" : "!" + i_szAddr;
             if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
                 return "!" + i_szAddr + Settings["$5"];
+            if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$6"))
+                return "!" + i_szAddr + Settings["$6"];
             string szAlarm = AnswerOutputAlarm(Settings, i_cLead + i_szBody, i_szAddr, (iSlot, iCh) => Settings.ContainsKey("#S" + iSlot + "C" + iCh) ? long.Parse(Settings["#S" + iSlot + "C" + iCh].Substring(2), NumberStyles.HexNumber) : 0);
             if (szAlarm != null)
                 return szAlarm;
