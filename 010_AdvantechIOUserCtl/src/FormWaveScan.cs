@@ -204,7 +204,8 @@ namespace Advantech.IOUserCtl
 				cbxLab1.Items.Add(strLab);
 				cbxLab2.Items.Add(strLab);
 				// Each pen draws its own channel until its cbxL box names another.
-				m_iSelectedCh[Math.Min(i,7)]=Math.Min(i,7);
+				if(i<m_iSelectedCh.Length)
+					m_iSelectedCh[i]=i;
 			}
 
 			m_FileLen=0;

@@ -1,7 +1,7 @@
 // Stand-in for the ADAM-4000/5000 serial modules (devices) that the serial module pages of 005
 // talk to: what SerialModule.cs's answers and its Settings do not cover, from plain in-memory
 // state. The counts of an ADAM-4080 or 4150 ("#AAi", cleared by "$AA6i"; a 4150's also over
-// Modbus RTU, PutCounterRegs), the ten-digit configuration
+// Modbus RTU, PutCounterRegs and ClearCount), the ten-digit configuration
 // of an ADAM-4521 ("%AANN" + eight digits), an analog input module's enabled channels ("$AA5mm",
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
@@ -131,12 +131,18 @@ namespace AdamSerialModule
             return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
         }
 
-        // an ADAM-4080's clear coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears
-        // the channel's count, the two registers from 40001 + 2 x channel
-        private void ClearCount(int i_iCoil)
+        // a clear counter coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears the
+        // channel's count: an ADAM-4080's, the two registers from 40001 + 2 x channel; an
+        // ADAM-4150's (the coil switched on), its count that PutCounterRegs puts in them
+        private void ClearCount(int i_iCoil, bool i_bOn)
         {
-            if (ModuleName.StartsWith("4080") && i_iCoil >= 33 && i_iCoil < 41 && (i_iCoil - 33) % 4 == 0)
-                Registers[(i_iCoil - 33) / 2] = Registers[(i_iCoil - 33) / 2 + 1] = 0;
+            int iCh = (i_iCoil - 33) / 4;
+            if (i_iCoil < 33 || (i_iCoil - 33) % 4 != 0)
+                return;
+            if (ModuleName.StartsWith("4080") && iCh < 2)
+                Registers[2 * iCh] = Registers[2 * iCh + 1] = 0;
+            else if (ModuleName.StartsWith("4150") && i_bOn && iCh < Counters.Length)
+                Counters[iCh] = 0;
         }
 
         /// <summary>Keeps a set command of i_table (lead and body) in io_settings where its read reads it; false for another command.</summary>
@@ -157,16 +163,13 @@ namespace AdamSerialModule
         }
 
         /// <summary>
-        /// An ADAM-4150's counts over Modbus RTU, before a frame is answered: a clear counter coil
-        /// (00034 + 4 x channel) switched on clears its count, and the counts stand in the input
-        /// registers from 30001, two a channel, low word first.
+        /// An ADAM-4150's counts over Modbus RTU, before a frame is answered: they stand in the input
+        /// registers from 30001, two a channel, low word first (ClearCount clears one).
         /// </summary>
-        private void PutCounterRegs(byte i_byFun, int i_iStart, bool i_bOn)
+        private void PutCounterRegs()
         {
             if (!ModuleName.StartsWith("4150"))
                 return;
-            if (i_byFun == 5 && i_bOn && i_iStart >= 33 && (i_iStart - 33) % 4 == 0 && (i_iStart - 33) / 4 < Counters.Length)
-                Counters[(i_iStart - 33) / 4] = 0;
             for (int i = 0; i < Counters.Length; i++)
             {
                 Registers[2 * i] = (ushort)Counters[i];

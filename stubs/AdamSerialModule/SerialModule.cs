@@ -167,7 +167,7 @@ namespace AdamSerialModule
             List<byte> reply = new List<byte> { (byte)Address, byFun };
             lock (this)
             {
-                PutCounterRegs(byFun, iStart, i_byFrame[4] == 0xFF);
+                PutCounterRegs();
                 switch (byFun)
                 {
                     case 1:
@@ -190,7 +190,7 @@ namespace AdamSerialModule
                         break;
                     case 5:
                         Coils[iStart] = i_byFrame[4] == 0xFF;
-                        ClearCount(iStart);
+                        ClearCount(iStart, Coils[iStart]);
                         reply.AddRange(new byte[] { i_byFrame[2], i_byFrame[3], i_byFrame[4], i_byFrame[5] });
                         break;
                     case 6:
