@@ -21,7 +21,19 @@ namespace Advantech.Adam
             bool bEnable = false, bReload = false;
             byte byType = 0, byMap = 0, byDo = 0;
             uint uiLimit = 0, uiWidth = 0;
-            bool bRet = Api(h => ApaxAPI.CNT_GetAlarmConfig(h, (ushort)i_iSlot, (ushort)i_iAlarm, out bEnable, out bReload, out byType, out byMap, out uiLimit, out byDo, out uiWidth));
+            uint[] uiValues = null;
+            bool bRet = (m_adamCtl == null && m_adamSocket != null) ? SlotCommand(i_iSlot, CMD_GET_ALARM_CONFIG, new uint[] { (uint)i_iAlarm }, out uiValues) :
+                Api(h => ApaxAPI.CNT_GetAlarmConfig(h, (ushort)i_iSlot, (ushort)i_iAlarm, out bEnable, out bReload, out byType, out byMap, out uiLimit, out byDo, out uiWidth));
+            if (bRet && uiValues != null)
+            {
+                bEnable = (byte)uiValues[0] != 0;
+                bReload = (byte)(uiValues[0] >> 8) != 0;
+                byType = (byte)(uiValues[0] >> 16);
+                byMap = (byte)(uiValues[0] >> 24);
+                byDo = (byte)uiValues[1];
+                uiLimit = uiValues[2];
+                uiWidth = uiValues[3];
+            }
             o_bEnable = bEnable;
             o_bAutoReload = bReload;
             o_byType = byType;
@@ -35,6 +47,10 @@ namespace Advantech.Adam
         public bool SetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, bool i_bEnable, bool i_bAutoReload, byte i_byType,
             int i_iMappingCh, uint i_uiLimit, byte i_byDoType, uint i_uiPulseWidth)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_ALARM_CONFIG, new uint[] { (uint)i_iAlarm, (i_bEnable ? 1u : 0u) | (i_bAutoReload ? 0x100u : 0u) | (uint)i_byType << 16 | (uint)(byte)i_iMappingCh << 24,
+                    i_byDoType, i_uiLimit, i_uiPulseWidth }, out uiValues);
             return Api(h => ApaxAPI.CNT_SetAlarmConfig(h, (ushort)i_iSlot, (ushort)i_iAlarm, i_bEnable, i_bAutoReload, i_byType, (byte)i_iMappingCh, i_uiLimit, i_byDoType, i_uiPulseWidth));
         }
 
@@ -42,6 +58,13 @@ namespace Advantech.Adam
         public bool GetAlarmFlags(int i_iSlot, out uint o_uiFlags)
         {
             uint dw = 0;
+            int[] iRegs;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                bool bOK = m_adamSocket.Modbus().ReadHoldingRegs(AnalogOutput.ApaxStatusRegStart(i_iSlot) + AlarmFlagRegOffset, 2, out iRegs);
+                o_uiFlags = bOK ? (uint)(iRegs[0] & 0xFFFF) | (uint)iRegs[1] << 16 : 0;
+                return bOK;
+            }
             bool bRet = Api(h => ApaxAPI.CNT_GetAlarmFlags(h, (ushort)i_iSlot, out dw));
             o_uiFlags = dw;
             return bRet;
@@ -49,6 +72,9 @@ namespace Advantech.Adam
 
         public bool ClearAlarmFlags(int i_iSlot, uint i_uiMask)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_CLEAR_ALARM_FLAGS, new uint[] { i_uiMask }, out uiValues);
             return Api(h => ApaxAPI.CNT_ClearAlarmFlags(h, (ushort)i_iSlot, i_uiMask));
         }
 

@@ -17,6 +17,8 @@ namespace Advantech.Adam
         #region APAX
         public bool GetValues(int i_iSlot, out uint[] o_uiValues)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return GetSocketValues(i_iSlot, out o_uiValues);
             o_uiValues = null;
             uint[] uiValues = new uint[AdamControl.APAX_MaxAIOCh];
             if (!Api(h => ApaxAPI.CNT_GetValues(h, (ushort)i_iSlot, uiValues)))
@@ -28,18 +30,24 @@ namespace Advantech.Adam
         /// <summary>Clears the overflow flags of the channels in the mask (channel i as bit i).</summary>
         public bool ClearOverflows(int i_iSlot, uint i_uiMask)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_CLEAR_OVERFLOWS, i_uiMask);
             return Api(h => ApaxAPI.CNT_ClearOverflows(h, (ushort)i_iSlot, i_uiMask));
         }
 
         /// <summary>Sets the counters in the mask back to their startup values (CNT_ClearValues).</summary>
         public bool SetToStartup(int i_iSlot, uint i_uiMask)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_SET_TO_STARTUP, i_uiMask);
             return Api(h => ApaxAPI.CNT_ClearValues(h, (ushort)i_iSlot, i_uiMask));
         }
 
         /// <summary>Starts the counters in the mask and stops the others (CNT_SetChannelMask).</summary>
         public bool SetChannelEnabled(int i_iSlot, uint i_uiMask)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_SET_CHANNEL_MASK, i_uiMask);
             return Api(h => ApaxAPI.CNT_SetChannelMask(h, (ushort)i_iSlot, i_uiMask));
         }
 
@@ -48,6 +56,15 @@ namespace Advantech.Adam
         {
             uint dw = 0;
             float f = 0;
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                // the frequency and the duty cycle's float bits
+                bool bOK = SocketGet(i_iSlot, CMD_GET_PWM_CONFIG, i_usChannel, out uiValues);
+                o_uiFrequency = bOK ? uiValues[0] : 0;
+                o_fDutyCycle = bOK ? BitConverter.ToSingle(BitConverter.GetBytes(uiValues[1]), 0) : 0;
+                return bOK;
+            }
             bool bRet = Api(h => ApaxAPI.PWM_GetConfig(h, (ushort)i_iSlot, i_usChannel, out dw, out f));
             o_uiFrequency = dw;
             o_fDutyCycle = f;
@@ -56,6 +73,8 @@ namespace Advantech.Adam
 
         public bool SetChannelConfig(int i_iSlot, ushort i_usChannel, uint i_uiFrequency, float i_fDutyCycle)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_SET_PWM_CONFIG, i_usChannel, i_uiFrequency, BitConverter.ToUInt32(BitConverter.GetBytes(i_fDutyCycle), 0));
             return Api(h => ApaxAPI.PWM_SetConfig(h, (ushort)i_iSlot, i_usChannel, i_uiFrequency, i_fDutyCycle));
         }
 
@@ -77,6 +96,14 @@ namespace Advantech.Adam
         public bool GetCntTypeConfiguration(int i_iSlot, int i_iChannel, out bool o_bRepeat, out bool o_bReload)
         {
             bool bRepeat = false, bReload = false;
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                bool bOK = SocketGet(i_iSlot, CMD_GET_CNT_TYPE, i_iChannel, out uiValues);
+                o_bRepeat = bOK && uiValues[0] != 0;
+                o_bReload = bOK && uiValues[1] != 0;
+                return bOK;
+            }
             bool bRet = Api(h => ApaxAPI.CNT_GetCntTypeConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, out bRepeat, out bReload));
             o_bRepeat = bRepeat;
             o_bReload = bReload;
@@ -85,6 +112,8 @@ namespace Advantech.Adam
 
         public bool SetCntTypeConfiguration(int i_iSlot, int i_iChannel, bool i_bRepeat, bool i_bReload)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_SET_CNT_TYPE, (uint)i_iChannel, i_bRepeat ? 1u : 0u, i_bReload ? 1u : 0u);
             return Api(h => ApaxAPI.CNT_SetCntTypeConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bRepeat, i_bReload));
         }
 
@@ -93,7 +122,16 @@ namespace Advantech.Adam
         {
             bool b = false;
             byte byTrigger = 0, byGate = 0, byMap = 0;
-            bool bRet = Api(h => ApaxAPI.CNT_GetGateConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, out b, out byTrigger, out byGate, out byMap));
+            uint[] uiValues = new uint[4];
+            bool bRet = (m_adamCtl == null && m_adamSocket != null) ? SocketGet(i_iSlot, CMD_GET_GATE, i_iChannel, out uiValues) :
+                Api(h => ApaxAPI.CNT_GetGateConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, out b, out byTrigger, out byGate, out byMap));
+            if (bRet && m_adamCtl == null)
+            {
+                b = uiValues[0] != 0;
+                byTrigger = (byte)uiValues[1];
+                byGate = (byte)uiValues[2];
+                byMap = (byte)uiValues[3];
+            }
             o_bEnable = b;
             o_byTriggerMode = byTrigger;
             o_byGateType = byGate;
@@ -103,21 +141,29 @@ namespace Advantech.Adam
 
         public bool SetLocalGateConfiguration(int i_iSlot, int i_iChannel, bool i_bEnable, byte i_byTriggerMode, byte i_byGateType, int i_iMappingGate)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_SET_GATE, (uint)i_iChannel, i_bEnable ? 1u : 0u, i_byTriggerMode, i_byGateType, (uint)i_iMappingGate);
             return Api(h => ApaxAPI.CNT_SetGateConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bEnable, i_byTriggerMode, i_byGateType, (byte)i_iMappingGate));
         }
 
         public bool SetDigitalFilter(int i_iSlot, int i_iFilter)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return m_adamSocket.DigitalInput().SetDigitalFilterMiniSignalWidth(i_iSlot, (uint)i_iFilter, i_iFilter != 0);
             return Api(h => ApaxAPI.CNT_SetFilter(h, (ushort)i_iSlot, (uint)i_iFilter));
         }
 
         public bool SetFreqAcqTime(int i_iSlot, int i_iTime)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketSet(i_iSlot, CMD_SET_FREQ_ACQ_TIME, (uint)i_iTime);
             return Api(h => ApaxAPI.CNT_SetFreqAcqTime(h, (ushort)i_iSlot, (uint)i_iTime));
         }
 
         public bool GetStartupValues(int i_iSlot, int i_iTotal, out uint[] o_uiValues)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return GetSocketStartupValues(i_iSlot, i_iTotal, out o_uiValues);
             o_uiValues = null;
             uint[] uiValues = new uint[i_iTotal];
             if (!Api(h => ApaxAPI.CNT_GetStartupValues(h, (ushort)i_iSlot, (ushort)i_iTotal, uiValues)))
@@ -128,19 +174,31 @@ namespace Advantech.Adam
 
         public bool SetStartupValues(int i_iSlot, uint[] i_uiValues)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SetSocketStartupValues(i_iSlot, i_uiValues);
             return Api(h => ApaxAPI.CNT_SetStartupValues(h, (ushort)i_iSlot, (ushort)i_uiValues.Length, i_uiValues));
         }
 
         /// <summary>The operating modes (range codes) of the first i_iTotal channels (CNT_SetRanges).</summary>
         public bool SetModes(int i_iSlot, int i_iTotal, ushort[] i_usModes)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SetSocketModes(i_iSlot, i_iTotal, i_usModes);
             return Api(h => ApaxAPI.CNT_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usModes));
         }
         #endregion
 
-        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver; on an ADAM-5000 "$AASi4", "!AAhhhh".</summary>
+        /// <summary>The slot's digital filter: CNT_GetFilter of the controller's driver; on an APAX-5070 the slot's filter function (0 when off); on an ADAM-5000 "$AASi4", "!AAhhhh".</summary>
         public bool GetDigitalFilter(int i_iSlot, out int o_iFilter)
         {
+            if (m_adamSocket != null && m_adamSocket.IsApax)
+            {
+                uint uiWidth;
+                bool bEnable;
+                bool bOK = m_adamSocket.DigitalInput().GetDigitalFilterMiniSignalWidth(i_iSlot, out uiWidth, out bEnable);
+                o_iFilter = bEnable ? (int)uiWidth : 0;
+                return bOK;
+            }
             if (m_adamCtl == null)
             {
                 long lFilter;

@@ -13,6 +13,8 @@ namespace Advantech.Adam
     public partial class DigitalInput
     {
         private const ushort CMD_SET_AO_GATE_TRIGGER_MODE = 130, CMD_GET_AO_GATE_TRIGGER_MODE = 132;
+        // the slot's digital filter (a DI or a counter slot's): read back from the configuration block
+        private const ushort CMD_SET_DIGITAL_FILTER = 204;
         // the slot function that is the digital filter (as 2 is the AI integration and 3 the counter frequency)
         private const byte FUN_DIGITAL_FILTER = 1;
 
@@ -39,6 +41,17 @@ namespace Advantech.Adam
             if (o_bEnable)
                 o_uiWidth = uiParams[iFun];
             return true;
+        }
+
+        /// <summary>
+        /// Sets an APAX-5070 slot's digital filter: command 204 with the minimum signal width and
+        /// 1 to turn it on (0 off), which the slot keeps as the function GetSocketDigitalFilter
+        /// reads. Not from the tree.
+        /// </summary>
+        private bool SetSocketDigitalFilter(int i_iSlot, uint i_uiWidth, bool i_bEnable)
+        {
+            uint[] uiValues;
+            return SlotCommand(i_iSlot, CMD_SET_DIGITAL_FILTER, new uint[] { i_uiWidth, i_bEnable ? 1u : 0u }, out uiValues);
         }
 
         /// <summary>

@@ -69,6 +69,8 @@ namespace Advantech.Adam
         /// <summary>Sets the filter's minimum signal width and turns it on or off for every channel of the slot (DI_SetFilters).</summary>
         public bool SetDigitalFilterMiniSignalWidth(int i_iSlot, uint i_uiWidth, bool i_bEnable)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SetSocketDigitalFilter(i_iSlot, i_uiWidth, i_bEnable);
             uint uiMask = i_bEnable ? 0xFFFFFFFF : 0;
             return Api(h => ApaxAPI.DI_SetFilters(h, (ushort)i_iSlot, uiMask, uiMask, i_uiWidth));
         }

@@ -42,7 +42,15 @@ namespace Advantech.Adam
         {
             o_bValues = null;
             uint uiHigh = 0, uiLow = 0;
-            if (!Api(h => ApaxAPI.DIO_GetSaftyValues(h, (ushort)i_iSlot, out uiHigh, out uiLow)))
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                if (!SlotCommand(i_iSlot, CMD_GET_SAFETY_VALUES, null, out uiValues))
+                    return false;
+                uiHigh = uiValues[0];
+                uiLow = uiValues[1];
+            }
+            else if (!Api(h => ApaxAPI.DIO_GetSaftyValues(h, (ushort)i_iSlot, out uiHigh, out uiLow)))
                 return false;
             o_bValues = DigitalInput.ToBits(uiHigh, uiLow, i_iTotal);
             return true;
@@ -52,6 +60,9 @@ namespace Advantech.Adam
         {
             uint uiHigh, uiLow;
             DigitalInput.FromBits(i_bValues, out uiHigh, out uiLow);
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_SAFETY_VALUES, new uint[] { uiHigh, uiLow }, out uiValues);
             return Api(h => ApaxAPI.DIO_SetSaftyValues(h, (ushort)i_iSlot, uiHigh, uiLow));
         }
     }

@@ -132,6 +132,12 @@ namespace AdamEthernetModule
                 {
                     while (m_bRun && WaitData(i_client) && AnswerAsciiOnTcp(i_client) && ReadAll(stream, byHeader, 7))
                     {
+                        byte[] byApax = ApaxSlotDioFrame(stream, byHeader);
+                        if (byApax != null)
+                        {
+                            stream.Write(byApax, 0, byApax.Length);
+                            continue;
+                        }
                         byte[] byPdu = new byte[((byHeader[4] << 8) | byHeader[5]) - 1];
                         if (!ReadAll(stream, byPdu, byPdu.Length))
                             return;
