@@ -104,6 +104,31 @@ namespace AdamNET.Tests
             }
         }
 
+        // The counter page sets a startup value through the coupler's slot command, and a page
+        // opened again shows it.
+        [Fact]
+        public void Apax5070SlotPageSetsACounterStartupValueAndShowsItAgain()
+        {
+            EthernetModule module = StartApax5070("127.0.33.2", 0x50800000u, 5);     // 5080, counter
+            FormApax5070IOModule form = null;
+            try
+            {
+                ListView list = OpenSlotPage("127.0.33.2", out form);
+                list.Items[0].Selected = true;
+                form.Controls.Find("txtStartupVal", true)[0].Text = "123";
+                Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnApplyStartup", true)[0]).PerformClick));
+                form.Close();
+                list = OpenSlotPage("127.0.33.2", out form);
+                Assert.Equal("123", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
         // The inputs' status bytes follow the slot's status words (from register 1800 + 1025 + 4),
         // two channels a register, the first in the low byte: channel 1 under its range.
         [Fact]

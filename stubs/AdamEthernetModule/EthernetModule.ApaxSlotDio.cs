@@ -1,6 +1,6 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
-// machine): as an APAX-5070 coupler, the slot commands (message types 200-236, the library's
-// choice) of its digital, counter and alarm slots, each kept where its read takes it from: the
+// machine): as an APAX-5070 coupler, the slot commands (message types 118, 120 and 200-236, the
+// library's choice) of its digital, counter and alarm slots, each kept where its read takes it from: the
 // DO safety values (200, read by 202); the digital filter (204: width, on) as the function of
 // type 1 in the slot's configuration block (slot x 1800 + 1, two bytes a register, the first in
 // the low byte), the counter frequency acquisition time (206, in ms) as the function of type 3
@@ -9,8 +9,8 @@
 // first channel), count type (214/216), gate (218/220), PWM (228/230) and alarm (232/234) of a
 // channel or alarm as sent; Reset (224: mask) puts the startup values into the counts (two
 // registers a channel from slot x 32 + 1, low word first), 236 clears the alarm flags and Clear
-// Flag (222) the overflow flags (registers 1045-1046 and 1047-1048 of the slot's block, bit i for
-// alarm or channel i). An alarm that is on latches its flag when its counter is past its
+// Flag (222) the overflow flags and 120 the gate trigger flags, which 118 answers (registers
+// 1045-1046, 1047-1048 and 1049-1050 of the slot's block, bit i for alarm or channel i). An alarm that is on latches its flag when its counter is past its
 // limit (type 1 at or above it, 0 at or below) as the alarm is applied or the counts reset.
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -94,7 +94,7 @@ namespace AdamEthernetModule
         }
 
         /// <summary>
-        /// A slot command of the digital, counter and alarm slots (message types 200-236): false
+        /// A slot command of the digital, counter and alarm slots (message types 118, 120, 200-236): false
         /// when the message type is not one of them; o_uiValues the ten values of the reply.
         /// </summary>
         public bool ApaxSlotDioCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out uint[] o_uiValues)
@@ -162,6 +162,12 @@ namespace AdamEthernetModule
                         break;
                     case 236:
                         PutApaxFlags(i_iSlot, 20, ApaxFlags(i_iSlot, 20) & ~i_uiParams[0]);
+                        break;
+                    case 118:
+                        o_uiValues[0] = ApaxFlags(i_iSlot, 24);
+                        break;
+                    case 120:
+                        PutApaxFlags(i_iSlot, 24, ApaxFlags(i_iSlot, 24) & ~i_uiParams[0]);
                         break;
                     default:
                         return false;
