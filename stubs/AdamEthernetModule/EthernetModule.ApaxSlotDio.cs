@@ -1,17 +1,18 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
-// machine): as an APAX-5070 coupler, the slot commands (message types 118, 120 and 200-236, the
-// library's choice) of its digital, counter and alarm slots, each kept where its read takes it from: the
-// DO safety values (200, read by 202); the digital filter (204: width, on) as the function of
-// type 1 in the slot's configuration block (slot x 1800 + 1, two bytes a register, the first in
-// the low byte), the counter frequency acquisition time (206, in ms) as the function of type 3
-// (in us), the counter modes (208: first channel and count, two modes a parameter) as wChRange
-// and the started counters (226: mask) as dwChMask; the startup values (210, read by 212 from a
-// first channel), count type (214/216), gate (218/220), PWM (228/230) and alarm (232/234) of a
-// channel or alarm as sent; Reset (224: mask) puts the startup values into the counts (two
-// registers a channel from slot x 32 + 1, low word first), 236 clears the alarm flags and Clear
-// Flag (222) the overflow flags and 120 the gate trigger flags, which 118 answers (registers
-// 1045-1046, 1047-1048 and 1049-1050 of the slot's block, bit i for alarm or channel i). An alarm that is on latches its flag when its counter is past its
-// limit (type 1 at or above it, 0 at or below) as the alarm is applied or the counts reset.
+// machine): as an APAX-5070 coupler, the slot commands of its digital, counter and alarm slots
+// (message types 118, 120 and 200-236, the library's choice), each kept where its read takes it
+// from: the DO safety values (200, read by 202); the digital filter (204: width, on) as the
+// function of type 1 in the slot's configuration block (slot x 1800 + 1, two bytes a register, the
+// first in the low byte), the counter frequency acquisition time (206, in ms) as the function of
+// type 3 (in us), the counter modes (208: first channel and count, two modes a parameter) as
+// wChRange and the started counters (226: mask) as dwChMask; the startup values (210, read by 212
+// from a first channel), count type (214/216), gate (218/220), PWM (228/230) and alarm (232/234)
+// of a channel or alarm as sent. Reset (224: mask) puts the startup values into the counts (two
+// registers a channel from slot x 32 + 1, low word first); 236 clears the alarm flags, Clear Flag
+// (222) the overflow flags and 120 the gate trigger flags, which 118 answers (registers 1045-1046,
+// 1047-1048 and 1049-1050 of the slot's block, bit i for alarm or channel i). An alarm that is on
+// latches its flag when its counter is past its limit (type 1 at or above it, 0 at or below) as
+// the alarm is applied or the counts reset.
 using System.Collections.Generic;
 using System.Net.Sockets;
 
