@@ -113,10 +113,11 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>Sets the safety values of the channels in i_iMask (channel i as bit i).</summary>
-        public bool SetSafetyValues(int i_iSlot, int i_iMask, ushort[] i_usValues)
+        /// <summary>Sets the safety values of the slot's first i_iTotal channels (as the driver's mask, channel i as bit i).</summary>
+        public bool SetSafetyValues(int i_iSlot, int i_iTotal, ushort[] i_usValues)
         {
-            return Api(h => ApaxAPI.AO_SetSaftyValues(h, (ushort)i_iSlot, (uint)i_iMask, i_usValues));
+            uint uiMask = (i_iTotal >= 32) ? 0xFFFFFFFFu : (1u << i_iTotal) - 1;
+            return Api(h => ApaxAPI.AO_SetSaftyValues(h, (ushort)i_iSlot, uiMask, i_usValues));
         }
 
         /// <summary>The raw values the outputs take at power on.</summary>

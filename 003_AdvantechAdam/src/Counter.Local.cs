@@ -15,13 +15,16 @@ namespace Advantech.Adam
         }
 
         #region APAX
+        /// <summary>The counts of the slot's channels (as many as its configuration block gives).</summary>
         public bool GetValues(int i_iSlot, out uint[] o_uiValues)
         {
             o_uiValues = null;
             uint[] uiValues = new uint[AdamControl.APAX_MaxAIOCh];
-            if (!Api(h => ApaxAPI.CNT_GetValues(h, (ushort)i_iSlot, uiValues)))
+            Apax5000Config config;
+            if (!Api(h => ApaxAPI.CNT_GetValues(h, (ushort)i_iSlot, uiValues)) || !m_adamCtl.Configuration().GetModuleConfig(i_iSlot, out config))
                 return false;
-            o_uiValues = uiValues;
+            o_uiValues = new uint[Math.Min((int)config.byChTotal, uiValues.Length)];
+            Array.Copy(uiValues, o_uiValues, o_uiValues.Length);
             return true;
         }
 

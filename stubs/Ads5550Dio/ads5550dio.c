@@ -301,10 +301,10 @@ int DO_SetValue(int handle, unsigned short usSlot, unsigned short usCh, int bVal
 	return iRet;
 }
 
-/* Counters: an ADAM-5081 has 4 channels (and 4 local alarms with their DO). BOOLs are 4 bytes. */
+/* Counters: an ADAM-5081 has 8 channels (and 4 local alarms with their DO). BOOLs are 4 bytes. */
 static int CntTotal(int iSlot)
 {
-	return s_usID[iSlot] == 0x5081 ? 4 : 0;
+	return s_usID[iSlot] == 0x5081 ? MAX_CNT : 0;
 }
 
 static int CheckCnt(int handle, unsigned short usSlot, int iCh)

@@ -10,13 +10,17 @@
  * last parameters: a command that reads ten values (TOOL_SetCmdWrite5Read10) answers those of the
  * command two below it, the library's set/get pairs (106/108, 110/112, 138/140).
  * The slots are given by the setting APAX_SLOTS, one entry a slot from slot 0, each
- * "ID:type:total:states" in hex (ID the module, type the I/O type: 1 DI, 2 DO, 3 AI, 4 AO;
- * states the digital channels, channel 0 in the lowest bit), e.g. "5040:1:18:5,,5046:2:18:0"
- * (an empty entry is an empty slot). Analog channels start at range 0142h (0~10 V), the one
- * range the block lists as supported. Without the setting there is no controller: ADAMDrvOpen
- * fails (map address failed). The setting is read at each open. SYS_GetVersion (which the main
- * window asks before it opens the driver) and SYS_GetFpgaVersion give this stand-in's versions,
- * the controller's own block (slot 210, as FormApax5000 asks it) its firmware version.
+ * "ID:type:total:states" in hex (ID the module, type the I/O type: 1 DI, 2 DO, 3 AI, 4 AO,
+ * 5 counter; states the digital channels, channel 0 in the lowest bit), e.g.
+ * "5040:1:18:5,,5046:2:18:0" (an empty entry is an empty slot). The block gives the device type
+ * the pages look for (the I/O type; a counter module's 6), the ranges (a counter's modes) of the
+ * module, its channels starting at the first, and the function slots the pages read back: an AI
+ * module's integration code, a counter module's frequency acquisition time (in us, the ms set
+ * x 1000). Without the setting there is no controller: ADAMDrvOpen fails (map address failed).
+ * The setting is read at each open; the slots and what was set on them are kept while it stays
+ * the same. SYS_GetVersion (which the main window asks before it opens the driver) and
+ * SYS_GetFpgaVersion give this stand-in's versions, the controller's own block (slot 210, as
+ * FormApax5000 asks it) its firmware version.
  */
 #include <stdlib.h>
 #include <string.h>
@@ -29,7 +33,12 @@
 /* the controller itself, as the pages address it (FormApax5000), and its firmware version */
 #define PLATFORM_SLOT 210
 #define FIRMWARE_VERSION 0x0100
-#define RANGE_0_10V 0x0142
+/* The I/O type of a counter module and the device type its block gives. */
+#define TYPE_CNT 5
+#define DEVTYPE_CNT 6
+/* The function slots' types: an AI module's integration, a counter module's frequency. */
+#define FUN_INTEGRATION 2
+#define FUN_FREQUENCY 3
 /* The driver's codes (ApaxAPI): DevErrorCode 300 + 1 map address failed (no controller), + 2
    handle, + 3 module, + 4 slot. */
 #define ERR_SUCCESS 0
@@ -51,6 +60,8 @@
 #define OFS_HWIOTOTAL 90
 #define OFS_TOTALRANGE 95
 #define OFS_RANGES 100
+#define OFS_FUNTYPE 422
+#define OFS_FUNPARAM 427
 /* A slot's settings, by index. */
 enum { SET_SAFETY_EN, SET_INTEGRATION, SET_SAMPLE_RATE, SET_BURNOUT_EN, SET_BURNOUT_VAL, SET_DI_FILTER_H,
 	SET_DI_FILTER_L, SET_DI_FILTER_VAL, SET_CNT_FILTER, SET_FREQ_ACQ, SET_LOCATE, SET_DOWNLOAD, SET_PACKETS,
@@ -72,6 +83,25 @@ static struct { unsigned int uiFreq; float fDuty; } s_pwm[MAX_SLOT][MAX_CH];
 /* each slot command's last five parameters, by slot (the controller's after the slots) and message type */
 static unsigned int s_uiCmd[MAX_SLOT + 1][MAX_CMD][5];
 static unsigned short s_usTimeout, s_usDspFlag, s_usActive = 1;
+/* the setting the slots were loaded from */
+static char s_szSlots[1024];
+
+/* The ranges a module offers: an RTD module's (5013), a thermocouple module's (5018), another
+   AI or AO module's (voltage and current), a counter module's modes; 0 ends a list. */
+static const unsigned short s_usRtdRanges[] = { 0x0300, 0x0301, 0x0302, 0x0303, 0x0304, 0x0305, 0x0310, 0x0320, 0x0330, 0x0331, 0 };
+static const unsigned short s_usTcRanges[] = { 0x0200, 0x0201, 0x0202, 0x0203, 0x0204, 0x0205, 0x0206, 0x0207, 0x0102, 0x0103, 0 };
+static const unsigned short s_usVoltRanges[] = { 0x0142, 0x0143, 0x0144, 0x0145, 0x0180, 0x0182, 0 };
+static const unsigned short s_usCntModes[] = { 0x01C0, 0x01C1, 0x01C2, 0x01C3, 0x01C4, 0x01C5, 0x01C6, 0 };
+
+/* The slot's ranges (none for a digital slot). */
+static const unsigned short *Ranges(int iSlot)
+{
+	if (s_byType[iSlot] == TYPE_CNT)
+		return s_usCntModes;
+	if (s_byType[iSlot] != 3 && s_byType[iSlot] != 4)
+		return NULL;
+	return s_usID[iSlot] == 0x5013 ? s_usRtdRanges : s_usID[iSlot] == 0x5018 ? s_usTcRanges : s_usVoltRanges;
+}
 
 static void Load(const char *szSlots)
 {
@@ -101,11 +131,12 @@ static void Load(const char *szSlots)
 			s_byTotal[iSlot] = (unsigned char)strtoul(pEnd + 1, &pEnd, 16);
 		if (*pEnd == ':')
 			s_ullStates[iSlot] = strtoull(pEnd + 1, &pEnd, 16);
-		if (s_byTotal[iSlot] > MAX_CH && (s_byType[iSlot] == 3 || s_byType[iSlot] == 4))
+		if (s_byTotal[iSlot] > MAX_CH && Ranges(iSlot) != NULL)
 			s_byTotal[iSlot] = MAX_CH;
 		s_uiChMask[iSlot] = s_byTotal[iSlot] >= 32 ? 0xFFFFFFFFu : (1u << s_byTotal[iSlot]) - 1;
 		for (int iCh = 0; iCh < MAX_CH; iCh++)
-			s_usRange[iSlot][iCh] = (s_byType[iSlot] == 3 || s_byType[iSlot] == 4) ? RANGE_0_10V : 0;
+			s_usRange[iSlot][iCh] = Ranges(iSlot) != NULL ? Ranges(iSlot)[0] : 0;
+		s_uiSet[iSlot][SET_FREQ_ACQ] = 1000;
 		if (*pEnd != ',')
 			break;
 		szSlots = pEnd + 1;
@@ -153,7 +184,11 @@ int ADAMDrvOpen(int *handle)
 	const char *szSlots = getenv("APAX_SLOTS");
 	if (szSlots == NULL)
 		return ERR_MAPADDR_FAILED;
-	Load(szSlots);
+	if (strcmp(szSlots, s_szSlots) != 0)
+	{
+		strncpy(s_szSlots, szSlots, sizeof(s_szSlots) - 1);
+		Load(szSlots);
+	}
 	*handle = 1;
 	return ERR_SUCCESS;
 }
@@ -186,11 +221,18 @@ int SYS_GetSlotInfo(int handle, unsigned short i_usSlot, unsigned char *o_byInfo
 	o_byInfo[OFS_CHTOTAL] = s_byTotal[i_usSlot];
 	memcpy(o_byInfo + OFS_CHMASK, &s_uiChMask[i_usSlot], 4);
 	memcpy(o_byInfo + OFS_CHRANGE, s_usRange[i_usSlot], sizeof(s_usRange[i_usSlot]));
-	if (s_byType[i_usSlot] == 3 || s_byType[i_usSlot] == 4)
+	const unsigned short *pRanges = Ranges(i_usSlot);
+	for (int i = 0; pRanges != NULL && pRanges[i] != 0; i++)
 	{
-		unsigned short usRange = RANGE_0_10V;
-		o_byInfo[OFS_TOTALRANGE] = 1;
-		memcpy(o_byInfo + OFS_RANGES, &usRange, 2);
+		o_byInfo[OFS_TOTALRANGE] = (unsigned char)(i + 1);
+		memcpy(o_byInfo + OFS_RANGES + 2 * i, &pRanges[i], 2);
+	}
+	o_byInfo[0] = s_byType[i_usSlot] == TYPE_CNT ? DEVTYPE_CNT : s_byType[i_usSlot];
+	if (s_byType[i_usSlot] == 3 || s_byType[i_usSlot] == TYPE_CNT)
+	{
+		unsigned int uiParam = s_byType[i_usSlot] == 3 ? s_uiSet[i_usSlot][SET_INTEGRATION] : s_uiSet[i_usSlot][SET_FREQ_ACQ] * 1000;
+		o_byInfo[OFS_FUNTYPE] = s_byType[i_usSlot] == 3 ? FUN_INTEGRATION : FUN_FREQUENCY;
+		memcpy(o_byInfo + OFS_FUNPARAM, &uiParam, 4);
 	}
 	o_byInfo[OFS_HWIOTYPE] = s_byType[i_usSlot];
 	o_byInfo[OFS_HWIOTOTAL] = s_byTotal[i_usSlot];
