@@ -212,7 +212,8 @@ namespace AdamNET.Tests
         }
 
         // A local 24-channel DO module (5046) in slot 1: "Set True" on the selected channels
-        // switches them through the driver.
+        // switches them through the driver. An 8-channel AO module (5028) in slot 2 takes the
+        // safety values of the channels the pages count.
         [Fact]
         public void LocalApaxSlotPageSwitchesAnOutput()
         {
@@ -220,7 +221,7 @@ namespace AdamNET.Tests
             FormApaxIOModule form = null;
             try
             {
-                ListView list = OpenLocalSlotPage(",5046:2:18:0", adamCtl, 1, out form);
+                ListView list = OpenLocalSlotPage(",5046:2:18:0,5028:4:8:0", adamCtl, 1, out form);
                 foreach (ListViewItem item in list.Items)
                     item.Selected = item.Index == 2 || item.Index == 3;
                 Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnTrue", true)[0]).PerformClick));
@@ -229,6 +230,9 @@ namespace AdamNET.Tests
                 Assert.True(adamCtl.DigitalOutput().GetValues(1, 24, out bValues));
                 Assert.True(bValues[2] && bValues[3]);
                 Assert.False(bValues[1]);
+
+                ushort[] usSafety;
+                Assert.True(adamCtl.AnalogOutput().SetSafetyValues(2, 2, new ushort[] { 0x4000, 0x8000 }) && adamCtl.AnalogOutput().GetSafetyValues(2, 2, out usSafety) && usSafety[0] == 0x4000 && usSafety[1] == 0x8000);
             }
             finally
             {
