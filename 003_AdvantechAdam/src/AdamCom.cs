@@ -51,7 +51,8 @@ namespace Advantech.Adam
                 byte[] byBuf = new byte[256];
                 while (sb.Length == 0 || sb[sb.Length - 1] != '\r')
                 {
-                    int iLen = Recv(byBuf.Length, ref byBuf);
+                    // a byte at a time, so that the read ends at the reply's "\r" and not after the port's read interval
+                    int iLen = Recv(1, ref byBuf);
                     if (iLen <= 0)
                         return false;
                     sb.Append(Encoding.ASCII.GetString(byBuf, 0, iLen));

@@ -4,7 +4,9 @@
 // limit), "@AADO0D" its outputs, "@AACA" clears the latch and the outputs it holds, and "@AADI"
 // reads them ("!AASOOII": the mode, 1 to 4 in that order, the outputs and the inputs).
 // The calibration commands of the analog modules: a zero, span or trim step is acknowledged
-// (nothing the stand-in holds changes), the cold junction temperature "$AA3" is answered as
+// (nothing the stand-in holds changes), an ADAM-4021's "$AA4"/"$AA5" keep its present output
+// ("$6") as its startup value "$AAPV" and its safety value "$AAFV" (the ADAM-4024's reads without
+// the channel), the cold junction temperature "$AA3" is answered as
 // ">+0025.0" (the setting "$3", 25 degrees where none is given, plus the offset "$AA9(data)"
 // keeps in "$9"), and an ADAM-4022T's trim counts "$AARZCn"/"$AARSCn" are held from their first
 // read at a fresh module's ends of the scale (000, FFF) in Settings, where "$AARZCnhhh" stores them.
@@ -38,14 +40,21 @@ namespace AdamSerialModule
 
         // an input's zero and span "$AA1"/"$AA0" (a channel's "$AA1Ci", its negative full scale
         // "$AA0NCi", an A/D converter's "$AA1Ai"), an output's trim "$AA3hh" ("$AA3Cnhh"), the
-        // 4022T's trimmed count driven "$AAROCnhhh"
-        private static readonly Regex m_calibrationStep = new Regex(@"^\$((0N?|1)([CA].)?|3(C.)?[0-9A-F]{2}|ROC.[0-9A-F]{3})$");
+        // 4022T's trimmed count driven "$AAROCnhhh"; an ADAM-5000 slot output's and the 4016's
+        // excitation's the same after "SiCj" and "EX" ("$AASiCj3hh", "$AAEX0")
+        private static readonly Regex m_calibrationStep = new Regex(@"^\$(S.C.|EX)?((0N?|1)([CA].)?|3(C.)?[0-9A-F]{2}|ROC.[0-9A-F]{3})$");
 
         // The reply to one of these commands; null for any other.
         private string AnswerCalibration(char i_cLead, string i_szBody, string i_szAddr)
         {
             if (m_calibrationStep.IsMatch(i_cLead + i_szBody))
                 return "!" + i_szAddr;
+            string szOutput;
+            if (i_cLead == '$' && (i_szBody == "4" || i_szBody == "5") && ModuleName.StartsWith("4021") && Settings.TryGetValue("$6", out szOutput))
+            {
+                Settings[i_szBody == "4" ? "$PV" : "$FV"] = szOutput;
+                return "!" + i_szAddr;
+            }
             if (i_cLead == '$' && Regex.IsMatch(i_szBody, "^9[+-]"))
             {
                 Settings["$9"] = i_szBody.Substring(1);
