@@ -47,7 +47,8 @@ namespace AdamSerialModule
         // The reply to one of these commands; null for any other.
         private string AnswerCalibration(char i_cLead, string i_szBody, string i_szAddr)
         {
-            if (m_calibrationStep.IsMatch(i_cLead + i_szBody))
+            // a step, and an ADAM-4016's "$AAEX4" (its excitation as it is becomes its startup value, which its page reads with "$AAEX")
+            if (m_calibrationStep.IsMatch(i_cLead + i_szBody) || i_cLead + i_szBody == "$EX4")
                 return "!" + i_szAddr;
             string szOutput;
             if (i_cLead == '$' && (i_szBody == "4" || i_szBody == "5") && ModuleName.StartsWith("4021") && Settings.TryGetValue("$6", out szOutput))
