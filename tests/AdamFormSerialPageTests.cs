@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Advantech.Adam;
@@ -105,6 +106,13 @@ namespace AdamNET.Tests
                     ((ComboBox)form.Controls.Find("cbxLoop", true)[0]).SelectedIndex = 1;
                     tick.Invoke(form, new object[] { null, EventArgs.Empty });
                     Assert.Equal(new[] { "61.000", "Auto" }, new[] { text("txtSV"), text("cbxControl") });
+                    // Tuning opens on the loop and leaves its set point, off the slider's steps, as it is
+                    System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 1000 };
+                    close.Tick += (s, e) => { foreach (Form f in Application.OpenForms.OfType<FormAdam4022TTune>().ToArray()) f.Close(); };
+                    close.Start();
+                    typeof(FormAdam4022T).GetMethod("btnTuning_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    close.Dispose();
+                    Assert.Equal(bits(61f), m_module.Settings["$PR10A"]);
                 }
             }
             finally

@@ -3,10 +3,11 @@ namespace Advantech.Adam
     /// <summary>
     /// The parameters of one PID loop (ADAM-4022T, ADAM-6022). The ADAM-4022T ASCII page's
     /// names are the loop's parameter numbers, as its Tune window reads them (0 the control mode,
-    /// 10 the set point, 16 and 17 the output's high and low, 18 the PV, 20 the present MV, 31-33
-    /// KP, KI and KD, 69 and 70 the MV's limits, 73 the data format, 76 and 77 the PV label's high
-    /// and low); its Modbus page's and the ADAM-6022 page's are offsets in words into the loop's
-    /// register block, each taking two words, so that a float fits.
+    /// 10 the set point, 12 and 13 the PV range's high and low, 16 and 17 the output's high and
+    /// low, 18 the PV, 20 the present MV, 31-33 KP, KI and KD, 69 and 70 the MV's limits, 73 the
+    /// data format, 76 and 77 the PV label's high and low); its Modbus page's and the ADAM-6022
+    /// page's are offsets in words into the loop's register block, each taking two words, so that
+    /// a float fits.
     /// </summary>
     public enum PID_Addr
     {
@@ -17,8 +18,8 @@ namespace Advantech.Adam
         MV_OutputHigh = 16,
         MV_OutputLow = 17,
         PV_Input = 18,
-        PVRangeHigh = 74,
-        PVRangeLow = 75,
+        PVRangeHigh = 12,
+        PVRangeLow = 13,
         SV_Setpoint = 10,
         DatafmtAndSetptUnit = 73,
         MV_Present = 20,

@@ -2247,12 +2247,12 @@ namespace Advantech.AdamForm {
             float fSV = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SET_POINT);
             txtSV.Text = fSV.ToString("#0.000");
             // This is the inverse of the slider mapping in trackBarSV_ValueChanged. Example: SV 25
-            // in a 0..100 range gives (25 - 0) * 20 / 100 = 5. Assigning Value raises ValueChanged
-            // before trackSVValue is updated below.
-            trackBarSV.Value = Convert.ToInt32(
+            // in a 0..100 range gives (25 - 0) * 20 / 100 = 5. trackSVValue is updated first, so
+            // the ValueChanged that assigning Value raises writes nothing.
+            trackSVValue = Convert.ToInt32(
             (adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SET_POINT) - m_pv1LblLow[Convert.ToInt32(m_loopBase)]) *
             trackBarSV.Maximum / (m_pv1LblHigh[Convert.ToInt32(m_loopBase)] - m_pv1LblLow[Convert.ToInt32(m_loopBase)]));
-            trackSVValue = trackBarSV.Value;
+            trackBarSV.Value = trackSVValue;
             lblSVHigh.Text = txtGraphHigh.Text;
             lblSVLow.Text = txtGraphLow.Text;
 

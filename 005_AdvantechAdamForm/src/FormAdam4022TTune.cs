@@ -618,11 +618,11 @@ namespace Advantech.AdamForm
             // high 200, SV 50, Maximum 20 gives (50-0)*20/200 = 5. The earlier equality check
             // keeps the divisor nonzero, but an SV outside the graph range gives a value outside
             // the trackbar range.
-            trackBarSV.Value = Convert.ToInt32((adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10) - m_pv1LblLow[Convert.ToInt32(m_loopBase)]) * (float)trackBarSV.Maximum /
+            // trackSVValue must match the trackbar before it moves, so the ValueChanged event raised
+            // by the assignment below returns at once and does not write SV back to the device.
+            trackSVValue = Convert.ToInt32((adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10) - m_pv1LblLow[Convert.ToInt32(m_loopBase)]) * (float)trackBarSV.Maximum /
                 (m_pv1LblHigh[Convert.ToInt32(m_loopBase)] - m_pv1LblLow[Convert.ToInt32(m_loopBase)]));
-            // trackSVValue must match the trackbar here, so the ValueChanged event raised by the
-            // assignment above returns at once and does not write SV back to the device.
-            trackSVValue = trackBarSV.Value;
+            trackBarSV.Value = trackSVValue;
 
             lblSVHigh.Text = txtGraphHigh.Text;
             lblSVLow.Text = txtGraphLow.Text;

@@ -43,7 +43,7 @@ namespace Advantech.AdamForm
 			cbxProtocol.Items.Add(Adam_Protocol.ADAM4000.ToString());
 			cbxProtocol.Items.Add(Adam_Protocol.Modbus_RTU.ToString());
 
-			string szName = "ADAM-" + ((int)m_Adam4000Type).ToString();
+			string szName = (m_Adam4000Type == Adam4000Type.Adam4056SO) ? "ADAM-4056SO" : "ADAM-" + ((int)m_Adam4000Type).ToString();
 			lblTitle.Text = szName;
 			m_statusBarMain.Items[0].Text = szName + ":";
 

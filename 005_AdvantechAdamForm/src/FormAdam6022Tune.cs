@@ -596,7 +596,7 @@ namespace Advantech.AdamForm
                 // Trackbar position = (SV - low) * Maximum / (high - low). With low 0, high 200,
                 // SV 50 and Maximum 20, this gives 5. An SV outside the graph range gives a value
                 // outside 0..Maximum, and the TrackBar rejects it.
-                trackBarSV.Value = Convert.ToInt32(
+                trackSVValue = Convert.ToInt32(
                             (adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_SV0) -
                                 m_pv1LblLow[(int)m_loopBase]) * trackBarSV.Maximum /
                             (m_pv1LblHigh[(int)m_loopBase] - m_pv1LblLow[(int)m_loopBase]));
@@ -611,14 +611,14 @@ namespace Advantech.AdamForm
                 txtKD.Text = adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KD1).ToString("#0.000");
                 dValue = adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_SV1);
                 txtSV.Text = dValue.ToString("#0.000");
-                trackBarSV.Value = Convert.ToInt32(
+                trackSVValue = Convert.ToInt32(
                             (adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_SV1) -
                                 m_pv2LblLow[(int)m_loopBase]) * trackBarSV.Maximum /
                             (m_pv2LblHigh[(int)m_loopBase] - m_pv2LblLow[(int)m_loopBase]));
             }
-            // Record the position this method set, so the ValueChanged event it raised is
-            // recognised as not coming from the operator.
-            trackSVValue = trackBarSV.Value;
+            // Record the position before the slider moves there, so the ValueChanged event it
+            // raises is recognised as not coming from the operator.
+            trackBarSV.Value = trackSVValue;
             lblSVHigh.Text = txtGraphHigh.Text;
             lblSVLow.Text = txtGraphLow.Text;
             return true;

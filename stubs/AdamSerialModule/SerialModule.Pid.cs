@@ -13,11 +13,11 @@ namespace AdamSerialModule
     public partial class SerialModule
     {
         private const int PID_PARAMS = 80;
-        // what a fresh loop holds, by parameter number (floats): its set point (10), the output's
-        // high and low (16, 17), PV (18), present MV (20), KP, KI and KD (31-33), the MV's limits
-        // (69, 70), the PV range's high and low (74, 75) and the labels of PV1 (76, 77, the set
+        // what a fresh loop holds, by parameter number (floats): its set point (10), the PV range's
+        // high and low (12, 13), the output's high and low (16, 17), PV (18), present MV (20), KP,
+        // KI and KD (31-33), the MV's limits (69, 70) and the labels of PV1 (76, 77, the set
         // point's limits) and PV2 (78, 79); its control mode (0) is 1 (auto), the others 0
-        private const string PID_FRESH = "10=50,16=20,17=4,18=25,20=12,31=1,32=0.1,33=0,69=20,70=4,74=150,75=-50,76=100,77=0,78=100,79=0";
+        private const string PID_FRESH = "10=50,12=150,13=-50,16=20,17=4,18=25,20=12,31=1,32=0.1,33=0,69=20,70=4,76=100,77=0,78=100,79=0";
 
         /// <summary>Puts what a fresh ADAM-4022T's loops hold where no setting is given.</summary>
         public void PutPidSettings()
