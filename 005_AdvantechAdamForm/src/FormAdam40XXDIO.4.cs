@@ -453,7 +453,7 @@ namespace Advantech.AdamForm
 					m_ComTree.BeginUpdate();
 					TreeNode node = m_ComTree.SelectedNode;
 					node.Tag = iNewAddr;
-					node.Text = ((int)m_Adam4000Type).ToString() + "(" + iNewAddr.ToString("X02") + ")";
+					node.Text = lblTitle.Text.Substring("ADAM-".Length) + "(" + iNewAddr.ToString("X02") + ")";
 					m_ComTree.EndUpdate();
 					m_iAddr = iNewAddr;
 				}
