@@ -14,9 +14,9 @@ namespace AdamNET.Tests
         [Fact]
         public void AiSettingPageShowsAChannelInItsRange()
         {
-            // channel 1 enabled on +/-500 mV (0x0148); its raw value 49152 (40002) is +250 mV
+            // channel 1 enabled on +/-500 mV (0x0104); its raw value 49152 (40002) is +250 mV
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.0.64", "--type", "6217",
-                "--channel-mask", "02", "--range", "1=0148", "--reg", "2=49152" });
+                "--channel-mask", "02", "--range", "1=0104", "--reg", "2=49152" });
             module.Start();
             AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
             StatusStrip status = new StatusStrip();

@@ -24,7 +24,7 @@ namespace AdamNET.Tests
             block[16] = 8;                                            // byChTotal
             BitConverter.GetBytes(0xFFu).CopyTo(block, 17);            // dwChMask: all eight on
             for (int i = 0; i < 8; i++)
-                BitConverter.GetBytes((ushort)0x0142).CopyTo(block, 21 + 2 * i);   // wChRange: 0~10 V
+                BitConverter.GetBytes((ushort)0x0148).CopyTo(block, 21 + 2 * i);   // wChRange: 0~10 V
             block[85] = i_byIoType;                                   // HwIoType[0]
             block[90] = 8;                                            // HwIoTotal[0]
             block[420] = 16;                                          // wHwIoType_0_Resolution

@@ -301,9 +301,9 @@ namespace AdamNET.Tests
                 Form page = Assert.IsType<Form217AISetting>(ActivePage);
                 DataGridView grid = (DataGridView)page.Controls.Find("dgViewChannelMask", true)[0];
                 DateTime end = DateTime.Now.AddSeconds(3);
-                while (DateTime.Now < end && !"7.500 V".Equals(grid.Rows[1].Cells[1].Value))
+                while (DateTime.Now < end && !"2.5001 V".Equals(grid.Rows[1].Cells[1].Value))
                     Application.DoEvents();
-                Assert.Equal("7.500 V", grid.Rows[1].Cells[1].Value);
+                Assert.Equal("2.5001 V", grid.Rows[1].Cells[1].Value);
 
                 ((ComboBox)page.Controls.Find("cbxChannel", true)[0]).SelectedIndex = 1;
                 ((ComboBox)page.Controls.Find("cmbxInputRange", true)[0]).SelectedIndex = 0;

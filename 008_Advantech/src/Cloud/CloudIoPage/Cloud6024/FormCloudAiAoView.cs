@@ -842,12 +842,10 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
 
         private void RefreshAoRangeHelper(int i_iChannel, byte range)
         {
-            // The range box follows only the selected channel, but the low/high labels are set
-            // from whatever range is passed.
-            if (this.cbxAOChannel.SelectedIndex == i_iChannel)
-            {
-                this.cbxOutputRange.SelectedIndex = AnalogOutput.GetRangeIndex(m_Adam6000Type, range);
-            }
+            // The range box and the low/high labels follow only the selected channel.
+            if (this.cbxAOChannel.SelectedIndex != i_iChannel)
+                return;
+            this.cbxOutputRange.SelectedIndex = AnalogOutput.GetRangeIndex(m_Adam6000Type, range);
             Adam6024_OutputRange outRange = (Adam6024_OutputRange)range;
             switch (outRange)
             {
