@@ -5,7 +5,8 @@
 // dir and dir/s (the listing's fixed columns, " Volume in drive D is ADAM-5510"), md, rd, del,
 // copy, ver (name and firmware), and RECV file length: the library's receive command, acknowledged
 // with "000" and a CRC16, then 64-byte packets with their CRC16, each acknowledged alike ("222" for
-// a bad one), the file then held whole. Anything else is a bad command.
+// a bad one), the file then held whole. It holds its I/O configuration (IoConfig, the adamio.cfg
+// layout), which its cfgio program prints and takes from D:\ADAMIO.CFG. Anything else is a bad command.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +26,12 @@ namespace AdamSerialModule
         private string m_recvName;
         private int m_recvLength;
         private List<byte> m_recvData;
+        // the slots' modules (ID, channel count) and the channels' ranges, as adamio.cfg has them:
+        // an ADAM-5017 (+/- 10 V) and an ADAM-5018 (T/C J) in slots 0 and 1, slots 2 and 3 empty
+        public string IoConfig = "@ADAM5510MIOCFG-START 1 -1 -1\n@SLOT0 04 08 -1\n0 08 -1 -1\n1 08 -1 -1\n2 08 -1 -1\n3 08 -1 -1\n4 08 -1 -1\n5 08 -1 -1\n6 08 -1 -1\n7 08 -1 -1\n@SLOT0 -1 -1 -1\n"
+            + "@SLOT1 05 07 -1\n0 14 -1 -1\n1 14 -1 -1\n2 14 -1 -1\n3 14 -1 -1\n4 14 -1 -1\n5 14 -1 -1\n6 14 -1 -1\n@SLOT1 -1 -1 -1\n"
+            + "@SLOT2 99 -1 -1\n@SLOT2 -1 -1 -1\n@SLOT3 99 -1 -1\n@SLOT3 -1 -1 -1\n@ADAM5510MIOCFG-END -1 -1 -1\n";
+        public int IoSlots = 4;
 
         public bool IsController
         {
@@ -152,6 +159,9 @@ namespace AdamSerialModule
             }
             if (m_drive != 'D' && szCmd != "ver")
                 return "Bad command or file name";
+            string[] words = szLow.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (!szLow.StartsWith("c:") && (FullPath(words[0]) == "\\CFGIO" || FullPath(words[0]) == "\\CFGIO.EXE"))
+                return Cfgio(string.Join(" ", words.Skip(1)));
             string szFull = FullPath(szArg);
             switch (szCmd)
             {
@@ -201,6 +211,25 @@ namespace AdamSerialModule
                 default:
                     return "Bad command or file name";
             }
+        }
+
+        // cfgio: "1 1" gives the slot count, "1" prints IoConfig (the node ID in three digits), and
+        // without arguments it takes D:\ADAMIO.CFG as the I/O configuration.
+        private string Cfgio(string i_szArgs)
+        {
+            if (i_szArgs == "1 1")
+                return "@NUMBEROFSLOT\r\n@SLOT " + IoSlots;
+            if (i_szArgs == "1")
+            {
+                string[] lines = IoConfig.TrimEnd('\n').Split('\n');
+                lines[0] = "@ADAM5510MIOCFG-START " + int.Parse(lines[0].Split(' ')[1]).ToString("000") + " -1 -1";
+                return string.Join("\r\n", lines);
+            }
+            byte[] byFile;
+            if (!Files.TryGetValue("\\ADAMIO.CFG", out byFile))
+                return "File not found";
+            IoConfig = Encoding.ASCII.GetString(byFile);
+            return "";
         }
 
         private long Used()
