@@ -181,7 +181,7 @@ namespace AdamNET.Tests
                 Find<TabControl>(form, "tabControlInfo").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageModbusAddr");
                 ListView listAddr = Find<ListView>(form, "listViewModbusAddr");
                 Func<int, string> row = i => string.Join("|", listAddr.Items[i].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(si => si.Text));
-                Assert.Equal(new[] { "0|5017|00001|00016", "1|5051|00017|00024", "2||00000|00000" }, new[] { row(0), row(1), row(2) });
+                Assert.Equal(new[] { "0|5017|40001|40016", "1|5051|00017|00024", "2||00000|00000" }, new[] { row(0), row(1), row(2) });
                 // in the dialog: slot 0 (analog) to 4X from 00001, eight registers, Apply, then closed
                 bool bApplied = false;
                 Timer dialog = new Timer { Interval = 200 };

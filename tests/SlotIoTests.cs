@@ -44,7 +44,7 @@ namespace AdamNET.Tests
         {
             // slot 1 of an ADAM-5000/TCP whose firmware has no flexible Modbus addresses: coils 17-32
             EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", DeviceIP, "--type", "5000", "--firmware", "A1.30",
-                "--coil", "17=1", "--coil", "19=1", "--coil", "2=1" });
+                "--coil", "17=1", "--coil", "19=1", "--coil", "2=1", "--slots", ",5051" });
             module.Start();
             AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
             StatusStrip status = new StatusStrip();
@@ -62,6 +62,8 @@ namespace AdamNET.Tests
                         .Invoke(form, new object[] { null, EventArgs.Empty });
                     Func<int, bool> light = i => ((Advantech.Graph.AdamLight)form.Controls.Find("adamLight" + i, true)[0]).Value;
                     Assert.True(light(0) && !light(1) && light(2));
+                    // its invert mask and digital filter read on opening
+                    Assert.Equal("", status.Items[2].Text);
                 }
             }
             finally

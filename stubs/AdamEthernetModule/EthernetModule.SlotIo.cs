@@ -1,9 +1,11 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
 // machine): the ASCII commands an ADAM-5000/TCP's slot pages send for a slot's I/O, as the serial
 // stand-in answers an ADAM-5000's: "#AASiCj" the value of channel j of slot i (">+01.234"),
-// "$AASi8Cj" its range ("!AASiCjRrr"), which "$AASi7CjRrr" sets, "$AAPNssFF" slot ss's
+// also in the slot's registers, "$AASi8Cj" its range ("!AASiCjRrr"), which "$AASi7CjRrr" sets
+// (and the slot's range in "$AASi2"), "$AAPNssFF" slot ss's
 // Modbus start and length code (">AA", four and two hex digits; from its start the slot's 16
-// coils from ss x 16 + 1, code 5, where the DIO page reads its inputs), which "#AAPNssFFhhhhL"
+// coils from ss x 16 + 1, code 5, where the DIO page reads its inputs, an analog slot's 16
+// registers from 4ss x 16 + 1), which "#AAPNssFFhhhhL"
 // sets (start in hex, code in decimal), "$AAPD" the address mode ("!AA1": flexible, the map
 // can be set); and the slots' counter and alarm settings (SlotSettings), each kept where the
 // command that reads it back reads it, as the serial stand-in keeps an ADAM-5000's (an ADAM-5081
@@ -12,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using AdamSerialModule;
 
 namespace AdamEthernetModule
@@ -30,11 +33,21 @@ namespace AdamEthernetModule
         // SlotSetReads another
         public readonly Dictionary<string, string> SlotSettings = new Dictionary<string, string>();
 
-        /// <summary>Puts what a fresh module holds for its analog input and counter slots into SlotSettings, as the serial stand-in's ADAM-5000 holds it.</summary>
+        // the high ends of the input ranges 00-0D (+/- 15 mV ... +/- 20 mA), whose low ends are their negatives (07: 4~20 mA)
+        private static readonly float[] SLOT_AI_HIGH = { 15, 50, 100, 500, 1, 2.5F, 20, 20, 10, 5, 1, 500, 150, 20 };
+
+        /// <summary>
+        /// Puts what a fresh module holds for its slots into SlotSettings, as the serial stand-in's
+        /// ADAM-5000 holds it, and starts the Modbus map of an analog slot (any but an ADAM-505x/506x) on 4X registers.
+        /// </summary>
         public void PutSlotSettings()
         {
             for (int i = 0; i < Slots.Length; i++)
+            {
                 SerialModule.PutFreshSlot(i, Slots[i], (k, v) => SlotSettings[k] = v);
+                if (Slots[i] != "" && !Regex.IsMatch(Slots[i], "^50[56]"))
+                    SlotModbusStart[i] += 40000;
+            }
         }
 
         /// <summary>The reply to a read or set of a slot setting (the command's lead and body), null for another command.</summary>
@@ -59,12 +72,20 @@ namespace AdamEthernetModule
         /// Puts what slot i_iSlot holds and the pages read over Modbus into its registers, from its
         /// Modbus start (SlotModbusStart): a counter slot's status words after its counts (two
         /// registers a channel, low word first), bit 0 while the counter runs; an ADAM-5024's
-        /// outputs, 0 to 4095 over the channel's range.
+        /// outputs, 0 to 4095 over the channel's range; an ADAM-5013/5017/5018's inputs
+        /// (SlotValues), 0 to 65535 over the channel's range.
         /// </summary>
         private void PutSlotRegisters(int i_iSlot)
         {
-            int iStart = SlotModbusStart[i_iSlot] - 1, iChannels = Slots[i_iSlot] == "5081" ? 8 : 4;
+            int iStart = SlotModbusStart[i_iSlot] % 10000 - 1, iChannels = Slots[i_iSlot] == "5081" ? 8 : 4;
             string szValue, szRange;
+            for (int j = 0; Regex.IsMatch(Slots[i_iSlot], "^50(13|17|18)") && j < 8; j++)
+            {
+                int iRange = SlotRanges[i_iSlot * 8 + j];
+                float fHigh = iRange < SLOT_AI_HIGH.Length ? SLOT_AI_HIGH[iRange] : 0, fLow = iRange == 7 ? 4 : -fHigh;
+                if (fHigh != 0)
+                    Registers[iStart + j] = (ushort)Math.Max(0, Math.Min(65535, Math.Round((SlotValues[i_iSlot * 8 + j] - fLow) * 65535 / (fHigh - fLow))));
+            }
             for (int j = 0; j < iChannels; j++)
             {
                 string szCh = "S" + i_iSlot + "C" + j;
@@ -111,6 +132,8 @@ namespace AdamEthernetModule
                 else if (szCmd[0] == '$' && bSlot && szBody.Length == 8 && szBody.Substring(2, 2) == "7C" && szBody[5] == 'R' && (iCh = szBody[4] - '0') >= 0 && iCh < 8)
                 {
                     SlotRanges[iSlot * 8 + iCh] = byte.Parse(szBody.Substring(6), NumberStyles.HexNumber);
+                    SerialModule.KeepSlotSet(szCmd[0] + szBody, SlotSettings);
+                    PutSlotRegisters(iSlot);
                     szReply = "!" + szAddr;
                 }
                 // a counter's clear "$AASiCj6": its count registers to its startup value; an ADAM-5024's
@@ -119,7 +142,7 @@ namespace AdamEthernetModule
                 else if (szCmd[0] == '$' && bSlot && szBody.Length == 5 && szBody[2] == 'C' && szBody[4] == '6' && SlotSettings.ContainsKey("@" + szBody.Substring(0, 4) + "G"))
                 {
                     uint uiStartup = uint.Parse(SlotSettings["@" + szBody.Substring(0, 4) + "G"], NumberStyles.HexNumber);
-                    iCh = SlotModbusStart[iSlot] - 1 + 2 * (szBody[3] - '0');
+                    iCh = SlotModbusStart[iSlot] % 10000 - 1 + 2 * (szBody[3] - '0');
                     Registers[iCh] = (ushort)uiStartup;
                     Registers[iCh + 1] = (ushort)(uiStartup >> 16);
                     szReply = "!" + szAddr;

@@ -75,15 +75,22 @@ namespace AdamSerialModule
         }
 
         /// <summary>
-        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output or counter module, given
+        /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output, counter or digital module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
-        /// enabled channels, a counter slot's digital filter, the channels' settings above, and an
+        /// enabled channels, a counter slot's digital filter, the channels' settings above, an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
-        /// ("$AASiFT", 1000 ms).
+        /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV"), digital filter
+        /// widths ("$AASiFW") and watchdog mask ("~AASiWM"), all none.
         /// </summary>
         public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
         {
             bool bCounter = i_szModule.StartsWith("508");
+            if (Regex.IsMatch(i_szModule, "^50[56]"))
+            {
+                i_put("$S" + i_iSlot + "IV", "0000");
+                i_put("$S" + i_iSlot + "FW", "00000000");
+                i_put("~S" + i_iSlot + "WM", "0000");
+            }
             Action<int, string> putChannel = (j, szSettings) =>
             {
                 foreach (string szSetting in szSettings.Split(','))
@@ -182,12 +189,21 @@ namespace AdamSerialModule
         /// where its read reads it: an output "#AASi1c0d" (an ADAM-5056's, a 5081's) as bit c of
         /// "$AASi6", an ADAM-5024 channel's range "$AASiCj7Rrr" (with its slew rate "Sss" after
         /// it, or keeping the one it has) in "$AASiCj8", and its present output ("$AASiCj6") as
-        /// its startup value "$AASiCj4" in "$AASiCjPV"; false for another command.
+        /// its startup value "$AASiCj4" in "$AASiCjPV", and an analog input channel's range
+        /// "$AASi7CjRrr" in "$AASi8Cj" and as the slot's range in "$AASi2" (its integration kept);
+        /// false for another command.
         /// </summary>
         public static bool KeepSlotSet(string i_szCmd, IDictionary<string, string> io_settings)
         {
             string szHeld;
-            Match m = Regex.Match(i_szCmd, @"^#(S.)1(.)0([01])$");
+            Match m = Regex.Match(i_szCmd, @"^\$(S.)7(C.)(R(..))$");
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "2", out szHeld))
+            {
+                io_settings["$" + m.Groups[1].Value + "8" + m.Groups[2].Value] = m.Groups[3].Value;
+                io_settings["$" + m.Groups[1].Value + "2"] = m.Groups[4].Value + szHeld.Substring(2);
+                return true;
+            }
+            m = Regex.Match(i_szCmd, @"^#(S.)1(.)0([01])$");
             if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "6", out szHeld))
             {
                 int iHeld = int.Parse(szHeld, NumberStyles.HexNumber), iBit = 1 << int.Parse(m.Groups[2].Value, NumberStyles.HexNumber);
