@@ -5,7 +5,7 @@
 // (and the slot's range in "$AASi2"), "$AAPNssFF" slot ss's
 // Modbus start and length code (">AA", four and two hex digits; from its start the slot's 16
 // coils from ss x 16 + 1, code 5, where the DIO page reads its inputs, an analog slot's 16
-// registers from 4ss x 16 + 1), which "#AAPNssFFhhhhL"
+// registers from 40001 + ss x 16), which "#AAPNssFFhhhhL"
 // sets (start in hex, code in decimal), "$AAPD" the address mode ("!AA1": flexible, the map
 // can be set); and the slots' counter and alarm settings (SlotSettings), each kept where the
 // command that reads it back reads it, as the serial stand-in keeps an ADAM-5000's (an ADAM-5081
