@@ -429,6 +429,9 @@ namespace AdamEthernetModule
                     szReply = AnswerPercent(szBody, szAddr) ?? szReply;
                 else if (szCmd[0] == '$' && SetRange(szBody))
                     szReply = "!" + szAddr;
+                // a zero ("$AA1") or span ("$AA0") calibration, of channel i "$AA1Ci"/"$AA0Ci", is acknowledged
+                else if (szCmd[0] == '$' && (szBody == "0" || szBody == "1" || (szBody.Length == 3 && (szBody[0] == '0' || szBody[0] == '1') && szBody[1] == 'C')))
+                    szReply = "!" + szAddr;
                 else if (szCmd[0] == '$' && szBody.Length >= 4)
                 {
                     string szKey = szBody.Substring(0, 4), szValue;
