@@ -11,8 +11,8 @@
 // counter it does the counter's part of setting a channel's counter value: Set_Counter's rising
 // edge loads Set_Counter_Value into the channel's Counter_Value input and raises Set_Counter_Done,
 // which falls with Set_Counter. It rescans its sub-devices from its ENI file ("$01RST"), answers a
-// restart ("$01RSYS") and holds its safety value watchdog and host idle timeout from its start
-// (PutCouplerSettings).
+// restart ("$01RSYS"), loads the safety value files its FTP service keeps ("$01LWDT") and holds
+// its safety value watchdog and host idle timeout from its start (PutCouplerSettings).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -54,6 +54,12 @@ namespace AdamEthernetModule
                 Rescan();
             if (szCmd == "$" + szAddr + "RST" || szCmd == "$" + szAddr + "RSYS")
                 return s_latin1.GetBytes("!" + szAddr + "\r");
+            // a load of its safety value files ("$01LWDT", the FSV view's SafetyCtr<group>.json),
+            // refused while one it holds is no JSON object
+            if (szCmd == "$" + szAddr + "LWDT")
+                lock (Files)
+                    return s_latin1.GetBytes((Files.Where(f => f.Key.StartsWith("SafetyCtr", StringComparison.OrdinalIgnoreCase))
+                        .Select(f => s_latin1.GetString(f.Value).Trim()).All(t => t.StartsWith("{") && t.EndsWith("}")) ? "!" : "?") + szAddr + "\r");
             int iId, iIndex, iSub;
             if (szCmd.Length < 6 || !int.TryParse(szCmd.Substring(1, 2), NumberStyles.HexNumber, null, out iId))
                 return null;
