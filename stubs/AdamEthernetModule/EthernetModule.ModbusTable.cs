@@ -14,11 +14,18 @@ namespace AdamEthernetModule
     {
         // by default the blocks of its own coils: DI status from 00001, DO status from 00017
         private const string PLAIN_MODBUS_TABLE = "<ModbusAddress><ref0x><item name=\"DI status\" base=\"1\"/><item name=\"DO status\" base=\"17\"/></ref0x></ModbusAddress>";
-        // (a 6200 module with DI counters also those of its counters: PutCounterTable)
+        // (a 6200 module with DI counters also those of its counters: PutCounterTable; one with
+        // analog inputs, the channels --channel-mask names, their values from 40001: PutAnalogTable)
         public string ModbusTable = PLAIN_MODBUS_TABLE;
         private const int MODBUS_TABLE_PIECE = 200;
         // the next character the upload sends
         private int m_iModbusTableAt;
+
+        private void PutAnalogTable()
+        {
+            if (ModbusTable == PLAIN_MODBUS_TABLE && ChannelMask != 0)
+                ModbusTable = PLAIN_MODBUS_TABLE.Replace("</ref0x>", "</ref0x><ref4x><item name=\"AI value\" base=\"1\"/></ref4x>");
+        }
 
         /// <summary>The reply to a Modbus address table command, null for another command.</summary>
         private byte[] AnswerModbusTable(byte[] i_byData)

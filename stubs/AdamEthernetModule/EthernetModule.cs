@@ -54,6 +54,7 @@ namespace AdamEthernetModule
             Settings["MBPT"] = ModbusPort.ToString("X04");
             PutDefaultSettings();
             PutCounterTable();
+            PutAnalogTable();
             PutCouplerSettings();
             m_listener = new TcpListener(address, ModbusPort);
             // a connection the module closed last time stays in TIME_WAIT on this port
