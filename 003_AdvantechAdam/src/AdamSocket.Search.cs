@@ -44,7 +44,8 @@ namespace Advantech.Adam
         /// <summary>
         /// Asks the module(s) at i_szIP (one module's address, or the broadcast address) for their
         /// basic information (id, MAC, addresses), then their names, description, status and
-        /// firmware, serial settings and Modbus RTU frame timeout (asked together, in one wait).
+        /// firmware, serial settings and Modbus RTU frame timeout (asked together, in one wait), with,
+        /// where a WISE module (device ID 56h, 6Ah-6Ch) answered, the wireless and Wi-Fi mode settings.
         /// The list is ordered by MAC. True when a module answered; false when none did, or, with
         /// the list null, when the query cannot be sent.
         /// </summary>
@@ -69,8 +70,12 @@ namespace Advantech.Adam
                     IPEndPoint target = new IPEndPoint(IPAddress.Parse(GetConfigTarget(i_szIP)), ConfigUdpPort);
                     QueryInfo(socket, target, i_iTimeout, o_adamList, AdamInfoType.Basic);
                     o_adamList.Sort(new AdamMacComparer());
+                    bool bWise = false;
+                    foreach (AdamInformation adamFound in o_adamList)
+                        bWise |= Array.IndexOf(new byte[] { 0x56, 0x6A, 0x6B, 0x6C }, adamFound.DeviceID[0]) >= 0;
                     if (o_adamList.Count > 0)
-                        QueryInfo(socket, target, i_iTimeout, o_adamList, AdamInfoType.Name, AdamInfoType.Serial, AdamInfoType.Timeout);
+                        QueryInfo(socket, target, i_iTimeout, o_adamList, bWise ? new[] { AdamInfoType.Name, AdamInfoType.Serial, AdamInfoType.Timeout, AdamInfoType.Wireless, AdamInfoType.WifiMode }
+                            : new[] { AdamInfoType.Name, AdamInfoType.Serial, AdamInfoType.Timeout });
                 }
             }
             catch (Exception)
@@ -144,6 +149,53 @@ namespace Advantech.Adam
                 }
                 else if (infoType == AdamInfoType.Timeout && n >= 96 && i >= 0)
                     ((AdamInformation)io_adamList[i]).SetFrameTimeout(byRecv, AdamInformation.CATEGORY_FRAMETIMEOUT);
+                else if (infoType == AdamInfoType.Wireless && n >= 420 && i >= 0)
+                {
+                    AdamInformation adamFound = (AdamInformation)io_adamList[i];
+                    adamFound.SetHeaderReserved(byRecv, AdamInformation.CATEGORY_HEADER_RESERVED);
+                    adamFound.SetInitSSIDLength(byRecv, AdamInformation.CATEGORY_INIT_SSID_LENGTH);
+                    adamFound.SetInitSSID(byRecv, AdamInformation.CATEGORY_INIT_SSID, byRecv[AdamInformation.CATEGORY_INIT_SSID_LENGTH]);
+                    adamFound.SetWirelessRegionFlag(byRecv, AdamInformation.CATEGORY_WIRELESS_REGION_FLAG);
+                    adamFound.SetWirelessRegion(byRecv, AdamInformation.CATEGORY_WIRELESS_REGION);
+                    adamFound.SetWirelessModeFlag(byRecv, AdamInformation.CATEGORY_WIRELESS_MODE_FLAG);
+                    adamFound.SetWirelessMode(byRecv, AdamInformation.CATEGORY_WIRELESS_MODE);
+                    adamFound.SetWirelessChannel(byRecv, AdamInformation.CATEGORY_WIRELESS_CHANNEL);
+                    adamFound.SetBasicRate(byRecv, AdamInformation.CATEGORY_WIRELESS_BASIC_RATE);
+                    adamFound.SetSSIDLength(byRecv, AdamInformation.CATEGORY_SSID_LENGTH);
+                    adamFound.SetSSID(byRecv, AdamInformation.CATEGORY_SSID, byRecv[AdamInformation.CATEGORY_SSID_LENGTH]);
+                    adamFound.SetWEP(byRecv, AdamInformation.CATEGORY_WEP_ENCRYPTION);
+                    adamFound.SetWEPKeyIndex(byRecv, AdamInformation.CATEGORY_WEP_KEY_INDEX);
+                    adamFound.SetWEPKey64(byRecv, AdamInformation.CATEGORY_WEP_KEY_64);
+                    adamFound.SetWEPKey64_2(byRecv, AdamInformation.CATEGORY_WEP_KEY_64_2);
+                    adamFound.SetWEPKey64_3(byRecv, AdamInformation.CATEGORY_WEP_KEY_64_3);
+                    adamFound.SetWEPKey64_4(byRecv, AdamInformation.CATEGORY_WEP_KEY_64_4);
+                }
+                else if (infoType == AdamInfoType.WifiMode && n >= 292 && i >= 0)
+                {
+                    AdamInformation adamFound = (AdamInformation)io_adamList[i];
+                    AdamInformation.WiseWirelessInfo wise = adamFound.WiseWirelessInformation;
+                    adamFound.SetWirelessMode(byRecv, AdamInformation.CATEGORY_CUR_WIFI_MODE);
+                    wise.SetInfrastructureModeSSIDLength(byRecv, AdamInformation.CATEGORY_INFRA_SSID_LENGTH);
+                    wise.SetInfrastructureModeSSID(byRecv, AdamInformation.CATEGORY_INFRA_SSID, byRecv[AdamInformation.CATEGORY_INFRA_SSID_LENGTH]);
+                    wise.SetInfrastructureModeSecurityType(byRecv, AdamInformation.CATEGORY_INFRA_SECURITY_TYPE);
+                    wise.SetInfrastructureModeSecurityKeyLength(byRecv, AdamInformation.CATEGORY_INFRA_SECURITY_KEY_LENGTH);
+                    wise.SetInfrastructureModeSecurityKey(byRecv, AdamInformation.CATEGORY_INFRA_SECURITY_KEY, byRecv[AdamInformation.CATEGORY_INFRA_SECURITY_KEY_LENGTH]);
+                    wise.SetInfrastructureModeIP(byRecv, AdamInformation.CATEGORY_INFRA_IP);
+                    wise.SetInfrastructureModeSubnet(byRecv, AdamInformation.CATEGORY_INFRA_SUBNET);
+                    wise.SetInfrastructureModeGateway(byRecv, AdamInformation.CATEGORY_INFRA_GATEWAY);
+                    wise.SetInfrastructureModeDNS(byRecv, AdamInformation.CATEGORY_INFRA_DNS);
+                    wise.SetApModeSSIDHiddenFlag(byRecv, AdamInformation.CATEGORY_SSID_HIDDEN_FLAG);
+                    wise.SetApModeSSIDLength(byRecv, AdamInformation.CATEGORY_AP_SSID_LENGTH);
+                    wise.SetApModeSSID(byRecv, AdamInformation.CATEGORY_AP_SSID, byRecv[AdamInformation.CATEGORY_AP_SSID_LENGTH]);
+                    wise.SetApModeSecurityType(byRecv, AdamInformation.CATEGORY_AP_SECURITY_TYPE);
+                    wise.SetApModeSecurityKeyLength(byRecv, AdamInformation.CATEGORY_AP_SECURITY_KEY_LENGTH);
+                    wise.SetApModeSecurityKey(byRecv, AdamInformation.CATEGORY_AP_SECURITY_KEY, byRecv[AdamInformation.CATEGORY_AP_SECURITY_KEY_LENGTH]);
+                    adamFound.SetWirelessRegion(byRecv, AdamInformation.CATEGORY_AP_WIRELESS_REGION);
+                    adamFound.SetWirelessChannel(byRecv, AdamInformation.CATEGORY_AP_WIRELESS_CHANNEL);
+                    wise.SetApModeIP(byRecv, AdamInformation.CATEGORY_AP_IP);
+                    wise.SetApModeSubnet(byRecv, AdamInformation.CATEGORY_AP_SUBNET);
+                    wise.SetApModeGateway(byRecv, AdamInformation.CATEGORY_AP_GATEWAY);
+                }
             }
         }
 

@@ -55,6 +55,7 @@ namespace AdamEthernetModule
             PutDefaultSettings();
             PutCounterTable();
             PutAnalogTable();
+            PutWirelessSettings();
             PutCouplerSettings();
             m_listener = new TcpListener(address, ModbusPort);
             // a connection the module closed last time stays in TIME_WAIT on this port
@@ -277,7 +278,8 @@ namespace AdamEthernetModule
         /// 0x0010 asks the basic information (device id at 56, hardware type at 58, or in secure
         /// mode the mark 55h AAh 55h AAh at 56, Ethernet mode at 68, IP, mask and
         /// gateway at 80, 84, 88: EthernetMode, NetworkIP, SubnetMask, Gateway), 0x0020 and 0x0030
-        /// the serial settings and the frame timeout (PutSerialSettings), 0x0000 the name
+        /// the serial settings and the frame timeout (PutSerialSettings), 0x0040 and 0x0041 a WISE
+        /// module's wireless settings (AnswerWireless), 0x0000 the name
         /// (status at 56, firmware at 60 as its letter, major, minor and build, name and description
         /// lengths at 64 and 65, the texts
         /// from 66). The reply repeats the header with the code's high bit
@@ -317,6 +319,8 @@ namespace AdamEthernetModule
                 Array.Resize(ref byReply, iCode == 0x0020 ? 104 : 96);
                 return byReply;
             }
+            if (iCode == 0x0040 || iCode == 0x0041)
+                return AnswerWireless(iCode, byReply);
             bool bOurs = byReply[17] == Mac[0] && byReply[18] == Mac[1] && byReply[19] == Mac[2] &&
                 i_byData[17] == Mac[0] && i_byData[18] == Mac[1] && i_byData[19] == Mac[2] &&
                 i_byData[21] == Mac[3] && i_byData[22] == Mac[4] && i_byData[23] == Mac[5];
@@ -452,7 +456,7 @@ namespace AdamEthernetModule
         }
 
         /// <summary>
-        /// Arguments: --ip A --type NAME --firmware VER --description TEXT --password TEXT --mac XX:XX:XX:XX:XX:XX --address N
+        /// Arguments: --ip A --type NAME --firmware VER --description TEXT --password TEXT --ssid TEXT (a WISE module's) --mac XX:XX:XX:XX:XX:XX --address N
         /// --modbus-port P --ascii-port P --search-port P, --explorer-port P --explorer-phrase TEXT (the file server), and state: --coil N=0|1 (00001 is 1),
         /// --reg N=VALUE (40001 is 1), --range CH=HEX, --ao-range CH=HEX (an output's), --hardware-type HEX4 (0202 a W variant), --secure-mode 1, --channel-mask HEX (the enabled AI channels), --modbus-table XML, --slots NAME,NAME,... (an ADAM-5000/TCP's), --subdevice ID=STATE (a coupler's sub-device),
         /// --pdoin ID=HEX,HEX,... (its input process data), --web-page PATH (a W variant's web page).
@@ -472,6 +476,7 @@ namespace AdamEthernetModule
                     case "--firmware": module.Firmware = szValue; break;
                     case "--description": module.Description = szValue; break;
                     case "--password": module.Password = szValue; break;
+                    case "--ssid": module.Ssid = szValue; break;
                     case "--address": module.Address = int.Parse(szValue); break;
                     case "--modbus-port": module.ModbusPort = int.Parse(szValue); break;
                     case "--ascii-port": module.AsciiPort = int.Parse(szValue); break;
