@@ -10,6 +10,8 @@
 // ">+0025.0" (the setting "$3", 25 degrees where none is given, plus the offset "$AA9(data)"
 // keeps in "$9"), and an ADAM-4022T's trim counts "$AARZCn"/"$AARSCn" are held from their first
 // read at a fresh module's ends of the scale (000, FFF) in Settings, where "$AARZCnhhh" stores them.
+// What a fresh module holds where no setting is given (PutFreshSettings): its COM port's setting
+// and host watchdog, and an ADAM-4021's range, output, startup and safety values and startup mode.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -43,6 +45,29 @@ namespace AdamSerialModule
         // 4022T's trimmed count driven "$AAROCnhhh"; an ADAM-5000 slot output's and the 4016's
         // excitation's the same after "SiCj" and "EX" ("$AASiCj3hh", "$AAEX0")
         private static readonly Regex m_calibrationStep = new Regex(@"^\$(S.C.|EX)?((0N?|1)([CA].)?|3(C.)?[0-9A-F]{2}|ROC.[0-9A-F]{3})$");
+
+        /// <summary>
+        /// Puts what a fresh module holds where no setting is given: its COM port's setting
+        /// "$AAXP" (0: no parity, one stop bit; set by "$AAXPp") and its host watchdog "~AA2" (off);
+        /// an ADAM-4021's output range (0~20 mA, where its type code is none of its own), its
+        /// keep-last-value mask "$AAKL" (off: it loads its startup value) and, at the range's low
+        /// end in its data format, its output "$AA6" and its startup and safety values.
+        /// </summary>
+        public void PutFreshSettings()
+        {
+            Action<string, string> put = (k, v) => { if (!Settings.ContainsKey(k)) Settings[k] = v; };
+            put("$XP", "0");
+            put("~2", "0000");
+            if (!ModuleName.StartsWith("4021"))
+                return;
+            if (!Regex.IsMatch(Config, "^3[0-2]"))
+                Config = "30" + Config.Substring(2);
+            int iFormat = int.Parse(Config.Substring(4, 2), NumberStyles.HexNumber) & 0x03;
+            string szLow = iFormat == 1 ? "+000.00" : iFormat == 2 ? "000" : Config.StartsWith("31") ? "04.000" : "00.000";
+            put("$KL", "0000");
+            foreach (string szKey in new[] { "$6", "$PV", "$FV" })
+                put(szKey, szLow);
+        }
 
         // The reply to one of these commands; null for any other.
         private string AnswerCalibration(char i_cLead, string i_szBody, string i_szAddr)

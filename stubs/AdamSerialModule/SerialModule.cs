@@ -256,6 +256,7 @@ namespace AdamSerialModule
             }
             module.PutSlotSettings();
             module.PutPidSettings();
+            module.PutFreshSettings();
             return module;
         }
 
