@@ -61,6 +61,7 @@ static void Load(void)
 			s_byAiRange[i][j] = 0x08;
 			s_bAiEnabled[i][j] = 1;
 		}
+		s_cnt[i].uiFreqAcqTime = 1000;	/* a fresh counter's frequency acquisition time, in ms */
 	}
 	while (szSlots != NULL && *szSlots != '\0' && iSlot < MAX_SLOT)
 	{
