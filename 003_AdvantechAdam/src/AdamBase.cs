@@ -97,6 +97,73 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        // The APAX-5070 slot commands of the members that a local controller's driver does
+        // (ApaxAPI): message types of this library's choice, even numbers after those of
+        // AnalogOutput.Apax.cs, a setting's "set" two below its "get"; the ranges, the channel
+        // mask and the integration time are read back from the slot's configuration block
+        // (Configuration.GetModuleConfig). Not from the tree.
+        protected const ushort CMD_SET_LOCATE = 142;
+        protected const ushort CMD_SET_SAFETY_ENABLE = 144, CMD_GET_SAFETY_ENABLE = 146;
+        protected const ushort CMD_SET_RANGES = 148, CMD_SET_CHANNEL_MASK = 150, CMD_SET_INTEGRATION = 152;
+        protected const ushort CMD_SET_SAMPLE_RATE = 154, CMD_GET_SAMPLE_RATE = 156;
+        protected const ushort CMD_SET_BURNOUT_ENABLE = 158, CMD_GET_BURNOUT_ENABLE = 160;
+        protected const ushort CMD_SET_BURNOUT_VALUE = 162, CMD_GET_BURNOUT_VALUE = 164;
+        protected const ushort CMD_SET_ZERO_CALIBRATION = 166, CMD_SET_SPAN_CALIBRATION = 168;
+        protected const ushort CMD_GET_CJC_VALUE = 170;
+        protected const ushort CMD_SET_STARTUP_VALUES = 172, CMD_GET_STARTUP_VALUES = 174;
+        protected const ushort CMD_SET_SAFETY_VALUES = 176, CMD_GET_SAFETY_VALUES = 178;
+        protected const ushort CMD_SET_CALIBRATION_MODE = 180;
+
+        /// <summary>Over an APAX-5070: a slot command whose first value is the answer. Not from the tree.</summary>
+        protected bool SlotCommandValue(int i_iSlot, ushort i_usMsgType, out uint o_uiValue)
+        {
+            uint[] uiValues;
+            bool bRet = SlotCommand(i_iSlot, i_usMsgType, null, out uiValues);
+            o_uiValue = bRet ? uiValues[0] : 0;
+            return bRet;
+        }
+
+        /// <summary>
+        /// Over an APAX-5070: 16-bit values of a slot's first i_iTotal channels (range codes,
+        /// startup or safety values) as slot commands of i_usMsgType, eight channels a command:
+        /// the first channel, then the values two a parameter, the lower channel in the high
+        /// word. Not from the tree.
+        /// </summary>
+        protected bool SlotSetChannelValues(int i_iSlot, ushort i_usMsgType, int i_iTotal, ushort[] i_usValues)
+        {
+            for (int iFirst = 0; iFirst < i_iTotal; iFirst += 8)
+            {
+                uint[] uiParams = new uint[5], uiValues;
+                uiParams[0] = (uint)iFirst;
+                for (int i = iFirst; i < i_iTotal && i < iFirst + 8; i++)
+                    uiParams[1 + (i - iFirst) / 2] |= (uint)i_usValues[i] << (16 * (1 - i % 2));
+                if (!SlotCommand(i_iSlot, i_usMsgType, uiParams, out uiValues))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The values SlotSetChannelValues sets, read with i_usMsgType: the first channel as the
+        /// parameter, twenty channels a reply, two a value, the lower channel in the high word.
+        /// Not from the tree.
+        /// </summary>
+        protected bool SlotGetChannelValues(int i_iSlot, ushort i_usMsgType, int i_iTotal, out ushort[] o_usValues)
+        {
+            o_usValues = null;
+            ushort[] usValues = new ushort[i_iTotal];
+            for (int iFirst = 0; iFirst < i_iTotal; iFirst += 20)
+            {
+                uint[] uiValues;
+                if (!SlotCommand(i_iSlot, i_usMsgType, new uint[] { (uint)iFirst }, out uiValues))
+                    return false;
+                for (int i = iFirst; i < i_iTotal && i < iFirst + 20; i++)
+                    usValues[i] = (ushort)(uiValues[(i - iFirst) / 2] >> (16 * (1 - i % 2)));
+            }
+            o_usValues = usValues;
+            return true;
+        }
+
         /// <summary>"Si": slot i of an ADAM-5000 in a command, after the address.</summary>
         protected static string Slot(int i_iSlot)
         {

@@ -95,19 +95,30 @@ namespace Advantech.Adam
             return Api(h => AdsdioAPI.AI_SetChannelEnabled(h, (ushort)i_iSlot, i_bEnabled));
         }
 
-        /// <summary>Turns the channels of an APAX slot on or off, channel i as bit i (AI_SetChannelMask).</summary>
+        /// <summary>Turns the channels of an APAX slot on or off, channel i as bit i (AI_SetChannelMask; over an APAX-5070 command 150 with the mask).</summary>
         public bool SetChannelEnabled(int i_iSlot, uint i_uiMask)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_CHANNEL_MASK, new uint[] { i_uiMask }, out uiValues);
             return Api(h => ApaxAPI.AI_SetChannelMask(h, (ushort)i_iSlot, i_uiMask));
         }
 
         /// <summary>
         /// The cold junction temperature of an APAX slot and its status (AI_GetCjcValue). The
         /// driver passes it in a 32-bit value: read here as the bits of a float, as the offset
-        /// functions pass values.
+        /// functions pass values; over an APAX-5070 command 170 answers the two as its first values.
         /// </summary>
         public bool GetCJCValue(int i_iSlot, out float o_fValue, out Apax5000_ChannelStatus o_status)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                bool bSocket = SlotCommand(i_iSlot, CMD_GET_CJC_VALUE, null, out uiValues);
+                o_fValue = bSocket ? BitConverter.ToSingle(BitConverter.GetBytes(uiValues[0]), 0) : 0;
+                o_status = bSocket ? (Apax5000_ChannelStatus)uiValues[1] : 0;
+                return bSocket;
+            }
             uint dw = 0;
             byte by = 0;
             bool bRet = Api(h => ApaxAPI.AI_GetCjcValue(h, (ushort)i_iSlot, out dw, out by));
@@ -116,34 +127,45 @@ namespace Advantech.Adam
             return bRet;
         }
 
+        /// <summary>The sample rate (AI_GetSampleRate; over an APAX-5070 command 156).</summary>
         public bool GetSampleRate(int i_iSlot, out uint o_uiRate)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommandValue(i_iSlot, CMD_GET_SAMPLE_RATE, out o_uiRate);
             uint dw = 0;
             bool bRet = Api(h => ApaxAPI.AI_GetSampleRate(h, (ushort)i_iSlot, out dw));
             o_uiRate = dw;
             return bRet;
         }
 
-        /// <summary>The channels whose burnout detection is on, channel i as bit i.</summary>
+        /// <summary>The channels whose burnout detection is on, channel i as bit i (over an APAX-5070 command 160).</summary>
         public bool GetBurnoutFunEnable(int i_iSlot, out uint o_uiMask)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommandValue(i_iSlot, CMD_GET_BURNOUT_ENABLE, out o_uiMask);
             uint dw = 0;
             bool bRet = Api(h => ApaxAPI.AI_GetBurnoutFunEnable(h, (ushort)i_iSlot, out dw));
             o_uiMask = dw;
             return bRet;
         }
 
-        /// <summary>The value a channel reports on burnout.</summary>
+        /// <summary>The value a channel reports on burnout (over an APAX-5070 command 164).</summary>
         public bool GetBurnoutValue(int i_iSlot, out uint o_uiValue)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommandValue(i_iSlot, CMD_GET_BURNOUT_VALUE, out o_uiValue);
             uint dw = 0;
             bool bRet = Api(h => ApaxAPI.AI_GetBurnoutValue(h, (ushort)i_iSlot, out dw));
             o_uiValue = dw;
             return bRet;
         }
 
+        /// <summary>Auto calibration (AI_SetAutoCalibration; over an APAX-5070 the command the local page sends for it, ConfigurationCommand.CAL_AI_AUTO).</summary>
         public bool SetAutoCalibration(int i_iSlot)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, (ushort)ConfigurationCommand.CAL_AI_AUTO, null, out uiValues);
             return Api(h => ApaxAPI.AI_SetAutoCalibration(h, (ushort)i_iSlot));
         }
 
@@ -157,43 +179,65 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.AI_SetCjcInitValRecord(h, (ushort)i_iSlot));
         }
 
-        /// <summary>Zero calibration of an APAX slot's inputs (AIO_SetZeroCalibration of channel 0, type 0: the slot as a whole).</summary>
+        /// <summary>Zero calibration of an APAX slot's inputs (AIO_SetZeroCalibration of channel 0, type 0: the slot as a whole; over an APAX-5070 command 166 with both).</summary>
         public bool SetZeroCalibration(int i_iSlot)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_ZERO_CALIBRATION, new uint[] { 0, 0 }, out uiValues);
             return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, 0, 0));
         }
 
-        /// <summary>Span calibration of an APAX slot's inputs (AIO_SetSpanCalibration of channel 0, type 0).</summary>
+        /// <summary>Span calibration of an APAX slot's inputs (AIO_SetSpanCalibration of channel 0, type 0; over an APAX-5070 command 168).</summary>
         public bool SetSpanCalibration(int i_iSlot)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_SPAN_CALIBRATION, new uint[] { 0, 0 }, out uiValues);
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, 0, 0));
         }
     
-        /// <summary>The range codes of the slot's first i_iTotal channels (AIO_SetRanges).</summary>
+        /// <summary>The range codes of the slot's first i_iTotal channels (AIO_SetRanges; over an APAX-5070 commands 148, SlotSetChannelValues).</summary>
         public bool SetRanges(int i_iSlot, int i_iTotal, ushort[] i_usRanges)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotSetChannelValues(i_iSlot, CMD_SET_RANGES, i_iTotal, i_usRanges);
             return Api(h => ApaxAPI.AIO_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usRanges));
         }
 
-        /// <summary>The integration time code (AI_SetIntegrationTime).</summary>
+        /// <summary>The integration time code (AI_SetIntegrationTime; over an APAX-5070 command 152 with the code).</summary>
         public bool SetIntegration(int i_iSlot, uint i_uiIntegration)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_INTEGRATION, new uint[] { i_uiIntegration }, out uiValues);
             return Api(h => ApaxAPI.AI_SetIntegrationTime(h, (ushort)i_iSlot, i_uiIntegration));
         }
 
+        /// <summary>The sample rate (AI_SetSampleRate; over an APAX-5070 command 154 with the rate).</summary>
         public bool SetSampleRate(int i_iSlot, uint i_uiRate)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_SAMPLE_RATE, new uint[] { i_uiRate }, out uiValues);
             return Api(h => ApaxAPI.AI_SetSampleRate(h, (ushort)i_iSlot, i_uiRate));
         }
 
-        /// <summary>Turns burnout detection on for the channels in the mask (channel i as bit i).</summary>
+        /// <summary>Turns burnout detection on for the channels in the mask (channel i as bit i; over an APAX-5070 command 158 with the mask).</summary>
         public bool SetBurnoutFunEnable(int i_iSlot, uint i_uiMask)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_BURNOUT_ENABLE, new uint[] { i_uiMask }, out uiValues);
             return Api(h => ApaxAPI.AI_SetBurnoutFunEnable(h, (ushort)i_iSlot, i_uiMask));
         }
 
+        /// <summary>The value a channel reports on burnout (over an APAX-5070 command 162 with the value).</summary>
         public bool SetBurnoutValue(int i_iSlot, uint i_uiValue)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_BURNOUT_VALUE, new uint[] { i_uiValue }, out uiValues);
             return Api(h => ApaxAPI.AI_SetBurnoutValue(h, (ushort)i_iSlot, i_uiValue));
         }
     }

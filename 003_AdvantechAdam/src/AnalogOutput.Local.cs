@@ -31,9 +31,16 @@ namespace Advantech.Adam
             return bRet;
         }
 
-        /// <summary>An APAX output's raw value (AIO_GetValue).</summary>
+        /// <summary>An APAX output's raw value (AIO_GetValue; on an APAX-5070 its register, as GetValues reads it).</summary>
         public bool GetCurrentValue(int i_iSlot, int i_iChannel, out ushort o_usValue)
         {
+            ushort[] usValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                bool bSocket = GetValues(i_iSlot, i_iChannel + 1, out usValues);
+                o_usValue = bSocket ? usValues[i_iChannel] : (ushort)0;
+                return bSocket;
+            }
             ushort us = 0;
             bool bRet = Api(h => ApaxAPI.AIO_GetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, out us));
             o_usValue = us;
@@ -102,9 +109,11 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>The raw values the outputs take when communication is lost.</summary>
+        /// <summary>The raw values the outputs take when communication is lost (over an APAX-5070 commands 178, SlotGetChannelValues).</summary>
         public bool GetSafetyValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotGetChannelValues(i_iSlot, CMD_GET_SAFETY_VALUES, i_iTotal, out o_usValues);
             o_usValues = null;
             ushort[] usValues = new ushort[i_iTotal];
             if (!Api(h => ApaxAPI.AO_GetSaftyValues(h, (ushort)i_iSlot, (ushort)i_iTotal, usValues)))
@@ -116,12 +125,17 @@ namespace Advantech.Adam
         /// <summary>Sets the safety values of the channels in i_iMask (channel i as bit i).</summary>
         public bool SetSafetyValues(int i_iSlot, int i_iMask, ushort[] i_usValues)
         {
+            // over an APAX-5070 all the values given, commands 176 (SlotSetChannelValues)
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotSetChannelValues(i_iSlot, CMD_SET_SAFETY_VALUES, i_usValues.Length, i_usValues);
             return Api(h => ApaxAPI.AO_SetSaftyValues(h, (ushort)i_iSlot, (uint)i_iMask, i_usValues));
         }
 
-        /// <summary>The raw values the outputs take at power on.</summary>
+        /// <summary>The raw values the outputs take at power on (over an APAX-5070 commands 174, SlotGetChannelValues).</summary>
         public bool GetStartupValues(int i_iSlot, int i_iTotal, out ushort[] o_usValues)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotGetChannelValues(i_iSlot, CMD_GET_STARTUP_VALUES, i_iTotal, out o_usValues);
             o_usValues = null;
             ushort[] usValues = new ushort[i_iTotal];
             if (!Api(h => ApaxAPI.AO_GetStartupValues(h, (ushort)i_iSlot, (ushort)i_iTotal, usValues)))
@@ -130,36 +144,54 @@ namespace Advantech.Adam
             return true;
         }
 
+        /// <summary>Calibration mode (AO_SetCalibrationMode; over an APAX-5070 command 180).</summary>
         public bool SetCalibrationMode(int i_iSlot)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_CALIBRATION_MODE, null, out uiValues);
             return Api(h => ApaxAPI.AO_SetCalibrationMode(h, (ushort)i_iSlot));
         }
 
-        /// <summary>In calibration mode: drives a channel with a raw count.</summary>
+        /// <summary>In calibration mode: drives a channel with a raw count (on an APAX-5070 its register, as SetCurrentValue writes it).</summary>
         public bool SetCalibrationCounts(int i_iSlot, int i_iChannel, ushort i_usCounts)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return m_adamSocket.Modbus().PresetSingleReg(ApaxRegStart(i_iSlot) + i_iChannel, i_usCounts);
             return Api(h => ApaxAPI.AO_SetValue(h, (ushort)i_iSlot, (ushort)i_iChannel, i_usCounts));
         }
 
+        /// <summary>Zero calibration of an output (AIO_SetZeroCalibration; over an APAX-5070 command 166 with the channel and type).</summary>
         public bool SetZeroCalibration(int i_iSlot, int i_iChannel, int i_iType)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_ZERO_CALIBRATION, new uint[] { (uint)i_iChannel, (uint)i_iType }, out uiValues);
             return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
         }
 
+        /// <summary>Span calibration of an output (AIO_SetSpanCalibration; over an APAX-5070 command 168 with the channel and type).</summary>
         public bool SetSpanCalibration(int i_iSlot, int i_iChannel, int i_iType)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_SPAN_CALIBRATION, new uint[] { (uint)i_iChannel, (uint)i_iType }, out uiValues);
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
         }
     
-        /// <summary>The range codes of the slot's first i_iTotal outputs (AIO_SetRanges).</summary>
+        /// <summary>The range codes of the slot's first i_iTotal outputs (AIO_SetRanges; over an APAX-5070 commands 148, SlotSetChannelValues).</summary>
         public bool SetRanges(int i_iSlot, int i_iTotal, ushort[] i_usRanges)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotSetChannelValues(i_iSlot, CMD_SET_RANGES, i_iTotal, i_usRanges);
             return Api(h => ApaxAPI.AIO_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usRanges));
         }
 
-        /// <summary>The raw values the outputs take at power on, channel 0 first.</summary>
+        /// <summary>The raw values the outputs take at power on, channel 0 first (over an APAX-5070 commands 172, SlotSetChannelValues).</summary>
         public bool SetStartupValues(int i_iSlot, ushort[] i_usValues)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotSetChannelValues(i_iSlot, CMD_SET_STARTUP_VALUES, i_usValues.Length, i_usValues);
             return Api(h => ApaxAPI.AO_SetStartupValues(h, (ushort)i_iSlot, (ushort)i_usValues.Length, i_usValues));
         }
     }

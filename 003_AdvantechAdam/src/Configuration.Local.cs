@@ -354,9 +354,12 @@ namespace Advantech.Adam
             return bRet;
         }
 
-        /// <summary>Blinks the module's LED i_usTimes times (0 stops, 255 keeps it blinking).</summary>
+        /// <summary>Blinks the module's LED i_usTimes times (0 stops, 255 keeps it blinking); over an APAX-5070 command 142 with the times.</summary>
         public bool SYS_SetLocateModule(int i_iSlot, ushort i_usTimes)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_LOCATE, new uint[] { i_usTimes }, out uiValues);
             return Api(h => ApaxAPI.SYS_SetLocateModule(h, (ushort)i_iSlot, i_usTimes));
         }
 
@@ -376,18 +379,28 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.SYS_SetDownloadPacket(h, (ushort)i_iSlot, i_usSequence, (ushort)i_byData.Length, i_byData));
         }
 
-        /// <summary>Whether the slot's outputs go to their safety values when communication is lost.</summary>
+        /// <summary>Whether the slot's outputs go to their safety values when communication is lost (over an APAX-5070 command 146, 1 on).</summary>
         public bool OUT_GetSafetyEnable(int i_iSlot, out bool o_bEnable)
         {
+            uint uiEnable;
+            if (m_adamCtl == null && m_adamSocket != null)
+            {
+                bool bSocket = SlotCommandValue(i_iSlot, CMD_GET_SAFETY_ENABLE, out uiEnable);
+                o_bEnable = uiEnable != 0;
+                return bSocket;
+            }
             bool b = false;
             bool bRet = Api(h => ApaxAPI.OUT_GetSaftyEnable(h, (ushort)i_iSlot, out b));
             o_bEnable = b;
             return bRet;
         }
     
-        /// <summary>Turns the safety values of the slot's outputs on or off (OUT_SetSaftyEnable).</summary>
+        /// <summary>Turns the safety values of the slot's outputs on or off (OUT_SetSaftyEnable; over an APAX-5070 command 144, 1 on).</summary>
         public bool OUT_SetSafetyEnable(int i_iSlot, bool i_bEnable)
         {
+            uint[] uiValues;
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotCommand(i_iSlot, CMD_SET_SAFETY_ENABLE, new uint[] { i_bEnable ? 1u : 0u }, out uiValues);
             return Api(h => ApaxAPI.OUT_SetSaftyEnable(h, (ushort)i_iSlot, i_bEnable));
         }
     

@@ -69,6 +69,7 @@ namespace AdamEthernetModule
             StartFtp();
             StartRommon(address);
             StartWeb(address);
+            StartSlotCommands(address);
             if (ExplorerPort > 0)
                 StartExplorer(address);
         }
@@ -90,6 +91,7 @@ namespace AdamEthernetModule
             StopFtp();
             StopRommon();
             StopWeb();
+            StopSlotCommands();
         }
 
         private void Run(ThreadStart i_start)

@@ -4,7 +4,7 @@ namespace Advantech.IOUserCtl
 {
     /// <summary>
     /// Holds the settings for a wait dialog and shows it modally from InvockFormWait. SetStopFlag
-    /// forwards a stop request while the dialog exists.
+    /// forwards a stop request to the dialog; one given before the dialog exists is kept for it.
     /// </summary>
     public class ThreadFormWait
     {
@@ -12,6 +12,7 @@ namespace Advantech.IOUserCtl
         string m_szCaption;
         int m_uiTime;
         bool m_infinite;
+        volatile bool m_bStop;
         FormWait m_frmWait;
 
         public ThreadFormWait(string szTitle, string szCaption, int uiTime, bool infiniteTimer)
@@ -28,8 +29,9 @@ namespace Advantech.IOUserCtl
                 m_frmWait = new FormWait(m_szTitle, m_szCaption, m_infinite);
             else
                 m_frmWait = new FormWait(m_szTitle, m_szCaption, m_uiTime);
-            // ShowDialog blocks until the dialog closes. Clearing the field afterwards makes
-            // SetStopFlag a no-op, as it is before the dialog is created.
+            // ShowDialog blocks until the dialog closes; a stop given before it was created
+            // closes it at once.
+            m_frmWait.StopFlag = m_bStop;
             m_frmWait.ShowDialog();
             m_frmWait.Dispose();
             m_frmWait = null;
@@ -37,8 +39,10 @@ namespace Advantech.IOUserCtl
 
         public void SetStopFlag(bool stop)
         {
-            if (m_frmWait != null)
-                m_frmWait.StopFlag = stop;
+            m_bStop = stop;
+            FormWait frmWait = m_frmWait;
+            if (frmWait != null)
+                frmWait.StopFlag = stop;
         }
 
     }
