@@ -27,6 +27,9 @@ namespace AdamNET.Tests
                 BitConverter.GetBytes((ushort)0x0142).CopyTo(block, 21 + 2 * i);   // wChRange: 0~10 V
             block[85] = i_byIoType;                                   // HwIoType[0]
             block[90] = 8;                                            // HwIoTotal[0]
+            block[95] = 2;                                            // HwIoType_TotalRange[0]: 0~10 V, +/- 10 V
+            BitConverter.GetBytes((ushort)0x0142).CopyTo(block, 100);
+            BitConverter.GetBytes((ushort)0x0143).CopyTo(block, 102);
             block[420] = 16;                                          // wHwIoType_0_Resolution
             for (int i = 0; i < block.Length / 2; i++)
                 module.Registers[1800 + i] = (ushort)(block[2 * i] | block[2 * i + 1] << 8);
@@ -95,6 +98,58 @@ namespace AdamNET.Tests
                 value.Text = "12";
                 Assert.StartsWith("Illegal value!", BrilatiaMappingPageTests.CloseMessageBox(apply.PerformClick));
                 Assert.Equal(0x8000, module.Registers[32]);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
+        // An AI setting through the slot page over the coupler's socket: the range of the two
+        // selected channels is set by the coupler's slot command and read back from the slot's
+        // configuration block.
+        [Fact]
+        public void Apax5070SlotPageSetsTheRangeOfTheSelectedInputs()
+        {
+            EthernetModule module = StartApax5070("127.0.33.2", 0x50170000u, 3);     // 5017, AI
+            FormApax5070IOModule form = null;
+            try
+            {
+                ListView list = OpenSlotPage("127.0.33.2", out form);
+                foreach (ListViewItem item in list.Items)
+                    item.Selected = item.Index == 1 || item.Index == 2;
+                ComboBox range = (ComboBox)form.Controls.Find("cbxRange", true)[0];
+                range.SelectedItem = "+/- 10 V";
+                Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnApplySelRange", true)[0]).PerformClick));
+                Assert.Equal("0~10 V", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+                Assert.Equal("+/- 10 V", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+                Assert.Equal("+/- 10 V", list.Items[2].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
+        // An AO setting through the slot page over the coupler's socket: a startup value, set by
+        // the coupler's slot command, is read back into the channel's startup column.
+        [Fact]
+        public void Apax5070SlotPageSetsAnOutputsStartupValue()
+        {
+            EthernetModule module = StartApax5070("127.0.33.3", 0x50280000u, 4);     // 5028, AO
+            FormApax5070IOModule form = null;
+            try
+            {
+                ListView list = OpenSlotPage("127.0.33.3", out form);
+                Assert.Equal("0.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
+                ((TextBox)form.Controls.Find("txtOutputValue", true)[0]).Text = "5";
+                Assert.Equal("Set AO startup values done!", BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnSetStartup", true)[0]).PerformClick));
+                Assert.Equal("5.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
+                Assert.Equal("0.000", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
             }
             finally
             {
