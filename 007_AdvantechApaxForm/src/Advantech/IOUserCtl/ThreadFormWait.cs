@@ -4,7 +4,8 @@ namespace Advantech.IOUserCtl
 {
     /// <summary>
     /// Holds the settings for a wait dialog and shows it modally from InvockFormWait. SetStopFlag
-    /// forwards a stop request to the dialog; one given before the dialog exists is kept for it.
+    /// forwards a stop request to the dialog (and closes it); one given before the dialog exists is
+    /// kept for it.
     /// </summary>
     public class ThreadFormWait
     {
@@ -43,6 +44,10 @@ namespace Advantech.IOUserCtl
             FormWait frmWait = m_frmWait;
             if (frmWait != null)
                 frmWait.StopFlag = stop;
+            // the dialog's timer may not tick while the caller's thread then shows a modal box
+            // (Mono), so a stop also closes it on its thread
+            if (stop && frmWait != null && frmWait.IsHandleCreated)
+                frmWait.BeginInvoke(new System.Windows.Forms.MethodInvoker(frmWait.Close));
         }
 
     }
