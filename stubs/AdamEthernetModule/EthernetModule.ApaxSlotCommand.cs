@@ -1,10 +1,10 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
 // machine): as an APAX-5070 coupler, the slot commands in its 27-byte command frame (byte 0 the
 // slot, 00 01 00 01, the message type high byte first, five parameters of four bytes high byte
-// first), on its Modbus/TCP connections and on its UDP port 5222 (where the pages' calibration and
-// download sockets go; Modbus frames there are answered as on port 502). The reply repeats the
-// frame's first seven bytes, 00 01 at bytes 8-9 (00 00: refused) and ten values from byte 11, four
-// bytes each, high byte first. Each message type has its handler in SlotCommands (the dispatcher):
+// first), on its Modbus/TCP connections and on its UDP port 5222 (where the pages' calibration
+// sockets go; Modbus frames there are answered as on port 502). The reply repeats the frame's
+// first seven bytes, 00 01 at bytes 8-9 (00 00: refused, as a message type with no handler is)
+// and ten values from byte 11, four bytes each, high byte first. Each message type has its handler in SlotCommands (the dispatcher):
 // a setting is kept where its read takes it, the ranges, channel mask and integration time in the
 // slot's configuration block (slot x 1800 + 1, two bytes a register, the first in the low byte),
 // the others by slot (and channel) for the command that reads them; calibration steps are
