@@ -71,6 +71,7 @@ namespace AdamEthernetModule
             StartFtp();
             StartRommon(address);
             StartWeb(address);
+            StartSlotCommands(address);
             if (ExplorerPort > 0)
                 StartExplorer(address);
         }
@@ -92,6 +93,7 @@ namespace AdamEthernetModule
             StopFtp();
             StopRommon();
             StopWeb();
+            StopSlotCommands();
         }
 
         private void Run(ThreadStart i_start)
