@@ -47,14 +47,14 @@ namespace AdamSerialModule
 
         // what a fresh ADAM-5000 holds for each channel of an analog input or counter slot: its
         // alarms' modes, limits ({0}), status and the outputs they drive (none); a counter's also
-        // its mode, run state, overflow flag and startup value
-        private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000";
+        // its mode, run state, overflow flag and startup value; an analog input's also its value
+        private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000", SLOT_INPUT = ",#=+00.000";
         // and for each channel of an ADAM-5024: its range (0~20 mA) and slew rate (immediate), output and startup value
         private const string SLOT_OUTPUT = "$8=R30S00,$6=+00.000,$PV=+00.000";
 
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
-        /// setting "$I", PutFreshSlot's settings, and the channels of a digital slot (an
+        /// setting "$I", PutFreshSlot's settings, a counter slot's counts, and the channels of a digital slot (an
         /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6"; its Modbus address mode
         /// ("$AAPD", 0: the fixed layout).
         /// </summary>
@@ -69,6 +69,9 @@ namespace AdamSerialModule
             for (int i = 0; i < slots.Length; i++)
             {
                 PutFreshSlot(i, slots[i], put);
+                // a counter slot's counts ("#AASiCj") at their startup values, as the clear "$AASiCj6" leaves them
+                for (int j = 0; slots[i].StartsWith("508") && j < 8; j++)
+                    put("#S" + i + "C" + j, Address.ToString("X02") + Settings["@S" + i + "C" + j + "G"]);
                 if (Regex.IsMatch(slots[i], "^50(5.|6.|81)$"))
                     put("$S" + i + "6", "0000");
             }
@@ -77,7 +80,8 @@ namespace AdamSerialModule
         /// <summary>
         /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output, counter or digital module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
-        /// enabled channels, a counter slot's digital filter, the channels' settings above, an
+        /// enabled channels and its channels' range ("$AASi8Cj", the slot's range 00 of "$AASi2"),
+        /// a counter slot's digital filter, the channels' settings above, an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
         /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV"), digital filter
         /// widths ("$AASiFW") and watchdog mask ("~AASiWM"), all none.
@@ -103,7 +107,11 @@ namespace AdamSerialModule
             i_put("$S" + i_iSlot + "2", "0000");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
             for (int j = 0; j < 8; j++)
-                putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : ""), bCounter ? "0" : "+00.000"));
+            {
+                putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : SLOT_INPUT), bCounter ? "0" : "+00.000"));
+                if (!bCounter)
+                    i_put("$S" + i_iSlot + "8C" + j, "R00");
+            }
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
             if (i_szModule == "5081")
