@@ -24,9 +24,12 @@ namespace AdamNET.Tests
             block[16] = 8;                                            // byChTotal
             BitConverter.GetBytes(0xFFu).CopyTo(block, 17);            // dwChMask: all eight on
             for (int i = 0; i < 8; i++)
-                BitConverter.GetBytes((ushort)0x0142).CopyTo(block, 21 + 2 * i);   // wChRange: 0~10 V
+                BitConverter.GetBytes((ushort)0x0148).CopyTo(block, 21 + 2 * i);   // wChRange: 0~10 V
             block[85] = i_byIoType;                                   // HwIoType[0]
             block[90] = 8;                                            // HwIoTotal[0]
+            block[95] = 2;                                            // HwIoType_TotalRange[0]: 0~10 V, +/- 10 V
+            BitConverter.GetBytes((ushort)0x0142).CopyTo(block, 100);
+            BitConverter.GetBytes((ushort)0x0143).CopyTo(block, 102);
             block[420] = 16;                                          // wHwIoType_0_Resolution
             for (int i = 0; i < block.Length / 2; i++)
                 module.Registers[1800 + i] = (ushort)(block[2 * i] | block[2 * i + 1] << 8);
@@ -104,21 +107,73 @@ namespace AdamNET.Tests
             }
         }
 
+        // An AI setting through the slot page over the coupler's socket: the range of the two
+        // selected channels is set by the coupler's slot command and read back from the slot's
+        // configuration block.
+        [Fact]
+        public void Apax5070SlotPageSetsTheRangeOfTheSelectedInputs()
+        {
+            EthernetModule module = StartApax5070("127.0.33.2", 0x50170000u, 3);     // 5017, AI
+            FormApax5070IOModule form = null;
+            try
+            {
+                ListView list = OpenSlotPage("127.0.33.2", out form);
+                foreach (ListViewItem item in list.Items)
+                    item.Selected = item.Index == 1 || item.Index == 2;
+                ComboBox range = (ComboBox)form.Controls.Find("cbxRange", true)[0];
+                range.SelectedItem = "+/- 10 V";
+                Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnApplySelRange", true)[0]).PerformClick));
+                Assert.Equal("0~10 V", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+                Assert.Equal("+/- 10 V", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+                Assert.Equal("+/- 10 V", list.Items[2].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
+        // An AO setting through the slot page over the coupler's socket: a startup value, set by
+        // the coupler's slot command, is read back into the channel's startup column.
+        [Fact]
+        public void Apax5070SlotPageSetsAnOutputsStartupValue()
+        {
+            EthernetModule module = StartApax5070("127.0.33.3", 0x50280000u, 4);     // 5028, AO
+            FormApax5070IOModule form = null;
+            try
+            {
+                ListView list = OpenSlotPage("127.0.33.3", out form);
+                Assert.Equal("0.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
+                ((TextBox)form.Controls.Find("txtOutputValue", true)[0]).Text = "5";
+                Assert.Equal("Set AO startup values done!", BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnSetStartup", true)[0]).PerformClick));
+                Assert.Equal("5.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
+                Assert.Equal("0.000", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                module.Stop();
+            }
+        }
+
         // The counter page sets a startup value through the coupler's slot command, and a page
         // opened again shows it.
         [Fact]
         public void Apax5070SlotPageSetsACounterStartupValueAndShowsItAgain()
         {
-            EthernetModule module = StartApax5070("127.0.33.2", 0x50800000u, 5);     // 5080, counter
+            EthernetModule module = StartApax5070("127.0.33.4", 0x50800000u, 5);     // 5080, counter
             FormApax5070IOModule form = null;
             try
             {
-                ListView list = OpenSlotPage("127.0.33.2", out form);
+                ListView list = OpenSlotPage("127.0.33.4", out form);
                 list.Items[0].Selected = true;
                 form.Controls.Find("txtStartupVal", true)[0].Text = "123";
                 Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnApplyStartup", true)[0]).PerformClick));
                 form.Close();
-                list = OpenSlotPage("127.0.33.2", out form);
+                list = OpenSlotPage("127.0.33.4", out form);
                 Assert.Equal("123", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
             }
             finally
@@ -237,7 +292,8 @@ namespace AdamNET.Tests
         }
 
         // A local 24-channel DO module (5046) in slot 1: "Set True" on the selected channels
-        // switches them through the driver.
+        // switches them through the driver. An 8-channel AO module (5028) in slot 2 takes the
+        // safety values of the channels the pages count.
         [Fact]
         public void LocalApaxSlotPageSwitchesAnOutput()
         {
@@ -245,7 +301,7 @@ namespace AdamNET.Tests
             FormApaxIOModule form = null;
             try
             {
-                ListView list = OpenLocalSlotPage(",5046:2:18:0", adamCtl, 1, out form);
+                ListView list = OpenLocalSlotPage(",5046:2:18:0,5028:4:8:0", adamCtl, 1, out form);
                 foreach (ListViewItem item in list.Items)
                     item.Selected = item.Index == 2 || item.Index == 3;
                 Assert.Null(BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnTrue", true)[0]).PerformClick));
@@ -254,6 +310,9 @@ namespace AdamNET.Tests
                 Assert.True(adamCtl.DigitalOutput().GetValues(1, 24, out bValues));
                 Assert.True(bValues[2] && bValues[3]);
                 Assert.False(bValues[1]);
+
+                ushort[] usSafety;
+                Assert.True(adamCtl.AnalogOutput().SetSafetyValues(2, 2, new ushort[] { 0x4000, 0x8000 }) && adamCtl.AnalogOutput().GetSafetyValues(2, 2, out usSafety) && usSafety[0] == 0x4000 && usSafety[1] == 0x8000);
             }
             finally
             {

@@ -43,7 +43,7 @@ namespace Advantech.AdamForm
 			cbxProtocol.Items.Add(Adam_Protocol.ADAM4000.ToString());
 			cbxProtocol.Items.Add(Adam_Protocol.Modbus_RTU.ToString());
 
-			string szName = "ADAM-" + ((int)m_Adam4000Type).ToString();
+			string szName = (m_Adam4000Type == Adam4000Type.Adam4056SO) ? "ADAM-4056SO" : "ADAM-" + ((int)m_Adam4000Type).ToString();
 			lblTitle.Text = szName;
 			m_statusBarMain.Items[0].Text = szName + ":";
 
@@ -453,7 +453,7 @@ namespace Advantech.AdamForm
 					m_ComTree.BeginUpdate();
 					TreeNode node = m_ComTree.SelectedNode;
 					node.Tag = iNewAddr;
-					node.Text = ((int)m_Adam4000Type).ToString() + "(" + iNewAddr.ToString("X02") + ")";
+					node.Text = lblTitle.Text.Substring("ADAM-".Length) + "(" + iNewAddr.ToString("X02") + ")";
 					m_ComTree.EndUpdate();
 					m_iAddr = iNewAddr;
 				}

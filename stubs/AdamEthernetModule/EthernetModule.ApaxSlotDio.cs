@@ -1,205 +1,123 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
 // machine): as an APAX-5070 coupler, the slot commands of its digital, counter and alarm slots
-// (message types 118, 120 and 200-236, the library's choice), each kept where its read takes it
-// from: the DO safety values (200, read by 202); the digital filter (204: width, on) as the
-// function of type 1 in the slot's configuration block (slot x 1800 + 1, two bytes a register, the
-// first in the low byte), the counter frequency acquisition time (206, in ms) as the function of
-// type 3 (in us), the counter modes (208: first channel and count, two modes a parameter) as
-// wChRange and the started counters (226: mask) as dwChMask; the startup values (210, read by 212
-// from a first channel), count type (214/216), gate (218/220), PWM (228/230) and alarm (232/234)
-// of a channel or alarm as sent. Reset (224: mask) puts the startup values into the counts (two
-// registers a channel from slot x 32 + 1, low word first); 236 clears the alarm flags, Clear Flag
-// (222) the overflow flags and 120 the gate trigger flags, which 118 answers (registers 1045-1046,
-// 1047-1048 and 1049-1050 of the slot's block, bit i for alarm or channel i). An alarm that is on
-// latches its flag when its counter is past its limit (type 1 at or above it, 0 at or below) as
-// the alarm is applied or the counts reset.
-using System.Collections.Generic;
-using System.Net.Sockets;
-
+// (message types 118, 120 and 200-236, the library's choice; answered through SlotCommands, see
+// EthernetModule.ApaxSlotCommand.cs), each kept where its read takes it from: the DO safety values
+// (200, read by 202); the digital filter (204: width, on) as the function of type 1 in the slot's
+// configuration block, the counter frequency acquisition time (206, in ms) as the function of type
+// 3 (in us), the counter modes (208: first channel and count, two modes a parameter, the first in
+// the low word) as wChRange and the started counters (226: mask) as dwChMask; the startup values
+// (210, read by 212 from a first channel), count type (214/216), gate (218/220), PWM (228/230) and
+// alarm (232/234) of a channel or alarm as sent. Reset (224: mask) puts the startup values into
+// the counts (two registers a channel from slot x 32 + 1, low word first); 236 clears the alarm
+// flags, Clear Flag (222) the overflow flags and 120 the gate trigger flags, which 118 answers
+// (registers 1045-1046, 1047-1048 and 1049-1050 of the slot's block, bit i for alarm or channel
+// i). An alarm that is on latches its flag when its counter is past its limit (type 1 at or above
+// it, 0 at or below) as the alarm is applied or the counts reset.
 namespace AdamEthernetModule
 {
     public partial class EthernetModule
     {
-        // the settings sent by channel: slot, the message type that reads them and the channel
-        private readonly Dictionary<long, uint[]> m_apaxSlotSettings = new Dictionary<long, uint[]>();
-        // the function type of the digital filter and of the counter frequency in a configuration block
+        // the function types of the digital filter and of the counter frequency in a configuration block
         private const byte APAX_FUN_FILTER = 1, APAX_FUN_FREQ = 3;
+        // the flags' registers, from register 1025 of the slot's block
+        private const int APAX_ALARM_FLAGS = 20, APAX_OVERFLOW_FLAGS = 22, APAX_GATE_FLAGS = 24;
 
-        private static long ApaxSettingKey(int i_iSlot, ushort i_usGet, uint i_uiChannel)
+        /// <summary>Adds the digital, counter and alarm slots' commands to SlotCommands.</summary>
+        private void PutSlotDioCommands()
         {
-            return ((long)i_iSlot << 40) | ((long)i_usGet << 32) | i_uiChannel;
+            SlotCommands[118] = (s, p, v) => { v[0] = ApaxFlags(s, APAX_GATE_FLAGS); return true; };
+            SlotCommands[120] = (s, p, v) => ClearApaxFlags(s, APAX_GATE_FLAGS, p[0]);
+            SlotCommands[200] = Keep(202);            // DO safety values
+            SlotCommands[202] = Kept(202);
+            SlotCommands[204] = (s, p, v) => PutApaxFilter(s, p[0], p[1] != 0);
+            SlotCommands[206] = (s, p, v) => PutApaxFunction(s, APAX_FUN_FREQ, p[0] * 1000);
+            SlotCommands[208] = (s, p, v) =>         // counter modes
+            {
+                for (int i = 0; i < (p[0] >> 16) && i < 8; i++)
+                    PutApaxConfig(s, 21 + 2 * ((int)(p[0] & 0xFFFF) + i), p[1 + i / 2] >> (16 * (i % 2)), 2);
+                return true;
+            };
+            SlotCommands[210] = (s, p, v) =>         // startup values
+            {
+                for (uint i = 0; i < 4; i++)
+                    SlotCommandValues[s + "/212/" + (p[0] + i)] = new[] { p[1 + i], 0u, 0u, 0u, 0u };
+                return true;
+            };
+            SlotCommands[212] = (s, p, v) =>
+            {
+                for (uint i = 0; i < 10; i++)
+                    v[i] = KeptByChannelValues(s, 212, p[0] + i)[0];
+                return true;
+            };
+            SlotCommands[214] = KeepByChannel(216);   // count type
+            SlotCommands[216] = KeptByChannel(216);
+            SlotCommands[218] = KeepByChannel(220);   // gate
+            SlotCommands[220] = KeptByChannel(220);
+            SlotCommands[222] = (s, p, v) => ClearApaxFlags(s, APAX_OVERFLOW_FLAGS, p[0]);
+            SlotCommands[224] = (s, p, v) =>         // Reset: the startup values into the counts
+            {
+                for (int i = 0; i < 16; i++)
+                    if ((p[0] & (1u << i)) != 0)
+                    {
+                        uint uiStart = KeptByChannelValues(s, 212, (uint)i)[0];
+                        Registers[s * 32 + 2 * i] = (ushort)uiStart;
+                        Registers[s * 32 + 2 * i + 1] = (ushort)(uiStart >> 16);
+                    }
+                return LatchApaxAlarms(s);
+            };
+            SlotCommands[226] = (s, p, v) => PutApaxConfig(s, 17, p[0], 4);     // started counters
+            SlotCommands[228] = KeepByChannel(230);   // PWM
+            SlotCommands[230] = KeptByChannel(230);
+            SlotCommands[232] = (s, p, v) => KeepByChannel(234)(s, p, v) && LatchApaxAlarms(s);
+            SlotCommands[234] = KeptByChannel(234);
+            SlotCommands[236] = (s, p, v) => ClearApaxFlags(s, APAX_ALARM_FLAGS, p[0]);
         }
 
-        private void PutApaxConfigByte(int i_iSlot, int i_iByte, byte i_byValue)
+        // the digital filter on (its width kept as the function of type 1) or off (the function taken away)
+        private bool PutApaxFilter(int i_iSlot, uint i_uiWidth, bool i_bOn)
         {
-            int iReg = i_iSlot * 1800 + i_iByte / 2;
-            Registers[iReg] = (ushort)((i_iByte % 2 == 0) ? (Registers[iReg] & 0xFF00) | i_byValue : (Registers[iReg] & 0xFF) | i_byValue << 8);
+            if (i_bOn)
+                return PutApaxFunction(i_iSlot, APAX_FUN_FILTER, i_uiWidth);
+            for (int i = 0; i < 5; i++)
+                if (ApaxConfigByte(i_iSlot, 422 + i) == APAX_FUN_FILTER)
+                    PutApaxConfig(i_iSlot, 422 + i, 0, 1);
+            return true;
         }
 
-        private void PutApaxConfigBytes(int i_iSlot, int i_iByte, uint i_uiValue, int i_iCount)
-        {
-            for (int i = 0; i < i_iCount; i++)
-                PutApaxConfigByte(i_iSlot, i_iByte + i, (byte)(i_uiValue >> (8 * i)));
-        }
-
-        // the slot's function of a type (byFunType_N at byte 422 + N, dwFunParam_N at 427 + 4N):
-        // its parameter set, or the function taken away when i_bOn is false
-        private void PutApaxFunction(int i_iSlot, byte i_byType, uint i_uiParam, bool i_bOn)
-        {
-            int iFun = -1;
-            for (int i = 0; i < 5 && iFun < 0; i++)
-                if (ApaxConfigByte(i_iSlot, 422 + i) == i_byType)
-                    iFun = i;
-            for (int i = 0; i < 5 && iFun < 0; i++)
-                if (ApaxConfigByte(i_iSlot, 422 + i) == 0)
-                    iFun = i;
-            if (iFun < 0)
-                return;
-            PutApaxConfigByte(i_iSlot, 422 + iFun, i_bOn ? i_byType : (byte)0);
-            PutApaxConfigBytes(i_iSlot, 427 + 4 * iFun, i_bOn ? i_uiParam : 0, 4);
-        }
-
-        // the two status words of the flags (from word 1045 of the slot's block + i_iWord)
+        // two flag registers, low word first, from register 1025 of the slot's block + i_iWord
         private uint ApaxFlags(int i_iSlot, int i_iWord)
         {
             int iReg = i_iSlot * 1800 + 1024 + i_iWord;
             return Registers[iReg] | (uint)Registers[iReg + 1] << 16;
         }
 
-        private void PutApaxFlags(int i_iSlot, int i_iWord, uint i_uiFlags)
+        private bool PutApaxFlags(int i_iSlot, int i_iWord, uint i_uiFlags)
         {
             int iReg = i_iSlot * 1800 + 1024 + i_iWord;
             Registers[iReg] = (ushort)i_uiFlags;
             Registers[iReg + 1] = (ushort)(i_uiFlags >> 16);
-        }
-
-        private uint ApaxCount(int i_iSlot, int i_iChannel)
-        {
-            return Registers[i_iSlot * 32 + 2 * i_iChannel] | (uint)Registers[i_iSlot * 32 + 2 * i_iChannel + 1] << 16;
-        }
-
-        // latches the flag of each alarm that is on and whose counter is past its limit
-        private void LatchApaxAlarms(int i_iSlot)
-        {
-            uint uiFlags = ApaxFlags(i_iSlot, 20);
-            for (uint i = 0; i < 32; i++)
-            {
-                uint[] uiAlarm;
-                if (!m_apaxSlotSettings.TryGetValue(ApaxSettingKey(i_iSlot, 234, i), out uiAlarm) || (uiAlarm[0] & 0xFF) == 0)
-                    continue;
-                uint uiCount = ApaxCount(i_iSlot, (int)(uiAlarm[0] >> 24));
-                if (((uiAlarm[0] >> 16) & 0xFF) == 1 ? uiCount >= uiAlarm[2] : uiCount <= uiAlarm[2])
-                    uiFlags |= 1u << (int)i;
-            }
-            PutApaxFlags(i_iSlot, 20, uiFlags);
-        }
-
-        /// <summary>
-        /// A slot command of the digital, counter and alarm slots (message types 118, 120, 200-236): false
-        /// when the message type is not one of them; o_uiValues the ten values of the reply.
-        /// </summary>
-        public bool ApaxSlotDioCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out uint[] o_uiValues)
-        {
-            o_uiValues = new uint[10];
-            uint[] uiKept;
-            lock (this)
-            {
-                switch (i_usMsgType)
-                {
-                    case 200:
-                        m_apaxSlotSettings[ApaxSettingKey(i_iSlot, 202, 0)] = new[] { i_uiParams[0], i_uiParams[1] };
-                        break;
-                    case 204:
-                        PutApaxFunction(i_iSlot, APAX_FUN_FILTER, i_uiParams[0], i_uiParams[1] != 0);
-                        break;
-                    case 206:
-                        PutApaxFunction(i_iSlot, APAX_FUN_FREQ, i_uiParams[0] * 1000, true);
-                        break;
-                    case 208:
-                        for (int i = 0; i < (i_uiParams[0] >> 16) && i < 8; i++)
-                            PutApaxConfigBytes(i_iSlot, 21 + 2 * ((int)(i_uiParams[0] & 0xFFFF) + i), i_uiParams[1 + i / 2] >> (16 * (i % 2)), 2);
-                        break;
-                    case 210:
-                        for (uint i = 0; i < 4; i++)
-                            m_apaxSlotSettings[ApaxSettingKey(i_iSlot, 212, i_uiParams[0] + i)] = new[] { i_uiParams[1 + i] };
-                        break;
-                    case 212:
-                        for (uint i = 0; i < 10; i++)
-                            if (m_apaxSlotSettings.TryGetValue(ApaxSettingKey(i_iSlot, 212, i_uiParams[0] + i), out uiKept))
-                                o_uiValues[i] = uiKept[0];
-                        break;
-                    case 214:
-                    case 218:
-                    case 228:
-                    case 232:
-                        m_apaxSlotSettings[ApaxSettingKey(i_iSlot, (ushort)(i_usMsgType + 2), i_uiParams[0])] = new[] { i_uiParams[1], i_uiParams[2], i_uiParams[3], i_uiParams[4] };
-                        if (i_usMsgType == 232)
-                            LatchApaxAlarms(i_iSlot);
-                        break;
-                    case 202:
-                    case 216:
-                    case 220:
-                    case 230:
-                    case 234:
-                        if (m_apaxSlotSettings.TryGetValue(ApaxSettingKey(i_iSlot, i_usMsgType, i_usMsgType == 202 ? 0 : i_uiParams[0]), out uiKept))
-                            uiKept.CopyTo(o_uiValues, 0);
-                        break;
-                    case 222:
-                        PutApaxFlags(i_iSlot, 22, ApaxFlags(i_iSlot, 22) & ~i_uiParams[0]);
-                        break;
-                    case 224:
-                        for (int i = 0; i < 16; i++)
-                            if ((i_uiParams[0] & (1u << i)) != 0)
-                            {
-                                m_apaxSlotSettings.TryGetValue(ApaxSettingKey(i_iSlot, 212, (uint)i), out uiKept);
-                                uint uiStart = uiKept == null ? 0 : uiKept[0];
-                                Registers[i_iSlot * 32 + 2 * i] = (ushort)uiStart;
-                                Registers[i_iSlot * 32 + 2 * i + 1] = (ushort)(uiStart >> 16);
-                            }
-                        LatchApaxAlarms(i_iSlot);
-                        break;
-                    case 226:
-                        PutApaxConfigBytes(i_iSlot, 17, i_uiParams[0], 4);
-                        break;
-                    case 236:
-                        PutApaxFlags(i_iSlot, 20, ApaxFlags(i_iSlot, 20) & ~i_uiParams[0]);
-                        break;
-                    case 118:
-                        o_uiValues[0] = ApaxFlags(i_iSlot, 24);
-                        break;
-                    case 120:
-                        PutApaxFlags(i_iSlot, 24, ApaxFlags(i_iSlot, 24) & ~i_uiParams[0]);
-                        break;
-                    default:
-                        return false;
-                }
-            }
             return true;
         }
 
-        // The frame of a slot command (27 bytes: slot, 00 01 00 01, message type, five parameters,
-        // high byte first) whose first seven bytes came as a Modbus header, answered by
-        // ApaxSlotDioCommand: the frame's first seven bytes, 00 01 at bytes 8-9 (00 00 for another
-        // message type) and the ten values from byte 11; null for a Modbus frame (protocol 0).
-        private byte[] ApaxSlotDioFrame(NetworkStream i_stream, byte[] i_byHeader)
+        private bool ClearApaxFlags(int i_iSlot, int i_iWord, uint i_uiMask)
         {
-            byte[] byFrame = new byte[27], byRest = new byte[20];
-            if (i_byHeader[2] != 1 || i_byHeader[3] != 0)
-                return null;
-            if (!ReadAll(i_stream, byRest, 20))
-                return new byte[0];
-            i_byHeader.CopyTo(byFrame, 0);
-            byRest.CopyTo(byFrame, 7);
-            uint[] uiParams = new uint[5], uiValues;
-            for (int i = 0; i < 20; i++)
-                uiParams[i / 4] = uiParams[i / 4] << 8 | byFrame[7 + i];
-            bool bDone = ApaxSlotDioCommand(byFrame[0], (ushort)(byFrame[5] << 8 | byFrame[6]), uiParams, out uiValues);
-            byte[] byReply = new byte[51];
-            System.Array.Copy(byFrame, byReply, 7);
-            byReply[9] = (byte)(bDone ? 1 : 0);
-            for (int i = 0; i < 40; i++)
-                byReply[11 + i] = (byte)(uiValues[i / 4] >> (24 - 8 * (i % 4)));
-            return byReply;
+            return PutApaxFlags(i_iSlot, i_iWord, ApaxFlags(i_iSlot, i_iWord) & ~i_uiMask);
+        }
+
+        // latches the flag of each alarm that is on (its first value: on, auto reload, type, counter a
+        // byte each; its third the limit) whose counter is past its limit
+        private bool LatchApaxAlarms(int i_iSlot)
+        {
+            uint uiFlags = ApaxFlags(i_iSlot, APAX_ALARM_FLAGS);
+            for (int i = 0; i < 32; i++)
+            {
+                uint[] uiAlarm = KeptByChannelValues(i_iSlot, 234, (uint)i);
+                int iCh = (int)(uiAlarm[0] >> 24);
+                uint uiCount = Registers[i_iSlot * 32 + 2 * iCh] | (uint)Registers[i_iSlot * 32 + 2 * iCh + 1] << 16;
+                if ((uiAlarm[0] & 0xFF) != 0 && (((uiAlarm[0] >> 16) & 0xFF) == 1 ? uiCount >= uiAlarm[2] : uiCount <= uiAlarm[2]))
+                    uiFlags |= 1u << i;
+            }
+            return PutApaxFlags(i_iSlot, APAX_ALARM_FLAGS, uiFlags);
         }
     }
 }

@@ -61,6 +61,7 @@ static void Load(void)
 			s_byAiRange[i][j] = 0x08;
 			s_bAiEnabled[i][j] = 1;
 		}
+		s_cnt[i].uiFreqAcqTime = 1000;	/* a fresh counter's frequency acquisition time, in ms */
 	}
 	while (szSlots != NULL && *szSlots != '\0' && iSlot < MAX_SLOT)
 	{
@@ -301,10 +302,10 @@ int DO_SetValue(int handle, unsigned short usSlot, unsigned short usCh, int bVal
 	return iRet;
 }
 
-/* Counters: an ADAM-5081 has 4 channels (and 4 local alarms with their DO). BOOLs are 4 bytes. */
+/* Counters: an ADAM-5081 has 8 channels (and 4 local alarms with their DO). BOOLs are 4 bytes. */
 static int CntTotal(int iSlot)
 {
-	return s_usID[iSlot] == 0x5081 ? 4 : 0;
+	return s_usID[iSlot] == 0x5081 ? MAX_CNT : 0;
 }
 
 static int CheckCnt(int handle, unsigned short usSlot, int iCh)
