@@ -91,22 +91,6 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>
-        /// Sets the modes (range codes) of an APAX-5070 slot's first i_iTotal channels: command 208
-        /// with the first channel and the count (high word) and two modes a parameter, the first
-        /// in the low word; the slot keeps them as the configuration block's wChRange.
-        /// </summary>
-        private bool SetSocketModes(int i_iSlot, int i_iTotal, ushort[] i_usModes)
-        {
-            uint[] uiPairs = new uint[(i_iTotal + 1) / 2];
-            for (int i = 0; i < i_iTotal; i++)
-                uiPairs[i / 2] |= (uint)i_usModes[i] << (16 * (i % 2));
-            for (int i = 0; i < uiPairs.Length; i += 4)
-                if (!SlotChannelsCommand(i_iSlot, CMD_SET_MODES, uiPairs, i, (uint)(2 * i) | (uint)Math.Min(8, i_iTotal - 2 * i) << 16))
-                    return false;
-            return true;
-        }
-
         /// <summary>A command with one parameter and no answer (a mask, a time).</summary>
         private bool SocketSet(int i_iSlot, ushort i_usMsgType, params uint[] i_uiParams)
         {

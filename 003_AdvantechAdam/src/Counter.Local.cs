@@ -182,11 +182,11 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.CNT_SetStartupValues(h, (ushort)i_iSlot, (ushort)i_uiValues.Length, i_uiValues));
         }
 
-        /// <summary>The operating modes (range codes) of the first i_iTotal channels (CNT_SetRanges).</summary>
+        /// <summary>The operating modes (range codes) of the first i_iTotal channels (CNT_SetRanges; over an APAX-5070 commands 208, SlotSetChannelValues).</summary>
         public bool SetModes(int i_iSlot, int i_iTotal, ushort[] i_usModes)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SetSocketModes(i_iSlot, i_iTotal, i_usModes);
+                return SlotSetChannelValues(i_iSlot, CMD_SET_MODES, i_iTotal, i_usModes);
             return Api(h => ApaxAPI.CNT_SetRanges(h, (ushort)i_iSlot, (ushort)i_iTotal, i_usModes));
         }
         #endregion

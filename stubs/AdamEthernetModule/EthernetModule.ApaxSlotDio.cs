@@ -4,8 +4,7 @@
 // EthernetModule.ApaxSlotCommand.cs), each kept where its read takes it from: the DO safety values
 // (200, read by 202); the digital filter (204: width, on) as the function of type 1 in the slot's
 // configuration block, the counter frequency acquisition time (206, in ms) as the function of type
-// 3 (in us), the counter modes (208: first channel and count, two modes a parameter, the first in
-// the low word) as wChRange and the started counters (226: mask) as dwChMask; the startup values
+// 3 (in us), the counter modes (208, sent as the ranges, 148) as wChRange and the started counters (226: mask) as dwChMask; the startup values
 // (210, read by 212 from a first channel), count type (214/216), gate (218/220), PWM (228/230) and
 // alarm (232/234) of a channel or alarm as sent. Reset (224: mask) puts the startup values into
 // the counts (two registers a channel from slot x 32 + 1, low word first); 236 clears the alarm
@@ -31,12 +30,7 @@ namespace AdamEthernetModule
             SlotCommands[202] = Kept(202);
             SlotCommands[204] = (s, p, v) => PutApaxFilter(s, p[0], p[1] != 0);
             SlotCommands[206] = (s, p, v) => PutApaxFunction(s, APAX_FUN_FREQ, p[0] * 1000);
-            SlotCommands[208] = (s, p, v) =>         // counter modes
-            {
-                for (int i = 0; i < (p[0] >> 16) && i < 8; i++)
-                    PutApaxConfig(s, 21 + 2 * ((int)(p[0] & 0xFFFF) + i), p[1 + i / 2] >> (16 * (i % 2)), 2);
-                return true;
-            };
+            SlotCommands[208] = (s, p, v) => PutChannelValues(s, p, (i, us) => PutApaxConfig(s, 21 + 2 * i, us, 2));     // counter modes, as the ranges (148)
             SlotCommands[210] = (s, p, v) =>         // startup values
             {
                 for (uint i = 0; i < 4; i++)
