@@ -114,6 +114,13 @@ namespace Advantech.Adam
         protected const ushort CMD_SET_SAFETY_VALUES = 176, CMD_GET_SAFETY_VALUES = 178;
         protected const ushort CMD_SET_CALIBRATION_MODE = 180;
 
+        /// <summary>Over an APAX-5070: a setting, a slot command whose answer is only its status. Not from the tree.</summary>
+        protected bool SlotSet(int i_iSlot, ushort i_usMsgType, params uint[] i_uiParams)
+        {
+            uint[] uiValues;
+            return SlotCommand(i_iSlot, i_usMsgType, i_uiParams, out uiValues);
+        }
+
         /// <summary>Over an APAX-5070: a slot command whose first value is the answer. Not from the tree.</summary>
         protected bool SlotCommandValue(int i_iSlot, ushort i_usMsgType, out uint o_uiValue)
         {

@@ -47,10 +47,9 @@ namespace Advantech.Adam
         public bool SetLocalAlarmConfiguration(int i_iSlot, int i_iAlarm, bool i_bEnable, bool i_bAutoReload, byte i_byType,
             int i_iMappingCh, uint i_uiLimit, byte i_byDoType, uint i_uiPulseWidth)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_ALARM_CONFIG, new uint[] { (uint)i_iAlarm, (i_bEnable ? 1u : 0u) | (i_bAutoReload ? 0x100u : 0u) | (uint)i_byType << 16 | (uint)(byte)i_iMappingCh << 24,
-                    i_byDoType, i_uiLimit, i_uiPulseWidth }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_ALARM_CONFIG, (uint)i_iAlarm, (i_bEnable ? 1u : 0u) | (i_bAutoReload ? 0x100u : 0u) | (uint)i_byType << 16 | (uint)(byte)i_iMappingCh << 24,
+                    i_byDoType, i_uiLimit, i_uiPulseWidth);
             return Api(h => ApaxAPI.CNT_SetAlarmConfig(h, (ushort)i_iSlot, (ushort)i_iAlarm, i_bEnable, i_bAutoReload, i_byType, (byte)i_iMappingCh, i_uiLimit, i_byDoType, i_uiPulseWidth));
         }
 
@@ -72,9 +71,8 @@ namespace Advantech.Adam
 
         public bool ClearAlarmFlags(int i_iSlot, uint i_uiMask)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_CLEAR_ALARM_FLAGS, new uint[] { i_uiMask }, out uiValues);
+                return SlotSet(i_iSlot, CMD_CLEAR_ALARM_FLAGS, i_uiMask);
             return Api(h => ApaxAPI.CNT_ClearAlarmFlags(h, (ushort)i_iSlot, i_uiMask));
         }
 

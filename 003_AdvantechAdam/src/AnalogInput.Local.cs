@@ -98,9 +98,8 @@ namespace Advantech.Adam
         /// <summary>Turns the channels of an APAX slot on or off, channel i as bit i (AI_SetChannelMask; over an APAX-5070 command 150 with the mask).</summary>
         public bool SetChannelEnabled(int i_iSlot, uint i_uiMask)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_CHANNEL_MASK, new uint[] { i_uiMask }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_CHANNEL_MASK, i_uiMask);
             return Api(h => ApaxAPI.AI_SetChannelMask(h, (ushort)i_iSlot, i_uiMask));
         }
 
@@ -163,9 +162,8 @@ namespace Advantech.Adam
         /// <summary>Auto calibration (AI_SetAutoCalibration; over an APAX-5070 the command the local page sends for it, ConfigurationCommand.CAL_AI_AUTO).</summary>
         public bool SetAutoCalibration(int i_iSlot)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, (ushort)ConfigurationCommand.CAL_AI_AUTO, null, out uiValues);
+                return SlotSet(i_iSlot, (ushort)ConfigurationCommand.CAL_AI_AUTO);
             return Api(h => ApaxAPI.AI_SetAutoCalibration(h, (ushort)i_iSlot));
         }
 
@@ -182,18 +180,16 @@ namespace Advantech.Adam
         /// <summary>Zero calibration of an APAX slot's inputs (AIO_SetZeroCalibration of channel 0, type 0: the slot as a whole; over an APAX-5070 command 166 with both).</summary>
         public bool SetZeroCalibration(int i_iSlot)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_ZERO_CALIBRATION, new uint[] { 0, 0 }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_ZERO_CALIBRATION, 0, 0);
             return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, 0, 0));
         }
 
         /// <summary>Span calibration of an APAX slot's inputs (AIO_SetSpanCalibration of channel 0, type 0; over an APAX-5070 command 168).</summary>
         public bool SetSpanCalibration(int i_iSlot)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_SPAN_CALIBRATION, new uint[] { 0, 0 }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_SPAN_CALIBRATION, 0, 0);
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, 0, 0));
         }
     
@@ -208,36 +204,32 @@ namespace Advantech.Adam
         /// <summary>The integration time code (AI_SetIntegrationTime; over an APAX-5070 command 152 with the code).</summary>
         public bool SetIntegration(int i_iSlot, uint i_uiIntegration)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_INTEGRATION, new uint[] { i_uiIntegration }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_INTEGRATION, i_uiIntegration);
             return Api(h => ApaxAPI.AI_SetIntegrationTime(h, (ushort)i_iSlot, i_uiIntegration));
         }
 
         /// <summary>The sample rate (AI_SetSampleRate; over an APAX-5070 command 154 with the rate).</summary>
         public bool SetSampleRate(int i_iSlot, uint i_uiRate)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_SAMPLE_RATE, new uint[] { i_uiRate }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_SAMPLE_RATE, i_uiRate);
             return Api(h => ApaxAPI.AI_SetSampleRate(h, (ushort)i_iSlot, i_uiRate));
         }
 
         /// <summary>Turns burnout detection on for the channels in the mask (channel i as bit i; over an APAX-5070 command 158 with the mask).</summary>
         public bool SetBurnoutFunEnable(int i_iSlot, uint i_uiMask)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_BURNOUT_ENABLE, new uint[] { i_uiMask }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_BURNOUT_ENABLE, i_uiMask);
             return Api(h => ApaxAPI.AI_SetBurnoutFunEnable(h, (ushort)i_iSlot, i_uiMask));
         }
 
         /// <summary>The value a channel reports on burnout (over an APAX-5070 command 162 with the value).</summary>
         public bool SetBurnoutValue(int i_iSlot, uint i_uiValue)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_BURNOUT_VALUE, new uint[] { i_uiValue }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_BURNOUT_VALUE, i_uiValue);
             return Api(h => ApaxAPI.AI_SetBurnoutValue(h, (ushort)i_iSlot, i_uiValue));
         }
     }

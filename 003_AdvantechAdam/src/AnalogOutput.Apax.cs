@@ -83,8 +83,7 @@ namespace Advantech.Adam
         /// <summary>Sets an output's slew rate: command 122 with the channel and the three values GetSlewRate reads. Not from the tree.</summary>
         public bool SetSlewRate(int i_iSlot, int i_iChannel, byte i_byInterval, byte i_byRate, byte i_byCal)
         {
-            uint[] uiValues;
-            return SlotCommand(i_iSlot, CMD_SET_SLEW_RATE, new uint[] { (uint)i_iChannel, i_byInterval, i_byRate, i_byCal }, out uiValues);
+            return SlotSet(i_iSlot, CMD_SET_SLEW_RATE, (uint)i_iChannel, i_byInterval, i_byRate, i_byCal);
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace Advantech.Adam
         /// <summary>Sets the safety trigger time: command 126 with the time. Not from the tree.</summary>
         public bool SetSafetyTrigTime(int i_iSlot, ushort i_usTime)
         {
-            uint[] uiValues;
-            return SlotCommand(i_iSlot, CMD_SET_SAFETY_TRIG_TIME, new uint[] { i_usTime }, out uiValues);
+            return SlotSet(i_iSlot, CMD_SET_SAFETY_TRIG_TIME, i_usTime);
         }
 
         /// <summary>
@@ -118,8 +116,7 @@ namespace Advantech.Adam
             uint uiValue = 0;
             for (int i = 0; i < 4 && i < io_byValue.Length; i++)
                 uiValue = (uiValue << 8) | io_byValue[i];
-            uint[] uiValues;
-            return SlotCommand(i_iSlot, CMD_SET_CJC_COMPENSATION, new uint[] { uiValue }, out uiValues);
+            return SlotSet(i_iSlot, CMD_SET_CJC_COMPENSATION, uiValue);
         }
     }
 }

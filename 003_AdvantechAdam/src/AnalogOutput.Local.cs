@@ -148,9 +148,8 @@ namespace Advantech.Adam
         /// <summary>Calibration mode (AO_SetCalibrationMode; over an APAX-5070 command 180).</summary>
         public bool SetCalibrationMode(int i_iSlot)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_CALIBRATION_MODE, null, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_CALIBRATION_MODE);
             return Api(h => ApaxAPI.AO_SetCalibrationMode(h, (ushort)i_iSlot));
         }
 
@@ -165,18 +164,16 @@ namespace Advantech.Adam
         /// <summary>Zero calibration of an output (AIO_SetZeroCalibration; over an APAX-5070 command 166 with the channel and type).</summary>
         public bool SetZeroCalibration(int i_iSlot, int i_iChannel, int i_iType)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_ZERO_CALIBRATION, new uint[] { (uint)i_iChannel, (uint)i_iType }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_ZERO_CALIBRATION, (uint)i_iChannel, (uint)i_iType);
             return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
         }
 
         /// <summary>Span calibration of an output (AIO_SetSpanCalibration; over an APAX-5070 command 168 with the channel and type).</summary>
         public bool SetSpanCalibration(int i_iSlot, int i_iChannel, int i_iType)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_SPAN_CALIBRATION, new uint[] { (uint)i_iChannel, (uint)i_iType }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_SPAN_CALIBRATION, (uint)i_iChannel, (uint)i_iType);
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, (ushort)i_iChannel, (ushort)i_iType));
         }
     

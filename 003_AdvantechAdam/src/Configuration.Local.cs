@@ -357,9 +357,8 @@ namespace Advantech.Adam
         /// <summary>Blinks the module's LED i_usTimes times (0 stops, 255 keeps it blinking); over an APAX-5070 command 142 with the times.</summary>
         public bool SYS_SetLocateModule(int i_iSlot, ushort i_usTimes)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_LOCATE, new uint[] { i_usTimes }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_LOCATE, i_usTimes);
             return Api(h => ApaxAPI.SYS_SetLocateModule(h, (ushort)i_iSlot, i_usTimes));
         }
 
@@ -398,9 +397,8 @@ namespace Advantech.Adam
         /// <summary>Turns the safety values of the slot's outputs on or off (OUT_SetSaftyEnable; over an APAX-5070 command 144, 1 on).</summary>
         public bool OUT_SetSafetyEnable(int i_iSlot, bool i_bEnable)
         {
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_SAFETY_ENABLE, new uint[] { i_bEnable ? 1u : 0u }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_SAFETY_ENABLE, i_bEnable ? 1u : 0u);
             return Api(h => ApaxAPI.OUT_SetSaftyEnable(h, (ushort)i_iSlot, i_bEnable));
         }
     

@@ -91,13 +91,6 @@ namespace Advantech.Adam
             return true;
         }
 
-        /// <summary>A command with one parameter and no answer (a mask, a time).</summary>
-        private bool SocketSet(int i_iSlot, ushort i_usMsgType, params uint[] i_uiParams)
-        {
-            uint[] uiValues;
-            return SlotCommand(i_iSlot, i_usMsgType, i_uiParams, out uiValues);
-        }
-
         /// <summary>A channel's command answering values (count type, gate, PWM): the first parameter the channel.</summary>
         private bool SocketGet(int i_iSlot, ushort i_usMsgType, int i_iChannel, out uint[] o_uiValues)
         {

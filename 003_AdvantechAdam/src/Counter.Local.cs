@@ -34,7 +34,7 @@ namespace Advantech.Adam
         public bool ClearOverflows(int i_iSlot, uint i_uiMask)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_CLEAR_OVERFLOWS, i_uiMask);
+                return SlotSet(i_iSlot, CMD_CLEAR_OVERFLOWS, i_uiMask);
             return Api(h => ApaxAPI.CNT_ClearOverflows(h, (ushort)i_iSlot, i_uiMask));
         }
 
@@ -42,7 +42,7 @@ namespace Advantech.Adam
         public bool SetToStartup(int i_iSlot, uint i_uiMask)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_SET_TO_STARTUP, i_uiMask);
+                return SlotSet(i_iSlot, CMD_SET_TO_STARTUP, i_uiMask);
             return Api(h => ApaxAPI.CNT_ClearValues(h, (ushort)i_iSlot, i_uiMask));
         }
 
@@ -50,7 +50,7 @@ namespace Advantech.Adam
         public bool SetChannelEnabled(int i_iSlot, uint i_uiMask)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_SET_CHANNEL_MASK, i_uiMask);
+                return SlotSet(i_iSlot, CMD_SET_CHANNEL_MASK, i_uiMask);
             return Api(h => ApaxAPI.CNT_SetChannelMask(h, (ushort)i_iSlot, i_uiMask));
         }
 
@@ -77,7 +77,7 @@ namespace Advantech.Adam
         public bool SetChannelConfig(int i_iSlot, ushort i_usChannel, uint i_uiFrequency, float i_fDutyCycle)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_SET_PWM_CONFIG, i_usChannel, i_uiFrequency, BitConverter.ToUInt32(BitConverter.GetBytes(i_fDutyCycle), 0));
+                return SlotSet(i_iSlot, CMD_SET_PWM_CONFIG, i_usChannel, i_uiFrequency, BitConverter.ToUInt32(BitConverter.GetBytes(i_fDutyCycle), 0));
             return Api(h => ApaxAPI.PWM_SetConfig(h, (ushort)i_iSlot, i_usChannel, i_uiFrequency, i_fDutyCycle));
         }
 
@@ -116,7 +116,7 @@ namespace Advantech.Adam
         public bool SetCntTypeConfiguration(int i_iSlot, int i_iChannel, bool i_bRepeat, bool i_bReload)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_SET_CNT_TYPE, (uint)i_iChannel, i_bRepeat ? 1u : 0u, i_bReload ? 1u : 0u);
+                return SlotSet(i_iSlot, CMD_SET_CNT_TYPE, (uint)i_iChannel, i_bRepeat ? 1u : 0u, i_bReload ? 1u : 0u);
             return Api(h => ApaxAPI.CNT_SetCntTypeConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bRepeat, i_bReload));
         }
 
@@ -145,7 +145,7 @@ namespace Advantech.Adam
         public bool SetLocalGateConfiguration(int i_iSlot, int i_iChannel, bool i_bEnable, byte i_byTriggerMode, byte i_byGateType, int i_iMappingGate)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_SET_GATE, (uint)i_iChannel, i_bEnable ? 1u : 0u, i_byTriggerMode, i_byGateType, (uint)i_iMappingGate);
+                return SlotSet(i_iSlot, CMD_SET_GATE, (uint)i_iChannel, i_bEnable ? 1u : 0u, i_byTriggerMode, i_byGateType, (uint)i_iMappingGate);
             return Api(h => ApaxAPI.CNT_SetGateConfig(h, (ushort)i_iSlot, (ushort)i_iChannel, i_bEnable, i_byTriggerMode, i_byGateType, (byte)i_iMappingGate));
         }
 
@@ -159,7 +159,7 @@ namespace Advantech.Adam
         public bool SetFreqAcqTime(int i_iSlot, int i_iTime)
         {
             if (m_adamCtl == null && m_adamSocket != null)
-                return SocketSet(i_iSlot, CMD_SET_FREQ_ACQ_TIME, (uint)i_iTime);
+                return SlotSet(i_iSlot, CMD_SET_FREQ_ACQ_TIME, (uint)i_iTime);
             return Api(h => ApaxAPI.CNT_SetFreqAcqTime(h, (ushort)i_iSlot, (uint)i_iTime));
         }
 

@@ -50,8 +50,7 @@ namespace Advantech.Adam
         /// </summary>
         private bool SetSocketDigitalFilter(int i_iSlot, uint i_uiWidth, bool i_bEnable)
         {
-            uint[] uiValues;
-            return SlotCommand(i_iSlot, CMD_SET_DIGITAL_FILTER, new uint[] { i_uiWidth, i_bEnable ? 1u : 0u }, out uiValues);
+            return SlotSet(i_iSlot, CMD_SET_DIGITAL_FILTER, i_uiWidth, i_bEnable ? 1u : 0u);
         }
 
         /// <summary>

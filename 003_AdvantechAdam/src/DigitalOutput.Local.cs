@@ -60,9 +60,8 @@ namespace Advantech.Adam
         {
             uint uiHigh, uiLow;
             DigitalInput.FromBits(i_bValues, out uiHigh, out uiLow);
-            uint[] uiValues;
             if (m_adamCtl == null && m_adamSocket != null)
-                return SlotCommand(i_iSlot, CMD_SET_SAFETY_VALUES, new uint[] { uiHigh, uiLow }, out uiValues);
+                return SlotSet(i_iSlot, CMD_SET_SAFETY_VALUES, uiHigh, uiLow);
             return Api(h => ApaxAPI.DIO_SetSaftyValues(h, (ushort)i_iSlot, uiHigh, uiLow));
         }
     }
