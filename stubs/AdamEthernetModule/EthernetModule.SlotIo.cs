@@ -38,13 +38,16 @@ namespace AdamEthernetModule
 
         /// <summary>
         /// Puts what a fresh module holds for its slots into SlotSettings, as the serial stand-in's
-        /// ADAM-5000 holds it, and starts the Modbus map of an analog slot (any but an ADAM-505x/506x) on 4X registers.
+        /// ADAM-5000 holds it, an analog input slot's ranges (SlotFreshRanges) into SlotRanges, and
+        /// starts the Modbus map of an analog slot (any but an ADAM-505x/506x) on 4X registers.
         /// </summary>
         public void PutSlotSettings()
         {
             for (int i = 0; i < Slots.Length; i++)
             {
                 SerialModule.PutFreshSlot(i, Slots[i], (k, v) => SlotSettings[k] = v);
+                for (int j = 0; Regex.IsMatch(Slots[i], "^50(13|17|18)") && j < 8; j++)
+                    SlotRanges[i * 8 + j] = byte.Parse(SerialModule.SlotFreshRanges[Slots[i].Substring(0, 4)], NumberStyles.HexNumber);
                 if (Slots[i] != "" && !Regex.IsMatch(Slots[i], "^50[56]"))
                     SlotModbusStart[i] += 40000;
             }

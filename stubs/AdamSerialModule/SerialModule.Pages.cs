@@ -51,6 +51,9 @@ namespace AdamSerialModule
         private const string SLOT_ALARMS = "@AH=0,@AL=0,@RH={0},@RL={0},@RS=00,@MH=FFFF,@ML=FFFF", SLOT_COUNTER = ",$2=00,$5=0,$7=0,@G=00000000", SLOT_INPUT = ",#=+00.000";
         // and for each channel of an ADAM-5024: its range (0~20 mA) and slew rate (immediate), output and startup value
         private const string SLOT_OUTPUT = "$8=R30S00,$6=+00.000,$PV=+00.000";
+        // the range a fresh analog input slot's channels start on, the first of its module's list: an
+        // ADAM-5013's Pt100 -100~100 'C, a 5017's +/- 10 V, a 5018's +/- 15 mV (the Ethernet stand-in's too)
+        public static readonly Dictionary<string, string> SlotFreshRanges = new Dictionary<string, string> { { "5013", "20" }, { "5017", "08" }, { "5018", "00" } };
 
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
@@ -80,7 +83,7 @@ namespace AdamSerialModule
         /// <summary>
         /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output, counter or digital module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
-        /// enabled channels and its channels' range ("$AASi8Cj", the slot's range 00 of "$AASi2"),
+        /// enabled channels and its channels' range ("$AASi8Cj", the slot's range of "$AASi2", SlotFreshRanges),
         /// a counter slot's digital filter, the channels' settings above, an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
         /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV"), digital filter
@@ -104,13 +107,13 @@ namespace AdamSerialModule
                 putChannel(j, SLOT_OUTPUT);
             if (!bCounter && !Regex.IsMatch(i_szModule, "^50(13|17|18)"))
                 return;
-            i_put("$S" + i_iSlot + "2", "0000");
+            i_put("$S" + i_iSlot + "2", (bCounter ? "00" : SlotFreshRanges[i_szModule.Substring(0, 4)]) + "00");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
             for (int j = 0; j < 8; j++)
             {
                 putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : SLOT_INPUT), bCounter ? "0" : "+00.000"));
                 if (!bCounter)
-                    i_put("$S" + i_iSlot + "8C" + j, "R00");
+                    i_put("$S" + i_iSlot + "8C" + j, "R" + SlotFreshRanges[i_szModule.Substring(0, 4)]);
             }
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
