@@ -60,24 +60,33 @@ namespace AdamNET.Tests
             return list;
         }
 
-        [Fact]
-        public void Apax5070SlotPageShowsTheOutputValuesTheCouplerHolds()
+        // Opens slot 1's page on the coupler i_module (StartApax5070), runs i_check on its values' list
+        // and the page, then closes the page and stops the coupler.
+        private static void OnSlotPage(EthernetModule i_module, string i_szIP, Action<ListView, FormApax5070IOModule> i_check)
         {
-            EthernetModule module = StartApax5070("127.0.0.47", 0x50280000u, 4);     // 5028, AO
             FormApax5070IOModule form = null;
             try
             {
-                ListView list = OpenSlotPage("127.0.0.47", out form);
-                Assert.Equal("0~10 V", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
-                Assert.Equal("0.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
-                Assert.Equal("7.500", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+                i_check(OpenSlotPage(i_szIP, out form), form);
             }
             finally
             {
                 if (form != null)
                     form.Close();
-                module.Stop();
+                i_module.Stop();
             }
+        }
+
+        [Fact]
+        public void Apax5070SlotPageShowsTheOutputValuesTheCouplerHolds()
+        {
+            EthernetModule module = StartApax5070("127.0.0.47", 0x50280000u, 4);     // 5028, AO
+            OnSlotPage(module, "127.0.0.47", (list, form) =>
+            {
+                Assert.Equal("0~10 V", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
+                Assert.Equal("0.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+                Assert.Equal("7.500", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
+            });
         }
 
         // The AO page writes an output within its range to the slot's register (slot x 32 + 1 +
@@ -86,10 +95,8 @@ namespace AdamNET.Tests
         public void Apax5070SlotPageWritesAnOutputAndRefusesOneOutOfRange()
         {
             EthernetModule module = StartApax5070("127.0.33.1", 0x50280000u, 4);     // 5028, AO
-            FormApax5070IOModule form = null;
-            try
+            OnSlotPage(module, "127.0.33.1", (list, form) =>
             {
-                OpenSlotPage("127.0.33.1", out form);
                 TextBox value = (TextBox)form.Controls.Find("txtOutputValue", true)[0];
                 Button apply = (Button)form.Controls.Find("btnApplyOutput", true)[0];
                 value.Text = "5";
@@ -98,13 +105,7 @@ namespace AdamNET.Tests
                 value.Text = "12";
                 Assert.StartsWith("Illegal value!", BrilatiaMappingPageTests.CloseMessageBox(apply.PerformClick));
                 Assert.Equal(0x8000, module.Registers[32]);
-            }
-            finally
-            {
-                if (form != null)
-                    form.Close();
-                module.Stop();
-            }
+            });
         }
 
         // An AI setting through the slot page over the coupler's socket: the range of the two
@@ -114,10 +115,8 @@ namespace AdamNET.Tests
         public void Apax5070SlotPageSetsTheRangeOfTheSelectedInputs()
         {
             EthernetModule module = StartApax5070("127.0.33.2", 0x50170000u, 3);     // 5017, AI
-            FormApax5070IOModule form = null;
-            try
+            OnSlotPage(module, "127.0.33.2", (list, form) =>
             {
-                ListView list = OpenSlotPage("127.0.33.2", out form);
                 foreach (ListViewItem item in list.Items)
                     item.Selected = item.Index == 1 || item.Index == 2;
                 ComboBox range = (ComboBox)form.Controls.Find("cbxRange", true)[0];
@@ -126,13 +125,7 @@ namespace AdamNET.Tests
                 Assert.Equal("0~10 V", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
                 Assert.Equal("+/- 10 V", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
                 Assert.Equal("+/- 10 V", list.Items[2].SubItems[ModuleInfoData.IDX_COLUMN_RANGE].Text);
-            }
-            finally
-            {
-                if (form != null)
-                    form.Close();
-                module.Stop();
-            }
+            });
         }
 
         // An AO setting through the slot page over the coupler's socket: a startup value, set by
@@ -141,22 +134,14 @@ namespace AdamNET.Tests
         public void Apax5070SlotPageSetsAnOutputsStartupValue()
         {
             EthernetModule module = StartApax5070("127.0.33.3", 0x50280000u, 4);     // 5028, AO
-            FormApax5070IOModule form = null;
-            try
+            OnSlotPage(module, "127.0.33.3", (list, form) =>
             {
-                ListView list = OpenSlotPage("127.0.33.3", out form);
                 Assert.Equal("0.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
                 ((TextBox)form.Controls.Find("txtOutputValue", true)[0]).Text = "5";
                 Assert.Equal("Set AO startup values done!", BrilatiaMappingPageTests.CloseMessageBox(((Button)form.Controls.Find("btnSetStartup", true)[0]).PerformClick));
                 Assert.Equal("5.000", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
                 Assert.Equal("0.000", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
-            }
-            finally
-            {
-                if (form != null)
-                    form.Close();
-                module.Stop();
-            }
+            });
         }
 
         // The counter page sets a startup value through the coupler's slot command, and a page
@@ -191,20 +176,12 @@ namespace AdamNET.Tests
         {
             EthernetModule module = StartApax5070("127.0.0.48", 0x50170000u, 3);     // 5017, AI
             module.Registers[1800 + 1024 + 4] = (ushort)Apax5000_ChannelStatus.UndertripAlarm << 8;
-            FormApax5070IOModule form = null;
-            try
+            OnSlotPage(module, "127.0.0.48", (list, form) =>
             {
-                ListView list = OpenSlotPage("127.0.0.48", out form);
                 Assert.Equal("7.500", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_VALUE].Text);
                 Assert.Equal("Normal", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_CHANNEL_STATUS].Text);
                 Assert.Equal("UndertripAlarm", list.Items[1].SubItems[ModuleInfoData.IDX_COLUMN_CHANNEL_STATUS].Text);
-            }
-            finally
-            {
-                if (form != null)
-                    form.Close();
-                module.Stop();
-            }
+            });
         }
 
         // A local APAX controller's slot page as the main window opens it, on its channel tab: the
