@@ -146,9 +146,11 @@ namespace AdamEthernetModule
             while (iFun < 4 && ApaxConfigByte(i_iSlot, 422 + iFun) != i_byType)
                 iFun++;
             if (ApaxConfigByte(i_iSlot, 422 + iFun) != i_byType)
-                for (iFun = 0; iFun < 4 && ApaxConfigByte(i_iSlot, 422 + iFun) != 0; iFun++)
-                {
-                }
+            {
+                iFun = 0;
+                while (iFun < 4 && ApaxConfigByte(i_iSlot, 422 + iFun) != 0)
+                    iFun++;
+            }
             PutApaxConfig(i_iSlot, 422 + iFun, i_byType, 1);
             return PutApaxConfig(i_iSlot, 427 + 4 * iFun, i_uiParam, 4);
         }

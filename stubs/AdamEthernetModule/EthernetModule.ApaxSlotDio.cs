@@ -24,7 +24,7 @@ namespace AdamEthernetModule
         /// <summary>Adds the digital, counter and alarm slots' commands to SlotCommands.</summary>
         private void PutSlotDioCommands()
         {
-            SlotCommands[118] = (s, p, v) => { v[0] = ApaxFlags(s, APAX_GATE_FLAGS); return true; };
+            SlotCommands[118] = (s, p, v) => { v[0] = RegPair(ApaxFlagsReg(s, APAX_GATE_FLAGS)); return true; };
             SlotCommands[120] = (s, p, v) => ClearApaxFlags(s, APAX_GATE_FLAGS, p[0]);
             SlotCommands[200] = Keep(202);            // DO safety values
             SlotCommands[202] = Kept(202);
@@ -52,11 +52,7 @@ namespace AdamEthernetModule
             {
                 for (int i = 0; i < 16; i++)
                     if ((p[0] & (1u << i)) != 0)
-                    {
-                        uint uiStart = KeptByChannelValues(s, 212, (uint)i)[0];
-                        Registers[s * 32 + 2 * i] = (ushort)uiStart;
-                        Registers[s * 32 + 2 * i + 1] = (ushort)(uiStart >> 16);
-                    }
+                        PutRegPair(s * 32 + 2 * i, KeptByChannelValues(s, 212, (uint)i)[0]);
                 return LatchApaxAlarms(s);
             };
             SlotCommands[226] = (s, p, v) => PutApaxConfig(s, 17, p[0], 4);     // started counters
@@ -78,40 +74,44 @@ namespace AdamEthernetModule
             return true;
         }
 
-        // two flag registers, low word first, from register 1025 of the slot's block + i_iWord
-        private uint ApaxFlags(int i_iSlot, int i_iWord)
+        // a value in two registers from i_iReg, low word first (a counter's count, a slot's flag words)
+        private uint RegPair(int i_iReg)
         {
-            int iReg = i_iSlot * 1800 + 1024 + i_iWord;
-            return Registers[iReg] | (uint)Registers[iReg + 1] << 16;
+            return Registers[i_iReg] | (uint)Registers[i_iReg + 1] << 16;
         }
 
-        private bool PutApaxFlags(int i_iSlot, int i_iWord, uint i_uiFlags)
+        private bool PutRegPair(int i_iReg, uint i_uiValue)
         {
-            int iReg = i_iSlot * 1800 + 1024 + i_iWord;
-            Registers[iReg] = (ushort)i_uiFlags;
-            Registers[iReg + 1] = (ushort)(i_uiFlags >> 16);
+            Registers[i_iReg] = (ushort)i_uiValue;
+            Registers[i_iReg + 1] = (ushort)(i_uiValue >> 16);
             return true;
+        }
+
+        // the flag words i_iWord: from register 1025 of the slot's block + i_iWord
+        private static int ApaxFlagsReg(int i_iSlot, int i_iWord)
+        {
+            return i_iSlot * 1800 + 1024 + i_iWord;
         }
 
         private bool ClearApaxFlags(int i_iSlot, int i_iWord, uint i_uiMask)
         {
-            return PutApaxFlags(i_iSlot, i_iWord, ApaxFlags(i_iSlot, i_iWord) & ~i_uiMask);
+            return PutRegPair(ApaxFlagsReg(i_iSlot, i_iWord), RegPair(ApaxFlagsReg(i_iSlot, i_iWord)) & ~i_uiMask);
         }
 
         // latches the flag of each alarm that is on (its first value: on, auto reload, type, counter a
         // byte each; its third the limit) whose counter is past its limit
         private bool LatchApaxAlarms(int i_iSlot)
         {
-            uint uiFlags = ApaxFlags(i_iSlot, APAX_ALARM_FLAGS);
+            uint uiFlags = RegPair(ApaxFlagsReg(i_iSlot, APAX_ALARM_FLAGS));
             for (int i = 0; i < 32; i++)
             {
                 uint[] uiAlarm = KeptByChannelValues(i_iSlot, 234, (uint)i);
                 int iCh = (int)(uiAlarm[0] >> 24);
-                uint uiCount = Registers[i_iSlot * 32 + 2 * iCh] | (uint)Registers[i_iSlot * 32 + 2 * iCh + 1] << 16;
+                uint uiCount = RegPair(i_iSlot * 32 + 2 * iCh);
                 if ((uiAlarm[0] & 0xFF) != 0 && (((uiAlarm[0] >> 16) & 0xFF) == 1 ? uiCount >= uiAlarm[2] : uiCount <= uiAlarm[2]))
                     uiFlags |= 1u << i;
             }
-            return PutApaxFlags(i_iSlot, APAX_ALARM_FLAGS, uiFlags);
+            return PutRegPair(ApaxFlagsReg(i_iSlot, APAX_ALARM_FLAGS), uiFlags);
         }
     }
 }
