@@ -121,6 +121,48 @@ namespace AdamNET.Tests
             }
         }
 
+        // Over Modbus the Tune window opened from the 4022T Modbus page's PID tab sets the loop's
+        // set point (SET_POINT, 40053) that the page shows.
+        [Fact]
+        public void Adam4022TModbusTuneSetsTheSetPointThePageShows()
+        {
+            // SV_HI_LIM, HI_SCALE, HI_ANGLE and LO_ANGLE, CURRENT_OP, SET_POINT, PID00_SVH
+            foreach (int[] wv in new[] { new[] { 34, 100 }, new[] { 38, 100 }, new[] { 42, 20 }, new[] { 44, 4 }, new[] { 56, 12 }, new[] { 52, 47 }, new[] { 76, 100 } })
+                SetFloatRegs(wv[0], wv[1]);
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022TMod form = new FormAdam4022TMod(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 9600, 60000))
+                {
+                    form.Show();
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    System.Windows.Forms.Timer set = new System.Windows.Forms.Timer { Interval = 300 };
+                    set.Tick += (s, e) =>
+                    {
+                        set.Stop();
+                        Form tune = Application.OpenForms.OfType<FormAdam4022TTune>().Single();
+                        Control txtSV = tune.Controls.Find("txtSV", true)[0];
+                        txtSV.Text = "55";
+                        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txtSV, new object[] { new KeyPressEventArgs('\r') });
+                        tune.Close();
+                    };
+                    set.Start();
+                    typeof(FormAdam4022TMod).GetMethod("btnTuning_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    set.Dispose();
+                    Assert.Equal(55f, GetFloatRegs(52));
+                    Assert.Equal("55.000", form.Controls.Find("txtSV", true)[0].Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

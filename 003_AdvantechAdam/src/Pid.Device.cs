@@ -10,6 +10,9 @@ namespace Advantech.Adam
     /// a parameter at its word offset in two words, high word first; in ASCII "$AAPRl" reads the
     /// loop's parameters in one exchange ("!AA" + eight hex digits a parameter, from parameter 0
     /// on; the library's command) and "$AAPWlxx" + eight hex digits writes parameter xx.
+    /// The ADAM-4022T Tune window names a parameter by its number over both; over Modbus a
+    /// number stands for the word that the Modbus page's (or Set dialog's) name of the same
+    /// quantity gives (ModbusWord).
     /// </summary>
     public partial class Pid : AdamBase
     {
@@ -19,6 +22,13 @@ namespace Advantech.Adam
         internal const int PID_LOOP_WORDS = (int)PID_Addr.PID_PV1EULO + 2;
 
         private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_LOOP_REGS];
+        // whether the loop's buffer was last read over Modbus (keyed by word offsets)
+        private readonly bool[] m_bModbusRead = new bool[PID_LOOP_TOTAL];
+        // a parameter number, then the word of the same quantity: 0 MODE, 10 SET_POINT, 12/13
+        // PV_HI_LIM/PV_LO_LIM, 16/17 HI_ANGLE/LO_ANGLE, 18 CURRENT_PV, 20 CURRENT_OP, 31-33
+        // PID_KP0/KI0/KD0, 69 OP_HI_LIM, 73 PVIN_ENABLE, 77 PID00_SVL (76, the SV's high limit,
+        // is PID00_SVH's word already; 70 is PID00_OPACT's, so the MV's low limit has none)
+        private static readonly int[] s_iModbusWords = { 0, 62, 10, 52, 12, 48, 13, 50, 16, 42, 17, 44, 18, 46, 20, 56, 31, 114, 32, 116, 33, 118, 69, 64, 73, 54, 77, 78 };
 
         public Pid(AdamSocket i_adamSocket)
             : base(i_adamSocket)
@@ -35,6 +45,19 @@ namespace Advantech.Adam
             return 1 + (int)i_loop * PID_LOOP_REGS + (int)i_addr;
         }
 
+        private static int ModbusWord(PID_Addr i_addr)
+        {
+            for (int i = 0; i < s_iModbusWords.Length; i += 2)
+                if (s_iModbusWords[i] == (int)i_addr)
+                    return s_iModbusWords[i + 1];
+            return (int)i_addr;
+        }
+
+        private int Slot(PID_Loop i_loop, PID_Addr i_addr)
+        {
+            return m_bModbusRead[(int)i_loop] ? ModbusWord(i_addr) : (int)i_addr;
+        }
+
         private static uint FloatBits(float i_fValue)
         {
             return BitConverter.ToUInt32(BitConverter.GetBytes(i_fValue), 0);
@@ -42,22 +65,22 @@ namespace Advantech.Adam
 
         public float GetBufferFloat(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, (int)i_addr]), 0);
+            return BitConverter.ToSingle(BitConverter.GetBytes(m_uiBuffer[(int)i_loop, Slot(i_loop, i_addr)]), 0);
         }
 
         public int GetBufferInt(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return (int)m_uiBuffer[(int)i_loop, (int)i_addr];
+            return (int)m_uiBuffer[(int)i_loop, Slot(i_loop, i_addr)];
         }
 
         public void SetBufferFloat(PID_Loop i_loop, PID_Addr i_addr, float i_fValue)
         {
-            m_uiBuffer[(int)i_loop, (int)i_addr] = FloatBits(i_fValue);
+            m_uiBuffer[(int)i_loop, Slot(i_loop, i_addr)] = FloatBits(i_fValue);
         }
 
         public void SetBufferInt(PID_Loop i_loop, PID_Addr i_addr, int i_iValue)
         {
-            m_uiBuffer[(int)i_loop, (int)i_addr] = (uint)i_iValue;
+            m_uiBuffer[(int)i_loop, Slot(i_loop, i_addr)] = (uint)i_iValue;
         }
 
         /// <summary>Reads every parameter of the loop into the buffer over Modbus.</summary>
@@ -77,13 +100,14 @@ namespace Advantech.Adam
                 for (int i = 0; i + 1 < iCount; i += 2)
                     m_uiBuffer[(int)i_loop, iFirst + i] = (uint)((iRegs[i] << 16) | iRegs[i + 1]);
             }
+            m_bModbusRead[(int)i_loop] = true;
             return true;
         }
 
         private bool ModbusWrite(PID_Loop i_loop, PID_Addr i_addr, uint i_uiValue)
         {
             Modbus modbus = (m_adamSocket != null) ? m_adamSocket.Modbus() : m_adamCom.Modbus(m_iAddr);
-            bool bRet = modbus.PresetMultiRegs(RegAddr(i_loop, i_addr), new int[] { (int)(i_uiValue >> 16), (int)(i_uiValue & 0xFFFF) });
+            bool bRet = modbus.PresetMultiRegs(RegAddr(i_loop, (PID_Addr)ModbusWord(i_addr)), new int[] { (int)(i_uiValue >> 16), (int)(i_uiValue & 0xFFFF) });
             m_lastError = modbus.LastError;
             return bRet;
         }
@@ -117,6 +141,7 @@ namespace Advantech.Adam
                     return false;
                 }
             }
+            m_bModbusRead[(int)i_loop] = false;
             return true;
         }
 
