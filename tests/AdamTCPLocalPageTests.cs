@@ -118,6 +118,8 @@ namespace AdamNET.Tests
                 TabControl tabs = Find<TabControl>(form, "tabControlMain");
                 tabs.SelectedTab = (TabPage)Find<TabPage>(form, "tabPageFirmware");
                 Assert.Equal("A3.05", Find<TextBox>(form, "txtVersion").Text);
+                // the Modbus address page is an ADAM-5000/TCP's slot map only
+                Assert.Equal(1, Find<TabControl>(form, "tabControlInfo").TabPages.Count);
 
                 tabs.SelectedTab = (TabPage)Find<TabPage>(form, "tabPageNetwork");
                 Assert.Equal("127.0.14.21", Find<TextBox>(form, "txtIPAddress").Text);

@@ -296,16 +296,24 @@ namespace AdamNET
             {
                 NumericUpDown nud = new NumericUpDown { Minimum = 1, Maximum = 65535, Value = Advantech.AdamMqttClientHelper.FileTransferHelper.HttpFileServerPort, Location = new Point(12, 12), Width = 120 };
                 Button btnOk = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(140, 10) };
+                // the port's firewall setting, as the OTA prompts offer to enable it
+                bool bEnabled = Advantech.AdamMqttClientHelper.FileTransferHelper.CheckFileServerPortSetting((int)nud.Value);
+                CheckBox chbxEnable = new CheckBox { Text = "Enable the port", Checked = bEnabled, Location = new Point(12, 44), AutoSize = true };
                 frm.Text = CloudIoFileServerPortSettingToolStripMenuItem.Text;
                 frm.FormBorderStyle = FormBorderStyle.FixedDialog;
                 frm.StartPosition = FormStartPosition.CenterParent;
-                frm.ClientSize = new Size(230, 44);
+                frm.ClientSize = new Size(230, 74);
                 frm.Controls.Add(nud);
                 frm.Controls.Add(btnOk);
+                frm.Controls.Add(chbxEnable);
                 frm.AcceptButton = btnOk;
                 if (frm.ShowDialog(this) == DialogResult.OK)
                 {
                     Advantech.AdamMqttClientHelper.FileTransferHelper.HttpFileServerPort = (int)nud.Value;
+                    if (chbxEnable.Checked != bEnabled && !(chbxEnable.Checked ? Advantech.AdamMqttClientHelper.FileTransferHelper.EnableFileServerPortSetting() : Advantech.AdamMqttClientHelper.FileTransferHelper.DisableFileServerPortSetting()))
+                    {
+                        MessageBox.Show(chbxEnable.Checked ? "Failed to enable file server port" : "Failed to disable file server port", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }
@@ -553,6 +561,26 @@ namespace AdamNET
             treeView1.SelectedNode = root;
         }
 
+        /// <summary>
+        /// Selects the device node of the module with this MAC id, as the list read last holds it.
+        /// </summary>
+        private void CallBack_EdgeHubSelectDeviceNode(string macId)
+        {
+            TreeNode root = FindRootNode(EdgeHubTreeNodeName);
+            if (root.Nodes.Count == 0)
+            {
+                return;
+            }
+            foreach (TreeNode node in root.Nodes[0].Nodes)
+            {
+                if (((MqttDeviceInfo)m_edgeHubDeviceInfoList[Convert.ToInt32(node.Tag)]).MacId == macId)
+                {
+                    treeView1.SelectedNode = node;
+                    return;
+                }
+            }
+        }
+
         private TreeNode FindRootNode(string i_szText)
         {
             foreach (TreeNode node in treeView1.Nodes)
@@ -577,6 +605,9 @@ namespace AdamNET
             }
             // 31 asks for every setting tab, as the User Cloud device page does.
             frmCloudDeviceSetting = new Advantech.Cloud.FormCloudDeviceSetting(device, 31, true, m_edgeHubLib);
+            frmCloudDeviceSetting.EdgeHubRefreshDeviceList += new Advantech.Cloud.FormCloudDeviceSetting.EventHandler_EdgeHubRefreshDeviceList(CallBack_EdgeHubDeviceTreeNodeChanged);
+            frmCloudDeviceSetting.EdgeHubSelectDeviceNode += new Advantech.Cloud.FormCloudDeviceSetting.EventHandler_EdgeHubSelectDeviceNode(CallBack_EdgeHubSelectDeviceNode);
+            frmCloudDeviceSetting.SwithToLogoutState += new Advantech.Cloud.FormCloudDeviceSetting.EventHandler_SwithToLogoutState(CallBack_EdgeHubSwitchToLogoutState);
             SetActiveForm(frmCloudDeviceSetting);
         }
         #endregion

@@ -45,6 +45,9 @@ namespace Advantech.AdamForm
             m_bIsLocalLanModule = true;
             m_SecPwdPass = false;
             m_bIsRefreshStreamEvent = false;
+            // the Modbus address page reads and sets an ADAM-5000/TCP's slot map (DeviceID 0x50)
+            if (((AdamInformation)adamList[m_iIndex]).DeviceID[0] != 0x50)
+                tabControlInfo.TabPages.Remove(tabPageModbusAddr);
             tabControlMain.SelectedIndexChanged -= tabControlMain_SelectedIndexChanged;
             tabControlMain.SelectedIndexChanged += tabControlMain_SelectedIndexChanged;
             RefreshSelectedTab();

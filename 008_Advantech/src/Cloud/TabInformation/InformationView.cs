@@ -106,9 +106,9 @@ namespace Advantech.Cloud.TabInformation
 
         private void btnApply_Click(object sender, EventArgs e)
         {
-            if (ApplyDeviceInfo != null)
+            if (ApplyDeviceInfo != null && !ApplyDeviceInfo())
             {
-                ApplyDeviceInfo();
+                MessageBox.Show("Failed to apply device information!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }
