@@ -58,7 +58,14 @@ namespace Advantech.Adam
                 return SetLocalValues(i_iSlot, i_bValues);
             if (m_adamSocket == null)
                 return false;
-            return m_adamSocket.Modbus().ForceMultiCoils(DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17), i_bValues);
+            // An APAX slot with inputs (or counters) before its outputs (a 5045, 5080, 5082) has
+            // its outputs from its first output, after the first I/O type's channels, as its page
+            // reads and addresses them.
+            int iStart = DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17);
+            Apax5000Config config;
+            if (m_adamSocket.IsApax && m_adamSocket.Configuration().GetModuleConfig(i_iSlot, out config) && config.HwIoType[0] != (byte)Apax5000IoType.Do)
+                iStart += config.HwIoTotal[0];
+            return m_adamSocket.Modbus().ForceMultiCoils(iStart, i_bValues);
         }
 
         /// <summary>"#AA1c0d" on a serial module: channel c (hex) on (d = 1) or off; the module answers ">".</summary>
