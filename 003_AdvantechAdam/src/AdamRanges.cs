@@ -280,6 +280,7 @@ namespace Advantech.Adam
                 case Adam6000Type.Adam6055: return new IoTotal(0, 0, 18, 0, 0, 0);
                 case Adam6000Type.Adam6060: case Adam6000Type.Adam6060W: return new IoTotal(0, 0, 6, 6, 0, 6);
                 case Adam6000Type.Adam6066: case Adam6000Type.Adam6366: return new IoTotal(0, 0, 6, 6, 0, 6);
+                case Adam6000Type.Adam16360: return new IoTotal(0, 0, 6, 6, 0, 6);
                 case Adam6000Type.Adam6217: case Adam6000Type.Adam6218: return new IoTotal(8, 0, 0, 0, 0, 0);
                 case Adam6000Type.Adam6222: return new IoTotal(0, 2, 0, 0, 0, 0);
                 case Adam6000Type.Adam6224: return new IoTotal(0, 4, 4, 0, 0, 0);
