@@ -81,7 +81,7 @@ namespace Advantech.Adam
         Adam16266 = Adam6266H,
         Adam6266H = 16266,
         Adam6266h = Adam6266H,
-        Adam16268 = 16268,
+        Adam16268 = Adam6268,
         Adam16360 = 16360,
         Adam6360D = Adam16360,
         Adam26050 = Adam6050W,

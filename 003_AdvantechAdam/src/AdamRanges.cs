@@ -290,7 +290,7 @@ namespace Advantech.Adam
                 case Adam6000Type.Adam6260: return new IoTotal(0, 0, 0, 6, 0, 6);
                 case Adam6000Type.Adam6265: return new IoTotal(0, 0, 0, 8, 0, 8);
                 case Adam6000Type.Adam6266: case Adam6000Type.Adam6266H: return new IoTotal(0, 0, 4, 4, 0, 4);
-                case Adam6000Type.Adam6268: case Adam6000Type.Adam16268: return new IoTotal(0, 0, 0, 8, 0, 8);
+                case Adam6000Type.Adam6268: return new IoTotal(0, 0, 0, 8, 0, 8);
                 default: return new IoTotal();
             }
         }

@@ -175,6 +175,9 @@ namespace Advantech.AdamForm
                 iModel += 20000;
             else if (szSuffix.Length > 0)
                 return Adam6000Type.NA;
+            // an H that names no type of its own is the plain model's other name ("6268H" the 6268)
+            if (szSuffix == "H" && !Enum.IsDefined(typeof(Adam6000Type), iModel))
+                iModel -= 10000;
             return Enum.IsDefined(typeof(Adam6000Type), iModel) ? (Adam6000Type)iModel : Adam6000Type.NA;
         }
 
