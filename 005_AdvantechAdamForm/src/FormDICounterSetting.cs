@@ -59,7 +59,7 @@ namespace Advantech.AdamForm
 			m_bClearFromXml = UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "Clear counter", FlexibleModbusAddr_QueryType.Base, out m_iClearCounterStart);
 			if (!m_bClearFromXml)
 				m_iClearCounterStart = 34;
-			Init(ref statusBarMain, "ADAM-" + ((int)i_Adam6000Type).ToString(), i_iTag, i_iScanInterval);
+			Init(ref statusBarMain, UtClass.GetAdam6000Description(i_Adam6000Type), i_iTag, i_iScanInterval);
 		}
 
 		private void Init(ref StatusStrip statusBarMain, string i_szName, int i_iTag, int i_iScanInterval)

@@ -47,7 +47,7 @@ namespace Advantech.AdamForm
 			m_modbus = adamModbus.Modbus();
 			if (!UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "DO status", FlexibleModbusAddr_QueryType.Base, out m_iDoStart))
 				m_iDoStart = 17;
-			Init(ref statusBarMain, "ADAM-" + ((int)i_Adam6000Type).ToString(), i_iTag, i_iScanInterval);
+			Init(ref statusBarMain, UtClass.GetAdam6000Description(i_Adam6000Type), i_iTag, i_iScanInterval);
 		}
 
 		private void Init(ref StatusStrip statusBarMain, string i_szName, int i_iTag, int i_iScanInterval)
