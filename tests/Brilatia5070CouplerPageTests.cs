@@ -77,5 +77,52 @@ namespace AdamNET.Tests
                 File.Delete(eniPath);
             }
         }
+
+        // From the program's start a thermocouple module (BRILATIA-5018, described by an ESI file the
+        // program ships) shows its type in the coupler's tree and opens its AI page, where a CJC
+        // offset of 2.5 set on channel 1 (25 tenths) is read back from the coupler.
+        [Fact]
+        public void SearchedCouplersThermocoupleModuleOpensItsAiPageWhichSetsItsCjcOffset()
+        {
+            string eniPath = Path.Combine(Path.GetTempPath(), "Brilatia5070CouplerPageTests_" + System.Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(eniPath, EthercatToolTests.EniXml.Replace("20561", "20504"));
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.85", "--type", "BRILATIA-5070",
+                "--firmware", "v1.3.4_70.1.001", "--subdevice", "0=0", "--ftp-port", "21", "--file", "ENI.xml=" + eniPath });
+            coupler.Start();
+            System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.17.85");
+            FormMain main = new FormMain();
+            try
+            {
+                main.Show();
+                TreeView tree = FormMainTests.Field<TreeView>(main, "treeView1");
+                tree.SelectedNode = tree.Nodes[1];
+                FormMainTests.Call(main, "SearchFunction");
+                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
+                ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
+                ecatSys.AppendEsiFolder(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "EtherCatESI"));
+                Assert.True(ecatSys.Connect("127.0.17.85", new[] { 1000, 1000, 1000 }));
+                typeof(FormMain).GetField("m_ecatSysList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, new List<ECatSys> { ecatSys });
+                tree.SelectedNode = node;
+                Application.DoEvents();
+                TreeNode module = node.Nodes[0].Nodes[0];
+                Assert.Equal("BRILATIA-5018(S1)", module.Text);
+                tree.SelectedNode = module;
+                Application.DoEvents();
+
+                FormBrilatia5070IOModule form = Assert.IsType<FormBrilatia5070IOModule>(FormMainTests.Field<Form>(main, "m_frmActive"));
+                Assert.Equal("Ai", ((TabControl)form.Controls.Find("tabControlMain", true)[0]).TabPages[1].Text);
+                object page = FormMainTests.Field<Dictionary<string, TabBrilatiaPageBase>>(form, "m_BrilatiaPageBaseMap")["Ai"];
+                object[] args = { 1, 25, 0 };
+                Assert.Contains("Set CJC offset done!", AdamTCPLocalPageTests.Answer(() => Assert.True((bool)page.GetType().GetMethod("ApplyCjcCalibrationSetting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args))));
+                Assert.Equal(25, args[2]);
+            }
+            finally
+            {
+                main.Dispose();
+                System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                coupler.Stop();
+                File.Delete(eniPath);
+            }
+        }
     }
 }
