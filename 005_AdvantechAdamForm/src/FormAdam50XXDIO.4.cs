@@ -78,7 +78,21 @@ namespace Advantech.AdamForm
     private bool InitAdam5051() { return InitChannels("ADAM-5051", 16, false, false, true); }
     private bool InitAdam5052() { return InitChannels("ADAM-5052", 8, false, false, true); }
     private bool InitAdam5053() { return InitChannels("ADAM-5053", 32, false, false, true); }
-    private bool InitAdam5055() { return InitChannels("ADAM-5055", 16, true, true, true); }
+    private bool InitAdam5055()
+    {
+      bool bRet = InitChannels("ADAM-5055", 16, true, true, true);
+      // Panels 0-7 are the outputs DO 0-7 (no invert) and panels 8-15 the inputs DI 0-7, their
+      // buttons off and no fail safe box, as the ADAM-5550's page lays the module out.
+      for (int i = 0; i < 8; i++)
+      {
+        Controls.Find("cbxInvert" + i.ToString(), true)[0].Enabled = false;
+        Button btn = (Button)Controls.Find("btnCh" + (i + 8).ToString(), true)[0];
+        btn.Text = "DI " + i.ToString();
+        btn.Enabled = false;
+        Controls.Find("cbxWDT" + (i + 8).ToString(), true)[0].Visible = false;
+      }
+      return bRet;
+    }
     private bool InitAdam5056() { return InitChannels("ADAM-5056", 16, true, true, false); }
     private bool InitAdam5060() { return InitChannels("ADAM-5060", 6, true, true, false); }
     private bool InitAdam5068() { return InitChannels("ADAM-5068", 8, true, true, false); }
