@@ -376,6 +376,9 @@ namespace AdamNET.Tests
                 for (int i = 0; i < 16; i++)
                     Assert.Equal(i == 0 || i == 2, Find<Advantech.Graph.AdamLight>(form, "adamLight" + i).Value);
             }
+            // an ADAM-5053's 32 channels: eight hex digits
+            m_module.Settings["$S06"] = "40020001";
+            Assert.True(m_adamCom.DigitalOutput(3).GetValues(0, 32, out bool[] bValues) && bValues[0] && !bValues[16] && bValues[17] && bValues[30]);
         }
 
         // The 6000 channel pages of older firmware take the default coils (DO from 00017); newer

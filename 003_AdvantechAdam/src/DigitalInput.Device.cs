@@ -72,21 +72,23 @@ namespace Advantech.Adam
     
         /// <summary>
         /// "$AASi6" on an ADAM-5000 over a serial port: slot i's channel states, "!AA" and four hex
-        /// digits, channel 0 in the lowest bit (the slot form of "$AA6"; the tree shows no other).
+        /// digits (eight for a slot of more than 16 channels, the ADAM-5053's 32), channel 0 in the
+        /// lowest bit (the slot form of "$AA6"; the tree shows no other).
         /// </summary>
         internal bool GetSlotValues(int i_iSlot, int i_iTotal, out bool[] o_bValues)
         {
             o_bValues = null;
             string szData;
-            int iValue;
+            uint iValue;
+            int iDigits = (i_iTotal > 16) ? 8 : 4;
             if (!AsciiCommand(Cmd("$", Slot(i_iSlot) + "6"), true, out szData))
                 return false;
-            if (szData.Length < 4 || !int.TryParse(szData.Substring(0, 4), System.Globalization.NumberStyles.HexNumber, null, out iValue))
+            if (szData.Length < iDigits || !uint.TryParse(szData.Substring(0, iDigits), System.Globalization.NumberStyles.HexNumber, null, out iValue))
             {
                 SetError(ERR_INVALID_REPLY);
                 return false;
             }
-            o_bValues = ToBits(0, (uint)iValue, i_iTotal);
+            o_bValues = ToBits(0, iValue, i_iTotal);
             return true;
         }
 

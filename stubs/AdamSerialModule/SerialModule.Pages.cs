@@ -58,7 +58,7 @@ namespace AdamSerialModule
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
         /// setting "$I", PutFreshSlot's settings, a counter slot's counts, and the channels of a digital slot (an
-        /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6"; its Modbus address mode
+        /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6" (eight hex digits for a 5053's 32); its Modbus address mode
         /// ("$AAPD", 0: the fixed layout).
         /// </summary>
         public void PutSlotSettings()
@@ -76,7 +76,7 @@ namespace AdamSerialModule
                 for (int j = 0; slots[i].StartsWith("508") && j < 8; j++)
                     put("#S" + i + "C" + j, Address.ToString("X02") + Settings["@S" + i + "C" + j + "G"]);
                 if (Regex.IsMatch(slots[i], "^50(5.|6.|81)$"))
-                    put("$S" + i + "6", "0000");
+                    put("$S" + i + "6", slots[i] == "5053" ? "00000000" : "0000");
             }
         }
 
@@ -86,7 +86,7 @@ namespace AdamSerialModule
         /// enabled channels and its channels' range ("$AASi8Cj", the slot's range of "$AASi2", SlotFreshRanges),
         /// a counter slot's digital filter, the channels' settings above, an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
-        /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV"), digital filter
+        /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV", a 5053's inputs 16-31 "$AASiIH"), digital filter
         /// widths ("$AASiFW") and watchdog mask ("~AASiWM"), all none.
         /// </summary>
         public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
@@ -97,6 +97,8 @@ namespace AdamSerialModule
                 i_put("$S" + i_iSlot + "IV", "0000");
                 i_put("$S" + i_iSlot + "FW", "00000000");
                 i_put("~S" + i_iSlot + "WM", "0000");
+                if (i_szModule == "5053")
+                    i_put("$S" + i_iSlot + "IH", "0000");
             }
             Action<int, string> putChannel = (j, szSettings) =>
             {
