@@ -140,13 +140,13 @@ namespace AdamSerialModule
         }
 
         // "$AA6": the digital states in the layout of the module's type, channel 0 in the lowest
-        // bit: a module with only inputs (4051-4053) or only outputs (4056S/SO, 406x) gives them
+        // bit: a module with only inputs (4051-4053) or only outputs (4056S/SO, 406x, 4168) gives them
         // all four digits, another the outputs' byte before the inputs'
         private string DigitalStates()
         {
             if (Regex.IsMatch(ModuleName, "^405[1-3]"))
                 return DigitalInputs.ToString("X04");
-            if (Regex.IsMatch(ModuleName, "^40(56|6)"))
+            if (Regex.IsMatch(ModuleName, "^4(0(56|6)|168)"))
                 return DigitalOutputs.ToString("X04");
             return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
         }
