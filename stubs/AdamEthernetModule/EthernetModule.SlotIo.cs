@@ -47,7 +47,7 @@ namespace AdamEthernetModule
             {
                 SerialModule.PutFreshSlot(i, Slots[i], (k, v) => SlotSettings[k] = v);
                 for (int j = 0; Regex.IsMatch(Slots[i], "^50(13|17|18)") && j < 8; j++)
-                    SlotRanges[i * 8 + j] = byte.Parse(SerialModule.SlotFreshRanges[Slots[i].Substring(0, 4)], NumberStyles.HexNumber);
+                    SlotRanges[i * 8 + j] = byte.Parse(SerialModule.SlotFreshRange(Slots[i]), NumberStyles.HexNumber);
                 if (Slots[i] != "" && !Regex.IsMatch(Slots[i], "^50[56]"))
                     SlotModbusStart[i] += 40000;
             }

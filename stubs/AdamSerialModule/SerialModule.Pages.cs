@@ -52,8 +52,15 @@ namespace AdamSerialModule
         // and for each channel of an ADAM-5024: its range (0~20 mA) and slew rate (immediate), output and startup value
         private const string SLOT_OUTPUT = "$8=R30S00,$6=+00.000,$PV=+00.000";
         // the range a fresh analog input slot's channels start on, the first of its module's list: an
-        // ADAM-5013's Pt100 -100~100 'C, a 5017's +/- 10 V, a 5018's +/- 15 mV (the Ethernet stand-in's too)
-        public static readonly Dictionary<string, string> SlotFreshRanges = new Dictionary<string, string> { { "5013", "20" }, { "5017", "08" }, { "5018", "00" } };
+        // ADAM-5013's Pt100 -100~100 'C, a 5017's +/- 10 V, a 5018's +/- 15 mV, a 5018P's +/- 20 mA
+        // (the Ethernet stand-in's too); SlotFreshRange finds a module not named here by the first
+        // four characters of its name (a 5017H's is the 5017's)
+        public static readonly Dictionary<string, string> SlotFreshRanges = new Dictionary<string, string> { { "5013", "20" }, { "5017", "08" }, { "5018", "00" }, { "5018P", "06" } };
+
+        public static string SlotFreshRange(string i_szModule)
+        {
+            return SlotFreshRanges.ContainsKey(i_szModule) ? SlotFreshRanges[i_szModule] : SlotFreshRanges[i_szModule.Substring(0, 4)];
+        }
 
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
@@ -109,13 +116,13 @@ namespace AdamSerialModule
                 putChannel(j, SLOT_OUTPUT);
             if (!bCounter && !Regex.IsMatch(i_szModule, "^50(13|17|18)"))
                 return;
-            i_put("$S" + i_iSlot + "2", (bCounter ? "00" : SlotFreshRanges[i_szModule.Substring(0, 4)]) + "00");
+            i_put("$S" + i_iSlot + "2", (bCounter ? "00" : SlotFreshRange(i_szModule)) + "00");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
             for (int j = 0; j < 8; j++)
             {
                 putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : SLOT_INPUT), bCounter ? "0" : "+00.000"));
                 if (!bCounter)
-                    i_put("$S" + i_iSlot + "8C" + j, "R" + SlotFreshRanges[i_szModule.Substring(0, 4)]);
+                    i_put("$S" + i_iSlot + "8C" + j, "R" + SlotFreshRange(i_szModule));
             }
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
