@@ -142,6 +142,9 @@ namespace AdamNET.Tests
                     Func<int, bool> light = i => ((Advantech.Graph.AdamLight)form.Controls.Find("adamLight" + i, true)[0]).Value;
                     Assert.True(light(0) && !light(1) && light(2));
                     Assert.True(!light(8) && light(9));
+                    // the outputs' configuration bytes that Save keeps, read over the serial port
+                    m_module.Settings["$OC"] = "0001";
+                    Assert.True(adamCom.DigitalOutput(2).GetIOConfig(out byte[] byConfig) && byConfig.Length == 2 && byConfig[1] == 1);
                 }
             }
             finally

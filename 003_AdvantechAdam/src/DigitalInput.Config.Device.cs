@@ -19,14 +19,18 @@ namespace Advantech.Adam
         internal const int STARTUP_REG_START = 601;
         internal const int RELOAD_COIL_START = 301;
 
-        /// <summary>The configuration byte of each channel of the module.</summary>
+        /// <summary>The configuration byte of each channel of the module (of each input on a serial module, GetSerialConfig).</summary>
         public bool GetIOConfig(out byte[] o_byConfig)
         {
+            if (m_adamCom != null)
+                return GetSerialConfig("DC", out o_byConfig);
             return GetIOConfig(m_adamSocket, out o_byConfig);
         }
 
         public bool SetIOConfig(byte[] i_byConfig)
         {
+            if (m_adamCom != null)
+                return SetSerialConfig("DC", i_byConfig);
             return SetIOConfig(m_adamSocket, i_byConfig);
         }
 

@@ -35,6 +35,35 @@ namespace Advantech.Adam
             return AsciiCommand(Cmd("$", "FW" + i_iChannel.ToString("X") + i_lHigh.ToString("X04") + i_lLow.ToString("X04")), true, out szData);
         }
 
+        /// <summary>
+        /// "$AADC" ("$AAOC" the outputs'): the configuration byte of each input of a serial module
+        /// (ADAM-4150), "!AA" and two hex digits a channel, channel 0 first. Not from the tree.
+        /// </summary>
+        internal bool GetSerialConfig(string i_szCode, out byte[] o_byConfig)
+        {
+            string szData;
+            o_byConfig = null;
+            if (!AsciiCommand(Cmd("$", i_szCode), true, out szData))
+                return false;
+            byte[] byConfig = new byte[szData.Length / 2];
+            for (int i = 0; i < byConfig.Length; i++)
+            {
+                if (!byte.TryParse(szData.Substring(2 * i, 2), NumberStyles.HexNumber, null, out byConfig[i]))
+                {
+                    SetError(ERR_INVALID_REPLY);
+                    return false;
+                }
+            }
+            o_byConfig = byConfig;
+            return true;
+        }
+
+        /// <summary>"$AADC" ("$AAOC") and the bytes as GetSerialConfig reads them; the module answers "!AA". Not from the tree.</summary>
+        internal bool SetSerialConfig(string i_szCode, byte[] i_byConfig)
+        {
+            return AsciiSend("$", i_szCode + System.BitConverter.ToString(i_byConfig).Replace("-", ""));
+        }
+
         /// <summary>"$AAIV": the inputs whose level is inverted, "!AAmmmm" (hex), channel 0 in the lowest bit. Not from the tree.</summary>
         public bool GetInvertMask(out bool[] o_bInvert)
         {

@@ -20,17 +20,28 @@ namespace Advantech.Adam
 
         public bool GetIOConfig(out byte[] o_byConfig)
         {
+            if (m_adamCom != null)
+            {
+                byte[] byConfig = null;
+                bool bRet = Read(di => di.GetSerialConfig("OC", out byConfig));
+                o_byConfig = byConfig;
+                return bRet;
+            }
             return DigitalInput.GetIOConfig(m_adamSocket, out o_byConfig);
         }
 
         public bool SetIOConfig(byte[] i_byConfig)
         {
+            if (m_adamCom != null)
+                return Read(di => di.SetSerialConfig("OC", i_byConfig));
             return DigitalInput.SetIOConfig(m_adamSocket, i_byConfig);
         }
 
-        /// <summary>An output's pulse widths and delay times.</summary>
+        /// <summary>An output's pulse widths and delay times (on a serial module GetSerialPulse's).</summary>
         public bool GetPulseOutputWidthAndDelayTime(int i_iChannel, out long o_lPulseHigh, out long o_lPulseLow, out long o_lDelayHigh, out long o_lDelayLow)
         {
+            if (m_adamCom != null)
+                return GetSerialPulse(i_iChannel, out o_lPulseHigh, out o_lPulseLow, out o_lDelayHigh, out o_lDelayLow);
             int[] iData;
             o_lPulseHigh = o_lPulseLow = o_lDelayHigh = o_lDelayLow = 0;
             if (m_adamSocket == null || !m_adamSocket.Modbus().ReadHoldingRegs(PULSE_TIME_REG_START + i_iChannel * 8, 8, out iData))
@@ -44,6 +55,8 @@ namespace Advantech.Adam
 
         public bool SetPulseOutputWidthAndDelayTime(int i_iChannel, long i_lPulseHigh, long i_lPulseLow, long i_lDelayHigh, long i_lDelayLow)
         {
+            if (m_adamCom != null)
+                return AsciiSend("$", "PT" + i_iChannel.ToString("X") + i_lPulseHigh.ToString("X08") + i_lPulseLow.ToString("X08") + i_lDelayHigh.ToString("X08") + i_lDelayLow.ToString("X08"));
             if (m_adamSocket == null)
                 return false;
             int[] iData = new int[8];

@@ -95,14 +95,14 @@ namespace Advantech.AdamForm
 
 		/// <summary>
 		/// Modbus RTU (FormAdam40XXDIOMod): the inputs are the coils from 00001, the outputs the
-		/// coils from 00017; the module's settings, set over ASCII, are only shown.
+		/// coils from 00017; the module's settings, set over ASCII, are only shown (nor saved or loaded).
 		/// </summary>
 		protected void UseModbus(int i_iBaud)
 		{
 			m_bModbus = true;
 			lblTitle.Text += " (MODBUS)";
 			btnApplyModule.Enabled = false;
-			panelWDT.Visible = panelSource.Visible = btnApplyGroup.Visible = btnApplyInvert.Visible = btnLocatModule.Visible = false;
+			panelWDT.Visible = panelSource.Visible = btnApplyGroup.Visible = btnApplyInvert.Visible = btnLocatModule.Visible = gbxConfig.Visible = false;
 			cbxBaud.SelectedIndex = cbxBaud.Items.IndexOf(i_iBaud.ToString() + " bps");
 		}
 
