@@ -6,7 +6,8 @@
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
 // fresh module holds them (PutSlotSettings), and its ADAM-5081 outputs' alarm status from their
-// alarms and counters (AnswerOutputAlarm).
+// alarms and counters (AnswerOutputAlarm); what a fresh ADAM-4150/4168 or 4117/4118 holds for its
+// page (PutPageSettings) and a 4150's or 4168's output groups (AnswerGrouping).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -158,6 +159,72 @@ namespace AdamSerialModule
             return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
         }
 
+        /// <summary>
+        /// Puts what a fresh module holds for these pages where no setting is given: an ADAM-4150's
+        /// or 4168's inputs' and outputs' configuration bytes ("$AADC", "$AAOC", a byte a channel),
+        /// its inputs' filter widths ("$AAFWc") and outputs' pulse widths and delays ("$AAPTc"), all
+        /// 0, its keep-last-value and watchdog masks ("$AAKL", "~AAWM", none), output groups ("$AAPD",
+        /// none grouped; AnswerGrouping) and outputs' diagnosis ("$AA7", a flag an output pair, a 4150's
+        /// from firmware 4 a flag an output; none abnormal); an ADAM-4117/4118's auto filter's sample rate ("$AAAR", 10 Hz) and progress
+        /// ("$AAAP", 100%, done; "$AAAS" starts it), software filter ("$AAAE", no channel, rate 1),
+        /// burnout detection ("$AAB", on), value ("$AAU", 0 down scale) and thermocouple mode ("$AAT", 0).
+        /// </summary>
+        public void PutPageSettings()
+        {
+            Action<string, string> put = (k, v) => { if (!Settings.ContainsKey(k)) Settings[k] = v; };
+            int iDI = ModuleName.StartsWith("4150") ? 7 : 0;
+            if (Regex.IsMatch(ModuleName, "^4(150|168)"))
+            {
+                put("$DC", new string('0', 2 * iDI));
+                put("$OC", new string('0', 16));
+                for (int i = 0; i < 8; i++)
+                {
+                    if (i < iDI)
+                        put("$FW" + i, "00000000");
+                    put("$PT" + i, new string('0', 32));
+                }
+                put("$KL", "0000");
+                put("~WM", "0000");
+                put("$PD", "0000");
+                put("$7", iDI > 0 && int.Parse(Regex.Match(Firmware, @"\d+").Value) >= 4 ? "00000000" : "0000");
+            }
+            if (Regex.IsMatch(ModuleName, "^411[78]"))
+                foreach (string szSetting in "$AR=000A,$AP=64,$AS=,$AE=001,$B=1,$U=0,$T=0".Split(','))
+                    put(szSetting.Substring(0, szSetting.IndexOf('=')), szSetting.Substring(szSetting.IndexOf('=') + 1));
+        }
+
+        /// <summary>
+        /// An ADAM-4150's or 4168's output groups as FormAdam40XXDIO reads them, two outputs a
+        /// group: "#AAPDgggg" groups them ('1' a group, read by "$AAPD"), "#AAPCvvvv" switches both
+        /// outputs of each grouped pair, "!AA"; "$AAPC" gives "!" and a digit a pair (1 both on, 0
+        /// both off, 2 apart), the outputs', then a 4150's inputs'; null for another command.
+        /// </summary>
+        private string AnswerGrouping(char i_cLead, string i_szBody, string i_szAddr)
+        {
+            if (!Regex.IsMatch(ModuleName, "^4(150|168)"))
+                return null;
+            Func<int, string> pairs = iStates =>
+            {
+                string szPairs = "";
+                for (int g = 0; g < 4; g++)
+                    szPairs += (iStates >> 2 * g & 3) == 3 ? "1" : (iStates >> 2 * g & 3) == 0 ? "0" : "2";
+                return szPairs;
+            };
+            if (i_cLead == '$' && i_szBody == "PC")
+                return "!" + pairs(DigitalOutputs) + (ModuleName.StartsWith("4150") ? pairs(DigitalInputs) : "");
+            if (i_cLead == '#' && Regex.IsMatch(i_szBody, "^PD[01]{4}$"))
+                Settings["$PD"] = i_szBody.Substring(2);
+            else if (i_cLead == '#' && Regex.IsMatch(i_szBody, "^PC[01]{4}$"))
+            {
+                for (int g = 0; g < 4; g++)
+                    if (Settings["$PD"][g] == '1')
+                        DigitalOutputs = (ushort)(i_szBody[2 + g] == '1' ? DigitalOutputs | 3 << 2 * g : DigitalOutputs & ~(3 << 2 * g));
+            }
+            else
+                return null;
+            return "!" + i_szAddr;
+        }
+
         // a clear counter coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears the
         // channel's count: an ADAM-4080's, the two registers from 40001 + 2 x channel; an
         // ADAM-4150's (the coil switched on), its count that PutCounterRegs puts in them
@@ -248,7 +315,7 @@ namespace AdamSerialModule
         // The reply to one of these commands; null for any other.
         private string AnswerPages(char i_cLead, string i_szBody, string i_szAddr)
         {
-            string szPid = AnswerPid(i_cLead, i_szBody, i_szAddr);
+            string szPid = AnswerPid(i_cLead, i_szBody, i_szAddr) ?? AnswerGrouping(i_cLead, i_szBody, i_szAddr);
             if (szPid != null)
                 return szPid;
             bool bHex1 = i_szBody.Length == 1 && Uri.IsHexDigit(i_szBody[0]);

@@ -255,6 +255,7 @@ namespace AdamSerialModule
                 }
             }
             module.PutSlotSettings();
+            module.PutPageSettings();
             module.PutPidSettings();
             module.PutFreshSettings();
             return module;
