@@ -6,7 +6,8 @@
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
 // fresh module holds them (PutSlotSettings), and its ADAM-5081 outputs' alarm status from their
-// alarms and counters (AnswerOutputAlarm).
+// alarms and counters (AnswerOutputAlarm); what a fresh ADAM-4150/4168 or 4117/4118 holds for its
+// page (PutPageSettings) and a 4150's or 4168's output groups (AnswerGrouping).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -52,13 +53,20 @@ namespace AdamSerialModule
         // and for each channel of an ADAM-5024: its range (0~20 mA) and slew rate (immediate), output and startup value
         private const string SLOT_OUTPUT = "$8=R30S00,$6=+00.000,$PV=+00.000";
         // the range a fresh analog input slot's channels start on, the first of its module's list: an
-        // ADAM-5013's Pt100 -100~100 'C, a 5017's +/- 10 V, a 5018's +/- 15 mV (the Ethernet stand-in's too)
-        public static readonly Dictionary<string, string> SlotFreshRanges = new Dictionary<string, string> { { "5013", "20" }, { "5017", "08" }, { "5018", "00" } };
+        // ADAM-5013's Pt100 -100~100 'C, a 5017's +/- 10 V, a 5018's +/- 15 mV, a 5018P's +/- 20 mA
+        // (the Ethernet stand-in's too); SlotFreshRange finds a module not named here by the first
+        // four characters of its name (a 5017H's is the 5017's)
+        public static readonly Dictionary<string, string> SlotFreshRanges = new Dictionary<string, string> { { "5013", "20" }, { "5017", "08" }, { "5018", "00" }, { "5018P", "06" } };
+
+        public static string SlotFreshRange(string i_szModule)
+        {
+            return SlotFreshRanges.ContainsKey(i_szModule) ? SlotFreshRanges[i_szModule] : SlotFreshRanges[i_szModule.Substring(0, 4)];
+        }
 
         /// <summary>
         /// Puts what a fresh ADAM-5000 holds where no setting is given: for the slots of its
         /// setting "$I", PutFreshSlot's settings, a counter slot's counts, and the channels of a digital slot (an
-        /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6"; its Modbus address mode
+        /// ADAM-505x/506x's, an ADAM-5081's outputs) off, "$AASi6" (eight hex digits for a 5053's 32); its Modbus address mode
         /// ("$AAPD", 0: the fixed layout).
         /// </summary>
         public void PutSlotSettings()
@@ -76,7 +84,7 @@ namespace AdamSerialModule
                 for (int j = 0; slots[i].StartsWith("508") && j < 8; j++)
                     put("#S" + i + "C" + j, Address.ToString("X02") + Settings["@S" + i + "C" + j + "G"]);
                 if (Regex.IsMatch(slots[i], "^50(5.|6.|81)$"))
-                    put("$S" + i + "6", "0000");
+                    put("$S" + i + "6", slots[i] == "5053" ? "00000000" : "0000");
             }
         }
 
@@ -86,7 +94,7 @@ namespace AdamSerialModule
         /// enabled channels and its channels' range ("$AASi8Cj", the slot's range of "$AASi2", SlotFreshRanges),
         /// a counter slot's digital filter, the channels' settings above, an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
-        /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV"), digital filter
+        /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV", a 5053's inputs 16-31 "$AASiIH"), digital filter
         /// widths ("$AASiFW") and watchdog mask ("~AASiWM"), all none.
         /// </summary>
         public static void PutFreshSlot(int i_iSlot, string i_szModule, Action<string, string> i_put)
@@ -97,6 +105,8 @@ namespace AdamSerialModule
                 i_put("$S" + i_iSlot + "IV", "0000");
                 i_put("$S" + i_iSlot + "FW", "00000000");
                 i_put("~S" + i_iSlot + "WM", "0000");
+                if (i_szModule == "5053")
+                    i_put("$S" + i_iSlot + "IH", "0000");
             }
             Action<int, string> putChannel = (j, szSettings) =>
             {
@@ -107,13 +117,13 @@ namespace AdamSerialModule
                 putChannel(j, SLOT_OUTPUT);
             if (!bCounter && !Regex.IsMatch(i_szModule, "^50(13|17|18)"))
                 return;
-            i_put("$S" + i_iSlot + "2", (bCounter ? "00" : SlotFreshRanges[i_szModule.Substring(0, 4)]) + "00");
+            i_put("$S" + i_iSlot + "2", (bCounter ? "00" : SlotFreshRange(i_szModule)) + "00");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
             for (int j = 0; j < 8; j++)
             {
                 putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : SLOT_INPUT), bCounter ? "0" : "+00.000"));
                 if (!bCounter)
-                    i_put("$S" + i_iSlot + "8C" + j, "R" + SlotFreshRanges[i_szModule.Substring(0, 4)]);
+                    i_put("$S" + i_iSlot + "8C" + j, "R" + SlotFreshRange(i_szModule));
             }
             for (int j = 0; i_szModule == "5081" && j < 4; j++)
                 i_put("@S" + i_iSlot + "A" + j, "20000000000");
@@ -138,15 +148,81 @@ namespace AdamSerialModule
         }
 
         // "$AA6": the digital states in the layout of the module's type, channel 0 in the lowest
-        // bit: a module with only inputs (4051-4053) or only outputs (4056S/SO, 406x) gives them
+        // bit: a module with only inputs (4051-4053) or only outputs (4056S/SO, 406x, 4168) gives them
         // all four digits, another the outputs' byte before the inputs'
         private string DigitalStates()
         {
             if (Regex.IsMatch(ModuleName, "^405[1-3]"))
                 return DigitalInputs.ToString("X04");
-            if (Regex.IsMatch(ModuleName, "^40(56|6)"))
+            if (Regex.IsMatch(ModuleName, "^4(0(56|6)|168)"))
                 return DigitalOutputs.ToString("X04");
             return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
+        }
+
+        /// <summary>
+        /// Puts what a fresh module holds for these pages where no setting is given: an ADAM-4150's
+        /// or 4168's inputs' and outputs' configuration bytes ("$AADC", "$AAOC", a byte a channel),
+        /// its inputs' filter widths ("$AAFWc") and outputs' pulse widths and delays ("$AAPTc"), all
+        /// 0, its keep-last-value and watchdog masks ("$AAKL", "~AAWM", none), output groups ("$AAPD",
+        /// none grouped; AnswerGrouping) and outputs' diagnosis ("$AA7", a flag an output pair, a 4150's
+        /// from firmware 4 a flag an output; none abnormal); an ADAM-4117/4118's auto filter's sample rate ("$AAAR", 10 Hz) and progress
+        /// ("$AAAP", 100%, done; "$AAAS" starts it), software filter ("$AAAE", no channel, rate 1),
+        /// burnout detection ("$AAB", on), value ("$AAU", 0 down scale) and thermocouple mode ("$AAT", 0).
+        /// </summary>
+        public void PutPageSettings()
+        {
+            Action<string, string> put = (k, v) => { if (!Settings.ContainsKey(k)) Settings[k] = v; };
+            int iDI = ModuleName.StartsWith("4150") ? 7 : 0;
+            if (Regex.IsMatch(ModuleName, "^4(150|168)"))
+            {
+                put("$DC", new string('0', 2 * iDI));
+                put("$OC", new string('0', 16));
+                for (int i = 0; i < 8; i++)
+                {
+                    if (i < iDI)
+                        put("$FW" + i, "00000000");
+                    put("$PT" + i, new string('0', 32));
+                }
+                put("$KL", "0000");
+                put("~WM", "0000");
+                put("$PD", "0000");
+                put("$7", iDI > 0 && int.Parse(Regex.Match(Firmware, @"\d+").Value) >= 4 ? "00000000" : "0000");
+            }
+            if (Regex.IsMatch(ModuleName, "^411[78]"))
+                foreach (string szSetting in "$AR=000A,$AP=64,$AS=,$AE=001,$B=1,$U=0,$T=0".Split(','))
+                    put(szSetting.Substring(0, szSetting.IndexOf('=')), szSetting.Substring(szSetting.IndexOf('=') + 1));
+        }
+
+        /// <summary>
+        /// An ADAM-4150's or 4168's output groups as FormAdam40XXDIO reads them, two outputs a
+        /// group: "#AAPDgggg" groups them ('1' a group, read by "$AAPD"), "#AAPCvvvv" switches both
+        /// outputs of each grouped pair, "!AA"; "$AAPC" gives "!" and a digit a pair (1 both on, 0
+        /// both off, 2 apart), the outputs', then a 4150's inputs'; null for another command.
+        /// </summary>
+        private string AnswerGrouping(char i_cLead, string i_szBody, string i_szAddr)
+        {
+            if (!Regex.IsMatch(ModuleName, "^4(150|168)"))
+                return null;
+            Func<int, string> pairs = iStates =>
+            {
+                string szPairs = "";
+                for (int g = 0; g < 4; g++)
+                    szPairs += (iStates >> 2 * g & 3) == 3 ? "1" : (iStates >> 2 * g & 3) == 0 ? "0" : "2";
+                return szPairs;
+            };
+            if (i_cLead == '$' && i_szBody == "PC")
+                return "!" + pairs(DigitalOutputs) + (ModuleName.StartsWith("4150") ? pairs(DigitalInputs) : "");
+            if (i_cLead == '#' && Regex.IsMatch(i_szBody, "^PD[01]{4}$"))
+                Settings["$PD"] = i_szBody.Substring(2);
+            else if (i_cLead == '#' && Regex.IsMatch(i_szBody, "^PC[01]{4}$"))
+            {
+                for (int g = 0; g < 4; g++)
+                    if (Settings["$PD"][g] == '1')
+                        DigitalOutputs = (ushort)(i_szBody[2 + g] == '1' ? DigitalOutputs | 3 << 2 * g : DigitalOutputs & ~(3 << 2 * g));
+            }
+            else
+                return null;
+            return "!" + i_szAddr;
         }
 
         // a clear counter coil over Modbus RTU (00034 + 4 x channel, i_iCoil from 0) clears the
@@ -239,7 +315,7 @@ namespace AdamSerialModule
         // The reply to one of these commands; null for any other.
         private string AnswerPages(char i_cLead, string i_szBody, string i_szAddr)
         {
-            string szPid = AnswerPid(i_cLead, i_szBody, i_szAddr);
+            string szPid = AnswerPid(i_cLead, i_szBody, i_szAddr) ?? AnswerGrouping(i_cLead, i_szBody, i_szAddr);
             if (szPid != null)
                 return szPid;
             bool bHex1 = i_szBody.Length == 1 && Uri.IsHexDigit(i_szBody[0]);
