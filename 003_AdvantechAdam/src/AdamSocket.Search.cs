@@ -203,16 +203,17 @@ namespace Advantech.Adam
 
         /// <summary>
         /// A setup command for one module (its MAC in the header, the setup type as its command
-        /// code): the name and description, the serial settings, or the Ethernet mode and
-        /// addresses, at the offsets where the search replies carry them; the other setup types
-        /// (reboot, reset, ...) go without payload. Null for a query type.
+        /// code): the name and description, the serial settings, the Ethernet mode and
+        /// addresses (IP, Set, ClientIP), the host idle time (HostTime) or a WISE module's wireless
+        /// settings (Wireless, InitWireless), at the offsets where the search replies carry them;
+        /// the other setup types (reboot, reset, ...) go without payload. Null for another query type.
         /// </summary>
         public static byte[] BuildAdamSetupCommandPacket(AdamInfoType i_infoType, AdamInformation i_adamObject, byte i_byMsgID)
         {
             int iCode = (int)i_infoType;
-            if (iCode < (int)AdamInfoType.AdamInfo_Name)
+            if (iCode < (int)AdamInfoType.AdamInfo_Name && i_infoType != AdamInfoType.Wireless)
                 return null;
-            byte[] byCmd = new byte[128];
+            byte[] byCmd = new byte[160];
             Array.Copy(BuildAdamInfoCommandData(i_infoType), byCmd, AdamInformation.ADAM_HEADER_LENGTH);
             byCmd[AdamInformation.ADAM_MESSAGE_ID_OFFSET] = i_byMsgID;
             byCmd[AdamInformation.ADAM_COMMAND_CODE_OFFSET_BYTE0] = (byte)(iCode >> 8);
@@ -245,13 +246,40 @@ namespace Advantech.Adam
                     byCmd[AdamInformation.CATEGORY_BAUDRATE + i] = (byte)(i_adamObject.Baudrate >> (24 - 8 * i));
                 iLength = AdamInformation.CATEGORY_BAUDRATE + 4;
             }
-            else if (i_infoType == AdamInfoType.IP || i_infoType == AdamInfoType.Set)
+            else if (i_infoType == AdamInfoType.IP || i_infoType == AdamInfoType.Set || i_infoType == AdamInfoType.ClientIP)
             {
                 byCmd[AdamInformation.CATEGORY_ETHERNET_MODE] = (byte)i_adamObject.EthernetMode;
                 Array.Copy(i_adamObject.IP, 0, byCmd, AdamInformation.CATEGORY_IP_ADDRESS, 4);
                 Array.Copy(i_adamObject.Subnet, 0, byCmd, AdamInformation.CATEGORY_SUBNET_MASK, 4);
                 Array.Copy(i_adamObject.Gateway, 0, byCmd, AdamInformation.CATEGORY_GATEWAY, 4);
                 iLength = AdamInformation.CATEGORY_GATEWAY + 4;
+            }
+            else if (i_infoType == AdamInfoType.HostTime)
+            {
+                byCmd[AdamInformation.CATEGORY_HOST_IDLE_TIMEOUT] = (byte)(i_adamObject.HostIdleTime >> 8);
+                byCmd[AdamInformation.CATEGORY_HOST_IDLE_TIMEOUT + 1] = (byte)i_adamObject.HostIdleTime;
+                iLength = AdamInformation.CATEGORY_HOST_IDLE_TIMEOUT + 2;
+            }
+            else if (i_infoType == AdamInfoType.Wireless || i_infoType == AdamInfoType.InitWireless)
+            {
+                byte[] byInitSSID = System.Text.Encoding.ASCII.GetBytes(i_adamObject.InitSSID ?? "");
+                byte[] bySSID = System.Text.Encoding.ASCII.GetBytes(i_adamObject.SSID ?? "");
+                byCmd[AdamInformation.CATEGORY_INIT_SSID_LENGTH] = (byte)Math.Min(byInitSSID.Length, 32);
+                Array.Copy(byInitSSID, 0, byCmd, AdamInformation.CATEGORY_INIT_SSID, Math.Min(byInitSSID.Length, 32));
+                byCmd[AdamInformation.CATEGORY_WIRELESS_REGION_FLAG] = (byte)i_adamObject.WirelessRegionFlag;
+                byCmd[AdamInformation.CATEGORY_WIRELESS_REGION] = (byte)i_adamObject.WirelessRegion;
+                byCmd[AdamInformation.CATEGORY_WIRELESS_MODE_FLAG] = (byte)i_adamObject.WirelessModeFlag;
+                byCmd[AdamInformation.CATEGORY_WIRELESS_MODE] = (byte)i_adamObject.WirelessMode;
+                byCmd[AdamInformation.CATEGORY_WIRELESS_CHANNEL] = (byte)i_adamObject.WirelessChannel;
+                byCmd[AdamInformation.CATEGORY_WIRELESS_BASIC_RATE] = (byte)i_adamObject.BasicRate;
+                byCmd[AdamInformation.CATEGORY_SSID_LENGTH] = (byte)Math.Min(bySSID.Length, 32);
+                Array.Copy(bySSID, 0, byCmd, AdamInformation.CATEGORY_SSID, Math.Min(bySSID.Length, 32));
+                byCmd[AdamInformation.CATEGORY_WEP_ENCRYPTION] = (byte)i_adamObject.WEP;
+                byCmd[AdamInformation.CATEGORY_WEP_KEY_INDEX] = (byte)i_adamObject.WEPKeyIndex;
+                byte[][] byKeys = { i_adamObject.WEPKey64, i_adamObject.WEPKey64_2, i_adamObject.WEPKey64_3, i_adamObject.WEPKey64_4 };
+                for (int i = 0; i < 4; i++)
+                    Array.Copy(byKeys[i], 0, byCmd, AdamInformation.CATEGORY_WEP_KEY_64 + 5 * i, Math.Min(byKeys[i].Length, 5));
+                iLength = AdamInformation.CATEGORY_WEP_KEY_64_4 + 5;
             }
             byCmd[AdamInformation.ADAM_PAYLOAD_LENGTH_OFFSET] = (byte)((iLength - AdamInformation.ADAM_HEADER_LENGTH) >> 8);
             byCmd[AdamInformation.ADAM_PAYLOAD_LENGTH_OFFSET + 1] = (byte)(iLength - AdamInformation.ADAM_HEADER_LENGTH);

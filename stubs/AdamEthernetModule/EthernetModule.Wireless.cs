@@ -45,17 +45,18 @@ namespace AdamEthernetModule
             {
                 // the initial SSID (length at 60, text from 61), the channel (97) and the present SSID (99, 100)
                 byReply[60] = byReply[99] = (byte)bySsid.Length;
-                byReply[97] = AP_CHANNEL;
+                byReply[97] = WirelessChannel;
                 Array.Copy(bySsid, 0, byReply, 61, bySsid.Length);
                 Array.Copy(bySsid, 0, byReply, 100, bySsid.Length);
                 return byReply;
             }
-            // mode 0 (infrastructure) at 56, its SSID (57, 58), the access point mode's SSID (173, 174)
+            // mode 0 (infrastructure) at 56, its SSID (57, 58), the access point mode's SSID (173, 174), its channel (273)
             byte[] byApSsid = Encoding.ASCII.GetBytes(ModuleName + "_" + BitConverter.ToString(Mac, 3).Replace("-", ""));
             byReply[57] = (byte)bySsid.Length;
             Array.Copy(bySsid, 0, byReply, 58, bySsid.Length);
             byReply[173] = (byte)byApSsid.Length;
             Array.Copy(byApSsid, 0, byReply, 174, byApSsid.Length);
+            byReply[273] = WirelessChannel;
             return byReply;
         }
     }

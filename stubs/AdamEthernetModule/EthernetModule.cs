@@ -286,8 +286,8 @@ namespace AdamEthernetModule
         /// lengths at 64 and 65, the texts
         /// from 66). The reply repeats the header with the code's high bit
         /// set and the module's MAC at 16 (as 0,m0,m1,m2,0,m3,m4,m5). Setup commands (0x0200 to
-        /// 0x020F) for this MAC are answered with the header and a result of 0 in bytes 56-59 (IP
-        /// and Set change the network settings); null for anything else.
+        /// 0x020F, and 0x0040 with its settings) for this MAC are answered with the header and a
+        /// result of 0 in bytes 56-59 (TakeSetup); null for anything else.
         /// </summary>
         public byte[] AnswerSearch(byte[] i_byData)
         {
@@ -321,12 +321,12 @@ namespace AdamEthernetModule
                 Array.Resize(ref byReply, iCode == 0x0020 ? 104 : 96);
                 return byReply;
             }
-            if (iCode == 0x0040 || iCode == 0x0041)
+            if ((iCode == 0x0040 && i_byData.Length <= 56) || iCode == 0x0041)
                 return AnswerWireless(iCode, byReply);
             bool bOurs = byReply[17] == Mac[0] && byReply[18] == Mac[1] && byReply[19] == Mac[2] &&
                 i_byData[17] == Mac[0] && i_byData[18] == Mac[1] && i_byData[19] == Mac[2] &&
                 i_byData[21] == Mac[3] && i_byData[22] == Mac[4] && i_byData[23] == Mac[5];
-            if (iCode >= 0x0200 && iCode <= 0x020F && bOurs)
+            if (((iCode >= 0x0200 && iCode <= 0x020F) || iCode == 0x0040) && bOurs)
             {
                 // setup: 0x0200-0x0202 carry the name and description (lengths at 64, 65, texts from 66)
                 if (iCode <= 0x0202)
