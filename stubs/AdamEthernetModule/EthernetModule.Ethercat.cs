@@ -12,7 +12,11 @@
 // edge loads Set_Counter_Value into the channel's Counter_Value input and raises Set_Counter_Done,
 // which falls with Set_Counter. It rescans its sub-devices from its ENI file ("$01RST"), answers a
 // restart ("$01RSYS"), loads the safety value files its FTP service keeps ("$01LWDT") and holds
-// its safety value watchdog and host idle timeout from its start (PutCouplerSettings).
+// its safety value watchdog and host idle timeout from its start (PutCouplerSettings). As a
+// BRILATIA-5072 it keeps its EtherNet/IP mapping mode ("$01GMM", set by "$01SMMm": 0 fixed from
+// its start, 1 flexible) and its flexible map's state ("$01GFMS": 1 once "$01RFMM" has built it
+// from the files sent; "$01GFMB", never busy: it builds at once), and answers an alarm file
+// reload ("$01ALC").
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,6 +37,7 @@ namespace AdamEthernetModule
         // the information block's words before the sub-device count (limits, voltages, current,
         // ID switch) and after it (cable redundancy state and link)
         public ushort[] CouplerInfo = new ushort[11];
+        public int MappingMode, FlexibleMapState;
 
         /// <summary>The reply to an EtherCAT command of this part, null for another.</summary>
         private byte[] AnswerEthercat(byte[] i_byData)
@@ -49,6 +54,15 @@ namespace AdamEthernetModule
                     + SubDeviceStates.Count.ToString("X08") + CouplerInfo[9].ToString("X04") + CouplerInfo[10].ToString("X04") + "\r");
             if (szCmd == "$" + szAddr + "ALS")
                 return s_latin1.GetBytes("!" + szAddr + AlarmStates + "\r");
+            int iMode;
+            if (szCmd.StartsWith("$" + szAddr + "SMM") && int.TryParse(szCmd.Substring(6), NumberStyles.HexNumber, null, out iMode))
+                MappingMode = iMode;
+            if (szCmd == "$" + szAddr + "RFMM")
+                FlexibleMapState = 1;
+            if (szCmd == "$" + szAddr + "GMM" || szCmd == "$" + szAddr + "GFMS" || szCmd == "$" + szAddr + "GFMB")
+                return s_latin1.GetBytes("!" + szAddr + (szCmd.EndsWith("GMM") ? MappingMode : szCmd.EndsWith("GFMS") ? FlexibleMapState : 0).ToString("X") + "\r");
+            if (szCmd.StartsWith("$" + szAddr + "SMM") || szCmd == "$" + szAddr + "RFMM" || szCmd == "$" + szAddr + "ALC")
+                return s_latin1.GetBytes("!" + szAddr + "\r");
             // a rescan of its topology ("$01RST") and a restart ("$01RSYS"), which keeps its settings
             if (szCmd == "$" + szAddr + "RST")
                 Rescan();
