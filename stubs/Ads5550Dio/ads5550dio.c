@@ -8,7 +8,8 @@
  * The slots are given by the setting ADS5550_SLOTS, the module ID of each slot in hex, slot 0
  * first, e.g. "5050,5024,,5081" (an empty entry is an empty slot). Without the setting there is
  * no controller: ADAMDrvOpen fails (map address failed).
- * Outputs start at range 0x30 (0~20 mA) and 0; inputs at range 0x08 (+/-10 V), all enabled.
+ * Outputs start at range 0x30 (0~20 mA) and 0; inputs at the first range of their module's list
+ * (a 5013's 0x20, a 5017's 0x08 +/-10 V, a 5018's 0x00), all enabled.
  */
 #include <stdlib.h>
 #include <string.h>
@@ -57,10 +58,7 @@ static void Load(void)
 		for (int j = 0; j < MAX_AO; j++)
 			s_byAoRange[i][j] = 0x30;
 		for (int j = 0; j < MAX_AI; j++)
-		{
-			s_byAiRange[i][j] = 0x08;
 			s_bAiEnabled[i][j] = 1;
-		}
 		s_cnt[i].uiFreqAcqTime = 1000;	/* a fresh counter's frequency acquisition time, in ms */
 	}
 	while (szSlots != NULL && *szSlots != '\0' && iSlot < MAX_SLOT)
@@ -72,6 +70,8 @@ static void Load(void)
 		if (*pEnd != ',')
 			break;
 	}
+	for (int i = 0; i < MAX_SLOT; i++)
+		memset(s_byAiRange[i], s_usID[i] == 0x5013 ? 0x20 : (s_usID[i] == 0x5018 ? 0x00 : 0x08), MAX_AI);
 }
 
 static int AoTotal(int iSlot)
@@ -184,11 +184,11 @@ int AO_SetValues(int handle, unsigned short usSlot, const float *fValues)
 	return iRet;
 }
 
-/* Analog inputs: an ADAM-5017 (and its H/UH/+ kinds) has 8 channels, an ADAM-5018 (+) 7. BOOLs
-   are 4 bytes. */
+/* Analog inputs: an ADAM-5017 (and its H/UH/+ kinds) has 8 channels, an ADAM-5018 (+) 7, an
+   ADAM-5013 3. BOOLs are 4 bytes. */
 static int AiTotal(int iSlot)
 {
-	return s_usID[iSlot] == 0x5017 ? 8 : (s_usID[iSlot] == 0x5018 ? 7 : 0);
+	return s_usID[iSlot] == 0x5017 ? 8 : (s_usID[iSlot] == 0x5018 ? 7 : (s_usID[iSlot] == 0x5013 ? 3 : 0));
 }
 
 static int CheckAi(int handle, unsigned short usSlot, unsigned short usCh)
