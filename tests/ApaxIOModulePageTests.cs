@@ -312,6 +312,11 @@ namespace AdamNET.Tests
                 System.Collections.ArrayList adamList;
                 Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
                 AdamInformation adamInfo = (AdamInformation)Assert.Single(adamList.ToArray());
+                // the host idle time the Setting tab applies (HostTime) is what a new search reads
+                adamInfo.HostIdleTime = 30;
+                Assert.True(AdamSocket.SetAdamInformation(AdamInfoType.HostTime, 500, adamInfo));
+                Assert.True(AdamSocket.GetAdamDeviceList("255.255.255.255", 1500, out adamList));
+                Assert.Equal(30, ((AdamInformation)adamList[0]).HostIdleTime);
                 AdamSocket adamSocket = new AdamSocket(AdamType.Apax5070);
                 string[] szSlots;
                 string szDspFw = "";
