@@ -75,8 +75,8 @@ namespace AdamNET.Tests
                 Assert.Equal(3723456, iInterval);
                 Assert.Equal(new[] { "0.0.0.0", "192.168.1.20" }, new[] { szIPs[0], szIPs[1] });
                 Assert.Equal(new[] { false, true, false }, new[] { bEnables[0], bEnables[1], bEnables[2] });
-                // 60114-60115 hold host 1's address
-                Assert.Equal(new ushort[] { 0xC0A8, 0x0114 }, new[] { module.Registers[60113], module.Registers[60114] });
+                // 60214-60215 hold host 1's address
+                Assert.Equal(new ushort[] { 0xC0A8, 0x0114 }, new[] { module.Registers[60213], module.Registers[60214] });
             }
             finally
             {

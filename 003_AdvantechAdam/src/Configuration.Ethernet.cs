@@ -16,11 +16,12 @@ namespace Advantech.Adam
     public partial class Configuration
     {
         /// <summary>
-        /// The APAX-5070's data stream block: 60101-60102 the interval in milliseconds (high word
-        /// first), 60103 the port, 60104-60111 each host's enable flag (0 or 1), 60112-60127 each
-        /// host's IP address in two registers (a.b and c.d, high byte first). Not from the tree.
+        /// The APAX-5070's data stream block: 60201-60202 the interval in milliseconds (high word
+        /// first), 60203 the port, 60204-60211 each host's enable flag (0 or 1), 60212-60227 each
+        /// host's IP address in two registers (a.b and c.d, high byte first), clear of the
+        /// coupler page's Modbus window (60101-60164). Not from the tree.
         /// </summary>
-        internal const int ApaxStreamReg = 60101;
+        internal const int ApaxStreamReg = 60201;
         internal const int StreamHostTotal = 8;
 
         private bool IsApaxSocket

@@ -1,7 +1,7 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
 // machine): as an APAX-5070 coupler, the data stream it sends by itself, from its data stream
-// settings as the coupler page sets them (registers 60101-60102 the interval in milliseconds, high
-// word first, 60103 the port, 60104-60111 each host's enable flag, 60112-60127 each host's
+// settings as the coupler page sets them (registers 60201-60202 the interval in milliseconds, high
+// word first, 60203 the port, 60204-60211 each host's enable flag, 60212-60227 each host's
 // address, a.b and c.d). Each message is laid out as the library's monitor reads it
 // (Advantech.ApaxForm.FormApax5070UDPServer): a 30-byte header ("#APAXMSG", 55h AAh, sequence,
 // type 1 stream, the slots' mask and event trigger mask high byte first, the slot count), then
@@ -21,7 +21,7 @@ namespace AdamEthernetModule
 {
     public partial class EthernetModule
     {
-        public const int APAX_STREAM_REG = 60100, APAX_SLOT_MASK_REG = 20000;
+        public const int APAX_STREAM_REG = 60200, APAX_WINDOW_REG = 60100, APAX_SLOT_MASK_REG = 20000;
         private int m_iApaxSeq;
 
         // a byte of slot i_iSlot's configuration block
@@ -37,7 +37,7 @@ namespace AdamEthernetModule
         /// than a 5090 (no Modbus area; its name in the block's eighth register) and no window is
         /// given, as the fixed layout places it: a digital slot's (device type 1 or 2,
         /// the block's first register) 64 coils from slot x 64 + 1, another's 32 registers from
-        /// slot x 32 + 1 of 4X. The library's data stream block shares 60101-60127.
+        /// slot x 32 + 1 of 4X.
         /// </summary>
         private void PutModbusWindow()
         {
@@ -45,10 +45,10 @@ namespace AdamEthernetModule
             for (int i = 0; i < 32 && ModuleName == "5070"; i++)
             {
                 bool bDigital = Registers[i * 1800] == 1 || Registers[i * 1800] == 2;
-                if ((iMask & (1 << i)) != 0 && Registers[i * 1800 + 7] != 0x5090 && Registers[APAX_STREAM_REG + 2 * i] == 0 && Registers[APAX_STREAM_REG + 2 * i + 1] == 0)
+                if ((iMask & (1 << i)) != 0 && Registers[i * 1800 + 7] != 0x5090 && Registers[APAX_WINDOW_REG + 2 * i] == 0 && Registers[APAX_WINDOW_REG + 2 * i + 1] == 0)
                 {
-                    Registers[APAX_STREAM_REG + 2 * i] = (ushort)(bDigital ? 64 * i + 1 : 40000 + 32 * i + 1);
-                    Registers[APAX_STREAM_REG + 2 * i + 1] = (ushort)(bDigital ? 64 : 32);
+                    Registers[APAX_WINDOW_REG + 2 * i] = (ushort)(bDigital ? 64 * i + 1 : 40000 + 32 * i + 1);
+                    Registers[APAX_WINDOW_REG + 2 * i + 1] = (ushort)(bDigital ? 64 : 32);
                 }
             }
         }
