@@ -350,7 +350,7 @@ namespace AdamNET.Tests
         {
             SearchCom4("4017", node =>
             {
-                Assert.Equal("4017(02)", node.Text);
+                Assert.Equal("4017(02h)", node.Text);
                 node.TreeView.SelectedNode = node;
                 Application.DoEvents();
                 Control panel = ActivePage.Controls.Find("panelCalibration", true)[0];

@@ -166,7 +166,7 @@ namespace AdamNET.Tests
                     ((NumericUpDown)search.Controls.Find("numEnd", true)[0]).Value = 3;
                     ((Button)search.Controls.Find("btnSearch", true)[0]).PerformClick();
                     TreeNode node = Assert.Single(tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>());
-                    Assert.Equal("4017(02)", node.Text);
+                    Assert.Equal("4017(02h)", node.Text);
                     Assert.Equal(2, node.Tag);
                     Assert.Equal(11, node.ImageIndex);
 
@@ -175,7 +175,7 @@ namespace AdamNET.Tests
                     ((RadioButton)search.Controls.Find("rbModbus", true)[0]).Checked = true;
                     ((Button)search.Controls.Find("btnSearch", true)[0]).PerformClick();
                     node = Assert.Single(tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>());
-                    Assert.Equal("4017(02)", node.Text);
+                    Assert.Equal("4017(02h)", node.Text);
                     Assert.Equal(15, node.ImageIndex);
                 }
             }

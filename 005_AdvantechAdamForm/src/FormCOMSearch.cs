@@ -147,7 +147,7 @@ namespace Advantech.AdamForm
                     break;
                 }
             }
-            TreeNode node = new TreeNode(i_szName + "(" + i_iAddr.ToString("X02") + ")");
+            TreeNode node = new TreeNode(i_szName + "(" + i_iAddr.ToString("X02") + "h)");
             node.Tag = i_iAddr;
             node.ImageIndex = i_iImage;
             node.SelectedImageIndex = i_iImage + 1;
