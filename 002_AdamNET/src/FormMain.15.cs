@@ -319,6 +319,7 @@ namespace AdamNET
                 foreach (ToolStripMenuItem tsmi in FontAdjustToolStripMenuItem.DropDownItems)
                 {
                     tsmi.Checked = (tsmi == item);
+                    tsmi.Enabled = (tsmi != item);
                 }
                 MessageBox.Show("The font setting takes effect when the utility starts again.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
