@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
-using Advantech.Cloud.MqttPayload;
+using Advantech.AdamMqttClientHelper;
 using MQTTnet.Diagnostics;
 using Advantech.Common;
 using System.Threading;
