@@ -13,18 +13,21 @@ namespace Advantech.Cloud
 {
     /// <summary>
     /// Search of the User Cloud: listens on the broker of the MQTT client setting for the
-    /// modules' profiles ("Advantech/[MAC]/cfg/sensor/profile") for the search time and adds one
-    /// node a module under the User Cloud root (Tag: its index in the cloud list).
+    /// modules' profiles ("Advantech/[MAC]/cfg/sensor/profile") and network settings (the address a
+    /// module reports) for the search time and adds one node a module under the User Cloud root
+    /// (Tag: its index in the cloud list).
     /// </summary>
     public class FormCloudSearch : Form
     {
         private const string UserCloudTreeNodeName = "User Cloud";
         private const string ProfileTopic = "Advantech/+/cfg/sensor/profile";
+        private const string NetworkTopic = "Advantech/+/cfg/NetworkSetting";
         private TreeView m_tree;
         private ArrayList m_cloudList;
         private int m_iTimeout;
         private string m_szSelectedText;
         private Dictionary<string, JsonProfile> m_profiles = new Dictionary<string, JsonProfile>();
+        private Dictionary<string, string> m_addresses = new Dictionary<string, string>();
         private Label labelStatus;
 
         public FormCloudSearch(ref TreeView i_tree, ref ArrayList i_cloudList, int i_iTimeout)
@@ -51,6 +54,15 @@ namespace Advantech.Cloud
             string[] szParts = topic.Split('/');
             try
             {
+                // A module's network setting gives the address it reports.
+                if (topic.EndsWith("/NetworkSetting"))
+                {
+                    Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg network = JsonConvert.DeserializeObject<Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg>(Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count));
+                    if (szParts.Length > 2 && network != null)
+                        lock (m_profiles)
+                            m_addresses[szParts[1]] = network.ipaddr;
+                    return;
+                }
                 JsonProfile profile = JsonConvert.DeserializeObject<JsonProfile>(Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count));
                 if (szParts.Length > 2 && profile != null)
                     lock (m_profiles)
@@ -72,7 +84,7 @@ namespace Advantech.Cloud
             AdamMqttClient client = new AdamMqttClient(cfg);
             client.OnSubscribedTopicArrived += OnSubscribedTopicArrived;
             client.Connect();
-            client.SubscribeTopic(new List<string> { ProfileTopic });
+            client.SubscribeTopic(new List<string> { ProfileTopic, NetworkTopic });
             for (Stopwatch watch = Stopwatch.StartNew(); watch.ElapsedMilliseconds < m_iTimeout; )
             {
                 Application.DoEvents();
@@ -89,6 +101,8 @@ namespace Advantech.Cloud
             }
             if (root == null)
                 return;
+            // The root is selected first, so no page looks up a module of the emptied list.
+            m_tree.SelectedNode = root;
             root.Nodes.Clear();
             lock (m_profiles)
             {
@@ -100,6 +114,7 @@ namespace Advantech.Cloud
                     {
                         DeviceName = (item.Value.Id ?? "").StartsWith("ADAM-") ? item.Value.Id : "ADAM-" + item.Value.Id,
                         MacId = item.Key,
+                        IpAddress = m_addresses.ContainsKey(item.Key) ? m_addresses[item.Key] : "",
                         Profile = item.Value,
                         MqttClientConf = deviceCfg,
                         Connected = true,
