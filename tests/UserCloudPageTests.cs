@@ -45,6 +45,7 @@ namespace AdamNET.Tests
                     while (bPublishing)
                     {
                         device.PublishAsync("Advantech/00D0C9FFEE01/cfg/sensor/profile", "{\"Id\":\"6017\",\"AIn\":8,\"DOn\":2,\"FwVer\":\"6.14 B03\"}", "");
+                        device.PublishAsync("Advantech/00D0C9FFEE01/cfg/NetworkSetting", "{\"ipMd\":0,\"ipaddr\":\"10.0.0.5\"}", "");
                         Thread.Sleep(200);
                     }
                 });
@@ -61,6 +62,7 @@ namespace AdamNET.Tests
                 MqttDeviceInfo found = Assert.IsType<MqttDeviceInfo>(Assert.Single(cloudList));
                 Assert.Equal("ADAM-6017", found.DeviceName);
                 Assert.Equal("00D0C9FFEE01", found.MacId);
+                Assert.Equal("10.0.0.5", found.IpAddress);
                 Assert.Equal(8, found.Profile.AIn);
                 Assert.Equal("127.0.0.1:" + port, found.MqttClientConf.Host);
                 Assert.Equal("ADAM-6017(00D0C9FFEE01)", tree.Nodes[0].Nodes[0].Text);
