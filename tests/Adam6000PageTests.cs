@@ -88,15 +88,21 @@ namespace AdamNET.Tests
         {
             string szXml = "<ModbusAddress><ref4x><item name=\"AI value\" base=\"21\"/></ref4x>"
                 + "<ref0x><item name=\"DO status\" base=\"33\"/></ref0x></ModbusAddress>";
-            using (Module module = new Module("127.0.15.2", AdamType.Adam6000, "--type", "6017", "--range", "1=08", "--reg", "22=16384"))
+            // an ADAM-6018 of firmware 5: two-byte range codes, T/C K 0~1370 'C (0201h) on channel 1
+            using (Module module = new Module("127.0.15.2", AdamType.Adam6000, "--type", "6018", "--range", "1=0201", "--reg", "22=16384"))
             using (Form60XXAIDOSetting form = new Form60XXAIDOSetting(ref module.Status, ref module.Tree, 0, ref module.List,
-                ref module.Udp, ref module.Modbus, Adam6000Type.Adam6017, Timeouts, szXml))
+                ref module.Udp, ref module.Modbus, Adam6000Type.Adam6018, Timeouts, szXml))
             {
                 form.Show();
                 Tick(form, typeof(FormAdam6024));
-                Assert.Equal("-5.000 V", Find<ListView>(form, "listViewAI").Items[1].SubItems[2].Text);
+                Assert.Equal("342.5 'C", Find<ListView>(form, "listViewAI").Items[1].SubItems[2].Text);
+                // T/C E (the list's fourth) set on channel 1 as 0203h
+                Find<ListView>(form, "listViewAI").Items[1].Selected = true;
+                Find<ComboBox>(form, "cbxAiRange").SelectedIndex = 3;
+                Find<Button>(form, "btnApplyAiRange").PerformClick();
+                Assert.Equal((ushort)0x0203, module.Device.Ranges[1]);
 
-                // the ADAM-6017 has no DI: DO 1 is the list's second row, coil 00034
+                // the ADAM-6018 has no DI: DO 1 is the list's second row, coil 00034
                 Find<ListView>(form, "listViewDIO").Items[1].Selected = true;
                 Find<Button>(form, "btnDo").PerformClick();
                 Assert.True(module.Device.Coils[33]);

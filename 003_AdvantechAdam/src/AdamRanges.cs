@@ -44,7 +44,7 @@ namespace Advantech.Adam
     /// range codes (input and output codes are separate tables: 0x30 to 0x32 are the output codes
     /// 0~20 mA, 4~20 mA and 0~10 V); APAX, ADAM-6200/6100 and newer modules carry 2-byte codes,
     /// one table for inputs and outputs: 0x01xx for voltage (0x014x volts), 0x018x for current,
-    /// 0x01Cx for counter modes, 0x02xx thermocouples, 0x03xx RTDs, 0x04xx thermistors.
+    /// 0x01Cx for counter modes, 0x02xx thermocouples, 0x03xx RTDs, 0x04xx thermocouples (CJC) and thermistors.
     /// </summary>
     internal static class AdamRanges
     {
@@ -134,10 +134,12 @@ namespace Advantech.Adam
             R(0x0103, "+/- 150 mV", "mV", -150F, 150F, "0.00"),
             R(0x0104, "+/- 500 mV", "mV", -500F, 500F, "0.0"),
             R(0x0105, "0~150 mV", "mV", 0F, 150F, "0.00"),
+            R(0x0106, "0~500 mV", "mV", 0F, 500F, "0.0"),
             R(0x0140, "+/- 1 V", "V", -1F, 1F, "0.0000"),
             R(0x0141, "0~1 V", "V", 0F, 1F, "0.0000"),
             R(0x0142, "+/- 5 V", "V", -5F, 5F, "0.0000"),
             R(0x0143, "+/- 10 V", "V", -10F, 10F, "0.000"),
+            R(0x0145, "0~20 V", "V", 0F, 20F, "0.000"),
             R(0x0146, "+/- 2.5 V", "V", -2.5F, 2.5F, "0.0000"),
             R(0x0147, "0~5 V", "V", 0F, 5F, "0.0000"),
             R(0x0148, "0~10 V", "V", 0F, 10F, "0.000"),
@@ -170,7 +172,13 @@ namespace Advantech.Adam
             R(0x0330, "Ni518 -80~100 'C", "'C", -80F, 100F, "0.00"),
             R(0x0331, "Ni518 0~100 'C", "'C", 0F, 100F, "0.00"),
             R(0x0400, "Thermistor 3K 0~100 'C", "'C", 0F, 100F, "0.00"),
-            R(0x0401, "Thermistor 10K 0~100 'C", "'C", 0F, 100F, "0.00"),
+            R(0x0401, "T/C J -210~1200 'C", "'C", -210F, 1200F, "0.0"),
+            R(0x0421, "T/C K -270~1372 'C", "'C", -270F, 1372F, "0.0"),
+            R(0x0441, "T/C T -270~400 'C", "'C", -270F, 400F, "0.0"),
+            R(0x0461, "T/C E -270~1000 'C", "'C", -270F, 1000F, "0.0"),
+            R(0x0481, "T/C R -50~1768 'C", "'C", -50F, 1768F, "0.0"),
+            R(0x04A1, "T/C S -50~1768 'C", "'C", -50F, 1768F, "0.0"),
+            R(0x04C1, "T/C B 0~1820 'C", "'C", 0F, 1820F, "0.0"),
         };
 
         public static AdamRangeInfo Find(AdamRangeInfo[] i_table, int i_iCode)

@@ -20,6 +20,9 @@ namespace Advantech.AdamForm
             ref AdamSocket adamUDP, Adam6000Type i_Adam6000Type, int[] i_iTimeout, Form owner, TlsServer tlsServer)
             : base(ref statusBarMain, ref tree, i_iIndex, ref adamList, ref adamUDP, i_Adam6000Type, i_iTimeout, owner, tlsServer)
         {
+            // the device page saves and loads a firmware 5 module's ranges through this page too
+            if (((AdamInformation)adamList[i_iIndex]).FwVer[1] >= 0x05)
+                UseWordRanges();
         }
     }
 }

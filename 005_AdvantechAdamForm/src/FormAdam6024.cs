@@ -33,7 +33,9 @@ namespace Advantech.AdamForm
         private int[] m_iTimeout;
         private int m_iAiTotal, m_iAoTotal, m_iDiTotal, m_iDoTotal;
         private int m_iAiStart, m_iAoStart, m_iDiStart, m_iDoStart;
-        private byte[] m_byAiRange;
+        private ushort[] m_usAiRange;
+        // an ADAM-6015/6017/6018 from firmware 5 holds two-byte input range codes (UseWordRanges)
+        private bool m_bAiWord;
         private ushort[] m_usAoRange;
         private bool[] m_bDo;
         private int m_iFailCount, m_iScanCount;
@@ -64,7 +66,7 @@ namespace Advantech.AdamForm
             if (!UtClass.GetFlexibleModbusAddressInfo(i_szXmlContent, "ref0x", "DO status", FlexibleModbusAddr_QueryType.Base, out m_iDoStart))
                 m_iDoStart = 17;
 
-            m_byAiRange = new byte[m_iAiTotal];
+            m_usAiRange = new ushort[m_iAiTotal];
             m_usAoRange = new ushort[m_iAoTotal];
             m_bDo = new bool[m_iDoTotal];
             lblTitle.Text = UtClass.GetAdam6000Description(m_Adam6000Type);
@@ -107,7 +109,7 @@ namespace Advantech.AdamForm
             table.Columns.Add("Channel");
             table.Columns.Add("Code");
             for (int i = 0; i < m_iAiTotal; i++)
-                table.Rows.Add("AI", i, m_byAiRange[i]);
+                table.Rows.Add("AI", i, m_usAiRange[i]);
             for (int i = 0; i < m_iAoTotal; i++)
                 table.Rows.Add("AO", i, m_usAoRange[i]);
             PageConfigFile.Save(m_owner, m_Adam6000Type.ToString(), table);
@@ -125,7 +127,7 @@ namespace Advantech.AdamForm
                 int iCh = Convert.ToInt32(row["Channel"]);
                 ushort usCode = Convert.ToUInt16(row["Code"]);
                 if (row["Type"].ToString() == "AI")
-                    bOk &= adamUDP.AnalogInput().SetInputRange(iCh, (byte)usCode);
+                    bOk &= m_bAiWord ? adamUDP.AnalogInput().SetInputRange(iCh, usCode) : adamUDP.AnalogInput().SetInputRange(iCh, (byte)usCode);
                 else
                     bOk &= adamUDP.AnalogOutput().SetOutputRange(iCh, (byte)usCode);
             }
@@ -226,8 +228,12 @@ namespace Advantech.AdamForm
         {
             for (int i = 0; i < m_iAiTotal; i++)
             {
-                if (adamUDP.AnalogInput().GetInputRange(i, out m_byAiRange[i]))
-                    listViewAI.Items[i].SubItems[1].Text = AnalogInput.GetRangeName(m_Adam6000Type, m_byAiRange[i]);
+                ushort usRange;
+                if (adamUDP.AnalogInput().GetInputRange(i, out usRange))
+                {
+                    m_usAiRange[i] = m_bAiWord ? usRange : (byte)usRange;
+                    listViewAI.Items[i].SubItems[1].Text = AiRangeName(i);
+                }
                 else
                     m_statusBarMain.Items[2].Text += "GetInputRange(" + i + ") failed;";
             }
@@ -238,6 +244,36 @@ namespace Advantech.AdamForm
                 else
                     m_statusBarMain.Items[2].Text += "GetOutputRange(" + i + ") failed;";
             }
+        }
+
+        /// <summary>
+        /// Takes the inputs' ranges as two-byte codes, those of the one-byte list's names (08h
+        /// "+/- 10 V" is 0143h); the list offers the names that have one.
+        /// </summary>
+        protected void UseWordRanges()
+        {
+            m_bAiWord = true;
+            cbxAiRange.Items.Clear();
+            for (int i = 0; i < AnalogInput.GetRangeTotal(m_Adam6000Type); i++)
+            {
+                string szName = AnalogInput.GetRangeName(m_Adam6000Type, AnalogInput.GetRangeCode(m_Adam6000Type, i));
+                if (AnalogInput.GetRangeCode2Byte(szName) != 0xFFFF)
+                    cbxAiRange.Items.Add(szName);
+            }
+        }
+
+        private string AiRangeName(int i_iCh)
+        {
+            return m_bAiWord ? AnalogInput.GetRangeName(m_usAiRange[i_iCh]) : AnalogInput.GetRangeName(m_Adam6000Type, (byte)m_usAiRange[i_iCh]);
+        }
+
+        private string AiValueText(int i_iCh, int i_iRaw)
+        {
+            ushort usCode = m_usAiRange[i_iCh];
+            if (m_bAiWord)
+                return AnalogInput.GetScaledValue(usCode, (ushort)i_iRaw).ToString(AnalogInput.GetFloatFormat(usCode)) + " " + AnalogInput.GetUnitName(usCode);
+            float fValue = AnalogInput.GetScaledValue(m_Adam6000Type, (byte)usCode, i_iRaw);
+            return fValue.ToString(AnalogInput.GetFloatFormat(m_Adam6000Type, (byte)usCode)) + " " + AnalogInput.GetUnitName(m_Adam6000Type, (byte)usCode);
         }
 
         // An ADAM-6000 output range is a one-byte code on 12-bit counts; the ADAM-6200's a
@@ -274,10 +310,7 @@ namespace Advantech.AdamForm
                 if (!adamModbus.Modbus().ReadHoldingRegs(m_iAiStart, m_iAiTotal, out iValues))
                     return false;
                 for (int i = 0; i < m_iAiTotal; i++)
-                {
-                    float fValue = AnalogInput.GetScaledValue(m_Adam6000Type, m_byAiRange[i], iValues[i]);
-                    listViewAI.Items[i].SubItems[2].Text = fValue.ToString(AnalogInput.GetFloatFormat(m_Adam6000Type, m_byAiRange[i])) + " " + AnalogInput.GetUnitName(m_Adam6000Type, m_byAiRange[i]);
-                }
+                    listViewAI.Items[i].SubItems[2].Text = AiValueText(i, iValues[i]);
             }
             if (m_iAoTotal > 0)
             {
@@ -322,12 +355,12 @@ namespace Advantech.AdamForm
             if (cbxAiRange.SelectedIndex < 0)
                 return;
             int iCh = SelectedRow(listViewAI);
-            byte byCode = AnalogInput.GetRangeCode(m_Adam6000Type, cbxAiRange.SelectedIndex);
+            ushort usCode = m_bAiWord ? AnalogInput.GetRangeCode2Byte((string)cbxAiRange.SelectedItem) : AnalogInput.GetRangeCode(m_Adam6000Type, cbxAiRange.SelectedIndex);
             timer1.Enabled = false;
-            if (adamUDP.AnalogInput().SetInputRange(iCh, byCode))
+            if (m_bAiWord ? adamUDP.AnalogInput().SetInputRange(iCh, usCode) : adamUDP.AnalogInput().SetInputRange(iCh, (byte)usCode))
             {
-                m_byAiRange[iCh] = byCode;
-                listViewAI.Items[iCh].SubItems[1].Text = AnalogInput.GetRangeName(m_Adam6000Type, byCode);
+                m_usAiRange[iCh] = usCode;
+                listViewAI.Items[iCh].SubItems[1].Text = AiRangeName(iCh);
                 RefreshValues();
             }
             else

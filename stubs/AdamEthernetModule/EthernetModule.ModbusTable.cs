@@ -15,7 +15,8 @@ namespace AdamEthernetModule
         // by default the blocks of its own coils: DI status from 00001, DO status from 00017
         private const string PLAIN_MODBUS_TABLE = "<ModbusAddress><ref0x><item name=\"DI status\" base=\"1\"/><item name=\"DO status\" base=\"17\"/></ref0x></ModbusAddress>";
         // (a 6200 module with DI counters also those of its counters: PutCounterTable; one with
-        // analog inputs, the channels --channel-mask names, their values from 40001: PutAnalogTable)
+        // analog inputs, the channels --channel-mask names, their values from 40001 and their
+        // status words from 40101, two registers a channel: PutAnalogTable)
         public string ModbusTable = PLAIN_MODBUS_TABLE;
         private const int MODBUS_TABLE_PIECE = 200;
         // the next character the upload sends
@@ -24,7 +25,7 @@ namespace AdamEthernetModule
         private void PutAnalogTable()
         {
             if (ModbusTable == PLAIN_MODBUS_TABLE && ChannelMask != 0)
-                ModbusTable = PLAIN_MODBUS_TABLE.Replace("</ref0x>", "</ref0x><ref4x><item name=\"AI value\" base=\"1\"/></ref4x>");
+                ModbusTable = PLAIN_MODBUS_TABLE.Replace("</ref0x>", "</ref0x><ref4x><item name=\"AI value\" base=\"1\"/><item name=\"AI status\" base=\"101\"/></ref4x>");
         }
 
         /// <summary>The reply to a Modbus address table command, null for another command.</summary>

@@ -15,6 +15,8 @@ namespace AdamEthernetModule
     {
         public string Ssid = "AP-1";
         private const int AP_CHANNEL = 6;
+        // its wireless region (1, the region list's first)
+        private const int WIRELESS_REGION = 1;
 
         private bool IsWise
         {
@@ -50,12 +52,13 @@ namespace AdamEthernetModule
                 Array.Copy(bySsid, 0, byReply, 100, bySsid.Length);
                 return byReply;
             }
-            // mode 0 (infrastructure) at 56, its SSID (57, 58), the access point mode's SSID (173, 174), its channel (273)
+            // mode 0 (infrastructure) at 56, its SSID (57, 58), the access point mode's SSID (173, 174), its region (272) and channel (273)
             byte[] byApSsid = Encoding.ASCII.GetBytes(ModuleName + "_" + BitConverter.ToString(Mac, 3).Replace("-", ""));
             byReply[57] = (byte)bySsid.Length;
             Array.Copy(bySsid, 0, byReply, 58, bySsid.Length);
             byReply[173] = (byte)byApSsid.Length;
             Array.Copy(byApSsid, 0, byReply, 174, byApSsid.Length);
+            byReply[272] = WIRELESS_REGION;
             byReply[273] = WirelessChannel;
             return byReply;
         }

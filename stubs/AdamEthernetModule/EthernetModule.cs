@@ -55,6 +55,7 @@ namespace AdamEthernetModule
             PutDefaultSettings();
             PutCounterTable();
             PutAnalogTable();
+            PutFreshRanges();
             PutWirelessSettings();
             PutCouplerSettings();
             PutModbusWindow();
