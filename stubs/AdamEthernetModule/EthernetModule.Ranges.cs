@@ -1,8 +1,8 @@
 // Stand-in for an ADAM-6000/6200 Ethernet module (a device that is not on this machine): the
 // range setting of its analog channels, "$AA7CiRrr" (a four-digit "rrrr" on an ADAM-6200),
 // kept in Ranges, which "$AA8Ci" reads; its outputs' ("$AA7OCiRrr", "$AA8OCi") in AoRanges. An
-// ADAM-6015/6017/6018 from firmware 5 holds two-byte codes, its eight channels from its start
-// the first range of its list (PutFreshRanges) unless --range gives another.
+// ADAM-6015/6017/6018 from firmware 5 holds two-byte codes, its eight channels (and a 6217's or
+// 6218's) from its start the first range of its list (PutFreshRanges) unless --range gives another.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -11,8 +11,8 @@ namespace AdamEthernetModule
     public partial class EthernetModule
     {
         public readonly Dictionary<int, ushort> AoRanges = new Dictionary<int, ushort>();
-        // the first two-byte range of a firmware 5 module's list: Pt100 -100~100 'C, 4~20 mA, T/C J 0~760 'C
-        private static readonly Dictionary<string, ushort> m_freshWordRanges = new Dictionary<string, ushort> { { "6015", 0x0301 }, { "6017", 0x0180 }, { "6018", 0x0200 } };
+        // the first two-byte range of a firmware 5 module's list: Pt100 -100~100 'C, 4~20 mA, T/C J 0~760 'C, +/- 10 V, 0~1 V
+        private static readonly Dictionary<string, ushort> m_freshWordRanges = new Dictionary<string, ushort> { { "6015", 0x0301 }, { "6017", 0x0180 }, { "6018", 0x0200 }, { "6217", 0x0143 }, { "6218", 0x0141 } };
 
         private void PutFreshRanges()
         {
