@@ -13,20 +13,18 @@ namespace AdamNET.Tests
 {
     public class Brilatia5070CouplerPageTests
     {
-        // From the program's start: the search lists the coupler with its image (61), its node
-        // opens the coupler page with the sub-devices of the ENI file the coupler holds, described
-        // by the ESI files beside the program, the alarm tab shows the coupler's alarm states and
-        // the Setting tab its Fail Safe Value and Host Idle Timeout groups with the coupler's safety
-        // value watchdog (off, timeout 1) and host idle timeout (0).
-        [Fact]
-        public void SearchedCouplerOpensItsPageWithTheSubDevicesOfItsEniItsAlarmStatesAndItsTimeouts()
+        // Starts the coupler stand-in at i_szIP holding i_szEni as its ENI file, searches it from the
+        // program's start and hands the main window, its tree and the coupler's node to i_check; the
+        // coupler's system, which the program keeps by address and uses again, is given the ESI files
+        // the program reads beside itself (Application.StartupPath), here as copied beside the tests.
+        private static void OnSearchedCoupler(string i_szIP, string i_szEni, string[] i_szArgs, System.Action<FormMain, TreeView, TreeNode> i_check)
         {
             string eniPath = Path.Combine(Path.GetTempPath(), "Brilatia5070CouplerPageTests_" + System.Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(eniPath, EthercatToolTests.EniXml);
-            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.23", "--type", "BRILATIA-5070", "--description", "BRILATIA-5000",
-                "--firmware", "v1.3.4_70.1.001", "--subdevice", "0=0", "--ftp-port", "21", "--file", "ENI.xml=" + eniPath, "--alarm", "01" });
+            File.WriteAllText(eniPath, i_szEni);
+            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", i_szIP, "--type", "BRILATIA-5070",
+                "--firmware", "v1.3.4_70.1.001", "--subdevice", "0=0", "--ftp-port", "21", "--file", "ENI.xml=" + eniPath }.Concat(i_szArgs).ToArray());
             coupler.Start();
-            System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.17.23");
+            System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", i_szIP);
             FormMain main = new FormMain();
             try
             {
@@ -35,14 +33,32 @@ namespace AdamNET.Tests
                 tree.SelectedNode = tree.Nodes[1];
                 FormMainTests.Call(main, "SearchFunction");
                 TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
-                Assert.Equal(61, node.ImageIndex);
-                // The program reads the ESI files beside itself (Application.StartupPath), here the
-                // test host's folder: the coupler's system, which the program keeps by address and
-                // uses again, is given the program's files as copied beside the tests.
                 ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
                 ecatSys.AppendEsiFolder(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "EtherCatESI"));
-                Assert.True(ecatSys.Connect("127.0.17.23", new[] { 1000, 1000, 1000 }));
+                Assert.True(ecatSys.Connect(i_szIP, new[] { 1000, 1000, 1000 }));
                 typeof(FormMain).GetField("m_ecatSysList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, new List<ECatSys> { ecatSys });
+                i_check(main, tree, node);
+            }
+            finally
+            {
+                main.Dispose();
+                System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                coupler.Stop();
+                File.Delete(eniPath);
+            }
+        }
+
+        // From the program's start: the search lists the coupler with its image (61), its node
+        // opens the coupler page with the sub-devices of the ENI file the coupler holds, described
+        // by the ESI files beside the program, the alarm tab shows the coupler's alarm states and
+        // the Setting tab its Fail Safe Value and Host Idle Timeout groups with the coupler's safety
+        // value watchdog (off, timeout 1) and host idle timeout (0).
+        [Fact]
+        public void SearchedCouplerOpensItsPageWithTheSubDevicesOfItsEniItsAlarmStatesAndItsTimeouts()
+        {
+            OnSearchedCoupler("127.0.17.23", EthercatToolTests.EniXml, new[] { "--description", "BRILATIA-5000", "--alarm", "01" }, (main, tree, node) =>
+            {
+                Assert.Equal(61, node.ImageIndex);
                 tree.SelectedNode = node;
                 Application.DoEvents();
 
@@ -68,14 +84,7 @@ namespace AdamNET.Tests
                 Assert.True(form.Controls.Find("gpxHostIdleTimeout", true)[0].Visible);
                 Assert.False(((CheckBox)form.Controls.Find("chbxEnableFsv", true)[0]).Checked);
                 Assert.Equal(new[] { "1", "0" }, new[] { form.Controls.Find("txtFsvTimeout", true)[0].Text, form.Controls.Find("txtHostIdleTimeout", true)[0].Text });
-            }
-            finally
-            {
-                main.Dispose();
-                System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
-                coupler.Stop();
-                File.Delete(eniPath);
-            }
+            });
         }
 
         // From the program's start a thermocouple module (BRILATIA-5018, described by an ESI file the
@@ -84,24 +93,8 @@ namespace AdamNET.Tests
         [Fact]
         public void SearchedCouplersThermocoupleModuleOpensItsAiPageWhichSetsItsCjcOffset()
         {
-            string eniPath = Path.Combine(Path.GetTempPath(), "Brilatia5070CouplerPageTests_" + System.Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(eniPath, EthercatToolTests.EniXml.Replace("20561", "20504"));
-            EthernetModule coupler = EthernetModule.FromArgs(new[] { "--ip", "127.0.17.85", "--type", "BRILATIA-5070",
-                "--firmware", "v1.3.4_70.1.001", "--subdevice", "0=0", "--ftp-port", "21", "--file", "ENI.xml=" + eniPath });
-            coupler.Start();
-            System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", "127.0.17.85");
-            FormMain main = new FormMain();
-            try
+            OnSearchedCoupler("127.0.17.85", EthercatToolTests.EniXml.Replace("20561", "20504"), new string[0], (main, tree, node) =>
             {
-                main.Show();
-                TreeView tree = FormMainTests.Field<TreeView>(main, "treeView1");
-                tree.SelectedNode = tree.Nodes[1];
-                FormMainTests.Call(main, "SearchFunction");
-                TreeNode node = tree.Nodes[1].Nodes.Cast<TreeNode>().SelectMany(a => a.Nodes.Cast<TreeNode>()).Single();
-                ECatSys ecatSys = new ECatSys(AdamType.Brilatia5070);
-                ecatSys.AppendEsiFolder(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "EtherCatESI"));
-                Assert.True(ecatSys.Connect("127.0.17.85", new[] { 1000, 1000, 1000 }));
-                typeof(FormMain).GetField("m_ecatSysList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, new List<ECatSys> { ecatSys });
                 tree.SelectedNode = node;
                 Application.DoEvents();
                 TreeNode module = node.Nodes[0].Nodes[0];
@@ -115,14 +108,7 @@ namespace AdamNET.Tests
                 object[] args = { 1, 25, 0 };
                 Assert.Contains("Set CJC offset done!", AdamTCPLocalPageTests.Answer(() => Assert.True((bool)page.GetType().GetMethod("ApplyCjcCalibrationSetting", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, args))));
                 Assert.Equal(25, args[2]);
-            }
-            finally
-            {
-                main.Dispose();
-                System.Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
-                coupler.Stop();
-                File.Delete(eniPath);
-            }
+            });
         }
     }
 }
