@@ -442,6 +442,11 @@ namespace AdamNET.Tests
                 Assert.False(Find<Button>(form, "btnApply").Enabled);
                 Assert.Contains("GetModuleConfig() failed;", m_status.Items[2].Text);
             }
+            using (FormAdam4017_18 form = new FormAdam4017_18(ref m_status, ref m_tree, ref m_adamCom, 9, Adam4000Type.ADAM4017, Scan))
+            {
+                form.Show();
+                Assert.False((bool)typeof(FormAdam4017_18).GetMethod("RefreshAIValues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+            }
             m_status.Items[2].Text = "";
             using (FormAdam5000 form = new FormAdam5000(ref m_status, ref m_adamCom, 9, Adam5000Type.ADAM5000, false))
             {

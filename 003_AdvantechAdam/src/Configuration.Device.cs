@@ -30,11 +30,12 @@ namespace Advantech.Adam
         /// <summary>
         /// "$AA2" on a serial module: "!AATTCCFF", the type (range) code, the baud rate code and
         /// the data format byte FF: bits 0-1 the data format, bits 2-5 the slew rate of an
-        /// output, bit 6 the checksum, bit 7 the integration time.
+        /// output, bit 6 the checksum, bit 7 the integration time. Without an answer, a
+        /// configuration of zeros.
         /// </summary>
         public bool GetModuleConfig(out Adam4000Config o_config)
         {
-            o_config = null;
+            o_config = new Adam4000Config();
             string szData;
             if (!AsciiCommand(Cmd("$", "2"), false, out szData))
                 return false;
@@ -48,7 +49,6 @@ namespace Advantech.Adam
                     return false;
                 }
             }
-            o_config = new Adam4000Config();
             o_config.Address = byValues[0];
             o_config.TypeCode = byValues[1];
             o_config.Baudrate = byValues[2];
