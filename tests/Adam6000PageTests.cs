@@ -160,6 +160,7 @@ namespace AdamNET.Tests
                 for (int i = 0; i < 6; i++)
                     Tick(form, typeof(FormAdam6024));
                 Assert.EndsWith("6 failures... polling suspended!!", module.Status.Items[1].Text);
+                Assert.Equal("Failed to read the ranges!", BrilatiaMappingPageTests.CloseMessageBox(form.SaveConfig));
             }
             module.Udp.Disconnect();
             module.Modbus.Disconnect();

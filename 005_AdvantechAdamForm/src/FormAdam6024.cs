@@ -101,7 +101,14 @@ namespace Advantech.AdamForm
         /// <summary>Saves the inputs' and outputs' ranges to a configuration file.</summary>
         public void SaveConfig()
         {
+            // RefreshRanges tells of a range it could not read only in the status bar
+            string szStatus = m_statusBarMain.Items[2].Text;
             RefreshRanges();
+            if (m_statusBarMain.Items[2].Text != szStatus)
+            {
+                MessageBox.Show("Failed to read the ranges!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             DataTable table = new DataTable("Range");
             table.Columns.Add("Type");
             table.Columns.Add("Channel");
