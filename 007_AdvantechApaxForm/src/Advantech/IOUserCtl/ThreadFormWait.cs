@@ -30,9 +30,10 @@ namespace Advantech.IOUserCtl
                 m_frmWait = new FormWait(m_szTitle, m_szCaption, m_infinite);
             else
                 m_frmWait = new FormWait(m_szTitle, m_szCaption, m_uiTime);
-            // ShowDialog blocks until the dialog closes; a stop given before it was created
-            // closes it at once.
+            // ShowDialog blocks until the dialog closes; a stop given before its window exists
+            // ends it as soon as the window does.
             m_frmWait.StopFlag = m_bStop;
+            m_frmWait.HandleCreated += (sender, e) => { if (m_bStop) EndWait((FormWait)sender); };
             m_frmWait.ShowDialog();
             m_frmWait.Dispose();
             m_frmWait = null;
@@ -44,10 +45,16 @@ namespace Advantech.IOUserCtl
             FormWait frmWait = m_frmWait;
             if (frmWait != null)
                 frmWait.StopFlag = stop;
-            // the dialog's timer may not tick while the caller's thread then shows a modal box
-            // (Mono), so a stop also closes it on its thread
             if (stop && frmWait != null && frmWait.IsHandleCreated)
-                frmWait.BeginInvoke(new System.Windows.Forms.MethodInvoker(frmWait.Close));
+                EndWait(frmWait);
+        }
+
+        // The caller's thread then shows a modal box at once, which disables this dialog, and Mono
+        // ignores Close (the dialog's timer's, or one sent) on a disabled window: the dialog
+        // result ends it on its thread instead.
+        static void EndWait(FormWait frmWait)
+        {
+            frmWait.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => frmWait.DialogResult = System.Windows.Forms.DialogResult.Cancel));
         }
 
     }
