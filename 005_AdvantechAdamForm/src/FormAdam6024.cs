@@ -103,10 +103,7 @@ namespace Advantech.AdamForm
         /// <summary>Saves the inputs' and outputs' ranges to a configuration file.</summary>
         public void SaveConfig()
         {
-            // RefreshRanges tells of a range it could not read only in the status bar
-            string szStatus = m_statusBarMain.Items[2].Text;
-            RefreshRanges();
-            if (m_statusBarMain.Items[2].Text != szStatus)
+            if (!RefreshRanges())
             {
                 MessageBox.Show("Failed to read the ranges!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -230,9 +227,10 @@ namespace Advantech.AdamForm
             timer1.Enabled = false;
         }
 
-        /// <summary>The input and output ranges, "$AA8Ci" and "$AA8OCi".</summary>
-        private void RefreshRanges()
+        /// <summary>The input and output ranges, "$AA8Ci" and "$AA8OCi"; false when one was not read.</summary>
+        private bool RefreshRanges()
         {
+            bool bRet = true;
             for (int i = 0; i < m_iAiTotal; i++)
             {
                 ushort usRange;
@@ -242,15 +240,22 @@ namespace Advantech.AdamForm
                     listViewAI.Items[i].SubItems[1].Text = AiRangeName(i);
                 }
                 else
+                {
+                    bRet = false;
                     m_statusBarMain.Items[2].Text += "GetInputRange(" + i + ") failed;";
+                }
             }
             for (int i = 0; i < m_iAoTotal; i++)
             {
                 if (adamUDP.AnalogOutput().GetOutputRange(i, out m_usAoRange[i]))
                     listViewAO.Items[i].SubItems[1].Text = AoRangeName(i);
                 else
+                {
+                    bRet = false;
                     m_statusBarMain.Items[2].Text += "GetOutputRange(" + i + ") failed;";
+                }
             }
+            return bRet;
         }
 
         /// <summary>
