@@ -143,8 +143,11 @@ namespace AdamNET.Tests
                     System.Windows.Forms.Timer set = new System.Windows.Forms.Timer { Interval = 300 };
                     set.Tick += (s, e) =>
                     {
+                        // the window reads its loop before it shows; until then the tick waits
+                        Form tune = Application.OpenForms.OfType<FormAdam4022TTune>().FirstOrDefault(f => f.Visible);
+                        if (tune == null)
+                            return;
                         set.Stop();
-                        Form tune = Application.OpenForms.OfType<FormAdam4022TTune>().Single();
                         Control txtSV = tune.Controls.Find("txtSV", true)[0];
                         txtSV.Text = "55";
                         typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txtSV, new object[] { new KeyPressEventArgs('\r') });
