@@ -11,8 +11,10 @@
 // keeps in "$9"), and an ADAM-4022T's trim counts "$AARZCn"/"$AARSCn" are held from their first
 // read at a fresh module's ends of the scale (000, FFF) in Settings, where "$AARZCnhhh" stores them.
 // What a fresh module holds where no setting is given (PutFreshSettings): its COM port's setting
-// and host watchdog, and an ADAM-4021's range, output, startup and safety values and startup mode.
+// and host watchdog, an analog input module's channel ranges and name registers, and an ADAM-4021's
+// range, output, startup and safety values and startup mode.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Text.RegularExpressions;
 
@@ -21,6 +23,13 @@ namespace AdamSerialModule
     public partial class SerialModule
     {
         public char AlarmMode = 'M';
+
+        // the range a fresh analog input module's channels start on ("$AA8Ci", "!AACiRrr"), the first
+        // of its module's list as SlotFreshRanges a slot's: an ADAM-4015/4115's Pt100 -100~100 'C, a
+        // 4015T's thermistor, a 4017P/4117's and the 4022T's 4~20 mA, a 4018P/4118's +/- 20 mA, a
+        // 4019/4019P's +/- 100 mV (the 4022T's outputs, "$AA8OCi", start on 0~20 mA, 00)
+        public static readonly Dictionary<string, string> FreshRanges = new Dictionary<string, string> { { "4015", "20" }, { "4015T", "30" }, { "4017P", "07" }, { "4018P", "06" },
+            { "4019", "02" }, { "4019P", "02" }, { "4022T", "07" }, { "4115", "20" }, { "4117", "07" }, { "4118", "06" } };
 
         // The reply to one of these commands; null for any other.
         private string AnswerAlarm(char i_cLead, string i_szBody, string i_szAddr)
@@ -51,13 +60,32 @@ namespace AdamSerialModule
         /// "$AAXP" (0: no parity, one stop bit; set by "$AAXPp") and its host watchdog "~AA2" (off);
         /// an ADAM-4021's output range (0~20 mA, where its type code is none of its own), its
         /// keep-last-value mask "$AAKL" (off: it loads its startup value) and, at the range's low
-        /// end in its data format, its output "$AA6" and its startup and safety values.
+        /// end in its data format, its output "$AA6" and its startup and safety values; an analog
+        /// input module's channels' ranges (FreshRanges, where a range set "$AA7CiRrr" keeps them)
+        /// and, but for the 4022T's, its channels all enabled ("$AA6" reads "$5", set by "$AA5mm");
+        /// an ADAM-4000's name in input registers 30211-30212 (a Modbus RTU search reads it there:
+        /// the model number's four hex digits, then up to two suffix letters), where no --reg gives them.
         /// </summary>
         public void PutFreshSettings()
         {
             Action<string, string> put = (k, v) => { if (!Settings.ContainsKey(k)) Settings[k] = v; };
             put("$XP", "0");
             put("~2", "0000");
+            if (FreshRanges.ContainsKey(ModuleName) && ModuleName != "4022T")
+                put("$5", "FF");
+            for (int i = 0; FreshRanges.ContainsKey(ModuleName) && i < AnalogValues.Length; i++)
+            {
+                put("$8C" + i.ToString("X"), "C" + i.ToString("X") + "R" + FreshRanges[ModuleName]);
+                if (ModuleName == "4022T")
+                    put("$8OC" + i.ToString("X"), "C" + i.ToString("X") + "R00");
+            }
+            Match m = Regex.Match(ModuleName, "^(4[0-9]{3})([A-Z]{0,2})$");
+            string szSuffix = m.Groups[2].Value + "\0\0";
+            if (m.Success && Registers[210] == 0 && Registers[211] == 0)
+            {
+                Registers[210] = ushort.Parse(m.Groups[1].Value, NumberStyles.HexNumber);
+                Registers[211] = (ushort)(szSuffix[0] << 8 | szSuffix[1]);
+            }
             if (!ModuleName.StartsWith("4021"))
                 return;
             if (!Regex.IsMatch(Config, "^3[0-2]"))
