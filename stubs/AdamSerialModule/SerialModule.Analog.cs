@@ -62,6 +62,7 @@ namespace AdamSerialModule
         /// keep-last-value mask "$AAKL" (off: it loads its startup value) and, at the range's low
         /// end in its data format, its output "$AA6" and its startup and safety values; an analog
         /// input module's channels' ranges (FreshRanges, where a range set "$AA7CiRrr" keeps them)
+        /// (a 4022T's outputs at 0 mA, "$AA6Cn", set by "#AACn(data)")
         /// and, but for the 4022T's, its channels all enabled ("$AA6" reads "$5", set by "$AA5mm");
         /// an ADAM-4000's name in input registers 30211-30212 (a Modbus RTU search reads it there:
         /// the model number's four hex digits, then up to two suffix letters), where no --reg gives them.
@@ -77,7 +78,10 @@ namespace AdamSerialModule
             {
                 put("$8C" + i.ToString("X"), "C" + i.ToString("X") + "R" + FreshRanges[ModuleName]);
                 if (ModuleName == "4022T")
+                {
                     put("$8OC" + i.ToString("X"), "C" + i.ToString("X") + "R00");
+                    put("$6C" + i.ToString("X"), "+00.000");
+                }
             }
             Match m = Regex.Match(ModuleName, "^(4[0-9]{3})([A-Z]{0,2})$");
             string szSuffix = m.Groups[2].Value + "\0\0";
