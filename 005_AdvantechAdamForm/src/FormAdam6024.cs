@@ -131,7 +131,7 @@ namespace Advantech.AdamForm
                 int iCh = Convert.ToInt32(row["Channel"]);
                 ushort usCode = Convert.ToUInt16(row["Code"]);
                 if (row["Type"].ToString() == "AI")
-                    bOk &= m_bAiWord ? adamUDP.AnalogInput().SetInputRange(iCh, usCode) : adamUDP.AnalogInput().SetInputRange(iCh, (byte)usCode);
+                    bOk &= SetAiRange(iCh, usCode);
                 else
                     bOk &= adamUDP.AnalogOutput().SetOutputRange(iCh, (byte)usCode);
             }
@@ -274,6 +274,12 @@ namespace Advantech.AdamForm
             }
         }
 
+        // "$AA7CiRrr" with the input range code as the module holds it (two bytes or one)
+        private bool SetAiRange(int i_iCh, ushort i_usCode)
+        {
+            return m_bAiWord ? adamUDP.AnalogInput().SetInputRange(i_iCh, i_usCode) : adamUDP.AnalogInput().SetInputRange(i_iCh, (byte)i_usCode);
+        }
+
         private string AiRangeName(int i_iCh)
         {
             return m_bAiWord ? AnalogInput.GetRangeName(m_usAiRange[i_iCh]) : AnalogInput.GetRangeName(m_Adam6000Type, (byte)m_usAiRange[i_iCh]);
@@ -369,7 +375,7 @@ namespace Advantech.AdamForm
             int iCh = SelectedRow(listViewAI);
             ushort usCode = m_bAiWord ? AnalogInput.GetRangeCode2Byte((string)cbxAiRange.SelectedItem) : AnalogInput.GetRangeCode(m_Adam6000Type, cbxAiRange.SelectedIndex);
             timer1.Enabled = false;
-            if (m_bAiWord ? adamUDP.AnalogInput().SetInputRange(iCh, usCode) : adamUDP.AnalogInput().SetInputRange(iCh, (byte)usCode))
+            if (SetAiRange(iCh, usCode))
             {
                 m_usAiRange[iCh] = usCode;
                 listViewAI.Items[iCh].SubItems[1].Text = AiRangeName(iCh);

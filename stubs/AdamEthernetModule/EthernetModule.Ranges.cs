@@ -12,12 +12,12 @@ namespace AdamEthernetModule
     {
         public readonly Dictionary<int, ushort> AoRanges = new Dictionary<int, ushort>();
         // the first two-byte range of a firmware 5 module's list: Pt100 -100~100 'C, 4~20 mA, T/C J 0~760 'C, +/- 10 V, 0~1 V
-        private static readonly Dictionary<string, ushort> m_freshWordRanges = new Dictionary<string, ushort> { { "6015", 0x0301 }, { "6017", 0x0180 }, { "6018", 0x0200 }, { "6217", 0x0143 }, { "6218", 0x0141 } };
+        private static readonly Dictionary<string, ushort> s_freshWordRanges = new Dictionary<string, ushort> { { "6015", 0x0301 }, { "6017", 0x0180 }, { "6018", 0x0200 }, { "6217", 0x0143 }, { "6218", 0x0141 } };
 
         private void PutFreshRanges()
         {
             ushort usRange;
-            if (FirmwareBytes()[1] < 5 || !m_freshWordRanges.TryGetValue(ModuleName, out usRange))
+            if (FirmwareBytes()[1] < 5 || !s_freshWordRanges.TryGetValue(ModuleName, out usRange))
                 return;
             for (int i = 0; i < 8; i++)
                 if (!Ranges.ContainsKey(i))
