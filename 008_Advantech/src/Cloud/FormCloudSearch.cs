@@ -13,8 +13,8 @@ namespace Advantech.Cloud
 {
     /// <summary>
     /// Search of the User Cloud: listens on the broker of the MQTT client setting for the
-    /// modules' profiles ("Advantech/[MAC]/cfg/sensor/profile") and network settings (the address a
-    /// module reports) for the search time and adds one node a module under the User Cloud root
+    /// modules' profiles ("Advantech/[MAC]/cfg/sensor/profile") and network settings (the address and
+    /// name a module reports) for the search time and adds one node a module under the User Cloud root
     /// (Tag: its index in the cloud list).
     /// </summary>
     public class FormCloudSearch : Form
@@ -27,7 +27,7 @@ namespace Advantech.Cloud
         private int m_iTimeout;
         private string m_szSelectedText;
         private Dictionary<string, JsonProfile> m_profiles = new Dictionary<string, JsonProfile>();
-        private Dictionary<string, string> m_addresses = new Dictionary<string, string>();
+        private Dictionary<string, Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg> m_networks = new Dictionary<string, Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg>();
         private Label labelStatus;
 
         public FormCloudSearch(ref TreeView i_tree, ref ArrayList i_cloudList, int i_iTimeout)
@@ -54,13 +54,13 @@ namespace Advantech.Cloud
             string[] szParts = topic.Split('/');
             try
             {
-                // A module's network setting gives the address it reports.
+                // A module's network setting gives the address and the name it reports.
                 if (topic.EndsWith("/NetworkSetting"))
                 {
                     Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg network = JsonConvert.DeserializeObject<Advantech.AdamMqttClientHelper.JsonNetworkSettingCfg>(Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count));
                     if (szParts.Length > 2 && network != null)
                         lock (m_profiles)
-                            m_addresses[szParts[1]] = network.ipaddr;
+                            m_networks[szParts[1]] = network;
                     return;
                 }
                 JsonProfile profile = JsonConvert.DeserializeObject<JsonProfile>(Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count));
@@ -114,7 +114,8 @@ namespace Advantech.Cloud
                     {
                         DeviceName = (item.Value.Id ?? "").StartsWith("ADAM-") ? item.Value.Id : "ADAM-" + item.Value.Id,
                         MacId = item.Key,
-                        IpAddress = m_addresses.ContainsKey(item.Key) ? m_addresses[item.Key] : "",
+                        IpAddress = m_networks.ContainsKey(item.Key) ? m_networks[item.Key].ipaddr : "",
+                        UserDefinedName = m_networks.ContainsKey(item.Key) ? m_networks[item.Key].devName : "",
                         Profile = item.Value,
                         MqttClientConf = deviceCfg,
                         Connected = true,
