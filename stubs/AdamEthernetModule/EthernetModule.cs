@@ -56,6 +56,7 @@ namespace AdamEthernetModule
             PutCounterTable();
             PutAnalogTable();
             PutFreshRanges();
+            PutPidLoops();
             PutWirelessSettings();
             PutCouplerSettings();
             PutModbusWindow();
