@@ -331,7 +331,7 @@ namespace AdamEthernetModule
             if (((iCode >= 0x0200 && iCode <= 0x020F) || iCode == 0x0040) && bOurs)
             {
                 // setup: 0x0200-0x0202 carry the name and description (lengths at 64, 65, texts from 66)
-                if (iCode <= 0x0202)
+                if (iCode >= 0x0200 && iCode <= 0x0202)
                     Description = Encoding.ASCII.GetString(i_byData, 66 + i_byData[64], i_byData[65]);
                 TakeSetup(iCode, i_byData);
                 Array.Resize(ref byReply, 60);
