@@ -204,7 +204,7 @@ namespace Advantech.Adam
         /// <summary>
         /// A setup command for one module (its MAC in the header, the setup type as its command
         /// code): the name and description, the serial settings, the Ethernet mode and
-        /// addresses (IP, Set, ClientIP), the host idle time (HostTime) or a WISE module's wireless
+        /// addresses (IP, Set, ClientIP), the host idle time (HostTime, and Set) or a WISE module's wireless
         /// settings (Wireless, InitWireless), at the offsets where the search replies carry them;
         /// the other setup types (reboot, reset, ...) go without payload. Null for another query type.
         /// </summary>
@@ -252,6 +252,11 @@ namespace Advantech.Adam
                 Array.Copy(i_adamObject.IP, 0, byCmd, AdamInformation.CATEGORY_IP_ADDRESS, 4);
                 Array.Copy(i_adamObject.Subnet, 0, byCmd, AdamInformation.CATEGORY_SUBNET_MASK, 4);
                 Array.Copy(i_adamObject.Gateway, 0, byCmd, AdamInformation.CATEGORY_GATEWAY, 4);
+                if (i_infoType == AdamInfoType.Set)
+                {
+                    byCmd[AdamInformation.CATEGORY_HOST_IDLE_TIMEOUT] = (byte)(i_adamObject.HostIdleTime >> 8);
+                    byCmd[AdamInformation.CATEGORY_HOST_IDLE_TIMEOUT + 1] = (byte)i_adamObject.HostIdleTime;
+                }
                 iLength = AdamInformation.CATEGORY_GATEWAY + 4;
             }
             else if (i_infoType == AdamInfoType.HostTime)

@@ -1,7 +1,7 @@
 // Stand-in for an ADAM Ethernet I/O module (a device that is not on this machine): the network
 // settings it keeps (Ethernet mode, IP address, subnet mask, gateway; host idle time), which its
 // search reply gives and the setup commands IP (0x0203), ClientIP (0x0204) and Set (0x020B)
-// change (HostTime, 0x0205, the host idle time), a WISE module's SSID and channel, which the
+// change (HostTime, 0x0205, and Set the host idle time), a WISE module's SSID and channel, which the
 // setup commands Wireless (0x0040 with its settings) and InitWireless (0x020A) change at the
 // wireless reply's offsets, and a change of its password
 // (the old password, then the new one, written from register 62031), which it takes only with
@@ -23,8 +23,9 @@ namespace AdamEthernetModule
         // 255.0.0.0 and its own address as gateway
         public byte EthernetMode;
         public byte[] NetworkIP, SubnetMask, Gateway;
-        // the host idle time in seconds (search reply bytes 70-71), a WISE module's channel (97 of its wireless reply)
-        public int HostIdleTime;
+        // the host idle time in seconds (search reply bytes 70-71; 10 from the start, as a module
+        // with host idle on), a WISE module's channel (97 of its wireless reply)
+        public int HostIdleTime = 10;
         public byte WirelessChannel = AP_CHANNEL;
         public const int PASSWORD_CHANGE_REG = 62030;
         // the RS-485 port as the serial reply carries it (9600, N, 8, 1: stop bits 0 one, 2 two),
@@ -69,7 +70,7 @@ namespace AdamEthernetModule
             Array.Copy(Gateway ?? byOwn, 0, io_byReply, 88, 4);
         }
 
-        /// <summary>Takes the settings a setup command for this module carries (IP, ClientIP and Set: the Ethernet mode and addresses, HostTime the host idle time, at the basic reply's offsets; RS485 the serial settings, Modbus the frame timeout, at the serial reply's; Wireless and InitWireless the SSID and channel, at the wireless reply's).</summary>
+        /// <summary>Takes the settings a setup command for this module carries (IP, ClientIP and Set: the Ethernet mode and addresses, HostTime and Set the host idle time, at the basic reply's offsets; RS485 the serial settings, Modbus the frame timeout, at the serial reply's; Wireless and InitWireless the SSID and channel, at the wireless reply's).</summary>
         private void TakeSetup(int i_iCode, byte[] i_byData)
         {
             if (i_iCode == 0x0206 && i_byData.Length >= 104)
@@ -82,7 +83,7 @@ namespace AdamEthernetModule
             }
             if (i_iCode == 0x0207 && i_byData.Length >= 94)
                 FrameTimeout = (i_byData[92] << 8) | i_byData[93];
-            if (i_iCode == 0x0205 && i_byData.Length >= 72)
+            if ((i_iCode == 0x0205 || i_iCode == 0x020B) && i_byData.Length >= 72)
                 HostIdleTime = (i_byData[70] << 8) | i_byData[71];
             if ((i_iCode == 0x0040 || i_iCode == 0x020A) && i_byData.Length >= 132)
             {
