@@ -88,8 +88,9 @@ namespace AdamNET.Tests
         }
 
         // From the program's start a thermocouple module (BRILATIA-5018, described by an ESI file the
-        // program ships) shows its type in the coupler's tree and opens its AI page, where a CJC
-        // offset of 2.5 set on channel 1 (25 tenths) is read back from the coupler.
+        // program ships) shows its type in the coupler's tree, takes its values' bytes in the
+        // EtherNet/IP flexible map and opens its AI page, where a CJC offset of 2.5 set on channel 1
+        // (25 tenths) is read back from the coupler.
         [Fact]
         public void SearchedCouplersThermocoupleModuleOpensItsAiPageWhichSetsItsCjcOffset()
         {
@@ -99,6 +100,12 @@ namespace AdamNET.Tests
                 Application.DoEvents();
                 TreeNode module = node.Nodes[0].Nodes[0];
                 Assert.Equal("BRILATIA-5018(S1)", module.Text);
+                // the EtherNet/IP flexible map's AI Status group takes the module's two values, 4 bytes
+                Advantech.BrilatiaForm.ConfigPages.EtheretIpFlexibleMode flexible = new Advantech.BrilatiaForm.ConfigPages.EtheretIpFlexibleMode(FormMainTests.Field<List<ECatSys>>(main, "m_ecatSysList")[0]);
+                flexible.RefreshStartAddress();
+                List<FmCatalog> inputs;
+                flexible.GetDeviceViewCatalogList(Advantech.BrilatiaForm.ConfigPages.EthernetIpDirection.Input, out inputs);
+                Assert.Equal(4u, inputs.Single(c => c.catalogName == "AI Status").totalDataSize);
                 tree.SelectedNode = module;
                 Application.DoEvents();
 

@@ -28,7 +28,8 @@ namespace Advantech.BrilatiaForm.ConfigPages
 
         /// <summary>
         /// Adds a catalog of functions of one module kind; each function is (name, type, key).
-        /// An aligned function's key is its only auxiliary key, so it is taken at bit 0.
+        /// A function's key is its only auxiliary key (the flexible tree sizes a function by its
+        /// auxiliary keys), so an aligned function's key is taken at bit 0.
         /// </summary>
         private static void AddCatalog(List<FmCatalog> catalogList, string catalogName, CatalogType catalogType, FunctionBitMap bitMap, params object[] functions)
         {
@@ -38,8 +39,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
                 FmFunction function = new FmFunction((string)functions[i], (FunctionType)functions[i + 1], bitMap);
                 function.key.keyName = (string)functions[i + 2];
                 function.key.alaisName = (string)functions[i];
-                if (function.functionType == FunctionType.EightBitAlignedKey || function.functionType == FunctionType.SixteenBitAlignedKey)
-                    function.auxiliaryKeyList.Add(function.key.keyName);
+                function.auxiliaryKeyList.Add(function.key.keyName);
                 catalog.functionList.Add(function);
             }
             lock (s_catalogFunction)
