@@ -1,12 +1,14 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Advantech.AdamForm
 {
     /// <summary>
     /// Adds a COM port that the start-up probe did not list (it probes COM1 to COM4) to the tree:
-    /// a node "COMn" with the port number as its Tag under the Serial, Wireless and RFID roots
-    /// (roots 0, 3 and 4), as the main window adds the ports it finds.
+    /// a node "COMn" with the port number as its Tag under each of the Serial, ADAM4500_5510Series
+    /// and Wireless Sensor Networks roots (roots 0, 3 and 4) that does not hold it yet, as the main
+    /// window adds the ports it finds.
     /// </summary>
     public class FormNewComNode : System.Windows.Forms.Form
     {
@@ -39,7 +41,7 @@ namespace Advantech.AdamForm
             m_TreeView.BeginUpdate();
             foreach (int iRoot in m_iRoots)
             {
-                if (iRoot >= m_TreeView.Nodes.Count)
+                if (iRoot >= m_TreeView.Nodes.Count || m_TreeView.Nodes[iRoot].Nodes.Cast<TreeNode>().Any(node => node.Text == szPort))
                     continue;
                 TreeNode tn = new TreeNode(szPort);
                 tn.Tag = iPort;
