@@ -6,7 +6,7 @@
 // read back by "$AA6", once the setting "$5" is given), and each set command of SetReads kept
 // in Settings where the command that reads it back reads it; an ADAM-5000's slot settings as a
 // fresh module holds them (PutSlotSettings), and its ADAM-5081 outputs' alarm status from their
-// alarms and counters (AnswerOutputAlarm); what a fresh ADAM-4150/4168, 4050-4069 or 4117/4118 holds for its
+// alarms and counters (AnswerOutputAlarm); what a fresh ADAM-4150/4168, 4050-4069, 4115/4117/4118 (a 4018P's, 4019P's, 518's burnout) holds for its
 // page (PutPageSettings) and a 4150's or 4168's output groups (AnswerGrouping).
 using System;
 using System.Collections.Generic;
@@ -166,9 +166,10 @@ namespace AdamSerialModule
         /// 0, its keep-last-value and watchdog masks ("$AAKL", "~AAWM", none), output groups ("$AAPD",
         /// none grouped; AnswerGrouping) and outputs' diagnosis ("$AA7", a flag an output pair, a 4150's
         /// from firmware 4 a flag an output; none abnormal); the other digital output modules' watchdog
-        /// masks and a 4050's or 4060's keep-last-value mask (none), a 4051's invert mask ("$AAIV", none); an ADAM-4117/4118's auto filter's sample rate ("$AAAR", 10 Hz) and progress
+        /// masks and a 4050's or 4060's keep-last-value mask (none), a 4051's invert mask ("$AAIV", none); an ADAM-4115/4117/4118's auto filter's sample rate ("$AAAR", 10 Hz) and progress
         /// ("$AAAP", 100%, done; "$AAAS" starts it), software filter ("$AAAE", no channel, rate 1),
-        /// burnout detection ("$AAB", on), value ("$AAU", 0 down scale) and thermocouple mode ("$AAT", 0).
+        /// burnout detection ("$AAB", on), value ("$AAU", 0 down scale) and thermocouple mode ("$AAT", 0);
+        /// a 4018P's, 4019P's and 518's burnout detection, a 518's value.
         /// </summary>
         public void PutPageSettings()
         {
@@ -196,9 +197,14 @@ namespace AdamSerialModule
                 put("$KL", "0000");
             if (ModuleName.StartsWith("4051"))
                 put("$IV", "0000");
-            if (Regex.IsMatch(ModuleName, "^411[78]"))
+            if (Regex.IsMatch(ModuleName, "^411[578]"))
                 foreach (string szSetting in "$AR=000A,$AP=64,$AS=,$AE=001,$B=1,$U=0,$T=0".Split(','))
                     put(szSetting.Substring(0, szSetting.IndexOf('=')), szSetting.Substring(szSetting.IndexOf('=') + 1));
+            // the burnout detection of a 4018P, 4019P or 518 (on) and a 518's burnout value (down scale)
+            if (Regex.IsMatch(ModuleName, "^(401[89]P|518)"))
+                put("$B", "1");
+            if (ModuleName.StartsWith("518"))
+                put("$U", "0");
         }
 
         /// <summary>
