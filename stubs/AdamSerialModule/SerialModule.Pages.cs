@@ -159,6 +159,21 @@ namespace AdamSerialModule
             return DigitalOutputs.ToString("X02") + DigitalInputs.ToString("X02");
         }
 
+        // sixteen coils from i_iFirst (0: 00001) as the bits of the states, channel 0 in the lowest bit
+        private ushort CoilBits(int i_iFirst)
+        {
+            int iBits = 0;
+            for (int i = 0; i < 16; i++)
+                iBits |= (Coils[i_iFirst + i] ? 1 : 0) << i;
+            return (ushort)iBits;
+        }
+
+        private void PutCoilBits(int i_iFirst, ushort i_usBits)
+        {
+            for (int i = 0; i < 16; i++)
+                Coils[i_iFirst + i] = (i_usBits >> i & 1) != 0;
+        }
+
         /// <summary>
         /// Puts what a fresh module holds for these pages where no setting is given: an ADAM-4150's
         /// or 4168's inputs' and outputs' configuration bytes ("$AADC", "$AAOC", a byte a channel),

@@ -19,7 +19,9 @@ namespace AdamSerialModule
         public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format byte
         public bool Checksum;
         public float[] AnalogValues = new float[8];
-        public ushort DigitalInputs, DigitalOutputs;
+        // the digital states, up to 16 channels each: the coils from 00001 (inputs) and from 00017 (outputs), where the Modbus RTU pages read them
+        public ushort DigitalInputs { get { return CoilBits(0); } set { PutCoilBits(0, value); } }
+        public ushort DigitalOutputs { get { return CoilBits(16); } set { PutCoilBits(16, value); } }
         public readonly ushort[] Registers = new ushort[65536];
         public readonly bool[] Coils = new bool[65536];
         // Other settings, by lead character and command letters ("$9C0", "@GM"): the command
