@@ -464,6 +464,15 @@ namespace AdamNET.Tests
                 Find<ComboBox>(form, "cbxRange").SelectedIndex = 0;
                 Assert.Equal("Error", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyRange")));
             }
+            // a DIO page opened while its module was silent keeps no configuration to write when it answers later (as Load applies it)
+            using (FormAdam40XXDIO form = new FormAdam40XXDIO(ref m_status, ref m_tree, ref m_adamCom, 9, Adam4000Type.Adam4050, Scan))
+            {
+                form.Show();
+                m_module.Address = 9;
+                Find<NumericUpDown>(form, "numAddrDec").Value = 9;
+                typeof(FormAdam40XXDIO).GetMethod("ApplyModule", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { 3, false, 0, 0, false });
+                Assert.Equal("080600", m_module.Config);
+            }
         }
 
         // Values the pages refuse never reach the module: an output past its range, a low alarm

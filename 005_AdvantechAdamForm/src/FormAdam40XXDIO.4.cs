@@ -201,6 +201,7 @@ namespace Advantech.AdamForm
 			}
 			else
 			{
+				m_adamConfig = null;
 				btnApplyModule.Enabled = false;
 				m_statusBarMain.Items[2].Text += "GetModuleConfig() failed;";
 			}
