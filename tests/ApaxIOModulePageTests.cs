@@ -160,10 +160,11 @@ namespace AdamNET.Tests
                 form.Close();
                 list = OpenSlotPage("127.0.33.4", out form);
                 Assert.Equal("123", list.Items[0].SubItems[ModuleInfoData.IDX_COLUMN_STARTUP].Text);
-                // outputs after its counters (HwIoType[1] DO): two set together go from the first output
+                // outputs after its counters (HwIoType[1] DO), as a 5082's: two set together go from the
+                // slot's first coil, as its page reads them (the counters are registers)
                 module.Registers[1800 + 43] = 2;
                 AdamSocket socket = new AdamSocket(AdamType.Apax5070);
-                Assert.True(socket.Connect("127.0.33.4", ProtocolType.Tcp, 502) && socket.DigitalOutput().SetValues(1, new[] { false, true }) && module.Coils[64 + 9] && !module.Coils[64 + 1]);
+                Assert.True(socket.Connect("127.0.33.4", ProtocolType.Tcp, 502) && socket.DigitalOutput().SetValues(1, new[] { false, true }) && module.Coils[64 + 1] && !module.Coils[64 + 9]);
                 socket.Disconnect();
             }
             finally

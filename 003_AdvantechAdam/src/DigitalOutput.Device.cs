@@ -58,13 +58,15 @@ namespace Advantech.Adam
                 return SetLocalValues(i_iSlot, i_bValues);
             if (m_adamSocket == null)
                 return false;
-            // An APAX slot with inputs (or counters) before its outputs (a 5045, 5080, 5082) has
-            // its outputs from its first output, after the first I/O type's channels, as its page
+            // An APAX slot's outputs follow its DI channels in its coils (a 5045's, a 5080's; a
+            // 5082's counters are registers, so its outputs start the slot's coils), as its page
             // reads and addresses them.
             int iStart = DigitalInput.GetCoilStart(m_adamSocket, i_iSlot, 17);
             Apax5000Config config;
-            if (m_adamSocket.IsApax && m_adamSocket.Configuration().GetModuleConfig(i_iSlot, out config) && config.HwIoType[0] != (byte)Apax5000IoType.Do)
-                iStart += config.HwIoTotal[0];
+            if (m_adamSocket.IsApax && m_adamSocket.Configuration().GetModuleConfig(i_iSlot, out config))
+                for (int i = 0; i < config.HwIoType.Length; i++)
+                    if (config.HwIoType[i] == (byte)Apax5000IoType.Di)
+                        iStart += config.HwIoTotal[i];
             return m_adamSocket.Modbus().ForceMultiCoils(iStart, i_bValues);
         }
 
