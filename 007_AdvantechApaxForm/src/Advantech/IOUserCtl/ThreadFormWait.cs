@@ -25,16 +25,27 @@ namespace Advantech.IOUserCtl
         }
         public void InvockFormWait()
         {
-            // An infinite wait uses the constructor without a time, so m_uiTime is ignored.
+            // An infinite wait uses the constructor without a time, so m_uiTime is ignored. A timed
+            // one ends at its time by its dialog result as a stop does (see EndWait): its timer's
+            // Close is ignored once the caller's modal box has disabled it.
+            System.Windows.Forms.Timer timer = null;
             if (m_infinite)
                 m_frmWait = new FormWait(m_szTitle, m_szCaption, m_infinite);
             else
+            {
                 m_frmWait = new FormWait(m_szTitle, m_szCaption, m_uiTime);
+                timer = new System.Windows.Forms.Timer();
+                timer.Interval = m_uiTime;
+                timer.Tick += (sender, e) => { timer.Stop(); EndWait(m_frmWait); };
+                m_frmWait.Shown += (sender, e) => timer.Start();
+            }
             // ShowDialog blocks until the dialog closes; a stop given before its window exists
             // ends it as soon as the window does.
             m_frmWait.StopFlag = m_bStop;
             m_frmWait.HandleCreated += (sender, e) => { if (m_bStop) EndWait((FormWait)sender); };
             m_frmWait.ShowDialog();
+            if (timer != null)
+                timer.Dispose();
             m_frmWait.Dispose();
             m_frmWait = null;
         }
