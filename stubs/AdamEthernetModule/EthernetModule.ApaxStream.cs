@@ -7,10 +7,12 @@
 // type 1 stream, the slots' mask and event trigger mask high byte first, the slot count), then
 // a 16-byte block for each slot in use (20001-20002), lowest first (its module name, high byte
 // first; the start of its data in the message and the data's length in bytes; its data type, the
-// slot's first I/O type), then the slots' data in the coupler's fixed layout: a digital slot's
-// channels, one bit each, from its coils (slot x 64 + 1), an analog slot's, two bytes each, high
-// byte first, from its registers (slot x 32 + 1); the channel count and I/O type from the slot's
-// configuration block (slot x 1800 + 1, two bytes a register, the first in the low byte).
+// slot's first I/O type), then the slots' data in the coupler's fixed layout, each as the monitor
+// reads it by its module's name: a slot whose name's second byte is 40h or more but a 5080's 80h
+// (a 5040, 5045, 5082) its channels, one bit each, from its coils (slot x 64 + 1), another its
+// channels, two bytes each, high byte first, from its registers (slot x 32 + 1; a counter slot's
+// counts, two registers a channel, their low word); the channel count, I/O types and name from the
+// slot's configuration block (slot x 1800 + 1, two bytes a register, the first in the low byte).
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -71,10 +73,13 @@ namespace AdamEthernetModule
                 foreach (int iSlot in slots)
                 {
                     int iChTotal = ApaxConfigByte(iSlot, 16);
-                    byte byIoType = ApaxConfigByte(iSlot, 85);
+                    byte byIoType = ApaxConfigByte(iSlot, 85), byName = ApaxConfigByte(iSlot, 14);
                     int iStart = head.Count + 16 * slots.Count + data.Count;
                     List<byte> slotData = new List<byte>();
-                    if (byIoType == 1 || byIoType == 2)
+                    bool bCounter = false;
+                    for (int i = 85; i < 90; i++)
+                        bCounter |= ApaxConfigByte(iSlot, i) == 5;
+                    if (byName >= 0x40 && byName != 0x80)
                     {
                         for (int i = 0; i < iChTotal; i += 8)
                         {
@@ -89,8 +94,9 @@ namespace AdamEthernetModule
                     {
                         for (int i = 0; i < iChTotal; i++)
                         {
-                            slotData.Add((byte)(Registers[iSlot * 32 + i] >> 8));
-                            slotData.Add((byte)Registers[iSlot * 32 + i]);
+                            int iReg = iSlot * 32 + (bCounter ? 2 * i : i);
+                            slotData.Add((byte)(Registers[iReg] >> 8));
+                            slotData.Add((byte)Registers[iReg]);
                         }
                     }
                     blocks.AddRange(new byte[] { ApaxConfigByte(iSlot, 15), ApaxConfigByte(iSlot, 14), ApaxConfigByte(iSlot, 13), ApaxConfigByte(iSlot, 12),
