@@ -34,17 +34,17 @@ namespace AdamEthernetModule
         }
 
         /// <summary>
-        /// An APAX-5070's user-set Modbus window (60101 + 2 x slot: the start with its area, 40033
-        /// register 33 of 4X, then the length), from its start where the slot mask gives a slot other
-        /// than a 5090 (no Modbus area; its name in the block's eighth register) and no window is
-        /// given, as the fixed layout places it: a digital slot's (device type 1 or 2,
-        /// the block's first register) 64 coils from slot x 64 + 1, another's 32 registers from
-        /// slot x 32 + 1 of 4X.
+        /// An APAX-5070's or 5072's (the same coupler page) user-set Modbus window (60101 + 2 x
+        /// slot: the start with its area, 40033 register 33 of 4X, then the length), from its start
+        /// where the slot mask gives a slot other than a 5090 (no Modbus area; its name in the
+        /// block's eighth register) and no window is given, as the fixed layout places it: a
+        /// digital slot's (device type 1 or 2, the block's first register) 64 coils from
+        /// slot x 64 + 1, another's 32 registers from slot x 32 + 1 of 4X.
         /// </summary>
         private void PutModbusWindow()
         {
             int iMask = (Registers[APAX_SLOT_MASK_REG] << 16) | Registers[APAX_SLOT_MASK_REG + 1];
-            for (int i = 0; i < 32 && ModuleName == "5070"; i++)
+            for (int i = 0; i < 32 && (ModuleName == "5070" || ModuleName == "5072"); i++)
             {
                 bool bDigital = Registers[i * 1800] == 1 || Registers[i * 1800] == 2;
                 if ((iMask & (1 << i)) != 0 && Registers[i * 1800 + 7] != 0x5090 && Registers[APAX_WINDOW_REG + 2 * i] == 0 && Registers[APAX_WINDOW_REG + 2 * i + 1] == 0)
