@@ -31,6 +31,12 @@ namespace AdamSerialModule
         public static readonly Dictionary<string, string> FreshRanges = new Dictionary<string, string> { { "4015", "20" }, { "4015T", "30" }, { "4017P", "07" }, { "4018P", "06" },
             { "4019", "02" }, { "4019P", "02" }, { "4022T", "07" }, { "4115", "20" }, { "4117", "07" }, { "4118", "06" } };
 
+        // the type code a fresh module's "$AA2" gives where its range is the module's one (--config
+        // gives another), the first of its module's list: an ADAM-4011/4011D/4016/4018/4018M's
+        // +/- 15 mV, a 4012/4017's +/- 10 V, a 4013's Pt100 -100~100 'C (any other module's 08)
+        public static readonly Dictionary<string, string> FreshTypes = new Dictionary<string, string> { { "4011", "00" }, { "4011D", "00" }, { "4012", "08" }, { "4013", "20" },
+            { "4016", "00" }, { "4017", "08" }, { "4018", "00" }, { "4018M", "00" } };
+
         // The reply to one of these commands; null for any other.
         private string AnswerAlarm(char i_cLead, string i_szBody, string i_szAddr)
         {
@@ -63,7 +69,16 @@ namespace AdamSerialModule
         /// end in its data format, its output "$AA6" and its startup and safety values; an analog
         /// input module's channels' ranges (FreshRanges, where a range set "$AA7CiRrr" keeps them)
         /// (a 4022T's outputs at 0 mA, "$AA6Cn", set by "#AACn(data)")
-        /// and, but for the 4022T's, its channels all enabled ("$AA6" reads "$5", set by "$AA5mm");
+        /// and, but for the 4022T's, its channels all enabled ("$AA6" reads "$5", set by "$AA5mm"; a 4017's, 4018's, 4018M's too);
+        /// its configuration "$AA2" (FreshTypes' type code, 9600 bps, engineering units; an ADAM-4521's
+        /// ten digits: 9600 bps on both sides, addressable, 8 data bits, no parity, one stop bit);
+        /// an ADAM-4011/4011D/4012's alarm limits "@AARH"/"@AARL" and event count "@AARE", a 4016's limits,
+        /// as after a clear (0), and a 4016's excitation "$AAEX" (0 V, set by "$AAEX(data)"); a 4018M's channels'
+        /// limits "@AACjRH"/"RL" (0), its data logger's configuration "@AAGM" (no channel, interval 2 s),
+        /// operation "@AAGO" (stopped) and record counts "@AAGS"/"@AAGE" (none); an ADAM-4024's outputs
+        /// at the first range of its list (0~20 mA, "$AA8Ci"), their values "$AA6Ci", startup "$AAPVCi",
+        /// fail-safe "$AAFVCi" and emergency values "$AAEVCi" at 0 mA, emergency flags "$AAEFCi" off
+        /// and emergency inputs "$AAED" low;
         /// an ADAM-4000's name in input registers 30211-30212 (a Modbus RTU search reads it there:
         /// the model number's four hex digits, then up to two suffix letters), where no --reg gives them.
         /// </summary>
@@ -72,8 +87,36 @@ namespace AdamSerialModule
             Action<string, string> put = (k, v) => { if (!Settings.ContainsKey(k)) Settings[k] = v; };
             put("$XP", "0");
             put("~2", "0000");
-            if (FreshRanges.ContainsKey(ModuleName) && ModuleName != "4022T")
+            if (Config == null)
+                Config = ModuleName == "4521" ? "40660003" : (FreshTypes.ContainsKey(ModuleName) ? FreshTypes[ModuleName] : "08") + "0600";
+            if ((FreshRanges.ContainsKey(ModuleName) && ModuleName != "4022T") || Regex.IsMatch(ModuleName, "^401[78]M?$"))
                 put("$5", "FF");
+            if (Regex.IsMatch(ModuleName, "^401(1D?|2|6)$"))
+            {
+                put("@RH", "+00.000");
+                put("@RL", "+00.000");
+                if (ModuleName != "4016")
+                    put("@RE", "00000");
+                else
+                    put("$EX", "+00.000");
+            }
+            for (int i = 0; ModuleName == "4018M" && i < 8; i++)
+            {
+                put("@C" + i + "RH", "+00.000");
+                put("@C" + i + "RL", "+00.000");
+            }
+            if (ModuleName == "4018M")
+                foreach (string szSetting in "@GM=000000002,@GO=0,@GS=0000,@GE=0000".Split(','))
+                    put(szSetting.Substring(0, szSetting.IndexOf('=')), szSetting.Substring(szSetting.IndexOf('=') + 1));
+            for (int i = 0; ModuleName == "4024" && i < 4; i++)
+            {
+                put("$8C" + i, "C" + i + "R30");
+                foreach (string szKey in new[] { "$6C", "$PVC", "$FVC", "$EVC" })
+                    put(szKey + i, "+00.000");
+                put("$EFC" + i, "0");
+            }
+            if (ModuleName == "4024")
+                put("$ED", "00");
             for (int i = 0; FreshRanges.ContainsKey(ModuleName) && i < AnalogValues.Length; i++)
             {
                 put("$8C" + i.ToString("X"), "C" + i.ToString("X") + "R" + FreshRanges[ModuleName]);

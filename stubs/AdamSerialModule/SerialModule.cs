@@ -16,7 +16,7 @@ namespace AdamSerialModule
         public int Address = 1;
         public string ModuleName = "4017";
         public string Firmware = "A1.00";
-        public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format byte
+        public string Config;     // "$AA2" reply body: type code, baud rate code, data format byte (a fresh module's where --config gives none, PutFreshSettings)
         public bool Checksum;
         public float[] AnalogValues = new float[8];
         public ushort DigitalInputs, DigitalOutputs;
