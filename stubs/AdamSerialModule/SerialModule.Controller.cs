@@ -33,9 +33,10 @@ namespace AdamSerialModule
             + "@SLOT2 99 -1 -1\n@SLOT2 -1 -1 -1\n@SLOT3 99 -1 -1\n@SLOT3 -1 -1 -1\n@ADAM5510MIOCFG-END -1 -1 -1\n";
         public int IoSlots = 4;
 
+        // an ADAM-5510 or 4500 series controller; the ADAM-4521 converter answers as a module does
         public bool IsController
         {
-            get { return ModuleName.StartsWith("55") || ModuleName.StartsWith("45"); }
+            get { return ModuleName.StartsWith("55") || (ModuleName.StartsWith("45") && ModuleName != "4521"); }
         }
 
         private string Prompt
