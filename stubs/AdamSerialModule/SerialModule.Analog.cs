@@ -69,7 +69,7 @@ namespace AdamSerialModule
         /// end in its data format, its output "$AA6" and its startup and safety values; an analog
         /// input module's channels' ranges (FreshRanges, where a range set "$AA7CiRrr" keeps them)
         /// (a 4022T's outputs at 0 mA, "$AA6Cn", set by "#AACn(data)")
-        /// and, but for the 4022T's, its channels all enabled ("$AA6" reads "$5", set by "$AA5mm"; a 4017's, 4018's, 4018M's too);
+        /// and, but for the 4022T's, its channels all enabled ("$AA6" reads "$5", set by "$AA5mm"; a 4017's, 4018's, 4018M's too, where --di/--do give no digital states);
         /// its configuration "$AA2" (FreshTypes' type code, 9600 bps, engineering units; an ADAM-4521's
         /// ten digits: 9600 bps on both sides, addressable, 8 data bits, no parity, one stop bit);
         /// an ADAM-4011/4011D/4012's alarm limits "@AARH"/"@AARL" and event count "@AARE", a 4016's limits,
@@ -89,7 +89,8 @@ namespace AdamSerialModule
             put("~2", "0000");
             if (Config == null)
                 Config = ModuleName == "4521" ? "40660003" : (FreshTypes.ContainsKey(ModuleName) ? FreshTypes[ModuleName] : "08") + "0600";
-            if ((FreshRanges.ContainsKey(ModuleName) && ModuleName != "4022T") || Regex.IsMatch(ModuleName, "^401[78]M?$"))
+            // (a 4017's, 4018's, 4018M's where --di/--do give no states for "$AA6" to read)
+            if ((FreshRanges.ContainsKey(ModuleName) && ModuleName != "4022T") || (Regex.IsMatch(ModuleName, "^401[78]M?$") && DigitalInputs == 0 && DigitalOutputs == 0))
                 put("$5", "FF");
             if (Regex.IsMatch(ModuleName, "^401(1D?|2|6)$"))
             {

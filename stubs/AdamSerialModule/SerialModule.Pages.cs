@@ -349,7 +349,8 @@ namespace AdamSerialModule
             }
             if (KeepSlotSet(i_cLead + i_szBody, Settings))
                 return i_cLead == '#' ? ">" : "!" + i_szAddr;
-            if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5"))
+            // an analog input module's enabled channels (a digital module's "$AA6", a 405x/406x/415x/416x's, gives its states)
+            if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$5") && !Regex.IsMatch(ModuleName, "^4(0[56]|1[56])"))
                 return "!" + i_szAddr + Settings["$5"];
             if (i_cLead == '$' && i_szBody == "6" && Settings.ContainsKey("$6"))
                 return "!" + i_szAddr + Settings["$6"];
