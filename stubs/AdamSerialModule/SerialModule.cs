@@ -16,7 +16,7 @@ namespace AdamSerialModule
         public int Address = 1;
         public string ModuleName = "4017";
         public string Firmware = "A1.00";
-        public string Config = "080600";     // "$AA2" reply body: type code, baud rate code, data format byte
+        public string Config;     // "$AA2" reply body: type code, baud rate code, data format byte (a fresh module's where --config gives none, PutFreshSettings)
         public bool Checksum;
         public float[] AnalogValues = new float[8];
         // the digital states, up to 16 channels each: the coils from 00001 (inputs) and from 00017 (outputs), where the Modbus RTU pages read them
