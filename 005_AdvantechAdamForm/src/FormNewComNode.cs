@@ -30,13 +30,10 @@ namespace Advantech.AdamForm
         {
             int iPort = (int)numPort.Value;
             string szPort = "COM" + iPort.ToString();
-            foreach (TreeNode node in m_TreeView.Nodes[0].Nodes)
+            if (m_iRoots.All(iRoot => iRoot >= m_TreeView.Nodes.Count || m_TreeView.Nodes[iRoot].Nodes.Cast<TreeNode>().Any(node => node.Text == szPort)))
             {
-                if (node.Text == szPort)
-                {
-                    MessageBox.Show(szPort + " is in the list already.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                }
+                MessageBox.Show(szPort + " is in the list already.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
             m_TreeView.BeginUpdate();
             foreach (int iRoot in m_iRoots)
