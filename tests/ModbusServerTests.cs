@@ -39,6 +39,9 @@ namespace AdamNET.Tests
                 {
                     NetworkStream stream = client.GetStream();
                     stream.ReadTimeout = 3000;
+                    // preset registers 50-51 with function 16: the register event
+                    Exchange(stream, new byte[] { 1, 0x10, 0, 50, 0, 2, 4, 0, 1, 0, 2 });
+                    Assert.Equal(50u, regStart);
                     // preset single register 40 = 0x1234, read it back with function 3
                     Assert.Equal(new byte[] { 1, 6, 0, 40, 0x12, 0x34 }, Exchange(stream, new byte[] { 1, 6, 0, 40, 0x12, 0x34 }));
                     Assert.Equal(new byte[] { 1, 3, 2, 0x12, 0x34 }, Exchange(stream, new byte[] { 1, 3, 0, 40, 0, 1 }));

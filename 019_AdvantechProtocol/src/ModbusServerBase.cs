@@ -332,7 +332,7 @@ namespace Advantech.Protocol
                             s_bResult = TOOLSetHoldReg(s_Start, s_Length, ref s_byData);
                             if (s_bResult)
                             {
-                                o_byEvtCmd = 0x0F;
+                                o_byEvtCmd = 0x10;
                                 o_EvtStartAddress = (Convert.ToUInt32(s_Start));
                                 o_EvtLength = (s_Length);
                                 o_ReturnLength = (6);
