@@ -34,12 +34,17 @@ namespace AdamEthernetModule
             return byRule;
         }
 
-        /// <summary>The reply to a GCL command ("#01V?" sets, "$01V?" reads), or null for another command.</summary>
+        /// <summary>
+        /// The reply to a GCL command ("#01V?" sets, "$01V?" reads), or null for another command: a
+        /// moving average's "$01VCi" or "$01VCinnnn" (Answer518E) has a hex digit where a
+        /// rule read has its index byte (0-31).
+        /// </summary>
         private byte[] AnswerGcl(byte[] i_byData)
         {
             string szAddr = Address.ToString("X02");
             if (i_byData.Length < 6 || (i_byData[0] != '#' && i_byData[0] != '$') || i_byData[3] != 'V'
-                || Encoding.ASCII.GetString(i_byData, 1, 2) != szAddr || "DSCNaP".IndexOf((char)i_byData[4]) < 0)
+                || Encoding.ASCII.GetString(i_byData, 1, 2) != szAddr || "DSCNaP".IndexOf((char)i_byData[4]) < 0
+                || (i_byData[0] == '$' && i_byData[4] == 'C' && Uri.IsHexDigit((char)i_byData[5])))
                 return null;
             bool bSet = i_byData[0] == '#';
             // the body: after "#01Vx", without the closing carriage return

@@ -4,6 +4,8 @@
 // ADAM-6015/6017/6018 from firmware 5 holds two-byte codes (a 6217 or 6218 at any firmware), before
 // it one-byte codes (as a 6024), its channels from its start the first range of its list, a 6024's
 // or 6224's outputs the first of theirs (PutFreshRanges), unless --range or --ao-range gives another.
+// An ADAM-518E's moving average sample counts, one a channel, its thermocouple mode and burnout
+// value and detection (Answer518E).
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -31,6 +33,53 @@ namespace AdamEthernetModule
             for (int i = 0; i < 8; i++)
                 if (!Ranges.ContainsKey(i))
                     Ranges[i] = usRange;
+        }
+
+        // an ADAM-518E's moving average sample count of each channel, 0 (none) from its start
+        public readonly ushort[] MovingAverages = new ushort[8];
+
+        /// <summary>
+        /// An ADAM-518E's settings (the command's body after "$AA"): its moving averages, "V" gives
+        /// every channel's count, four hex digits a channel, "VCi" channel i's, "V(data)" and
+        /// "VCinnnn" set them; its thermocouple mode "T", burnout value "U" and burnout detection "B",
+        /// one hex digit each in Settings, set by "Tm", "Um" and "Bb" (from its start 0, 0 down scale
+        /// and 1 on, as the serial 518's); a set answers "!AA"; null for another command or module.
+        /// </summary>
+        private string Answer518E(string i_szBody, string i_szAddr)
+        {
+            if (!ModuleName.EndsWith("518") || i_szBody.Length == 0)
+                return null;
+            string szReply = "!" + i_szAddr;
+            if ("TUB".IndexOf(i_szBody[0]) >= 0 && i_szBody.Length <= 2)
+                lock (Settings)
+                {
+                    string szKey = i_szBody.Substring(0, 1), szValue;
+                    if (!Settings.TryGetValue(szKey, out szValue))
+                        szValue = szKey == "B" ? "1" : "0";
+                    if (i_szBody.Length == 2)
+                        Settings[szKey] = i_szBody.Substring(1);
+                    else
+                        szReply += szValue;
+                    return szReply;
+                }
+            if (i_szBody[0] != 'V')
+                return null;
+            lock (MovingAverages)
+            {
+                if (i_szBody == "V")
+                    foreach (ushort usCount in MovingAverages)
+                        szReply += usCount.ToString("X04");
+                else if (i_szBody.Length == 3 && i_szBody[1] == 'C')
+                    szReply += MovingAverages[int.Parse(i_szBody.Substring(2), NumberStyles.HexNumber)].ToString("X04");
+                else if (i_szBody.Length == 7 && i_szBody[1] == 'C')
+                    MovingAverages[int.Parse(i_szBody.Substring(2, 1), NumberStyles.HexNumber)] = ushort.Parse(i_szBody.Substring(3), NumberStyles.HexNumber);
+                else if (i_szBody.Length == 1 + 4 * MovingAverages.Length)
+                    for (int i = 0; i < MovingAverages.Length; i++)
+                        MovingAverages[i] = ushort.Parse(i_szBody.Substring(1 + 4 * i, 4), NumberStyles.HexNumber);
+                else
+                    return null;
+            }
+            return szReply;
         }
 
         /// <summary>The ranges a "7C"/"8C" body is kept in: AoRanges for an output's ("7OC"/"8OC"), whose "O" it drops.</summary>

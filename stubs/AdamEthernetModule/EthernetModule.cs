@@ -416,7 +416,7 @@ namespace AdamEthernetModule
             }
             if (szCmd.Length >= 3 && szCmd.Substring(1, 2) == szAddr)
             {
-                string szBody = szCmd.Substring(3);
+                string szBody = szCmd.Substring(3), sz518E;
                 if (szCmd[0] == '$' && szBody == "M")
                     szReply = "!" + szAddr + ModuleName;
                 else if (szCmd[0] == '$' && szBody == "6")
@@ -442,6 +442,8 @@ namespace AdamEthernetModule
                 // a zero ("$AA1") or span ("$AA0") calibration, of channel i "$AA1Ci"/"$AA0Ci", is acknowledged
                 else if (szCmd[0] == '$' && (szBody == "0" || szBody == "1" || (szBody.Length == 3 && (szBody[0] == '0' || szBody[0] == '1') && szBody[1] == 'C')))
                     szReply = "!" + szAddr;
+                else if (szCmd[0] == '$' && (sz518E = Answer518E(szBody, szAddr)) != null)
+                    szReply = sz518E;
                 else if (szCmd[0] == '$' && szBody.Length >= 4)
                 {
                     string szKey = szBody.Substring(0, 4), szValue;
