@@ -97,7 +97,8 @@ namespace Advantech.Adam
         /// <summary>
         /// The fixed information of a node (register block 0002h, words low byte first): module
         /// type, network role, short address, PAN ID, RF channel, Modbus slave ID, the data cycle
-        /// (a double word, low word first), firmware version and build, the parent's short address.
+        /// (a double word, low word first), firmware version and build, the parent's short address,
+        /// the kernel firmware version and build, a coordinator's baud rate (a double word) and port.
         /// Not from the tree.
         /// </summary>
         public bool GetFixInformation(ushort i_usShortAddr, ref Adam2000Config o_config)
@@ -115,6 +116,10 @@ namespace Advantech.Adam
             o_config.wFwVerNo = BitConverter.ToUInt16(byBlock, 16);
             o_config.wFwVerBld = BitConverter.ToUInt16(byBlock, 18);
             o_config.wParentAddr = BitConverter.ToUInt16(byBlock, 20);
+            o_config.w430FwVerNo = BitConverter.ToUInt16(byBlock, 22);
+            o_config.w430FwVerBld = BitConverter.ToUInt16(byBlock, 24);
+            o_config.dwBaudRate = BitConverter.ToUInt32(byBlock, 26);
+            o_config.wComPort = BitConverter.ToUInt16(byBlock, 30);
             return true;
         }
 
@@ -135,13 +140,15 @@ namespace Advantech.Adam
         /// <summary>
         /// Writes the fixed information block (laid out as GetFixInformation reads it) with a
         /// RegisterWrite frame; the node keeps what may be set (PAN ID, RF channel, slave ID, data
-        /// cycle) and answers with 14 bytes, status 0000h in bytes 12-13. Not from the tree.
+        /// cycle, a coordinator's baud rate and port) and answers with 14 bytes, status 0000h in
+        /// bytes 12-13. Not from the tree.
         /// </summary>
         public bool SetFixInformation(ushort i_usShortAddr, ref Adam2000Config i_config)
         {
             byte[] byBlock = new byte[BLOCK_LEN];
             ushort[] usWords = { i_config.w430DevType, i_config.wDevType, i_config.wShortAddr, i_config.wPanID, i_config.wWirelessCh, i_config.wMBSlaveID,
-                (ushort)(i_config.dwActCycle & 0xFFFF), (ushort)(i_config.dwActCycle >> 16), i_config.wFwVerNo, i_config.wFwVerBld, i_config.wParentAddr };
+                (ushort)(i_config.dwActCycle & 0xFFFF), (ushort)(i_config.dwActCycle >> 16), i_config.wFwVerNo, i_config.wFwVerBld, i_config.wParentAddr,
+                i_config.w430FwVerNo, i_config.w430FwVerBld, (ushort)(i_config.dwBaudRate & 0xFFFF), (ushort)(i_config.dwBaudRate >> 16), i_config.wComPort };
             for (int i = 0; i < usWords.Length; i++)
                 BitConverter.GetBytes(usWords[i]).CopyTo(byBlock, 2 * i);
             byte[] byReply;

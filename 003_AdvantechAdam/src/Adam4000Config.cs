@@ -62,6 +62,12 @@ namespace Advantech.Adam
         public ushort wParentAddr;
         /// <summary>Report cycle in seconds.</summary>
         public uint dwActCycle;
+        /// <summary>The kernel (MSP430) firmware version and build.</summary>
+        public ushort w430FwVerNo;
+        public ushort w430FwVerBld;
+        /// <summary>A coordinator's serial port in normal mode: its baud rate and which port (the index of the page's list).</summary>
+        public uint dwBaudRate;
+        public ushort wComPort;
 
         /// <summary>
         /// The model name without "ADAM-", e.g. "2017PZ"; "" for a type this library does not know.

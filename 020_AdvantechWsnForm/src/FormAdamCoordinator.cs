@@ -69,12 +69,16 @@ namespace Advantech.WsnForm
     }
 
     /// <summary>
-    /// The page of a wireless coordinator: its firmware and model, and its branch of the tree
-    /// filled with the end devices and routers it reports. FormMain reads the coordinator first
-    /// (MSP430UnderBootloderMode), then fills the branch.
+    /// The page of a wireless coordinator: its firmware and model, its serial port in normal mode
+    /// (applied to its fixed information), the downloads of its kernel and wireless module
+    /// firmware (FormDownload), and its branch of the tree filled with the end devices and routers
+    /// it reports. FormMain reads the coordinator first (MSP430UnderBootloderMode), then fills the
+    /// branch.
     /// </summary>
     public class FormAdamCoordinator : Form
     {
+        private static readonly string[] BaudRates = { "9600", "19200", "38400", "57600", "115200" };
+        private static readonly string[] PortSets = { "RS-232", "RS-485" };
         private StatusStrip m_statusStrip;
         private TreeView m_tree;
         private TreeNode m_coordinatorNode;
@@ -84,6 +88,7 @@ namespace Advantech.WsnForm
         private int m_iCoordinatorId;
         private bool m_bInitialMode;
         private bool m_bBootloaderMode;
+        private Adam2000Config m_config = new Adam2000Config();
         private List<Adam2000Config> m_nodes = new List<Adam2000Config>();
         private List<SlaveIdConflictCheck> m_slaveIdList = new List<SlaveIdConflictCheck>();
         private SettingCoordinator settingCoordinator;
@@ -101,6 +106,9 @@ namespace Advantech.WsnForm
             m_adamCom = i_adamCom;
             settingCoordinator = new SettingCoordinator();
             settingCoordinator.Dock = DockStyle.Fill;
+            settingCoordinator.ApplyCoordinator += settingCoordinator_ApplyCoordinator;
+            settingCoordinator.DownloadMSP430FwClick += () => Download(false);
+            settingCoordinator.DownloadCC2530FwClick += () => Download(true);
             Controls.Add(settingCoordinator);
             Text = "Coordinator";
             Load += FormAdamCoordinator_Load;
@@ -120,9 +128,11 @@ namespace Advantech.WsnForm
 
         private void FormAdamCoordinator_Load(object sender, EventArgs e)
         {
-            Adam2000Config cfg = new Adam2000Config();
+            Adam2000Config cfg = m_config;
             if (m_adamCom.Adam2000(m_iCoordinatorId).GetCoordinator(ref cfg))
             {
+                settingCoordinator.Refresh_Info(cfg.w430FwVerNo.ToString("X4"), PortSets, BaudRates, cfg.dwBaudRate.ToString());
+                settingCoordinator.AddKernalBuild(cfg.w430FwVerBld.ToString());
                 settingCoordinator.Refresh_InfoII(cfg.wFwVerNo.ToString("X4"), "ADAM-" + cfg.GetModuleName(), "COM" + m_iComPort);
                 settingCoordinator.AddZigbeeBuild(cfg.wFwVerBld.ToString());
                 settingCoordinator.SetModuleDescription("Coordinator " + m_iCoordinatorId.ToString("X2") + "h, PAN ID " + cfg.wPanID + ", RF channel " + cfg.wWirelessCh);
@@ -132,6 +142,35 @@ namespace Advantech.WsnForm
                 settingCoordinator.SetFormConfigForBootlooderMode();
             if (m_statusStrip != null && m_statusStrip.Items.Count > 0)
                 m_statusStrip.Items[0].Text = "Coordinator(" + m_iCoordinatorId.ToString("X2") + "h) on COM" + m_iComPort;
+        }
+
+        private void settingCoordinator_ApplyCoordinator(ref ComboBox cbxBaudRate, ref ComboBox cbxComPortSet)
+        {
+            m_config.dwBaudRate = Convert.ToUInt32(cbxBaudRate.SelectedItem);
+            m_config.wComPort = (ushort)cbxComPortSet.SelectedIndex;
+            if (m_adamCom.Adam2000(m_iCoordinatorId).SetFixInformation(0x0000, ref m_config))
+                MessageBox.Show("Settings applied.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+                MessageBox.Show("Failed to apply the settings.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Sends a firmware file to the coordinator (FormDownload): its kernel, or after SetDownloadMode
+        /// its wireless module.
+        /// </summary>
+        private void Download(bool i_bWirelessModule)
+        {
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "Firmware files (*.bin)|*.bin";
+            if (dlg.ShowDialog() != DialogResult.OK)
+                return;
+            if (i_bWirelessModule && !m_adamCom.Adam2000(m_iCoordinatorId).GeneralQuery(0x0000, Adam2000.CmdCode.SetDownloadMode))
+            {
+                MessageBox.Show("Failed to set the download mode.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            Advantech.Common.ComPort comPort = m_adamCom;
+            new FormDownload(ref comPort, dlg.FileName, true, 0x0000).ShowDialog();
         }
 
         public void InsertAdam2kFolderAndNode()
