@@ -6,8 +6,10 @@
 // commands (04h), from plain in-memory register blocks of each node. A command (its code in
 // bytes 12-13) sets or clears the node's "ready for settings" bit (bit 0 of the advanced status,
 // the second word of block 0003h): Ready and SetCfgMode set it, SetNormalMode and Reset clear
-// it; Baudrate, RxOn and SetDownloadMode are taken with no change to the blocks (the serial
-// rate and the radio are not held here); another code is refused (status 0001h).
+// it; Baudrate and RxOn are taken with no change to the blocks (the serial rate and the radio
+// are not held here), SetDownloadMode too but that to the coordinator makes its next firmware
+// download (WsnCoordinator.Download.cs) one of its wireless module; another code is refused
+// (status 0001h).
 using System;
 using System.Collections.Generic;
 
@@ -54,9 +56,11 @@ namespace AdamSerialModule
                 case 0x0006:    // SetNormalMode
                     usAdvStatus &= 0xFFFE;
                     break;
+                case 0x0007:    // SetDownloadMode
+                    m_bWirelessDownload |= i_usShortAddr == 0x0000;
+                    break;
                 case 0x0002:    // Baudrate
                 case 0x0004:    // RxOn
-                case 0x0007:    // SetDownloadMode
                     break;
                 default:
                     return false;
@@ -70,6 +74,8 @@ namespace AdamSerialModule
         protected override bool TakeRequest(out byte[] o_byReply)
         {
             o_byReply = null;
+            if (m_buffer.Count > 0 && m_buffer[0] != 0xFF)
+                return TakeDownloadRequest(out o_byReply);
             while (m_buffer.Count >= 2 && (m_buffer[0] != 0xFF || (m_buffer[1] != 0x5A && m_buffer[1] != 0x5B)))
                 m_buffer.RemoveAt(0);
             if (m_buffer.Count >= 2 && m_buffer[1] == 0x5B)
