@@ -16,11 +16,13 @@
  * the pages look for (the I/O type; a counter module's 6), the ranges (a counter's modes) of the
  * module, its channels starting at the first, and the function slots the pages read back: an AI
  * module's integration code, a counter module's frequency acquisition time (in us, the ms set
- * x 1000). Without the setting there is no controller: ADAMDrvOpen fails (map address failed).
+ * x 1000). A fresh AI slot samples as the page offers: a 5017 at 10 Hz, another at 1000.
+ * Without the setting there is no controller: ADAMDrvOpen fails (map address failed).
  * The setting is read at each open; the slots and what was set on them are kept while it stays
  * the same. SYS_GetVersion (which the main window asks before it opens the driver) and
  * SYS_GetFpgaVersion give this stand-in's versions, the controller's own block (slot 210, as
- * FormApax5000 asks it) its firmware version.
+ * FormApax5000 asks it) its firmware version, a slot's block its module's firmware (A1.20 build 3)
+ * and hardware (A1.03) versions.
  */
 #include <stdlib.h>
 #include <string.h>
@@ -33,6 +35,10 @@
 /* the controller itself, as the pages address it (FormApax5000), and its firmware version */
 #define PLATFORM_SLOT 210
 #define FIRMWARE_VERSION 0x0100
+/* a slot module's firmware version A1.20, build 3, and hardware version A1.03 */
+#define SLOT_FW_VERSION 0xA120
+#define SLOT_FW_BUILD 3
+#define SLOT_HW_VERSION 0xA103
 /* The I/O type of a counter module and the device type its block gives. */
 #define TYPE_CNT 5
 #define DEVTYPE_CNT 6
@@ -51,6 +57,8 @@
 #define ERR_PARAM_INVALID 309
 /* The configuration block's fields, as Configuration.ParseModuleConfig reads them. */
 #define OFS_FWVERNO 4
+#define OFS_HWVER 8
+#define OFS_FWVERBLD 10
 #define OFS_UID 11
 #define OFS_MODNAME 12
 #define OFS_CHTOTAL 16
@@ -137,6 +145,7 @@ static void Load(const char *szSlots)
 		for (int iCh = 0; iCh < MAX_CH; iCh++)
 			s_usRange[iSlot][iCh] = Ranges(iSlot) != NULL ? Ranges(iSlot)[0] : 0;
 		s_uiSet[iSlot][SET_FREQ_ACQ] = 1000;
+		s_uiSet[iSlot][SET_SAMPLE_RATE] = s_usID[iSlot] == 0x5017 ? 10 : 1000;
 		if (*pEnd != ',')
 			break;
 		szSlots = pEnd + 1;
@@ -215,7 +224,11 @@ int SYS_GetSlotInfo(int handle, unsigned short i_usSlot, unsigned char *o_byInfo
 	if (iRet != ERR_SUCCESS)
 		return iRet;
 	unsigned int uiName = (unsigned int)s_usID[i_usSlot] << 16;
+	unsigned short usFwVer = SLOT_FW_VERSION, usHwVer = SLOT_HW_VERSION;
 	memset(o_byInfo, 0, 1024);
+	memcpy(o_byInfo + OFS_FWVERNO, &usFwVer, 2);
+	memcpy(o_byInfo + OFS_HWVER, &usHwVer, 2);
+	o_byInfo[OFS_FWVERBLD] = SLOT_FW_BUILD;
 	o_byInfo[OFS_UID] = (unsigned char)i_usSlot;
 	memcpy(o_byInfo + OFS_MODNAME, &uiName, 4);
 	o_byInfo[OFS_CHTOTAL] = s_byTotal[i_usSlot];
