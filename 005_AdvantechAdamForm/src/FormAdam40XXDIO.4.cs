@@ -185,9 +185,8 @@ namespace Advantech.AdamForm
 			{
 				txtAddrHex.Text = m_iAddr.ToString("X02");
 				numAddrDec.Value = m_iAddr;
-				return;
 			}
-			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
+			else if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
 				if (m_iAddr == 0)
 					txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");
