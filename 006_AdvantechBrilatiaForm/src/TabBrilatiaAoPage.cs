@@ -371,10 +371,11 @@ namespace Advantech.BrilatiaForm
             float maxValue = 0f;
             float minValue = 0f;
             string unit = "";
-            AoInputData[] currentDatas;
-            // The output panel is updated only when the read-back succeeds. Range, slew rate and
-            // safety settings are still shown from the cache.
-            if (brilatiaAoModule.ReadInputData(out currentDatas))
+            AoOutputData[] currentDatas;
+            // The output panel shows the channel's output, as the poll does, and is updated only
+            // when the output read succeeds. Range, slew rate and safety settings are still shown
+            // from the cache.
+            if (brilatiaAoModule.ReadOutputData(out currentDatas))
             {
                 brilatiaAoModule.GetRangeHighLow(channel, ref maxValue, ref minValue, ref unit);
                 settingAO.RefreshOutputPanel(maxValue, minValue, (float)currentDatas[channel].scaledData, BrilatiaHelperFunc.GetValueFormatByRange(m_iRanges[channel]));
