@@ -52,6 +52,9 @@ namespace AdamNET.Tests
                 Assert.True(adamCom.Configuration(3).GetModuleConfig(out config));
                 Assert.Equal(new object[] { (byte)3, (byte)8, (byte)6, Adam4000_DataFormat.Hex, Adam_Checksum.Enabled, 1 },
                     new object[] { config.Address, config.TypeCode, config.Baudrate, config.Format, config.Checksum, (int)config.Integration });
+                // a burnout return value of Down Scale (Status bit 3) goes out in the byte the module keeps
+                config.Status |= 0x08;
+                Assert.True(adamCom.Configuration(3).SetModuleConfig(config) && m_module.Config == "0806CA");
 
                 float[] fValues;
                 Adam4000_ChannelStatus[] status;

@@ -22,8 +22,12 @@ namespace Advantech.Adam
         public Adam_Protocol Protocol;
         public Adam_Protocol Protocol4024;
         public Adam_Temperature Temperature;
-        /// <summary>Slew rate code of an analog output (FF bits 2-5).</summary>
-        public byte Slewrate;
+        /// <summary>Slew rate code of an analog output (FF bits 2-5, kept in Status).</summary>
+        public byte Slewrate
+        {
+            get { return (byte)((Status >> 2) & 0x0F); }
+            set { Status = (byte)((Status & 0xC3) | ((value & 0x0F) << 2)); }
+        }
         /// <summary>The status byte (FF); bit 3 and bit 5 carry module options.</summary>
         public byte Status;
     }

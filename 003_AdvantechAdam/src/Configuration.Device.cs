@@ -54,16 +54,19 @@ namespace Advantech.Adam
             o_config.Baudrate = byValues[2];
             o_config.Status = byValues[3];
             o_config.Format = (Adam4000_DataFormat)(byValues[3] & 0x03);
-            o_config.Slewrate = (byte)((byValues[3] >> 2) & 0x0F);
             o_config.Checksum = ((byValues[3] & 0x40) != 0) ? Adam_Checksum.Enabled : Adam_Checksum.Disabled;
             o_config.Integration = (Adam4000_Integration)((byValues[3] >> 7) & 0x01);
             return true;
         }
 
-        /// <summary>"%AANNTTCCFF" on a serial module: new address NN and the settings as GetModuleConfig reads them; the module answers "!NN".</summary>
+        /// <summary>
+        /// "%AANNTTCCFF" on a serial module: new address NN and the settings as GetModuleConfig
+        /// reads them, FF bits 2-5 as Status holds them (the slew rate, an input's burnout return
+        /// value in bit 3); the module answers "!NN".
+        /// </summary>
         public bool SetModuleConfig(Adam4000Config i_config)
         {
-            int iFF = ((int)i_config.Format & 0x03) | ((i_config.Slewrate & 0x0F) << 2) |
+            int iFF = ((int)i_config.Format & 0x03) | (i_config.Status & 0x3C) |
                 (i_config.Checksum == Adam_Checksum.Enabled ? 0x40 : 0) | (((int)i_config.Integration & 0x01) << 7);
             string szData;
             if (!AsciiCommand(Cmd("%", i_config.Address.ToString("X02") + i_config.TypeCode.ToString("X02") + i_config.Baudrate.ToString("X02") + iFF.ToString("X02")), true, out szData))
