@@ -107,37 +107,30 @@ namespace Advantech.Adam
         #endregion
 
         #region range total, code and index
-        public static byte GetRangeTotal(Adam4000Type i_type) { return (byte)GetRanges(i_type).Length; }
         public static byte GetRangeTotal(Adam5000Type i_type) { return (byte)GetRanges(i_type).Length; }
         public static byte GetRangeTotal(Adam6000Type i_type) { return (byte)GetRanges(i_type).Length; }
         public static byte GetRangeTotal(Adam500Type i_type) { return (byte)GetRanges(i_type).Length; }
 
         /// <summary>
-        /// The ranges the configuration page of an ADAM-4100 (and 4000 "+" modules) lists: the
-        /// module's ranges without the 0~20 mA and T/C N extensions.
+        /// The ranges a module's page lists, on a 4017+, 4019+ and 4118 those of firmware before
+        /// 4.00: without the 0~20 mA and T/C N extensions, which GetRangeTotalEx adds.
         /// </summary>
-        public static byte GetRangeTotalEx(Adam4000Type i_type)
+        public static byte GetRangeTotal(Adam4000Type i_type)
         {
             int iTotal = 0;
             foreach (byte byCode in GetRanges(i_type))
             {
-                if (byCode != 0x15 && byCode != 0x18)
+                if ((byCode != 0x15 && byCode != 0x18) || (i_type != Adam4000Type.Adam4017P && i_type != Adam4000Type.Adam4019P && i_type != Adam4000Type.Adam4118))
                     iTotal++;
             }
             return (byte)iTotal;
         }
 
-        /// <summary>The ranges of the module without the T/C N extension.</summary>
-        public static byte GetRangeTotalEx2(Adam4000Type i_type)
-        {
-            int iTotal = 0;
-            foreach (byte byCode in GetRanges(i_type))
-            {
-                if (byCode != 0x18)
-                    iTotal++;
-            }
-            return (byte)iTotal;
-        }
+        /// <summary>The ranges of a module at firmware 4.00 or later: all of them, with the extensions.</summary>
+        public static byte GetRangeTotalEx(Adam4000Type i_type) { return (byte)GetRanges(i_type).Length; }
+
+        /// <summary>The ranges of a module at its newest firmware (a 4118's 4.10, a 4115's 4.13): all of them.</summary>
+        public static byte GetRangeTotalEx2(Adam4000Type i_type) { return GetRangeTotalEx(i_type); }
 
         private static byte CodeAt(byte[] i_byRanges, int i_iIndex)
         {
