@@ -73,8 +73,8 @@ namespace AdamSerialModule
         /// its configuration "$AA2" (FreshTypes' type code, 9600 bps, engineering units; an ADAM-4521's
         /// ten digits: 9600 bps on both sides, addressable, 8 data bits, no parity, one stop bit);
         /// an ADAM-4011/4011D/4012's alarm limits "@AARH"/"@AARL" and event count "@AARE", a 4016's limits,
-        /// as after a clear (0), and a 4016's excitation "$AAEX" (0 V, set by "$AAEX(data)"); a 4018M's channels'
-        /// limits "@AACjRH"/"RL" (0), its data logger's configuration "@AAGM" (no channel, interval 2 s),
+        /// as after a clear (0), and a 4016's excitation "$AAEX" (0 V, set by "$AAEX(data)"); a 4018M's and a 4117's channels'
+        /// limits "@AACjRH"/"RL" (0; set by "@AACjHI"/"LO"), a 4018M's data logger's configuration "@AAGM" (no channel, interval 2 s),
         /// operation "@AAGO" (stopped) and record counts "@AAGS"/"@AAGE" (none); an ADAM-4024's outputs
         /// at the first range of its list (0~20 mA, "$AA8Ci"), their values "$AA6Ci", startup "$AAPVCi",
         /// fail-safe "$AAFVCi" and emergency values "$AAEVCi" at 0 mA, emergency flags "$AAEFCi" off
@@ -101,7 +101,7 @@ namespace AdamSerialModule
                 else
                     put("$EX", "+00.000");
             }
-            for (int i = 0; ModuleName == "4018M" && i < 8; i++)
+            for (int i = 0; (ModuleName == "4018M" || ModuleName == "4117") && i < 8; i++)
             {
                 put("@C" + i + "RH", "+00.000");
                 put("@C" + i + "RL", "+00.000");
