@@ -56,6 +56,22 @@ namespace Advantech.AdamForm
 			cbxParity.Items.AddRange(new object[] { Parity.None, Parity.Even, Parity.Odd });
 			cbxDatabits.Items.AddRange(new object[] { Databits.Five, Databits.Six, Databits.Seven, Databits.Eight });
 			cbxStopbits.Items.AddRange(new object[] { Stopbits.One, Stopbits.Two });
+			// Each value has several enum names, of which Mono shows any: the boxes show a plain one.
+			foreach (ComboBox cbx in new ComboBox[] { cbxBaud232, cbxBaud485, cbxParity, cbxDatabits, cbxStopbits })
+			{
+				cbx.FormattingEnabled = true;
+				cbx.Format += new ListControlConvertEventHandler(this.cbx_Format);
+			}
+		}
+
+		private void cbx_Format(object sender, ListControlConvertEventArgs e)
+		{
+			if (e.ListItem is Parity)
+				e.Value = ((Parity)e.ListItem == Parity.None) ? "None" : ((Parity)e.ListItem == Parity.Even) ? "Even" : "Odd";
+			else if (e.ListItem is Stopbits)
+				e.Value = ((Stopbits)e.ListItem == Stopbits.One) ? "1" : "2";
+			else
+				e.Value = Convert.ToInt32(e.ListItem).ToString();
 		}
 
 		private void InitializeComponent()
