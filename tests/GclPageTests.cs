@@ -138,6 +138,8 @@ namespace AdamNET.Tests
                 }, dlg => { }));
                 Assert.Equal(0x66, module.GclStatus);
                 Assert.EndsWith("2 times...", status.Items[1].Text);
+                // a rule with no input in use that did not change stays dark
+                Assert.DoesNotContain(Field<PictureBox[][]>(form, "pBoxRL_All")[0], p => p.Visible);
             }
             finally
             {

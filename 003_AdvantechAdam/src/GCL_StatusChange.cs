@@ -2,16 +2,16 @@ namespace Advantech.Adam
 {
     public enum GCL_StatusChange
     {
-        eChangeFromI = 0,
-        eChangeFromIC = 1,
-        eChangeFromIO = 2,
-        eChangeFromC = 3,
-        eChangeFromCI = 4,
-        eChangeFromCO = 5,
-        eChangeFromO = 6,
-        eChangeFromOI = 7,
-        eChangeFromOIC = 8,
-        eNoChange = 9,
+        eChangeFromI = 1,
+        eChangeFromIC = 2,
+        eChangeFromIO = 3,
+        eChangeFromC = 4,
+        eChangeFromCI = 5,
+        eChangeFromCO = 6,
+        eChangeFromO = 7,
+        eChangeFromOI = 8,
+        eChangeFromOIC = 9,
+        eNoChange = 0,
         eTransient = 10,
         eError = 11,
     }

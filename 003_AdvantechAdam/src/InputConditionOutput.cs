@@ -2,14 +2,14 @@ namespace Advantech.Adam
 {
     public enum InputConditionOutput
     {
-        This = 0,
-        Input1 = 1,
-        ALL = 2,
+        This = 8,
+        Input1 = 0,
+        ALL = 7,
         Condition = 3,
         Output1 = 4,
-        Input2 = 5,
-        Input3 = 6,
-        Output2 = 7,
-        Output3 = 8,
+        Input2 = 1,
+        Input3 = 2,
+        Output2 = 5,
+        Output3 = 6,
     }
 }

@@ -20,6 +20,10 @@ namespace AdamEthernetModule
         public readonly Dictionary<int, byte[]> GclRuleDetails = new Dictionary<int, byte[]>();
         // "#01Va": an IP table entry, by index
         public readonly Dictionary<int, byte[]> GclIPs = new Dictionary<int, byte[]>();
+        // "$01VP": a running rule's change count, counted up as a DI it reads changes (by rule
+        // index), and the DI states it read at the last progress read
+        public readonly Dictionary<int, byte> GclChangeCounts = new Dictionary<int, byte>();
+        private readonly Dictionary<int, int> m_gclDiStates = new Dictionary<int, int>();
 
         private const int GCL_DETAIL_LENGTH = 27;
 
@@ -62,19 +66,29 @@ namespace AdamEthernetModule
                     case 'P':
                         // the progress of each rule: a status byte (bit 7 down: the three inputs,
                         // the condition, the three outputs) and its change count; a running rule
-                        // that was downloaded reads its inputs in use, with no change
+                        // that was downloaded reads its inputs in use, and (not on a 5000/TCP) its
+                        // count goes up once as a DI input of it (the channel's coil) changes
                         bool b5000 = ModuleName.StartsWith("5000");
                         byReply.Add((byte)(b5000 ? 32 : 16));
                         for (int i = 0; i < (b5000 ? 32 : 16); i++)
                         {
-                            byte byProgress = 0;
+                            byte byProgress = 0, byCount;
+                            int iDi = 0, iDiOld;
                             byte[] byRule;
                             if (GclStatus == 0x66 && GclRules.TryGetValue(i, out byRule))
                                 for (int j = 0; j < byRule[4]; j++)
+                                {
                                     if (byRule[b5000 ? 8 + j * 5 : 5 + j * 2] != 0)
                                         byProgress |= (byte)(0x80 >> j);
+                                    if (!b5000 && byRule[5 + j * 2] == 1 && Coils[byRule[6 + j * 2]])
+                                        iDi |= 1 << j;
+                                }
+                            GclChangeCounts.TryGetValue(i, out byCount);
+                            if (m_gclDiStates.TryGetValue(i, out iDiOld) && iDiOld != iDi)
+                                GclChangeCounts[i] = ++byCount;
+                            m_gclDiStates[i] = iDi;
                             byReply.Add(byProgress);
-                            byReply.Add(0);
+                            byReply.Add(byCount);
                         }
                         break;
                     case 'S':
