@@ -45,6 +45,9 @@ namespace Advantech.AdamForm
             m_bIsLocalLanModule = true;
             m_SecPwdPass = false;
             m_bIsRefreshStreamEvent = false;
+            // the generic network settings (a 6017's P2P upper half value among them) from firmware 4.05 on,
+            // the version the upper half value's Apply names
+            m_bSupportGenericNetwork = UtClass.ChkFwSup(ref adamUDP, 4.05f) == 1;
             // the Modbus address page reads and sets an ADAM-5000/TCP's slot map (DeviceID 0x50)
             if (((AdamInformation)adamList[m_iIndex]).DeviceID[0] != 0x50)
                 tabControlInfo.TabPages.Remove(tabPageModbusAddr);
