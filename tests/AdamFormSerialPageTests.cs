@@ -113,6 +113,13 @@ namespace AdamNET.Tests
                     typeof(FormAdam4022T).GetMethod("btnTuning_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                     close.Dispose();
                     Assert.Equal(bits(61f), m_module.Settings["$PR10A"]);
+                    // the loop's Setting dialog shows its PV range (12, 13) and SV limits (76, 77)
+                    System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+                    using (FormAdam4022TSet set = new FormAdam4022TSet(ref timer1, ref adamCom, 0, 2, PID_Loop.Loop_1))
+                    {
+                        set.Show();
+                        Assert.Equal(new[] { "150.000", "-50.000", "100.000", "0.000" }, new[] { "txtPV0High", "txtPV0Low", "txtSV0High", "txtSV0Low" }.Select(name => set.Controls.Find(name, true)[0].Text));
+                    }
                 }
             }
             finally

@@ -12,7 +12,8 @@ namespace Advantech.Adam
     /// on; the library's command) and "$AAPWlxx" + eight hex digits writes parameter xx.
     /// The ADAM-4022T Tune window names a parameter by its number over both; over Modbus a
     /// number stands for the word that the Modbus page's (or Set dialog's) name of the same
-    /// quantity gives (ModbusWord).
+    /// quantity gives (ModbusWord); the Set dialog names a word over both, which over ASCII stands for
+    /// the parameter of the same quantity while the dialog is open (WordNames).
     /// </summary>
     public partial class Pid : AdamBase
     {
@@ -24,11 +25,14 @@ namespace Advantech.Adam
         private readonly uint[,] m_uiBuffer = new uint[PID_LOOP_TOTAL, PID_LOOP_REGS];
         // whether the loop's buffer was last read over Modbus (keyed by word offsets)
         private readonly bool[] m_bModbusRead = new bool[PID_LOOP_TOTAL];
+        // whether the names given are words (the Set dialog's) also after an ASCII read
+        private bool m_bWordNames;
         // a parameter number, then the word of the same quantity: 0 MODE, 10 SET_POINT, 12/13
         // PV_HI_LIM/PV_LO_LIM, 16/17 HI_ANGLE/LO_ANGLE, 18 CURRENT_PV, 20 CURRENT_OP, 31-33
         // PID_KP0/KI0/KD0, 69 OP_HI_LIM, 73 PVIN_ENABLE, 77 PID00_SVL (76, the SV's high limit,
-        // is PID00_SVH's word already; 70 is PID00_OPACT's, so the MV's low limit has none)
-        private static readonly int[] s_iModbusWords = { 0, 62, 10, 52, 12, 48, 13, 50, 16, 42, 17, 44, 18, 46, 20, 56, 31, 114, 32, 116, 33, 118, 69, 64, 73, 54, 77, 78 };
+        // is PID00_SVH's word already; 70 is PID00_OPACT's, so the MV's low limit has none), then
+        // 12/13 again for the Set dialog's PV range, PID00_PVH/PID00_PVL (ModbusWord takes the first)
+        private static readonly int[] s_iModbusWords = { 0, 62, 10, 52, 12, 48, 13, 50, 16, 42, 17, 44, 18, 46, 20, 56, 31, 114, 32, 116, 33, 118, 69, 64, 73, 54, 77, 78, 12, 72, 13, 74 };
 
         public Pid(AdamSocket i_adamSocket)
             : base(i_adamSocket)
@@ -53,9 +57,28 @@ namespace Advantech.Adam
             return (int)i_addr;
         }
 
+        // the parameter number whose word a word is, as s_iModbusWords gives it; else the word itself
+        private static int WordParam(PID_Addr i_addr)
+        {
+            for (int i = 0; i < s_iModbusWords.Length; i += 2)
+                if (s_iModbusWords[i + 1] == (int)i_addr)
+                    return s_iModbusWords[i];
+            return (int)i_addr;
+        }
+
+        /// <summary>
+        /// Whether the names given are words, as the ADAM-4022T Set dialog's are while it is open: after
+        /// an ASCII read each then stands for the parameter of the same quantity (WordParam; the PV
+        /// range's 12 and 13, the SV limits' 76 and 77), a name without one for itself.
+        /// </summary>
+        public bool WordNames
+        {
+            set { m_bWordNames = value; }
+        }
+
         private int Slot(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return m_bModbusRead[(int)i_loop] ? ModbusWord(i_addr) : (int)i_addr;
+            return m_bModbusRead[(int)i_loop] ? ModbusWord(i_addr) : m_bWordNames ? WordParam(i_addr) : (int)i_addr;
         }
 
         private static uint FloatBits(float i_fValue)
@@ -122,9 +145,9 @@ namespace Advantech.Adam
             return ModbusWrite(i_loop, i_addr, FloatBits(i_fValue));
         }
 
-        private static string Param(PID_Loop i_loop, PID_Addr i_addr)
+        private string Param(PID_Loop i_loop, PID_Addr i_addr)
         {
-            return ((int)i_loop).ToString() + ((int)i_addr).ToString("X02");
+            return ((int)i_loop).ToString() + (m_bWordNames ? WordParam(i_addr) : (int)i_addr).ToString("X02");
         }
 
         /// <summary>Reads every parameter of the loop into the buffer in one exchange ("$AAPRl").</summary>

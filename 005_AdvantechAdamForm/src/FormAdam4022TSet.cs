@@ -98,6 +98,8 @@ namespace Advantech.AdamForm
 			m_iAddr = i_iAddr;
 			m_loopBase = i_pidloop;
 			this.timer1 = timer1;    
+			// the names below are words, also over ASCII
+			adamCom.Pid(m_iAddr).WordNames = true;
 		}
 
 		/// <summary>
@@ -107,6 +109,7 @@ namespace Advantech.AdamForm
 		{
 			if( disposing )
 			{
+				adamCom.Pid(m_iAddr).WordNames = false;
 				if(components != null)
 				{
 					components.Dispose();
@@ -830,8 +833,8 @@ namespace Advantech.AdamForm
 
 		/// <summary>
 		/// The pages are filled from the buffer, not read from the device. Setting a combo's
-		/// SelectedIndex to a new value raises its SelectedIndexChanged handler, which writes that
-		/// value back to the device.
+		/// SelectedIndex to the buffered value raises its SelectedIndexChanged handler, which then
+		/// writes nothing, so opening changes nothing on the device.
 		/// </summary>
 		private void FormAdam4022TSet_Load(object sender, System.EventArgs e)
 		{
@@ -953,6 +956,9 @@ namespace Advantech.AdamForm
         // *******************************************************
         private void cbxAlgorithm_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// the buffered value, as the page is filled, is not written again
+			if (cbxAlgorithm.SelectedIndex == adamCom.Pid(m_iAddr).GetBufferInt(m_loopBase, PID_Addr.PID00_LPALGO))
+				return;
 			// The shared timer is stopped while the device is written and re-enabled afterwards,
 			// whether the write succeeds or fails.
 			this.timer1.Enabled = false;
@@ -974,6 +980,9 @@ namespace Advantech.AdamForm
 
         private void cbxAction_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// the buffered value, as the page is filled, is not written again
+			if (cbxAction.SelectedIndex == adamCom.Pid(m_iAddr).GetBufferInt(m_loopBase, PID_Addr.PID00_OPACT))
+				return;
 			this.timer1.Enabled = false;
             if (SetPIDValue(m_loopBase, PID_Addr.PID00_OPACT, cbxAction.SelectedIndex))
 			{
@@ -1864,6 +1873,9 @@ namespace Advantech.AdamForm
 
         private void cbxPowerup_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
+			// the buffered value, as the page is filled, is not written again
+			if (cbxPowerup.SelectedIndex == adamCom.Pid(m_iAddr).GetBufferInt(m_loopBase, PID_Addr.PID00_PWRMODE))
+				return;
 			this.timer1.Enabled = false;
             // The selected index (0..3) is sent as the power-on mode, in the order of the combo
             // entries.
