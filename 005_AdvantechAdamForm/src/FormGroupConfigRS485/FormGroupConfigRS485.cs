@@ -17,6 +17,8 @@ namespace Advantech.AdamForm.FormGroupConfigRS485
     {
         private FormGroupConfigRS485Presenter m_presenter;
         private CancellationTokenSource m_cts;
+        // the context of the dialog's own thread, where OnUiThread runs what the presenter's tasks give
+        private SynchronizationContext m_context;
         // set once the presenter has listed the modules, which the filter works on
         private bool m_bListed;
         private ComboBox cbxSeries;
@@ -33,6 +35,7 @@ namespace Advantech.AdamForm.FormGroupConfigRS485
         public FormGroupConfigRS485(System.Windows.Forms.TreeNode node, ref AdamCom adamCom, AdamType adamType)
         {
             InitializeComponent();
+            m_context = SynchronizationContext.Current;
             cbxSeries.Items.AddRange(new object[] { new ComboItem("All", default(AdamType)), new ComboItem("ADAM-4000", AdamType.Adam4000),
                 new ComboItem("ADAM-5000", AdamType.Adam5000), new ComboItem("ADAM-500", AdamType.Adam500) });
             m_presenter = new FormGroupConfigRS485Presenter(this);
@@ -77,11 +80,11 @@ namespace Advantech.AdamForm.FormGroupConfigRS485
             }
         }
 
-        /// <summary>Runs i_action on the form's thread (the presenter calls from its tasks).</summary>
+        /// <summary>Runs i_action on the form's thread (the presenter calls from its tasks), also before its window exists.</summary>
         private void OnUiThread(Action i_action)
         {
-            if (this.InvokeRequired)
-                this.BeginInvoke(i_action);
+            if (SynchronizationContext.Current != m_context)
+                m_context.Post(state => i_action(), null);
             else
                 i_action();
         }
