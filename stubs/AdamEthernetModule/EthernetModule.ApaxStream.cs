@@ -2,7 +2,7 @@
 // machine): as an APAX-5070 coupler, the data stream it sends by itself, from its data stream
 // settings as the coupler page sets them (registers 60201-60202 the interval in milliseconds, high
 // word first, 60203 the port, 60204-60211 each host's enable flag, 60212-60227 each host's
-// address, a.b and c.d). Each message is laid out as the library's monitor reads it
+// address, a.b and c.d; from its start every 1000 ms on port 5168 to no host). Each message is laid out as the library's monitor reads it
 // (Advantech.ApaxForm.FormApax5070UDPServer): a 30-byte header ("#APAXMSG", 55h AAh, sequence,
 // type 1 stream, the slots' mask and event trigger mask high byte first, the slot count), then
 // a 16-byte block for each slot in use (20001-20002), lowest first (its module name, high byte
@@ -53,6 +53,19 @@ namespace AdamEthernetModule
                     Registers[APAX_WINDOW_REG + 2 * i + 1] = (ushort)(bDigital ? 64 : 32);
                 }
             }
+        }
+
+        /// <summary>
+        /// An APAX-5070's data stream from its start where none is given, as the coupler page's Data
+        /// Stream tab gives its defaults and an ADAM-6000's starts ("DSIV", "DSPT"): every 1000 ms
+        /// (60201-60202) on port 5168 (60203), to no host.
+        /// </summary>
+        private void PutApaxStream()
+        {
+            if (ModuleName == "5070" && Registers[APAX_STREAM_REG] == 0 && Registers[APAX_STREAM_REG + 1] == 0)
+                Registers[APAX_STREAM_REG + 1] = 1000;
+            if (ModuleName == "5070" && Registers[APAX_STREAM_REG + 2] == 0)
+                Registers[APAX_STREAM_REG + 2] = 5168;
         }
 
         /// <summary>The data stream message of an APAX-5070, from its slots' registers and coils.</summary>

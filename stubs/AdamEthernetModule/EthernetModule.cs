@@ -60,6 +60,7 @@ namespace AdamEthernetModule
             PutWirelessSettings();
             PutCouplerSettings();
             PutModbusWindow();
+            PutApaxStream();
             m_listener = new TcpListener(address, ModbusPort);
             // a connection the module closed last time stays in TIME_WAIT on this port
             m_listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
