@@ -66,6 +66,7 @@ namespace AdamNET.Tests
             string[] szSlots;
             Assert.True(m_adamCom.Configuration(2).GetSlotInfo(out szSlots));
             Assert.Equal(new[] { "5051", "5017", "", "5000AI" }, szSlots);
+            Assert.True(m_adamCom.AnalogInput(2).SetZeroCalibration(1));
             StatusStrip status = AdamTCPLocalPageTests.MainStatus();
             AdamCom adamCom = m_adamCom;
             using (FormAlarmSetting form = new FormAlarmSetting(ref status, ref adamCom, 2, 1, 2, Adam5000Type.Adam5017, 1000))

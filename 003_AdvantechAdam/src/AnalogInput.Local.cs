@@ -177,19 +177,23 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.AI_SetCjcInitValRecord(h, (ushort)i_iSlot));
         }
 
-        /// <summary>Zero calibration of an APAX slot's inputs (AIO_SetZeroCalibration of channel 0, type 0: the slot as a whole; over an APAX-5070 command 166 with both).</summary>
+        /// <summary>Zero calibration of an APAX slot's inputs (AIO_SetZeroCalibration of channel 0, type 0: the slot as a whole; over an APAX-5070 command 166 with both); of an ADAM-5000 slot's, over a serial port or the 5000/TCP's socket, "$AASi1" (the slot form of "$AA1").</summary>
         public bool SetZeroCalibration(int i_iSlot)
         {
-            if (m_adamCtl == null && m_adamSocket != null)
+            if (m_adamCtl == null && m_adamSocket != null && m_adamSocket.IsApax)
                 return SlotSet(i_iSlot, CMD_SET_ZERO_CALIBRATION, 0, 0);
+            if (m_adamCtl == null)
+                return AsciiSend("$", Slot(i_iSlot) + "1");
             return Api(h => ApaxAPI.AIO_SetZeroCalibration(h, (ushort)i_iSlot, 0, 0));
         }
 
-        /// <summary>Span calibration of an APAX slot's inputs (AIO_SetSpanCalibration of channel 0, type 0; over an APAX-5070 command 168).</summary>
+        /// <summary>Span calibration of an APAX slot's inputs (AIO_SetSpanCalibration of channel 0, type 0; over an APAX-5070 command 168); of an ADAM-5000 slot's "$AASi0".</summary>
         public bool SetSpanCalibration(int i_iSlot)
         {
-            if (m_adamCtl == null && m_adamSocket != null)
+            if (m_adamCtl == null && m_adamSocket != null && m_adamSocket.IsApax)
                 return SlotSet(i_iSlot, CMD_SET_SPAN_CALIBRATION, 0, 0);
+            if (m_adamCtl == null)
+                return AsciiSend("$", Slot(i_iSlot) + "0");
             return Api(h => ApaxAPI.AIO_SetSpanCalibration(h, (ushort)i_iSlot, 0, 0));
         }
     

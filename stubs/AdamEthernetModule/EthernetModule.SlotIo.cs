@@ -7,7 +7,9 @@
 // coils from ss x 16 + 1, code 5, where the DIO page reads its inputs, an analog slot's 16
 // registers from 40001 + ss x 16), which "#AAPNssFFhhhhL"
 // sets (start in hex, code in decimal), "$AAPD" the address mode ("!AA1": flexible, the map
-// can be set); and the slots' counter and alarm settings (SlotSettings), each kept where the
+// can be set), an input slot's zero "$AASi1" and span "$AASi0" calibration (acknowledged) and CJC
+// temperature "$AASi3" (25 degrees, as the serial stand-in's); and the slots' counter and alarm
+// settings and a 5018's CJC offsets (SlotSettings), each kept where the
 // command that reads it back reads it, as the serial stand-in keeps an ADAM-5000's (an ADAM-5081
 // output's alarm status from its counter's registers).
 using System;
@@ -139,6 +141,10 @@ namespace AdamEthernetModule
                     PutSlotRegisters(iSlot);
                     szReply = "!" + szAddr;
                 }
+                else if (szCmd[0] == '$' && bSlot && szBody.Length == 3 && (szBody[2] == '0' || szBody[2] == '1'))
+                    szReply = "!" + szAddr;
+                else if (szCmd[0] == '$' && bSlot && szBody.Length == 3 && szBody[2] == '3')
+                    szReply = ">+0025.0";
                 // a counter's clear "$AASiCj6": its count registers to its startup value; an ADAM-5024's
                 // output, range and startup value and the other slot settings kept as the serial
                 // stand-in keeps them, those the pages read over Modbus also in the slot's registers

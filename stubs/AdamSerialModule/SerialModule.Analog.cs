@@ -6,7 +6,7 @@
 // The calibration commands of the analog modules: a zero, span or trim step is acknowledged
 // (nothing the stand-in holds changes), an ADAM-4021's "$AA4"/"$AA5" keep its present output
 // ("$6") as its startup value "$AAPV" and its safety value "$AAFV" (the ADAM-4024's reads without
-// the channel), the cold junction temperature "$AA3" is answered as
+// the channel), the cold junction temperature "$AA3" (an ADAM-5000 slot's "$AASi3") is answered as
 // ">+0025.0" (the setting "$3", 25 degrees where none is given, plus the offset "$AA9(data)"
 // keeps in "$9"), and an ADAM-4022T's trim counts "$AARZCn"/"$AARSCn" are held from their first
 // read at a fresh module's ends of the scale (000, FFF) in Settings, where "$AARZCnhhh" stores them.
@@ -58,8 +58,9 @@ namespace AdamSerialModule
         // an input's zero and span "$AA1"/"$AA0" (a channel's "$AA1Ci", its negative full scale
         // "$AA0NCi", an A/D converter's "$AA1Ai"), an output's trim "$AA3hh" ("$AA3Cnhh"), the
         // 4022T's trimmed count driven "$AAROCnhhh"; an ADAM-5000 slot output's and the 4016's
-        // excitation's the same after "SiCj" and "EX" ("$AASiCj3hh", "$AAEX0")
-        private static readonly Regex m_calibrationStep = new Regex(@"^\$(S.C.|EX)?((0N?|1)([CA].)?|3(C.)?[0-9A-F]{2}|ROC.[0-9A-F]{3})$");
+        // excitation's the same after "SiCj" and "EX" ("$AASiCj3hh", "$AAEX0"), an ADAM-5000 slot
+        // input's after "Si" ("$AASi1")
+        private static readonly Regex m_calibrationStep = new Regex(@"^\$(S.(C.)?|EX)?((0N?|1)([CA].)?|3(C.)?[0-9A-F]{2}|ROC.[0-9A-F]{3})$");
 
         /// <summary>
         /// Puts what a fresh module holds where no setting is given: its COM port's setting
@@ -162,7 +163,7 @@ namespace AdamSerialModule
                 Settings["$9"] = i_szBody.Substring(1);
                 return "!" + i_szAddr;
             }
-            if (i_cLead == '$' && i_szBody == "3")
+            if (i_cLead == '$' && Regex.IsMatch(i_szBody, "^(S.)?3$"))
             {
                 string szCjc, szOffset;
                 float fCjc = float.Parse(Settings.TryGetValue("$3", out szCjc) ? szCjc : "+0025.0", CultureInfo.InvariantCulture)

@@ -92,6 +92,7 @@ namespace AdamSerialModule
         /// What a fresh ADAM-5000 holds for slot i_iSlot, an analog input, 5024 output, counter or digital module, given
         /// to i_put by the command that reads it: the slot's mode and format, an analog input slot's
         /// enabled channels and its channels' range ("$AASi8Cj", the slot's range of "$AASi2", SlotFreshRanges),
+        /// an ADAM-5018's or 5018P's seven channels' CJC offsets ("$AASi9", all 0),
         /// a counter slot's digital filter, the channels' settings above, an
         /// ADAM-5081's output alarms (none: plain outputs, mode 2) and frequency acquisition time
         /// ("$AASiFT", 1000 ms), and a digital slot's input invert mask ("$AASiIV", a 5053's inputs 16-31 "$AASiIH"), digital filter
@@ -119,6 +120,8 @@ namespace AdamSerialModule
                 return;
             i_put("$S" + i_iSlot + "2", (bCounter ? "00" : SlotFreshRange(i_szModule)) + "00");
             i_put("$S" + i_iSlot + (bCounter ? "4" : "6"), bCounter ? "0000" : "FF");
+            if (i_szModule.StartsWith("5018"))
+                i_put("$S" + i_iSlot + "9", new System.Text.StringBuilder().Insert(0, "+00.000", 7).ToString());
             for (int j = 0; j < 8; j++)
             {
                 putChannel(j, string.Format(SLOT_ALARMS + (bCounter ? SLOT_COUNTER : SLOT_INPUT), bCounter ? "0" : "+00.000"));
@@ -306,8 +309,8 @@ namespace AdamSerialModule
         /// "$AASi6", an ADAM-5024 channel's range "$AASiCj7Rrr" (with its slew rate "Sss" after
         /// it, or keeping the one it has) in "$AASiCj8", and its present output ("$AASiCj6") as
         /// its startup value "$AASiCj4" in "$AASiCjPV", and an analog input channel's range
-        /// "$AASi7CjRrr" in "$AASi8Cj" and as the slot's range in "$AASi2" (its integration kept);
-        /// false for another command.
+        /// "$AASi7CjRrr" in "$AASi8Cj" and as the slot's range in "$AASi2" (its integration kept),
+        /// and a channel's CJC offset "$AASi9Cj(data)" in its place in "$AASi9"; false for another command.
         /// </summary>
         public static bool KeepSlotSet(string i_szCmd, IDictionary<string, string> io_settings)
         {
@@ -330,6 +333,13 @@ namespace AdamSerialModule
             if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "8", out szHeld))
             {
                 io_settings["$" + m.Groups[1].Value + "8"] = m.Groups[2].Value + (m.Groups[3].Success ? m.Groups[3].Value : szHeld.Substring(3));
+                return true;
+            }
+            m = Regex.Match(i_szCmd, @"^\$(S.)9C([0-7])([+-]\d\d\.\d{3})$");
+            int iAt = m.Success ? 7 * (m.Groups[2].Value[0] - '0') : 0;
+            if (m.Success && io_settings.TryGetValue("$" + m.Groups[1].Value + "9", out szHeld) && iAt < szHeld.Length)
+            {
+                io_settings["$" + m.Groups[1].Value + "9"] = szHeld.Remove(iAt, 7).Insert(iAt, m.Groups[3].Value);
                 return true;
             }
             m = Regex.Match(i_szCmd, @"^\$(S.C.)4$");
