@@ -54,12 +54,13 @@ namespace Advantech.AdamForm
         }
 
         /// <summary>
-        /// m_iSlot keeps its default of 0 here, so this form uses the slot-based AdamCom calls.
+        /// The module in slot iSlot of an ADAM-5000 on a serial port: this form uses the slot-based AdamCom calls.
         /// </summary>
-        public FormCJCCalibrationMultiCh5018(AdamCom adamCom, int iAddr, Timer timer, int chCount, string dataFormat)
+        public FormCJCCalibrationMultiCh5018(AdamCom adamCom, int iAddr, int iSlot, Timer timer, int chCount, string dataFormat)
         {
             m_adamCom = adamCom;
             m_iAddr = iAddr;
+            m_iSlot = iSlot;
             m_timer = timer;
             m_maxChCount = chCount;
             m_dataFormat = dataFormat;
