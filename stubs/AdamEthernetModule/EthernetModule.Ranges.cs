@@ -1,9 +1,10 @@
 // Stand-in for an ADAM-6000/6200 Ethernet module (a device that is not on this machine): the
 // range setting of its analog channels, "$AA7CiRrr" (a four-digit "rrrr" on an ADAM-6200),
 // kept in Ranges, which "$AA8Ci" reads; its outputs' ("$AA7OCiRrr", "$AA8OCi") in AoRanges. An
-// ADAM-6015/6017/6018 from firmware 5 holds two-byte codes (a 6217 or 6218 at any firmware), before
-// it one-byte codes (as a 6024), its channels from its start the first range of its list, a 6024's
-// or 6224's outputs the first of theirs (PutFreshRanges), unless --range or --ao-range gives another.
+// ADAM-6015/6017/6018 from firmware 5 holds two-byte codes (a 6217, 6218, 6315 or 6317 at any
+// firmware), before it one-byte codes (as a 6024), its channels and its average channel 8 from its
+// start the first range of its list, a 6024's or 6224's outputs the first of theirs
+// (PutFreshRanges), unless --range or --ao-range gives another.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -12,8 +13,8 @@ namespace AdamEthernetModule
     public partial class EthernetModule
     {
         public readonly Dictionary<int, ushort> AoRanges = new Dictionary<int, ushort>();
-        // the first two-byte range of a firmware 5 module's list: Pt100 -100~100 'C, 4~20 mA, T/C J 0~760 'C, +/- 10 V, 0~1 V
-        private static readonly Dictionary<string, ushort> s_freshWordRanges = new Dictionary<string, ushort> { { "6015", 0x0301 }, { "6017", 0x0180 }, { "6018", 0x0200 }, { "6217", 0x0143 }, { "6218", 0x0141 } };
+        // the first two-byte range of a firmware 5 module's list: Pt100 -100~100 'C, 4~20 mA, T/C J 0~760 'C, +/- 10 V, 0~1 V, Pt100 -100~100 'C, 4~20 mA
+        private static readonly Dictionary<string, ushort> s_freshWordRanges = new Dictionary<string, ushort> { { "6015", 0x0301 }, { "6017", 0x0180 }, { "6018", 0x0200 }, { "6217", 0x0143 }, { "6218", 0x0141 }, { "6315", 0x0301 }, { "6317", 0x0180 } };
         // the first one-byte range of the list before firmware 5 (a 6024's at any): Pt100 -100~100 'C, 4~20 mA, T/C J 0~760 'C, 4~20 mA
         private static readonly Dictionary<string, ushort> s_freshByteRanges = new Dictionary<string, ushort> { { "6015", 0x20 }, { "6017", 0x07 }, { "6018", 0x0E }, { "6024", 0x07 } };
         // the first range of an output's list: 0~20 mA (one byte on a 6024, two on a 6224)
@@ -25,10 +26,10 @@ namespace AdamEthernetModule
             for (int i = 0; i < 4 && s_freshAoRanges.TryGetValue(ModuleName, out usRange); i++)
                 if (!AoRanges.ContainsKey(i))
                     AoRanges[i] = usRange;
-            if (((FirmwareBytes()[1] < 5 && !ModuleName.StartsWith("62")) || !s_freshWordRanges.TryGetValue(ModuleName, out usRange))
+            if (((FirmwareBytes()[1] < 5 && ModuleName.StartsWith("60")) || !s_freshWordRanges.TryGetValue(ModuleName, out usRange))
                 && !s_freshByteRanges.TryGetValue(ModuleName, out usRange))
                 return;
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < 9; i++)
                 if (!Ranges.ContainsKey(i))
                     Ranges[i] = usRange;
         }
