@@ -672,9 +672,11 @@ namespace Advantech.AdamForm
             this.txtHostIdle.Width = 120;
             this.labHostIdleTurnOff.Name = "labHostIdleTurnOff";
             this.labHostIdleTurnOff.AutoSize = true;
+            this.labHostIdleTurnOff.MinimumSize = new System.Drawing.Size(120, 20);
             this.btnHostIdleTurnOn.Name = "btnHostIdleTurnOn";
             this.btnHostIdleTurnOn.Text = "Host Idle Turn On";
             this.btnHostIdleTurnOn.AutoSize = true;
+            this.btnHostIdleTurnOn.Visible = false;
             this.txtDatastreamPort.Name = "txtDatastreamPort";
             this.txtDatastreamPort.Width = 120;
             this.btnApplyDatastreamPort.Name = "btnApplyDatastreamPort";
