@@ -36,6 +36,8 @@ namespace Advantech.AdamForm
             panel.Controls.Add(new Label { Text = "Default Gateway", Width = 100 });
             panel.Controls.Add(txtDefaultGateway);
             panel.Controls.Add(btnApplyNetwork);
+            panel.SetFlowBreak(txtIPAddress, true);
+            panel.SetFlowBreak(txtSubnetAddress, true);
             gbxNetwork.Controls.Add(panel);
             panelMain.Controls.Add(gbxNetwork);
         }
