@@ -119,8 +119,8 @@ namespace AdamNET.Tests
             }
         }
 
-        // A module in secure mode marks its reply's payload (55h AAh 55h AAh in place of the device
-        // ID and hardware type): the search gives it the secure mode image, which its page opens by.
+        // A module in secure mode marks its reply (55h AAh in place of the hardware type): the search
+        // gives it the secure mode image, which its page opens by, and leaves it its device ID.
         [Fact]
         public void UdpSearchGivesAModuleInSecureModeItsImage()
         {
@@ -134,6 +134,7 @@ namespace AdamNET.Tests
             {
                 RunSearch(tree, adamList, out search);
                 Assert.Equal(92, search.MacNode.ImageIndex);
+                Assert.Equal(new byte[] { 0x60, 0x50 }, ((AdamInformation)adamList[0]).DeviceID);
                 search.Dispose();
             }
             finally

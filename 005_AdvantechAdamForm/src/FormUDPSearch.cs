@@ -143,7 +143,7 @@ namespace Advantech.AdamForm
         /// (52), 0x5070/0x5071/0x5072 APAX-5070/5071/5072 (54/55/56), 0x56.. WISE (52, opened as a
         /// web page), 0x62.. ADAM-6200 (50; 0x6268 the 6200H, 74), 0x05.. ADAM-5024D/5028D (88),
         /// other ADAM-6000 (0x60.., 0x63.. ADAM-6300, 0x67.. IO-6000) 53; a module in secure mode
-        /// (its payload marked 55h AAh 55h AAh in place of the device ID and hardware type) 92,
+        /// (its hardware type marked 55h AAh, its device ID its own, as its page names it by) 92,
         /// 0x61.. ADAM-6100 with the EtherNet/IP or PROFINET hardware type 37/39, 0x6A.. WISE-4000/LAN
         /// 57, 0x6B../0x6C.. WISE-4000(E) 58, 0x36.. ADAM-3600 59, 0x25.. ADAM-25Z1 76, 0x02..
         /// ADAM-6300 TCP with its ADAM-200 module 90. The EtherCAT couplers are told apart from the
@@ -157,7 +157,7 @@ namespace Advantech.AdamForm
                 return 62;
             byte byID0 = i_adamObject.DeviceID[0], byID1 = i_adamObject.DeviceID[1];
             byte byHw0 = i_adamObject.HardwareType[0], byHw1 = i_adamObject.HardwareType[1];
-            if (byID0 == 0x55 && byID1 == 0xAA && byHw0 == 0x55 && byHw1 == 0xAA)
+            if (byHw0 == 0x55 && byHw1 == 0xAA)
                 return 92;
             if (byID0 == 0x61 && byHw0 == 0x45 && byHw1 == 0x49)
                 return 37;

@@ -312,9 +312,9 @@ namespace AdamEthernetModule
                 byReply[56] = byte.Parse(szId.Substring(0, 2), NumberStyles.HexNumber);
                 byReply[57] = byte.Parse(szId.Substring(2, 2), NumberStyles.HexNumber);
                 Array.Copy(HardwareType, 0, byReply, 58, 2);
-                // in secure mode the payload starts with the secure packet's mark in place of both
+                // in secure mode the secure mark in place of the hardware type, the device ID its own
                 if (SecureMode)
-                    Array.Copy(new byte[] { 0x55, 0xAA, 0x55, 0xAA }, 0, byReply, 56, 4);
+                    Array.Copy(new byte[] { 0x55, 0xAA }, 0, byReply, 58, 2);
                 PutNetworkSettings(byReply);
                 return byReply;
             }
