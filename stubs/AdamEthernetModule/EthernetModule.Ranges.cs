@@ -3,8 +3,8 @@
 // kept in Ranges, which "$AA8Ci" reads; its outputs' ("$AA7OCiRrr", "$AA8OCi") in AoRanges. An
 // ADAM-6015/6017/6018 from firmware 5 holds two-byte codes (a 6217, 6218, 6315 or 6317 at any
 // firmware), before it one-byte codes (as a 6024), its channels and its average channel 8 from its
-// start the first range of its list, a 6024's or 6224's outputs the first of theirs
-// (PutFreshRanges), unless --range or --ao-range gives another.
+// start the first range of its list (its channels enabled), a 6024's or 6224's outputs the first of
+// theirs (PutFreshRanges), unless --range, --channel-mask or --ao-range gives another.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -32,6 +32,9 @@ namespace AdamEthernetModule
             for (int i = 0; i < 9; i++)
                 if (!Ranges.ContainsKey(i))
                     Ranges[i] = usRange;
+            // and its channels enabled, where --channel-mask names none
+            if (ChannelMask == 0)
+                ChannelMask = 0xFF;
         }
 
         /// <summary>The ranges a "7C"/"8C" body is kept in: AoRanges for an output's ("7OC"/"8OC"), whose "O" it drops.</summary>
