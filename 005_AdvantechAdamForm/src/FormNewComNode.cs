@@ -30,16 +30,16 @@ namespace Advantech.AdamForm
         {
             int iPort = (int)numPort.Value;
             string szPort = "COM" + iPort.ToString();
-            if (m_iRoots.All(iRoot => iRoot >= m_TreeView.Nodes.Count || m_TreeView.Nodes[iRoot].Nodes.Cast<TreeNode>().Any(node => node.Text == szPort)))
+            // the roots that do not hold the port yet
+            int[] iRoots = m_iRoots.Where(iRoot => iRoot < m_TreeView.Nodes.Count && !m_TreeView.Nodes[iRoot].Nodes.Cast<TreeNode>().Any(node => node.Text == szPort)).ToArray();
+            if (iRoots.Length == 0)
             {
                 MessageBox.Show(szPort + " is in the list already.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             m_TreeView.BeginUpdate();
-            foreach (int iRoot in m_iRoots)
+            foreach (int iRoot in iRoots)
             {
-                if (iRoot >= m_TreeView.Nodes.Count || m_TreeView.Nodes[iRoot].Nodes.Cast<TreeNode>().Any(node => node.Text == szPort))
-                    continue;
                 TreeNode tn = new TreeNode(szPort);
                 tn.Tag = iPort;
                 tn.ImageIndex = 5;
