@@ -8,8 +8,8 @@ namespace Advantech.Adam
     /// with command 118 (status bits in its first value) and clears the flags of the channels
     /// in a mask with command 120 (the APAX-5070 page's "clear trigger", channel i as bit i).
     /// That the gate trigger flags are those first-value bits is this library's reading.
-    /// On an APAX-5070 the counts are the slot's registers from slot x 32 + 1, two a channel, low
-    /// word first (the channel count the configuration block's); the mode,
+    /// On an APAX-5070 the counts are the slot's registers from slot x 32 + 1, two a channel, high
+    /// word first, as its page names them (the channel count the configuration block's); the mode,
     /// the started channels (dwChMask), the filter and the frequency acquisition time are read
     /// back from the slot's configuration block; the settings are slot commands from 206,
     /// "set" two below "get". The registers and message types are this library's choice. Not
@@ -38,7 +38,7 @@ namespace Advantech.Adam
 
         /// <summary>
         /// The counts of an APAX-5070 slot's channels: as many as its configuration block's byChTotal
-        /// (the low byte of the block's ninth register), two registers each from slot x 32 + 1.
+        /// (the low byte of the block's ninth register), two registers each from slot x 32 + 1, high word first.
         /// </summary>
         private bool GetSocketValues(int i_iSlot, out uint[] o_uiValues)
         {
@@ -52,7 +52,7 @@ namespace Advantech.Adam
             }
             o_uiValues = new uint[iRegs.Length / 2];
             for (int i = 0; i < o_uiValues.Length; i++)
-                o_uiValues[i] = (uint)(iRegs[2 * i] & 0xFFFF) | ((uint)iRegs[2 * i + 1] << 16);
+                o_uiValues[i] = ((uint)iRegs[2 * i] << 16) | (uint)(iRegs[2 * i + 1] & 0xFFFF);
             return true;
         }
 

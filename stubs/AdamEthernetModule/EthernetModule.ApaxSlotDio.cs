@@ -7,7 +7,7 @@
 // 3 (in us), the counter modes (208, sent as the ranges, 148) as wChRange and the started counters (226: mask) as dwChMask; the startup values
 // (210, read by 212 from a first channel), count type (214/216), gate (218/220), PWM (228/230) and
 // alarm (232/234) of a channel or alarm as sent. Reset (224: mask) puts the startup values into
-// the counts (two registers a channel from slot x 32 + 1, low word first); 236 clears the alarm
+// the counts (two registers a channel from slot x 32 + 1, high word first, as the slot page names them); 236 clears the alarm
 // flags, Clear Flag (222) the overflow flags and 120 the gate trigger flags, which 118 answers
 // (registers 1045-1046, 1047-1048 and 1049-1050 of the slot's block, bit i for alarm or channel
 // i). An alarm that is on latches its flag when its counter is past its limit (type 1 at or above
@@ -52,7 +52,7 @@ namespace AdamEthernetModule
             {
                 for (int i = 0; i < 16; i++)
                     if ((p[0] & (1u << i)) != 0)
-                        PutRegPair(s * 32 + 2 * i, KeptByChannelValues(s, 212, (uint)i)[0]);
+                        PutRegPair(s * 32 + 2 * i, KeptByChannelValues(s, 212, (uint)i)[0], true);
                 return LatchApaxAlarms(s);
             };
             SlotCommands[226] = (s, p, v) => PutApaxConfig(s, 17, p[0], 4);     // started counters
@@ -74,16 +74,19 @@ namespace AdamEthernetModule
             return true;
         }
 
-        // a value in two registers from i_iReg, low word first (a counter's count, a slot's flag words)
-        private uint RegPair(int i_iReg)
+        // a value in two registers from i_iReg, low word first (a slot's flag words) or high word
+        // first (a counter's count, as the slot page names its registers, "[H]" then "[L]")
+        private uint RegPair(int i_iReg, bool i_bHighFirst = false)
         {
-            return Registers[i_iReg] | (uint)Registers[i_iReg + 1] << 16;
+            int iLow = i_bHighFirst ? 1 : 0;
+            return Registers[i_iReg + iLow] | (uint)Registers[i_iReg + 1 - iLow] << 16;
         }
 
-        private bool PutRegPair(int i_iReg, uint i_uiValue)
+        private bool PutRegPair(int i_iReg, uint i_uiValue, bool i_bHighFirst = false)
         {
-            Registers[i_iReg] = (ushort)i_uiValue;
-            Registers[i_iReg + 1] = (ushort)(i_uiValue >> 16);
+            int iLow = i_bHighFirst ? 1 : 0;
+            Registers[i_iReg + iLow] = (ushort)i_uiValue;
+            Registers[i_iReg + 1 - iLow] = (ushort)(i_uiValue >> 16);
             return true;
         }
 
@@ -107,7 +110,7 @@ namespace AdamEthernetModule
             {
                 uint[] uiAlarm = KeptByChannelValues(i_iSlot, 234, (uint)i);
                 int iCh = (int)(uiAlarm[0] >> 24);
-                uint uiCount = RegPair(i_iSlot * 32 + 2 * iCh);
+                uint uiCount = RegPair(i_iSlot * 32 + 2 * iCh, true);
                 if ((uiAlarm[0] & 0xFF) != 0 && (((uiAlarm[0] >> 16) & 0xFF) == 1 ? uiCount >= uiAlarm[2] : uiCount <= uiAlarm[2]))
                     uiFlags |= 1u << i;
             }

@@ -11,7 +11,7 @@
 // reads it by its module's name: a slot whose name's second byte is 40h or more but a 5080's 80h
 // (a 5040, 5045, 5082) its channels, one bit each, from its coils (slot x 64 + 1), another its
 // channels, two bytes each, high byte first, from its registers (slot x 32 + 1; a counter slot's
-// counts, two registers a channel, their low word); the channel count, I/O types and name from the
+// counts, two registers a channel, high word first: their low word); the channel count, I/O types and name from the
 // slot's configuration block (slot x 1800 + 1, two bytes a register, the first in the low byte).
 using System;
 using System.Collections.Generic;
@@ -107,7 +107,7 @@ namespace AdamEthernetModule
                     {
                         for (int i = 0; i < iChTotal; i++)
                         {
-                            int iReg = iSlot * 32 + (bCounter ? 2 * i : i);
+                            int iReg = iSlot * 32 + (bCounter ? 2 * i + 1 : i);
                             slotData.Add((byte)(Registers[iReg] >> 8));
                             slotData.Add((byte)Registers[iReg]);
                         }
