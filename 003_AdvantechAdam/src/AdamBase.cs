@@ -113,6 +113,9 @@ namespace Advantech.Adam
         protected const ushort CMD_SET_STARTUP_VALUES = 172, CMD_GET_STARTUP_VALUES = 174;
         protected const ushort CMD_SET_SAFETY_VALUES = 176, CMD_GET_SAFETY_VALUES = 178;
         protected const ushort CMD_SET_CALIBRATION_MODE = 180;
+        protected const ushort CMD_SET_DOWNLOAD_MODE = 182, CMD_SET_DOWNLOAD_PACKET = 184;
+        // the download start: the message type the download page sends to a module already in download mode (from the tree)
+        protected const ushort CMD_SET_DOWNLOAD_START = 26;
 
         /// <summary>Over an APAX-5070: a setting, a slot command whose answer is only its status. Not from the tree.</summary>
         protected bool SlotSet(int i_iSlot, ushort i_usMsgType, params uint[] i_uiParams)

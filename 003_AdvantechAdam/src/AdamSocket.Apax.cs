@@ -13,11 +13,11 @@ namespace Advantech.Adam
         /// <summary>
         /// A slot command frame as the download page builds it: byte 0 the slot, bytes 1-4
         /// 0x00 0x01 0x00 0x01, bytes 5-6 the message type and from byte 7 the five parameters,
-        /// each four bytes, high byte first.
+        /// each four bytes, high byte first; a download packet's bytes follow (this library's choice).
         /// </summary>
-        internal static byte[] CommandFrame(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams)
+        internal static byte[] CommandFrame(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, byte[] i_byData = null)
         {
-            byte[] byFrame = new byte[CommandFrameSize];
+            byte[] byFrame = new byte[CommandFrameSize + (i_byData == null ? 0 : i_byData.Length)];
             byFrame[0] = (byte)i_iSlot;
             byFrame[2] = 0x01;
             byFrame[4] = 0x01;
@@ -26,6 +26,8 @@ namespace Advantech.Adam
             for (int i = 0; i_uiParams != null && i < i_uiParams.Length && i < 5; i++)
                 for (int j = 0; j < 4; j++)
                     byFrame[7 + 4 * i + j] = (byte)(i_uiParams[i] >> (24 - 8 * j));
+            if (i_byData != null)
+                i_byData.CopyTo(byFrame, CommandFrameSize);
             return byFrame;
         }
 
@@ -33,10 +35,10 @@ namespace Advantech.Adam
         /// Sends a command frame and takes the reply; the command succeeded when the reply has
         /// at least 10 bytes with 0x00 0x01 at bytes 8 and 9 (as the download page checks it).
         /// </summary>
-        internal bool CommandTransaction(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out byte[] o_byReply)
+        internal bool CommandTransaction(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out byte[] o_byReply, byte[] i_byData = null)
         {
             o_byReply = null;
-            byte[] byFrame = CommandFrame(i_iSlot, i_usMsgType, i_uiParams);
+            byte[] byFrame = CommandFrame(i_iSlot, i_usMsgType, i_uiParams, i_byData);
             byte[] byRecv = new byte[ADAMTCP_BUFSIZE];
             int iLen;
             lock (m_lock)

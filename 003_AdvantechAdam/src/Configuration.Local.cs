@@ -341,7 +341,7 @@ namespace Advantech.Adam
         }
 
         /// <summary>A slot command in the APAX-5070's command frame (AdamSocket.CommandTransaction).</summary>
-        private bool SocketCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out byte[] o_byReply)
+        private bool SocketCommand(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out byte[] o_byReply, byte[] i_byData = null)
         {
             o_byReply = null;
             if (m_adamSocket == null)
@@ -349,7 +349,7 @@ namespace Advantech.Adam
                 SetError(ERR_NOT_CONNECTED);
                 return false;
             }
-            bool bRet = m_adamSocket.CommandTransaction(i_iSlot, i_usMsgType, i_uiParams, out o_byReply);
+            bool bRet = m_adamSocket.CommandTransaction(i_iSlot, i_usMsgType, i_uiParams, out o_byReply, i_byData);
             m_lastError = bRet ? Advantech.Common.ErrorCode.Win32_Error_None : m_adamSocket.LastError;
             return bRet;
         }
@@ -362,19 +362,27 @@ namespace Advantech.Adam
             return Api(h => ApaxAPI.SYS_SetLocateModule(h, (ushort)i_iSlot, i_usTimes));
         }
 
+        /// <summary>Puts the module in download mode; over an APAX-5070 command 182.</summary>
         public bool SYS_SetDownloadMode(int i_iSlot)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotSet(i_iSlot, CMD_SET_DOWNLOAD_MODE);
             return Api(h => ApaxAPI.SYS_SetDownloadMode(h, (ushort)i_iSlot));
         }
 
+        /// <summary>Starts a firmware download; over an APAX-5070 command 26, as the download page sends it to a module already in download mode.</summary>
         public bool SYS_SetDownloadStart(int i_iSlot)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SlotSet(i_iSlot, CMD_SET_DOWNLOAD_START);
             return Api(h => ApaxAPI.SYS_SetDownloadStart(h, (ushort)i_iSlot));
         }
 
-        /// <summary>One packet of a firmware download, numbered i_usSequence.</summary>
+        /// <summary>One packet of a firmware download, numbered i_usSequence; over an APAX-5070 command 184 with the sequence and the length, the bytes after the frame.</summary>
         public bool SYS_SetDownloadPacket(int i_iSlot, ushort i_usSequence, byte[] i_byData)
         {
+            if (m_adamCtl == null && m_adamSocket != null)
+                return SocketCommand(i_iSlot, CMD_SET_DOWNLOAD_PACKET, new uint[] { i_usSequence, (uint)i_byData.Length }, out byte[] byReply, i_byData);
             return Api(h => ApaxAPI.SYS_SetDownloadPacket(h, (ushort)i_iSlot, i_usSequence, (ushort)i_byData.Length, i_byData));
         }
 

@@ -67,6 +67,7 @@ namespace AdamEthernetModule
             SlotCommands[178] = (s, p, v) => GetChannelValues(s, 178, p, v);
             SlotCommands[180] = ack;                  // AO calibration mode
             PutSlotDioCommands();
+            PutSlotDownloadCommands();
         }
 
         // a set that keeps its parameters as the values its read (i_usGet) answers
@@ -184,7 +185,10 @@ namespace AdamEthernetModule
             SlotCommandHandler handler;
             bool bDone;
             lock (this)
+            {
+                m_bySlotFrame = i_byFrame;
                 bDone = SlotCommands.TryGetValue((ushort)(i_byFrame[5] << 8 | i_byFrame[6]), out handler) && handler(i_byFrame[0], uiParams, uiValues);
+            }
             byte[] byReply = new byte[11 + 4 * uiValues.Length];
             Array.Copy(i_byFrame, byReply, 7);
             byReply[9] = (byte)(bDone ? 1 : 0);
