@@ -16,9 +16,19 @@ namespace Advantech.Adam
         public Adam4000_DataFormat Format;
         public Adam_Checksum Checksum;
         public Adam4000_Integration Integration;
-        public Adam4100_Integration Integration4100;
+        /// <summary>Integration time of an ADAM-4100 input (FF bit 7, kept in Integration).</summary>
+        public Adam4100_Integration Integration4100
+        {
+            get { return (Adam4100_Integration)Integration; }
+            set { Integration = (Adam4000_Integration)value; }
+        }
         public Adam500_Integration Integration500;
-        public Adam4100_HighSpeed HighSpeed4100;
+        /// <summary>High speed of an ADAM-4100 input (FF bit 5, kept in Status).</summary>
+        public Adam4100_HighSpeed HighSpeed4100
+        {
+            get { return (Adam4100_HighSpeed)((Status >> 5) & 0x01); }
+            set { Status = (byte)((Status & 0xDF) | (((int)value & 0x01) << 5)); }
+        }
         public Adam_Protocol Protocol;
         public Adam_Protocol Protocol4024;
         public Adam_Temperature Temperature;

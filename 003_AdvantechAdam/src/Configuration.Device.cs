@@ -62,7 +62,7 @@ namespace Advantech.Adam
         /// <summary>
         /// "%AANNTTCCFF" on a serial module: new address NN and the settings as GetModuleConfig
         /// reads them, FF bits 2-5 as Status holds them (the slew rate, an input's burnout return
-        /// value in bit 3); the module answers "!NN".
+        /// value in bit 3, a 4100 input's high speed in bit 5); the module answers "!NN".
         /// </summary>
         public bool SetModuleConfig(Adam4000Config i_config)
         {
