@@ -14,6 +14,7 @@ namespace AdamSerialModule
     public partial class SerialModule : PtyDevice
     {
         public int Address = 1;
+        public bool Init;         // its INIT* terminal grounded: it answers at address 00 (its own address in the replies), where the pages change baud rate, checksum and integration time
         public string ModuleName = "4017";
         public string Firmware = "A1.00";
         public string Config;     // "$AA2" reply body: type code, baud rate code, data format byte (a fresh module's where --config gives none, PutFreshSettings)
@@ -76,7 +77,7 @@ namespace AdamSerialModule
                 i_szCmd = i_szCmd.Substring(0, i_szCmd.Length - 2);
             }
             string szAddr = Address.ToString("X02");
-            if (i_szCmd.Length < 3 || i_szCmd.Substring(1, 2) != szAddr)
+            if (i_szCmd.Length < 3 || i_szCmd.Substring(1, 2) != (Init ? "00" : szAddr))
                 return null;
             string szBody = i_szCmd.Substring(3);
             string szReply = "?" + szAddr, szDownload;
@@ -230,7 +231,7 @@ namespace AdamSerialModule
 
         /// <summary>
         /// Arguments: --device PATH --address N --name NAME --firmware VER --config BODY
-        /// --checksum 0|1, and state: --ai CH=VALUE, --di HEX, --do HEX, --reg N=VALUE (40001 is 1),
+        /// --checksum 0|1, --init 0|1, and state: --ai CH=VALUE, --di HEX, --do HEX, --reg N=VALUE (40001 is 1),
         /// --setting KEY=VALUE (an ASCII setting as Settings keeps it, e.g. "$9C0=+00.000").
         /// </summary>
         public static SerialModule FromArgs(string[] i_args)
@@ -248,6 +249,7 @@ namespace AdamSerialModule
                     case "--firmware": module.Firmware = szValue; break;
                     case "--config": module.Config = szValue; break;
                     case "--checksum": module.Checksum = szValue == "1"; break;
+                    case "--init": module.Init = szValue == "1"; break;
                     case "--ai": module.AnalogValues[int.Parse(kv[0])] = float.Parse(kv[1], CultureInfo.InvariantCulture); break;
                     case "--di": module.DigitalInputs = ushort.Parse(szValue, NumberStyles.HexNumber); break;
                     case "--do": module.DigitalOutputs = ushort.Parse(szValue, NumberStyles.HexNumber); break;
