@@ -55,6 +55,10 @@ namespace AdamNET.Tests
                 // a burnout return value of Down Scale (Status bit 3) goes out in the byte the module keeps
                 config.Status |= 0x08;
                 Assert.True(adamCom.Configuration(3).SetModuleConfig(config) && m_module.Config == "0806CA");
+                // a 4100 input's integration time (FF bit 7) and high speed (Status bit 5) go out as a page sets them
+                config.Integration4100 = (Adam4100_Integration)0;
+                config.HighSpeed4100 = Adam4100_HighSpeed.Enable;
+                Assert.True(adamCom.Configuration(3).SetModuleConfig(config) && m_module.Config == "08066A");
 
                 float[] fValues;
                 Adam4000_ChannelStatus[] status;

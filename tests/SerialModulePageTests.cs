@@ -169,25 +169,6 @@ namespace AdamNET.Tests
             }
         }
 
-        // An ADAM-4117 in init mode (answering at 00) set from High Speed to 60 Hz sends FF with
-        // bits 7 and 5 clear, and the page reads it back.
-        [Fact]
-        public void Adam4117PageSendsTheIntegrationTimeItSets()
-        {
-            m_module.ModuleName = "4117";
-            m_module.Config = "0706A0";
-            m_module.Init = true;
-            using (FormAdam4017P_18P form = new FormAdam4017P_18P(ref m_status, ref m_tree, ref m_adamCom, 0, Adam4000Type.Adam4117, Scan))
-            {
-                form.Show();
-                Assert.Equal("High Speed", Find<ComboBox>(form, "cbxIntegration").Text);
-                Find<ComboBox>(form, "cbxIntegration").SelectedIndex = 0;
-                Assert.Equal("Information", Adam5550Tests.ClickAndAnswer(Find<Button>(form, "btnApplyModule")));
-                Assert.Equal("070600", m_module.Config);
-                Assert.Equal("60 Hz", Find<ComboBox>(form, "cbxIntegration").Text);
-            }
-        }
-
         // An ADAM-4011's alarm limit goes in its range's format, padded to the module's field
         // (the negative numbers' section too); a text that is no number is refused. Its DO safe
         // value mode applies and reads back as itself, which turns on the DO buttons.
