@@ -335,15 +335,15 @@ namespace Advantech.AdamForm
                 int y = 8 + 32 * r;
                 m_chbxSec[r].Bounds = new System.Drawing.Rectangle(18, y, 40, 24);
                 for (int c = 0; c < 6; c++)
-                    m_txtSec[r][c].Bounds = new System.Drawing.Rectangle(c < 4 ? 73 + 48 * c : 16 + 48 * (c - 4), y, 40, 22);
+                    m_txtSec[r][c].Bounds = new System.Drawing.Rectangle(c < 4 ? 73 + 48 * c : 8 + 48 * (c - 4), y, 40, 22);
                 for (int c = 0; c < 5; c++)
                 {
                     m_labSec[r][c].AutoSize = false;
-                    m_labSec[r][c].Bounds = new System.Drawing.Rectangle(c < 3 ? 113 + 48 * c : 8 + 48 * (c - 3), y, 8, 22);
+                    m_labSec[r][c].Bounds = new System.Drawing.Rectangle(c < 3 ? 113 + 48 * c : 48 * (c - 3), y, 8, 22);
                 }
                 Controls.Find("btnSec" + r, true)[0].Location = new System.Drawing.Point(385, y);
             }
-            panelSecurityMac.Bounds = new System.Drawing.Rectangle(249, 0, 120, 264);
+            panelSecurityMac.Bounds = new System.Drawing.Rectangle(257, 0, 112, 264);
         }
 
         protected override void Dispose(bool disposing)
@@ -707,9 +707,11 @@ namespace Advantech.AdamForm
             this.chbxEnableUpperHelfValue.Name = "chbxEnableUpperHelfValue";
             this.chbxEnableUpperHelfValue.Text = "Enable Upper Helf Value";
             this.chbxEnableUpperHelfValue.AutoSize = true;
+            this.chbxEnableUpperHelfValue.Visible = false;
             this.btnApplyUpperHalfValue.Name = "btnApplyUpperHalfValue";
             this.btnApplyUpperHalfValue.Text = "Apply Upper Half Value";
             this.btnApplyUpperHalfValue.AutoSize = true;
+            this.btnApplyUpperHalfValue.Visible = false;
             this.gbxPeriodTimeInfo.Name = "gbxPeriodTimeInfo";
             this.gbxPeriodTimeInfo.Text = "Period Time Info";
             this.gbxPeriodTimeInfo.AutoSize = true;
@@ -815,8 +817,7 @@ namespace Advantech.AdamForm
             this.panelStream.AutoSize = true;
             this.gbxStreamData.Name = "gbxStreamData";
             this.gbxStreamData.Text = "Stream Data";
-            this.gbxStreamData.AutoSize = true;
-            this.gbxStreamData.MinimumSize = new System.Drawing.Size(528, 0);
+            this.gbxStreamData.Size = new System.Drawing.Size(528, 318);
             this.txtStreamHours.Name = "txtStreamHours";
             this.txtStreamHours.Width = 120;
             this.txtStreamMins.Name = "txtStreamMins";
@@ -942,7 +943,7 @@ namespace Advantech.AdamForm
             this.panelConfigP2P.AutoSize = true;
             this.gbxP2P_Basic.Name = "gbxP2P_Basic";
             this.gbxP2P_Basic.Text = "P2 P Basic";
-            this.gbxP2P_Basic.Size = new System.Drawing.Size(528, 270);
+            this.gbxP2P_Basic.Size = new System.Drawing.Size(528, 300);
             this.txtIPFromP2P_Basic.Name = "txtIPFromP2P_Basic";
             this.txtIPFromP2P_Basic.Width = 120;
             this.txtIPToP2P_Basic.Name = "txtIPToP2P_Basic";
@@ -970,7 +971,7 @@ namespace Advantech.AdamForm
             this.btnP2PApplyBasic.AutoSize = true;
             this.gbxP2P_Advanced.Name = "gbxP2P_Advanced";
             this.gbxP2P_Advanced.Text = "P2 P Advanced";
-            this.gbxP2P_Advanced.Size = new System.Drawing.Size(528, 270);
+            this.gbxP2P_Advanced.Size = new System.Drawing.Size(528, 300);
             this.listViewP2P_Adv.Name = "listViewP2P_Adv";
             this.listViewP2P_Adv.View = System.Windows.Forms.View.Details;
             this.listViewP2P_Adv.FullRowSelect = true;
@@ -1345,7 +1346,7 @@ namespace Advantech.AdamForm
             System.Windows.Forms.FlowLayoutPanel flp_tabPageP2P = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
             this.tabPageP2P.Controls.Add(flp_tabPageP2P);
             // the basic and advanced groups in one place, the basic one in front while it is shown
-            System.Windows.Forms.Panel pnl_P2PConfig = new System.Windows.Forms.Panel { Size = new System.Drawing.Size(528, 270) };
+            System.Windows.Forms.Panel pnl_P2PConfig = new System.Windows.Forms.Panel { Size = new System.Drawing.Size(528, 300) };
             System.Windows.Forms.FlowLayoutPanel flp_gbxP2P_Mode = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
             this.gbxP2P_Mode.Controls.Add(flp_gbxP2P_Mode);
             System.Windows.Forms.FlowLayoutPanel flp_gbxP2P_Basic = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoSize = true };
@@ -1388,6 +1389,7 @@ namespace Advantech.AdamForm
             flp_tabPageNetwork.Controls.Add(new System.Windows.Forms.Label { Text = "P2p Gcl Port", AutoSize = true });
             flp_tabPageNetwork.Controls.Add(this.txtP2pGclPort);
             flp_tabPageNetwork.Controls.Add(this.btnApplyP2pGclPort);
+            flp_tabPageNetwork.SetFlowBreak(this.btnApplyP2pGclPort, true);
             flp_tabPageNetwork.Controls.Add(this.chbxNetworkDiag);
             flp_tabPageNetwork.Controls.Add(this.btnApplyNetworkDiag);
             flp_tabPageNetwork.Controls.Add(this.gbxPeriodTimeInfo);
@@ -1424,9 +1426,11 @@ namespace Advantech.AdamForm
             this.panelRS485.Controls.Add(new System.Windows.Forms.Label { Text = "Stopbits", AutoSize = true });
             this.panelRS485.Controls.Add(this.cbxStopbits);
             this.panelRS485.Controls.Add(this.btnApplyRS485);
+            this.panelRS485.SetFlowBreak(this.btnApplyRS485, true);
             this.panelRS485.Controls.Add(new System.Windows.Forms.Label { Text = "RTUTimeout", AutoSize = true });
             this.panelRS485.Controls.Add(this.txtRTUTimeout);
             this.panelRS485.Controls.Add(this.btnApplyModbus);
+            this.panelRS485.SetFlowBreak(this.btnApplyModbus, true);
             this.panelRS485.Controls.Add(new System.Windows.Forms.Label { Text = "WDTTimeout", AutoSize = true });
             this.panelRS485.Controls.Add(this.txtWDTTimeout);
             this.panelRS485.Controls.Add(this.chkboxWDT0);
@@ -1498,6 +1502,7 @@ namespace Advantech.AdamForm
             flp_tabPageEventTrigger.Controls.Add(this.panelEventTrigger);
             this.panelEventTrigger.Controls.Add(new System.Windows.Forms.Label { Text = "Event Type", AutoSize = true });
             this.panelEventTrigger.Controls.Add(this.cbxEventType);
+            this.panelEventTrigger.SetFlowBreak(this.cbxEventType, true);
             this.panelEventTrigger.Controls.Add(new System.Windows.Forms.Label { Text = "Event Mask S0", AutoSize = true });
             this.panelEventTrigger.Controls.Add(this.txtEventMaskS0);
             this.panelEventTrigger.Controls.Add(new System.Windows.Forms.Label { Text = "Event Mask S1", AutoSize = true });
@@ -1506,6 +1511,7 @@ namespace Advantech.AdamForm
             this.panelEventTrigger.Controls.Add(this.txtEventMaskS2);
             this.panelEventTrigger.Controls.Add(new System.Windows.Forms.Label { Text = "Event Mask S3", AutoSize = true });
             this.panelEventTrigger.Controls.Add(this.txtEventMaskS3);
+            this.panelEventTrigger.SetFlowBreak(this.txtEventMaskS3, true);
             this.panelEventTrigger.Controls.Add(new System.Windows.Forms.Label { Text = "Event Mask S4", AutoSize = true });
             this.panelEventTrigger.Controls.Add(this.txtEventMaskS4);
             this.panelEventTrigger.Controls.Add(new System.Windows.Forms.Label { Text = "Event Mask S5", AutoSize = true });
@@ -1546,10 +1552,12 @@ namespace Advantech.AdamForm
             flp_gbxP2P_Advanced.Controls.Add(this.txtNameP2P_Adv);
             flp_gbxP2P_Advanced.Controls.Add(this.label59);
             flp_gbxP2P_Advanced.Controls.Add(this.cbxNameP2P_Adv);
+            flp_gbxP2P_Advanced.SetFlowBreak(this.cbxNameP2P_Adv, true);
             flp_gbxP2P_Advanced.Controls.Add(new System.Windows.Forms.Label { Text = "IPFrom P2 P Adv", AutoSize = true });
             flp_gbxP2P_Advanced.Controls.Add(this.txtIPFromP2P_Adv);
             flp_gbxP2P_Advanced.Controls.Add(new System.Windows.Forms.Label { Text = "Ch From P2 P Adv", AutoSize = true });
             flp_gbxP2P_Advanced.Controls.Add(this.cbxChFromP2P_Adv);
+            flp_gbxP2P_Advanced.SetFlowBreak(this.cbxChFromP2P_Adv, true);
             flp_gbxP2P_Advanced.Controls.Add(new System.Windows.Forms.Label { Text = "IPTo P2 P Adv", AutoSize = true });
             flp_gbxP2P_Advanced.Controls.Add(this.txtIPToP2P_Adv);
             flp_gbxP2P_Advanced.Controls.Add(new System.Windows.Forms.Label { Text = "Ch To P2 P Adv", AutoSize = true });
@@ -1557,6 +1565,7 @@ namespace Advantech.AdamForm
             flp_gbxP2P_Advanced.Controls.Add(this.chbxStateP2P_Adv);
             flp_gbxP2P_Advanced.Controls.Add(new System.Windows.Forms.Label { Text = "Period P2 P Adv", AutoSize = true });
             flp_gbxP2P_Advanced.Controls.Add(this.numUDPeriodP2P_Adv);
+            flp_gbxP2P_Advanced.SetFlowBreak(this.numUDPeriodP2P_Adv, true);
             flp_gbxP2P_Advanced.Controls.Add(this.label16);
             flp_gbxP2P_Advanced.Controls.Add(this.numUDDevRateP2P_Adv);
             flp_gbxP2P_Advanced.Controls.Add(this.label60);
