@@ -54,8 +54,8 @@ namespace AdamEthernetModule
             Settings["MBPT"] = ModbusPort.ToString("X04");
             PutDefaultSettings();
             PutCounterTable();
-            PutAnalogTable();
             PutFreshRanges();
+            PutAnalogTable();
             PutPidLoops();
             PutWirelessSettings();
             PutCouplerSettings();
