@@ -5,7 +5,9 @@
 // without one); an ADAM-6051, whose table has no such entry, clears counter k at 00034 + 4k. A
 // 6200 module with DI counters holds from its start, where no table was given, the blocks of its
 // counters in its table besides those of its DI and DO status: "Counter switch" from 00033, "Clear
-// counter" from 00041, "DI latch status" from 00057, eight coils each, and "Counter frequency" from 40001.
+// counter" from 00041, "DI latch status" from 00057, eight coils each, and "Counter frequency" from 40001;
+// a 6250, 6256, 6260 or 6266, which have pulse outputs, "Set absolute pulse" from 40033, each DO
+// channel's pulse count in two registers (low word first, as its DO page writes and reads them).
 using System.Linq;
 using System.Xml.Linq;
 
@@ -15,10 +17,15 @@ namespace AdamEthernetModule
     {
         private void PutCounterTable()
         {
-            if (ModbusTable == PLAIN_MODBUS_TABLE && (ModuleName == "6250" || ModuleName == "6251" || ModuleName == "6266"))
+            if (ModbusTable != PLAIN_MODBUS_TABLE)
+                return;
+            if (ModuleName == "6250" || ModuleName == "6251" || ModuleName == "6266")
                 ModbusTable = "<ModbusAddress><ref0x><item name=\"DI status\" base=\"1\"/><item name=\"DO status\" base=\"17\"/>"
                     + "<item name=\"Counter switch\" base=\"33\"/><item name=\"Clear counter\" base=\"41\"/><item name=\"DI latch status\" base=\"57\"/></ref0x>"
                     + "<ref4x><item name=\"Counter frequency\" base=\"1\"/></ref4x></ModbusAddress>";
+            // and one with pulse outputs the block of their pulse counts
+            if (ModuleName == "6250" || ModuleName == "6256" || ModuleName == "6260" || ModuleName == "6266")
+                ModbusTable = ModbusTable.Replace("</ref0x></ModbusAddress>", "</ref0x><ref4x></ref4x></ModbusAddress>").Replace("</ref4x>", "<item name=\"Set absolute pulse\" base=\"33\"/></ref4x>");
         }
 
         /// <summary>Clears the count of the counter whose clear coil i_iCoil is (00001 is 0), if it is one.</summary>
