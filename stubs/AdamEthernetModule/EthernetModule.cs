@@ -209,6 +209,7 @@ namespace AdamEthernetModule
         {
             lock (this)
             {
+                KeepAverageAndHistory();
                 byte byFun = i_byPdu[0];
                 int iStart = (i_byPdu[1] << 8) | i_byPdu[2];
                 int iCount = (i_byPdu[3] << 8) | i_byPdu[4];
