@@ -24,6 +24,7 @@
  * FormApax5000 asks it) its firmware version, a slot's block its module's firmware (A1.20 build 3)
  * and hardware (A1.03) versions.
  */
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
@@ -35,6 +36,8 @@
 /* the controller itself, as the pages address it (FormApax5000), and its firmware version */
 #define PLATFORM_SLOT 210
 #define FIRMWARE_VERSION 0x0100
+/* the number of a download's last packet (FormApaxDownload) */
+#define SEQUENCE_FINISH 0xFFFF
 /* a slot module's firmware version A1.20, build 3, and hardware version A1.03 */
 #define SLOT_FW_VERSION 0xA120
 #define SLOT_FW_BUILD 3
@@ -78,7 +81,7 @@ enum { SET_SAFETY_EN, SET_INTEGRATION, SET_SAMPLE_RATE, SET_BURNOUT_EN, SET_BURN
 static unsigned short s_usID[MAX_SLOT];
 static unsigned char s_byType[MAX_SLOT], s_byTotal[MAX_SLOT];
 static unsigned long long s_ullStates[MAX_SLOT], s_ullSafety[MAX_SLOT];
-static unsigned int s_uiChMask[MAX_SLOT], s_uiSet[MAX_SLOT][SET_TOTAL];
+static unsigned int s_uiChMask[MAX_SLOT], s_uiSet[MAX_SLOT + 1][SET_TOTAL];
 static unsigned short s_usRange[MAX_SLOT][MAX_CH], s_usValue[MAX_SLOT][MAX_CH], s_usAoSafety[MAX_SLOT][MAX_CH], s_usAoStartup[MAX_SLOT][MAX_CH];
 static unsigned int s_uiCount[MAX_SLOT][MAX_CH], s_uiCntStartup[MAX_SLOT][MAX_CH];
 static unsigned char s_byStatus[MAX_SLOT][MAX_CH];
@@ -352,31 +355,51 @@ int SYS_SetLocateModule(int handle, unsigned short i_usSlot, unsigned short i_wT
 	return Setting(handle, i_usSlot, SET_LOCATE, &ui, 1);
 }
 
-/* A firmware download: download mode, then start, then the packets numbered from 0. */
+/* A firmware download, to a slot or the controller (PLATFORM_SLOT, its settings after the slots'):
+   download mode, then start, then the packets numbered from 0, the last one SEQUENCE_FINISH. The
+   file is kept as it arrives, from its first packet on, in ApaxDio-<slot>.bin in the temp
+   directory (TMPDIR, else /tmp). */
+static FILE *Firmware(unsigned short i_usSlot, const char *i_szMode)
+{
+	char szPath[1024];
+	const char *szDir = getenv("TMPDIR");
+	snprintf(szPath, sizeof(szPath), "%s/ApaxDio-%u.bin", szDir != NULL ? szDir : "/tmp", i_usSlot);
+	return fopen(szPath, i_szMode);
+}
+
 int SYS_SetDownloadMode(int handle, unsigned short i_usSlot)
 {
-	unsigned int ui = 1;
-	return Setting(handle, i_usSlot, SET_DOWNLOAD, &ui, 1);
+	int iRet = i_usSlot == PLATFORM_SLOT && handle == 1 ? ERR_SUCCESS : Check(handle, i_usSlot);
+	if (iRet == ERR_SUCCESS)
+		s_uiSet[i_usSlot == PLATFORM_SLOT ? MAX_SLOT : i_usSlot][SET_DOWNLOAD] = 1;
+	return iRet;
 }
 
 int SYS_SetDownloadStart(int handle, unsigned short i_usSlot)
 {
-	int iRet = Check(handle, i_usSlot);
-	if (iRet != ERR_SUCCESS || s_uiSet[i_usSlot][SET_DOWNLOAD] == 0)
+	int iRet = i_usSlot == PLATFORM_SLOT && handle == 1 ? ERR_SUCCESS : Check(handle, i_usSlot);
+	unsigned int *pSet = s_uiSet[i_usSlot == PLATFORM_SLOT ? MAX_SLOT : i_usSlot];
+	if (iRet != ERR_SUCCESS || pSet[SET_DOWNLOAD] == 0)
 		return iRet != ERR_SUCCESS ? iRet : ERR_FUNC_INVALID;
-	s_uiSet[i_usSlot][SET_DOWNLOAD] = 2;
-	s_uiSet[i_usSlot][SET_PACKETS] = 0;
+	pSet[SET_DOWNLOAD] = 2;
+	pSet[SET_PACKETS] = 0;
 	return ERR_SUCCESS;
 }
 
 int SYS_SetDownloadPacket(int handle, unsigned short i_usSlot, unsigned short i_wSequence, unsigned short i_wDataLen, const unsigned char *i_byData)
 {
-	int iRet = Check(handle, i_usSlot);
-	if (iRet != ERR_SUCCESS || s_uiSet[i_usSlot][SET_DOWNLOAD] != 2)
+	int iRet = i_usSlot == PLATFORM_SLOT && handle == 1 ? ERR_SUCCESS : Check(handle, i_usSlot);
+	unsigned int *pSet = s_uiSet[i_usSlot == PLATFORM_SLOT ? MAX_SLOT : i_usSlot];
+	if (iRet != ERR_SUCCESS || pSet[SET_DOWNLOAD] != 2)
 		return iRet != ERR_SUCCESS ? iRet : ERR_FUNC_INVALID;
-	if (i_wSequence != s_uiSet[i_usSlot][SET_PACKETS])
+	if (i_wSequence != pSet[SET_PACKETS] && i_wSequence != SEQUENCE_FINISH)
 		return ERR_PARAM_INVALID;
-	s_uiSet[i_usSlot][SET_PACKETS]++;
+	FILE *pFile = Firmware(i_usSlot, pSet[SET_PACKETS] == 0 ? "wb" : "ab");
+	if (pFile == NULL)
+		return ERR_FUNC_INVALID;
+	fwrite(i_byData, 1, i_wDataLen, pFile);
+	fclose(pFile);
+	pSet[SET_PACKETS]++;
 	return ERR_SUCCESS;
 }
 
