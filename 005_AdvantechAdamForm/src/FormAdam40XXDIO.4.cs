@@ -205,7 +205,21 @@ namespace Advantech.AdamForm
 				m_statusBarMain.Items[2].Text += "GetModuleConfig() failed;";
 			}
 
-			if (adamCom.Configuration(m_iAddr).GetFirmwareVer(out fw))
+			if (m_bModbus)
+			{
+				// Over Modbus RTU the version is in input register 213 (bytes 4 and 5 of the block from
+				// 211), a second part in 214 where nonzero, as the analog Modbus pages read it.
+				byte[] byVer;
+				if (adamCom.Modbus(m_iAddr).ReadInputRegs(211, 4, out byVer))
+				{
+					txtVersion.Text = byVer[4].ToString("X") + "." + byVer[5].ToString("X02");
+					if (byVer[6] != 0)
+						txtVersion.Text += byVer[6].ToString("X") + "." + byVer[7].ToString("X02");
+				}
+				else
+					m_statusBarMain.Items[2].Text += "ReadInputRegs() failed;";
+			}
+			else if (adamCom.Configuration(m_iAddr).GetFirmwareVer(out fw))
 				txtVersion.Text = (fw.Length >= 10) ? fw.Substring(0, 10) : fw;
 			else
 				m_statusBarMain.Items[2].Text += "GetFirmwareVer() failed;";
