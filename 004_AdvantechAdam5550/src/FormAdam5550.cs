@@ -33,6 +33,9 @@ namespace Advantech.Adam5550
 
 		private void RefreshConfiguration()
 		{
+			// the FPGA and backup system groups are the APAX controller's: hidden here
+			platformInfoSetting.GBXVisibleFPGA(false);
+			platformInfoSetting.GBXVisibleBackupSystemSetting(false);
 			platformInfoSetting.SetInfoString(Adam5550_inter.Adam5550Info.PRODUCT, "");
 			platformInfoSetting.SetInfoValue(m_iScanTime[0]);
 			string[] szSlots;
