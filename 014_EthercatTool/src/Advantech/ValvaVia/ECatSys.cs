@@ -206,7 +206,7 @@ namespace Advantech.ValvaVia
         {
             DeviceInfo info = new DeviceInfo();
             info.SubDeviceId = SLAVEID_LOCALIO;
-            info.ProductType = m_adamType == AdamType.BRILATIA_5070 ? productNameOfBrilatia5070 : m_adamType.ToString();
+            info.ProductType = m_adamType == AdamType.BRILATIA_5070 ? productNameOfBrilatia5070 : m_adamType == AdamType.BRILATIA_5072 ? productNameOfBrilatia5072 : m_adamType.ToString();
             info.GroupId = GroupIdOfLeadCoupler;
             info.IsCoupler = true;
             info.UniqueDeviceName = string.Format("{0}(G{1})", info.ProductType, info.GroupId);
