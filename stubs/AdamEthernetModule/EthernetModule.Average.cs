@@ -6,7 +6,7 @@
 // channel's highest and lowest value and in "Historical max/min AI average" the average's (since a
 // channel is averaged), since its start or since a 1 was written to that row's "Reset historical
 // max/min AI value/average" coil, which starts the row again from the present value and reads 0
-// again.
+// again. Its channel 8, the average, reads the range of the channels it averages (PutAverageRange).
 namespace AdamEthernetModule
 {
     public partial class EthernetModule
@@ -37,6 +37,20 @@ namespace AdamEthernetModule
             KeepHistory("min AI average", iAverage, 1, !m_bAveraged || iTotal == 0);
             m_bHistoryKept = true;
             m_bAveraged = iTotal > 0;
+        }
+
+        // Channel 8 takes the range of the first averaged channel (the average tab averages only
+        // channels of one range), and keeps its last while none is averaged.
+        private void PutAverageRange()
+        {
+            if (ModuleName != "6217" && ModuleName != "6218")
+                return;
+            for (int i = 0; i < AVERAGE_CHANNELS; i++)
+                if (Coils[AVERAGE_COIL + i] && Ranges.ContainsKey(i))
+                {
+                    Ranges[AVERAGE_CHANNELS] = Ranges[i];
+                    return;
+                }
         }
 
         // The block "Historical <i_szName>" of i_iTotal rows follows the present values from

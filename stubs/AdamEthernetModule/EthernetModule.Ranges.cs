@@ -86,11 +86,14 @@ namespace AdamEthernetModule
             return szReply;
         }
 
-        /// <summary>The ranges a "7C"/"8C" body is kept in: AoRanges for an output's ("7OC"/"8OC"), whose "O" it drops.</summary>
+        /// <summary>The ranges a "7C"/"8C" body is kept in (a 6217's/6218's channel 8 as it averages, PutAverageRange): AoRanges for an output's ("7OC"/"8OC"), whose "O" it drops.</summary>
         private Dictionary<int, ushort> RangesOf(ref string io_szBody)
         {
             if (io_szBody.Length < 3 || io_szBody[1] != 'O' || io_szBody[2] != 'C')
+            {
+                PutAverageRange();
                 return Ranges;
+            }
             io_szBody = io_szBody.Remove(1, 1);
             return AoRanges;
         }
