@@ -34,6 +34,8 @@ namespace Advantech.Adam
         /// <summary>
         /// Sends a command frame and takes the reply; the command succeeded when the reply has
         /// at least 10 bytes with 0x00 0x01 at bytes 8 and 9 (as the download page checks it).
+        /// The ready reply (message type 0) has no status there: it succeeded when it holds the
+        /// bytes the pages read of it, up to byte 11 (SYS_CheckReady).
         /// </summary>
         internal bool CommandTransaction(int i_iSlot, ushort i_usMsgType, uint[] i_uiParams, out byte[] o_byReply, byte[] i_byData = null)
         {
@@ -50,7 +52,7 @@ namespace Advantech.Adam
             }
             o_byReply = new byte[iLen];
             Array.Copy(byRecv, o_byReply, iLen);
-            if (iLen < 10 || byRecv[8] != 0x00 || byRecv[9] != 0x01)
+            if (i_usMsgType == 0 ? iLen < 12 : (iLen < 10 || byRecv[8] != 0x00 || byRecv[9] != 0x01))
             {
                 m_lastError = (Advantech.Common.ErrorCode)AdamBase.ERR_COMMAND_FAILED;
                 return false;
@@ -60,8 +62,8 @@ namespace Advantech.Adam
 
         /// <summary>
         /// Whether a slot (or the coupler's firmware image, 210) is ready: a command frame of
-        /// message type 0, whose reply the pages read (the version at bytes 7-8, the device type
-        /// at 10-11). The tree names no message type for it: 0 is this library's choice.
+        /// message type 0, whose reply the pages read (the version at bytes 7-8, its build at 9,
+        /// the device type at 10-11). The tree names no message type for it: 0 is this library's choice.
         /// </summary>
         public bool SYS_CheckReady(int i_iSlot, out byte[] o_byStatus)
         {

@@ -192,6 +192,8 @@ namespace AdamEthernetModule
             byte[] byReply = new byte[11 + 4 * uiValues.Length];
             Array.Copy(i_byFrame, byReply, 7);
             byReply[9] = (byte)(bDone ? 1 : 0);
+            if (bDone && i_byFrame[5] == 0 && i_byFrame[6] == 0)       // ready: the version where the pages read it
+                ApaxReadyVersion(i_byFrame[0]).CopyTo(byReply, 7);
             for (int i = 0; i < uiValues.Length; i++)
                 for (int j = 0; j < 4; j++)
                     byReply[11 + 4 * i + j] = (byte)(uiValues[i] >> (24 - 8 * j));
