@@ -164,12 +164,16 @@ static int Check(int handle, unsigned short i_usSlot)
 	return s_usID[i_usSlot] == 0 ? ERR_MODULE_INVALID : ERR_SUCCESS;
 }
 
-/* A slot, or the controller itself (PLATFORM_SLOT), whose rows of commands and settings follow the
-   slots': its row in *o_piRow. */
-static int CheckOrPlatform(int handle, unsigned short i_usSlot, int *o_piRow)
+/* A slot, or the controller itself (PLATFORM_SLOT), whose row of commands and settings (Row)
+   follows the slots'. */
+static int CheckOrPlatform(int handle, unsigned short i_usSlot)
 {
-	*o_piRow = i_usSlot == PLATFORM_SLOT ? MAX_SLOT : i_usSlot;
 	return i_usSlot == PLATFORM_SLOT && handle == 1 ? ERR_SUCCESS : Check(handle, i_usSlot);
+}
+
+static int Row(unsigned short i_usSlot)
+{
+	return i_usSlot == PLATFORM_SLOT ? MAX_SLOT : i_usSlot;
 }
 
 /* A slot's channel (an analog or counter channel below MAX_CH). */
@@ -330,12 +334,12 @@ int SYS_SetDspChannelFlag(int handle, unsigned short i_wFlag)
 int TOOL_SetCmdWriteReadRet(int handle, unsigned short i_usSlot, unsigned short i_wMsgType, unsigned int i_dwParam0,
 	unsigned int i_dwParam1, unsigned int i_dwParam2, unsigned int i_dwParam3, unsigned int i_dwParam4)
 {
-	int iRow, iRet = CheckOrPlatform(handle, i_usSlot, &iRow);
+	int iRet = CheckOrPlatform(handle, i_usSlot);
 	if (iRet != ERR_SUCCESS)
 		return iRet;
 	if (i_wMsgType >= MAX_CMD)
 		return ERR_PARAM_INVALID;
-	unsigned int *pCmd = s_uiCmd[iRow][i_wMsgType];
+	unsigned int *pCmd = s_uiCmd[Row(i_usSlot)][i_wMsgType];
 	pCmd[0] = i_dwParam0; pCmd[1] = i_dwParam1; pCmd[2] = i_dwParam2; pCmd[3] = i_dwParam3; pCmd[4] = i_dwParam4;
 	return ERR_SUCCESS;
 }
@@ -353,7 +357,7 @@ int TOOL_SetCmdWrite5Read10(int handle, unsigned short i_usSlot, unsigned short 
 		return iRet;
 	memset(o_dwParam0To9, 0, 10 * sizeof(unsigned int));
 	if (i_wMsgType >= 2)
-		memcpy(o_dwParam0To9, s_uiCmd[i_usSlot == PLATFORM_SLOT ? MAX_SLOT : i_usSlot][i_wMsgType - 2], 5 * sizeof(unsigned int));
+		memcpy(o_dwParam0To9, s_uiCmd[Row(i_usSlot)][i_wMsgType - 2], 5 * sizeof(unsigned int));
 	return ERR_SUCCESS;
 }
 
@@ -377,16 +381,16 @@ static FILE *Firmware(unsigned short i_usSlot, const char *i_szMode)
 
 int SYS_SetDownloadMode(int handle, unsigned short i_usSlot)
 {
-	int iRow, iRet = CheckOrPlatform(handle, i_usSlot, &iRow);
+	int iRet = CheckOrPlatform(handle, i_usSlot);
 	if (iRet == ERR_SUCCESS)
-		s_uiSet[iRow][SET_DOWNLOAD] = 1;
+		s_uiSet[Row(i_usSlot)][SET_DOWNLOAD] = 1;
 	return iRet;
 }
 
 int SYS_SetDownloadStart(int handle, unsigned short i_usSlot)
 {
-	int iRow, iRet = CheckOrPlatform(handle, i_usSlot, &iRow);
-	unsigned int *pSet = s_uiSet[iRow];
+	int iRet = CheckOrPlatform(handle, i_usSlot);
+	unsigned int *pSet = s_uiSet[Row(i_usSlot)];
 	if (iRet != ERR_SUCCESS || pSet[SET_DOWNLOAD] == 0)
 		return iRet != ERR_SUCCESS ? iRet : ERR_FUNC_INVALID;
 	pSet[SET_DOWNLOAD] = 2;
@@ -396,8 +400,8 @@ int SYS_SetDownloadStart(int handle, unsigned short i_usSlot)
 
 int SYS_SetDownloadPacket(int handle, unsigned short i_usSlot, unsigned short i_wSequence, unsigned short i_wDataLen, const unsigned char *i_byData)
 {
-	int iRow, iRet = CheckOrPlatform(handle, i_usSlot, &iRow);
-	unsigned int *pSet = s_uiSet[iRow];
+	int iRet = CheckOrPlatform(handle, i_usSlot);
+	unsigned int *pSet = s_uiSet[Row(i_usSlot)];
 	if (iRet != ERR_SUCCESS || pSet[SET_DOWNLOAD] != 2)
 		return iRet != ERR_SUCCESS ? iRet : ERR_FUNC_INVALID;
 	if (i_wSequence != pSet[SET_PACKETS] && i_wSequence != SEQUENCE_FINISH)
