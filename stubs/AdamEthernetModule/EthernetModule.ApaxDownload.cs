@@ -1,5 +1,5 @@
 // Part of the Ethernet module stand-in (see EthernetModule.cs; a device that is not on this
-// machine): as an APAX-5070 coupler, a firmware download to a slot or to the coupler itself (its
+// machine): as an APAX-5070 or 5072 coupler, a firmware download to a slot or to the coupler itself (its
 // slot number 112 on the coupler page, 210 its second image) in slot command frames (see
 // EthernetModule.ApaxSlotCommand.cs), as the download page sends them on UDP port 5222: 0 whether
 // the slot is ready (it always is; its reply carries the version and build at bytes 7-9, in place

@@ -216,7 +216,7 @@ namespace AdamEthernetModule
         private void StartSlotCommands(IPAddress i_address)
         {
             PutSlotCommands();
-            if (ModuleName != "5070")
+            if (ModuleName != "5070" && ModuleName != "5072")
                 return;
             m_apaxCommand = new UdpClient(new IPEndPoint(i_address, ApaxCommandPort));
             Run(() => UdpLoop(m_apaxCommand, d => IsSlotCommandFrame(d, d.Length) && d.Length >= SLOT_COMMAND_FRAME_SIZE ? AnswerSlotCommand(d) : AnswerAscii(d)));
