@@ -513,7 +513,7 @@ namespace Adam5510S
 			{
 				// This counts sent queries, including those that got no valid reply.
 				m_cntPolling++;
-				if ( adamCom.Recv(out szRecv_StatusLight) > 0 && szRecv_StatusLight.IndexOf("!") != -1)
+				if ( adamCom.Recv(out szRecv_StatusLight) > 0 && szRecv_StatusLight.IndexOf("!") != -1 && szRecv_StatusLight.Length >= szRecv_StatusLight.IndexOf("!") + 5)
 				{
 					// This needs at least four characters after the first '!'.
 					edtDI_Hex.Text = szRecv_StatusLight.Substring(szRecv_StatusLight.IndexOf("!")+1, 4);
