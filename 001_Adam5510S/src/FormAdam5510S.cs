@@ -1298,7 +1298,7 @@ namespace Adam5510S
                     rtbCmd.Focus();
 
                     // initialize receive array 
-                    m_RecvList = new ArrayList();
+                    m_RecvList = ArrayList.Synchronized(new ArrayList());
 
                     adamCom = new AdamCom(m_Port);
 
@@ -3982,6 +3982,7 @@ namespace Adam5510S
                 }
                 else
                 {
+                    bSuccess = false;
                     if (bWrongbs==true)
                     {
                         szRecv = "Unable to send command 'C:\\cfgio 1'!\n\nPlease make sure the ADAM-5510 is in INIT mode,\n\nand no program is running";
