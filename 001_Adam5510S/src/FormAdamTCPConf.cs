@@ -1374,7 +1374,8 @@ namespace Adam5510S
                     {
                         for (i = 0; i < 4; i++)
                         {
-                            if (((strBuffer[i] != string.Empty) && (int.Parse(strBuffer[i])<=255) && (int.Parse(strBuffer[i])>=0))) // Check if IP field is empty
+                            int snbyte;
+                            if (((strBuffer[i] != string.Empty) && int.TryParse(strBuffer[i], out snbyte) && (snbyte<=255) && (snbyte>=0))) // Check if IP field is empty
                             {
                                 curbyte = System.Convert.ToInt32(strBuffer[i]);
                                 if (i == 3 && curbyte == 255)
