@@ -201,7 +201,7 @@ namespace Adam5510S
 		/// </summary>
 		private bool Sendcmd(string i_strCmd,int count)
 		{
-			rtbCmd.Focus();
+			rtbCmd.Invoke(new MethodInvoker(delegate { rtbCmd.Focus(); }));
 			Byte[] sendData = null;
 			Byte[] recvData = new Byte[1024];
 			string BoardInfo = null;
