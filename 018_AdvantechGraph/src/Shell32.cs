@@ -575,6 +575,7 @@ namespace Advantech.Graph
 			attr = m_desktop.BindToObject( pidl, IntPtr.Zero, ref IID_IShellFolder, out m_lastFolder );
 			if( attr != 0 )
 			{
+				m_lastFolder = BackupFolder;
 				Marshal.ThrowExceptionForHR( (int)attr );
 			}
 			m_lastPidl = pidl;
