@@ -1296,12 +1296,17 @@ namespace AdamNET
                             {
                                 string szIp = drGroup["IP"].ToString();
                                 m_adamUDP = new AdamSocket();
+                                m_adamUDP.SetTimeout(
+                                    Convert.ToInt32(drGroup["Timeout0"].ToString()),
+                                    Convert.ToInt32(drGroup["Timeout1"].ToString()),
+                                    Convert.ToInt32(drGroup["Timeout2"].ToString())
+                                );
 
-                                // The ADAM-6300 favorite connects with the Adam6200 protocol type
-                                // and sets no timeout on the socket.
+                                // The ADAM-6300 favorite connects with the Adam6300 protocol type
+                                // and sets the saved timeouts on the socket.
                                 if (e.Node.ImageIndex == 53)//Ethernet Adam6300
                                 {
-                                    m_adamUDP.Connect(AdamType.Adam6200, szIp, ProtocolType.Udp);
+                                    m_adamUDP.Connect(AdamType.Adam6300, szIp, ProtocolType.Udp);
 
                                     if (AdamSocket.GetAdamDeviceList(szIp, 2000, out m_adamList_Group))
                                     {
