@@ -707,6 +707,7 @@ namespace AdamNET
                         {
                             System.Windows.Forms.MessageBox.Show("Failed to open Apax-5000 device driver!",
                                 "Error");
+                            this.adamCtl = null;
                             return;
                         }
                     }
@@ -737,6 +738,8 @@ namespace AdamNET
                         {
                             System.Windows.Forms.MessageBox.Show("Connecting to coupler failed!",
                                 "Error");
+                            this.m_adamModbusSocket.Disconnect();
+                            this.m_adamModbusSocket = null;
                             return;
                         }
                     }
