@@ -582,6 +582,8 @@ namespace AdamNET
             ptParId = i_Node.Parent;
             strFolderOld = i_Node.Parent.Text;
             int t = i_Node.Index;
+            if ((bMoveUp && i_Node.PrevNode == null) || (!bMoveUp && i_Node.NextNode == null))
+                return;
             // Copy the current node
             ptNodeMoved = (TreeNode)(i_Node.Clone());
             int m, n;
