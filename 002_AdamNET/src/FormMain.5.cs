@@ -279,21 +279,21 @@ public partial class FormMain : Form
 							// Each register is formatted in hex, and its upper and lower bytes are
 							// taken as two-character slices. This assumes four hex digits; for
 							// example, 0x4012 gives "40" then "12".
-							szId += values[0].ToString("X02").Substring(0, 2);
-							szId += values[0].ToString("X02").Substring(2, 2);
+							szId += values[0].ToString("X04").Substring(0, 2);
+							szId += values[0].ToString("X04").Substring(2, 2);
 							// In the remaining registers each byte is an ASCII character code. For
 							// example, 0x4142 adds "AB". Wise4000L takes four characters,
 							// Wise4000E takes one, and plain Wise4000 takes none.
 							if (commonType == AdamType.Wise4000L)
 							{
-								szId += Convert.ToChar(Convert.ToInt32(values[1].ToString("X02").Substring(0, 2), 16)).ToString();
-								szId += Convert.ToChar(Convert.ToInt32(values[1].ToString("X02").Substring(2, 2), 16)).ToString();
-								szId += Convert.ToChar(Convert.ToInt32(values[2].ToString("X02").Substring(0, 2), 16)).ToString();
-								szId += Convert.ToChar(Convert.ToInt32(values[2].ToString("X02").Substring(2, 2), 16)).ToString();
+								szId += Convert.ToChar(Convert.ToInt32(values[1].ToString("X04").Substring(0, 2), 16)).ToString();
+								szId += Convert.ToChar(Convert.ToInt32(values[1].ToString("X04").Substring(2, 2), 16)).ToString();
+								szId += Convert.ToChar(Convert.ToInt32(values[2].ToString("X04").Substring(0, 2), 16)).ToString();
+								szId += Convert.ToChar(Convert.ToInt32(values[2].ToString("X04").Substring(2, 2), 16)).ToString();
 							}
 							else if (commonType == AdamType.Wise4000E)
 							{
-								szId += Convert.ToChar(Convert.ToInt32(values[1].ToString("X02").Substring(0, 2), 16)).ToString();
+								szId += Convert.ToChar(Convert.ToInt32(values[1].ToString("X04").Substring(0, 2), 16)).ToString();
 							}
 							// Stored WISE module types carry a "WISE-" prefix that the device does
 							// not report. Unlike the other failures, a mismatch here leaves the
