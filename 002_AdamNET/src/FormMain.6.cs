@@ -405,9 +405,9 @@ namespace AdamNET
 
         /// <summary>
         /// Pulls the address table from the module in numbered chunks, asking with the same command
-        /// until it sends the FFFF end marker. The loop ends only on the end marker, a chunk out of
-        /// order or a chunk shorter than its stated length. A failed transaction leaves the loop
-        /// running, so an unanswered request is sent again with no limit.
+        /// until it sends the FFFF end marker. The loop ends on the end marker, a chunk out of
+        /// order or a chunk shorter than its stated length. A failed transaction or a reply
+        /// without the expected prefix also ends the loop.
         /// </summary>
         private bool DownloadModbusAddrGetData(int expectedTotalLen, ref string szXmlContent)
         {
@@ -425,8 +425,7 @@ namespace AdamNET
                     if (szRecv.Length > 6)
                     {
                         // Only the ">01" prefix counts as a reply. Any other text, or a reply of
-                        // six characters or fewer, leads to the same request being sent again
-                        // without moving the sequence on.
+                        // six characters or fewer, ends the download.
                         if (szRecv.Substring(0, 3) == ">01")                         //">01XXXX YYYYY...." XXXX=Sequence number, YYYYY=XML content
                         {
                             if (szRecv.Substring(3, 4) == "FFFF")               //">01FFFFYYYYY" "exchange complete"
@@ -471,7 +470,19 @@ namespace AdamNET
                                 }
                             }
                         }
+                        else
+                        {
+                            break;
+                        }
                     }
+                    else
+                    {
+                        break;
+                    }
+                }
+                else
+                {
+                    break;
                 }
             }
             return bRet;
