@@ -34,7 +34,7 @@ namespace Advantech.Adam
         /// <summary>
         /// Model "6155"
         /// </summary>
-        Adam6155 = 6156,
+        Adam6155 = 6155,
         /// <summary>
         /// Model "6160"
         /// </summary>
