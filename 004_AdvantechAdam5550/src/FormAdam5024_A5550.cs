@@ -487,7 +487,7 @@ namespace Advantech.Adam5550
         }
 
         /// <summary>
-        /// The text is parsed with the current culture. Empty text throws FormatException. Values
+        /// The text is parsed with the current culture. Text that can't be parsed writes nothing. Values
         /// are clamped to the range's limits before the write.
         /// </summary>
         private void btnApplyOutput_Click(object sender, System.EventArgs e)
@@ -498,7 +498,13 @@ namespace Advantech.Adam5550
 
             int iChannel = cbxChannel.SelectedIndex;
 
-            float fSetValue = Convert.ToSingle(txtOutputValue.Text);
+            float fSetValue;
+            if (!float.TryParse(txtOutputValue.Text, out fSetValue))
+            {
+                MessageBox.Show("Output value is not a valid number.", "Information");
+                timer1.Enabled = true;
+                return;
+            }
 
             //range checking:
             float fMax, fMin;
