@@ -797,6 +797,7 @@ namespace Advantech.Adam5550
                     }
                     else
                     {
+                        this.listViewDO.Items[i].SubItems.AddRange(new string[] { "****", "****", "****", "****", "****" });
                         this.m_statusBarMain.Items[2].Text += "GetLocalAlarmConfiguration() failed;";
                     }
                 }
