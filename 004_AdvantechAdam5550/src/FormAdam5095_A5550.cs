@@ -41,8 +41,7 @@ namespace Advantech.Adam5550
                 adamCtl = new AdamControl();
                 int name = 0;
                 
-                // If the device cannot be opened, no panels are created and setting Location below
-                // throws.
+                // If the device cannot be opened, both panels use port 4 and are disabled.
                 if(adamCtl.OpenDevice())
                 {
                     string MName = null;
@@ -63,6 +62,14 @@ namespace Advantech.Adam5550
                         fCan1.Enabled=false;
                         this.m_statusBarMain.Text = "Module order match fail!";                        
                     }
+                }
+                else
+                {
+                    fCan0 = new FormCanUtility(4);
+                    fCan1 = new FormCanUtility(4);
+                    fCan0.Enabled=false;
+                    fCan1.Enabled=false;
+                    this.m_statusBarMain.Text = "Open device fail!";
                 }
             }
             else
