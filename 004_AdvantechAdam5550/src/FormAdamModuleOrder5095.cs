@@ -203,6 +203,11 @@ namespace Advantech.Adam5550
 
             // Reads the single digit after "Slot " (character 5), so "Slot 3" gives 3. Slot
             // numbers must stay one digit.
+            if (cmbMod0.Text.Length < 6 || !Char.IsDigit(cmbMod0.Text[5]) || cmbMod1.Text.Length < 6 || !Char.IsDigit(cmbMod1.Text[5]))
+            {
+                MessageBox.Show("Please select a slot for each module!","Error",MessageBoxButtons.OK,MessageBoxIcon.Error,MessageBoxDefaultButton.Button1);
+                return;
+            }
             intSlotIndex[0] = Convert.ToInt32(cmbMod0.Text.Substring(5,1));
             intSlotIndex[1] = Convert.ToInt32(cmbMod1.Text.Substring(5,1));
 
