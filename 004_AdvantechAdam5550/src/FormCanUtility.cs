@@ -1010,6 +1010,11 @@ namespace Advantech.Adam5550
 			txtError.Text = m_StrError;
 		}
 
+		private void RealBaudrateDelegate()
+		{
+			txtRealBaudrate.Text = cbxBaudrate.SelectedItem.ToString () + "K" ;
+		}
+
 		private void ReceiveThreadMethod()
 		{
 			uint ulNumberofRead = 1;
@@ -1069,7 +1074,7 @@ namespace Advantech.Adam5550
 					// the first frame arrives in listen-only mode; m_bBaudrateDetected is reset on
 					// each open.
 					if( !m_bBaudrateDetected ) {
-						txtRealBaudrate.Text = cbxBaudrate.SelectedItem.ToString () + "K" ;
+						txtRealBaudrate.Invoke(new myDelegate(this.RealBaudrateDelegate));
 						m_bBaudrateDetected = true;
 					}
 					for ( int i=0; i<ReceiveMsg.length; i++) {
