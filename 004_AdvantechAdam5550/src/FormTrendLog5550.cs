@@ -82,8 +82,8 @@ namespace Advantech.Adam5550
 				}
 				for (int i = 0; i < arraySlotName.Length; i++)
 				{
-					// This list of analog-input types is repeated in the loop below. Keep the two
-					// lists in step.
+					// This list of analog-input types is repeated in the loop below and at the end
+					// of Load. Keep the three lists in step.
 					if (arraySlotName[i] == "5013" || arraySlotName[i] == "5017" || arraySlotName[i] == "5018" || arraySlotName[i] == "5017UH")
 					{
 						num++;
@@ -152,6 +152,10 @@ namespace Advantech.Adam5550
 			panelMain.Location = location;
 			panelMain.Show();
 			tabControl1.SelectedIndex = 0;
+			// Index 0 is already selected, so no change event hosts slot 0's form: an AI slot's is
+			// hosted here.
+			if (arraySlotName[0] == "5013" || arraySlotName[0] == "5017" || arraySlotName[0] == "5018" || arraySlotName[0] == "5017UH")
+				tabControl1_SelectedIndexChanged(tabControl1, EventArgs.Empty);
 		}
 
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
