@@ -32,7 +32,7 @@ namespace Advantech.Adam5550
 					return false ;
 				
 				// ReadWrite sharing lets the file be read while other code holds it open.
-				ini_File = System.IO.File.Open(strIniPath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+				ini_File = System.IO.File.Open(strIniPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				}
 				catch (System.IO.FileNotFoundException Message)
 				{
@@ -68,7 +68,9 @@ namespace Advantech.Adam5550
 		
 			// find entry in section :		
 			int nSearch_stat = nSectionStart+4+strSection.Length ;
-			int nEntryStart = strIniContent.IndexOf( strEntry+"=" , nSearch_stat ) ;
+			int nEntryStart = strIniContent.IndexOf( "\r\n"+strEntry+"=" , nSearch_stat-2 ) ;
+			if ( nEntryStart != -1 )
+				nEntryStart += 2 ;
 			int	nSearchEnd = strIniContent.IndexOf("[" , nSearch_stat) ;
 
 			// A match found after the next "[" belongs to a later section, so it does not count.
@@ -176,7 +178,11 @@ namespace Advantech.Adam5550
 			}
 		
 			nSearch_stat = nSectionStart+4+strSection.Length ;
-			nEntryStart = strIniContent.IndexOf( strEntry+"=" , nSearch_stat) ;
+			if ( nSearch_stat > strIniContent.Length )
+				strIniContent += "\r\n" ;
+			nEntryStart = strIniContent.IndexOf( "\r\n"+strEntry+"=" , nSearch_stat-2) ;
+			if ( nEntryStart != -1 )
+				nEntryStart += 2 ;
 			nSectionEnd = strIniContent.IndexOf("[" , nSearch_stat) ;
 			
 			if ( nEntryStart == -1 || (nSectionEnd != -1 && nEntryStart > nSectionEnd ) )
@@ -195,8 +201,7 @@ namespace Advantech.Adam5550
 			
 				if (nValueEnd == -1 ) 
 				{
-					iniwrite.Close();
-					return false ;
+					nValueEnd = strIniContent.Length ;
 				}
 				nSearch_stat = nEntryStart+1+strEntry.Length ;
 
