@@ -71,9 +71,9 @@ namespace Advantech.AdamForm.AdamRestfulLib
                     if (result)
                     {
                         Thread.Sleep(1000);
-                        if (SendLoginRequest("255.255.255.255", i_iTimeout, ip, i_adamObject, userName, password, aesKey))
+                        result = SendLoginRequest("255.255.255.255", i_iTimeout, ip, i_adamObject, userName, password, aesKey);
+                        if (result)
                         {
-                            result = true;
                             break;
                         }
                     }
