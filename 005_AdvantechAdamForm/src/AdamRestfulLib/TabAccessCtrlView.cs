@@ -508,7 +508,7 @@ namespace Advantech.AdamForm.AdamRestfulLib
         /// <summary>
         /// Always returns six bytes. In IP mode it stops at the first empty box and leaves the
         /// remaining bytes 0, so an all-empty row yields all zeros. Returns false only after
-        /// showing the range error.
+        /// showing an error.
         /// </summary>
         private bool GetIpMacSetting(int iIdx, int iMode, out byte[] byIP_MAC)
         {
@@ -529,7 +529,14 @@ namespace Advantech.AdamForm.AdamRestfulLib
                     }
                 }
                 else
+                {
+                    if (m_txtSec[iIdx][i].Text == "")
+                    {
+                        MessageBox.Show("Each MAC byte needs a value between 00~FF.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return false;
+                    }
                     iValue = Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
+                }
                 // Two hex digits never exceed 0xFF, so this conversion fits in MAC mode.
                 byIP_MAC[i] = Convert.ToByte(iValue);
             }
