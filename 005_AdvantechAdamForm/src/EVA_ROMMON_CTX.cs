@@ -22,9 +22,8 @@ namespace Advantech.AdamForm
 		public EVA_ROMMON_CTX(System.IntPtr pData, int offset)
 			: base(4164)
 		{
-			// Offset is added to the pointer as a 32-bit value, so the address must fit in an
-			// Int32.
-			System.Runtime.InteropServices.Marshal.Copy(new System.IntPtr(pData.ToInt32() + offset), this.data, 0, 4164);
+			// Offset is added to the pointer as a 64-bit value, so any native address is accepted.
+			System.Runtime.InteropServices.Marshal.Copy(new System.IntPtr(pData.ToInt64() + offset), this.data, 0, 4164);
 		}
 		public int sizeLength => 4164;
 
