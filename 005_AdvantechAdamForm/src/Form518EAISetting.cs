@@ -1475,7 +1475,8 @@ namespace Advantech.AdamForm
                 // the device now holds.
                 RefreshChannelEnabled(m_iAiTotal, ref dgViewChannelMask);
                 RefreshMovingAvgSampleCount();
-                RefreshMovingAvgTime(cbxChannel.SelectedIndex, true);
+                if (cbxChannel.SelectedIndex != m_iAiTotal)
+                    RefreshMovingAvgTime(cbxChannel.SelectedIndex, true);
             }
             else
             {
