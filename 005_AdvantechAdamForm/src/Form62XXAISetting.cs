@@ -1363,11 +1363,11 @@ namespace Advantech.AdamForm
       ushort usAvgRange = 0xFFFF;
       //
       timer1.Enabled = false;
-      // The device's average set is cleared here, before the range check below runs. If the
-      // checked channels turn out to have mixed ranges, the error is shown and the device is left
-      // with no averaged channels. Only the rewrite inside the bRangeIsSame branch restores a set.
+      // The device's average set is cleared only after the range check below passes, just before
+      // the new set is written. If the checked channels turn out to have mixed ranges, the error
+      // is shown and the device keeps its existing set.
       bAverageEnabled = new bool[m_iAiTotal];
-      bOK = adamUDP.AnalogInput().SetAverageChannelEnabled(bAverageEnabled);
+      bOK = true;
       if (bOK)
       { //Checked the range of enabled channel is same or not, if
         //not same, you can not apply the setting
@@ -1405,8 +1405,12 @@ namespace Advantech.AdamForm
       {
         if (bOK)
         {
-          //ReWrite again
-          bOK = adamUDP.AnalogInput().SetAverageChannelEnabled(bAverageEnabled);
+          bOK = adamUDP.AnalogInput().SetAverageChannelEnabled(new bool[m_iAiTotal]);
+          if (bOK)
+          {
+            //ReWrite again
+            bOK = adamUDP.AnalogInput().SetAverageChannelEnabled(bAverageEnabled);
+          }
         }
         if (bOK)
         {
