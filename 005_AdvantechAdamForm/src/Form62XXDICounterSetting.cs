@@ -1309,7 +1309,7 @@ namespace Advantech.AdamForm
         /// <returns>true if ok, false if failed</returns>
         private bool RefreshChannelValue()
         {
-            // Returns true on success, despite the variable name. A type or mode that matches no
+            // Returns true on success, despite the variable name. A DI mode that matches no
             // branch returns false, which counts as a poll failure.
             bool fFailed = false;
             // Refresh DI value
@@ -1331,6 +1331,10 @@ namespace Advantech.AdamForm
                 {
                     fFailed = RefreshFrequencyValue();
                 }
+            }
+            else //Counter
+            {
+                fFailed = RefreshCounterValue();
             }
 
             return fFailed;
