@@ -1537,9 +1537,14 @@ namespace Advantech.AdamForm
 
                 for (int i = 0; i < iDoCnt; i++)
                 {
-                    // Unlike the other branches, this path always uses the non-Ex call, whatever
-                    // the channel count.
-                    if (adamUDP.DigitalOutput().SetPulseOutputWidthAndDelayTime(i, m_lPulseHigh[m_iCh], m_lPulseLow[m_iCh], m_lDelayHigh[m_iCh], m_lDelayLow[m_iCh]) == false)
+                    // Like the other branches, this path uses the Ex call when there are more
+                    // than 16 channels.
+                    if (iDoCnt > 16)
+                        bRet = adamUDP.DigitalOutput().SetPulseOutputWidthAndDelayTimeEx(i, m_lPulseHigh[m_iCh], m_lPulseLow[m_iCh], m_lDelayHigh[m_iCh], m_lDelayLow[m_iCh]);
+                    else
+                        bRet = adamUDP.DigitalOutput().SetPulseOutputWidthAndDelayTime(i, m_lPulseHigh[m_iCh], m_lPulseLow[m_iCh], m_lDelayHigh[m_iCh], m_lDelayLow[m_iCh]);
+
+                    if (bRet == false)
                     {
                         System.Windows.Forms.MessageBox.Show("Change high to low delay time failed! (Ch" + i.ToString() + ")", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         if (i <= m_iCh)
