@@ -1565,7 +1565,7 @@ namespace Advantech.AdamForm
 			}
 			// The hard-coded reference values for the Pt385 -60~280 code replace the library text
 			// on D2.1 and D3. firmware.
-			if ((txtVersion.Text.Substring(0, 4) == "D2.1")&&(m_byRange[0]==m_byPt385_Neg60To280_RangeCode))
+			if ((txtVersion.Text.StartsWith("D2.1", StringComparison.Ordinal))&&(m_byRange[0]==m_byPt385_Neg60To280_RangeCode))
 			{
 				strText = "80 Ohms";
 			}
@@ -1606,7 +1606,7 @@ namespace Advantech.AdamForm
 			{
 				strText = Advantech.Adam.AnalogInput.GetSpanCalibrationName(m_Adam4000Type, m_byRange[0]);
 			}
-			if ((txtVersion.Text.Substring(0, 4) == "D2.1")&&(m_byRange[0]==m_byPt385_Neg60To280_RangeCode))
+			if ((txtVersion.Text.StartsWith("D2.1", StringComparison.Ordinal))&&(m_byRange[0]==m_byPt385_Neg60To280_RangeCode))
 			{
 				strText = "180 Ohms";
 			}
@@ -1733,7 +1733,7 @@ namespace Advantech.AdamForm
 				// The last list entry maps to m_byPt385_Neg60To280_RangeCode only on D2.1 or D3.
 				// firmware. On other firmware the last index goes through the library lookup like
 				// any other index.
-				if ((cbxInputRange.SelectedIndex == cbxInputRange.Items.Count-1)&&((txtVersion.Text.Substring(0, 4) == "D2.1")||(txtVersion.Text.IndexOf("D3.")!=-1)))
+				if ((cbxInputRange.SelectedIndex == cbxInputRange.Items.Count-1)&&((txtVersion.Text.StartsWith("D2.1", StringComparison.Ordinal))||(txtVersion.Text.IndexOf("D3.")!=-1)))
 				{
 					ucRange = m_byPt385_Neg60To280_RangeCode;
 				}
@@ -1792,7 +1792,7 @@ namespace Advantech.AdamForm
 				// This uses the same last-entry rule as the all-channel branch. The check reads
 				// cbxInputRange.SelectedIndex, not idxRange, so a caller passing a different index
 				// (as btnLoad_Click does) is still tested against the combo box selection.
-				if ((cbxInputRange.SelectedIndex == cbxInputRange.Items.Count-1)&&((txtVersion.Text.Substring(0, 4) == "D2.1")||(txtVersion.Text.IndexOf("D3.")!=-1)))
+				if ((cbxInputRange.SelectedIndex == cbxInputRange.Items.Count-1)&&((txtVersion.Text.StartsWith("D2.1", StringComparison.Ordinal))||(txtVersion.Text.IndexOf("D3.")!=-1)))
 				{
 					ucRange = m_byPt385_Neg60To280_RangeCode;
 				}
@@ -1845,7 +1845,7 @@ namespace Advantech.AdamForm
 						strUnit[i] = "'F";
 					}
 				}
-				else if (((txtVersion.Text.Substring(0, 4) == "D2.1") && (m_byRange[i] == m_byPt385_Neg60To280_RangeCode)) ||
+				else if (((txtVersion.Text.StartsWith("D2.1", StringComparison.Ordinal)) && (m_byRange[i] == m_byPt385_Neg60To280_RangeCode)) ||
 					((txtVersion.Text.IndexOf("D3.") != -1) && (m_byRange[i] == m_byPt385_Neg60To280_RangeCode)))
 				{
 					// The extra Pt385 code is not known to the library's range table, so its
