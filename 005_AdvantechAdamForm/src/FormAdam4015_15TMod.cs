@@ -132,6 +132,7 @@ namespace Advantech.AdamForm
                 this.cbxTemperature.SelectedIndex = 0;
 
                 //***v1.10 add***(b)
+                m_byFwVersion = new byte[2];
                 btnApplyRange.Enabled = false;
             }
 
@@ -984,7 +985,7 @@ namespace Advantech.AdamForm
                         double[] dValue = new double[iRegs.Length];
                         for (int i = 0; i < iRegs.Length; i++)
                         {
-                            if (txtVersion.Text.Substring(0, 5) == "D2.05")
+                            if (txtVersion.Text.StartsWith("D2.05"))
                             {
                                 //-60 to +160 'C.
                                 double dHigh = 160;//'C.
@@ -1166,7 +1167,7 @@ namespace Advantech.AdamForm
                     float fValue, fFahrenheit;
 
                     #region ***v1.10 add***
-                    if (txtVersion.Text.Substring(0, 5) == "D2.05")
+                    if (txtVersion.Text.StartsWith("D2.05"))
                     {
                         //-60 to +160 'C.
                         float fHigh = 160;//'C.
@@ -1562,7 +1563,7 @@ namespace Advantech.AdamForm
                 // The last combo entry is the extended Pt100(385) item added after the table
                 // ranges. On firmware that supports it, the entry carries no table code, so the
                 // dedicated range code is written instead.
-                if (cbxInputRange.SelectedIndex == cbxInputRange.Items.Count - 1)
+                if (cbxInputRange.SelectedIndex == cbxInputRange.Items.Count - 1 && cbxInputRange.Text == "Pt100(385) -60~280 'C")
                 {
                     if (m_byFwVersion[0].ToString("X") == "D2" && m_byFwVersion[1] >= 0x11 || txtVersion.Text.IndexOf("D3.") != -1)
                     {
@@ -1611,7 +1612,7 @@ namespace Advantech.AdamForm
             {
                 ch = this.cbxChannel.SelectedIndex;
                 byRangeCode = AnalogInput.GetRangeCode(this.m_Adam4000Type, cbxInputRange.SelectedIndex);
-                if (cbxInputRange.SelectedIndex == cbxInputRange.Items.Count - 1)
+                if (cbxInputRange.SelectedIndex == cbxInputRange.Items.Count - 1 && cbxInputRange.Text == "Pt100(385) -60~280 'C")
                 {
                     if (m_byFwVersion[0].ToString("X") == "D2" && m_byFwVersion[1] >= 0x11 || txtVersion.Text.IndexOf("D3.") != -1)
                     {
