@@ -207,6 +207,7 @@ namespace Advantech.AdamForm
             }
             else if (m_Adam4000Type == Adam4000Type.Adam4018P)
             {
+                iTotal = AnalogInput.GetRangeTotal(m_Adam4000Type);
                 if (UtClass.ChkFwSup(ref adamCom, m_iAddr, 4.21f) == 1)
                     m_supportMultiChCjcCalib = true;
             }
@@ -346,11 +347,11 @@ namespace Advantech.AdamForm
                 }
 
                 string temp;
-                this.adamCom.Configuration(this.m_iAddr).GetFirmwareVer(out temp);
+                bool bFwRead = this.adamCom.Configuration(this.m_iAddr).GetFirmwareVer(out temp) && temp != null && temp.Length > 1;
                 // The text after the first character of the version string is parsed as a number.
                 // A parse failure counts as 0.0, so unreadable versions take the single-button
                 // auto calibration path.
-                if (temp.Substring(1, 1) != "1")
+                if (!bFwRead || temp.Substring(1, 1) != "1")
                 {
                     double dFwVal;
                     try
