@@ -960,6 +960,8 @@ namespace Advantech.AdamForm
 
         private bool RefreshAIValues()
         {
+            if (m_adamConfig == null)
+                return (false);
             // Raw hex readings are used only when the module reports Hex format and the version is
             // one of these two strings. Every other case takes the float path below.
             if (m_adamConfig.Format == Adam4000_DataFormat.Hex &&
