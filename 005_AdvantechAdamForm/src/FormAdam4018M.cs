@@ -310,7 +310,7 @@ namespace Advantech.AdamForm
             {
                 // Only a normal reading gets the range's number format and unit. Any other status
                 // shows the raw number so that it stands out.
-                if (chStatus == Adam4000_ChannelStatus.Normal)
+                if (chStatus == Adam4000_ChannelStatus.Normal && m_adamConfig != null)
                     i_txtCh.Text = fValue.ToString(AnalogInput.GetFloatFormat(m_Adam4000Type,m_adamConfig.TypeCode)) + " " + AnalogInput.GetUnitName(m_Adam4000Type,m_adamConfig.TypeCode);
 				else
 					i_txtCh.Text = fValue.ToString();
