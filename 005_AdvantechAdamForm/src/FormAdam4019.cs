@@ -785,6 +785,7 @@ namespace Advantech.AdamForm
 			RefreshChannelRange(2, false);
 			RefreshChannelRange(1, false);
 			RefreshChannelRange(0, false);
+			RefreshChannelEnable();
 			m_iFailCount = 0;
 			m_iScanCount = 0;
 			timer1.Interval = m_iInterval;
