@@ -1046,7 +1046,15 @@ namespace Advantech.AdamForm
 			// Seconds become tenths and are clamped to the register's 0..65535 range. For example
 			// "2.5" becomes 25 and "7000" is clamped to 65535. Convert.ToSingle parses with the
 			// current culture.
-			intOut = System.Convert.ToInt32(System.Convert.ToSingle(txtCommWDT.Text) * 10);
+			try
+			{
+				intOut = System.Convert.ToInt32(System.Convert.ToSingle(txtCommWDT.Text) * 10);
+			}
+			catch (System.FormatException)
+			{
+				System.Windows.Forms.MessageBox.Show("The value is invalid!", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				return false;
+			}
 			if (intOut > 65535)
 			{
 				intOut = 65535;
