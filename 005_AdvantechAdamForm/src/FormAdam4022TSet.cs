@@ -881,6 +881,15 @@ namespace Advantech.AdamForm
 				return adamCom.Pid(m_iAddr).ModbusSetValue(i_loop, i_addr, i_fValue);
 		}
 
+        /// <summary>
+        /// Parses a float with the current culture. Text that does not parse gives i_fKeep.
+        /// </summary>
+        private static float ParseOrKeep(string i_strText, float i_fKeep)
+		{
+			float fValue;
+			return float.TryParse(i_strText, out fValue) ? fValue : i_fKeep;
+		}
+
 		#endregion
 
 		#region -- Local refresh helpers --
@@ -1036,9 +1045,10 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					// Convert.ToSingle parses with the current culture, so '.' or ',' only works
-					// as a decimal point where the culture uses it.
-					float fValue = Convert.ToSingle(txt.Text);
+					// The text parses with the current culture, so '.' or ',' only works
+					// as a decimal point where the culture uses it. Text that does not parse
+					// keeps the buffered value.
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH));
 					// If the value equals the buffered one, nothing is written, but the page is
 					// still refreshed.
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH))
@@ -1111,7 +1121,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexL));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexL))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH);
@@ -1169,7 +1179,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH2));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH2))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH);
@@ -1234,7 +1244,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexL2));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexL2))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndexH);
@@ -1295,7 +1305,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						if (fValue >= 0 && fValue <= 1)
@@ -1401,7 +1411,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1456,7 +1466,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1510,7 +1520,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1564,7 +1574,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1618,7 +1628,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						if (fValue >= 0 && fValue <= 10)
@@ -1671,7 +1681,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1725,7 +1735,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1780,7 +1790,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
@@ -1835,7 +1845,7 @@ namespace Advantech.AdamForm
 				if (txt.Text.Length > 0)
 				{
 					this.timer1.Enabled = false;
-					float fValue = Convert.ToSingle(txt.Text);
+					float fValue = ParseOrKeep(txt.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex));
 					if (fValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex))
 					{
 						float fValue2 = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, iIndex2);
