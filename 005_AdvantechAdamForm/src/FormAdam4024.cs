@@ -1800,7 +1800,7 @@ namespace Advantech.AdamForm
                     {
                         // These values come from the per-channel caches, which are filled at load
                         // and after each apply. They are not read from the text boxes.
-                        drModule[i] = m_fStartup[i].ToString();
+                        drModule[i] = m_fStartup[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     dtStartup.Rows.Add(drModule);
                     dsPSAV.Tables.Add(dtStartup);
@@ -1813,7 +1813,7 @@ namespace Advantech.AdamForm
                     drModule = dtEmgValue.NewRow();
                     for (int i = 0; i < dtEmgValue.Columns.Count; ++i)
                     {
-                        drModule[i] = m_fEmergencyValue[i].ToString();
+                        drModule[i] = m_fEmergencyValue[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
                     }
                     dtEmgValue.Rows.Add(drModule);
                     dsPSAV.Tables.Add(dtEmgValue);
@@ -1841,7 +1841,7 @@ namespace Advantech.AdamForm
                         drModule = dtSafeValue.NewRow();
                         for (int i = 0; i < dtSafeValue.Columns.Count; ++i)
                         {
-                            drModule[i] = m_fFailSafe[i].ToString();
+                            drModule[i] = m_fFailSafe[i].ToString(System.Globalization.CultureInfo.InvariantCulture);
                         }
                         dtSafeValue.Rows.Add(drModule);
                         dsPSAV.Tables.Add(dtSafeValue);
