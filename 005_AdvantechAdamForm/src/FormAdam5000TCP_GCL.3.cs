@@ -896,7 +896,7 @@ namespace Advantech.AdamForm
                     {
                         if (m_Rules[m_IdxRule].byInputType[i] == (int)RuleEventType.GclDiInput)
                         {
-                            if (bDi_Values != null)
+                            if (bDi_Values[i] != null)
                             {
                                 if (bDi_Values[i][iIdx] == true)
                                 {
@@ -914,7 +914,7 @@ namespace Advantech.AdamForm
                         }
                         else if (m_Rules[m_IdxRule].byInputType[i] == (int)RuleEventType.GclDoInput)
                         {
-                            if (bDo_Values != null)
+                            if (bDo_Values[i] != null)
                             {
                                 if (bDo_Values[i][iIdx] == true)
                                 {
@@ -953,7 +953,7 @@ namespace Advantech.AdamForm
                         // Ai
                         if (m_Rules[m_IdxRule].byInputType[i] == (int)RuleEventType.AiInput)
                         {
-                            if (iAi_Values != null)
+                            if (fAi_Value[i] != null)
                             {
                                 // only work when selected channel were enabled
                                 if (m_SlotDetailList[m_Rules[m_IdxRule].byInputSlot[i]].Ch_Enabled[iIdx])
@@ -1021,7 +1021,7 @@ namespace Advantech.AdamForm
                         // Ao
                         else if (m_Rules[m_IdxRule].byInputType[i] == (int)RuleEventType.AoInput)
                         {
-                            if (iAi_Values != null)
+                            if (fAo_Value[i] != null)
                             {
                                 RefreshAoSingleChannel(iIdx, ref labInput_All[i], fAo_Value[i][iIdx],
                                     m_SlotDetailList[m_Rules[m_IdxRule].byInputSlot[i]].GetAdam5000Type(),
@@ -1065,7 +1065,7 @@ namespace Advantech.AdamForm
                         // Di
                         else if (m_Rules[m_IdxRule].byInputType[i] == (int)RuleEventType.GclDiInput)
                         {
-                            if (bDi_Values != null)
+                            if (bDi_Values[i] != null)
                             {
                                 if (bDi_Values[i][iIdx] == true)
                                 {
@@ -1085,7 +1085,7 @@ namespace Advantech.AdamForm
                         // Do
                         else if (m_Rules[m_IdxRule].byInputType[i] == (int)RuleEventType.GclDoInput)
                         {
-                            if (bDo_Values != null)
+                            if (bDo_Values[i] != null)
                             {
                                 if (bDo_Values[i][iIdx] == true)
                                 {
