@@ -245,6 +245,9 @@ namespace Advantech.AdamForm
                 {
                     i_byInputType[i] = 0;
                 }
+            }
+            for (i = 0; i < i_byOutputType.Length; i++)
+            {
                 if (i_byOutputType[i] != 2 && i_byOutputType[i] != 0
                             && i_byOutputType[i] != 3 && i_byOutputType[i] != 1
                             && i_byOutputType[i] != 4 && i_byOutputType[i] != 5
@@ -338,7 +341,7 @@ namespace Advantech.AdamForm
                 byCmdByte[iCmdSize + 1 + i * 5 + i + 4] = (byte)(i_iOutputMbAddr[i] >> 8); // first byte of module addr
                 byCmdByte[iCmdSize + 1 + i * 5 + i + 5] = (byte)(i_iOutputMbAddr[i]); // second byte of module addr
             }
-            iCmdSize += 6 * byInputDataSize;
+            iCmdSize += 6 * byOutputDataSize;
 
             byCmdByte[++iCmdSize] = i_byReverseDigitalVal; // Reverse logic value of digital output channel.
             for (i = 0; i < byOutputDataSize; i++)
