@@ -1756,6 +1756,7 @@ namespace Advantech.AdamForm
 			{
 				MessageBox.Show("Output value is illegal!", "Error", 
 					MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+				timer1.Enabled = true;
 				return;
 			}
 			
