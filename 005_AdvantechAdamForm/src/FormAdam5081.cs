@@ -2959,7 +2959,7 @@ namespace Advantech.AdamForm
                 {
                     for (int i = 0; i < m_iDOTotal; i++)
                     {
-                        if (listViewDO.Items[i].SubItems[1].Text == "Alarm")
+                        if (listViewDO.Items[i].SubItems.Count > 2 && listViewDO.Items[i].SubItems[1].Text == "Alarm")
                         {
                             bool bOnOff;
                             if (adamCom.Alarm(m_iAddr).GetLocalAlarmStatus(m_iSlot, i, out bOnOff))
@@ -3083,7 +3083,7 @@ namespace Advantech.AdamForm
                 {
                     for (int i = 0; i < m_iDOTotal; i++)
                     {
-                        if (listViewDO.Items[i].SubItems[1].Text == "Alarm")
+                        if (listViewDO.Items[i].SubItems.Count > 2 && listViewDO.Items[i].SubItems[1].Text == "Alarm")
                         {
                             bool bOnOff;
                             if (adamUDP.Alarm().GetLocalAlarmStatus(m_iSlot, i, out bOnOff))
@@ -3332,15 +3332,15 @@ namespace Advantech.AdamForm
                         {
                             System.Data.DataRow myDataRow = myDataTable.Rows[0];
                             Cursor.Current = Cursors.WaitCursor;
-                            // A file with more channel columns than this form's channel count
-                            // still writes to those extra channels. The startup refresh below only
-                            // touches the selected channel.
-                            for (int i = 0; i < myDataTable.Columns.Count; i++)
+                            // Columns beyond this form's channel count are skipped. The startup
+                            // refresh below only touches the selected channel.
+                            int iChCount = Math.Min(myDataTable.Columns.Count, m_iChTotal);
+                            for (int i = 0; i < iChCount; i++)
                             {
                                 // Only the last channel shows the done message, so loading eight
                                 // channels does not pop up eight messages. Failures are still
                                 // reported for each channel.
-                                if (i == (myDataTable.Columns.Count - 1))
+                                if (i == (iChCount - 1))
                                 {
                                     this.ApplyConfig(false, i, Convert.ToInt32(myDataRow[i].ToString()), true);
                                 }
@@ -3360,9 +3360,10 @@ namespace Advantech.AdamForm
                         {
                             System.Data.DataRow myDataRow = myDataTable.Rows[0];
                             Cursor.Current = Cursors.WaitCursor;
-                            for (int i = 0; i < myDataTable.Columns.Count; i++)
+                            int iChCount = Math.Min(myDataTable.Columns.Count, m_iChTotal);
+                            for (int i = 0; i < iChCount; i++)
                             {
-                                if (i == (myDataTable.Columns.Count - 1))
+                                if (i == (iChCount - 1))
                                 {
                                     this.ApplyStartup(i, myDataRow[i].ToString(), true);
                                 }
