@@ -1526,17 +1526,18 @@ namespace Advantech.AdamForm
 				maxSampleRatePerGroup = 6.25;
 			}
 
-			// The per-group rate comes from the integration filter: 10 for Filter60Hz, 6.25 for
-			// Filter50Hz, and 100 for anything else. It is multiplied by the number of groups with
-			// at least one enabled channel. For example, 2 enabled groups at 100 give 200.
-			totalSamplingRate = GetEnabledChannelGroupCount(m_bEnabled) * maxSampleRatePerGroup;
+			// The total rate comes from the integration filter: 10 for Filter60Hz, 6.25 for
+			// Filter50Hz, and 100 for anything else. It is shared by the groups with at least one
+			// enabled channel.
+			totalSamplingRate = maxSampleRatePerGroup;
+			int enabledGroupCount = GetEnabledChannelGroupCount(m_bEnabled);
 			double samplingRatePerCh = 0;
-			if (totalSamplingRate != 0)
+			if (enabledGroupCount != 0)
 			{
-				// The displayed figure is 1000 divided by the total. For example, 2 groups at 100
-				// give 1000 / 200 = 5. With no channel enabled the total is 0, the division is
-				// skipped, and "0 Hz" is shown.
-				samplingRatePerCh = 1000.00 / totalSamplingRate;
+				// The displayed figure is the total divided by the enabled group count. For
+				// example, 2 groups at 100 give 100 / 2 = 50. With no channel enabled the count
+				// is 0, the division is skipped, and "0 Hz" is shown.
+				samplingRatePerCh = totalSamplingRate / enabledGroupCount;
 			}
 
 			this.txtSamplingRatePerCh.Text = samplingRatePerCh.ToString("0.###") + " Hz";
@@ -2248,8 +2249,8 @@ namespace Advantech.AdamForm
 		{
 			Adam4100_BurnoutMap burnoutMap;
 
-			// The module value is taken from the combo box's current selection.
-			if (cbxBurnOutReturnValue.SelectedIndex == 0)
+			// The module value is taken from the passed selection index.
+			if (selectedIndex == 0)
 			{
 				burnoutMap = Adam4100_BurnoutMap.UpScale;
 			}
