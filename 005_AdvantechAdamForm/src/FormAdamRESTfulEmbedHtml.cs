@@ -517,7 +517,9 @@ namespace Advantech.AdamForm {
             // Reset before starting the worker, since DocumentCompleted sets it and the loop in
             // DoWork waits on it.
             mCompleted = false;
-            bgWorker.RunWorkerAsync();
+            if (!bgWorker.IsBusy) {
+                bgWorker.RunWorkerAsync();
+            }
         }
 
         /// <summary>
@@ -679,6 +681,7 @@ namespace Advantech.AdamForm {
 
             // Login fill: ACT0 gets the account name and PWD0 gets the stored password. APY0 is
             // clicked to submit only when a password is stored. A missing element is swallowed.
+            timerTimeOut.Stop();
             this.labMsg.Visible = false;
             this.pictureBox.Visible = false;
             this.insertInfoToinnerHtml(FIELD_ID, m_szLoginId);
