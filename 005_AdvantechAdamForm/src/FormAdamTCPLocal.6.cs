@@ -388,9 +388,9 @@ namespace Advantech.AdamForm
 
                                 listViewP2P_Adv.Items.Add(i.ToString());
 
-                                // The file stores "On" for this column, but the list shows "Yes"
-                                // or "No".
-                                if (stringP2PSetting.IndexOf("\tCS#On") != -1)
+                                // The file stores the list's "Yes" or "No" text for this column.
+                                // "On" is also read as "Yes".
+                                if (stringP2PSetting.IndexOf("\tCS#On") != -1 || stringP2PSetting.IndexOf("\tCS#Yes") != -1)
                                 {
                                     listViewP2P_Adv.Items[i].SubItems.Add("Yes");
                                 }
@@ -951,7 +951,7 @@ namespace Advantech.AdamForm
                 {
                     if (iControlMethod == 0x00)
                     {
-                        bVal = Convert.ToInt32(m_txtSec[iIdx][i].Text);
+                        bVal = (m_txtSec[iIdx][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[iIdx][i].Text);
 
                         // Values above 255 are caught here with a message, before Convert.ToByte,
                         // which would throw on them.
@@ -963,7 +963,7 @@ namespace Advantech.AdamForm
                     }
                     else
                     {
-                        bVal = Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
+                        bVal = (m_txtSec[iIdx][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
                     }
 
                     szAccessData[i] = Convert.ToByte(bVal);
@@ -1061,7 +1061,7 @@ namespace Advantech.AdamForm
                     {
                         if (iControlMethod == 0x00)
                         {
-                            bVal = Convert.ToInt32(m_txtSec[k][i].Text);
+                            bVal = (m_txtSec[k][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[k][i].Text);
 
                             if (bVal > 255)
                             {
@@ -1071,7 +1071,7 @@ namespace Advantech.AdamForm
                         }
                         else
                         {
-                            bVal = Convert.ToInt32(m_txtSec[k][i].Text, 16);
+                            bVal = (m_txtSec[k][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[k][i].Text, 16);
                         }
 
                         szAccessData[i] = Convert.ToByte(bVal);
