@@ -423,10 +423,11 @@ namespace Advantech.AdamForm
                         AdamInformation adamInfo = (AdamInformation)this.adamList[this.m_iIndex];
                         // The two ID bytes are printed as hex digits and then parsed as decimal.
                         // For example, bytes 0x60 and 0x17 give "6017" and then 6017. This only
-                        // compares with the XML id as written. Bytes with hex letters make
-                        // int.Parse throw, and ArgumentException does not catch that.
-                        int intDeviceId = int.Parse(adamInfo.DeviceID[0].ToString("X02") + adamInfo.DeviceID[1].ToString("X02"));
-                        if (intModuleId != intDeviceId)
+                        // compares with the XML id as written. Bytes with hex letters do not
+                        // parse and are treated as a mismatch.
+                        int intDeviceId;
+                        bool isDeviceIdParsed = int.TryParse(adamInfo.DeviceID[0].ToString("X02") + adamInfo.DeviceID[1].ToString("X02"), out intDeviceId);
+                        if (!isDeviceIdParsed || intModuleId != intDeviceId)
                         {
                             //EKI-6200 series and EKI-6000 series have different device ID but firmware upgradable.
                             if ((intDeviceId == 6200) || (adamInfo.DeviceID[0].ToString("X02") == "62" ||
