@@ -376,9 +376,9 @@ public partial class FormAdamTCPLocal : Form
 		bool[] mask = new bool[8];
 		if (txtWDTTimeout.Text.Length > 0)
 		{
-			// Only emptiness is checked first, so text that is not a number makes Convert.ToInt32
-			// throw before the range check.
-			int time = Convert.ToInt32(txtWDTTimeout.Text);
+			// Only emptiness is checked first; text that is not a number leaves time at 0, which
+			// the range check rejects.
+			int.TryParse(txtWDTTimeout.Text, out int time);
 			if (time >= 1 && time <= 9999)
 			{
 				Cursor.Current = Cursors.WaitCursor;
@@ -730,12 +730,13 @@ public partial class FormAdamTCPLocal : Form
 			MessageBox.Show("No value can be empty!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 			return;
 		}
-		// Empty fields were rejected above, but non-numeric text still throws here, and there is
+		// Empty fields were rejected above and non-numeric text is rejected here, but there is
 		// no check for negative values.
-		int hours = Convert.ToInt32(txtStreamHours.Text);
-		int mins = Convert.ToInt32(txtStreamMins.Text);
-		int secs = Convert.ToInt32(txtStreamSecs.Text);
-		int msecs = Convert.ToInt32(txtStreamMSecs.Text);
+		if (!int.TryParse(txtStreamHours.Text, out int hours) || !int.TryParse(txtStreamMins.Text, out int mins) || !int.TryParse(txtStreamSecs.Text, out int secs) || !int.TryParse(txtStreamMSecs.Text, out int msecs))
+		{
+			MessageBox.Show("Each value must be a number!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+			return;
+		}
 		if (hours > 10)
 		{
 			MessageBox.Show("The hours must be between 0~10!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
