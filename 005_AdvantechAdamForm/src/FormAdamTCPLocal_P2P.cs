@@ -1821,7 +1821,6 @@ namespace Advantech.AdamForm
 							numUDPeriodP2P_Adv.Value = Convert.ToInt32(listViewP2P_Adv.Items[iSelect].SubItems[2].Text);
 							if (IsDioModule())
 							{
-								cbxChToP2P_Adv.SelectedIndex = Convert.ToInt32(listViewP2P_Adv.Items[iSelect].SubItems[4].Text);
 								if (listViewP2P_Adv.Items[iSelect].SubItems[5].Text == "ADAM-6050/W")
 								{
 									cbxNameP2P_Adv.SelectedIndex = 0;
@@ -1842,6 +1841,7 @@ namespace Advantech.AdamForm
 								{
 									cbxNameP2P_Adv.SelectedIndex = 4;
 								}
+								cbxChToP2P_Adv.SelectedIndex = Convert.ToInt32(listViewP2P_Adv.Items[iSelect].SubItems[4].Text);
 							}
 							else
 							{
@@ -2165,7 +2165,22 @@ namespace Advantech.AdamForm
 							iCh = Convert.ToInt32(sIndex.Substring(14), 16);
 							listViewP2P_Basic.Items.Clear();
 							Adam6000Type destType  = GetAdam6000Type(adamInfo.DeviceID[1]);
-							int iAO = DigitalInput.GetChannelTotal(destType);
+							int iAO;
+							if (IsDioModule())
+							{
+								if (destType == Adam6000Type.Adam6051 || destType == Adam6000Type.Adam6051W)
+								{
+									iAO = DigitalInput.GetChannelTotal(destType) + Counter.GetChannelTotal(destType);
+								}
+								else
+								{
+									iAO = DigitalInput.GetChannelTotal(destType);
+								}
+							}
+							else
+							{
+								iAO = AnalogInput.GetChannelTotal(destType);
+							}
 							for (i=0; i<iAO; i++)
 							{
 								listViewP2P_Basic.Items.Add(i.ToString());
