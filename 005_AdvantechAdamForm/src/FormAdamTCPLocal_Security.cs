@@ -1606,7 +1606,7 @@ namespace Advantech.AdamForm
 				{
 					if(securityType == 0)
 					{
-						value = Convert.ToInt32(m_txtSec[iIdx][i].Text);
+						value = (m_txtSec[iIdx][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[iIdx][i].Text);
 						// Decimal input of up to three digits can reach 999, so values above 255
 						// are refused before Convert.ToByte. This return leaves the entry
 						// unwritten.
@@ -1621,7 +1621,7 @@ namespace Advantech.AdamForm
 					{
 						// Reads the box as base 16, for example "1f" gives 31. MaxLength 2 keeps
 						// the value at or below 255.
-						value = Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
+						value = (m_txtSec[iIdx][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
 					}
 					securityAddr[i] = Convert.ToByte(value);
 				}
@@ -1721,7 +1721,7 @@ namespace Advantech.AdamForm
 					{
 						if(securityType == 0)
 						{
-							value = Convert.ToInt32(m_txtSec[j][i].Text);
+							value = (m_txtSec[j][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[j][i].Text);
 							if(value > 255)
 							{
 								MessageBox.Show("The value is between 0~255.", "Error", 
@@ -1733,7 +1733,7 @@ namespace Advantech.AdamForm
 						}
 						else
 						{
-							value = Convert.ToInt32(m_txtSec[j][i].Text, 16);
+							value = (m_txtSec[j][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[j][i].Text, 16);
 						}
 						securityAddr[i] = Convert.ToByte(value);
 					}
