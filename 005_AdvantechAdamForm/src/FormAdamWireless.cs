@@ -1150,6 +1150,20 @@ namespace Advantech.AdamForm
                 }
             }
 
+			// The key press filter does not see pasted text, so a hex key (all four for 64 bits,
+			// the first for 128 bits) is checked here.
+			if(cbxWep.SelectedIndex > 0 && cbxKeyFormat.SelectedIndex == 1)
+			{
+				foreach(TextBox txtKey in (cbxWep.SelectedIndex == 1) ? new TextBox[] { txtWepKey, txtWepKey_2, txtWepKey_3, txtWepKey_4 } : new TextBox[] { txtWepKey })
+				{
+					if(!System.Text.RegularExpressions.Regex.IsMatch(txtKey.Text, "^[0-9A-Fa-f]*$"))
+					{
+						MessageBox.Show("The WEP key is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+						return;
+					}
+				}
+			}
+
 			AdamInformation Info = (AdamInformation)adamList[m_iIndex];
 
 			AdamInformation NewInfo = new AdamInformation();
