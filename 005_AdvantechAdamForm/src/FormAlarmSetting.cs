@@ -2594,7 +2594,16 @@ namespace Advantech.AdamForm
             {
                 // Uses the limit text currently in the box, not the stored device limit. The text
                 // must hold a 32-bit integer for Convert.ToInt32 to succeed.
-                long limit = System.Convert.ToInt32(txtHighLimit.Text);
+                long limit;
+                try
+                {
+                    limit = System.Convert.ToInt32(txtHighLimit.Text);
+                }
+                catch
+                {
+                    System.Windows.Forms.MessageBox.Show("Invalid alarm limit!", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    return;
+                }
                 if (this.adamCom != null)
                 {
                     // The local alarm is written to the selected DO channel minus the "<Not
@@ -2627,7 +2636,16 @@ namespace Advantech.AdamForm
             {
                 // Uses the low-limit text as an integer and sends it with the LowerLimit alarm
                 // type.
-                long limit = System.Convert.ToInt32(txtLowLimit.Text);
+                long limit;
+                try
+                {
+                    limit = System.Convert.ToInt32(txtLowLimit.Text);
+                }
+                catch
+                {
+                    System.Windows.Forms.MessageBox.Show("Invalid alarm limit!", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    return;
+                }
                 if (this.adamCom != null)
                 {
                     ret = this.adamCom.Alarm(this.m_iAddr).SetLocalAlarmConfiguration(m_iSlot, cbxLowChannelLocal.SelectedIndex - 1, Advantech.Adam.Adam5000_CounterAlarmMode.UpperLimitAlarmAndAlarmLatching, Advantech.Adam.Adam_LocalAlarmType.LowerLimit, m_iCh, limit);
