@@ -141,6 +141,7 @@ namespace Advantech.AdamForm
             for (int i = 0; i < m_maxChCount; ++i)
             {
                 dgvCalibration.Rows[i].Cells[(int)ColIdx.Ch].Value = i;
+                dgvCalibration.Rows[i].Cells[(int)ColIdx.Offset].Value = 0.ToString(m_dataFormat);
             }
         }
 
@@ -206,6 +207,8 @@ namespace Advantech.AdamForm
 
             if (!bRet)
             {
+                // Without the stored offsets Apply has nothing to add the entries to.
+                m_offset = null;
                 MessageBox.Show("GetCJCOffset failed", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
@@ -282,6 +285,11 @@ namespace Advantech.AdamForm
 
         private void btnApply_Click(object sender, EventArgs e)
         {
+            if (m_offset == null)
+            {
+                MessageBox.Show("GetCJCOffset failed", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                return;
+            }
             float[] iOffset = GetOffsetValues();
 
             bool bRet = false;
@@ -425,8 +433,8 @@ namespace Advantech.AdamForm
             for (int i = 0; i < m_maxChCount; ++i)
             {
                 // Parses every offset cell with the current culture. This relies on
-                // RefreshOffsetValue or the copy dialog having filled every row with text from
-                // m_dataFormat that float.Parse can read back.
+                // InitDataGridViewRow, RefreshOffsetValue or the copy dialog having filled every
+                // row with text from m_dataFormat that float.Parse can read back.
                 iOffset[i] = float.Parse(dgvCalibration.Rows[i].Cells[(int)ColIdx.Offset].Value.ToString());
             }
 
