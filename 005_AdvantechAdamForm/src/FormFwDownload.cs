@@ -799,7 +799,8 @@ namespace Advantech.AdamForm
                 tmpData[3] = (byte)tmpData.Length;
                 m_binaryWriter.Write(tmpData, 0, tmpData.Length);
 
-                Download_6000_6200FirmwareProcess();
+                if (!Download_6000_6200FirmwareProcess())
+                    m_Result = -2;
                 m_bThreadFinish = true;
             }
             else
