@@ -665,15 +665,13 @@ namespace Advantech.AdamForm
 				m_iFailCount = 0;
 				m_iScanCount = 0;
 				m_TimerStage = 0;
-				// When the Modbus link is down it is reconnected, but a successful reconnect
-				// returns before the timer is started; the button stays pushed with no polling
-				// until it is toggled again.
+				// When the Modbus link is down it is reconnected first. Polling starts either way;
+				// a poll reconnects a link still down, and six failed polls suspend it.
 				if(!adamModbus.Connected)
 				{
 					if(adamModbus.Connect(adamModbus.GetIP(),ProtocolType.Tcp,adamModbus.GetPort()))
 					{
 						m_statusBarMain.Items[2].Text += "adamModbus Reconnect()";
-						return;
 					}
 				}
 				timer1.Enabled = true;
