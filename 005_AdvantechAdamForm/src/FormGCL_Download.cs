@@ -227,6 +227,9 @@ namespace Advantech.AdamForm
                 && i_byInputType[i] != 10
                 && i_byInputType[i] != 11)
                     i_byInputType[i] = 0;
+            }
+            for (i = 0; i < i_byOutputType.Length; i++)
+            {
                 if (i_byOutputType[i] != 2
                 && i_byOutputType[i] != 0
                 && i_byOutputType[i] != 3
@@ -321,7 +324,7 @@ namespace Advantech.AdamForm
                 byPacket[iPos + 1 + i * 3 + 1] = (Byte)((i_iOutputMbAddr[i] & 0xff00) >> 8);
                 byPacket[iPos + 1 + i * 3 + 2] = (Byte)((i_iOutputMbAddr[i] & 0xff) >> 0);
             }
-            iPos += 3 * byInputCount;
+            iPos += 3 * byOutputCount;
             byPacket[++iPos] = i_byReverseDigitalVal;
             //returned
             byPacket[byPacket.Length - 1] = (byte)'\r';
