@@ -1208,8 +1208,7 @@ namespace Advantech.AdamForm
                                 {
                                     if (rule != m_IdxRule || input != m_IdxInput)
                                     {
-                                        if (((GCL_InputType)m_Rules[rule].byInputType[input] == GCL_InputType.AI ||
-                                            (GCL_InputType)m_Rules[rule].byInputType[input] == GCL_InputType.AO) &&
+                                        if (((GCL_InputType)m_Rules[rule].byInputType[input] == (GCL_InputType)cbxMode.SelectedItem) &&
                                             m_Rules[rule].ruleDetails[input].byOperationType == (byte)GCL_InputOperType.DeviationValue &&
                                             m_Rules[rule].byInputIdxCh[input] == (byte)cbxChannel.SelectedIndex)
                                         {
@@ -1454,7 +1453,7 @@ namespace Advantech.AdamForm
                         }
                         else if (m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_4000))
                         {
-                            AnalogOutput.GetRangeHighLow(m_usAoRange[iChIdx], out fInputUpperLimit, out fInputLowerLimit);
+                            AnalogInput.GetRangeHighLow(m_Adam6000Type, (byte)m_usAoRange[iChIdx], out fInputUpperLimit, out fInputLowerLimit);
                         }
                         else if (m_AdamObject.FwVer[1] >= 5)
                         {
