@@ -1225,6 +1225,13 @@ namespace Advantech.AdamForm
 			bool bFirstCH=true;
 			
 			iChipNum=8;
+			// An erased start address reads as 00000: the checks below refuse it, or keep it for a
+			// slot of length 0.
+			for(i=0;i<iChipNum;i++)
+			{
+				if(Edt_SAddr[i].Text=="")
+					Edt_SAddr[i].Text = "00000";
+			}
 			// Only the first 0X slot with a non-zero length is checked for a zero start; the loop
 			// breaks after it.
 			for(i=0;i<iChipNum;i++)
