@@ -112,8 +112,11 @@ namespace Advantech.AdamForm
                 // empty-string branch.
                 if (resp.StatusCode == HttpStatusCode.OK)
 				{
-					StreamReader sr = new StreamReader(resp.GetResponseStream(), Encoding.UTF8);
-					string strCurrValue = sr.ReadToEnd();
+					string strCurrValue;
+					using (StreamReader sr = new StreamReader(resp.GetResponseStream(), Encoding.UTF8))
+					{
+						strCurrValue = sr.ReadToEnd();
+					}
 					resultStr = strCurrValue;
 					return true;
 				}
@@ -130,6 +133,13 @@ namespace Advantech.AdamForm
                 // must check the return value before parsing it.
                 resultStr = r.ToString();
 				return false;
+			}
+			finally
+			{
+				if (resp != null)
+				{
+					resp.Close();
+				}
 			}
         }
 
