@@ -139,22 +139,29 @@ namespace Advantech.AdamForm
                 {
                     uint    max=9999;
                     uint    min=1;
-                    // Convert.ToUInt32 throws rather than returning false for non-numeric text or
-                    // a negative number such as "-1". Zero passes parsing but fails the minimum,
-                    // and "10000" fails the maximum.
-                    if(Convert.ToUInt32(pair.Value)>max || Convert.ToUInt32(pair.Value)<min)
+                    // Non-numeric text or a negative number such as "-1" fails parsing. Zero
+                    // passes parsing but fails the minimum, and "10000" fails the maximum.
+                    uint    facilityNum;
+                    if(!uint.TryParse(pair.Value,out facilityNum) || facilityNum>max || facilityNum<min)
                     {
                         m_lastError=string.Format("FacilityNum should be between {0} and {1}.",min,max);
                         res=false;
                         break;
                     }
-                    FacilityNum=Convert.ToUInt32(pair.Value);
+                    FacilityNum=facilityNum;
                 }
                 if(pair.Key==JALVAVIA_DOOR_NUMBER)
                 {
                     // No range check here, so any value that parses as a uint is accepted. Bad
-                    // text throws just as it does for the facility number.
-                    DoorNbr=Convert.ToUInt32(pair.Value);
+                    // text fails the import just as it does for the facility number.
+                    uint    doorNbr;
+                    if(!uint.TryParse(pair.Value,out doorNbr))
+                    {
+                        m_lastError="DoorNbr should be a non-negative whole number.";
+                        res=false;
+                        break;
+                    }
+                    DoorNbr=doorNbr;
                 }
                 if (pair.Key == JALVAVIA_DOOR_NAME_IN_TOPIC)
                 {
