@@ -30,9 +30,9 @@ namespace Advantech.AdamForm
 
                 if (data != null)
                 {
-                    // Decodes the raw bytes as UTF-16; a stored terminating null is kept as a
-                    // trailing '\0' character in the result.
-                    val = Encoding.Unicode.GetString(data, 0, data.Length);
+                    // Decodes the raw bytes as UTF-16; a stored terminating null is removed from
+                    // the end of the result.
+                    val = Encoding.Unicode.GetString(data, 0, data.Length).TrimEnd('\0');
                 }
             }
             catch (Exception)
