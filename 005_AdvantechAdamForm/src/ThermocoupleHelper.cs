@@ -120,7 +120,7 @@ namespace Advantech.AdamForm
                 case ThermocoupleType.T:
                     return -270;
                 case ThermocoupleType.B:
-                    return 0;
+                    return 200;
                 default:
                     return 0;
             }
