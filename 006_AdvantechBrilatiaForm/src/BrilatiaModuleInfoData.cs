@@ -81,7 +81,7 @@ namespace Advantech.BrilatiaForm
             Advantech.IOUserCtl.NodeCollection rootNodes = this.columnTreeViewChInfo.Nodes;
             for (int i = 0; i < rootNodes.Count; i++)
             {
-                if (rootNodes[i].Nodes[COL_DESC].ToString() == root)
+                if (rootNodes[i].GetDataByIdx(COL_DESC).ToString() == root)
                 {
                     modGroupNode = rootNodes[i];
                     break;
@@ -95,10 +95,9 @@ namespace Advantech.BrilatiaForm
             }
 
             Advantech.IOUserCtl.NodeCollection columnNodes = modGroupNode.Nodes;
-            // The child count is compared with the length of the first row, but the loop reads one
-            // row per child. Callers must pass at least one row, and at least as many rows as
-            // there are children.
-            if (columnNodes.Count != rowsDataArray[0].Length)
+            // The child count is compared with the number of rows, since the loop reads one
+            // row per child.
+            if (columnNodes.Count != rowsDataArray.Length)
             {
                 this.columnTreeViewChInfo.EndUpdate();
                 return;
