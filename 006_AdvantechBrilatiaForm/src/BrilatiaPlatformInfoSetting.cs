@@ -22,7 +22,7 @@ namespace Advantech.BrilatiaForm
             // Raised only when someone has subscribed; invoking a null event would throw.
             if (DownloadClick != null)
             {
-                bool KeepPreviousData = this.rdoFwDlEraseData.Checked;
+                bool KeepPreviousData = !this.rdoFwDlEraseData.Checked;
                 DownloadClick(KeepPreviousData);
             }
         }
