@@ -270,7 +270,10 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
 
                 List<AlarmSettingInfo> list;
                 ReadAlarmSettingsFromConfigFile(tempPath + remoteFileName, out list);
-                m_view.UpdateAlarmTable(list);
+                if (list != null)
+                {
+                    m_view.UpdateAlarmTable(list);
+                }
             }
             else
             {
@@ -321,7 +324,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
 
         /// <summary>
         /// Each "Pnt#n" entry under the I/O list becomes one setting. If reading or parsing fails,
-        /// the exception is caught and the settings built so far are kept.
+        /// the exception is caught, the error is shown and settings is set to null.
         /// </summary>
         private void ReadAlarmSettingsFromConfigFile(string fileName, out List<AlarmSettingInfo> settings)
         {
@@ -425,6 +428,8 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
             catch (Exception ex)
             {
                 string error = ex.Message;
+                settings = null;
+                m_view.ShowMessage(true, "Failed to read alarm config: " + error);
                 return;
             }
         }
@@ -612,6 +617,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
             // After FTP is switched on, this waits one timer interval (1000 ms) before the first
             // FTP command, so the device has time to start serving.
             System.Threading.Thread.Sleep(m_timerInterval);
+            bool transferred = false;
             if (!FtpHelper.CreateRemoteFolder(m_ecatSys.IpAddress, AlarmConfigRemotePath))
             {
                 m_view.ShowMessage(true, "Failed to Create folder in Device");
@@ -622,6 +628,10 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                 {
                     m_view.ShowMessage(true, "Failed to Transfer Config File to Device");
                 }
+                else
+                {
+                    transferred = true;
+                }
             }
 
             // FTP is switched off again even when creating the folder or sending the file failed,
@@ -629,6 +639,11 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
             if (!m_ecatSys.SetFtpState(false))
             {
                 m_view.ShowMessage(true, "Failed to SetFtpState to disable");
+                return;
+            }
+
+            if (!transferred)
+            {
                 return;
             }
 
@@ -684,17 +699,24 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
 
             // Same wait after enabling FTP as in the upload path, before checking for the file.
             System.Threading.Thread.Sleep(m_timerInterval);
+            bool cleared = true;
             if (FtpHelper.CheckFileExisted(m_ecatSys.IpAddress, remoteFileName, AlarmConfigRemotePath))
             {
                 if (!FtpHelper.DeleteFileFromDevice(m_ecatSys.IpAddress, remoteFileName, AlarmConfigRemotePath))
                 {
                     m_view.ShowMessage(true, "Failed to Clear config file");
+                    cleared = false;
                 }
             }
 
             if (!m_ecatSys.SetFtpState(false))
             {
                 m_view.ShowMessage(true, "Failed to Set Ftp State to disable");
+                return;
+            }
+
+            if (!cleared)
+            {
                 return;
             }
 
@@ -745,8 +767,11 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
                     List<AlarmSettingInfo> list;
                     ReadAlarmSettingsFromConfigFile(openFileName, out list);
 
-                    m_view.UpdateAlarmTable(list);
-                    m_view.ShowMessage(false, "Load config Successfully");
+                    if (list != null)
+                    {
+                        m_view.UpdateAlarmTable(list);
+                        m_view.ShowMessage(false, "Load config Successfully");
+                    }
                 }
                 else
                 {
