@@ -103,6 +103,10 @@ namespace Advantech.BrilatiaForm.ConfigPages.Alarm
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (this.cbGroupID.SelectedItem == null || this.cbSlot.SelectedItem == null || this.cbChannel.SelectedItem == null)
+            {
+                return;
+            }
             m_settingInfo.groupId = this.cbGroupID.SelectedItem.ToString();
             m_settingInfo.slot = this.cbSlot.SelectedItem.ToString();
             m_settingInfo.channel = this.cbChannel.SelectedItem.ToString();
