@@ -362,6 +362,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.CommDiagnostics
                     else
                     {
                         m_view.ShowMessage("Can't Get Communication Status of Module S" + i, true);
+                        statusList.Add(new byte[regAddrLen]);
                     }
                 }
             }
