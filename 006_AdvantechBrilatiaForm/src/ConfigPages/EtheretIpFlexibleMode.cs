@@ -208,10 +208,10 @@ namespace Advantech.BrilatiaForm.ConfigPages
                                     // After this point the whole parameter is one instance.
                                     // instantDataSize already holds all bits, and totalDataSize
                                     // counts bytes. Example: 10 one-bit instances give
-                                    // instantDataSize 10 and totalDataSize 1, because integer
-                                    // division drops the remainder.
+                                    // instantDataSize 10 and totalDataSize 2, because a partial
+                                    // byte is rounded up.
                                     flexEntry.instantCount = 1;
-                                    flexEntry.totalDataSize = flexEntry.instantDataSize / 8;
+                                    flexEntry.totalDataSize = (flexEntry.instantDataSize + 7) / 8;
                                 }
                                 else
                                 {
