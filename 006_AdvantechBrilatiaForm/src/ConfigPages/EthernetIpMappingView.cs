@@ -268,7 +268,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
             TreeViewAdv tree = (TreeViewAdv)sender;
             if (e.Button == System.Windows.Forms.MouseButtons.Right)
             {
-                tree.ContextMenuStrip.Show();
+                tree.ContextMenuStrip.Show(tree, e.Location);
             }
         }
         #endregion Tree Function
