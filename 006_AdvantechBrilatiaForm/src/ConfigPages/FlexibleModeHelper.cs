@@ -154,13 +154,13 @@ namespace Advantech.BrilatiaForm.ConfigPages
                         if (i.name == pdo_name)
                         {
                             // Aligned keys also need the bit position to match the key's index in
-                            // auxiliaryKeyList. On a name match at the wrong bit, the break skips
-                            // the rest of this table and moves on to the next one.
+                            // auxiliaryKeyList. On a name match at the wrong bit, the scan goes on
+                            // with the next row of this table.
                             if ((function.functionType == FunctionType.SixteenBitAlignedKey) || (function.functionType == FunctionType.EightBitAlignedKey))
                             {
                                 int bit_offset = function.auxiliaryKeyList.IndexOf(function.key.keyName);
                                 if (i.BitOffsetInByte != bit_offset)
-                                    break;
+                                    continue;
                             }
 
                             FmCatalog catalogInDeviceView;
