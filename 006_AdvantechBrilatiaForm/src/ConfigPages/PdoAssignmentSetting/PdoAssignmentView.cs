@@ -129,8 +129,9 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting
         {
             if (dgvEcatMapping.Columns[e.ColumnIndex] as DataGridViewButtonColumn is not null && e.RowIndex >= 0)
             {
-                int subDeviceId = ((DeviceInfoInTag)dgvEcatMapping.Rows[e.RowIndex].Tag).SubDeviceId;
-                if (SlotsButtonClickEvent is not null)
+                DeviceInfoInTag clickedInfo = (DeviceInfoInTag)dgvEcatMapping.Rows[e.RowIndex].Tag;
+                int subDeviceId = clickedInfo.SubDeviceId;
+                if (clickedInfo.IsSupportedSlots && SlotsButtonClickEvent is not null)
                 {
                     SlotsButtonClickEvent(subDeviceId);
                 }
