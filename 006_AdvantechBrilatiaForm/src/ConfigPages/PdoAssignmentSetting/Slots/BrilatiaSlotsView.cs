@@ -254,6 +254,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting.Slots
 
         private void treeViewModuleTable_SelectionChanged(object sender, EventArgs e)
         {
+            btnInsertModule.Enabled = false;
             if (m_treeViewModuleTable.SelectedNode != null)
             {
                 TreeNodeAdv node = m_treeViewModuleTable.SelectedNode;
@@ -342,14 +343,13 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting.Slots
             int ri = dgvSlotInfo.CurrentRow.Index;
             SlotInfo info = m_slotInfos[ri];
 
-            // With no catalogue the tree is not cleared and keeps showing the previous slot's
-            // modules.
+            // With no catalogue the tree is cleared and left empty.
+            m_treeModelModuleTable.Nodes.Clear();
             if (info.ModuleClassInfo != null)
             {
 
                 m_treeViewModuleTable.BeginUpdate();
 
-                m_treeModelModuleTable.Nodes.Clear();
 
                 foreach (ModuleClassInfo item in info.ModuleClassInfo)
                 {
