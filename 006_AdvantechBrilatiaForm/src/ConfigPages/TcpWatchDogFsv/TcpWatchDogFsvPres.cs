@@ -204,12 +204,14 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
             // one-second wait as in ClearFsvConfigFile.
             System.Threading.Thread.Sleep(1000);
 
+            bool bStored = false;
             //Create folder if not exist
             if (FtpHelper.CreateRemoteFolder(m_ecatSys.IpAddress, FsvConfigRemotePath) == false) {
                 this.m_view.ShowMessage(true, "Failed to Create folder in Device");
             }
             else {
-                if (FtpHelper.TransferConfigFileToDevice(m_ecatSys.IpAddress, filePath, fileName, FsvConfigRemotePath) == false) {
+                bStored = FtpHelper.TransferConfigFileToDevice(m_ecatSys.IpAddress, filePath, fileName, FsvConfigRemotePath);
+                if (bStored == false) {
                     this.m_view.ShowMessage(true, "Failed to Transfer Config File to Device");
                 }
             }
@@ -220,6 +222,10 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
             //Turn off FTP service
             if (m_ecatSys.SetFtpState(false) == false) {
                 this.m_view.ShowMessage(true, "Failed to SetFtpState to disable");
+                return;
+            }
+
+            if (bStored == false) {
                 return;
             }
 
