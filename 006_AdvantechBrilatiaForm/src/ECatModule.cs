@@ -347,7 +347,7 @@ namespace Advantech.BrilatiaForm
             {
                 // The name must match exactly, as an ordinal comparison. Among several revisions
                 // the highest wins; on equal revisions the first one listed is kept.
-                if ((etherCatInfo.Descriptions.Devices[i].Type.Value == deviceName) && (String_2_Uint(etherCatInfo.Descriptions.Devices[i].Type.RevisionNo) > latestRevision))
+                if ((etherCatInfo.Descriptions.Devices[i].Type.Value == deviceName) && (deviceIndex == -1 || String_2_Uint(etherCatInfo.Descriptions.Devices[i].Type.RevisionNo) > latestRevision))
                 {
                     latestRevision = String_2_Uint(etherCatInfo.Descriptions.Devices[i].Type.RevisionNo);
                     deviceIndex = i;
@@ -486,7 +486,7 @@ namespace Advantech.BrilatiaForm
                     }
                     return true;
                 }
-                return true;
+                return false;
             }
             return false;
         }
@@ -873,7 +873,7 @@ namespace Advantech.BrilatiaForm
         private void InitBrilatiaFeatureMap(uint objIdxStart, uint objIdxOffs, string[] featureKeyWor, bool byCh)
         {
             EtherCATInfoDescriptionsDevice devInfo = m_etherCatInfo.Descriptions.Devices[m_deviceIndex];
-            if (devInfo.Profile.Length <= 0)
+            if (devInfo.Profile == null || devInfo.Profile.Length <= 0)
             {
                 return;
             }
