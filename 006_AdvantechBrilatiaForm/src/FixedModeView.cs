@@ -152,14 +152,16 @@ namespace Advantech.BrilatiaForm
             }
             if (dataArea == null)
             {
+                columnTreeViewChInfoReg.EndUpdate();
                 return;
             }
             NodeCollection subNodes = dataArea.Nodes;
 
-            // The number of child nodes must equal the length of the first row array, or nothing
+            // The number of child nodes must equal the number of row arrays, or nothing
             // is written.
-            if (subNodes.Count != rowsDataArray[0].Length)
+            if (subNodes.Count != rowsDataArray.Length)
             {
+                columnTreeViewChInfoReg.EndUpdate();
                 return;
             }
             // Rows are written only while the data area is expanded. Updates sent while it is
