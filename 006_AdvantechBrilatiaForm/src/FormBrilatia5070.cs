@@ -325,6 +325,7 @@ namespace Advantech.BrilatiaForm
             m_ecatSys = ecatSys;
             m_statusBarMain = i_statusBarMain;
             this.m_TreeView = tree;
+            this.selNode = e;
 
             // This variant leaves only the Setting tab. With a single tab no selection change
             // follows, so RefreshNetwork is called at the end of the constructor.
@@ -718,11 +719,22 @@ namespace Advantech.BrilatiaForm
             {
                 // This expects the '-' separated hex pairs that RefreshNetwork writes, e.g.
                 // "00-1A-2B-3C-4D-5E" gives 0x00 through 0x5E. With fewer than six parts the
-                // trailing bytes stay 0. A part that is not hex makes Convert.ToByte throw, and
-                // nothing here catches it.
+                // trailing bytes stay 0. A part that is not hex, or more than six parts, shows an
+                // error and stops the apply.
                 byte[] newMac = new byte[6];
-                for (i = 0; i < buf.Length; i++)
-                    newMac[i] = Convert.ToByte(buf[i], 16);
+                try
+                {
+                    for (i = 0; i < buf.Length; i++)
+                        newMac[i] = Convert.ToByte(buf[i], 16);
+                }
+                catch (Exception)
+                {
+                    if (doing == true)
+                    {
+                        MessageBox.Show("The MAC address is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    }
+                    doing = false;
+                }
                 adamTempObject.NewMac = newMac;
             }
 
