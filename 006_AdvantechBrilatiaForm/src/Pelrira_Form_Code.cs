@@ -668,7 +668,8 @@ namespace Advantech.BrilatiaForm
 			Double toConvertedData = Convert.ToDouble(origData);
 			val = info.rangeInfo.fHigh - info.rangeInfo.fLow;
 			val /= Math.Pow(2, info.resolution) - 1.0;
-			return (UInt16)Math.Round((toConvertedData - info.rangeInfo.fLow) / val);
+			Double counts = Math.Round((toConvertedData - info.rangeInfo.fLow) / val);
+			return (UInt16)Math.Min(Math.Max(counts, 0.0), (Double)UInt16.MaxValue);
 		}
 
 		private Double AoTranserToScaleData(Object origData, AoChannelTransferInfo info)
