@@ -35,6 +35,8 @@ namespace Advantech.BrilatiaForm
         public SettingBrilatiaAI()
         {
             InitializeComponent();
+			m_bBurnoutVisible = btnBurnoutFcn.Visible;
+			m_bSampleRateVisible = btnSampleRate.Visible;
         }
 
         #region BUTTON CLICK EVENTS
@@ -212,8 +214,9 @@ namespace Advantech.BrilatiaForm
 			gbxModuleSetting.Visible = bVisible;
 			chkBurnoutFcn.Visible = bVisible;
 			gpxBurnoutDetect.Visible = bVisible;
-			// Runs after the visibility changes because AdjustUiLayout reads the buttons' Visible
-			// state.
+			m_bBurnoutVisible = bVisible;
+			// Runs after the visibility changes because AdjustUiLayout reads the requested
+			// visibility.
 			AdjustUiLayout();
 		}
 
@@ -221,15 +224,17 @@ namespace Advantech.BrilatiaForm
 		const int burnOutHight = 65;
 		const int sampleRateOutHight = 65;
 		const int windFlowOutHight = 65;
+		private bool m_bBurnoutVisible;
+		private bool m_bSampleRateVisible;
 		/// <summary>
 		/// Only the burnout and sample-rate Apply buttons decide the height; wind-flow visibility
 		/// alone never collapses it. With the designer sizes this gives 135 + 90 = 225 or just 135.
 		/// </summary>
 		private void AdjustUiLayout()
 		{
-			// Visible reads false while any parent is hidden, so before this control is shown this
-			// branch is always taken.
-			if (!btnBurnoutFcn.Visible && !btnSampleRate.Visible)
+			// The requested visibility is used because Visible reads false while any parent is
+			// hidden.
+			if (!m_bBurnoutVisible && !m_bSampleRateVisible)
 			{
 				this.Height = gbxSelItems.Height;
 				return;
@@ -242,6 +247,7 @@ namespace Advantech.BrilatiaForm
 			btnSampleRate.Visible = bVisible;
 			cbxSampleRate.Visible = bVisible;
 			labSampleRate.Visible = bVisible;
+			m_bSampleRateVisible = bVisible;
 			AdjustUiLayout();
 		}
 
