@@ -85,10 +85,11 @@ namespace Advantech.BrilatiaForm
 		public event EventHandler_ApplyCntSetValueClick ApplySetCntValueClick = null;
 		private void btnApplySetCntValue_Click(object sender, EventArgs e)
 		{
-			// Convert.ToUInt32 throws FormatException on empty text and OverflowException above
-			// 4294967295. The ten-character limit still lets "9999999999" through.
-			if (ApplySetCntValueClick != null)
-				ApplySetCntValueClick(Convert.ToUInt32(this.txtSetCntValue.Text), chbxApplyAll.Checked);
+			// Empty text or a value above 4294967295 does not parse, and then no event is raised.
+			// The ten-character limit still lets "9999999999" through.
+			uint cntValue;
+			if (ApplySetCntValueClick != null && uint.TryParse(this.txtSetCntValue.Text, out cntValue))
+				ApplySetCntValueClick(cntValue, chbxApplyAll.Checked);
 		}
 
         public delegate void EventHandler_ApplyCntBoundaryClick(string i_szStartupVal, bool bCntBoundaryEnable, bool i_bApplyAll);
