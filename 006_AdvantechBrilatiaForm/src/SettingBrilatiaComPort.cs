@@ -48,6 +48,7 @@ namespace Advantech.BrilatiaForm
         /// </summary>
         private void btnApply_Click(object sender, EventArgs e)
         {
+            ushort modbusRtuPort;
             if (this.cbxBaudrate.SelectedIndex == -1)
             {
                 MessageBox.Show("Please select Baudrate.");
@@ -72,13 +73,17 @@ namespace Advantech.BrilatiaForm
             {
                 MessageBox.Show("Please select Terminal Resistor.");
             }
+            else if (!ushort.TryParse(this.txbModbusRtuPort.Text, out modbusRtuPort))
+            {
+                MessageBox.Show("Please enter a valid Modbus TCP Port.");
+            }
             else
             {
                 // Baud rate and interface travel as list indices, so their meaning follows the
                 // order given to SetBaudrateComboBox and SetComPortInterfaceComboBox. Data bits,
                 // parity and stop bits travel as the shown text. The terminal resistor is on when
                 // item 1 is selected, the same mapping RefreshTerminalResistor uses. Port text
-                // that is empty or above 65535 makes Convert.ToUInt16 throw. The timeout stays
+                // that is empty or above 65535 is asked for again above. The timeout stays
                 // within 0 to 65535 ms because of the control's range.
                 BrilatiaComSetting comSetting = new BrilatiaComSetting
                 {
@@ -89,7 +94,7 @@ namespace Advantech.BrilatiaForm
                     StopBits = this.cbxStopBits.Text,
                     TerminalResistor = this.cbxTerminalResistor.SelectedIndex == 1,
                     ReceiveTimeout = (int)this.updownTimeout.Value,
-                    ModbusRtuPort = Convert.ToUInt16(this.txbModbusRtuPort.Text)
+                    ModbusRtuPort = modbusRtuPort
                 };
                 // Without a subscriber, Apply only validates and does nothing else.
                 if (this.ApplySettingClick != null)
