@@ -35,6 +35,7 @@ public class SettingBrilatiaDI : UserControl, ISettingBrilatiaDI
        public event EventHandler_ClearCountClick ClearCountClick;
 
        private int m_iSelChannels;
+       private bool m_bKeepAdvancedVisible;
 
        private IContainer components;
        private Panel panelSetting;
@@ -110,11 +111,12 @@ public class SettingBrilatiaDI : UserControl, ISettingBrilatiaDI
            // The outer group stays visible while either inner group is visible.
            // VisableKeepAdvancedSetting does not recompute it, so call that first and this method
            // afterwards.
-           this.gbxModuleSetting.Visible = this.gbxDigitalFilter.Visible || this.gbxKeepDiAdvancedSetting.Visible;
+           this.gbxModuleSetting.Visible = bVisible || m_bKeepAdvancedVisible;
        }
 
       public void VisableKeepAdvancedSetting(bool bVisible)
       {
+        m_bKeepAdvancedVisible = bVisible;
         this.gbxKeepDiAdvancedSetting.Visible = bVisible;
       }
 
