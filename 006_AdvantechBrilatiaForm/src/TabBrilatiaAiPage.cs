@@ -288,6 +288,10 @@ namespace Advantech.BrilatiaForm
 			{
 				RefreshAiBurnoutSetting();
 			}
+			if (m_isSupportSampleRate)
+			{
+				RefreshAiSamplingRate();
+			}
 			SettingBrilatiaAI_ReflashModuleSettings(m_brilatiaAiModule, m_settingAiView);
 
 			moduleIOConfig.Ai.SampleRateValue = m_iSampleRate;
