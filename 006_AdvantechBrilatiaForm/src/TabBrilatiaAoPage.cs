@@ -425,6 +425,8 @@ namespace Advantech.BrilatiaForm
             if(strVal.Length==0)
             {
                 ShowErrorMessage(true, "Error", "Illegal value!");
+                if (this.SetTimerEnable != null)
+                    SetTimerEnable(true);
                 return;
             }
             try
@@ -437,6 +439,8 @@ namespace Advantech.BrilatiaForm
                 if (maxValue - minValue == 0f)
                 {
                     ShowErrorMessage(true, "Error", "GetRangeHighLow() failed!");
+                    if (this.SetTimerEnable != null)
+                        SetTimerEnable(true);
                     return;
                 }
                 // Both limits are inclusive. For a 0 to 10 range, 10 is accepted and 10.001 is
@@ -445,6 +449,8 @@ namespace Advantech.BrilatiaForm
                 {
                     ShowErrorMessage(true, "Error", "Illegal value! Please enter the value "
                         + minValue.ToString() + " ~ " + maxValue.ToString() + ".");
+                    if (this.SetTimerEnable != null)
+                        SetTimerEnable(true);
                     return;
                 }
 
@@ -460,12 +466,16 @@ namespace Advantech.BrilatiaForm
                 {
                     string szErr = BrilatiaHelperFunc.BuildErrorMessage("Change current value", err);
                     ShowErrorMessage(true, "Error", szErr);
+                    if (this.SetTimerEnable != null)
+                        SetTimerEnable(true);
                     return;
                 }
             }
             catch (Exception ex)
             {
                 ShowErrorMessage(true, "Exception", ex.ToString());
+                if (this.SetTimerEnable != null)
+                    SetTimerEnable(true);
                 return;
             }
 
@@ -1217,13 +1227,12 @@ namespace Advantech.BrilatiaForm
                 }
             }
 
-            if (brilatiaErr == BrilatiaErr.SUCCESS)
+            if (brilatiaErr == BrilatiaErr.SUCCESS && m_isSupportOutUnder4mA)
             {
                 int channel = 0;
                 for (channel = 0; channel < moduleIOConfig.Ao.AoTotal; channel++)
                 {
-                    // These writes also run when the module lacks the below-4 mA feature, and an
-                    // error there makes the whole load report failure.
+                    // These writes run only when the module supports the below-4 mA feature.
                     brilatiaErr = m_brilatiaAoModule.SetOutUnder4mAValue(channel, isOutUnder4mAValue[channel]);
                     if (brilatiaErr != BrilatiaErr.SUCCESS)
                         break;
@@ -1235,7 +1244,7 @@ namespace Advantech.BrilatiaForm
                 }
             }
 
-            if (brilatiaErr == BrilatiaErr.SUCCESS)
+            if (brilatiaErr == BrilatiaErr.SUCCESS && m_isSupportOutUnder4mA)
             {
                 int channel = 0;
                 for (channel = 0; channel < moduleIOConfig.Ao.AoTotal; channel++)
