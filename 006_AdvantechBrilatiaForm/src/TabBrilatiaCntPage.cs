@@ -184,6 +184,7 @@ namespace Advantech.BrilatiaForm
         }
         private int[] m_iCntMode;
         private int[] m_iFreqInput;
+        private int[] m_iFilter;
         private int[] m_iCntZpinPolarity, m_iCntLpinPolarity;
         private bool[] m_bCntZpinEnable, m_bCntLpinEnable;
         private ExternalPinFunction[] m_CntZpinFunction, m_CntLpinFunction;
@@ -245,6 +246,7 @@ namespace Advantech.BrilatiaForm
 
             m_iCntMode = new int[ch_cnt];
             m_iFreqInput = new int[ch_cnt];
+            m_iFilter = new int[ch_cnt];
 
             //ZLatch
             m_bCntZpinEnable = new bool[ch_cnt];
@@ -399,7 +401,8 @@ namespace Advantech.BrilatiaForm
                 m_fieldIndexMap.Add((int)FieldDefine.RESET_LATCH_VALUE_VALID, idxCol++);
                 m_fieldIndexMap.Add((int)FieldDefine.COMPARE_OFFSET_DONE, idxCol++);
                 m_fieldIndexMap.Add((int)FieldDefine.COMPARE_ENABLE_DONE, idxCol++);
-                m_fieldIndexMap.Add((int)FieldDefine.ENABLE_PULSE_TRAIN_OUTPUT, idxCol++);
+                if (!m_isPulseTrainOutputSupported)
+                    m_fieldIndexMap.Add((int)FieldDefine.ENABLE_PULSE_TRAIN_OUTPUT, idxCol++);
             }
             if(m_isReversionOfRotationSupported)
             {
@@ -2208,7 +2211,7 @@ namespace Advantech.BrilatiaForm
 
                 for (int i = 0; i < ch_cnt; ++i)
                 {
-                    err = m_brilatiaCntModule.GetInputFilter(i, ref m_iFreqInput[i]);
+                    err = m_brilatiaCntModule.GetInputFilter(i, ref m_iFilter[i]);
                     if (err != BrilatiaErr.BRILATIA_ERR_OK)
                         break;
 
@@ -2224,7 +2227,7 @@ namespace Advantech.BrilatiaForm
                     sz_Ranges = new String[ch_cnt];
                     for (int ch = 0; ch < sz_Ranges.Length; ch++)
                     {
-                        int nIdx = Array.IndexOf(idValue, m_iFreqInput[ch]);
+                        int nIdx = Array.IndexOf(idValue, m_iFilter[ch]);
                         if (nIdx == -1)
                         {
                             ShowMesageByMessageBox(true, "Error", "The value of GetInputFilter is incorrect");
@@ -2414,7 +2417,7 @@ namespace Advantech.BrilatiaForm
 
             uint tempMaxValue = m_uiCntSetValue[channel];
             brilatiaCntModule.GetInputFilterEnum(out name, out idVal);
-            int Filter_SelectedIndex = Array.IndexOf(idVal, m_iFreqInput[channel]);
+            int Filter_SelectedIndex = Array.IndexOf(idVal, m_iFilter[channel]);
 
             brilatiaCntModule.GetZPinPolarityEnum(out name, out polarIdVal);
 
@@ -2425,7 +2428,7 @@ namespace Advantech.BrilatiaForm
             m_settingCntView.RefreshCNTInfo(cntMode_inx, tempMaxValue, Filter_SelectedIndex);
 
             //Function items which are set according to the Counter Mode
-            SetFunctionVisableByCounterMode(name[m_iCntMode[channel]]);
+            SetFunctionVisableByCounterMode(name[cntMode_inx]);
 
             //Counter Boundary
             if(m_isCntBoundarySupported)
@@ -2872,7 +2875,7 @@ namespace Advantech.BrilatiaForm
                 //All supported
                 moduleIOConfig.Cnt.ChannelStatus[i].ChannelNum = i;
                 moduleIOConfig.Cnt.ChannelStatus[i].Mode = m_iCntMode[i];
-                moduleIOConfig.Cnt.ChannelStatus[i].Filter = m_iFreqInput[i];
+                moduleIOConfig.Cnt.ChannelStatus[i].Filter = m_iFilter[i];
                 moduleIOConfig.Cnt.ChannelStatus[i].SetValue = m_uiCntSetValue[i];
 
                 if(m_isCntBoundarySupported)
@@ -2929,7 +2932,7 @@ namespace Advantech.BrilatiaForm
                     moduleIOConfig.Cnt.ChannelStatus[i].PulseGatePolarity = m_iPulseGatePolarity[i];
                 }
             }
-            return false;
+            return true;
         }
 
         /// <summary>
