@@ -233,8 +233,8 @@ namespace Advantech.BrilatiaForm
         }
 
         /// <summary>
-        /// Returns the position of the matching entry in the data frame name list, not ecnumInt[i].
-        /// ApplySettingClick passes this position straight to SetDataFrame. Returns -1 when the
+        /// Returns the enum value ecnumInt[i] of the matching entry in the data frame name list.
+        /// ApplySettingClick passes this value straight to SetDataFrame. Returns -1 when the
         /// enum cannot be read or no entry matches.
         /// </summary>
         private int GetDataFrameId(string dataBitsStr, string stopBitsStr, string parityStr)
@@ -255,7 +255,7 @@ namespace Advantech.BrilatiaForm
                             curDataFrameStopBits == stopBitsStr &&
                             curDataFrameParity == parityStr)
                         {
-                            return i;
+                            return ecnumInt[i];
                         }
                     }
                 }
