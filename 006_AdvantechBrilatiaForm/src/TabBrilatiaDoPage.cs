@@ -52,15 +52,14 @@ namespace Advantech.BrilatiaForm
 
             // Check safety value support
             bool b = false;
-            // Channel 0 is the only probe for safety support. BRILATIA_NOT_SUPPORT ends initialisation
-            // here, before any handlers, columns or pulse arrays are set up. Any other error
+            // Channel 0 is the only probe for safety support. BRILATIA_NOT_SUPPORT is reported and
+            // initialisation continues. Any other error
             // leaves both support flags false and the page continues without safety columns.
             BrilatiaErr ret = brilatiaDoModule.GetSafetyValueEnable(0, ref b); //some module may not support safety value
             if (ret == BrilatiaErr.BRILATIA_NOT_SUPPORT)
             {
                 string szMsg = BrilatiaHelperFunc.BuildErrorMessage("Initial DO Page", ret);
                 ShowMesageByMessageBox(true, "Error", szMsg);
-                return;
             }
             else if (ret == BrilatiaErr.BRILATIA_SUCCESS)
             {
@@ -102,8 +101,8 @@ namespace Advantech.BrilatiaForm
             m_pulseOutLowWidth = new uint[channelCnt];
             m_pulseOutCount = new uint[channelCnt];
 
-            // Handlers are attached only once, when construction calls InitialPage. They are never
-            // attached on the early return above.
+            // Handlers are attached only once, when construction calls InitialPage. They are
+            // attached whatever the safety probe above returned.
             m_settingDoView.SetTrueClick += settingDO_SetTrueClick;
             m_settingDoView.SetFalseClick += settingDO_SetFalseClick;
             m_settingDoView.ApplySetSafetyValueClick += settingDO_ApplySetSafetyValueClick;
@@ -1226,6 +1225,12 @@ namespace Advantech.BrilatiaForm
                 {
                     ecatRet = m_brilatiaDoModule.OdmCheckAndLoadPulseConfigFile();
                     System.Threading.Thread.Sleep(1000);
+                    if (ecatRet != BrilatiaErr.BRILATIA_SUCCESS)
+                    {
+                        string szMsgLog = BrilatiaHelperFunc.BuildErrorMessage("Load DO Pulse Out Setting", ecatRet);
+                        AppendStatusBarMesage(szMsgLog);
+                        ret = false;
+                    }
                 }
             }
 
