@@ -404,18 +404,28 @@ namespace Advantech.BrilatiaForm
                 }
                 else if (m_brilatia5072CurrentMappingMode == brilatia5072ModeFixed)
                 {
-                    // Same offset rule as InitFieldForBrilatia5072Module, but there is no local I/O
-                    // branch here and no exception handling.
+                    // Same offset rule as InitFieldForBrilatia5072Module, but there is no exception
+                    // handling here.
                     ECatModule ecatModule = m_eCatSys.GetEcatModule(m_slaveId);
                     int totalInputOffset = 0;
-                    int offsetSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(Brilatia5072HelperFunc.Brilatia5072LocalInput));
-                    totalInputOffset += offsetSize;
-                    for (int jj = 0; jj < m_slaveId; ++jj)
-                    {
-                        totalInputOffset += m_eCatSys.GetEcatModule(jj).GetInputPdoSize();
-                    }
                     string diStatusKeyName = diTag;
-                    EcatOdEntry ecatOdEntry = ecatModule.GetEcatInPdoOdEntry(diStatusKeyName);
+                    EcatOdEntry ecatOdEntry = null;
+                    if (m_slaveId == (int)ECatSys.SLAVEID_LOCALIO)
+                    {
+                        List<EcatOdEntry> localIoEcatOdEntryList = null;
+                        Brilatia5072HelperFunc.GenerateBrilatia5072LocalIOPdoList(BrilatiaHelperFunc.DataSourceType.DataFromLiveInfo, out localIoEcatOdEntryList);
+                        ecatOdEntry = GetBrilatia5072LocalIoEcatOdEntry(localIoEcatOdEntryList, diStatusKeyName);
+                    }
+                    else
+                    {
+                        int offsetSize = System.Runtime.InteropServices.Marshal.SizeOf(typeof(Brilatia5072HelperFunc.Brilatia5072LocalInput));
+                        totalInputOffset += offsetSize;
+                        for (int jj = 0; jj < m_slaveId; ++jj)
+                        {
+                            totalInputOffset += m_eCatSys.GetEcatModule(jj).GetInputPdoSize();
+                        }
+                        ecatOdEntry = ecatModule.GetEcatInPdoOdEntry(diStatusKeyName);
+                    }
                     if (ecatOdEntry != null)
                     {
                         string ethernetIpOffsetValue = Brilatia5072HelperFunc.BuildEthernetIpAddressOffsetString(totalInputOffset,
@@ -632,7 +642,7 @@ namespace Advantech.BrilatiaForm
     /// </summary>
     public class WaitFormFunc
     {
-        WaitForm wait = null;
+        volatile WaitForm wait = null;
 
         Thread loadthread = null;
 
@@ -651,11 +661,15 @@ namespace Advantech.BrilatiaForm
 
         /// <summary>
         /// The form belongs to the loader thread, so closing is marshalled to it through
-        /// BeginInvoke. If the loader thread has not created the form yet, this call does nothing.
+        /// BeginInvoke. If the loader thread has not created the form yet, this call waits for it.
         /// </summary>
         public void Close()
         {
-            if (wait != null)
+            while (loadthread != null && loadthread.IsAlive && (wait == null || !wait.IsHandleCreated))
+            {
+                Thread.Sleep(10);
+            }
+            if (wait != null && wait.IsHandleCreated)
             {
                 wait.BeginInvoke(new ThreadStart(wait.CloseWaitForm));
                 wait = null;
