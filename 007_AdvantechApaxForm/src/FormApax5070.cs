@@ -912,9 +912,10 @@ namespace Advantech.ApaxForm
             listSwitchIdInfo = new List<int>();
             for (int i = 0; i < gvSerialComPortTable.Rows.Count; i++)
             {
-                // Column 3 is the editable TCP port. A blank or non-numeric cell throws here,
-                // because the key filter lets only digits and control keys through.
-                int iTcpPortSetting = int.Parse(gvSerialComPortTable.Rows[i].Cells[(int)emSerialComPortParameters.MapTcpPort_].Value.ToString());
+                // Column 3 is the editable TCP port. A blank or non-numeric cell reads as 0,
+                // which the range check below rejects.
+                int iTcpPortSetting;
+                int.TryParse(Convert.ToString(gvSerialComPortTable.Rows[i].Cells[(int)emSerialComPortParameters.MapTcpPort_].Value), out iTcpPortSetting);
                 string[] strInfo = gvSerialComPortTable.Rows[i].Tag.ToString().Split(new char[] { '*' });
                 if (listGetValues.Contains(iTcpPortSetting) || iTcpPortSetting < 1026 || iTcpPortSetting > 2000)
                 {
@@ -2987,9 +2988,8 @@ namespace Advantech.ApaxForm
                 {
                     BindingList<ComboBoxCh> comboBoxCh = GetAvailableCh((Apax5000Config)this.m_ConfigList[iRowIndex], true);
                     tempComboBox.DataSource = comboBoxCh;
-                    // A stored channel beyond the shortened list falls back to index 0. A value
-                    // equal to the count still passes this test and makes SelectedIndex throw.
-                    if ((int)this.gvAlarmTable.CurrentCell.Value > tempComboBox.Items.Count)
+                    // A stored channel beyond the shortened list falls back to index 0.
+                    if ((int)this.gvAlarmTable.CurrentCell.Value >= tempComboBox.Items.Count)
                         tempComboBox.SelectedIndex = 0;
                     else
                         tempComboBox.SelectedIndex = (int)this.gvAlarmTable.CurrentCell.Value;
@@ -2998,7 +2998,7 @@ namespace Advantech.ApaxForm
                 {
                     BindingList<ComboBoxCh> comboBoxCh = GetAvailableCh((Apax5000Config)this.m_ConfigList[iRowIndex], false);
                     tempComboBox.DataSource = comboBoxCh;
-                    if ((int)this.gvAlarmTable.CurrentCell.Value > tempComboBox.Items.Count)
+                    if ((int)this.gvAlarmTable.CurrentCell.Value >= tempComboBox.Items.Count)
                         tempComboBox.SelectedIndex = 0;
                     else
                         tempComboBox.SelectedIndex = (int)this.gvAlarmTable.CurrentCell.Value;
