@@ -42,13 +42,19 @@ namespace Advantech.ApaxForm
 			for(int i=0;i<saRangeNames.Length;i++)
 				saRangeNames[i] = AnalogInput.GetRangeName(m_usRanges[i]);
 
-			// Only these modules get a trigger time. If that read fails, formSafetySetting is not
-			// created here and is used as it stands below.
+			// Only these modules get a trigger time. If that read fails, the dialog is not shown
+			// and polling resumes.
 			if( m_aConf.GetModuleName()=="6124EI" || m_aConf.GetModuleName()=="6124PN")
 			{
 				ushort usSafetyTrigTime;
 				if( m_adamSocket.AnalogOutput().GetSafetyTrigTime((int)m_idxID, out usSafetyTrigTime) )
 					formSafetySetting = new FormSafetySetting(nChannelCount, m_aConf.wDevType, aSafetyVals, saRangeNames, m_bDOSafetyVals, (int)usSafetyTrigTime);	// init
+				else
+				{
+					AppendStatusBarMesage("GetSafetyTrigTime() failed!");
+					timer1.Enabled = true;
+					return;
+				}
 			}
 			else
 				formSafetySetting = new FormSafetySetting(nChannelCount, m_aConf.wDevType, aSafetyVals, saRangeNames, m_bDOSafetyVals);	// init
@@ -246,7 +252,10 @@ namespace Advantech.ApaxForm
 			if( m_adamSocket.AnalogOutput().GetCurrentValue((int)m_idxID, idx, out value) )
 			{
 				AnalogOutput.GetRangeHighLow( m_usRanges[idx], out vMax, out vMin );
-				inV = AnalogOutput.GetScaledValue( m_usRanges[idx], value );
+				if( m_aConf.GetModuleName()=="6124EI" || m_aConf.GetModuleName()=="6124PN")
+					inV = AnalogOutput.GetScaledValueWithResolution( m_usRanges[idx], value, 12 );
+				else
+					inV = AnalogOutput.GetScaledValue( m_usRanges[idx], value );
 				sepSetting.RefreshOutputPanel( vMax, vMin, inV );
 			}
 			else
