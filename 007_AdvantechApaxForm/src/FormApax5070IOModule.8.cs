@@ -634,10 +634,12 @@ namespace Advantech.ApaxForm
 					bConnectSuccess = adamSocket.Connect(m_adamSocket.GetIP(), System.Net.Sockets.ProtocolType.Udp, 5048);
 
 				// A waiting form runs on its own thread while the blocking calibration call runs
-				// here. Both branches stop it, but a failed Connect never calls SetStopFlag.
+				// here. Both branches stop it, and a failed Connect stops it at once.
 				ThreadFormWait threadFormWait = new ThreadFormWait("Wait to start calibration process...", "Waiting...", 0, true);
 				System.Threading.Thread threadWait = new System.Threading.Thread(new System.Threading.ThreadStart(threadFormWait.InvockFormWait));
 				threadWait.Start();
+				if (!bConnectSuccess)
+					threadFormWait.SetStopFlag(true);
 
 				// Set auto-calibration to module
 				if (bConnectSuccess)
