@@ -30,7 +30,10 @@ namespace Advantech.ApaxForm
             int NodeId = 0;
             
             if (m_usRanges == null)
+            {
+                this.timer1.Enabled = true;
                 return;
+            }
 
             // Only the first selected row is calibrated, even when several rows are selected.
             if (this.moduleInfoData_AO.DataListView.SelectedIndices.Count == 0)
@@ -141,7 +144,10 @@ namespace Advantech.ApaxForm
             int NodeId = 0;
 
             if (m_usRanges == null)
+            {
+                this.timer1.Enabled = true;
                 return;
+            }
 
             if (this.moduleInfoData_AO.DataListView.SelectedIndices.Count == 0)
             {
