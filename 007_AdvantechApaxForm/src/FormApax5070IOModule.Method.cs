@@ -135,6 +135,13 @@ namespace Advantech.ApaxForm
                                 InitialDataTabPages(m_aConf);
                         }
                     }
+                    else
+                    {
+                        MessageBox.Show("GetModuleConfig failed! (Error:" + m_adamSocket.Configuration().LastError.ToString() + ")",
+                            "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                        return false;
+                    }
                     //Refresh module configuration end
                 }
                 else
@@ -331,9 +338,8 @@ namespace Advantech.ApaxForm
         {
             SettingDOAlarm setting = (SettingDOAlarm)moduleInfoData_DO.SettingControl;
 
-            // The setting is dereferenced here before the null check below, so a missing control
-            // fails in this loop.
-            for (int i = 0; i < m_aConf.HwIoTotal[2]; i++)
+            // The labels are refreshed only when the setting control exists.
+            for (int i = 0; setting != null && i < m_aConf.HwIoTotal[2]; i++)
             {
                 // These two range codes switch the extra label on.
                 if (m_usRanges[i] == 0x1C3 || m_usRanges[i] == 0x1C7)
