@@ -179,9 +179,12 @@ namespace Advantech.ApaxForm
   
         private void btnStart_Click(object sender, System.EventArgs e)
         {
-            // A port text that is not numeric makes Convert.ToInt32 throw before this range check
-            // is reached.
-            if (Convert.ToInt32(txtPort.Text) > 65535 || Convert.ToInt32(txtPort.Text) <= 0)
+            // A port text that is not numeric is treated as 0, so this range check rejects it.
+            int iPort;
+            try { iPort = Convert.ToInt32(txtPort.Text); }
+            catch (FormatException) { iPort = 0; }
+            catch (OverflowException) { iPort = 0; }
+            if (iPort > 65535 || iPort <= 0)
             {
                 MessageBox.Show("The value of port number is from 0 to 65535, please check value is correct.", "Error");
                 return;
@@ -445,7 +448,7 @@ namespace Advantech.ApaxForm
                         szModuleName = String.Format("{0:X2}", i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x])
                             + String.Format("{0:X2}", i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + 1])
                             + String.Format("{0:X2}", i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + 2])
-                            + String.Format("{0:X2}", i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + 2]);
+                            + String.Format("{0:X2}", i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + 3]);
 
                         if(szModuleName.Substring(szModuleName.Length-4, szModuleName.Length-4) == "0000")
                             szModuleName = szModuleName.Substring(0, szModuleName.Length - 4);
@@ -456,7 +459,7 @@ namespace Advantech.ApaxForm
                         szDataType = String.Format("{0:X2}", i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + DATATYPE_OFFSET]);
                         lvItem2.SubItems.Add(szDataType);
 
-                        iStartIdx = i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + STARTIDX_OFFSET]
+                        iStartIdx = i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + STARTIDX_OFFSET] * 256
                             + i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + STARTIDX_OFFSET + 1];
 
                         iDataLen = i_byData[HEADERINFO_LENGTH + MODULEINFO_LENGTH * x + DATALENGTH_OFFSET];
