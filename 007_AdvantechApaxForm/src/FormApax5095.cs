@@ -657,10 +657,19 @@ namespace Advantech.ApaxForm
 
 			// Values only take effect after reboot, so regsave is run afterwards to keep the
 			// registry across it.
-			RegistrySetInt(@"Drivers\BuiltIn\PCI\Instance\" + m_szInstance +@"\"+ m_szModuleType, "FixMode", Convert.ToInt32(bEnabled) ); 
+			bool bSaved = RegistrySetInt(@"Drivers\BuiltIn\PCI\Instance\" + m_szInstance +@"\"+ m_szModuleType, "FixMode", Convert.ToInt32(bEnabled) ); 
 			for(int i=0; i<this.m_maxModuleNum; i++)
 			{
-				RegistrySetInt(@"Drivers\BuiltIn\PCI\Instance\" + m_szInstance +@"\"+ m_szModuleType+@"\Module"+ (i) , "SlotIndex", m_iMod[i] );
+				bSaved &= RegistrySetInt(@"Drivers\BuiltIn\PCI\Instance\" + m_szInstance +@"\"+ m_szModuleType+@"\Module"+ (i) , "SlotIndex", m_iMod[i] );
+			}
+			if(!bSaved)
+			{
+				MessageBox.Show("Failed to save the settings!",
+					"Error",
+					MessageBoxButtons.OK,
+					MessageBoxIcon.Hand,
+					MessageBoxDefaultButton.Button1); 
+				return;
 			}
 			MessageBox.Show("Your settings will take effect at the next boot!", "Information",
 				MessageBoxButtons.OK,
