@@ -1095,7 +1095,11 @@ namespace Advantech.ApaxForm
 			if (adamCtl != null)
 			{
 				// A successful configuration read is what counts as ready.
-				return adamCtl.Configuration().GetModuleConfig(m_idxID, out aConfig);
+				Apax5000Config readConfig;
+				bool bIsReady = adamCtl.Configuration().GetModuleConfig(m_idxID, out readConfig);
+				if (bIsReady)
+					aConfig.wDevType = readConfig.wDevType;
+				return bIsReady;
 			}
 			return false;
 		}
