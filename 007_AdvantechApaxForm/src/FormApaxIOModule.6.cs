@@ -96,7 +96,7 @@ namespace Advantech.ApaxForm
             timer1.Enabled = false;
 
             // Pop up a message to let user double check that whether he/she is using accurate instrument
-            if (ClassBasicFcn.ShowConfirmDialog(""))
+            if (ClassBasicFcn.ShowConfirmDialog("You have to use accurate instrument to calibrate the module, otherwise the channel value will be not accurate.\nContinue?"))
             {
                 // The thermocouple calibration runs on the module. Success shows a fixed 3 s wait,
                 // not a confirmed completion.
