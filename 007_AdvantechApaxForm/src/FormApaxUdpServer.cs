@@ -65,13 +65,13 @@ namespace Advantech.ApaxForm
                     j_alias++;
                 }
             }
-            for (; (iOutMap >> i) != 0; i++)
+            // Each alias's source index is its slot when the slot's bit is set in iOutMap, else -1.
+            for (j_alias = 0; j_alias < iModCnt; j_alias++)
             {
                 iSrcSearchIdx[j_alias] = -1;
-                if (((iCfgMap >> i) & 1) == 1)
+                if (((iOutMap >> iAlias[j_alias]) & 1) == 1)
                 {
-                    iSrcSearchIdx[j_alias] = i;
-                    j_alias++;
+                    iSrcSearchIdx[j_alias] = iAlias[j_alias];
                 }
             }
             for (int Alias = 0; Alias < iModCnt; Alias++)
@@ -92,7 +92,7 @@ namespace Advantech.ApaxForm
                                             , data[HEADERINFO_LENGTH + MODULEINFO_LENGTH * Alias]
                                             , data[HEADERINFO_LENGTH + MODULEINFO_LENGTH * Alias + 1]
                                             , data[HEADERINFO_LENGTH + MODULEINFO_LENGTH * Alias + 2]
-                                            , data[HEADERINFO_LENGTH + MODULEINFO_LENGTH * Alias + 2]);
+                                            , data[HEADERINFO_LENGTH + MODULEINFO_LENGTH * Alias + 3]);
                 if (szModel_spr.Substring(szModel_spr.Length - 4, szModel_spr.Length - 4) == "0000")
                     szModel = szModel_spr.Substring(0, szModel_spr.Length - 4);
                 else
