@@ -256,6 +256,7 @@ namespace Advantech.ApaxForm
             {
                 MessageBox.Show("Incorrect file!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
+            m_bIsDownloading = false;
             this.timerStatusPoll.Enabled = true;
             this.timerLEDDisplay.Enabled = true;
             return false;
