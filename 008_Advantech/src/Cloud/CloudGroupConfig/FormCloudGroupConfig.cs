@@ -951,20 +951,24 @@ namespace Advantech.Cloud.CloudGroupConfig
                 fileTransferType = FileTransferType.TlsCertificate;
             }
 
-            // The queue array is rebuilt before the events fire, so handlers that call back into
+            // On start the queue array is rebuilt before the events fire, so handlers that call back into
             // GetDeviceInfo or GetConfigFileOption see the current grid.
-            RefreshModuleItemArray(ref m_ModuleConfigQueueArray);
+            bool isStart = (this.btnApply.Text == StrStartUpdate);
+            if (isStart)
+            {
+                RefreshModuleItemArray(ref m_ModuleConfigQueueArray);
+            }
             //get selected module list
             List<int> selectedModuleDgvIndexList = new List<int>();
             GetSelectedModuleDgvIndexList(ref selectedModuleDgvIndexList);
-            if (selectedModuleDgvIndexList.Count == 0)
+            if (isStart && selectedModuleDgvIndexList.Count == 0)
             {
                 ShowMessage(true, "Please select module to configure!");
                 return;
             }
 
             
-            if (fileTransferType == FileTransferType.ConfigurationFile)
+            if (isStart && fileTransferType == FileTransferType.ConfigurationFile)
             {
                 if (!CheckConfigFileOptionAndShowMessage())
                 {
@@ -973,7 +977,7 @@ namespace Advantech.Cloud.CloudGroupConfig
             }
 
             FileSourceOption fileSourceOption = ((ComboOptions)(cboOptions.SelectedItem)).GetFileSourceOptions();
-            if (fileSourceOption == FileSourceOption.LocalFileServer && !CheckDownloadFileTypeIsVaild())
+            if (isStart && fileSourceOption == FileSourceOption.LocalFileServer && !CheckDownloadFileTypeIsVaild())
             {
 
                 return;
@@ -981,7 +985,7 @@ namespace Advantech.Cloud.CloudGroupConfig
 
             // The default text stands for "no hub file chosen". Both
             // cbxModuleType_SelectedIndexChanged and RefreshSelectedFw(null) put it back.
-            if(fileSourceOption == FileSourceOption.EdgeHubBlob && btnFwOptions.Text == EdgeHubFwDefaultStr)
+            if(isStart && fileSourceOption == FileSourceOption.EdgeHubBlob && btnFwOptions.Text == EdgeHubFwDefaultStr)
             {
                 ShowMessage(true, "Please select a file to configure!");
                 return;
@@ -991,7 +995,10 @@ namespace Advantech.Cloud.CloudGroupConfig
             string fileServerIpAddr = cbxFileServerIp.SelectedItem.ToString();
 
             //Refresh Uititems
-            RefreshDgViewContent();
+            if (isStart)
+            {
+                RefreshDgViewContent();
+            }
 
             if (((ComboOptions)(cboOptions.SelectedItem)).GetFileSourceOptions().Equals(FileSourceOption.EdgeHubBlob))
             {
