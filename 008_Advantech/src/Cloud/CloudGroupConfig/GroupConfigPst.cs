@@ -491,6 +491,11 @@ namespace Advantech.Cloud.CloudGroupConfig
             }
 
             // The server built here is the one Dispose stops.
+            if (m_httpFileServer != null)
+            {
+                m_httpFileServer.Stop();
+                m_httpFileServer = null;
+            }
             m_httpFileServer = new HttpFileServer(fileServerIpAddr, FileTransferHelper.HttpFileServerPort);
             m_httpFileServer.AddFile(filePath);
             var fileName = Path.GetFileName(filePath);
