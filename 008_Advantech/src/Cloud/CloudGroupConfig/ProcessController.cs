@@ -43,6 +43,7 @@ namespace Advantech.Cloud.CloudGroupConfig
         int m_finishDownloadCount;
         OtaStatusCode m_otaStatusCode;
         FileTransferType m_fileTransferType;
+        volatile bool m_stop_requested;
         public bool IsRunUpdate { get; set; }
 
         public ProcessController(bool isEdgeHub, EdgeHubLib edgeHubLib)
@@ -168,6 +169,10 @@ namespace Advantech.Cloud.CloudGroupConfig
             // Registered before the download command is sent, so StopProcess can reach this
             // device's signal while the worker waits.
             m_dev_prog_map[deviceInfo.MacId] = prog;
+            if (m_stop_requested)
+            {
+                prog.Signal.Set();
+            }
             string StatusMsg = "Start Failed";
             if (prog.IsRestfulApiUpdataFw)
             {
@@ -223,7 +228,7 @@ namespace Advantech.Cloud.CloudGroupConfig
             do
             {
                 DeviceSpec devSpec = m_dev_queue.Dequeue();
-                if (devSpec != null)
+                if (devSpec != null && !m_stop_requested)
                 {
                     thr = new Thread(delegate () { AutoDepolyDevice(devSpec); });
                     ThrList.Add(thr);
@@ -232,7 +237,7 @@ namespace Advantech.Cloud.CloudGroupConfig
                     // the same moment.
                     Thread.Sleep(100);
                 }
-            } while (m_dev_queue.Count > 0);
+            } while (m_dev_queue.Count > 0 && !m_stop_requested);
             foreach (Thread thrV in ThrList)
             {
                 thrV.Join();
@@ -255,6 +260,7 @@ namespace Advantech.Cloud.CloudGroupConfig
             IsRunUpdate = true;
             m_fileTransferType = fileTransferType;
             m_finishDownloadCount = 0;
+            m_stop_requested = false;
             m_proc_thread = new Thread(delegate () { AutoDepolyProcess(); });
             m_proc_thread.Name = "AutoDepolymentThread";
             m_proc_thread.Start();
@@ -268,6 +274,7 @@ namespace Advantech.Cloud.CloudGroupConfig
         /// </summary>
         public bool StopProcess()
         {
+            m_stop_requested = true;
             foreach (System.Collections.Generic.KeyValuePair<string, UpdateProgress> KV in m_dev_prog_map)
             {
                 KV.Value.Signal.Set();
