@@ -397,9 +397,11 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
             {
                 BeginInvoke(new Action(() =>
                 {
-                    // The checkbox index is Profile.DIn + channel with no per-type offset. These
-                    // are the same positions GetChannelsFsvSetting reads back when applying.
-                    m_cbxWDTs[m_deviceInfo.Profile.DIn + channel].Checked = failSafetyValueEnable;
+                    // The checkbox index is Profile.DIn + channel, two fewer on ADAM-6051 as in
+                    // UpdateDoStatus. These are the positions GetChannelsFsvSetting reads back.
+                    int index = m_deviceInfo.Profile.DIn + channel;
+                    if (m_a6type == Adam6000Type.ADAM_6051) { index = index - 2; }
+                    m_cbxWDTs[index].Checked = failSafetyValueEnable;
                 }));
             }
         }
@@ -597,14 +599,16 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
         }
 
         /// <summary>
-        /// Maps a checkbox position to an FSV slot. Positions below Profile.DIn are DI and are
-        /// skipped; after that, slots fill in order until Profile.DOn are set. With the ADAM-6060
+        /// Maps a checkbox position to an FSV slot. Positions below Profile.DIn (two fewer on
+        /// ADAM-6051) are DI and are skipped; after that, slots fill in order until Profile.DOn are set. With the ADAM-6060
         /// layout (6 DI then 6 DO) and a profile of 6 and 6, checkboxes 6..11 fill slots 0..5 and
         /// checkboxes 12..17 are ignored.
         /// </summary>
         void GetChannelsFsvSetting(int i_iCh, ref int i_iCount, CheckBox cbxWDT, ref bool[] i_bWDT)
         {
-            if (i_iCh < m_deviceInfo.Profile.DIn) { return; }
+            int iDiPanels = m_deviceInfo.Profile.DIn;
+            if (m_a6type == Adam6000Type.ADAM_6051) { iDiPanels -= 2; }
+            if (i_iCh < iDiPanels) { return; }
             if (i_iCount >= m_deviceInfo.Profile.DOn) { return; }
 
             i_bWDT[i_iCount] = cbxWDT.Checked;
