@@ -751,6 +751,11 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
                 MessageBox.Show("The value is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
+            // fValue is clamped to the same limits the slider uses.
+            Adam6024_OutputRange outRange = (Adam6024_OutputRange)m_presenter.GetAoRange(iChannel);
+            float fLow = (outRange == Adam6024_OutputRange.OutRange_4_20mA) ? 4.0f : 0.0f;
+            float fHigh = (outRange == Adam6024_OutputRange.OutRange_0_20mA || outRange == Adam6024_OutputRange.OutRange_4_20mA) ? 20.0f : 10.0f;
+            fValue = Math.Max(fLow, Math.Min(fHigh, fValue));
             // Switches the output panel back to following the channel's current value, undoing a
             // preceding Set as startup.
             this.m_aoSettingAction = AoSettingAction.SetCurrentValue;
