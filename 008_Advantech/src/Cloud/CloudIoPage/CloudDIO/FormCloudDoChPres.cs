@@ -238,6 +238,9 @@ namespace Advantech.Cloud.CloudIoPage.CloudDIO
             // cached.
             if (doValue == null || doValue.ChannelNumber < 0 || doValue.ChannelNumber >= m_cloudIoCfg.DoValue.Count) return;
             m_cloudIoCfg.DoValue[doValue.ChannelNumber] = doValue;
+            // Only this screen's channel drives the view; updates for other channels end here once
+            // cached.
+            if (doValue.ChannelNumber != m_iCh) return;
 
             // Modes outside the four listed leave the view untouched, though the value is still
             // cached.
@@ -369,13 +372,14 @@ namespace Advantech.Cloud.CloudIoPage.CloudDIO
 
             var currentValue = m_cloudIoCfg.DoValue[m_iCh];
             if (currentValue == null) return false;
-            // StopPulseOutput is set to 1 and never reset here, so later value messages from this
-            // object still carry it.
+            // StopPulseOutput is set to 1 for this message only and cleared in the cache once
+            // serialized, so later value messages from this object do not carry it.
             currentValue.StopPulseOutput = 1;
             currentValue.ConfigId = cfgId;
             m_cfgId++;
 
             string json = JsonConvert.SerializeObject(currentValue);
+            currentValue.StopPulseOutput = 0;
             string setJsonTopic = $"Advantech/{m_deviceInfo.MacId}/set/sensor/do_value/slot_0/ch_{m_iCh}";
 
             return m_adamMqttClient.PublishWithAck(setJsonTopic, json, cfgId, out byte[] receivcedPayload);
