@@ -286,9 +286,9 @@ namespace Advantech.Cloud.CloudIoPage.CloudDIO
         {
             if (txtPulseLow.Text.Length > 0 && txtPulseHigh.Text.Length > 0)
             {
-                double high =Convert.ToDouble(txtPulseHigh.Text);
-                double low = Convert.ToDouble(txtPulseLow.Text);
-                if ((high + low) > 0)
+                double high = 0;
+                double low = 0;
+                if (double.TryParse(txtPulseHigh.Text, out high) && double.TryParse(txtPulseLow.Text, out low) && (high + low) > 0)
                 {
                     
                     double freq = 10000 / (high + low);
