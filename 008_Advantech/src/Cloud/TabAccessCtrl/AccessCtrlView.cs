@@ -533,8 +533,8 @@ namespace Advantech.Cloud.TabAccessCtrl
         }
 
         /// <summary>
-        /// Turns one row's boxes into a 6-byte array. It returns false only when an IP octet
-        /// exceeds 255, after showing its own error box, so callers add no message.
+        /// Turns one row's boxes into a 6-byte array. It returns false when an IP octet exceeds
+        /// 255 or a MAC box is empty, after showing its own error box, so callers add no message.
         /// </summary>
         private bool GetIpMacSetting(int iIdx, int iMode, out byte[] byIP_MAC)
         {
@@ -557,7 +557,12 @@ namespace Advantech.Cloud.TabAccessCtrl
                 }
                 else
                 {
-                    // MAC mode has no empty-box check. Each of the six boxes is parsed as hex.
+                    // MAC mode needs all six boxes filled. Each of the six boxes is parsed as hex.
+                    if (this.m_txtSec[iIdx][i].Text == "")
+                    {
+                        MessageBox.Show("Each MAC address box needs a value between 00~FF.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        return false;
+                    }
                     iTmp = Convert.ToInt32(this.m_txtSec[iIdx][i].Text, 16);
                 }
                 byIP_MAC[i] = Convert.ToByte(iTmp);
