@@ -146,6 +146,7 @@ namespace Advantech.Cloud.TabFileTransfer
                     // with the column width in the same pixel units. For example, a 140 px string
                     // in a 100 px column gets a tooltip.
                     var size = g.MeasureString(text, this.listViewOtaFileList.Font);
+                    g.Dispose();
                     //calc col range
                     var leftRange = 0;
                     // The left edge of column idx is the sum of the widths of all columns before
