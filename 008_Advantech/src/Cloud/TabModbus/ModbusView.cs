@@ -120,7 +120,13 @@ namespace Advantech.Cloud.TabModbus
                 }
 
                 string adrStr = dgView.Rows[i].Cells[2].Value.ToString();
-                int addr = int.Parse(dgView.Rows[i].Cells[2].Value.ToString());
+                int addr;
+                if (!int.TryParse(adrStr, out addr))
+                {
+                    MessageBox.Show(itemName + " : Invalid modbus address setting !");
+                    isValid = false;
+                    break;
+                }
                 // A base already used by an earlier row in the same grid is rejected at the first
                 // repeat, and the message names the later row.
                 if (itemAddrDict.ContainsKey(addr))
