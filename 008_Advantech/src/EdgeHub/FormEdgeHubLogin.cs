@@ -449,8 +449,15 @@ namespace Advantech.EdgeHub
                             else
                             {
                                 lastError = m_edgeHubLib.GetLastErrorContent();
-                                JToken jtoken;
-                                if (JObject.Parse(lastError).TryGetValue("message", out jtoken))
+                                JToken jtoken = null;
+                                try
+                                {
+                                    JObject.Parse(lastError).TryGetValue("message", out jtoken);
+                                }
+                                catch (Exception)
+                                {
+                                }
+                                if (jtoken != null)
                                 {
                                     MessageBox.Show("Failed to send activation code to your email. More info: " + jtoken.ToString(), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
@@ -585,6 +592,7 @@ namespace Advantech.EdgeHub
                 {
                     MessageBox.Show("Set tenant failed.", title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                return;
             }
 
             List<string> orgList;
@@ -607,12 +615,19 @@ namespace Advantech.EdgeHub
                 else
                 {
                     m_edgeHubLib.Logout();
-                    JObject jsonMessage = JObject.Parse(m_edgeHubLib.GetLastErrorContent());
+                    JObject jsonMessage = null;
+                    try
+                    {
+                        jsonMessage = JObject.Parse(m_edgeHubLib.GetLastErrorContent());
+                    }
+                    catch (Exception)
+                    {
+                    }
                     JToken code;
                     JToken result;
-                    // The error body's "result" is shown only when both "code" and "result" are
-                    // present.
-                    if (jsonMessage.TryGetValue("code", out code) && jsonMessage.TryGetValue("result", out result))
+                    // The error body's "result" is shown only when it is JSON with both "code"
+                    // and "result".
+                    if (jsonMessage != null && jsonMessage.TryGetValue("code", out code) && jsonMessage.TryGetValue("result", out result))
                     {
                         MessageBox.Show("Get Adam support list failed because " + result.ToString(), title, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
