@@ -269,7 +269,7 @@ namespace Advantech.EdgeHub.Library
             Dictionary<string, EdgeHubChannelPara> channelParaDict = new Dictionary<string, EdgeHubChannelPara>();
             mqttPayload.AICfg = new List<JsonAiChCfg>();
 
-            if (edgeHubParameterMessage.AI != null)
+            if (edgeHubParameterMessage.AI?.Channels != null)
             {
                 // The keys come from a JSON object, so they are unique and Add does not hit a
                 // duplicate key here.
@@ -354,7 +354,7 @@ namespace Advantech.EdgeHub.Library
             Dictionary<string, EdgeHubChannelPara> channelParaDict = new Dictionary<string, EdgeHubChannelPara>();
             mqttPayload.AOCfg = new List<JsonAoChCfg>();
 
-            if (edgeHubParameterMessage.AO != null)
+            if (edgeHubParameterMessage.AO?.Channels != null)
             {
                 foreach (var channelPair in edgeHubParameterMessage.AO.Channels)
                 {
@@ -426,7 +426,7 @@ namespace Advantech.EdgeHub.Library
             Dictionary<string, EdgeHubChannelPara> channelParaDict = new Dictionary<string, EdgeHubChannelPara>();
             mqttPayload.DICfg = new List<JsonDiChCfg>();
 
-            if (edgeHubParameterMessage.DI != null)
+            if (edgeHubParameterMessage.DI?.Channels != null)
             {
                 foreach (var channelPair in edgeHubParameterMessage.DI.Channels)
                 {
@@ -475,7 +475,7 @@ namespace Advantech.EdgeHub.Library
             Dictionary<string, EdgeHubChannelPara> channelParaDict = new Dictionary<string, EdgeHubChannelPara>();
             mqttPayload.DOCfg = new List<JsonDoChCfg>();
 
-            if (edgeHubParameterMessage.DO != null)
+            if (edgeHubParameterMessage.DO?.Channels != null)
             {
                 foreach (var channelPair in edgeHubParameterMessage.DO.Channels)
                 {
