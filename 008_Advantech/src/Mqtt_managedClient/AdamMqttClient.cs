@@ -179,16 +179,13 @@ namespace Mqtt_managedClient
                         defaultChain.ChainPolicy.ExtraStore.Add(cert.Certificate);
                     }
                 }
-                // Assigning a new policy replaces the one that held the extra certificates added
-                // above, so the CA and broker certificates are not in the store used by Build.
-                defaultChain.ChainPolicy = new X509ChainPolicy
-                {
-                    RevocationMode = X509RevocationMode.NoCheck,
-                    RevocationFlag = X509RevocationFlag.EndCertificateOnly,
-                    VerificationFlags = X509VerificationFlags.NoFlag,
-                    UrlRetrievalTimeout = new TimeSpan(0, 0, 0),
-                    VerificationTime = DateTime.Now
-                };
+                // The existing policy is updated in place, so the CA and broker certificates added
+                // above stay in the store used by Build.
+                defaultChain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                defaultChain.ChainPolicy.RevocationFlag = X509RevocationFlag.EndCertificateOnly;
+                defaultChain.ChainPolicy.VerificationFlags = X509VerificationFlags.NoFlag;
+                defaultChain.ChainPolicy.UrlRetrievalTimeout = new TimeSpan(0, 0, 0);
+                defaultChain.ChainPolicy.VerificationTime = DateTime.Now;
                 defaultChain.Build(brokerCertificate);
                 // Valid only if Build reports no status entries at all. Any chain status, such as
                 // an untrusted root, makes this false.
