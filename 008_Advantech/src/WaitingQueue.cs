@@ -8,6 +8,7 @@ using System.Threading;
 public class WaitingQueue<T> 
 {
     private LinkedList<T> m_queue;
+    private int m_releaseCount;
 
     public int Count
     {
@@ -30,15 +31,15 @@ public class WaitingQueue<T>
 
         try
         {
-            // A single if, not a loop, so a pulse with nothing queued makes Dequeue return
-            // default(T) instead of waiting again.
-            if (m_queue.Count == 0)
+            // Wait until an item is queued or ReleaseQueue is called; a release makes Dequeue
+            // return default(T) instead of waiting again.
+            int releaseCount = m_releaseCount;
+            while (m_queue.Count == 0 && releaseCount == m_releaseCount)
             {
                 Monitor.Wait(m_queue);
             }
 
-            // Reached after ReleaseQueue empties the queue, or when another consumer took the item
-            // first.
+            // Reached after ReleaseQueue empties the queue.
             if (m_queue.Count == 0)
             {
                 return default(T);
@@ -79,8 +80,9 @@ public class WaitingQueue<T>
         try
         {
             m_queue.Clear();
-            // A single Pulse releases only one blocked Dequeue, which returns default(T).
-            Monitor.Pulse(m_queue);
+            m_releaseCount++;
+            // PulseAll releases every blocked Dequeue, each of which returns default(T).
+            Monitor.PulseAll(m_queue);
         }
         finally
         {
