@@ -42,7 +42,7 @@ namespace Advantech.IOUserCtl
             if (collapsedImage != null && expandedImage != null)
                 expander.StateChanged += (e, r)
                     => headerLabel.Image = expander.Expanded ?
-                collapsedImage : expandedImage;
+                expandedImage : collapsedImage;
             // toggle on header click
             headerLabel.Click += (e, r) => expander.Toggle();
             // register header
