@@ -48,6 +48,7 @@ namespace Advantech.IOUserCtl
         private Thread EventThread;
         private bool m_EventThreadStart;
         private bool m_bBaudrateDetected;
+        private bool m_bListenOnly;
         private uint hDevice = INVALID_HANDLE_VALUE;
         private string m_StrTemp = "";
         private string m_StrError = "";
@@ -1120,6 +1121,11 @@ namespace Advantech.IOUserCtl
             txtError.Text = m_StrError;
         }
 
+        private void BaudrateDelegate()
+        {
+            txtRealBaudrate.Text = cbxBaudrate.SelectedItem.ToString() + "K";
+        }
+
         private void ReceiveThreadMethod()
         {
             myDelegate handler = new myDelegate(ErrorDelegate);
@@ -1180,13 +1186,13 @@ namespace Advantech.IOUserCtl
 
                 // In listen-only mode the payload is shown as hex bytes, for example data 0x41
                 // 0x0A gives "41 0A "; otherwise it is decoded as ASCII text.
-                if (chbxListenOnly.Checked)
+                if (m_bListenOnly)
                 {
                     if (m_bBaudrateDetected == false)
                     {
                         // Listen-only receiving never changes the bus speed, so the chosen rate is
                         // shown as the detected rate on the first frame after each open.
-                        txtRealBaudrate.Text = cbxBaudrate.SelectedItem.ToString() + "K";
+                        txtRealBaudrate.Invoke(new myDelegate(BaudrateDelegate));
                         m_bBaudrateDetected = true;
                     }
                     for (int i = 0; i < msg.length; i++)
@@ -1349,6 +1355,8 @@ namespace Advantech.IOUserCtl
             Advantech_Can.Command_par comArg; //Init command structure.
 
             Can_PtrAndStruct_ConvertFunc objConvert = new Can_PtrAndStruct_ConvertFunc();
+
+            m_bListenOnly = chbxListenOnly.Checked;
 
             if (hDevice == INVALID_HANDLE_VALUE)
             {
