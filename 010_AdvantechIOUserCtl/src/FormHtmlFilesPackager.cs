@@ -297,7 +297,15 @@ namespace Advantech.IOUserCtl
                 return;
             }
 
-            m_SourceFolderFilesAry = Directory.GetFiles(i_strSourceFolder, "*.*", SearchOption.AllDirectories);
+            try
+            {
+                m_SourceFolderFilesAry = Directory.GetFiles(i_strSourceFolder, "*.*", SearchOption.AllDirectories);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             // Returning here leaves the previous list in the grid untouched.
             if (m_SourceFolderFilesAry.Length == 0)
@@ -831,7 +839,7 @@ namespace Advantech.IOUserCtl
                 fs.Close();
             }
 
-            #region "Delete all the GZip files."
+            #region "Delete the temporary GZip files."
 
             // Runs only after the output is closed, because the second and third passes reread the
             // .gz files. m_SourceFolderPath is set only by Browse, so if it is still empty nothing
@@ -839,13 +847,12 @@ namespace Advantech.IOUserCtl
             if (cbxGzipCompression.Checked == true && m_SourceFolderPath != string.Empty)
             {
 
-                string[] gzFileArray = System.IO.Directory.GetFiles(m_SourceFolderPath, "*.gz", SearchOption.AllDirectories);
-
-                foreach (string gzFileTmp in gzFileArray)
+                foreach (EmbedItem entity in m_EmbedItemAry)
                 {
-
-                    System.IO.File.Delete(gzFileTmp);
-
+                    if (entity.IsJoin == true)
+                    {
+                        System.IO.File.Delete(entity.FileFullPath + m_GZipFileType);
+                    }
                 }
             }
 
