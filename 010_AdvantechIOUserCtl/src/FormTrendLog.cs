@@ -272,6 +272,10 @@ namespace Advantech.IOUserCtl
                 {
                     SaveFile_Click();
 				}
+				else
+				{
+					m_bSavetoFile = false;
+				}
 				m_bStartRecord = true;
 				btnStart.Text = "Stop Record";
 				EnableControlPanel(false);
@@ -489,8 +493,9 @@ namespace Advantech.IOUserCtl
 						EnableControlPanel(true);
 						hSBarHistory.Maximum = m_ValueList.Count;
 						hSBarHistory.Value = m_ValueList.Count;
+						m_bStartRecord = false;
 						System.Windows.Forms.MessageBox.Show("Fail to get scaling value!");
-						break;
+						return;
 					}
 				}
 
@@ -528,6 +533,8 @@ namespace Advantech.IOUserCtl
 							m_ValueListSave.Clear();
 							m_ValueListSave_Time.Clear();
 							
+							m_bStartRecord = false;
+							m_bSavetoFile = false;
 							System.Windows.Forms.MessageBox.Show("Fail to save file!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 							return;
 						}
@@ -848,6 +855,7 @@ namespace Advantech.IOUserCtl
 				}
 				else
 				{
+					m_bSavetoFile = false;
 					this.txtFilePath.Text = "";
 				}
 			}
