@@ -714,6 +714,7 @@ namespace Advantech.IOUserCtl
 																			0,
 																			0,
 																			0});
+			this.numUpDownStepSize.ValueChanged += new System.EventHandler(this.numUpDownStepSize_ValueChanged);
 			// 
 			// btnStart
 			// 
@@ -1511,7 +1512,9 @@ namespace Advantech.IOUserCtl
 						else
 						{
 							checkBoxSaveHis.Checked=false;
-							btnStart.Text="Start";
+							this.m_bStartRecord=false;
+							this.m_bSavetoFile=false;
+							btnStart.Text="Start Record";
 							EnableControlPanel(true);
 							this.hSBarHistory.Maximum=m_ValueList.Count;
 							this.hSBarHistory.Value=m_ValueList.Count;
@@ -1533,7 +1536,9 @@ namespace Advantech.IOUserCtl
 						if(fileInfo.Length>this.lngFreeSpace-1*1024)
 						{
 							checkBoxSaveHis.Checked=false;
-							btnStart.Text="Start";
+							this.m_bStartRecord=false;
+							this.m_bSavetoFile=false;
+							btnStart.Text="Start Record";
 							EnableControlPanel(true);
 							this.hSBarHistory.Maximum=m_ValueList.Count;
 							this.hSBarHistory.Value=m_ValueList.Count;
@@ -1833,9 +1838,9 @@ namespace Advantech.IOUserCtl
 		}
 		private void ClrHistory()
 		{
-			// Nothing is cleared while the scrollbar sits at 0, even if samples are stored. The
+			// Clearing runs when the scrollbar is past 0 or samples are stored. The
 			// scrollbar value only moves on stop, scroll or error.
-			if(hSBarHistory.Value>0)
+			if(hSBarHistory.Value>0||m_ValueList.Count>0)
 			{
 				this.hSBarHistory.Value=0;
 				this.hSBarHistory.Maximum=0;
