@@ -232,7 +232,7 @@ namespace Advantech.IOUserCtl
       this.txtSupportKernelFw.Visible = false;
       if (i_iGroupId != -1)
       {
-        i_szModule.Substring(0, 9);
+        i_szModule.Substring(0, Math.Min(9, i_szModule.Length));
         this.labGroupId.Visible = true;
         this.txbGroupID.Visible = true;
         // Shows decimal then hex, e.g. 18 gives "18 (0x12)".
