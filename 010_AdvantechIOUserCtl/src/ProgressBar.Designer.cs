@@ -128,7 +128,7 @@ namespace Advantech.IOUserCtl
             float f;
             int val;
 
-               f = (float)(iVal - iMin) / (float)(iMax - iMin);//计算进度条百分比
+               f = (iMax == iMin) ? 1 : (float)(iVal - iMin) / (float)(iMax - iMin);//计算进度条百分比
 
             if (f > 1) f = 1;
 
