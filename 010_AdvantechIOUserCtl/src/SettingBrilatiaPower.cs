@@ -114,7 +114,7 @@ namespace Advantech.IOUserCtl
                 if (overVoltage | underVoltage)
                 {
                     adamLightVolt1Over.Value = true;
-                    lblVoltage1AlarmMsg.Text = "Over Voltage!";
+                    lblVoltage1AlarmMsg.Text = overVoltage ? "Over Voltage!" : "Under Voltage!";
                  
                 }
                 else
@@ -131,7 +131,7 @@ namespace Advantech.IOUserCtl
                     if (overVoltage | underVoltage)
                     {
                         adamLightVolt2Over.Value = true;
-                        lblVoltage2AlarmMsg.Text = "Under Voltage!";
+                        lblVoltage2AlarmMsg.Text = overVoltage ? "Over Voltage!" : "Under Voltage!";
                        
                     }
                     else
