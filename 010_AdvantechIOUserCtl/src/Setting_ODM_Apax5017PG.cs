@@ -133,8 +133,14 @@ namespace Advantech.IOUserCtl
 
                 iParam[0] = Convert.ToUInt32(cbxIndex.SelectedIndex);
                 // MaxLength 10 and the digits-only key filter still allow values above
-                // uint.MaxValue, and an empty box is also possible, so this conversion can throw.
-                iParam[1] = Convert.ToUInt32(this.txtValue.Text);
+                // uint.MaxValue, and an empty box is also possible, so such input is rejected here.
+                uint dwValue;
+                if (!uint.TryParse(this.txtValue.Text, out dwValue))
+                {
+                    MessageBox.Show("Invalid value", "Error");
+                    return;
+                }
+                iParam[1] = dwValue;
 
                 this.SetValueClick(iParam);
             }
