@@ -348,9 +348,19 @@ namespace Advantech.IOUserCtl
 			UInt32 []uiBuf = new UInt32[5];
 			
 			// Nothing is read, validated or corrected unless a handler is attached. An empty or
-			// non-numeric box makes Convert throw before the event is raised.
+			// non-numeric box shows an error and the event is not raised.
 			if (ApplyCntCfgClick != null)
 			{
+				UInt32 uiParsed;
+				float fParsed;
+				if (!UInt32.TryParse(txtFilter.Text, out uiParsed) ||
+					!Single.TryParse(txtPOWidth.Text, out fParsed) ||
+					!Single.TryParse(txtPODelay.Text, out fParsed))
+				{
+					MessageBox.Show("Error setting value." +
+						"\nEnter a number in every box", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				if (Convert.ToUInt32(txtFilter.Text) <= 2550)
 				{
 					// Milliseconds are turned into 10 ms steps and the remainder is dropped: 2550
@@ -409,7 +419,7 @@ namespace Advantech.IOUserCtl
 				uiCfgWORD = 0;
 				// The active-type index goes into bit 1 (0x02), the same bit SetCnfCfgInfo tests.
 				uiCfgWORD = (UInt32)(2 * cbxActType.SelectedIndex);
-				uiCfgWORD += 1;
+				uiCfgWORD += (UInt32)((cbxTriMode.SelectedIndex == 1) ? 1 : 0);
 				if (chbxEnDF.Checked)
 				{
 					// Bit 2 (0x04) carries the digital filter enable, matching the 0x04 test in
@@ -445,6 +455,14 @@ namespace Advantech.IOUserCtl
 			{
 				// The error count must fit 16 bits; larger values are clamped to 65535 and written
 				// back to the box.
+				UInt32 uiParsed;
+				if (!UInt32.TryParse(txtECENVal.Text, out uiParsed) ||
+					!UInt32.TryParse(txtWDTENVal.Text, out uiParsed))
+				{
+					MessageBox.Show("Error setting value." +
+						"\nEnter a number in every box", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
 				if (Convert.ToUInt32(txtECENVal.Text) <= 65535)
 				{
 					uiErrCount = Convert.ToUInt32(txtECENVal.Text);
