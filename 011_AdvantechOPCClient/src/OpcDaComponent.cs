@@ -178,7 +178,7 @@ namespace Advantech.OPC.Client
                 for (int i = 0; i < node.Nodes.Count; i++)
                 {
                     BrowseElement beChild = (BrowseElement)node.Nodes[i].Tag;
-                    if (beChild.IsItem)
+                    if (beChild != null && beChild.IsItem)
                     {
                         Item newItem = new Item();
                         newItem.ItemName = beChild.ItemName;
