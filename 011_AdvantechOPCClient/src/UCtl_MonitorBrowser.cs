@@ -475,9 +475,15 @@ namespace Advantech.OPC.Client
                 {
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
                     this.treeView.BeginUpdate();
-                    connected = OpcDaComponent.Connect(this.treeView.SelectedNode, false);
-                    this.treeView.EndUpdate();
-                    this.Cursor = System.Windows.Forms.Cursors.Default;
+                    try
+                    {
+                        connected = OpcDaComponent.Connect(this.treeView.SelectedNode, false);
+                    }
+                    finally
+                    {
+                        this.treeView.EndUpdate();
+                        this.Cursor = System.Windows.Forms.Cursors.Default;
+                    }
                 }
                 if (OpcDaComponent.IsAeServerNode(this.treeView.SelectedNode))
                 {
