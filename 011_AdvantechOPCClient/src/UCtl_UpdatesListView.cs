@@ -317,11 +317,11 @@ namespace Advantech.OPC.Client
                         OpcDaComponent.GetStrQuality(value, out strValue, out strTimestamp, out strQuality, out strSubQuality, out strLimit, out strError, out strDatatype);
                         foreach (ListViewItem subItem in ItemListLV.Items)
                         {
-                            // Every row is expected to hold an Item in Tag. That holds only while
-                            // a group view is shown.
-                            Opc.Da.Item opcDaItem = (Opc.Da.Item)subItem.Tag;
+                            // Rows that do not hold an Item in Tag are skipped. Only a group view
+                            // has rows holding an Item.
+                            Opc.Da.Item opcDaItem = subItem.Tag as Opc.Da.Item;
                             // There is no break, so every row with this client handle is updated.
-                            if (opcDaItem.ClientHandle == value.ClientHandle)
+                            if (opcDaItem != null && opcDaItem.ClientHandle == value.ClientHandle)
                             {
                                 subItem.SubItems[Subscription_VALUE].Text = strValue;
                                 subItem.SubItems[Subscription_DATATYPE].Text = strDatatype;
