@@ -1041,6 +1041,11 @@ namespace Advantech.OpcUa
             timer1.Enabled = false;
             int iStart;
             byte byConfig;
+            if (cbxDoMode.SelectedIndex < 0)
+            {
+                timer1.Enabled = true;
+                return;
+            }
             DigitalOutput.FormIOConfig(Convert.ToByte(cbxDoMode.SelectedIndex), out byConfig);
             iStart = DigitalOutput.GetChannelStart(m_Adam6000Type);
             // The old byte is kept so the cached config can be put back if the write fails. This
@@ -1145,6 +1150,11 @@ namespace Advantech.OpcUa
         private void buttonApplyToAll_Click(object sender, System.EventArgs e)
         {
             timer1.Enabled = false;
+            if (cbxDoMode.SelectedIndex < 0)
+            {
+                timer1.Enabled = true;
+                return;
+            }
             byte byMode = Convert.ToByte(cbxDoMode.SelectedIndex);
             int iStart;
             byte byConfig;
@@ -1152,8 +1162,8 @@ namespace Advantech.OpcUa
             int iChTotal = DigitalOutput.GetChannelTotal(m_Adam6000Type);
             DigitalOutput.FormIOConfig(byMode, out byConfig);
             iStart = DigitalOutput.GetChannelStart(m_Adam6000Type);
-            // Every channel from the DO channel start is set to the same mode byte.
-            for (iIdx = 0; iIdx < iChTotal; iIdx++)
+            // Every configurable channel in the range named on the button is set to the same mode byte.
+            for (iIdx = DigitalOutput.GetDOConfigurableChannelStartIndex(m_Adam6000Type); iIdx < m_iRelayTotal + m_iDoTotal; iIdx++)
             {
                 m_byConfig[iStart + iIdx] = byConfig;
             }
