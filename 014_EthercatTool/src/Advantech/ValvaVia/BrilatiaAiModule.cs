@@ -230,6 +230,8 @@ namespace Advantech.ValvaVia
                 aiInputData = new AiInputData[channelCount];
                 for (int chIdx = 0; chIdx < channelCount; chIdx++)
                 {
+                    if (m_channelTransferInfo[chIdx].resolution == 0)
+                        ReflashChannelTransferInfo(chIdx);
                     string configKey = string.Format(AiChannelPrefix, chIdx) + InputPdoFieldRaw;
                     object pdoValue;
                     if (m_ecatModule.GetInputPdoField(configKey, out pdoValue))
