@@ -2415,9 +2415,9 @@ namespace Advantech.ValvaVia
         /// </summary>
         private BrilatiaErr SetLPinLatchEnable(int channel, bool enabled)
         {
-            // The name is always built with the CO{n}_ prefix, for example
-            // "CO1_Enable_Latch_External" for channel 1, whatever the channel count.
-            string fieldName = string.Format(CounterChanOutputPdoPrefix, channel) + OutputPdoEnableLatchExternal;
+            // The name follows the channel count, for example
+            // "CO1_Enable_Latch_External" for channel 1 on a multi-channel module.
+            string fieldName = GetOutputPdoEntryName(OutputPdoEnableLatchExternal, channel);
             BrilatiaErr result = m_ecatModule.SetOutputPdoByName(fieldName, enabled);
             if (result == BrilatiaErr.BrilatiaSuccess)
             {
@@ -2430,8 +2430,8 @@ namespace Advantech.ValvaVia
         }
         private BrilatiaErr GetLpinLatchEnable(int channel, ref bool enabled)
         {
-            // Uses the same CO{n}_ prefixed name as SetLPinLatchEnable.
-            string fieldName = string.Format(CounterChanOutputPdoPrefix, channel) + OutputPdoEnableLatchExternal;
+            // Uses the same name as SetLPinLatchEnable.
+            string fieldName = GetOutputPdoEntryName(OutputPdoEnableLatchExternal, channel);
 
             Object fieldValue;
             BrilatiaErr result = m_ecatModule.GetOutputPdoByName(fieldName, out fieldValue);
