@@ -154,12 +154,14 @@ namespace Advantech.ValvaVia
             foreach (var slot in ethernetCatSlots)
             {
                 var identification = slot.SelectedModuleIdent;
+                var slotListFilled = false;
                 foreach (var moduleClass in slot.moduleClass)
                 {
                     foreach (var module in moduleClass.slotsModules)
                     {
                         if (module.Identification == identification)
                         {
+                            slotListFilled = module.txPdoAssignment != null || module.rxPdoAssignment != null;
                             if (module.txPdoAssignment != null)
                             {
                                 txPdoAssignment = new PdoAssignment[module.txPdoAssignment.Length];
@@ -176,7 +178,7 @@ namespace Advantech.ValvaVia
                     }
                     // Stops searching further module classes of this slot once one list has been
                     // filled.
-                    if (txPdoAssignment != null || rxPdoAssignment != null)
+                    if (slotListFilled)
                         break;
                 }
 
@@ -329,7 +331,7 @@ namespace Advantech.ValvaVia
         internal static void UpdateEtherCatSlots(ModuleEsiInfo moduleEsiInfo, out EtherCatSlot[] ethernetCatSlot)
         {
             ethernetCatSlot = null;
-            var slots = moduleEsiInfo.EtherCatDeviceInfoRef.Slots.Slot;
+            var slots = moduleEsiInfo.EtherCatDeviceInfoRef.Slots?.Slot;
             if (slots == null)
             {
                 return;
@@ -370,8 +372,8 @@ namespace Advantech.ValvaVia
                             // Identification is stored as a number, so later comparisons against
                             // SelectedModuleIdent do not depend on how the hex string was written.
                             slotModule.Identification = BrilatiaHelperFunc.HexStringToUint(module.Type.ModuleIdent);
-                            var rxPdoCount = module.RxPdo.Length;
-                            var txPdoCount = module.TxPdo.Length;
+                            var rxPdoCount = module.RxPdo?.Length ?? 0;
+                            var txPdoCount = module.TxPdo?.Length ?? 0;
                             // Arrays are created only when the module has PDOs. A module without
                             // Rx or Tx PDOs keeps a null array, which IsPdoAssignmentExist treats
                             // as "declares none".
@@ -864,6 +866,7 @@ namespace Advantech.ValvaVia
                                         if (!selectedIdentDictionary.ContainsKey(key) && list.Count > 0)
                                         {
                                             selectedIdentDictionary.Add(key, list[0]);
+                                            downloadIdentDictionary.Add(key, list[0]);
                                         }
                                         key++;
                                     }
@@ -905,6 +908,8 @@ namespace Advantech.ValvaVia
                     #region slot pdo download  modulcode in module slot   /   deviceEtherCatInfo.Slots.DownloadModuleIdentList == false
                     if (deviceEtherCatInfo.Slots.DownloadModuleIdentList == false)
                     {
+                        var rxPdoOffset = 0;
+                        var txPdoOffset = 0;
                         foreach (var key in indexModuleDictionary.Keys)
                         {
                             foreach (var moduleIdent in indexModuleDictionary[key])
@@ -919,79 +924,80 @@ namespace Advantech.ValvaVia
                                         {
                                             for (var i = 0; i < modules[k].RxPdo.Length; i++)
                                             {
-                                                eniConfigSlave.ProcessData.ItemsElementName[i] = ItemsChoiceType1.RxPdo;
-                                                eniConfigSlave.ProcessData.Items[i] = new PdoType();
-                                                eniConfigSlave.ProcessData.Items[i].Sm = rxPdoAssignment[i].SmIdx;
+                                                eniConfigSlave.ProcessData.ItemsElementName[rxPdoOffset + i] = ItemsChoiceType1.RxPdo;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i] = new PdoType();
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Sm = rxPdoAssignment[rxPdoOffset + i].SmIdx;
                                                 if (modules[k].RxPdo[i].Exclude != null)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i].Exclude = new PdoTypeExclude[modules[k].RxPdo[i].Exclude.Length];
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Exclude = new PdoTypeExclude[modules[k].RxPdo[i].Exclude.Length];
                                                     for (var j = 0; j < modules[k].RxPdo[i].Exclude.Length; j++)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i].Exclude[j] = new PdoTypeExclude();
-                                                        eniConfigSlave.ProcessData.Items[i].Exclude[j].Value = modules[k].RxPdo[i].Exclude[j].Value;
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Exclude[j] = new PdoTypeExclude();
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Exclude[j].Value = modules[k].RxPdo[i].Exclude[j].Value;
                                                     }
                                                 }
-                                                eniConfigSlave.ProcessData.Items[i].SmSpecified = rxPdoAssignment[i].Specified;
-                                                eniConfigSlave.ProcessData.Items[i].PdoOrder = modules[k].RxPdo[i].PdoOrder;
-                                                eniConfigSlave.ProcessData.Items[i].PdoOrderSpecified = modules[k].RxPdo[i].PdoOrderSpecified;
-                                                eniConfigSlave.ProcessData.Items[i].Mandatory = modules[k].RxPdo[i].Mandatory;
-                                                eniConfigSlave.ProcessData.Items[i].MandatorySpecified = modules[k].RxPdo[i].MandatorySpecified;
-                                                eniConfigSlave.ProcessData.Items[i].Fixed = modules[k].RxPdo[i].Fixed;
-                                                eniConfigSlave.ProcessData.Items[i].FixedSpecified = modules[k].RxPdo[i].FixedSpecified;
-                                                eniConfigSlave.ProcessData.Items[i].Name = new NameType[1];
-                                                eniConfigSlave.ProcessData.Items[i].Name[0] = new NameType();
-                                                eniConfigSlave.ProcessData.Items[i].Name[0].Value = modules[k].RxPdo[i].Name[0].Value;
-                                                eniConfigSlave.ProcessData.Items[i].Index = new PdoTypeIndex();
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].SmSpecified = rxPdoAssignment[rxPdoOffset + i].Specified;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].PdoOrder = modules[k].RxPdo[i].PdoOrder;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].PdoOrderSpecified = modules[k].RxPdo[i].PdoOrderSpecified;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Mandatory = modules[k].RxPdo[i].Mandatory;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].MandatorySpecified = modules[k].RxPdo[i].MandatorySpecified;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Fixed = modules[k].RxPdo[i].Fixed;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].FixedSpecified = modules[k].RxPdo[i].FixedSpecified;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Name = new NameType[1];
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Name[0] = new NameType();
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Name[0].Value = modules[k].RxPdo[i].Name[0].Value;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Index = new PdoTypeIndex();
                                                 // Slot-dependent PDO indexes are shifted by the
                                                 // instance key times SlotPdoIncrement. Entry indexes
                                                 // use SlotIndexIncrement instead.
                                                 if (modules[k].RxPdo[i].Index.DependOnSlot == false)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i].Index.Value = modules[k].RxPdo[i].Index.Value;
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Index.Value = modules[k].RxPdo[i].Index.Value;
                                                 }
                                                 else
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Index.Value, key, slotPdoIncrement);
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Index.Value, key, slotPdoIncrement);
                                                 }
                                                 if (modules[k].RxPdo[i].Entry != null)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i].Entry = new PdoTypeEntry[modules[k].RxPdo[i].Entry.Length];
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry = new PdoTypeEntry[modules[k].RxPdo[i].Entry.Length];
                                                     for (var j = 0; j < modules[k].RxPdo[i].Entry.Length; j++)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j] = new PdoTypeEntry();
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].BitLen = modules[k].RxPdo[i].Entry[j].BitLen;
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].SubIndex = ParseForSubIndex(modules[k].RxPdo[i].Entry[j].SubIndex);
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].Index = new EntryTypeIndex();
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j] = new PdoTypeEntry();
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].BitLen = modules[k].RxPdo[i].Entry[j].BitLen;
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].SubIndex = ParseForSubIndex(modules[k].RxPdo[i].Entry[j].SubIndex);
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Index = new EntryTypeIndex();
                                                         if (modules[k].RxPdo[i].Index.DependOnSlot == false)
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i].Entry[j].Index.Value = modules[k].RxPdo[i].Entry[j].Index.Value;
+                                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Index.Value = modules[k].RxPdo[i].Entry[j].Index.Value;
                                                         }
                                                         else
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
+                                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
 
                                                         }
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].Name = new NameType[1];
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].Name[0] = new NameType();
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Name = new NameType[1];
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Name[0] = new NameType();
                                                         if (modules[k].RxPdo[i].Entry[j].Name != null)
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i].Entry[j].Name[0].Value = modules[k].RxPdo[i].Entry[j].Name[0].Value;
+                                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Name[0].Value = modules[k].RxPdo[i].Entry[j].Name[0].Value;
                                                         }
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].DataType = new EntryTypeDataType();
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].DataType = new EntryTypeDataType();
                                                         if (modules[k].RxPdo[i].Entry[j].DataType != null)
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i].Entry[j].DataType.Value = modules[k].RxPdo[i].Entry[j].DataType.Value;
+                                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].DataType.Value = modules[k].RxPdo[i].Entry[j].DataType.Value;
                                                         }
                                                     }
                                                 }
                                             }
-                                            for (var i = 0; i < rxPdoAssignment.Length; i++)
+                                            for (var i = rxPdoOffset; i < rxPdoOffset + modules[k].RxPdo.Length; i++)
                                             {
                                                 if (rxPdoAssignment[i].Specified)
                                                 {
                                                     syncConuts[eniConfigSlave.ProcessData.Items[i].Sm]++;
                                                 }
                                             }
+                                            rxPdoOffset += modules[k].RxPdo.Length;
                                         }
                                         #endregion
                                         #region TxPdo
@@ -999,78 +1005,79 @@ namespace Advantech.ValvaVia
                                         {
                                             for (var i = 0; i < modules[k].TxPdo.Length; i++)
                                             {
-                                                eniConfigSlave.ProcessData.ItemsElementName[i + rxPdoCountWithSlot] = ItemsChoiceType1.TxPdo;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot] = new PdoType();
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Sm = txPdoAssignment[i].SmIdx;
+                                                eniConfigSlave.ProcessData.ItemsElementName[i + rxPdoCountWithSlot + txPdoOffset] = ItemsChoiceType1.TxPdo;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset] = new PdoType();
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Sm = txPdoAssignment[i + txPdoOffset].SmIdx;
                                                 if (modules[k].TxPdo[i].Exclude != null)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Exclude = new PdoTypeExclude[modules[k].TxPdo[i].Exclude.Length];
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Exclude = new PdoTypeExclude[modules[k].TxPdo[i].Exclude.Length];
                                                     for (var j = 0; j < modules[k].TxPdo[i].Exclude.Length; j++)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Exclude[j] = new PdoTypeExclude();
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Exclude[j].Value = modules[k].TxPdo[i].Exclude[j].Value;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Exclude[j] = new PdoTypeExclude();
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Exclude[j].Value = modules[k].TxPdo[i].Exclude[j].Value;
                                                     }
                                                 }
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].SmSpecified = txPdoAssignment[i].Specified;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].PdoOrder = modules[k].TxPdo[i].PdoOrder;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].PdoOrderSpecified = modules[k].TxPdo[i].PdoOrderSpecified; ;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Mandatory = modules[k].TxPdo[i].Mandatory;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].MandatorySpecified = modules[k].TxPdo[i].MandatorySpecified;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Fixed = modules[k].TxPdo[i].Fixed;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].FixedSpecified = modules[k].TxPdo[i].FixedSpecified;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Name = new NameType[1];
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Name[0] = new NameType();
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Name[0].Value = modules[k].TxPdo[i].Name[0].Value;
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Index = new PdoTypeIndex();
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].SmSpecified = txPdoAssignment[i + txPdoOffset].Specified;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].PdoOrder = modules[k].TxPdo[i].PdoOrder;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].PdoOrderSpecified = modules[k].TxPdo[i].PdoOrderSpecified; ;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Mandatory = modules[k].TxPdo[i].Mandatory;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].MandatorySpecified = modules[k].TxPdo[i].MandatorySpecified;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Fixed = modules[k].TxPdo[i].Fixed;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].FixedSpecified = modules[k].TxPdo[i].FixedSpecified;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Name = new NameType[1];
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Name[0] = new NameType();
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Name[0].Value = modules[k].TxPdo[i].Name[0].Value;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Index = new PdoTypeIndex();
                                                 if (modules[k].TxPdo[i].Index.DependOnSlot == false)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Index.Value = modules[k].TxPdo[i].Index.Value;
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Index.Value = modules[k].TxPdo[i].Index.Value;
                                                 }
                                                 else
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Index.Value, key, slotPdoIncrement);
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Index.Value, key, slotPdoIncrement);
                                                 }
                                                 if (modules[k].TxPdo[i].Entry != null)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry = new PdoTypeEntry[modules[k].TxPdo[i].Entry.Length];
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry = new PdoTypeEntry[modules[k].TxPdo[i].Entry.Length];
                                                     for (var j = 0; j < modules[k].TxPdo[i].Entry.Length; j++)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j] = new PdoTypeEntry();
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].BitLen = modules[k].TxPdo[i].Entry[j].BitLen;
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Comment = modules[k].TxPdo[i].Entry[j].Comment;
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Fixed = modules[k].TxPdo[i].Entry[j].Fixed;
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].FixedSpecified = modules[k].TxPdo[i].Entry[j].FixedSpecified;
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].SubIndex = ParseForSubIndex(modules[k].TxPdo[i].Entry[j].SubIndex);
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Index = new EntryTypeIndex();
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j] = new PdoTypeEntry();
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].BitLen = modules[k].TxPdo[i].Entry[j].BitLen;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Comment = modules[k].TxPdo[i].Entry[j].Comment;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Fixed = modules[k].TxPdo[i].Entry[j].Fixed;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].FixedSpecified = modules[k].TxPdo[i].Entry[j].FixedSpecified;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].SubIndex = ParseForSubIndex(modules[k].TxPdo[i].Entry[j].SubIndex);
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Index = new EntryTypeIndex();
                                                         if (modules[k].TxPdo[i].Index.DependOnSlot == false)
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Index.Value = modules[k].TxPdo[i].Entry[j].Index.Value;
+                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Index.Value = modules[k].TxPdo[i].Entry[j].Index.Value;
                                                         }
                                                         else
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
+                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
                                                         }
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Name = new NameType[1];
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Name[0] = new NameType();
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Name = new NameType[1];
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Name[0] = new NameType();
                                                         if (modules[k].TxPdo[i].Entry[j].Name != null)
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Name[0].Value = modules[k].TxPdo[i].Entry[j].Name[0].Value;
+                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Name[0].Value = modules[k].TxPdo[i].Entry[j].Name[0].Value;
                                                         }
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].DataType = new EntryTypeDataType();
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].DataType = new EntryTypeDataType();
                                                         if (modules[k].TxPdo[i].Entry[j].DataType != null)
                                                         {
-                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].DataType.Value = modules[k].TxPdo[i].Entry[j].DataType.Value;
+                                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].DataType.Value = modules[k].TxPdo[i].Entry[j].DataType.Value;
                                                         }
                                                     }
                                                 }
                                             }
-                                            for (var i = 0; i < txPdoAssignment.Length; i++)
+                                            for (var i = txPdoOffset; i < txPdoOffset + modules[k].TxPdo.Length; i++)
                                             {
                                                 if (txPdoAssignment[i].Specified)
                                                 {
                                                     syncConuts[eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Sm]++;
                                                 }
                                             }
+                                            txPdoOffset += modules[k].TxPdo.Length;
                                         }
                                         // Only the first module matching the ident is used for
                                         // this list entry.
@@ -1087,6 +1094,8 @@ namespace Advantech.ValvaVia
                     #region slot pdo download  modulcode in module slot   /   deviceEtherCatInfo.Slots.DownloadModuleIdentList == true
                     else if (downloadIdentDictionary != null && downloadIdentDictionary.Count > 0)
                     {
+                        var rxPdoOffset = 0;
+                        var txPdoOffset = 0;
                         foreach (var key in downloadIdentDictionary.Keys)
                         {
                             var value = downloadIdentDictionary[key];
@@ -1103,76 +1112,77 @@ namespace Advantech.ValvaVia
                                     {
                                         for (var i = 0; i < modules[k].RxPdo.Length; i++)
                                         {
-                                            eniConfigSlave.ProcessData.ItemsElementName[i] = ItemsChoiceType1.RxPdo;
-                                            eniConfigSlave.ProcessData.Items[i] = new PdoType();
-                                            eniConfigSlave.ProcessData.Items[i].Sm = rxPdoAssignment[i].SmIdx;
+                                            eniConfigSlave.ProcessData.ItemsElementName[rxPdoOffset + i] = ItemsChoiceType1.RxPdo;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i] = new PdoType();
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Sm = rxPdoAssignment[rxPdoOffset + i].SmIdx;
                                             if (modules[k].RxPdo[i].Exclude != null)
                                             {
-                                                eniConfigSlave.ProcessData.Items[i].Exclude = new PdoTypeExclude[modules[k].RxPdo[i].Exclude.Length];
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Exclude = new PdoTypeExclude[modules[k].RxPdo[i].Exclude.Length];
                                                 for (var j = 0; j < modules[k].RxPdo[i].Exclude.Length; j++)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i].Exclude[j] = new PdoTypeExclude();
-                                                    eniConfigSlave.ProcessData.Items[i].Exclude[j].Value = modules[k].RxPdo[i].Exclude[j].Value;
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Exclude[j] = new PdoTypeExclude();
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Exclude[j].Value = modules[k].RxPdo[i].Exclude[j].Value;
                                                 }
                                             }
-                                            eniConfigSlave.ProcessData.Items[i].SmSpecified = rxPdoAssignment[i].Specified;
-                                            eniConfigSlave.ProcessData.Items[i].PdoOrder = modules[k].RxPdo[i].PdoOrder;
-                                            eniConfigSlave.ProcessData.Items[i].PdoOrderSpecified = modules[k].RxPdo[i].PdoOrderSpecified;
-                                            eniConfigSlave.ProcessData.Items[i].Mandatory = modules[k].RxPdo[i].Mandatory;
-                                            eniConfigSlave.ProcessData.Items[i].MandatorySpecified = modules[k].RxPdo[i].MandatorySpecified;
-                                            eniConfigSlave.ProcessData.Items[i].Fixed = modules[k].RxPdo[i].Fixed;
-                                            eniConfigSlave.ProcessData.Items[i].FixedSpecified = modules[k].RxPdo[i].FixedSpecified;
-                                            eniConfigSlave.ProcessData.Items[i].Name = new NameType[1];
-                                            eniConfigSlave.ProcessData.Items[i].Name[0] = new NameType();
-                                            eniConfigSlave.ProcessData.Items[i].Name[0].Value = modules[k].RxPdo[i].Name[0].Value;
-                                            eniConfigSlave.ProcessData.Items[i].Index = new PdoTypeIndex();
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].SmSpecified = rxPdoAssignment[rxPdoOffset + i].Specified;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].PdoOrder = modules[k].RxPdo[i].PdoOrder;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].PdoOrderSpecified = modules[k].RxPdo[i].PdoOrderSpecified;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Mandatory = modules[k].RxPdo[i].Mandatory;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].MandatorySpecified = modules[k].RxPdo[i].MandatorySpecified;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Fixed = modules[k].RxPdo[i].Fixed;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].FixedSpecified = modules[k].RxPdo[i].FixedSpecified;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Name = new NameType[1];
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Name[0] = new NameType();
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Name[0].Value = modules[k].RxPdo[i].Name[0].Value;
+                                            eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Index = new PdoTypeIndex();
                                             if (modules[k].RxPdo[i].Index.DependOnSlot == false)
                                             {
-                                                eniConfigSlave.ProcessData.Items[i].Index.Value = modules[k].RxPdo[i].Index.Value;
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Index.Value = modules[k].RxPdo[i].Index.Value;
                                             }
                                             else
                                             {
-                                                eniConfigSlave.ProcessData.Items[i].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Index.Value, key, slotPdoIncrement);
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Index.Value, key, slotPdoIncrement);
                                             }
                                             if (modules[k].RxPdo[i].Entry != null)
                                             {
-                                                eniConfigSlave.ProcessData.Items[i].Entry = new PdoTypeEntry[modules[k].RxPdo[i].Entry.Length];
+                                                eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry = new PdoTypeEntry[modules[k].RxPdo[i].Entry.Length];
                                                 for (var j = 0; j < modules[k].RxPdo[i].Entry.Length; j++)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j] = new PdoTypeEntry();
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j].BitLen = modules[k].RxPdo[i].Entry[j].BitLen;
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j].SubIndex = ParseForSubIndex(modules[k].RxPdo[i].Entry[j].SubIndex);
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j].Index = new EntryTypeIndex();
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j] = new PdoTypeEntry();
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].BitLen = modules[k].RxPdo[i].Entry[j].BitLen;
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].SubIndex = ParseForSubIndex(modules[k].RxPdo[i].Entry[j].SubIndex);
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Index = new EntryTypeIndex();
                                                     if (modules[k].RxPdo[i].Index.DependOnSlot == false)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].Index.Value = modules[k].RxPdo[i].Entry[j].Index.Value;
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Index.Value = modules[k].RxPdo[i].Entry[j].Index.Value;
                                                     }
                                                     else
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].RxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
 
                                                     }
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j].Name = new NameType[1];
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j].Name[0] = new NameType();
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Name = new NameType[1];
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Name[0] = new NameType();
                                                     if (modules[k].RxPdo[i].Entry[j].Name != null)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].Name[0].Value = modules[k].RxPdo[i].Entry[j].Name[0].Value;
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].Name[0].Value = modules[k].RxPdo[i].Entry[j].Name[0].Value;
                                                     }
-                                                    eniConfigSlave.ProcessData.Items[i].Entry[j].DataType = new EntryTypeDataType();
+                                                    eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].DataType = new EntryTypeDataType();
                                                     if (modules[k].RxPdo[i].Entry[j].DataType != null)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i].Entry[j].DataType.Value = modules[k].RxPdo[i].Entry[j].DataType.Value;
+                                                        eniConfigSlave.ProcessData.Items[rxPdoOffset + i].Entry[j].DataType.Value = modules[k].RxPdo[i].Entry[j].DataType.Value;
                                                     }
                                                 }
                                             }
                                         }
-                                        for (var i = 0; i < rxPdoAssignment.Length; i++)
+                                        for (var i = rxPdoOffset; i < rxPdoOffset + modules[k].RxPdo.Length; i++)
                                         {
                                             if (rxPdoAssignment[i].Specified)
                                             {
                                                 syncConuts[eniConfigSlave.ProcessData.Items[i].Sm]++;
                                             }
                                         }
+                                        rxPdoOffset += modules[k].RxPdo.Length;
                                     }
                                     #endregion
                                     #region TxPdo
@@ -1180,78 +1190,79 @@ namespace Advantech.ValvaVia
                                     {
                                         for (var i = 0; i < modules[k].TxPdo.Length; i++)
                                         {
-                                            eniConfigSlave.ProcessData.ItemsElementName[i + rxPdoCountWithSlot] = ItemsChoiceType1.TxPdo;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot] = new PdoType();
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Sm = txPdoAssignment[i].SmIdx;
+                                            eniConfigSlave.ProcessData.ItemsElementName[i + rxPdoCountWithSlot + txPdoOffset] = ItemsChoiceType1.TxPdo;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset] = new PdoType();
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Sm = txPdoAssignment[i + txPdoOffset].SmIdx;
                                             if (modules[k].TxPdo[i].Exclude != null)
                                             {
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Exclude = new PdoTypeExclude[modules[k].TxPdo[i].Exclude.Length];
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Exclude = new PdoTypeExclude[modules[k].TxPdo[i].Exclude.Length];
                                                 for (var j = 0; j < modules[k].TxPdo[i].Exclude.Length; j++)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Exclude[j] = new PdoTypeExclude();
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Exclude[j].Value = modules[k].TxPdo[i].Exclude[j].Value;
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Exclude[j] = new PdoTypeExclude();
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Exclude[j].Value = modules[k].TxPdo[i].Exclude[j].Value;
                                                 }
                                             }
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].SmSpecified = txPdoAssignment[i].Specified;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].PdoOrder = modules[k].TxPdo[i].PdoOrder;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].PdoOrderSpecified = modules[k].TxPdo[i].PdoOrderSpecified; ;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Mandatory = modules[k].TxPdo[i].Mandatory;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].MandatorySpecified = modules[k].TxPdo[i].MandatorySpecified;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Fixed = modules[k].TxPdo[i].Fixed;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].FixedSpecified = modules[k].TxPdo[i].FixedSpecified;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Name = new NameType[1];
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Name[0] = new NameType();
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Name[0].Value = modules[k].TxPdo[i].Name[0].Value;
-                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Index = new PdoTypeIndex();
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].SmSpecified = txPdoAssignment[i + txPdoOffset].Specified;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].PdoOrder = modules[k].TxPdo[i].PdoOrder;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].PdoOrderSpecified = modules[k].TxPdo[i].PdoOrderSpecified; ;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Mandatory = modules[k].TxPdo[i].Mandatory;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].MandatorySpecified = modules[k].TxPdo[i].MandatorySpecified;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Fixed = modules[k].TxPdo[i].Fixed;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].FixedSpecified = modules[k].TxPdo[i].FixedSpecified;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Name = new NameType[1];
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Name[0] = new NameType();
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Name[0].Value = modules[k].TxPdo[i].Name[0].Value;
+                                            eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Index = new PdoTypeIndex();
                                             if (modules[k].TxPdo[i].Index.DependOnSlot == false)
                                             {
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Index.Value = modules[k].TxPdo[i].Index.Value;
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Index.Value = modules[k].TxPdo[i].Index.Value;
                                             }
                                             else
                                             {
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Index.Value, key, slotPdoIncrement);
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Index.Value, key, slotPdoIncrement);
                                             }
                                             if (modules[k].TxPdo[i].Entry != null)
                                             {
-                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry = new PdoTypeEntry[modules[k].TxPdo[i].Entry.Length];
+                                                eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry = new PdoTypeEntry[modules[k].TxPdo[i].Entry.Length];
                                                 for (var j = 0; j < modules[k].TxPdo[i].Entry.Length; j++)
                                                 {
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j] = new PdoTypeEntry();
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].BitLen = modules[k].TxPdo[i].Entry[j].BitLen;
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Comment = modules[k].TxPdo[i].Entry[j].Comment;
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Fixed = modules[k].TxPdo[i].Entry[j].Fixed;
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].FixedSpecified = modules[k].TxPdo[i].Entry[j].FixedSpecified;
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].SubIndex = ParseForSubIndex(modules[k].TxPdo[i].Entry[j].SubIndex);
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Index = new EntryTypeIndex();
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j] = new PdoTypeEntry();
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].BitLen = modules[k].TxPdo[i].Entry[j].BitLen;
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Comment = modules[k].TxPdo[i].Entry[j].Comment;
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Fixed = modules[k].TxPdo[i].Entry[j].Fixed;
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].FixedSpecified = modules[k].TxPdo[i].Entry[j].FixedSpecified;
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].SubIndex = ParseForSubIndex(modules[k].TxPdo[i].Entry[j].SubIndex);
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Index = new EntryTypeIndex();
                                                     if (modules[k].TxPdo[i].Index.DependOnSlot == false)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Index.Value = modules[k].TxPdo[i].Entry[j].Index.Value;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Index.Value = modules[k].TxPdo[i].Entry[j].Index.Value;
                                                     }
                                                     else
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Index.Value = GetPdoIndexWithSlotInfo(modules[k].TxPdo[i].Entry[j].Index.Value, key, slotindexIncrement);
                                                     }
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Name = new NameType[1];
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Name[0] = new NameType();
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Name = new NameType[1];
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Name[0] = new NameType();
                                                     if (modules[k].TxPdo[i].Entry[j].Name != null)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].Name[0].Value = modules[k].TxPdo[i].Entry[j].Name[0].Value;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].Name[0].Value = modules[k].TxPdo[i].Entry[j].Name[0].Value;
                                                     }
-                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].DataType = new EntryTypeDataType();
+                                                    eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].DataType = new EntryTypeDataType();
                                                     if (modules[k].TxPdo[i].Entry[j].DataType != null)
                                                     {
-                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Entry[j].DataType.Value = modules[k].TxPdo[i].Entry[j].DataType.Value;
+                                                        eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot + txPdoOffset].Entry[j].DataType.Value = modules[k].TxPdo[i].Entry[j].DataType.Value;
                                                     }
                                                 }
                                             }
                                         }
-                                        for (var i = 0; i < txPdoAssignment.Length; i++)
+                                        for (var i = txPdoOffset; i < txPdoOffset + modules[k].TxPdo.Length; i++)
                                         {
                                             if (txPdoAssignment[i].Specified)
                                             {
                                                 syncConuts[eniConfigSlave.ProcessData.Items[i + rxPdoCountWithSlot].Sm]++;
                                             }
                                         }
+                                        txPdoOffset += modules[k].TxPdo.Length;
                                     }
                                     #endregion
                                 }
