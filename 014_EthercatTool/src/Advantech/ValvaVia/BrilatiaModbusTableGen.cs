@@ -60,14 +60,14 @@ namespace Advantech.ValvaVia
         }
 
         /// <summary>
-        /// Register offset for a block of bytes. The byte count is halved and the resulting word
-        /// count is rounded up to even. Example: 6 bytes gives 3 words, rounded to 4, so start + 4.
+        /// Register offset for a block of bytes. The byte count is halved, and an odd byte count
+        /// adds one more word. Example: 6 bytes gives start + 3, 5 bytes gives start + 3.
         /// 4 bytes gives start + 2.
         /// </summary>
         private static uint AppendModbusOffset(uint startAddress, uint offsetByteSize)
         {
             uint offsetWordSize = offsetByteSize / 2;
-            if (offsetWordSize % 2 > 0)
+            if (offsetByteSize % 2 > 0)
             { offsetWordSize++;}
             return startAddress + offsetWordSize;
         }
