@@ -250,7 +250,7 @@ namespace Advantech.ValvaVia
 
             //PDO
             int iInputBits = GetPdoBitLenth(ref m_inputPdoMap);
-            // Buffers are sized from the summed bit sizes, padding included, rounded up to whole
+            // Buffers are sized from the end of the last entry, padding included, rounded up to whole
             // bytes: 20 bits give 3 bytes.
             int iInputBytes = Convert.ToInt32(Math.Ceiling(iInputBits / 8.0));
             // The bit array starts at the exact bit count and all false. RetriveInputPdo replaces
@@ -1289,8 +1289,9 @@ namespace Advantech.ValvaVia
                         tempEntry.SubIndex = BrilatiaHelperFunc.HexStringToUint(entry.SubIndex);
                         tempEntry.Type = entry.DataType.Value;
                     }
-                    //
-                    pdoMap.Add(name, tempEntry);
+                    // A repeated name keeps the first entry, but its bits still advance the offset.
+                    if (!pdoMap.ContainsKey(name))
+                        pdoMap.Add(name, tempEntry);
                     // Padding entries also advance the offset, which keeps the next real entry at
                     // its true bit position.
                     bitOffset += entry.BitLen;
@@ -1298,7 +1299,7 @@ namespace Advantech.ValvaVia
             }
             catch (Exception excep)
             {
-                // A failure such as a duplicate name in pdoMap.Add ends the loop. The remaining
+                // A failure such as a malformed index ends the loop. The remaining
                 // entries of this PDO are not added, and the exception is only written to the
                 // console.
                 Console.WriteLine(excep.Message);
@@ -2002,7 +2003,7 @@ namespace Advantech.ValvaVia
             int bitLength = 0;
             foreach (var pair in pdoMap)
             {
-                bitLength += pair.Value.BitSize;
+                bitLength = Math.Max(bitLength, (int)(pair.Value.BitOffs + pair.Value.BitSize));
             }
             return bitLength;
         }
