@@ -223,6 +223,7 @@ namespace Dispatch.Services.Dispatch.ASCII
         catch (Exception e)
         {
           LoggerSvc.Log($"Threw while connecting to ASCII Alarm ", e);
+          _asciiWrapper = null;
         }
       }
       var success = false;
