@@ -248,7 +248,7 @@ public class ModbusServerAPI
 		/// <param name="o_byBuf">纗靡料沮]*1.0.0.3丁独眷@Intel风A杆┪翴悸P_*^</param>
 		/// <returns>MODERR_SUCCESS (OK), MODERR_PARAMETER_INVALID (Failed)</returns>
 		[DllImport(KernelDll, SetLastError = true)]
-		public static extern int	MOD_SetServerCoil (int i_iStart, int i_iLen, [Out] char[] o_byBuf);
+		public static extern int	MOD_SetServerCoil (int i_iStart, int i_iLen, [In] char[] o_byBuf);
 		/// <summary>
 		/// Server PLC Input
 		/// </summary>
@@ -257,7 +257,7 @@ public class ModbusServerAPI
 		/// <param name="o_byBuf">纗靡料沮]*1.0.0.3丁独眷@Intel风A杆┪翴悸P_*^</param>
 		/// <returns>MODERR_SUCCESS (OK), MODERR_PARAMETER_INVALID (Failed)</returns>
 		[DllImport(KernelDll, SetLastError = true)]
-		public static extern int	MOD_SetServerInput (int i_iStart, int i_iLen, [Out] char[] o_byBuf);
+		public static extern int	MOD_SetServerInput (int i_iStart, int i_iLen, [In] char[] o_byBuf);
 		/// <summary>
 		/// Server PLC Input Register
 		/// </summary>
@@ -266,7 +266,7 @@ public class ModbusServerAPI
 		/// <param name="o_byBuf">纗靡料沮]*1.0.0.3丁独眷@Intel风A杆┪翴悸P_*^</param>
 		/// <returns>MODERR_SUCCESS (OK), MODERR_PARAMETER_INVALID (Failed)</returns>
 		[DllImport(KernelDll, SetLastError = true)]
-		public static extern int	MOD_SetServerInputReg (int i_iStart, int i_iLen, [Out] char[] o_byBuf);
+		public static extern int	MOD_SetServerInputReg (int i_iStart, int i_iLen, [In] char[] o_byBuf);
 		/// <summary>
 		/// Server PLC Holding Register
 		/// </summary>
@@ -275,7 +275,7 @@ public class ModbusServerAPI
 		/// <param name="o_byBuf">纗靡料沮]*1.0.0.3丁独眷@Intel风A杆┪翴悸P_*^</param>
 		/// <returns>MODERR_SUCCESS (OK), MODERR_PARAMETER_INVALID (Failed)</returns>
 		[DllImport(KernelDll, SetLastError = true)]
-		public static extern int	MOD_SetServerHoldReg (int i_iStart, int i_iLen, [Out] char[] o_byBuf);
+		public static extern int	MOD_SetServerHoldReg (int i_iStart, int i_iLen, [In] char[] o_byBuf);
 
 
 		/// <summary>
