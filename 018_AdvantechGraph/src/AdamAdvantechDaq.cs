@@ -246,10 +246,13 @@ namespace Advantech.Graph
                 //
 
                 int iTotalWrite = 0;
-                foreach (DataTag tag in m_dataTagPool.DataTags)
+                if (m_dataTagPool != null)
                 {
-                    if (tag.DataMode != DataMode.DataRead)
-                        iTotalWrite++;
+                    foreach (DataTag tag in m_dataTagPool.DataTags)
+                    {
+                        if (tag.DataMode != DataMode.DataRead)
+                            iTotalWrite++;
+                    }
                 }
 
                 // The second pass fills the array in pool order, so its length matches the count
