@@ -93,10 +93,10 @@ namespace Advantech.Graph
 			bool i_bRet = true;
 			if(m_control != null)
 			{ 
-				// m_bIsOpen is not reset here, but IsOpen still reads false because m_control
-				// becomes null.
+				// m_bIsOpen is reset here so a later failed open does not read as open.
 				i_bRet = m_control.CloseDevice();
 				m_control = null;
+				m_bIsOpen = false;
 			}
 			return i_bRet;
 		}
