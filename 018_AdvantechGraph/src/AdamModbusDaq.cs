@@ -242,8 +242,8 @@ namespace Advantech.Graph
 		//	3：该数据段中部分数据要读取部分数据要写入
 		private void InitSegDataMode()
 		{
-			// The modes and the write-tag list are built only once. Tags or segments added after
-			// the first DaqProc run are not picked up, because m_iSegDataMode is never cleared.
+			// The modes and the write-tag list are built when DaqProc starts. DaqProc clears
+			// m_iSegDataMode first, so tags or segments added before a new run are picked up.
 			if(m_iSegDataMode==null)
 			{
 				// There is one mode per segment, with the same index as in m_modbusDataSegs. The
@@ -895,6 +895,7 @@ namespace Advantech.Graph
 			}
 
 			// 初始化ModbusDataSeg本次数据模式
+			m_iSegDataMode = null;
 			InitSegDataMode();
 
 			// 启动DAQ
