@@ -283,7 +283,7 @@ namespace Advantech.Graph
             // The off-state background is rebuilt only when m_bInitDone was cleared, as the
             // colour, shape and BackColor setters do. Value changes reuse the bitmap and go
             // straight to DrawValue.
-            if (!m_bInitDone)
+            if (!m_bInitDone || m_actImage.Width != this.Width || m_actImage.Height != this.Height)
             {
                 m_actImage = new Bitmap(this.Width, this.Height);//创建双缓冲图片，大小为控件大小
                 m_actImage.MakeTransparent();//设置为透明色
@@ -346,7 +346,10 @@ namespace Advantech.Graph
 
             // The value is drawn into the buffer bitmap first and then copied to the screen in one
             // call.
-            DrawValue(Graphics.FromImage(m_actImage));
+            using (Graphics valueGraph = Graphics.FromImage(m_actImage))
+            {
+                DrawValue(valueGraph);
+            }
             pe.Graphics.DrawImage(m_actImage, 0, 0);
         }
 
