@@ -213,7 +213,7 @@ namespace Advantech.Graph
                 {
                     this.m_signalStrength.Invalidate();
                 }
-                if (!this.m_bUseExternalPower)
+                if (!this.m_bUseExternalPower && (this.m_batteryLevel != null))
                 {
                     this.m_batteryLevel.Invalidate();
                 }
@@ -257,12 +257,9 @@ namespace Advantech.Graph
             }
             // m_finishMove is cleared only here. While it stays set, the power-swap branch above
             // is not reached.
-            if (this.m_showSignal || !this.m_bUseExternalPower)
+            if (this.m_finishMove)
             {
-                if (this.m_finishMove)
-                {
-                    this.m_finishMove = false;
-                }
+                this.m_finishMove = false;
             }
             // Recording the flag makes each change trigger only one swap.
             this.m_bPreUseExternalPowerStatus = this.m_bUseExternalPower;
