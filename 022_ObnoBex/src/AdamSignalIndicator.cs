@@ -330,7 +330,7 @@ namespace Advantech.Graph
 
         #region OnPaint
         /// <summary>
-        /// Rebuilds the cached bitmap only when flagged, then applies the current value and copies
+        /// Rebuilds the cached bitmap only when flagged or resized, then applies the current value and copies
         /// the bitmap to the screen.
         /// </summary>
         protected override void OnPaint( PaintEventArgs pe )
@@ -339,7 +339,7 @@ namespace Advantech.Graph
             Rectangle offscreenSize = ClientRectangle;
             int i, j, y, width, height;
 
-            if( m_bInitDone == false )
+            if( m_bInitDone == false || m_actImage.Width != Width || m_actImage.Height != Height )
             {
                 m_actImage = new Bitmap( Width, Height );
                 m_actImage.MakeTransparent();
@@ -379,7 +379,8 @@ namespace Advantech.Graph
             }
             // Runs on every paint, including right after a rebuild, so the current value is always
             // applied before the copy.
-            DrawValue( Graphics.FromImage( m_actImage ) );
+            using( Graphics valueGraph = Graphics.FromImage( m_actImage ) )
+                DrawValue( valueGraph );
             pe.Graphics.DrawImage( m_actImage, 0, 0 );
         }
         #endregion
