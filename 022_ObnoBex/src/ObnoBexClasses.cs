@@ -469,10 +469,10 @@ namespace Advantech.Graph
 			Point[] borderPoint;
 
 			//任何情況只要尚未處理過就必須重畫, 以下會根據垂直或水平來建一個背景image
-			if( !m_bInitDone )
+			if( !m_bInitDone || m_actImage.Width != this.Width || m_actImage.Height != this.Height )
 			{
-				// The background image is rebuilt only after a color, BackColor or first-paint
-				// change clears m_bInitDone. A resize alone does not rebuild it.
+				// The background image is rebuilt after a color, BackColor or first-paint
+				// change clears m_bInitDone, and after a resize.
 				m_actImage = new Bitmap(this.Width , this.Height );
 				m_actImage.MakeTransparent();
 				panelGraph = Graphics.FromImage(m_actImage);
@@ -537,7 +537,8 @@ namespace Advantech.Graph
 			}
 			
 			//取目前亮了幾格
-			DrawValue( Graphics.FromImage(m_actImage) );
+			using( Graphics valueGraph = Graphics.FromImage(m_actImage) )
+				DrawValue( valueGraph );
 
 
 			//秀出來image
@@ -945,13 +946,8 @@ namespace Advantech.Graph
 			}
 		
 
-			// m_finishMove is consumed here. When the signal indicator is hidden and external
-			// power is used, it stays set until a later paint.
-			if( m_showSignal || !m_bUseExternalPower )
-			{
-				if( m_finishMove )
-					m_finishMove = false;
-			}
+			// m_finishMove is consumed here.
+			m_finishMove = false;
 			
 			// Must come after the swap check so that the next paint only reacts to a fresh change.
 			m_bPreUseExternalPowerStatus = m_bUseExternalPower;
