@@ -188,7 +188,7 @@ namespace Advantech.WsnForm
         public void UpdateValue(int iVal, int iMax, int iMin)
         {
             int val;
-            float tmp = (float)(iVal - iMin) / (float)(iMax - iMin);
+            float tmp = (iMax == iMin) ? 1 : (float)(iVal - iMin) / (float)(iMax - iMin);
 
             // Only the upper end is capped. A value below iMin stays negative here and is clamped
             // by progressBarUpdate.
