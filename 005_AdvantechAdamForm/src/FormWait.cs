@@ -510,20 +510,20 @@ namespace Advantech.AdamForm
 									// Each register is formatted as four hex digits and split into
 									// two pairs; the first register gives the numeric part of the
 									// name as text.
-									szAdamType += values[0].ToString("X02").Substring(0, 2);
-									szAdamType += values[0].ToString("X02").Substring(2, 2);
+									szAdamType += values[0].ToString("X04").Substring(0, 2);
+									szAdamType += values[0].ToString("X04").Substring(2, 2);
 									if( (int)adamType == 14000 )
 									{
 										// For this type the next two registers hold four ASCII
 										// characters, each taken from one byte of the hex text.
-										szAdamType += Convert.ToChar(Convert.ToInt32(values[1].ToString("X02").Substring(0, 2), 16)).ToString();
-										szAdamType += Convert.ToChar(Convert.ToInt32(values[1].ToString("X02").Substring(2, 2), 16)).ToString();
-										szAdamType += Convert.ToChar(Convert.ToInt32(values[2].ToString("X02").Substring(0, 2), 16)).ToString();
-										szAdamType += Convert.ToChar(Convert.ToInt32(values[2].ToString("X02").Substring(2, 2), 16)).ToString();
+										szAdamType += Convert.ToChar(Convert.ToInt32(values[1].ToString("X04").Substring(0, 2), 16)).ToString();
+										szAdamType += Convert.ToChar(Convert.ToInt32(values[1].ToString("X04").Substring(2, 2), 16)).ToString();
+										szAdamType += Convert.ToChar(Convert.ToInt32(values[2].ToString("X04").Substring(0, 2), 16)).ToString();
+										szAdamType += Convert.ToChar(Convert.ToInt32(values[2].ToString("X04").Substring(2, 2), 16)).ToString();
 									}
 									else if( (int)adamType == 34000 )
 									{
-										szAdamType += Convert.ToChar(Convert.ToInt32(values[1].ToString("X02").Substring(0, 2), 16)).ToString();
+										szAdamType += Convert.ToChar(Convert.ToInt32(values[1].ToString("X04").Substring(0, 2), 16)).ToString();
 									}
 
 									// The reported name gets a "WISE-" prefix before it is
