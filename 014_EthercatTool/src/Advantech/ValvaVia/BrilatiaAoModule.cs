@@ -522,7 +522,7 @@ namespace Advantech.ValvaVia
             dRange = dRange / (Math.Pow(2, info.resolution) - 1);
             double rval = (dData - info.rangeInfo.fLow) / dRange;
             // round to avoid truncation errors, e.g. overflow when setting the maximum value
-            return (ushort)Math.Round(rval);
+            return (ushort)Math.Min(Math.Max(Math.Round(rval), 0.0), ushort.MaxValue);
         }
     }
 }
