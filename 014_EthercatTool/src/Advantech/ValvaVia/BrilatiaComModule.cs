@@ -228,9 +228,10 @@ namespace Advantech.ValvaVia
         public void GetDataFrameName(int m_iDataFrameId, ref string strDataFrame)
         {
             GetDataFrameEnum(out string[] ecnumString, out int[] enumId);
-            if (m_iDataFrameId < (ecnumString.Length))
+            int i = Array.IndexOf(enumId, m_iDataFrameId);
+            if (i >= 0)
             {
-                strDataFrame = ecnumString[m_iDataFrameId];
+                strDataFrame = ecnumString[i];
             }
         }
 
