@@ -190,6 +190,34 @@ namespace AdamNET.Tests
             }
         }
 
+        // A module that stops answering in the middle of its Modbus address table's upload: the
+        // download gives up (the window then asks again from the start) instead of sending the
+        // same request for ever.
+        [Fact]
+        public void ModbusTableDownloadEndsWhenTheModuleStopsAnswering()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.11", "--type", "6050", "--firmware", "A5.00" });
+            module.Start();
+            Open();
+            AdamSocket adamUDP = new AdamSocket();
+            adamUDP.SetTimeout(1000, 1000, 1000);
+            try
+            {
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.20.11", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                string szRecv;
+                Assert.True(adamUDP.AdamTransaction("$01UMBINIT\r", out szRecv));
+            }
+            finally
+            {
+                module.Stop();
+            }
+            System.Threading.Tasks.Task<object> download = System.Threading.Tasks.Task.Run(() => Call(m_form, "DownloadModbusAddrGetData", 1000, ""));
+            Assert.True(download.Wait(TimeSpan.FromSeconds(30)), "the download still asks after 30 s");
+            Assert.False((bool)download.Result);
+            adamUDP.Disconnect();
+        }
+
         // An ADAM-6317's AI channel node opens its alarm page, which shows the channel's input
         // (read by the module's Modbus address table over Modbus/TCP) and keeps polling it.
         [Fact]
@@ -401,6 +429,24 @@ namespace AdamNET.Tests
             tree.SelectedNode = Assert.Single(group.Nodes.Cast<TreeNode>());
             Application.DoEvents();
             Assert.Contains(m_messages, m => m.Contains("Get module information failed!"));
+        }
+
+        // Sort Up on a group's first device (the tree's context menu offers it there) leaves the
+        // group's devices as they were.
+        [Fact]
+        public void SortUpOnTheFirstFavoriteDeviceKeepsTheGroup()
+        {
+            TreeView tree = Open();
+            Call(m_form, "AddNewGroup");
+            TreeNode group = tree.Nodes[2].Nodes.Cast<TreeNode>().Single(n => n.Text == "Line 1");
+            tree.SelectedNode = group;
+            Call(m_form, "AddNewDevice");
+            tree.SelectedNode = group;
+            Call(m_form, "AddNewDevice");
+            Assert.Equal(2, group.Nodes.Count);
+            Call(m_form, "SortTheDeviceUpDown", group.Nodes[0], true);
+            Assert.Equal(2, group.Nodes.Count);
+            Assert.Equal(2, Field<DataSet>(m_form, "dsUserDfd").Tables["Line 1"].Rows.Count);
         }
 
         // With Auto-Initial Group on, a favorite group made in the window, with a device in it, is
