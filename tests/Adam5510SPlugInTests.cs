@@ -128,6 +128,32 @@ namespace AdamNET.Tests
             Assert.Contains("ip address 10.0.0.5/24\n", System.Text.Encoding.ASCII.GetString(m_controller.Files["\\CONF\\SOCKET.CFG"]));
         }
 
+        // A letter typed in a subnet box (those boxes take any key): Update says the subnet is
+        // illegal and sends nothing.
+        [Fact]
+        public void TcpConfigurationDialogRefusesALetterInTheSubnet()
+        {
+            m_controller.Folders.Add("\\CONF");
+            Assembly plugin = Assembly.LoadFrom(Path.GetDirectoryName(typeof(Adam5510SPlugInTests).Assembly.Location) + "\\Plug\\Adam5510S.dll");
+            Type dialogType = plugin.GetType("Adam5510S.FormAdamTCPConf");
+            object[] args = { null, new RichTextBox(), 1474260, 190 };
+            using (Form dialog = (Form)Activator.CreateInstance(dialogType, args))
+            {
+                dialog.Show();
+                dialogType.GetField("m_AppPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, m_pty.Dir + "/");
+                ((RadioButton)dialog.Controls.Find("RBt_IP", true)[0]).Checked = true;
+                string[] szIP = { "10", "0", "0", "5" }, szMask = { "255", "255", "25a", "0" };
+                for (int i = 0; i < 4; i++)
+                {
+                    dialog.Controls.Find("Edt_IP" + i, true)[0].Text = szIP[i];
+                    dialog.Controls.Find("Edt_SN" + i, true)[0].Text = szMask[i];
+                }
+                ((Button)dialog.Controls.Find("Bt_IPUpdate", true)[0]).PerformClick();
+            }
+            Assert.Equal("Information", m_szMessageBox);
+            Assert.False(m_controller.Files.ContainsKey("\\CONF\\SOCKET.CFG"));
+        }
+
         [Fact]
         public void TransferFailsWithinTheTimeoutWhenTheControllerDoesNotAnswer()
         {
