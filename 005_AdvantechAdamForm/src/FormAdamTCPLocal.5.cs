@@ -948,17 +948,6 @@ namespace Advantech.AdamForm
 						numUDPeriodP2P_Adv.Value = Convert.ToInt32(listViewP2P_Adv.Items[index].SubItems[2].Text);
 						if (IsDioModule())
 						{
-							try
-							{
-								// The channel is set before the model here, and the model change
-								// then clears the channel list and selects 0.
-								cbxChToP2P_Adv.SelectedIndex = Convert.ToInt32(listViewP2P_Adv.Items[index].SubItems[4].Text);
-							}
-							catch
-							{
-								cbxChToP2P_Adv.SelectedIndex = 0;
-							}
-
 							if (listViewP2P_Adv.Items[index].SubItems[5].Text == "ADAM-6050/W")
 							{
 								cbxNameP2P_Adv.SelectedIndex = 0;
@@ -995,9 +984,8 @@ namespace Advantech.AdamForm
 							{
 								cbxNameP2P_Adv.SelectedIndex = 8;
 							}
-						}
-						else
-						{
+							// The channel is set after the model, as the model change clears the channel list
+							// and selects 0.
 							try
 							{
 								cbxChToP2P_Adv.SelectedIndex = Convert.ToInt32(listViewP2P_Adv.Items[index].SubItems[4].Text);
@@ -1006,7 +994,9 @@ namespace Advantech.AdamForm
 							{
 								cbxChToP2P_Adv.SelectedIndex = 0;
 							}
-
+						}
+						else
+						{
 							if (listViewP2P_Adv.Items[index].SubItems[5].Text == "ADAM-6024")
 							{
 								cbxNameP2P_Adv.SelectedIndex = 0;
@@ -1014,6 +1004,14 @@ namespace Advantech.AdamForm
 							else if (listViewP2P_Adv.Items[index].SubItems[5].Text == "ADAM-6224")
 							{
 								cbxNameP2P_Adv.SelectedIndex = 1;
+							}
+							try
+							{
+								cbxChToP2P_Adv.SelectedIndex = Convert.ToInt32(listViewP2P_Adv.Items[index].SubItems[4].Text);
+							}
+							catch
+							{
+								cbxChToP2P_Adv.SelectedIndex = 0;
 							}
 							numUDDevRateP2P_Adv.Value = Convert.ToInt32(listViewP2P_Adv.Items[index].SubItems[6].Text);
 						}
