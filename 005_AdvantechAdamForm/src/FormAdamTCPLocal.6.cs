@@ -339,8 +339,17 @@ namespace Advantech.AdamForm
 
                             listViewP2P_Basic.Items.Clear();
                             // The channel list is rebuilt from the module type's channel count,
-                            // not from the file. Mask bits at or above that count are ignored.
-                            Int32 iChTotal= Advantech.Adam.DigitalInput.GetChannelTotal(GetAdam6000Type(adamInfo.DeviceID[0], adamInfo.DeviceID[1]));
+                            // not from the file. Mask bits at or above that count are ignored. As
+                            // in the refresh, a 6051's counters follow its inputs and an analog
+                            // module counts its inputs.
+                            Advantech.Adam.Adam6000Type eModuleType = GetAdam6000Type(adamInfo.DeviceID[0], adamInfo.DeviceID[1]);
+                            Int32 iChTotal;
+                            if (!IsDioModule())
+                                iChTotal = Advantech.Adam.AnalogInput.GetChannelTotal(eModuleType);
+                            else if ((eModuleType == Advantech.Adam.Adam6000Type.Adam6051) || (eModuleType == Advantech.Adam.Adam6000Type.Adam6051W))
+                                iChTotal = Advantech.Adam.DigitalInput.GetChannelTotal(eModuleType) + Advantech.Adam.Counter.GetChannelTotal(eModuleType);
+                            else
+                                iChTotal = Advantech.Adam.DigitalInput.GetChannelTotal(eModuleType);
 
                             for (int i = 0; i < iChTotal; i++)
                             {
