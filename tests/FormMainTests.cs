@@ -401,6 +401,19 @@ namespace AdamNET.Tests
             });
         }
 
+        // The ADAM-518 page's sampling rate per channel is the filter's total rate shared by the
+        // enabled channel groups: the 60 Hz filter's 10 Hz over channels 0 and 1 (two groups) give 5 Hz.
+        [Fact]
+        public void Adam518PageSharesTheSamplingRateAmongItsEnabledGroups()
+        {
+            SearchCom4("518", node =>
+            {
+                node.TreeView.SelectedNode = node;
+                Application.DoEvents();
+                Assert.Equal("5 Hz", ActivePage.Controls.Find("txtSamplingRatePerCh", true)[0].Text);
+            }, "--setting", "$5=000003");
+        }
+
         // An ADAM-4021 that a Modbus RTU search finds on COM4 (its name in input registers
         // 30211-30212) gets the Modbus image, and its node opens the 4021's Modbus RTU page.
         [Fact]
