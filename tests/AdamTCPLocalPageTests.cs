@@ -247,6 +247,28 @@ namespace AdamNET.Tests
             });
         }
 
+        // an IP entry whose boxes were left blank (as a failed read leaves them) is applied from
+        // its four IP boxes; the hidden fifth and sixth boxes count as 0
+        [Fact]
+        public void Adam6050PageAppliesAnAccessControlIPEntryOverBlankBoxes()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.26", "--type", "6050", "--firmware", "A3.05" });
+            module.Password = "adv1234";
+            OnPage(module, "127.0.14.26", AdamType.Adam6000, (form, adamUDP) =>
+            {
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageSecurity");
+                Find<CheckBox>(form, "chbxSec1").Checked = true;
+                for (int i = 0; i < 6; i++)
+                    Find<TextBox>(form, "txtSec1" + i).Text = i < 4 ? "127.0.14.9".Split('.')[i] : "";
+                Assert.Contains("Apply setting successfully.", Answer(Find<Button>(form, "btnSec1").PerformClick, dlg => EnterPassword(dlg, "adv1234")));
+                bool bEnable;
+                int iMethod;
+                byte[] byData;
+                Assert.True(adamUDP.Configuration().GetAccessControl_Config(1, out bEnable, out iMethod, out byData));
+                Assert.Equal(new byte[] { 127, 0, 14, 9, 0, 0 }, byData);
+            });
+        }
+
         [Fact]
         public void Fw5PageSetsTheModbusSettingAndUpgradesAFileWithTheModulesPassword()
         {
