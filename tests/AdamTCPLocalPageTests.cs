@@ -269,6 +269,32 @@ namespace AdamNET.Tests
             });
         }
 
+        // in advanced Peer to Peer mode a row set to another module's output keeps that output
+        // when it is selected again (the module name's change refills the output list)
+        [Fact]
+        public void Adam6050AdvancedP2PRowKeepsItsDestinationOutput()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.27", "--type", "6050", "--firmware", "A3.05" });
+            OnPage(module, "127.0.14.27", AdamType.Adam6000, (form, adamUDP) =>
+            {
+                Find<TabControl>(form, "tabControlMain").SelectedTab = (TabPage)Find<TabPage>(form, "tabPageP2P");
+                Find<RadioButton>(form, "rbtnAdvP2P").Checked = true;
+                Assert.Contains("Apply setting successfully.", Answer(Find<Button>(form, "btnApplyP2PMode").PerformClick));
+                ListView list = Find<ListView>(form, "listViewP2P_Adv");
+                list.Items[0].Selected = true;
+                Find<ComboBox>(form, "cbxNameP2P_Adv").SelectedIndex = 3;
+                Find<ComboBox>(form, "cbxChToP2P_Adv").SelectedIndex = 3;
+                Find<TextBox>(form, "txtIPToP2P_Adv").Text = "127.0.14.9";
+                Find<Button>(form, "btnP2PApplyAdv").PerformClick();
+                list.Items[0].Selected = false;
+                list.Items[1].Selected = true;
+                list.Items[1].Selected = false;
+                list.Items[0].Selected = true;
+                Assert.Equal("ADAM-6060/W", Find<ComboBox>(form, "cbxNameP2P_Adv").Text);
+                Assert.Equal("3", Find<ComboBox>(form, "cbxChToP2P_Adv").Text);
+            });
+        }
+
         [Fact]
         public void Fw5PageSetsTheModbusSettingAndUpgradesAFileWithTheModulesPassword()
         {
