@@ -614,8 +614,9 @@ namespace Advantech.AdamForm
             bool[] i_baWatchDogMask = new bool[8];
             if (txtWDTTimeout.Text.Length > 0)
             {
-                int i_iRegVar = Convert.ToInt32(txtWDTTimeout.Text);
-                // MaxLength 4 already caps the text at 9999, so this check mainly rejects 0.
+                // MaxLength 4 already caps the text at 9999, so this check mainly rejects 0;
+                // pasted text that is not a number leaves 0 as well.
+                int.TryParse(txtWDTTimeout.Text, out int i_iRegVar);
                 if (i_iRegVar >= 1 && i_iRegVar <= 9999)
                 {
                     Cursor.Current = Cursors.WaitCursor;
