@@ -1011,11 +1011,13 @@ namespace Advantech.AdamForm
 				return;
 			}
 			// Length checks above guarantee non-empty text and txtTime_KeyPress admits only
-			// digits, yet pasted text can still reach Convert.ToInt32 and throw FormatException.
-			iH		= Convert.ToInt32(txtStreamHours.Text);
-			iM		= Convert.ToInt32(txtStreamMins.Text);
-			iS		= Convert.ToInt32(txtStreamSecs.Text);
-			iMS		= Convert.ToInt32(txtStreamMSecs.Text);
+			// digits, yet pasted text can still be no number, which is refused here.
+			if( !int.TryParse(txtStreamHours.Text, out iH) || !int.TryParse(txtStreamMins.Text, out iM) ||
+			    !int.TryParse(txtStreamSecs.Text, out iS) || !int.TryParse(txtStreamMSecs.Text, out iMS) )
+			{
+				MessageBox.Show( "Each value must be a number!", "Error" );
+				return;
+			}
 			if( iH > 10 )
 			{
 				MessageBox.Show( "The hours must be between 0~10!", "Error" );
