@@ -226,8 +226,8 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting
         }
         
         /// <summary>
-        /// Returns false if the file cannot be generated or FTP cannot be switched; folder or
-        /// transfer failures are only reported and still end in "Update Succesfully".
+        /// Returns false if the file cannot be generated, FTP cannot be switched, or the folder or
+        /// the file cannot be written to the device.
         /// </summary>
         private bool PdoAssignmentView_UpdateEniSettingEvent(List<DevicePdoAssignment> devicePdoAssignmentList)
         {
@@ -297,6 +297,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting
                 return false;
             }
 
+            bool transferred = false;
             if (!FtpHelper.CreateRemoteFolder(m_ecatSys.IpAddress, "/ENI"))
             {
                 m_view.ShowMessage("Failed to Create folder in Device", true);
@@ -307,6 +308,10 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting
                 {
                     m_view.ShowMessage("Failed to Transfer Config File to Device", true);
                 }
+                else
+                {
+                    transferred = true;
+                }
             }
 
             // Runs even when the transfer fails, so the controller's memory is synced and FTP is
@@ -316,6 +321,11 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting
             if (!m_ecatSys.SetFtpState(false))
             {
                 m_view.ShowMessage("Failed to SetFtpState to disable", true);
+                return false;
+            }
+
+            if (!transferred)
+            {
                 return false;
             }
 
