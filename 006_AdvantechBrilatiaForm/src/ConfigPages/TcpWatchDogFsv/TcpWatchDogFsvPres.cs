@@ -112,16 +112,23 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
 
 
             // Delete is attempted only if the file exists, so clearing an already absent file is
-            // not an error; a failed delete is reported but FTP is still turned off.
+            // not an error; a failed delete is reported, FTP is still turned off and the view is
+            // left as it was.
+            bool bCleared = true;
             if (FtpHelper.CheckFileExisted(m_ecatSys.IpAddress, fileName, FsvConfigRemotePath)) {
                 if (FtpHelper.DeleteFileFromDevice(m_ecatSys.IpAddress, fileName, FsvConfigRemotePath) == false) {
                     this.m_view.ShowMessage(true, "Failed to Clear config file");
+                    bCleared = false;
                 }          
             }
 
             //Turn off FTP service
             if (m_ecatSys.SetFtpState(false) == false) {
                 this.m_view.ShowMessage(true, "Failed to Set Ftp State to disable");
+                return;
+            }
+
+            if (bCleared == false) {
                 return;
             }
 
