@@ -131,11 +131,13 @@ namespace Advantech.BrilatiaForm.ConfigPages
 
             // The code waits one second after enabling FTP before the file check.
             System.Threading.Thread.Sleep(1000);
+            bool cleared = true;
             if (FtpHelper.CheckFileExisted(m_ecatSys.IpAddress, fileName) == true)
             {
                 if (FtpHelper.DeleteFileFromDevice(m_ecatSys.IpAddress, fileName) == false)
                 {
                     m_ethernetIpMappingView.ShowMessageBox(true, "Failed to Clear config file");
+                    cleared = false;
                 }
             }
 
@@ -147,7 +149,12 @@ namespace Advantech.BrilatiaForm.ConfigPages
                 return;
             }
 
-            // If disabling FTP fails, the method returns before the remap and the select-all.
+            // If disabling FTP or the delete fails, the method returns before the remap and the
+            // select-all.
+            if (!cleared)
+            {
+                return;
+            }
             FlexibleModeReMap();
             // Select all check box in flexible mode tree view
             m_ethernetIpFlexibleMode.SelectAllNodes();
