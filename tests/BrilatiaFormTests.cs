@@ -204,6 +204,36 @@ namespace AdamNET.Tests
             }
         }
 
+        // A value outside the channel's 0~10 V range is refused on the AO page, and the page's
+        // polling timer, stopped while applying, runs again afterwards.
+        [Fact]
+        public void AoPageRefusesAnOutOfRangeValueAndKeepsPolling()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.31", out coupler, "--sdo", "2:8000:0=0C");
+            try
+            {
+                SettingBrilatiaAO settingAo = new SettingBrilatiaAO();
+                TabBrilatiaAoPage page = new TabBrilatiaAoPage(ref ecatSys, 2, new BrilatiaModuleInfoData(settingAo, AdamType.Brilatia5070, 0), settingAo);
+                List<string> messages = new List<string>();
+                List<bool> timer = new List<bool>();
+                page.ShowErrorMessage += (bError, szTitle, szMessage) => messages.Add(szMessage);
+                page.SetTimerEnable += bEnable => timer.Add(bEnable);
+                page.TabSelectedIndexChanged();
+                TextBox value = FormMainTests.Field<TextBox>(settingAo, "txtOutputValue");
+                value.Text = "11";
+                FormMainTests.Call(value.Parent.Controls.OfType<Button>().First(b => b.Text == "Apply"), "OnClick", EventArgs.Empty);
+
+                Assert.StartsWith("Illegal value!", Assert.Single(messages));
+                Assert.True(timer.Last());
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
         // The counter page shows a channel's mode and input filter from the module's objects the
         // coupler holds, and an input filter applied there arrives in its object (1 ms: 1); a
         // counter value set on channel 0 and another on channel 1 is each loaded into the
@@ -274,6 +304,35 @@ namespace AdamNET.Tests
 
                 Assert.Equal(new[] { "Apply Setting Successfully" }, messages);
                 Assert.Equal(2, coupler.SubDeviceObjects["04:8002:00"][0]);
+            }
+            finally
+            {
+                ecatSys.Disconnect();
+                coupler.Stop();
+            }
+        }
+
+        // With the COM page's Modbus port box cleared, Apply asks for a valid port and sends
+        // nothing.
+        [Fact]
+        public void ComPageAsksForAPortWhenItsBoxIsCleared()
+        {
+            EthernetModule coupler;
+            ECatSys ecatSys = StartIoCoupler("127.0.17.32", out coupler, "--sdo", "4:8000:0=02,00", "--sdo", "4:8002:0=04");
+            try
+            {
+                SettingBrilatiaComPort settingCom = new SettingBrilatiaComPort();
+                TabBrilatiaComPortPage page = new TabBrilatiaComPortPage(ref ecatSys, 4, settingCom);
+                List<string> messages = new List<string>();
+                page.ShowErrorMessage += (bError, szTitle, szMessage) => messages.Add(szMessage);
+                page.TabSelectedIndexChanged();
+                ComboBox baudrate = FormMainTests.Field<ComboBox>(settingCom, "cbxBaudrate");
+                baudrate.SelectedIndex = baudrate.Items.IndexOf("38400");
+                FormMainTests.Field<TextBox>(settingCom, "txbModbusRtuPort").Text = "";
+
+                Assert.Contains("Please enter a valid Modbus TCP Port.", AdamTCPLocalPageTests.Answer(() => FormMainTests.Call(settingCom, "btnApply_Click", null, EventArgs.Empty)));
+                Assert.Empty(messages);
+                Assert.Equal(4, coupler.SubDeviceObjects["04:8002:00"][0]);
             }
             finally
             {
