@@ -91,6 +91,9 @@ namespace Advantech.Adam5550
             // The second panel is placed 5 pixels right of the first panel's right edge.
             fCan1.Location = new Point( 5+fCan0.Right ,20 );
 
+            // The panels are forms: only a form that is not top-level can be placed in another.
+            fCan0.TopLevel = false;
+            fCan1.TopLevel = false;
             fCan0.Parent = this ;
             fCan1.Parent = this ;
             fCan0.Show();
