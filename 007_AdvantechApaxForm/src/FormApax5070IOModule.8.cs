@@ -452,7 +452,7 @@ namespace Advantech.ApaxForm
 
 			timer1.Enabled = false;
 
-			if(ClassBasicFcn.ShowConfirmDialog(""))
+			if(ClassBasicFcn.ShowConfirmDialog("You have to use accurate instrument to calibrate the module, otherwise the channel value will be not accurate.\nContinue?"))
 			{
 				if (m_adamSocket.AnalogInput().SetThermoCalibration(m_idxID))
 				{
