@@ -78,5 +78,55 @@ namespace AdamNET.Tests
                 form.Close();
             }
         }
+
+        [Fact]
+        public void DataStreamPageMarksTheSlotThatRaisedAnAlarm()
+        {
+            int port = FreeUdpPort();
+            FormApaxUdpServer form = new FormApaxUdpServer("127.0.0.1");
+            form.Show();
+            uCtl_UdpServer page = (uCtl_UdpServer)form.Controls[0];
+            try
+            {
+                ListView lvPackage = (ListView)page.Controls.Find("lvPackage", true)[0];
+                ListView lvAnalysis = (ListView)page.Controls.Find("lvAnalysis", true)[0];
+                page.Controls.Find("txtPort", true)[0].Text = port.ToString();
+                ((Button)page.Controls.Find("btnStart", true)[0]).PerformClick();
+
+                // An alarm message of two APAX-5017s in slots 0 and 1, raised by slot 1.
+                byte[] msg = new byte[70];
+                Encoding.ASCII.GetBytes("#APAXMSG").CopyTo(msg, 0);
+                msg[8] = 0x55; msg[9] = 0xAA;
+                msg[12] = 0x02;
+                msg[20] = 0x03;
+                msg[24] = 0x02;
+                msg[25] = 2;
+                for (int x = 0; x < 2; x++)
+                {
+                    msg[30 + 16 * x] = 0x50; msg[31 + 16 * x] = 0x17;
+                    msg[35 + 16 * x] = (byte)(62 + 4 * x);
+                    msg[36 + 16 * x] = 4;
+                    msg[37 + 16 * x] = 0x02;
+                }
+                using (UdpClient sender = new UdpClient())
+                    sender.Send(msg, msg.Length, "127.0.0.1", port);
+                DateTime until = DateTime.Now.AddSeconds(5);
+                while (lvPackage.Items.Count == 0 && DateTime.Now < until)
+                    Application.DoEvents();
+                Application.DoEvents();
+
+                Assert.Equal("Alarm", lvPackage.Items[0].SubItems[uCtl_UdpServer.IDX_TYPE].Text);
+                lvAnalysis.Items.Clear();
+                lvPackage.Items[0].Selected = true;
+                Application.DoEvents();
+                Assert.Equal(2, lvAnalysis.Items.Count);
+                Assert.NotEqual(System.Drawing.Color.Red, lvAnalysis.Items[0].ForeColor);
+                Assert.Equal(System.Drawing.Color.Red, lvAnalysis.Items[1].ForeColor);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }
