@@ -117,6 +117,33 @@ namespace AdamNET.Tests
         }
 
         [Fact]
+        public void AoSlotPageRefusesAnEmptyOutputValueAndKeepsPolling()
+        {
+            Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
+            try
+            {
+                AdamControl adamCtl = new AdamControl(AdamType.Adam5550);
+                Assert.True(adamCtl.OpenDevice());
+                StatusStrip statusStrip = NewStatusStrip();
+                using (FormAdam5024_A5550 form = new FormAdam5024_A5550(ref statusStrip, ref adamCtl, 1, Adam5000Type.Adam5024, 500))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Find<TextBox>(form, "txtOutputValue").Text = "";
+                    Assert.Equal("Information", ClickAndAnswer(Find<Button>(form, "btnApplyOutput")));
+                    Timer timer = (Timer)typeof(FormAdam5024_A5550).GetField("timer1",
+                        System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    Assert.True(timer.Enabled);
+                }
+                adamCtl.CloseDevice();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADS5550_SLOTS", null);
+            }
+        }
+
+        [Fact]
         public void CounterSlotPageClearsTheCountToTheStartupValueItSet()
         {
             Environment.SetEnvironmentVariable("ADS5550_SLOTS", Slots);
