@@ -122,7 +122,9 @@ namespace Advantech.Cloud.CommonConfigForm.CloudGroupConfig
                 {
                     string targetCellText = hitInfo.Item.SubItems[subItemIndex].Text;
 
-                    SizeF textSize = this.listViewOtaFileList.CreateGraphics().MeasureString(targetCellText, this.listViewOtaFileList.Font);
+                    SizeF textSize;
+                    using (Graphics g = this.listViewOtaFileList.CreateGraphics())
+                        textSize = g.MeasureString(targetCellText, this.listViewOtaFileList.Font);
 
                     // 計算子項目的起訖位置
                     int columnStart = 0;
