@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
@@ -9,6 +10,7 @@ using Advantech.Cloud.CloudIoPage.AdamDIO;
 using Advantech.Cloud.CloudIoPage.Cloud6x17Series;
 using Advantech.Cloud.MqttPayload;
 using Mqtt_managedClient;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace AdamNET.Tests
@@ -98,6 +100,70 @@ namespace AdamNET.Tests
             }
         }
     
+        [Fact]
+        public void Adam6051DioPageShowsAndAppliesTheFsvOfItsDoPanels()
+        {
+            const int port = 18837;
+            Process broker = StartBroker(port);
+            AdamMqttClient device = new AdamMqttClient(ClientConfig("adamnet-device", port));
+            List<string> sets = new List<string>();
+            // The device takes each set command and acknowledges it with the command's cfg_id.
+            device.OnSubscribedTopicArrived += (topic, payload, retain) =>
+            {
+                string json = System.Text.Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count);
+                lock (sets)
+                    sets.Add(topic.Substring(topic.IndexOf("/set/") + 5) + " " + json);
+                device.PublishAsync(topic.Replace("/set/", "/ack/set/"), "{\"cfg_id\":\"" + (string)JObject.Parse(json)["cfg_id"] + "\"}", "");
+            };
+            try
+            {
+                MqttDeviceInfo deviceInfo = new MqttDeviceInfo
+                {
+                    DeviceName = "ADAM-6051", MacId = "0000D0C0FFEE",
+                    Profile = new JsonProfile { DIn = 14, DOn = 2, Cntn = 2 },
+                    MqttClientConf = ClientConfig("adamnet-dio-6051-page", port)
+                };
+                StatusStrip statusStrip = new StatusStrip();
+                statusStrip.Items.Add(new ToolStripStatusLabel());
+                TreeView tree = new TreeView();
+                Assert.True(device.Connect());
+                device.SubscribeTopic(new List<string> { "Advantech/0000D0C0FFEE/set/sensor/#" });
+
+                FormCloudDioView form = new FormCloudDioView(ref statusStrip, ref tree, deviceInfo);
+                try
+                {
+                    form.Show();
+                    // The ADAM-6051's two DO sit on panels 12 and 13.
+                    CheckBox fsvDo0 = (CheckBox)form.Controls.Find("cbxWDT12", true)[0];
+                    CheckBox fsvDo1 = (CheckBox)form.Controls.Find("cbxWDT13", true)[0];
+                    Assert.True(PublishUntil(device, () => fsvDo0.Checked,
+                        "do_config/slot_0/ch_0", "{\"Ch\":0,\"FSV\":1}", "do_config/slot_0/ch_1", "{\"Ch\":1,\"FSV\":0}"));
+                    Assert.False(fsvDo1.Checked);
+
+                    // The user moves the FSV from DO 0 to DO 1 and applies.
+                    fsvDo0.Checked = false;
+                    fsvDo1.Checked = true;
+                    Assert.Equal("Set WDT mask done!", BrilatiaMappingPageTests.CloseMessageBox(
+                        () => ((Button)form.Controls.Find("btnApplyWDT", true)[0]).PerformClick()));
+                    lock (sets)
+                    {
+                        Assert.Contains(sets, s => s.StartsWith("sensor/do_config/slot_0/ch_0 ") && s.Contains("\"FSV\":0"));
+                        Assert.Contains(sets, s => s.StartsWith("sensor/do_config/slot_0/ch_1 ") && s.Contains("\"FSV\":1"));
+                    }
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+            finally
+            {
+                device.Disconnect();
+                broker.Kill();
+                broker.WaitForExit();
+            }
+        }
+
         [Fact]
         public void AlarmPageShowsTheChannelsAlarmSettingsAndTheDoItDrives()
         {
