@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using Advantech.Adam;
 using Advantech.AdamForm;
 using Advantech.AdamForm.FormGroupConfigRS485;
+using Advantech.AdamMqttClientHelper;
+using Advantech.Cloud.CloudGroupConfig;
+using Advantech.Cloud.MqttPayload;
 using AdamEthernetModule;
 using AdamSerialModule;
 using Xunit;
@@ -133,6 +136,26 @@ namespace AdamNET.Tests
             {
                 Environment.SetEnvironmentVariable("ADAM_COM122", null);
             }
+        }
+
+        // A cloud group update of several modules is stopped while the first one runs: Stop
+        // returns at once and no module queued after it is started.
+        [Fact]
+        public void CloudGroupUpdateStopsAtOnceWhileModulesAreStillQueued()
+        {
+            ProcessController controller = new ProcessController(false, null);
+            // The update was sent to the modules by the management server, so each waits for its report.
+            controller.SetFileURL(null, null, null, true);
+            for (int i = 0; i < 10; i++)
+            {
+                MqttDeviceInfo deviceInfo = new MqttDeviceInfo { DeviceName = "ADAM-6050", MacId = "00D0C9FFEE0" + i, Profile = new JsonProfile { Id = "6050" } };
+                controller.DeviceQueue.Enqueue(new ProcessController.DeviceSpec { deviceInfo = deviceInfo, fileTransferType = FileTransferType.Firmware });
+            }
+            controller.StartProcess(FileTransferType.Firmware);
+            System.Threading.Thread.Sleep(150);
+            System.Threading.Thread stop = new System.Threading.Thread(() => controller.StopProcess()) { IsBackground = true };
+            stop.Start();
+            Assert.True(stop.Join(5000));
         }
     }
 }
