@@ -40,7 +40,7 @@ namespace Advantech.Graph
         private DaqDebugWin m_frmDebug;
 
         /// <summary>
-        /// Built once in InitSegDataMode from every tag that is not read-only. It stays null when
+        /// Built in InitSegDataMode from every tag that is not read-only. It stays null when
         /// no such tag exists, and then no segment gets a write mode.
         /// </summary>
         private DataTag[]   m_tagWrite;
@@ -859,7 +859,9 @@ namespace Advantech.Graph
                 InsertDebugMessage("The AdvantechDataSegs has no member, DAQ stopped!");
                 return;
             }
-            // Must come before the loop starts, because both loops index m_iSegDataMode.
+            // Must come before the loop starts, because both loops index m_iSegDataMode. Cleared
+            // first, so segments or tags added since an earlier run are picked up.
+            m_iSegDataMode = null;
             InitSegDataMode();
 
             m_bRunning = true;
