@@ -685,13 +685,13 @@ namespace Advantech.IOUserCtl
 		}
 
 		/// <summary>
-		/// Does nothing when the scroll bar is already at 0, even if the lists hold data. The
+		/// Clears when the scroll bar is past 0 or the lists hold data. The
 		/// scroll bar is reset before the lists are cleared, so its Value never points past the
 		/// data.
 		/// </summary>
 		private void ClrHistory()
 		{
-			if (hSBarHistory.Value > 0)
+			if (hSBarHistory.Value > 0 || m_ValueList.Count > 0)
 			{
 				hSBarHistory.Value = 0;
 				hSBarHistory.Maximum = 0;
@@ -1731,6 +1731,7 @@ namespace Advantech.IOUserCtl
 																	 0,
 																	 0,
 																	 0});
+            this.numUpDownStepSize.ValueChanged += new System.EventHandler(this.numUpDownStepSize_ValueChanged);
             // 
             // labT2
             // 
