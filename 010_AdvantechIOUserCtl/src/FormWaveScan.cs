@@ -1485,10 +1485,9 @@ namespace Advantech.IOUserCtl
 						EnableControlPanel(true);
 						this.hSBarHistory.Maximum=m_ValueList.Count;
 						this.hSBarHistory.Value=m_ValueList.Count;
+						this.m_bStartRecord=false;
 						MessageBox.Show("Fail to get scaling value!");
-						// The loop stops at the failing channel, but the sample is still added
-						// below with the remaining fScaling entries left at 0.
-						break;
+						return;
 					}
 				}
 				m_ValueList.Add(dValue);
