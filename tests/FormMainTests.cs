@@ -494,5 +494,42 @@ namespace AdamNET.Tests
                 File.Delete(szSaved);
             }
         }
+
+        // Tools > Html Files Packager with gzip: the ticked page is packed from its temporary .gz
+        // copy, which goes afterwards; a .gz file of the user's in the same folder stays.
+        [Fact]
+        public void HtmlFilesPackagerKeepsTheUsersOwnGzipFiles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "FormMainTests_html");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "index.htm"), "<html><body>Pump</body></html>");
+            File.WriteAllBytes(Path.Combine(dir, "logo.gz"), new byte[] { 0x1F, 0x8B, 8, 0 });
+            m_driver = new System.Windows.Forms.Timer { Interval = 100 };
+            StartDriver();
+            try
+            {
+                using (Form packager = new Advantech.IOUserCtl.FormHtmlFilesPackager())
+                {
+                    packager.Show();
+                    Field<TextBox>(packager, "txtSourceFolder").Text = dir;
+                    // the folder as Browse takes it
+                    packager.GetType().GetField("m_SourceFolderPath", ANY).SetValue(packager, dir);
+                    Call(packager, "btnRefresh_Click", null, EventArgs.Empty);
+                    foreach (DataGridViewRow row in Field<DataGridView>(packager, "dgvFileList").Rows)
+                        row.Cells[0].Value = (string)row.Cells[6].Value == "index.htm";
+                    Field<CheckBox>(packager, "cbxGzipCompression").Checked = true;
+                    Field<TextBox>(packager, "txtSavePath").Text = Path.Combine(dir, "web.ehf");
+                    Call(packager, "btnApply_Click", null, EventArgs.Empty);
+                }
+                Assert.Contains(m_messages, m => m.Contains("Encapsulated Embed HTML File done!"));
+                Assert.True(File.Exists(Path.Combine(dir, "web.ehf")));
+                Assert.False(File.Exists(Path.Combine(dir, "index.htm.gz")));
+                Assert.True(File.Exists(Path.Combine(dir, "logo.gz")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
