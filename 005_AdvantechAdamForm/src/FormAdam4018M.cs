@@ -198,6 +198,7 @@ namespace Advantech.AdamForm
 			// Reads the configuration before the timer interval is set. Polling only starts once a
 			// data or memory tab is selected.
 			RefreshConfiguration();
+			RefreshChannelEnable();
 			m_iFailCount = 0;
             m_iScanCount = 0;
             timer1.Interval = m_iInterval;
