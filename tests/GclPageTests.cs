@@ -195,6 +195,53 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-5000/TCP rule with three inputs and one output, as the module holds it, is
+        // uploaded and downloaded again unchanged: the reverse flag and the remote slot follow
+        // the one output.
+        [Fact]
+        public void Adam5000TcpRuleWithOneOutputDownloadsBackAsUploaded()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.5", "--type", "5000" });
+            byte[] byRule = new byte[49];
+            byRule[3] = 10;                                                    // time unit
+            byRule[4] = 3;                                                     // three inputs
+            byte[] byInput0 = { 0, 0x50, 0x51, 1, 2 }, byInput1 = { 1, 0x50, 0x56, 2, 0 };
+            Array.Copy(byInput0, 0, byRule, 5, 5);
+            Array.Copy(byInput1, 0, byRule, 10, 5);
+            byRule[20] = 1;                                                    // logic type
+            byRule[21] = 1;                                                    // condition type
+            byRule[26] = 1;                                                    // one output
+            byte[] byOutput0 = { 1, 0x50, 0x56, 2, 0x00, 0x11 };
+            Array.Copy(byOutput0, 0, byRule, 27, 6);
+            byRule[33] = 1;                                                    // reverse flag
+            byRule[34] = 3;                                                    // remote source slot
+            module.GclRules[0] = (byte[])byRule.Clone();
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket();
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam5000Tcp, "127.0.16.5", ProtocolType.Udp));
+                Adam5000TCP_RuleClass[] rules = new Adam5000TCP_RuleClass[32];
+                byte[][] byIPs = new byte[16][];
+                using (FormAdam5000TCP_GCL_Download dlg = new FormAdam5000TCP_GCL_Download(false, ref adamUDP, ref rules, ref byIPs))
+                {
+                    object[] args = new object[15];
+                    args[0] = (byte)0;
+                    Assert.True((bool)typeof(FormAdam5000TCP_GCL_Download).GetMethod("GetLogicRule", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, args));
+                    Assert.Single((byte[])args[11]);
+                    module.GclRules.Clear();
+                    Assert.True((bool)typeof(FormAdam5000TCP_GCL_Download).GetMethod("SetLogicRule", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, args));
+                }
+                Assert.Equal(byRule, module.GclRules[0]);
+            }
+            finally
+            {
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
         // An ADAM-500 (518) over Ethernet: the input dialog offers its AI channels in their range,
         // and a deviation rule on one downloads and reads back as written.
         [Fact]
