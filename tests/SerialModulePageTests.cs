@@ -329,6 +329,25 @@ namespace AdamNET.Tests
             }
         }
 
+        // An output whose alarm configuration does not read is listed without its mode; the poll
+        // then goes on with the others, with no exception.
+        [Fact]
+        public void CounterOutputSlotPagePollsPastAnOutputThatDidNotRead()
+        {
+            m_module.Settings["@S2A0"] = "11000000064";	// alarm mode, on the high limit, counter 0, limit 100
+            m_module.Settings["#S2C0"] = "0100000064";	// 100
+            m_module.Settings.Remove("@S2A1");
+            using (FormAdam5081 form = new FormAdam5081(ref m_status, ref m_adamCom, 3, 2, Adam5000Type.Adam5081, Scan, false))
+            {
+                form.Show();
+                Assert.Contains("GetLocalAlarmConfiguration() failed;", m_status.Items[2].Text);
+                ListView list = Find<ListView>(form, "listViewDO");
+                Assert.Single(list.Items[1].SubItems);
+                typeof(FormAdam5081).GetMethod("RefreshLocalDOAlarm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
+                Assert.Equal("ON", list.Items[0].SubItems[2].Text);
+            }
+        }
+
         // The ADAM-5080 page sends the digital filter typed ("$AASi4" and the value in hex) and shows it read back.
         [Fact]
         public void CounterSlotPageSetsTheDigitalFilterTyped()
