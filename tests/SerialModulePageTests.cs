@@ -443,6 +443,19 @@ namespace AdamNET.Tests
             }
         }
 
+        // The ADAM-4015T Modbus page of a module that does not answer: the firmware version is
+        // not read, and a poll counts as a failure instead of throwing.
+        [Fact]
+        public void Adam4015TModbusPageOfAModuleThatDoesNotAnswerFailsItsPoll()
+        {
+            using (FormAdam4015_15TMod form = new FormAdam4015_15TMod(ref m_status, ref m_tree, ref m_adamCom, 9, Adam4000Type.Adam_4015T, 9600, Scan))
+            {
+                form.Show();
+                Assert.Contains("ReadInputRegs() failed;", m_status.Items[2].Text);
+                Assert.False((bool)typeof(FormAdam4015_15TMod).GetMethod("RefreshAIValues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+            }
+        }
+
         // Pages given an address no module answers at: they say what failed, leave the apply
         // buttons off where there is nothing to apply to, and a set says it failed.
         [Fact]
