@@ -581,6 +581,15 @@ namespace Advantech.AdamForm
             else
                 return adamCom.Pid(m_iAddr).ModbusSetValue(i_loop, i_addr, i_fValue);
         }
+
+        /// <summary>
+        /// Parses a float with the current culture. Text that does not parse gives i_fKeep.
+        /// </summary>
+        private static float ParseOrKeep(string i_strText, float i_fKeep)
+        {
+            float fValue;
+            return float.TryParse(i_strText, out fValue) ? fValue : i_fKeep;
+        }
        
         /// <summary>
         /// Reloads the fields that change only on user action: mode, graph range, gains, SV and the
@@ -767,8 +776,9 @@ namespace Advantech.AdamForm
 
         /// <summary>
         /// Only digits, sign, separators and Backspace are accepted. Enter commits the value and
-        /// any other key is discarded. Convert.ToSingle uses the current culture, so which of '.'
-        /// and ',' is the decimal mark depends on the system.
+        /// any other key is discarded. The text parses with the current culture, so which of '.'
+        /// and ',' is the decimal mark depends on the system. Text that does not parse is not
+        /// sent.
         /// </summary>
         private void txtSV_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
@@ -787,7 +797,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtSV.Text);
+                            float fvalue = ParseOrKeep(txtSV.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10));
                             // An unchanged value is not sent to the device.
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10))
                             {
@@ -845,7 +855,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtMV.Text);
+                            float fvalue = ParseOrKeep(txtMV.Text, float.NaN);
                             // Unlike the other handlers, this one skips RefreshStaticFields.
                             if (fvalue >= 0 && fvalue <= 100.0)
                             {
@@ -914,7 +924,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtKP.Text);
+                            float fvalue = ParseOrKeep(txtKP.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)31));
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)31))
                             {
                                 // The 0 to 10 limit is the same one stated in the KP tooltip.
@@ -962,7 +972,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtKI.Text);
+                            float fvalue = ParseOrKeep(txtKI.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)32));
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)32))
                             {
                                 if (fvalue >= 0.0 && fvalue <= 10.0)
@@ -1009,7 +1019,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtKD.Text);
+                            float fvalue = ParseOrKeep(txtKD.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)33));
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)33))
                             {
                                 if (fvalue >= 0.0 && fvalue <= 10.0)
@@ -1056,7 +1066,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtGraphHigh.Text);
+                            float fvalue = ParseOrKeep(txtGraphHigh.Text, m_pv1LblHigh[Convert.ToInt32(m_loopBase)]);
                             if (fvalue != m_pv1LblHigh[Convert.ToInt32(m_loopBase)])
                             {
                                 //-- Hi of PV  
@@ -1116,7 +1126,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = Convert.ToSingle(txtGraphLow.Text);                            
+                            float fvalue = ParseOrKeep(txtGraphLow.Text, m_pv1LblLow[Convert.ToInt32(m_loopBase)]);                            
                             if (fvalue != m_pv1LblLow[Convert.ToInt32(m_loopBase)])
                             {
                                 //-- Lo of PV                                
