@@ -864,6 +864,16 @@ namespace Advantech.AdamForm
             timer1.Enabled = true;
         }
 
+        /// <summary>
+        /// Parses a float with the current culture. Text that does not parse gives NaN, which
+        /// every range check below refuses.
+        /// </summary>
+        private static float ParseOrNaN(string i_strText)
+        {
+            float fValue;
+            return float.TryParse(i_strText, out fValue) ? fValue : float.NaN;
+        }
+
         private void txtSV_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
@@ -881,10 +891,9 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    // Convert.ToSingle uses the current culture and throws on text such as "-" or
-                    // "1.2.3". The key filter allows those characters but does not check the
-                    // format.
-                    float value = Convert.ToSingle(txtSV.Text);
+                    // The text parses with the current culture. Text such as "-" or "1.2.3", which
+                    // the key filter allows, gives NaN and is refused as out of range.
+                    float value = ParseOrNaN(txtSV.Text);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         // An unchanged value is not written, and no out-of-range message is shown
@@ -974,7 +983,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = Convert.ToSingle(txtMV.Text);
+                    float value = ParseOrNaN(txtMV.Text);
                     // MV is entered as a percent of the output span and then turned into an output
                     // value. 50% with limits 4..20 gives 12.
                     if ((value >= 0) && (value <= 100.0F))
@@ -1043,7 +1052,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = Convert.ToSingle(txtKP.Text);
+                    float value = ParseOrNaN(txtKP.Text);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KP0))
@@ -1125,7 +1134,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = Convert.ToSingle(txtKI.Text);
+                    float value = ParseOrNaN(txtKI.Text);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KI0))
@@ -1205,7 +1214,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = Convert.ToSingle(txtKD.Text);
+                    float value = ParseOrNaN(txtKD.Text);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KD0))
@@ -1285,7 +1294,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = Convert.ToSingle(txtGraphHigh.Text);
+                    float value = ParseOrNaN(txtGraphHigh.Text);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         // The graph limits are kept only in the shared arrays passed in by the
@@ -1358,7 +1367,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = Convert.ToSingle(txtGraphLow.Text);
+                    float value = ParseOrNaN(txtGraphLow.Text);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != m_pv1LblLow[(int)m_loopBase])
