@@ -986,7 +986,7 @@ namespace Advantech.Graph
 			ITEMIDLIST pidl = (ITEMIDLIST)Marshal.PtrToStructure( IDList, typeof(ITEMIDLIST) );
 			// ToInt32 truncates the address to 32 bits, so this pointer arithmetic assumes a
 			// 32-bit process.
-			return new IntPtr( IDList.ToInt32() + pidl.cb );  
+			return new IntPtr( IDList.ToInt64() + pidl.cb );  
 		} 
 		/// <summary>
 		/// Returns the byte length of a whole ID list including the two-byte zero terminator; a
@@ -1086,7 +1086,7 @@ namespace Advantech.Graph
 					CopyMemory( pIDLNew, pIDLParent, (uint)nParentSize );
 				}
 				// Same 32-bit address truncation as in NextPIDL.
-				CopyMemory( new IntPtr( pIDLNew.ToInt32()+nParentSize ), pIDLChild, (uint)nChildSize);
+				CopyMemory( new IntPtr( pIDLNew.ToInt64()+nParentSize ), pIDLChild, (uint)nChildSize);
 			}
 			return pIDLNew;
 		}
