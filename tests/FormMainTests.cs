@@ -190,6 +190,34 @@ namespace AdamNET.Tests
             }
         }
 
+        // A module that stops answering in the middle of its Modbus address table's upload: the
+        // download gives up (the window then asks again from the start) instead of sending the
+        // same request for ever.
+        [Fact]
+        public void ModbusTableDownloadEndsWhenTheModuleStopsAnswering()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.20.11", "--type", "6050", "--firmware", "A5.00" });
+            module.Start();
+            Open();
+            AdamSocket adamUDP = new AdamSocket();
+            adamUDP.SetTimeout(1000, 1000, 1000);
+            try
+            {
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.20.11", System.Net.Sockets.ProtocolType.Udp));
+                m_form.GetType().GetField("m_adamUDP", ANY).SetValue(m_form, adamUDP);
+                string szRecv;
+                Assert.True(adamUDP.AdamTransaction("$01UMBINIT\r", out szRecv));
+            }
+            finally
+            {
+                module.Stop();
+            }
+            System.Threading.Tasks.Task<object> download = System.Threading.Tasks.Task.Run(() => Call(m_form, "DownloadModbusAddrGetData", 1000, ""));
+            Assert.True(download.Wait(TimeSpan.FromSeconds(30)), "the download still asks after 30 s");
+            Assert.False((bool)download.Result);
+            adamUDP.Disconnect();
+        }
+
         // An ADAM-6317's AI channel node opens its alarm page, which shows the channel's input
         // (read by the module's Modbus address table over Modbus/TCP) and keeps polling it.
         [Fact]
@@ -373,6 +401,19 @@ namespace AdamNET.Tests
             });
         }
 
+        // The ADAM-518 page's sampling rate per channel is the filter's total rate shared by the
+        // enabled channel groups: the 60 Hz filter's 10 Hz over channels 0 and 1 (two groups) give 5 Hz.
+        [Fact]
+        public void Adam518PageSharesTheSamplingRateAmongItsEnabledGroups()
+        {
+            SearchCom4("518", node =>
+            {
+                node.TreeView.SelectedNode = node;
+                Application.DoEvents();
+                Assert.Equal("5 Hz", ActivePage.Controls.Find("txtSamplingRatePerCh", true)[0].Text);
+            }, "--setting", "$5=000003");
+        }
+
         // An ADAM-4021 that a Modbus RTU search finds on COM4 (its name in input registers
         // 30211-30212) gets the Modbus image, and its node opens the 4021's Modbus RTU page.
         [Fact]
@@ -401,6 +442,24 @@ namespace AdamNET.Tests
             tree.SelectedNode = Assert.Single(group.Nodes.Cast<TreeNode>());
             Application.DoEvents();
             Assert.Contains(m_messages, m => m.Contains("Get module information failed!"));
+        }
+
+        // Sort Up on a group's first device (the tree's context menu offers it there) leaves the
+        // group's devices as they were.
+        [Fact]
+        public void SortUpOnTheFirstFavoriteDeviceKeepsTheGroup()
+        {
+            TreeView tree = Open();
+            Call(m_form, "AddNewGroup");
+            TreeNode group = tree.Nodes[2].Nodes.Cast<TreeNode>().Single(n => n.Text == "Line 1");
+            tree.SelectedNode = group;
+            Call(m_form, "AddNewDevice");
+            tree.SelectedNode = group;
+            Call(m_form, "AddNewDevice");
+            Assert.Equal(2, group.Nodes.Count);
+            Call(m_form, "SortTheDeviceUpDown", group.Nodes[0], true);
+            Assert.Equal(2, group.Nodes.Count);
+            Assert.Equal(2, Field<DataSet>(m_form, "dsUserDfd").Tables["Line 1"].Rows.Count);
         }
 
         // With Auto-Initial Group on, a favorite group made in the window, with a device in it, is
@@ -433,6 +492,43 @@ namespace AdamNET.Tests
             {
                 Call(m_form, "SetAutoOpenFileState", "MANUAL");
                 File.Delete(szSaved);
+            }
+        }
+
+        // Tools > Html Files Packager with gzip: the ticked page is packed from its temporary .gz
+        // copy, which goes afterwards; a .gz file of the user's in the same folder stays.
+        [Fact]
+        public void HtmlFilesPackagerKeepsTheUsersOwnGzipFiles()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "FormMainTests_html");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "index.htm"), "<html><body>Pump</body></html>");
+            File.WriteAllBytes(Path.Combine(dir, "logo.gz"), new byte[] { 0x1F, 0x8B, 8, 0 });
+            m_driver = new System.Windows.Forms.Timer { Interval = 100 };
+            StartDriver();
+            try
+            {
+                using (Form packager = new Advantech.IOUserCtl.FormHtmlFilesPackager())
+                {
+                    packager.Show();
+                    Field<TextBox>(packager, "txtSourceFolder").Text = dir;
+                    // the folder as Browse takes it
+                    packager.GetType().GetField("m_SourceFolderPath", ANY).SetValue(packager, dir);
+                    Call(packager, "btnRefresh_Click", null, EventArgs.Empty);
+                    foreach (DataGridViewRow row in Field<DataGridView>(packager, "dgvFileList").Rows)
+                        row.Cells[0].Value = (string)row.Cells[6].Value == "index.htm";
+                    Field<CheckBox>(packager, "cbxGzipCompression").Checked = true;
+                    Field<TextBox>(packager, "txtSavePath").Text = Path.Combine(dir, "web.ehf");
+                    Call(packager, "btnApply_Click", null, EventArgs.Empty);
+                }
+                Assert.Contains(m_messages, m => m.Contains("Encapsulated Embed HTML File done!"));
+                Assert.True(File.Exists(Path.Combine(dir, "web.ehf")));
+                Assert.False(File.Exists(Path.Combine(dir, "index.htm.gz")));
+                Assert.True(File.Exists(Path.Combine(dir, "logo.gz")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
             }
         }
     }

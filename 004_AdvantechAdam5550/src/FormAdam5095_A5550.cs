@@ -41,8 +41,7 @@ namespace Advantech.Adam5550
                 adamCtl = new AdamControl();
                 int name = 0;
                 
-                // If the device cannot be opened, no panels are created and setting Location below
-                // throws.
+                // If the device cannot be opened, both panels use port 4 and are disabled.
                 if(adamCtl.OpenDevice())
                 {
                     string MName = null;
@@ -64,6 +63,14 @@ namespace Advantech.Adam5550
                         this.m_statusBarMain.Text = "Module order match fail!";                        
                     }
                 }
+                else
+                {
+                    fCan0 = new FormCanUtility(4);
+                    fCan1 = new FormCanUtility(4);
+                    fCan0.Enabled=false;
+                    fCan1.Enabled=false;
+                    this.m_statusBarMain.Text = "Open device fail!";
+                }
             }
             else
             {
@@ -84,6 +91,9 @@ namespace Advantech.Adam5550
             // The second panel is placed 5 pixels right of the first panel's right edge.
             fCan1.Location = new Point( 5+fCan0.Right ,20 );
 
+            // The panels are forms: only a form that is not top-level can be placed in another.
+            fCan0.TopLevel = false;
+            fCan1.TopLevel = false;
             fCan0.Parent = this ;
             fCan1.Parent = this ;
             fCan0.Show();

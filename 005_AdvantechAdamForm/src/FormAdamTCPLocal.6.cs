@@ -339,8 +339,17 @@ namespace Advantech.AdamForm
 
                             listViewP2P_Basic.Items.Clear();
                             // The channel list is rebuilt from the module type's channel count,
-                            // not from the file. Mask bits at or above that count are ignored.
-                            Int32 iChTotal= Advantech.Adam.DigitalInput.GetChannelTotal(GetAdam6000Type(adamInfo.DeviceID[0], adamInfo.DeviceID[1]));
+                            // not from the file. Mask bits at or above that count are ignored. As
+                            // in the refresh, a 6051's counters follow its inputs and an analog
+                            // module counts its inputs.
+                            Advantech.Adam.Adam6000Type eModuleType = GetAdam6000Type(adamInfo.DeviceID[0], adamInfo.DeviceID[1]);
+                            Int32 iChTotal;
+                            if (!IsDioModule())
+                                iChTotal = Advantech.Adam.AnalogInput.GetChannelTotal(eModuleType);
+                            else if ((eModuleType == Advantech.Adam.Adam6000Type.Adam6051) || (eModuleType == Advantech.Adam.Adam6000Type.Adam6051W))
+                                iChTotal = Advantech.Adam.DigitalInput.GetChannelTotal(eModuleType) + Advantech.Adam.Counter.GetChannelTotal(eModuleType);
+                            else
+                                iChTotal = Advantech.Adam.DigitalInput.GetChannelTotal(eModuleType);
 
                             for (int i = 0; i < iChTotal; i++)
                             {
@@ -388,9 +397,9 @@ namespace Advantech.AdamForm
 
                                 listViewP2P_Adv.Items.Add(i.ToString());
 
-                                // The file stores "On" for this column, but the list shows "Yes"
-                                // or "No".
-                                if (stringP2PSetting.IndexOf("\tCS#On") != -1)
+                                // The file stores the list's "Yes" or "No" text for this column.
+                                // "On" is also read as "Yes".
+                                if (stringP2PSetting.IndexOf("\tCS#On") != -1 || stringP2PSetting.IndexOf("\tCS#Yes") != -1)
                                 {
                                     listViewP2P_Adv.Items[i].SubItems.Add("Yes");
                                 }
@@ -951,7 +960,7 @@ namespace Advantech.AdamForm
                 {
                     if (iControlMethod == 0x00)
                     {
-                        bVal = Convert.ToInt32(m_txtSec[iIdx][i].Text);
+                        bVal = (m_txtSec[iIdx][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[iIdx][i].Text);
 
                         // Values above 255 are caught here with a message, before Convert.ToByte,
                         // which would throw on them.
@@ -963,7 +972,7 @@ namespace Advantech.AdamForm
                     }
                     else
                     {
-                        bVal = Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
+                        bVal = (m_txtSec[iIdx][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[iIdx][i].Text, 16);
                     }
 
                     szAccessData[i] = Convert.ToByte(bVal);
@@ -1061,7 +1070,7 @@ namespace Advantech.AdamForm
                     {
                         if (iControlMethod == 0x00)
                         {
-                            bVal = Convert.ToInt32(m_txtSec[k][i].Text);
+                            bVal = (m_txtSec[k][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[k][i].Text);
 
                             if (bVal > 255)
                             {
@@ -1071,7 +1080,7 @@ namespace Advantech.AdamForm
                         }
                         else
                         {
-                            bVal = Convert.ToInt32(m_txtSec[k][i].Text, 16);
+                            bVal = (m_txtSec[k][i].Text.Length == 0) ? 0 : Convert.ToInt32(m_txtSec[k][i].Text, 16);
                         }
 
                         szAccessData[i] = Convert.ToByte(bVal);

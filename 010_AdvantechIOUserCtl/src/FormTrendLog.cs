@@ -272,6 +272,10 @@ namespace Advantech.IOUserCtl
                 {
                     SaveFile_Click();
 				}
+				else
+				{
+					m_bSavetoFile = false;
+				}
 				m_bStartRecord = true;
 				btnStart.Text = "Stop Record";
 				EnableControlPanel(false);
@@ -489,8 +493,9 @@ namespace Advantech.IOUserCtl
 						EnableControlPanel(true);
 						hSBarHistory.Maximum = m_ValueList.Count;
 						hSBarHistory.Value = m_ValueList.Count;
+						m_bStartRecord = false;
 						System.Windows.Forms.MessageBox.Show("Fail to get scaling value!");
-						break;
+						return;
 					}
 				}
 
@@ -528,6 +533,8 @@ namespace Advantech.IOUserCtl
 							m_ValueListSave.Clear();
 							m_ValueListSave_Time.Clear();
 							
+							m_bStartRecord = false;
+							m_bSavetoFile = false;
 							System.Windows.Forms.MessageBox.Show("Fail to save file!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 							return;
 						}
@@ -678,13 +685,13 @@ namespace Advantech.IOUserCtl
 		}
 
 		/// <summary>
-		/// Does nothing when the scroll bar is already at 0, even if the lists hold data. The
+		/// Clears when the scroll bar is past 0 or the lists hold data. The
 		/// scroll bar is reset before the lists are cleared, so its Value never points past the
 		/// data.
 		/// </summary>
 		private void ClrHistory()
 		{
-			if (hSBarHistory.Value > 0)
+			if (hSBarHistory.Value > 0 || m_ValueList.Count > 0)
 			{
 				hSBarHistory.Value = 0;
 				hSBarHistory.Maximum = 0;
@@ -848,6 +855,7 @@ namespace Advantech.IOUserCtl
 				}
 				else
 				{
+					m_bSavetoFile = false;
 					this.txtFilePath.Text = "";
 				}
 			}
@@ -1723,6 +1731,7 @@ namespace Advantech.IOUserCtl
 																	 0,
 																	 0,
 																	 0});
+            this.numUpDownStepSize.ValueChanged += new System.EventHandler(this.numUpDownStepSize_ValueChanged);
             // 
             // labT2
             // 

@@ -112,16 +112,23 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
 
 
             // Delete is attempted only if the file exists, so clearing an already absent file is
-            // not an error; a failed delete is reported but FTP is still turned off.
+            // not an error; a failed delete is reported, FTP is still turned off and the view is
+            // left as it was.
+            bool bCleared = true;
             if (FtpHelper.CheckFileExisted(m_ecatSys.IpAddress, fileName, FsvConfigRemotePath)) {
                 if (FtpHelper.DeleteFileFromDevice(m_ecatSys.IpAddress, fileName, FsvConfigRemotePath) == false) {
                     this.m_view.ShowMessage(true, "Failed to Clear config file");
+                    bCleared = false;
                 }          
             }
 
             //Turn off FTP service
             if (m_ecatSys.SetFtpState(false) == false) {
                 this.m_view.ShowMessage(true, "Failed to Set Ftp State to disable");
+                return;
+            }
+
+            if (bCleared == false) {
                 return;
             }
 
@@ -204,12 +211,14 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
             // one-second wait as in ClearFsvConfigFile.
             System.Threading.Thread.Sleep(1000);
 
+            bool bStored = false;
             //Create folder if not exist
             if (FtpHelper.CreateRemoteFolder(m_ecatSys.IpAddress, FsvConfigRemotePath) == false) {
                 this.m_view.ShowMessage(true, "Failed to Create folder in Device");
             }
             else {
-                if (FtpHelper.TransferConfigFileToDevice(m_ecatSys.IpAddress, filePath, fileName, FsvConfigRemotePath) == false) {
+                bStored = FtpHelper.TransferConfigFileToDevice(m_ecatSys.IpAddress, filePath, fileName, FsvConfigRemotePath);
+                if (bStored == false) {
                     this.m_view.ShowMessage(true, "Failed to Transfer Config File to Device");
                 }
             }
@@ -220,6 +229,10 @@ namespace Advantech.BrilatiaForm.ConfigPages.TcpWatchDogFsv
             //Turn off FTP service
             if (m_ecatSys.SetFtpState(false) == false) {
                 this.m_view.ShowMessage(true, "Failed to SetFtpState to disable");
+                return;
+            }
+
+            if (bStored == false) {
                 return;
             }
 
