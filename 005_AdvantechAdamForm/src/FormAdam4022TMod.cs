@@ -2331,14 +2331,6 @@ namespace Advantech.AdamForm {
             timer1.Enabled = true;
         }
 
-        /// <summary>
-        /// Parses a float with the current culture. Text that does not parse gives i_fKeep.
-        /// </summary>
-        private static float ParseOrKeep(string i_strText, float i_fKeep) {
-            float fValue;
-            return float.TryParse(i_strText, out fValue) ? fValue : i_fKeep;
-        }
-
         private void txtSV_KeyPress(object sender, KeyPressEventArgs e) {
             // Digits, backspace (0x08), separators and signs are passed to the box. Enter commits
             // the value, and every other key is dropped.
@@ -2347,7 +2339,7 @@ namespace Advantech.AdamForm {
             if (e.KeyChar == '\r') {
                 if (txtSV.Text.Length > 0) {
                     timer1.Enabled = false;
-                    float fNewValue = ParseOrKeep(txtSV.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SET_POINT));
+                    float fNewValue = FormAdam4022TSet.ParseOrKeep(txtSV.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SET_POINT));
                     // An unchanged SV is not written, but the static view is still refreshed
                     // below.
                     if (fNewValue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SET_POINT)) {
@@ -2386,7 +2378,7 @@ namespace Advantech.AdamForm {
             if (e.KeyChar == '\r') {
                 if (txtMV.Text.Length > 0) {
                     timer1.Enabled = false;
-                    float fMV = ParseOrKeep(txtMV.Text, float.NaN);
+                    float fMV = FormAdam4022TSet.ParseOrKeep(txtMV.Text, float.NaN);
                     // The typed MV is a percent. It is converted to an output value, then checked
                     // against OP_HI_LIM and OP_LO_LIM.
                     if (fMV >= 0.0f && fMV <= 100.0f) {
@@ -2433,7 +2425,7 @@ namespace Advantech.AdamForm {
                 if (txtGraphHigh.Text.Length > 0) {
                     timer1.Enabled = false;
 
-                    float fNewValue = ParseOrKeep(txtGraphHigh.Text, m_pv1LblHigh[Convert.ToInt32(m_loopBase)]);
+                    float fNewValue = FormAdam4022TSet.ParseOrKeep(txtGraphHigh.Text, m_pv1LblHigh[Convert.ToInt32(m_loopBase)]);
                     // The graph range exists only in this form's arrays. Nothing is sent to the
                     // device.
                     if (fNewValue != m_pv1LblHigh[Convert.ToInt32(m_loopBase)]) {
@@ -2476,7 +2468,7 @@ namespace Advantech.AdamForm {
                 if (txtGraphLow.Text.Length > 0) {
                     timer1.Enabled = false;
 
-                    float fNewValue = ParseOrKeep(txtGraphLow.Text, m_pv1LblLow[Convert.ToInt32(m_loopBase)]);
+                    float fNewValue = FormAdam4022TSet.ParseOrKeep(txtGraphLow.Text, m_pv1LblLow[Convert.ToInt32(m_loopBase)]);
                     if (fNewValue != m_pv1LblLow[Convert.ToInt32(m_loopBase)]) {
                         // change low, must be within the limit and not bigger than pv and sv
                         float fPV = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV);

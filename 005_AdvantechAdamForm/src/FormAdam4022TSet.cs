@@ -881,10 +881,11 @@ namespace Advantech.AdamForm
 				return adamCom.Pid(m_iAddr).ModbusSetValue(i_loop, i_addr, i_fValue);
 		}
 
-        /// <summary>
-        /// Parses a float with the current culture. Text that does not parse gives i_fKeep.
-        /// </summary>
-        private static float ParseOrKeep(string i_strText, float i_fKeep)
+		/// <summary>
+		/// Parses a float with the current culture. Text that does not parse gives i_fKeep. The
+		/// PID pages of the 4022T and 6022 use it too.
+		/// </summary>
+		internal static float ParseOrKeep(string i_strText, float i_fKeep)
 		{
 			float fValue;
 			return float.TryParse(i_strText, out fValue) ? fValue : i_fKeep;

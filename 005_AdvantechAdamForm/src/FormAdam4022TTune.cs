@@ -581,15 +581,6 @@ namespace Advantech.AdamForm
             else
                 return adamCom.Pid(m_iAddr).ModbusSetValue(i_loop, i_addr, i_fValue);
         }
-
-        /// <summary>
-        /// Parses a float with the current culture. Text that does not parse gives i_fKeep.
-        /// </summary>
-        private static float ParseOrKeep(string i_strText, float i_fKeep)
-        {
-            float fValue;
-            return float.TryParse(i_strText, out fValue) ? fValue : i_fKeep;
-        }
        
         /// <summary>
         /// Reloads the fields that change only on user action: mode, graph range, gains, SV and the
@@ -797,7 +788,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtSV.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10));
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtSV.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10));
                             // An unchanged value is not sent to the device.
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)10))
                             {
@@ -855,7 +846,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtMV.Text, float.NaN);
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtMV.Text, float.NaN);
                             // Unlike the other handlers, this one skips RefreshStaticFields.
                             if (fvalue >= 0 && fvalue <= 100.0)
                             {
@@ -924,7 +915,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtKP.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)31));
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtKP.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)31));
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)31))
                             {
                                 // The 0 to 10 limit is the same one stated in the KP tooltip.
@@ -972,7 +963,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtKI.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)32));
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtKI.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)32));
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)32))
                             {
                                 if (fvalue >= 0.0 && fvalue <= 10.0)
@@ -1019,7 +1010,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtKD.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)33));
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtKD.Text, adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)33));
                             if (fvalue != adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)33))
                             {
                                 if (fvalue >= 0.0 && fvalue <= 10.0)
@@ -1066,7 +1057,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtGraphHigh.Text, m_pv1LblHigh[Convert.ToInt32(m_loopBase)]);
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtGraphHigh.Text, m_pv1LblHigh[Convert.ToInt32(m_loopBase)]);
                             if (fvalue != m_pv1LblHigh[Convert.ToInt32(m_loopBase)])
                             {
                                 //-- Hi of PV  
@@ -1126,7 +1117,7 @@ namespace Advantech.AdamForm
                             timer1.Enabled = false;
                             mainTimer.Enabled = false;
 
-                            float fvalue = ParseOrKeep(txtGraphLow.Text, m_pv1LblLow[Convert.ToInt32(m_loopBase)]);                            
+                            float fvalue = FormAdam4022TSet.ParseOrKeep(txtGraphLow.Text, m_pv1LblLow[Convert.ToInt32(m_loopBase)]);                            
                             if (fvalue != m_pv1LblLow[Convert.ToInt32(m_loopBase)])
                             {
                                 //-- Lo of PV                                

@@ -864,16 +864,6 @@ namespace Advantech.AdamForm
             timer1.Enabled = true;
         }
 
-        /// <summary>
-        /// Parses a float with the current culture. Text that does not parse gives NaN, which
-        /// every range check below refuses.
-        /// </summary>
-        private static float ParseOrNaN(string i_strText)
-        {
-            float fValue;
-            return float.TryParse(i_strText, out fValue) ? fValue : float.NaN;
-        }
-
         private void txtSV_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ((e.KeyChar >= '0') && (e.KeyChar <= '9'))
@@ -893,7 +883,7 @@ namespace Advantech.AdamForm
                     mainTimer.Enabled = false;
                     // The text parses with the current culture. Text such as "-" or "1.2.3", which
                     // the key filter allows, gives NaN and is refused as out of range.
-                    float value = ParseOrNaN(txtSV.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtSV.Text, float.NaN);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         // An unchanged value is not written, and no out-of-range message is shown
@@ -983,7 +973,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = ParseOrNaN(txtMV.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtMV.Text, float.NaN);
                     // MV is entered as a percent of the output span and then turned into an output
                     // value. 50% with limits 4..20 gives 12.
                     if ((value >= 0) && (value <= 100.0F))
@@ -1052,7 +1042,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = ParseOrNaN(txtKP.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtKP.Text, float.NaN);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KP0))
@@ -1134,7 +1124,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = ParseOrNaN(txtKI.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtKI.Text, float.NaN);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KI0))
@@ -1214,7 +1204,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = ParseOrNaN(txtKD.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtKD.Text, float.NaN);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_KD0))
@@ -1294,7 +1284,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = ParseOrNaN(txtGraphHigh.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtGraphHigh.Text, float.NaN);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         // The graph limits are kept only in the shared arrays passed in by the
@@ -1367,7 +1357,7 @@ namespace Advantech.AdamForm
                 {
                     timer1.Enabled = false;
                     mainTimer.Enabled = false;
-                    float value = ParseOrNaN(txtGraphLow.Text);
+                    float value = FormAdam4022TSet.ParseOrKeep(txtGraphLow.Text, float.NaN);
                     if (adamModbus.Pid().GetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel) == (int)PV_Source.PV_0)
                     {
                         if (value != m_pv1LblLow[(int)m_loopBase])
