@@ -328,10 +328,7 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
                     // into a panel and Modbus row position. With Profile.DIn at 12 on a type other
                     // than ADAM-6051, DO 0 lands on index 12. On ADAM-6051 the same DO 0 lands on
                     // 10.
-                    int index = m_deviceInfo.Profile.DIn + doChannelIdx;
-                    // Keep this offset in step with the one in btnCh_Click, or the lamps and the
-                    // clicks refer to different channels.
-                    if (m_a6type == Adam6000Type.ADAM_6051) { index = index - 2; }
+                    int index = FirstDoPanel() + doChannelIdx;
                     m_adamLights[index].Value = value;
                     if (value) listViewModbus.Items[index].SubItems[2].Text = "1";
                     else listViewModbus.Items[index].SubItems[2].Text = "0";
@@ -397,11 +394,8 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
             {
                 BeginInvoke(new Action(() =>
                 {
-                    // The checkbox index is Profile.DIn + channel, two fewer on ADAM-6051 as in
-                    // UpdateDoStatus. These are the positions GetChannelsFsvSetting reads back.
-                    int index = m_deviceInfo.Profile.DIn + channel;
-                    if (m_a6type == Adam6000Type.ADAM_6051) { index = index - 2; }
-                    m_cbxWDTs[index].Checked = failSafetyValueEnable;
+                    // The same positions as the lamps, which GetChannelsFsvSetting reads back.
+                    m_cbxWDTs[FirstDoPanel() + channel].Checked = failSafetyValueEnable;
                 }));
             }
         }
@@ -542,12 +536,8 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
             // the lamp shows now.
             bool bValue = m_adamLights[channel].Value;
 
-            // Converts the panel position into a DO number. On ADAM-6051 two fewer than
-            // Profile.DIn is subtracted. InitAdam6051 puts the first DO on panel 12, so that panel
-            // gives DO 0 only when Profile.DIn - 2 is 12. On other types, panel Profile.DIn is DO
-            // 0.
-            if (m_a6type == Adam6000Type.ADAM_6051) { channel -= (m_deviceInfo.Profile.DIn - 2); }
-            else { channel -= m_deviceInfo.Profile.DIn; }
+            // Converts the panel position into a DO number.
+            channel -= FirstDoPanel();
 
             if (!m_presenter.SetDoValue(channel, !bValue))
             {
@@ -599,16 +589,24 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
         }
 
         /// <summary>
-        /// Maps a checkbox position to an FSV slot. Positions below Profile.DIn (two fewer on
-        /// ADAM-6051) are DI and are skipped; after that, slots fill in order until Profile.DOn are set. With the ADAM-6060
+        /// The panel of DO 0: the one after the DI panels (Profile.DIn), two fewer on ADAM-6051.
+        /// InitAdam6051 puts the first DO on panel 12, so that panel gives DO 0 only when
+        /// Profile.DIn - 2 is 12. The lamps, the clicks and the FSV boxes all map through it.
+        /// </summary>
+        private int FirstDoPanel()
+        {
+            return (m_a6type == Adam6000Type.ADAM_6051) ? m_deviceInfo.Profile.DIn - 2 : m_deviceInfo.Profile.DIn;
+        }
+
+        /// <summary>
+        /// Maps a checkbox position to an FSV slot. Positions below FirstDoPanel are DI and are
+        /// skipped; after that, slots fill in order until Profile.DOn are set. With the ADAM-6060
         /// layout (6 DI then 6 DO) and a profile of 6 and 6, checkboxes 6..11 fill slots 0..5 and
         /// checkboxes 12..17 are ignored.
         /// </summary>
         void GetChannelsFsvSetting(int i_iCh, ref int i_iCount, CheckBox cbxWDT, ref bool[] i_bWDT)
         {
-            int iDiPanels = m_deviceInfo.Profile.DIn;
-            if (m_a6type == Adam6000Type.ADAM_6051) { iDiPanels -= 2; }
-            if (i_iCh < iDiPanels) { return; }
+            if (i_iCh < FirstDoPanel()) { return; }
             if (i_iCount >= m_deviceInfo.Profile.DOn) { return; }
 
             i_bWDT[i_iCount] = cbxWDT.Checked;
