@@ -127,6 +127,7 @@ namespace Advantech.Graph
 			set 
 			{
 				m_bSrcMaxAssign = true;
+				m_fRatio = m_fBackRatio = 0F;
 
 				if(Site != null && Site.DesignMode && m_bSrcMinAssign && value > m_fSrcMin)
 				{
@@ -149,6 +150,7 @@ namespace Advantech.Graph
 			set 
 			{
 				m_bSrcMinAssign = true;
+				m_fRatio = m_fBackRatio = 0F;
 
 				if(Site != null && Site.DesignMode && m_bSrcMaxAssign && value < m_fSrcMax)
 				{
@@ -171,6 +173,7 @@ namespace Advantech.Graph
 			set 
 			{
 				m_bDesMaxAssign = true;
+				m_fRatio = m_fBackRatio = 0F;
 
 				if(Site != null && Site.DesignMode && m_bDesMinAssign && value > m_fDesMin)
 				{
@@ -193,6 +196,7 @@ namespace Advantech.Graph
 			set 
 			{
 				m_bDesMinAssign = true;
+				m_fRatio = m_fBackRatio = 0F;
 
 				if(Site != null && Site.DesignMode && m_bDesMaxAssign && value < m_fDesMax)
 				{
@@ -207,7 +211,7 @@ namespace Advantech.Graph
 
 		/// <summary>
 		/// Computed on first read and cached. For example, source 0..65535 to target 0..100 gives
-		/// 100 / 65535, about 0.001526. Later changes to the limits do not reset the cached value.
+		/// 100 / 65535, about 0.001526. Changing any of the limits resets the cached value.
 		/// A result of zero is recomputed on every read. Equal source limits divide by zero, which
 		/// in float gives infinity or NaN.
 		/// </summary>
