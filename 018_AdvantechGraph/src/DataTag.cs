@@ -354,12 +354,11 @@ namespace Advantech.Graph
 			}
 		}
 		/// <summary>
-		/// The buffers are allocated once, at the TotalPoint in effect on the first call. Raising
-		/// TotalPoint afterwards overruns them.
+		/// The buffers are allocated again whenever TotalPoint no longer matches their length.
 		/// </summary>
 		private void ScalingData()
 		{
-			if(m_fScaledData==null)
+			if(m_fScaledData==null || m_fScaledData.Length != m_iTotalPoint)
 				m_fScaledData = new float[m_iTotalPoint];
 			if(m_iDataType==0)
 			{
@@ -604,7 +603,7 @@ namespace Advantech.Graph
             {
                 return false;
             }
-			if(m_fRawData==null)
+			if(m_fRawData==null || m_fRawData.Length != m_iTotalPoint)
 				m_fRawData = new float[m_iTotalPoint];
 			Array.Copy(i_iData, m_iStartIndexs - 1, m_fRawData, 0, m_iTotalPoint);  //multi-element
 			m_iDataType = 0;    //int
@@ -627,7 +626,7 @@ namespace Advantech.Graph
             {
                 return false;
             }
-			if(m_fRawData==null)
+			if(m_fRawData==null || m_fRawData.Length != m_iTotalPoint)
 				m_fRawData = new float[m_iTotalPoint];
 			Array.Copy(i_fData, m_iStartIndexs - 1, m_fRawData, 0, m_iTotalPoint);  //multi-element
 			m_iDataType = 0;    //float
@@ -649,7 +648,7 @@ namespace Advantech.Graph
             {
                 return false;
             }
-			if(m_bRawData==null)
+			if(m_bRawData==null || m_bRawData.Length != m_iTotalPoint)
 				m_bRawData = new bool[m_iTotalPoint];
 			Array.Copy(i_bData, m_iStartIndexs - 1, m_bRawData, 0, m_iTotalPoint);  //multi-element
 			m_iDataType = 1;   //bool
