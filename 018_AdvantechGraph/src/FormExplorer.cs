@@ -315,7 +315,7 @@ namespace Advantech.Graph
             
             while (iRead < iLen)
             {
-                if (m_client.Poll(2000, SelectMode.SelectRead))
+                if (m_client.Poll(m_client.ReceiveTimeout * 1000, SelectMode.SelectRead))
                 {
                     int iHaveRead = m_client.Receive(byData, iRead, iLen - iRead, System.Net.Sockets.SocketFlags.None);
                     if (iHaveRead == 0)
@@ -323,6 +323,10 @@ namespace Advantech.Graph
                         return 0;
                     }
                     iRead += iHaveRead;
+                }
+                else
+                {
+                    return iRead;
                 }
             }
             return iRead;
