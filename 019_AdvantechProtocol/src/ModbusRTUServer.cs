@@ -171,7 +171,7 @@ namespace Advantech.Protocol
                 catch
                 {//can not read anything and abort modbus server
                     // Any exception stops the server. Stop is called here from the listener thread
-                    // itself, so its Join waits on this same thread.
+                    // itself, so it skips the Join and the abort.
                     Stop();
                 }
             }
@@ -184,10 +184,13 @@ namespace Advantech.Protocol
                 m_stopListen = true;
                 // The listener gets up to 500 ms to see m_stopListen and leave its loop. After
                 // that it is aborted.
-                m_ThreadLinsten.Join(500);
-                if (m_ThreadLinsten.IsAlive)
+                if (Thread.CurrentThread != m_ThreadLinsten)
                 {
-                    m_ThreadLinsten.Abort();
+                    m_ThreadLinsten.Join(500);
+                    if (m_ThreadLinsten.IsAlive)
+                    {
+                        m_ThreadLinsten.Abort();
+                    }
                 }
                 m_ThreadLinsten = null;
                 // The port is closed only after the thread has ended or been aborted, so no Recv
