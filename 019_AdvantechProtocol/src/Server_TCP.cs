@@ -66,8 +66,14 @@ namespace Advantech.Protocol
     
         public int Start() // Start modbus server
         {            
+            if (m_TcpServer == null)
+            {
+                m_TcpServer = new TcpListener(new IPEndPoint(ModbusServerBase.DEFAULT_SERVER, ModbusServerBase.DEFAULT_PORT));
+            }
             if (m_TcpServer != null)
             {
+                m_bStopServer = false;
+                m_bStopPurging = false;
                 m_SocketListenersList = new ArrayList();
                 m_TcpServer.Start();
                 m_ServerThread = new Thread(new ThreadStart( ServerThreadStart ) );
@@ -103,8 +109,9 @@ namespace Advantech.Protocol
                             for (int i = 0; i < ModbusServerBase.MAX_CLIENT; i++)
                             {
                                 // Entries are parsed on every connection; a null entry is an
-                                // unused slot and is skipped.
-                                if ((m_szIpRestric[i] != null) && (((IPEndPoint)(socket.RemoteEndPoint)).Address.Equals(IPAddress.Parse(m_szIpRestric[i]))))
+                                // unused slot and is skipped, as is an entry that is not an address.
+                                IPAddress allowedIp;
+                                if ((m_szIpRestric[i] != null) && IPAddress.TryParse(m_szIpRestric[i], out allowedIp) && (((IPEndPoint)(socket.RemoteEndPoint)).Address.Equals(allowedIp)))
                                 {
                                     bIpMatch = true;
                                     break;
