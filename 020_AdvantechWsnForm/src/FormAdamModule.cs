@@ -62,8 +62,10 @@ namespace Advantech.WsnForm
                 }
             }
 
+            TotalEndDevice = m;
+
             ListViewItem dataItem;
-            SettingModuleInfo settingModuleInfo = new SettingModuleInfo();
+            SettingModuleInfo settingModuleInfo = settingModuleInfo1;
             settingModuleInfo.DataListView.BeginUpdate();
             for (int j = 0; j < 10; j++)
             {
@@ -78,7 +80,6 @@ namespace Advantech.WsnForm
             }
             settingModuleInfo.DataListView.EndUpdate();
             settingModuleInfo.AdjustListViewColumns();
-            settingModuleInfo.Dock = DockStyle.Fill;
         }
 
     }
