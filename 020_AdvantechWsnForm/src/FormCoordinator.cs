@@ -598,7 +598,7 @@ namespace Advantech.WsnForm
         {
             // Get device info from UI
             if (txtDeviceType.Text == "WSN-4521")
-                deviceInfo.u8Type = 0xf1;
+                deviceInfo.u8Type = 0xf4;
             else if (txtDeviceType.Text == "WSN-4520")
                 deviceInfo.u8Type = 0xf5;
             deviceInfo.u16PANID = System.Convert.ToUInt16(nuPanId.Text);
