@@ -704,7 +704,7 @@ namespace Advantech.WsnForm
 
         /// <summary>
         /// Replaces each device-list entry with a fresh object filled from its fixed and variable
-        /// information, pausing 30 ms between devices.
+        /// information when both reads succeed, pausing 30 ms between devices.
         /// </summary>
         private void RefreshWirelessSettingData()
         {
@@ -712,11 +712,14 @@ namespace Advantech.WsnForm
             {
                 Adam2000Config theConfig = new Adam2000Config();
 
-                this.m_adamCom.Adam2000(this.m_iCoordinatorId).GetFixInformation(((Adam2000Config)this.m_deviceList[idx]).wShortAddr, ref theConfig);
+                bool bFixRead = this.m_adamCom.Adam2000(this.m_iCoordinatorId).GetFixInformation(((Adam2000Config)this.m_deviceList[idx]).wShortAddr, ref theConfig);
 
-                this.m_adamCom.Adam2000(this.m_iCoordinatorId).GetVariationInformation(((Adam2000Config)this.m_deviceList[idx]).wShortAddr, ref theConfig);
+                bool bVarRead = bFixRead && this.m_adamCom.Adam2000(this.m_iCoordinatorId).GetVariationInformation(((Adam2000Config)this.m_deviceList[idx]).wShortAddr, ref theConfig);
                 
-                this.m_deviceList[idx] = theConfig;
+                if (bVarRead)
+                {
+                    this.m_deviceList[idx] = theConfig;
+                }
 
                 Thread.Sleep(30);
             }
