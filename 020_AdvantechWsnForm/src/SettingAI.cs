@@ -488,6 +488,7 @@ namespace Advantech.WsnForm
             this.btnCalAuto.TabIndex = 4;
             this.btnCalAuto.Text = "Auto";
             this.btnCalAuto.UseVisualStyleBackColor = true;
+            this.btnCalAuto.Click += new System.EventHandler(this.btnCalAuto_Click);
             // 
             // btnCalCJC
             // 
@@ -497,6 +498,7 @@ namespace Advantech.WsnForm
             this.btnCalCJC.TabIndex = 5;
             this.btnCalCJC.Text = "Acc. Comp.";
             this.btnCalCJC.UseVisualStyleBackColor = true;
+            this.btnCalCJC.Click += new System.EventHandler(this.btnCalCJC_Click);
             // 
             // btnCalThermo
             // 
@@ -506,6 +508,7 @@ namespace Advantech.WsnForm
             this.btnCalThermo.TabIndex = 6;
             this.btnCalThermo.Text = "Thermo";
             this.btnCalThermo.UseVisualStyleBackColor = true;
+            this.btnCalThermo.Click += new System.EventHandler(this.btnThermo_Click);
             // 
             // panelSetting
             // 
@@ -555,6 +558,7 @@ namespace Advantech.WsnForm
             this.btnMaskDisable.TabIndex = 9;
             this.btnMaskDisable.Text = "Disable";
             this.btnMaskDisable.UseVisualStyleBackColor = true;
+            this.btnMaskDisable.Click += new System.EventHandler(this.btnMaskDisable_Click);
             // 
             // btnMaskEnable
             // 
@@ -564,6 +568,7 @@ namespace Advantech.WsnForm
             this.btnMaskEnable.TabIndex = 8;
             this.btnMaskEnable.Text = "Enable";
             this.btnMaskEnable.UseVisualStyleBackColor = true;
+            this.btnMaskEnable.Click += new System.EventHandler(this.btnMaskEnable_Click);
             // 
             // btnApplyIntegration
             // 
@@ -573,6 +578,7 @@ namespace Advantech.WsnForm
             this.btnApplyIntegration.TabIndex = 6;
             this.btnApplyIntegration.Text = "Apply";
             this.btnApplyIntegration.UseVisualStyleBackColor = true;
+            this.btnApplyIntegration.Click += new System.EventHandler(this.btnApplyIntegration_Click);
             // 
             // btnApplySelRange
             // 
@@ -582,6 +588,7 @@ namespace Advantech.WsnForm
             this.btnApplySelRange.TabIndex = 5;
             this.btnApplySelRange.Text = "Apply";
             this.btnApplySelRange.UseVisualStyleBackColor = true;
+            this.btnApplySelRange.Click += new System.EventHandler(this.btnApplySelRange_Click);
             // 
             // cbxIntegration
             // 
@@ -658,6 +665,7 @@ namespace Advantech.WsnForm
             this.btnApplyBurnoutFcn.TabIndex = 1;
             this.btnApplyBurnoutFcn.Text = "Apply";
             this.btnApplyBurnoutFcn.UseVisualStyleBackColor = true;
+            this.btnApplyBurnoutFcn.Click += new System.EventHandler(this.btnApplyBurnoutFcn_Click);
             // 
             // chbxBurnoutFcn
             // 
@@ -700,6 +708,7 @@ namespace Advantech.WsnForm
             this.btnBurnoutValue.TabIndex = 9;
             this.btnBurnoutValue.Text = "Apply";
             this.btnBurnoutValue.UseVisualStyleBackColor = true;
+            this.btnBurnoutValue.Click += new System.EventHandler(this.btnBurnoutValue_Click);
             // 
             // cbxBurnoutValue
             // 
