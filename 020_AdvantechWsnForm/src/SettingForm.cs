@@ -825,6 +825,7 @@ namespace Advantech.WsnForm
             this.listViewChInfo.Size = new System.Drawing.Size(352, 297);
             this.listViewChInfo.TabIndex = 1;
             this.listViewChInfo.UseCompatibleStateImageBehavior = false;
+            this.listViewChInfo.SelectedIndexChanged += new System.EventHandler(this.listViewChInfo_SelectedIndexChanged);
             // 
             // SettingModuleInfo
             // 
