@@ -71,10 +71,13 @@ namespace Advantech.WISE.VCOM
             if (response != null && response != "")
             {
                 // The reply carries HTTP header text before the JSON body, so everything from the
-                // first '{' onward is taken. A non-empty reply without '{' makes IndexOf return -1
-                // and Substring throw.
-                string data = response.Substring(response.IndexOf('{'), response.Length - response.IndexOf('{'));
-                profileObj = AdvantechUtility.ParserJsonToObj<ProfileJsonValueData>(data);
+                // first '{' onward is taken. A non-empty reply without '{' leaves profileObj null.
+                int jsonStart = response.IndexOf('{');
+                if (jsonStart >= 0)
+                {
+                    string data = response.Substring(jsonStart, response.Length - jsonStart);
+                    profileObj = AdvantechUtility.ParserJsonToObj<ProfileJsonValueData>(data);
+                }
             }
         }
 
@@ -498,7 +501,7 @@ namespace Advantech.WISE.VCOM
             return found;
 		}
 		/// <summary>
-		/// Buffer layout: two-byte big-endian header size, one-byte segment count, then five-byte
+		/// Buffer layout: two-byte little-endian header size, one-byte segment count, then five-byte
 		/// descriptors (type byte plus four-byte little-endian length) starting at offset 3.
 		/// Segment payloads follow in order from offset header size. Returns null on any size
 		/// inconsistency so the caller treats the data as unusable.
@@ -522,8 +525,8 @@ namespace Advantech.WISE.VCOM
                 Buffer.BlockCopy(array, 0, Header, 0, 2);
 
                 Buffer.BlockCopy(array, 2, Segment_number, 0, 1); //data total Segments
-                // The header is big-endian, so it is reversed on little-endian hosts before being
-                // read as hex.
+                // The header size is stored low byte first, so it is reversed on little-endian hosts
+                // to read as hex.
                 if (BitConverter.IsLittleEndian)
                 {
                     Array.Reverse(Header);
