@@ -61,7 +61,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                 Socket.Disconnect();
                 // The working connection is reopened on Port after the configuration has been read
                 // on the default connection.
-                Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port)) throw new Exception("The software failed to reconnect to the AO Module");
                 LocalAO = new double[TotalChannels];
                 LocalRawAO = new ushort[TotalChannels];
                 LocalCurrentRanges = new ushort[TotalChannels];
@@ -244,6 +244,8 @@ namespace LORVARA.LordaRia.IO.Advantech
                     break;
             }
 
+            if (LocalAvailableRangesString.Length < LocalAvailableRanges.Length)
+                LocalAvailableRangesString = new string[LocalAvailableRanges.Length];
             for (var i = 0; i < LocalAvailableRanges.Length; i++)
             {
                  if (LocalAvailableRanges[i] != 0) LocalAvailableRangesString[i] = AnalogOutput.GetRangeName(LocalAvailableRanges[i]);
