@@ -57,8 +57,7 @@ namespace LORVARA.LordaRia.IO.Advantech
 
         /// <summary>
         /// Reads the slot configuration, works out the Modbus register window and the channel count
-        /// for this module's IO type. Any exception is swallowed, leaving the earlier values in
-        /// place, for example TotalChannels keeps its previous value.
+        /// for this module's IO type. Any exception is passed on to the caller.
         /// </summary>
         internal virtual void GetConfigurationAndIndex()
         {
@@ -126,7 +125,7 @@ namespace LORVARA.LordaRia.IO.Advantech
             }
             catch
             {
-
+                throw;
             }
 
         }
