@@ -68,9 +68,9 @@ namespace LORVARA.LordaRia.IO.Advantech
 
         internal override bool Connect(string ip)
         {
-            // Uses a local socket; the base Socket property is not assigned here, but
-            // GetSafetySettings and Disconnect use it.
-            var socket = new AdamSocket(AdamType.Adam5000TCP);
+            // Uses a local socket that is also assigned to the base Socket property, which
+            // GetSafetySettings and Disconnect use.
+            var socket = Socket = new AdamSocket(AdamType.Adam5000TCP);
             try
             {
                 socket.SetTimeout(ConnectionTimeOut, ConnectionTimeOut, ConnectionTimeOut);
@@ -107,15 +107,21 @@ namespace LORVARA.LordaRia.IO.Advantech
             }
             catch
             {
-                Disconnect();
+                try
+                {
+                    Disconnect();
+                }
+                catch
+                {
+                    // ignored
+                }
                 return false;
             }
             return true;
         }
         internal override bool Disconnect()
         {
-            // Has no exception handling, so a failure here propagates to the caller, including
-            // from the catch in Connect.
+            // Has no exception handling, so a failure here propagates to the caller.
             Socket.Configuration().SYS_SetLocateModule(Slot, 0);
             Socket.Disconnect();
             SupportKernelFirmwareVersion = "";
