@@ -137,15 +137,17 @@ namespace LORVARA.LordaRia.IO.Advantech {
                         // Unqueued channels keep the state just read, so the whole slot can be
                         // written in one call without changing them.
                         bool[] updateValue = new bool[TotalChannels];
-                        LocalDO.CopyTo(updateValue, 0);
+                        Array.Copy(LocalDO, updateValue, TotalChannels);
                         for (int i = 0; i < LocalSetDO.Count; i++) {
                             // When a channel is queued more than once, the later request wins
                             // because it overwrites the earlier one in the same pass.
-                            updateValue[LocalSetDOChannels[i]] = LocalSetDO[i];
+                            if (LocalSetDOChannels[i] >= 0 && LocalSetDOChannels[i] < TotalChannels) {
+                                updateValue[LocalSetDOChannels[i]] = LocalSetDO[i];
+                            }
                         }
                         // If the merged values already match what was read back, nothing is
                         // written and the queue is simply dropped as already applied.
-                        if (!updateValue.SequenceEqual(LocalDO)) {
+                        if (!updateValue.SequenceEqual(LocalDO.Take(TotalChannels))) {
                             SendOK = Socket.DigitalOutput().SetValues(Slot, updateValue);
                             // On a failed write the queue is kept, so the same requests are tried
                             // again on the next cycle.
