@@ -32,6 +32,19 @@ namespace AdamNET.Tests
             Assert.False(switchTag.FetchData(out bOut));
         }
 
+        // A label's tag shows one reading, then two once its TotalPoint is raised.
+        [Fact]
+        public void DataTagShowsTheReadingsAddedWhenItsTotalPointIsRaised()
+        {
+            var label = new Label();
+            var tag = new DataTag { WinControl = label };
+            Assert.True(tag.AssignData(new int[] { 7, 9 }));
+            Assert.Equal("7", label.Text);
+            tag.TotalPoint = 2;
+            Assert.True(tag.AssignData(new int[] { 7, 9 }));
+            Assert.Equal("7 9", label.Text);
+        }
+
         // The first and last rows holding pixels mostly of the colour (lines are anti-aliased).
         private static int[] RowsOf(Control c, Color color)
         {
