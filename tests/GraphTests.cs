@@ -45,6 +45,20 @@ namespace AdamNET.Tests
             Assert.Equal("7 9", label.Text);
         }
 
+        // A meter's scale changed to 0~200 after its first reading: 2048 of 4095 then reads 100.
+        [Fact]
+        public void DataScaleChangedAfterAReadingScalesTheNextOneByItsNewLimits()
+        {
+            var meter = new AdamMeter();
+            var scale = new DataScale { SourceMin = 0, SourceMax = 4095, TargetMin = 0, TargetMax = 100 };
+            var tag = new DataTag { WinControl = meter, DataScale = scale };
+            Assert.True(tag.AssignData(new int[] { 2048 }));
+            Assert.Equal(50.0f, meter.Value, 1);
+            scale.TargetMax = 200;
+            Assert.True(tag.AssignData(new int[] { 2048 }));
+            Assert.Equal(100.0f, meter.Value, 1);
+        }
+
         // The first and last rows holding pixels mostly of the colour (lines are anti-aliased).
         private static int[] RowsOf(Control c, Color color)
         {
