@@ -123,6 +123,37 @@ namespace AdamNET.Tests
             System.IO.Directory.Delete(szDir, true);
         }
 
+        // A controller that sends half of its key reply and then says nothing more (it closes the
+        // connection only after 10 s): the explorer gives up on the reply and closes well before.
+        [Fact]
+        public void ExplorerGivesUpOnAReplyCutShort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            var controller = new Thread(() =>
+            {
+                using (System.Net.Sockets.Socket sck = listener.AcceptSocket())
+                {
+                    byte[] byHead = new byte[32];
+                    sck.Receive(byHead);
+                    sck.Send(byHead, 16, System.Net.Sockets.SocketFlags.None);
+                    Thread.Sleep(10000);
+                }
+            }) { IsBackground = true };
+            controller.Start();
+            FormExplorer form = new FormExplorer(System.Net.IPAddress.Loopback.ToString(), "5570", ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+            string szCaption = null;
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            Answer("MessageBox", frm => { szCaption = frm.Text; frm.Close(); }, () =>
+            {
+                form.Show();
+                Pump(() => form.IsDisposed || !form.Visible);
+            });
+            Assert.Equal("File Transfer Error", szCaption);
+            Assert.True(watch.ElapsedMilliseconds < 5000);
+            listener.Stop();
+        }
+
         [Fact]
         public void ExplorerWithAWrongPasswordIsRefusedAndCloses()
         {
