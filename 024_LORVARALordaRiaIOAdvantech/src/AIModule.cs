@@ -67,7 +67,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                 if (!Socket.Connect(AdamType.Adam5000TCP, ip, ProtocolType.Tcp)) throw new Exception("The software failed to connect to the DI Module 5040");
                 GetConfigurationAndIndex();
                 Socket.Disconnect();
-                Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port)) throw new Exception("The software failed to reconnect to the AI Module");
                 // Every per-channel array is sized from TotalChannels, which is only known after
                 // GetConfigurationAndIndex.
                 LocalRawAI = new ushort[TotalChannels];
