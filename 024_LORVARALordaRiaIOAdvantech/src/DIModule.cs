@@ -44,7 +44,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                 UIWidth = widthTime;
                 DIFilterEnabled = enabled;
                 Socket.Disconnect();
-                Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port)) throw new Exception("The software failed to reconnect to the DI Module 5040");
                 LocalDI = new bool[TotalChannels];
                 TempDI = null;
             }
