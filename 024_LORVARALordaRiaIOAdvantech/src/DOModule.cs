@@ -64,7 +64,9 @@ namespace LORVARA.LordaRia.IO.Advantech {
                 // the port this class uses for data exchange.
                 Socket.Disconnect();
 
-                Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port)) {
+                    throw new Exception("The software failed to reconnect to the DO Module 5046");
+                }
 
                 // set channel numbers for local array
                 LocalDO = new bool[TotalChannels];
