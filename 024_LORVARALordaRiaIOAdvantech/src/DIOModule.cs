@@ -97,7 +97,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                     }
                 }
                 socket.Disconnect();
-                socket.Connect(socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!socket.Connect(socket.GetIP(), ProtocolType.Tcp, Port)) throw new Exception("The software failed to reconnect to the DIO Module 5045");
                 LocalDIO_DO = new bool[TotalChannels];
                 // Safety arrays are sized before GetSafetySettings, which replaces the output
                 // array only when safety is enabled.
