@@ -116,7 +116,9 @@ namespace LORVARA.LordaRia.IO.Advantech
                         {
                             // Each value is written with the channel's current range, so a range
                             // change queued in the same cycle is applied only after the value.
-                            setAOOk[j] = Socket.AnalogOutput().SetCurrentValue(Slot, LocalSetAOChannels[j],
+                            // A channel outside the slot is dropped from the queue unwritten.
+                            setAOOk[j] = LocalSetAOChannels[j] < 0 || LocalSetAOChannels[j] >= TotalChannels ||
+                                Socket.AnalogOutput().SetCurrentValue(Slot, LocalSetAOChannels[j],
                                 LocalCurrentRanges[LocalSetAOChannels[j]], (float) LocalSetAO[j]);
                         }
 
@@ -139,15 +141,16 @@ namespace LORVARA.LordaRia.IO.Advantech
                         LocalSetAORangesChannels.Count != 0 && LocalSetAORanges.Count == LocalSetAORangesChannels.Count)
                     {
                         var range = new ushort[TotalChannels];
-                        LocalCurrentRanges.CopyTo(range, 0);
+                        Array.Copy(LocalCurrentRanges, range, TotalChannels);
 
                         for (var j = 0; j < LocalSetAORanges.Count; j++)
                         {
-                            range[LocalSetAORangesChannels[j]] = LocalSetAORanges[j];
+                            if (LocalSetAORangesChannels[j] >= 0 && LocalSetAORangesChannels[j] < TotalChannels)
+                                range[LocalSetAORangesChannels[j]] = LocalSetAORanges[j];
                         }
 
                         // Nothing is sent when the merged ranges equal the current ones.
-                        if (!range.SequenceEqual(LocalCurrentRanges))
+                        if (!range.SequenceEqual(LocalCurrentRanges.Take(TotalChannels)))
                         {
                             var sendOK = Socket.AnalogOutput().SetRanges(Slot, (int)Configuration.HwIoTotal[Index], range);                            
                             if (sendOK)
