@@ -147,14 +147,15 @@ namespace LORVARA.LordaRia.IO.Advantech
                         // Start from the current ranges so that channels with no queued change
                         // keep their range; a channel queued twice takes the later value.
                         var range = new ushort[TotalChannels];
-                        LocalCurrentRanges.CopyTo(range, 0);
+                        Array.Copy(LocalCurrentRanges, range, TotalChannels);
 
                         for (var j = 0; j < LocalSetAIRanges.Count; j++)
                         {
-                            range[LocalSetAIChannel[j]] = LocalSetAIRanges[j];
+                            if (LocalSetAIChannel[j] >= 0 && LocalSetAIChannel[j] < TotalChannels)
+                                range[LocalSetAIChannel[j]] = LocalSetAIRanges[j];
                         }
                         // Nothing is sent when the queued ranges equal the current ones.
-                        if (!range.SequenceEqual(LocalCurrentRanges))
+                        if (!range.SequenceEqual(LocalCurrentRanges.Take(TotalChannels)))
                         {
                             var sendOK = Socket.AnalogInput().SetRanges(Slot, (int)Configuration.HwIoTotal[Index], range);
                             
