@@ -67,6 +67,39 @@ namespace AdamNET.Tests
         }
 
         [Fact]
+        public void FieldbusWritesTheOutputsOfA5028CardWithMoreRangesThanChannels()
+        {
+            // an 8-channel AO card (5028) in slot 2 that offers 11 ranges: its configuration block
+            // from register 3601 (name 0x5028, 8 channels, channel 0 at 0~10 V, the ranges from
+            // register 3651); its outputs are the registers from 40065 (slot x 32 + 1)
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.4", "--type", "5070",
+                "--reg", "20002=4", "--reg", "3608=20520", "--reg", "3609=8", "--reg", "3646=8",
+                "--reg", "3611=18432", "--reg", "3612=1", "--reg", "3651=320", "--reg", "3652=321",
+                "--reg", "3653=322", "--reg", "3654=323", "--reg", "3655=325", "--reg", "3656=326",
+                "--reg", "3657=327", "--reg", "3658=328", "--reg", "3659=384", "--reg", "3660=385", "--reg", "3661=386" });
+            module.Start();
+            Errors errors = new Errors();
+            AdvantechFieldbus fieldbus = new AdvantechFieldbus(errors, new Constants());
+            try
+            {
+                Assert.True(fieldbus.Connect("127.0.16.4"));
+                Assert.Equal("5028", fieldbus.ModulesTypes[2]);
+                Assert.True(fieldbus.SetAOs(new[] { 0 }, new[] { 5.0 }));
+                Assert.True(fieldbus.SendReceive());
+                Assert.Equal(32768, module.Registers[64]);
+                Assert.True(fieldbus.SendReceive());
+                Assert.Equal(5.0, fieldbus.AO[0]);
+                Assert.Empty(errors.Caught);
+            }
+            finally
+            {
+                fieldbus.Disconnect();
+                fieldbus.Dispose();
+                module.Stop();
+            }
+        }
+
+        [Fact]
         public void FieldbusReadsTheInputsOfA5040CardInSlot0()
         {
             // a 24-channel DI card (5040) in slot 0: its configuration block from register 1 (name
