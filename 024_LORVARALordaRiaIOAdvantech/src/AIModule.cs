@@ -67,7 +67,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                 if (!Socket.Connect(AdamType.Adam5000TCP, ip, ProtocolType.Tcp)) throw new Exception("The software failed to connect to the DI Module 5040");
                 GetConfigurationAndIndex();
                 Socket.Disconnect();
-                Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port)) throw new Exception("The software failed to reconnect to the AI Module");
                 // Every per-channel array is sized from TotalChannels, which is only known after
                 // GetConfigurationAndIndex.
                 LocalRawAI = new ushort[TotalChannels];
@@ -147,14 +147,15 @@ namespace LORVARA.LordaRia.IO.Advantech
                         // Start from the current ranges so that channels with no queued change
                         // keep their range; a channel queued twice takes the later value.
                         var range = new ushort[TotalChannels];
-                        LocalCurrentRanges.CopyTo(range, 0);
+                        Array.Copy(LocalCurrentRanges, range, TotalChannels);
 
                         for (var j = 0; j < LocalSetAIRanges.Count; j++)
                         {
-                            range[LocalSetAIChannel[j]] = LocalSetAIRanges[j];
+                            if (LocalSetAIChannel[j] >= 0 && LocalSetAIChannel[j] < TotalChannels)
+                                range[LocalSetAIChannel[j]] = LocalSetAIRanges[j];
                         }
                         // Nothing is sent when the queued ranges equal the current ones.
-                        if (!range.SequenceEqual(LocalCurrentRanges))
+                        if (!range.SequenceEqual(LocalCurrentRanges.Take(TotalChannels)))
                         {
                             var sendOK = Socket.AnalogInput().SetRanges(Slot, (int)Configuration.HwIoTotal[Index], range);
                             

@@ -61,7 +61,7 @@ namespace LORVARA.LordaRia.IO.Advantech
                 Socket.Disconnect();
                 // The working connection is reopened on Port after the configuration has been read
                 // on the default connection.
-                Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port);
+                if (!Socket.Connect(Socket.GetIP(), ProtocolType.Tcp, Port)) throw new Exception("The software failed to reconnect to the AO Module");
                 LocalAO = new double[TotalChannels];
                 LocalRawAO = new ushort[TotalChannels];
                 LocalCurrentRanges = new ushort[TotalChannels];
@@ -116,7 +116,9 @@ namespace LORVARA.LordaRia.IO.Advantech
                         {
                             // Each value is written with the channel's current range, so a range
                             // change queued in the same cycle is applied only after the value.
-                            setAOOk[j] = Socket.AnalogOutput().SetCurrentValue(Slot, LocalSetAOChannels[j],
+                            // A channel outside the slot is dropped from the queue unwritten.
+                            setAOOk[j] = LocalSetAOChannels[j] < 0 || LocalSetAOChannels[j] >= TotalChannels ||
+                                Socket.AnalogOutput().SetCurrentValue(Slot, LocalSetAOChannels[j],
                                 LocalCurrentRanges[LocalSetAOChannels[j]], (float) LocalSetAO[j]);
                         }
 
@@ -139,15 +141,16 @@ namespace LORVARA.LordaRia.IO.Advantech
                         LocalSetAORangesChannels.Count != 0 && LocalSetAORanges.Count == LocalSetAORangesChannels.Count)
                     {
                         var range = new ushort[TotalChannels];
-                        LocalCurrentRanges.CopyTo(range, 0);
+                        Array.Copy(LocalCurrentRanges, range, TotalChannels);
 
                         for (var j = 0; j < LocalSetAORanges.Count; j++)
                         {
-                            range[LocalSetAORangesChannels[j]] = LocalSetAORanges[j];
+                            if (LocalSetAORangesChannels[j] >= 0 && LocalSetAORangesChannels[j] < TotalChannels)
+                                range[LocalSetAORangesChannels[j]] = LocalSetAORanges[j];
                         }
 
                         // Nothing is sent when the merged ranges equal the current ones.
-                        if (!range.SequenceEqual(LocalCurrentRanges))
+                        if (!range.SequenceEqual(LocalCurrentRanges.Take(TotalChannels)))
                         {
                             var sendOK = Socket.AnalogOutput().SetRanges(Slot, (int)Configuration.HwIoTotal[Index], range);                            
                             if (sendOK)
@@ -244,6 +247,8 @@ namespace LORVARA.LordaRia.IO.Advantech
                     break;
             }
 
+            if (LocalAvailableRangesString.Length < LocalAvailableRanges.Length)
+                LocalAvailableRangesString = new string[LocalAvailableRanges.Length];
             for (var i = 0; i < LocalAvailableRanges.Length; i++)
             {
                  if (LocalAvailableRanges[i] != 0) LocalAvailableRangesString[i] = AnalogOutput.GetRangeName(LocalAvailableRanges[i]);
