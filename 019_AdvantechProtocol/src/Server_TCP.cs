@@ -70,20 +70,16 @@ namespace Advantech.Protocol
             {
                 m_TcpServer = new TcpListener(new IPEndPoint(ModbusServerBase.DEFAULT_SERVER, ModbusServerBase.DEFAULT_PORT));
             }
-            if (m_TcpServer != null)
-            {
-                m_bStopServer = false;
-                m_bStopPurging = false;
-                m_SocketListenersList = new ArrayList();
-                m_TcpServer.Start();
-                m_ServerThread = new Thread(new ThreadStart( ServerThreadStart ) );
-                m_ServerThread.Start();
-                m_PurgingThread = new Thread(new ThreadStart(PurgingThreadStart));
-                m_PurgingThread.Priority = ThreadPriority.Lowest;
-                m_PurgingThread.Start();
-                return ModbusServerBase.MODERR_SUCCESS;
-            }
-            return ModbusServerBase.MODERR_THREAD_RUNNING;
+            m_bStopServer = false;
+            m_bStopPurging = false;
+            m_SocketListenersList = new ArrayList();
+            m_TcpServer.Start();
+            m_ServerThread = new Thread(new ThreadStart( ServerThreadStart ) );
+            m_ServerThread.Start();
+            m_PurgingThread = new Thread(new ThreadStart(PurgingThreadStart));
+            m_PurgingThread.Priority = ThreadPriority.Lowest;
+            m_PurgingThread.Start();
+            return ModbusServerBase.MODERR_SUCCESS;
         }
 
         // Thread to accept new socket connection from clients      
