@@ -93,33 +93,15 @@ namespace AdamNET.Tests
             }
         }
 
+        // A server stopped and started again, whose allow-list holds an entry that is not an
+        // address, serves the allowed client.
         [Fact]
-        public void AllowedClientIsServedBesideAnEntryThatIsNotAnAddress()
+        public void ServerStartedAgainServesAnAllowedClientBesideAnEntryThatIsNotAnAddress()
         {
             ModbusTCPServer server = new ModbusTCPServer();
             server.SetTcpServerClientIp(0, "plc-1");
             server.SetTcpServerClientIp(1, "127.0.0.1");
             server.SetTcpServerClientIpRestrict(true);
-            server.Start();
-            try
-            {
-                using (TcpClient client = new TcpClient("127.0.0.1", 502))
-                {
-                    NetworkStream stream = client.GetStream();
-                    stream.ReadTimeout = 3000;
-                    Assert.Equal(new byte[] { 1, 6, 0, 41, 0, 7 }, Exchange(stream, new byte[] { 1, 6, 0, 41, 0, 7 }));
-                }
-            }
-            finally
-            {
-                server.Stop();
-            }
-        }
-
-        [Fact]
-        public void ServerStartedAgainAfterStopServesAClient()
-        {
-            ModbusTCPServer server = new ModbusTCPServer();
             Assert.Equal(0, server.Start());
             server.Stop();
             Assert.Equal(0, server.Start());
@@ -129,7 +111,7 @@ namespace AdamNET.Tests
                 {
                     NetworkStream stream = client.GetStream();
                     stream.ReadTimeout = 3000;
-                    Assert.Equal(new byte[] { 1, 6, 0, 42, 0, 9 }, Exchange(stream, new byte[] { 1, 6, 0, 42, 0, 9 }));
+                    Assert.Equal(new byte[] { 1, 6, 0, 41, 0, 7 }, Exchange(stream, new byte[] { 1, 6, 0, 41, 0, 7 }));
                 }
             }
             finally
