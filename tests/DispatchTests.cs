@@ -7,7 +7,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    // 015_Dispatch: the HTTP request dispatch, sent to a listener on loopback.
+    // Dispatch: the HTTP request dispatch, sent to a listener on loopback.
     public class DispatchHttpRequestTests
     {
         private static HttpListener Listen(out string prefix)

@@ -22,7 +22,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    // 015_Dispatch: the view models as their bound views drive them (WPF does not load here), in a
+    // Dispatch: the view models as their bound views drive them (WPF does not load here), in a
     // container set up as the Bootstrapper sets it up, less the views.
     public class DispatchViewModelTests
     {

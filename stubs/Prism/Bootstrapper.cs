@@ -1,5 +1,5 @@
 // Stand-in for Prism 6 Prism.Wpf Bootstrapper and Prism.Unity UnityBootstrapper: the start-up
-// sequence (logger, container, services, shell) that 015_Dispatch overrides.
+// sequence (logger, container, services, shell) that Dispatch overrides.
 using System.Windows;
 using Microsoft.Practices.Unity;
 using Prism.Events;

@@ -1,5 +1,5 @@
 // Stand-in for Prism 6 Prism.Core: BindableBase, DelegateCommand, the logger facade and the
-// event aggregator, with the members 015_Dispatch calls.
+// event aggregator, with the members Dispatch calls.
 using System;
 using System.ComponentModel;
 using System.IO;

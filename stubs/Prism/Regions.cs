@@ -1,6 +1,6 @@
 // Stand-in for Prism 6 Prism.Wpf regions: named regions on ContentControls, views registered
 // with a region, and navigation by view name that calls INavigationAware on the views (or their
-// DataContext). Only the members that 015_Dispatch calls.
+// DataContext). Only the members that Dispatch calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;

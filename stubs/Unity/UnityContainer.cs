@@ -1,5 +1,5 @@
 // Stand-in for Unity 4 (Microsoft.Practices.Unity): a small dependency-injection container with
-// the members 015_Dispatch calls: named type and instance registrations, singletons, constructor
+// the members Dispatch calls: named type and instance registrations, singletons, constructor
 // injection with parameter overrides and [Dependency] property injection.
 using System;
 using System.Collections.Generic;
