@@ -8,7 +8,7 @@ namespace Advantech.RFID
     /// <summary>
     /// The I/O settings of the module behind a tag (ADAM-4115, 4117, 4118, 4150, 4168): the
     /// general setting and each AI, DI and DO channel's setting, read from and written to the
-    /// tag's memory through the reader (013's setting classes), whether the module is powered or
+    /// tag's memory through the reader (RFID's setting classes), whether the module is powered or
     /// not.
     /// </summary>
     public class FormAdamIO : Form

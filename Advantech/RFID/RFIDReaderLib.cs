@@ -152,7 +152,7 @@ namespace Advantech.RFID
             return Adam4000Type.None;
         }
 
-        // The I/O settings in the tag's memory: one key a channel ("DO0"), the fields of 013's
+        // The I/O settings in the tag's memory: one key a channel ("DO0"), the fields of RFID's
         // setting classes in order, comma separated, flags as 1 or 0.
 
         public static int GetDoSetting(RFIDReaderObj reader, RFIDTagObj tag, int channel, out AdamDoSetting setting)

@@ -14,7 +14,7 @@ namespace Advantech.ValvaVia
             PdoOutput = 1,
             Sdo = 2,
             custom = 3,
-            // The names the pages (006) use: the PDO process data, the SDO objects, and
+            // The names the pages (BrilatiaForm) use: the PDO process data, the SDO objects, and
             // the coupler's own Modbus table (custom).
             Input = PdoInput,
             DataFromLiveInfo = PdoInput,

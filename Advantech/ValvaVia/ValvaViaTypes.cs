@@ -20,7 +20,7 @@ namespace Advantech.ValvaVia
         NoError = BrilatiaSuccess,
         Ok = BrilatiaSuccess,
         NotSupport = BrilatiaFunctionNotSupported,
-        // The names the pages (006) use for the same results.
+        // The names the pages (BrilatiaForm) use for the same results.
         SUCCESS = BrilatiaSuccess,
         NoErr = BrilatiaSuccess,
         BRILATIA_SUCCESS = BrilatiaSuccess,
@@ -53,7 +53,7 @@ namespace Advantech.ValvaVia
         Power = 0x40,
         COM = 0x80,
         ModbusRtu = COM,
-        // The names the pages (006) use for the same bits.
+        // The names the pages (BrilatiaForm) use for the same bits.
         Ai = AI,
         AO_SUPPORT = AO,
         FUNC_IDX_MAP_DI = DI,
@@ -148,7 +148,7 @@ namespace Advantech.ValvaVia
     {
         Coil,
         HoldRegister,
-        // The names the pages (006) use: the coil side and the register side of the mapping.
+        // The names the pages (BrilatiaForm) use: the coil side and the register side of the mapping.
         Discrete_Output_Coils = Coil,
         Holding_Registers = HoldRegister,
         ReadInputRegister = HoldRegister

@@ -8,7 +8,7 @@ using Advantech.Graph;
 namespace Advantech.WsnForm
 {
     /// <summary>
-    /// The coordinator's network drawn with 022's node controls: the coordinator on top, its
+    /// The coordinator's network drawn with Graph's node controls: the coordinator on top, its
     /// routers below it, the end devices at the bottom, and a line from each node to the node it
     /// joined through (its parent's short address). FormMain adds the nodes in that order, then
     /// updates the relations and draws the lines.

@@ -6,7 +6,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
     /// <summary>
     /// The key catalogs of the flexible Modbus and EtherNet/IP maps: each catalog groups the
     /// functions of one kind of module (DO, AO, counter, ...) and each function names the key it
-    /// takes from the modules. A key is a feature name of 014's module wrappers: the PDO entry (a
+    /// takes from the modules. A key is a feature name of ValvaVia's module wrappers: the PDO entry (a
     /// status or control catalog) or configuration entry of the module's first channel is found
     /// from it (GetPdoName), and the module's channel count gives the instances.
     /// </summary>
