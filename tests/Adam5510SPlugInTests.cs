@@ -10,7 +10,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// The ADAM-4500/5510 plug-in page (001), loaded from Plug\Adam5510S.dll as FormMain loads it,
+    /// The ADAM-4500/5510 plug-in page (Adam5510S), loaded from Plug\Adam5510S.dll as FormMain loads it,
     /// against the serial stand-in answering as an ADAM-5510 controller on a pseudo-terminal.
     /// </summary>
     public class Adam5510SPlugInTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    /// <summary>005's older ADAM-6000 pages (P2P, stream/event, security) against the Ethernet module stand-in.</summary>
+    /// <summary>AdamForm's older ADAM-6000 pages (P2P, stream/event, security) against the Ethernet module stand-in.</summary>
     public class AdamFormEthernetPageTests
     {
         private static T Find<T>(Control i_parent, string i_szName) where T : Control

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    /// <summary>The serial module pages of 005 against the serial module stand-in on a pseudo-terminal.</summary>
+    /// <summary>The serial module pages of AdamForm against the serial module stand-in on a pseudo-terminal.</summary>
     public class AdamFormSerialPageTests : IDisposable
     {
         private readonly PtyPair m_pty;

@@ -11,7 +11,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// 008's cloud device setting page against Debian's mosquitto on loopback.
+    /// The cloud device setting page (Cloud) against Debian's mosquitto on loopback.
     /// </summary>
     public class CloudDeviceSettingTests
     {

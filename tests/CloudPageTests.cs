@@ -16,7 +16,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// 008's cloud I/O pages as FormMain opens them for a cloud device, against Debian's mosquitto on loopback.
+    /// The cloud I/O pages (Cloud) as FormMain opens them for a cloud device, against Debian's mosquitto on loopback.
     /// </summary>
     public class CloudPageTests
     {

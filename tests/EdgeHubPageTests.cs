@@ -13,7 +13,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// 008's EdgeHub pages as FormMain opens them, against the EdgeHub stand-in on loopback
+    /// The EdgeHub pages as FormMain opens them, against the EdgeHub stand-in on loopback
     /// (ADAM_EDGEHUB_STATIONS points EdgeHubLib's station list at it): account ann@example.com,
     /// tenant Plant with organization Line A.
     /// </summary>

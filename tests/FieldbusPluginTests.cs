@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    // 024 as its host uses it: the fieldbus finds the coupler's slots, then polls and sets outputs.
+    // LORVARA.LordaRia.IO.Advantech as its host uses it: the fieldbus finds the coupler's slots, then polls and sets outputs.
     public class FieldbusPluginTests
     {
         private class Errors : IExceptionHandler

@@ -9,7 +9,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// 018's file explorer against the Ethernet stand-in's file server: the controller checks the
+    /// Graph's file explorer against the Ethernet stand-in's file server: the controller checks the
     /// password, lists its drives and folders, makes a folder.
     /// </summary>
     public class FileExplorerTests : IDisposable

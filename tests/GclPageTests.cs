@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    /// <summary>005's GCL pages, made as FormMain makes them, against the Ethernet module stand-in.</summary>
+    /// <summary>AdamForm's GCL pages, made as FormMain makes them, against the Ethernet module stand-in.</summary>
     public class GclPageTests
     {
         private static T Field<T>(object i_form, string i_szName)

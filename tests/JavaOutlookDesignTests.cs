@@ -6,7 +6,7 @@ using Xunit;
 
 namespace AdamNET.Tests
 {
-    /// <summary>005's web page designer, made as the ADAM-6000 page makes it from the module's page.</summary>
+    /// <summary>AdamForm's web page designer, made as the ADAM-6000 page makes it from the module's page.</summary>
     public class JavaOutlookDesignTests
     {
         private static void Click(Form i_form, string i_szHandler)

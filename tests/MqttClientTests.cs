@@ -12,7 +12,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// 008's AdamMqttClient (the cloud pages' MQTT client) against Debian's mosquitto on loopback.
+    /// Mqtt_managedClient's AdamMqttClient (the cloud pages' MQTT client) against Debian's mosquitto on loopback.
     /// </summary>
     public class AdamMqttClientTests
     {

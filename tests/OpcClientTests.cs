@@ -10,7 +10,7 @@ namespace AdamNET.Tests
 {
     public class OpcClientTests
     {
-        // 011 shows its errors in message boxes: the body runs on its own thread, so a box that
+        // Advantech.OPC.Client shows its errors in message boxes: the body runs on its own thread, so a box that
         // would wait for a click fails the test at the time-out instead of hanging it.
         private static void RunWithTimeout(Action i_body)
         {

@@ -14,7 +14,7 @@ using Xunit;
 namespace AdamNET.Tests
 {
     /// <summary>
-    /// The main window's root pages and search dialogs (005), made as FormMain makes them, against
+    /// The main window's root pages and search dialogs (AdamForm), made as FormMain makes them, against
     /// the Ethernet module stand-in on 127.0.11.x and the serial one on a pseudo-terminal.
     /// </summary>
     public class RootPagesTests

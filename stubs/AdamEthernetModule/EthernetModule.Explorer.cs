@@ -1,5 +1,5 @@
 // Stand-in for a controller's file server (a device that is not on this machine), as the file
-// explorer (018's FormExplorer and FormTransfer) reaches it over TCP (ExplorerPort, --explorer-port):
+// explorer (Graph's FormExplorer and FormTransfer) reaches it over TCP (ExplorerPort, --explorer-port):
 // 32-byte heads (code at 0, packet number at 1, a value at 5, a data length at 30). It hands out a
 // session key (encrypted with the base phrase the program and the controller share,
 // ExplorerPhrase), checks the password sent under it against Password, lists its drives and

@@ -1,6 +1,6 @@
 // Stand-in for an ADAM-6000 Ethernet module's ROM monitor (part of the device): the firmware
 // download on TCP port 5450 and the transfer of a file from the module on port 5452, in the
-// packets of the utility's ROM monitor helper (005 momcom2: header "EVAROM" and a zero, control,
+// packets of the utility's ROM monitor helper (AdamForm's momcom2: header "EVAROM" and a zero, control,
 // command and body length, two bytes each, low first, then the body). It keeps the file it is
 // sent whole and sends the file it holds; and it keeps the network setting (address, subnet,
 // gateway) a setup command (0x020B) gives it and answers its secure mode ("%01GETSECEN").

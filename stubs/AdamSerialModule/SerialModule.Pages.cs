@@ -1,4 +1,4 @@
-// Stand-in for the ADAM-4000/5000 serial modules (devices) that the serial module pages of 005
+// Stand-in for the ADAM-4000/5000 serial modules (devices) that the serial module pages of AdamForm
 // talk to: what SerialModule.cs's answers and its Settings do not cover, from plain in-memory
 // state. The counts of an ADAM-4080 or 4150 ("#AAi", cleared by "$AA6i"; a 4150's also over
 // Modbus RTU, PutCounterRegs and ClearCount), the ten-digit configuration

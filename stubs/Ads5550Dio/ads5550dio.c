@@ -1,6 +1,6 @@
 /*
  * Stand-in for ads5550dio.dll, the driver of the ADAM-5550 controller's I/O slots, which the
- * local controller pages reach through 017's AdsdioAPI (Advantech.Adam.AdamControl). It keeps
+ * local controller pages reach through Common's AdsdioAPI (Advantech.Adam.AdamControl). It keeps
  * plain state: the module in each of the 8 slots, the analog inputs' ranges, enabled channels
  * and values (nothing drives them: they read 0), the digital channels' states (outputs read back
  * as set, inputs read 0), the analog outputs' ranges and values and the counters' settings,

@@ -1,5 +1,5 @@
 /*
- * Stand-in for AdvMotApi_Map.DLL, the driver of a motion card, which 021's Motion class calls.
+ * Stand-in for AdvMotApi_Map.DLL, the driver of a motion card, which Advantech.Motion's Motion class calls.
  * It holds the calls the README's example makes: a listed card opened (mAcm_DevOpen) and closed
  * (mAcm_DevClose), one of its axes opened (mAcm_AxOpen), moved by a distance (mAcm_AxMoveRel), its
  * command position read (mAcm_AxGetCmdPosition) and closed (mAcm_AxClose), from plain state: no

@@ -1,6 +1,6 @@
 /*
  * Stand-in for ADSDIO.dll, the driver of an APAX controller's I/O slots, which the local
- * controller pages (007's FormApax5000, FormApaxIOModule, FormApax5090/5095) reach through 017's
+ * controller pages (ApaxForm's FormApax5000, FormApaxIOModule, FormApax5090/5095) reach through Common's
  * ApaxAPI (Advantech.Adam.AdamControl). It holds the functions the project calls and keeps plain
  * state: each slot's module, its I/O type and channel total (the configuration block
  * SYS_GetSlotInfo gives, laid out as Advantech.Adam's Configuration reads it), its digital

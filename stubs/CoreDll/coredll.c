@@ -4,7 +4,7 @@
  * It holds the registry calls the pages make (RegOpenKeyEx, RegCreateKeyEx, RegQueryValueEx,
  * RegSetValueEx, RegCloseKey) over a registry kept in this process's memory, and CreateProcess,
  * which starts nothing here and reports success.
- * It also holds the controller's watchdog device "WDT1:" (003's Watchdog): CreateFile opens it
+ * It also holds the controller's watchdog device "WDT1:" (Advantech.Adam's Watchdog): CreateFile opens it
  * (any other name is not opened), DeviceIoControl takes the watchdog's control codes over its
  * state kept in memory (timeout, enabled, chip type, reboot status), CloseHandle closes it.
  */
@@ -162,7 +162,7 @@ int CreateProcess(const char *strImageName, const char *strCmdLine, void *pProce
 	return 1;
 }
 
-/* The watchdog device "WDT1:": its control codes are CTL_CODE(34, 0x900 + n, 0, 0) (003's WDTCTL),
+/* The watchdog device "WDT1:": its control codes are CTL_CODE(34, 0x900 + n, 0, 0) (Advantech.Adam's WDTCTL),
    values go as 4 bytes. No timer runs here: a strobe is taken while the device is open and the
    controller is never reset, so the reboot status stays 0 and a reboot request restarts nothing. */
 #define INVALID_HANDLE_VALUE ((void *)-1)

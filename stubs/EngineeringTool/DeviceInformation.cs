@@ -1,5 +1,5 @@
 // Stand-in for the WSN radio configuration API (Engineering_Tool, a device driver's): the model
-// numbers 020's radio pages name. ModelType is the tree icon of a model's node (47 the radio on
+// numbers WsnForm's radio pages name. ModelType is the tree icon of a model's node (47 the radio on
 // a COM port, as FormConnectNodeDIO tests it); ModelQueryIndex is a radio's type code (byte 38
 // of its configuration).
 namespace Engineering_Tool

@@ -1,5 +1,5 @@
 // Stand-in for the WSN radio configuration API (Engineering_Tool.EngToolAPI, a device driver's):
-// the members 020's FormCoordinator and FormConnectNodeDIO call. Over a COM port ("COMn"; the
+// the members WsnForm's FormCoordinator and FormConnectNodeDIO call. Over a COM port ("COMn"; the
 // setting ADAM_COMn names the device file to open instead, as for the utility's own ports) it
 // asks the radio for its 49-byte configuration, or the one of the radio it links to ("through"),
 // and writes them, in frames of its own: FFh 5Bh, command (01h get, 02h set, 03h get through,

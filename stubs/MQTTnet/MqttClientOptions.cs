@@ -1,5 +1,5 @@
 // Stand-in for the MQTTnet 4.x client options (MQTTnet.Client): the builder calls the cloud pages
-// (008) make, and the event arguments of the managed client.
+// (Cloud, EdgeHub) make, and the event arguments of the managed client.
 using System;
 using System.Security.Authentication;
 using MQTTnet.Protocol;

@@ -1,5 +1,5 @@
 // Stand-in for the MQTTnet 4.x library: the factory, message, topic filter, QoS and logger types
-// that the cloud pages (008) call. MQTT 3.1.1 only.
+// that the cloud pages (Cloud, EdgeHub) call. MQTT 3.1.1 only.
 using System;
 using MQTTnet.Extensions.ManagedClient;
 using MQTTnet.Protocol;

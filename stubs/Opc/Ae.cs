@@ -1,6 +1,6 @@
-// Stand-in for the outside OPC .NET API, namespace Opc.Ae (Alarms and Events): the client side part
-// 011 calls - browsing areas and sources, condition names, event subscriptions. Written from 011's
-// callers; the server side is the in-memory OpcCom.LocalAeServer.
+// Stand-in for the outside OPC .NET API, namespace Opc.Ae (Alarms and Events): the client side
+// Advantech.OPC.Client calls - browsing areas and sources, condition names, event subscriptions.
+// Written from Advantech.OPC.Client's callers; the server side is the in-memory OpcCom.LocalAeServer.
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
-// Stand-in for the outside OPC .NET API, namespace Opc.Da (Data Access): the client side part 011
+// Stand-in for the outside OPC .NET API, namespace Opc.Da (Data Access): the client side Advantech.OPC.Client
 // calls - items, values with quality, browsing, subscriptions that report data changes. Written
-// from 011's callers; the server side is the in-memory OpcCom.LocalDaServer.
+// from Advantech.OPC.Client's callers; the server side is the in-memory OpcCom.LocalDaServer.
 using System;
 using System.Collections.Generic;
 

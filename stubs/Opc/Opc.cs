@@ -1,6 +1,6 @@
-// Stand-in for the outside OPC .NET API, namespace Opc: the common types part 011 calls (server
+// Stand-in for the outside OPC .NET API, namespace Opc: the common types Advantech.OPC.Client calls (server
 // base class, specification, item identifier, result codes, discovery and browse-position
-// interfaces). Written from 011's callers; the server side is OpcCom.ServerEnumerator's in-memory list.
+// interfaces). Written from Advantech.OPC.Client's callers; the server side is OpcCom.ServerEnumerator's in-memory list.
 using System;
 
 namespace Opc

@@ -1,6 +1,6 @@
 // Stand-in for an RFID reader (a device that is not on this machine) and the RFID tags of the
 // ADAM modules in its field. It answers on a serial device file, a pseudo-terminal such as one
-// end of `socat pty,raw,echo=0,link=A pty,raw,echo=0,link=B`, the commands of 013's
+// end of `socat pty,raw,echo=0,link=A pty,raw,echo=0,link=B`, the commands of Advantech.RFID's
 // RFIDReaderLib ("~AA" and a command, CR): its name and firmware, the tags (EPC and module),
 // an ADAM command passed to a powered module, and the settings kept in a tag's memory, all from
 // plain in-memory state given on the command line.

@@ -1,5 +1,5 @@
 // Stand-in for the ZXing barcode library (namespace com.google.zxing): only the QR code writer
-// that 005's module information tab calls. The QR symbol itself comes from QRCoder; this file
+// that AdamForm's module information tab calls. The QR symbol itself comes from QRCoder; this file
 // scales its modules onto a width x height matrix (1 = dark).
 using System;
 using QRCoder;

@@ -1,5 +1,5 @@
 // Stand-in for the outside library Aga.Controls (TreeViewAdv): the model side, Node and TreeModel,
-// with the members part 006 calls. Written from 006's callers.
+// with the members BrilatiaForm calls. Written from BrilatiaForm's callers.
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 // Stand-in for the outside library Aga.Controls (TreeViewAdv): a column of the tree, with the members
-// part 006 calls.
+// BrilatiaForm calls.
 namespace Aga.Controls.Tree
 {
     public class TreeColumn

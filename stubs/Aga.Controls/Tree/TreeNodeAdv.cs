@@ -1,5 +1,5 @@
 // Stand-in for the outside library Aga.Controls (TreeViewAdv): one row of the tree, standing for one
-// model node, with the members part 006 calls.
+// model node, with the members BrilatiaForm calls.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 

@@ -1,5 +1,5 @@
 // Stand-in for the outside library Aga.Controls (TreeViewAdv): a Windows Forms tree with columns that
-// shows a TreeModel, with the members part 006 calls. Rows are indented by level with an expand glyph;
+// shows a TreeModel, with the members BrilatiaForm calls. Rows are indented by level with an expand glyph;
 // each column shows the node controls whose Column is its index.
 using System;
 using System.Collections.Generic;

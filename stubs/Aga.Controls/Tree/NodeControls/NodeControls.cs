@@ -1,5 +1,5 @@
 // Stand-in for the outside library Aga.Controls (TreeViewAdv): the cell kinds of the tree (text, icon,
-// check box), each showing one property of the model node, with the members part 006 calls.
+// check box), each showing one property of the model node, with the members BrilatiaForm calls.
 using System;
 using System.Drawing;
 using System.Reflection;
