@@ -1250,7 +1250,6 @@ namespace Advantech.AdamForm
 				return;
 			}
 
-			//issue 127
 			if(m_IdxRule >0)
 			{
 				// When the previous rule passes its result on with condition 5, input 2 is fixed
