@@ -6,8 +6,8 @@ namespace Advantech.Adam
     {
         None = 0,
         NONE = None,
-        // The GCL pages compare these three with a module's first device ID byte (FormGCL.3,
-        // as FormGCL.2 and FormGCL_ProjectContent compare 98, 96 and 0x05): ADAM-500 0x05,
+        // The GCL pages compare these three with a module's first device ID byte (FormGCL.Monitoring,
+        // as FormGCL.Configuration and FormGCL_ProjectContent compare 98, 96 and 0x05): ADAM-500 0x05,
         // ADAM-6000 0x60 (firmware 5 on), ADAM-6200 0x62, whose range codes are two bytes.
         Adam5000_TCP = 5,
         ADAM5000TCPLUS = Adam5000_TCP,
