@@ -4,13 +4,13 @@ namespace Advantech.CompOPC
     {
         public partial class DeviceParametersRootDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable
         {
-            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fa;
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler deviceParametersRootRowChanging;
 
-            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fb;
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler deviceParametersRootRowChanged;
 
-            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fc;
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler deviceParametersRootRowDeleting;
 
-            private DataSetTCP.DeviceParametersRootRowChangeEventHandler fd;
+            private DataSetTCP.DeviceParametersRootRowChangeEventHandler deviceParametersRootRowDeleted;
 
             [global::System.Diagnostics.DebuggerNonUserCode()]
             public DataSetTCP.DeviceParametersRootRow this[int index]
@@ -31,12 +31,12 @@ namespace Advantech.CompOPC
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add
                 {
-                    this.fa = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.fa, value)));
+                    this.deviceParametersRootRowChanging = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.deviceParametersRootRowChanging, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove
                 {
-                    this.fa = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.fa, value)));
+                    this.deviceParametersRootRowChanging = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.deviceParametersRootRowChanging, value)));
                 }
             }
 
@@ -45,12 +45,12 @@ namespace Advantech.CompOPC
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add
                 {
-                    this.fb = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.fb, value)));
+                    this.deviceParametersRootRowChanged = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.deviceParametersRootRowChanged, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove
                 {
-                    this.fb = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.fb, value)));
+                    this.deviceParametersRootRowChanged = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.deviceParametersRootRowChanged, value)));
                 }
             }
 
@@ -59,12 +59,12 @@ namespace Advantech.CompOPC
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add
                 {
-                    this.fc = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.fc, value)));
+                    this.deviceParametersRootRowDeleting = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.deviceParametersRootRowDeleting, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove
                 {
-                    this.fc = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.fc, value)));
+                    this.deviceParametersRootRowDeleting = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.deviceParametersRootRowDeleting, value)));
                 }
             }
 
@@ -73,12 +73,12 @@ namespace Advantech.CompOPC
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add
                 {
-                    this.fd = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.fd, value)));
+                    this.deviceParametersRootRowDeleted = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Combine(this.deviceParametersRootRowDeleted, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove
                 {
-                    this.fd = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.fd, value)));
+                    this.deviceParametersRootRowDeleted = ((DataSetTCP.DeviceParametersRootRowChangeEventHandler)(global::System.Delegate.Remove(this.deviceParametersRootRowDeleted, value)));
                 }
             }
 
@@ -198,9 +198,9 @@ namespace Advantech.CompOPC
                 // The plain DataTable event fires first, then the typed event, and the typed event
                 // only when someone has subscribed.
                 base.OnRowChanged(e);
-                if ((this.fb != null))
+                if ((this.deviceParametersRootRowChanged != null))
                 {
-                    this.fb(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
+                    this.deviceParametersRootRowChanged(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
                 }
             }
 
@@ -209,9 +209,9 @@ namespace Advantech.CompOPC
             {
                 // Throwing from a Changing handler, base or typed, cancels the pending change.
                 base.OnRowChanging(e);
-                if ((this.fa != null))
+                if ((this.deviceParametersRootRowChanging != null))
                 {
-                    this.fa(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
+                    this.deviceParametersRootRowChanging(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
                 }
             }
 
@@ -219,9 +219,9 @@ namespace Advantech.CompOPC
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e)
             {
                 base.OnRowDeleted(e);
-                if ((this.fd != null))
+                if ((this.deviceParametersRootRowDeleted != null))
                 {
-                    this.fd(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
+                    this.deviceParametersRootRowDeleted(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
                 }
             }
 
@@ -229,9 +229,9 @@ namespace Advantech.CompOPC
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e)
             {
                 base.OnRowDeleting(e);
-                if ((this.fc != null))
+                if ((this.deviceParametersRootRowDeleting != null))
                 {
-                    this.fc(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
+                    this.deviceParametersRootRowDeleting(this, new DataSetTCP.DeviceParametersRootRowChangeEvent(((DataSetTCP.DeviceParametersRootRow)(e.Row)), e.Action));
                 }
             }
 
