@@ -156,7 +156,7 @@ namespace Advantech.AdamMqttClientHelper
             // no entry here has key 0 and value 0.
             if (!foundItem.Equals(default(KeyValuePair<byte, int>)))
             {
-                return (byte)foundItem.Key;
+                return foundItem.Key;
             }
             else
             {
@@ -196,7 +196,7 @@ namespace Advantech.AdamMqttClientHelper
             var foundItem = AdamToEdgeHubMap.FirstOrDefault(x => x.Value == source);
             if (!foundItem.Equals(default(KeyValuePair<byte, int>)))
             {
-                return (byte)foundItem.Key;
+                return foundItem.Key;
             }
             else
             {
@@ -239,7 +239,7 @@ namespace Advantech.AdamMqttClientHelper
                 if (item.Value == source)
                 {
                     // Edge-hub code 0 returns device code 0. Only an unmapped value returns 0xFF.
-                    return (byte)item.Key;
+                    return item.Key;
                 }
             }
             return (byte)0xFF;
