@@ -157,12 +157,12 @@ namespace Advantech.ApaxForm
             }
             else if (moduleIOConfig.Name == "5018")
             {
-                tempIntegrationValue = (int)moduleIOConfig.Ai.IntegrationValue;
+                tempIntegrationValue = moduleIOConfig.Ai.IntegrationValue;
                 integrationCode = (int)AnalogInput.GetIntegrationCode(AdamType.Apax5000, tempIntegrationValue);
             }
             else if ((moduleIOConfig.Name == "5017") || (moduleIOConfig.Name == "5017V"))
             {
-                tempIntegrationValue = (int)moduleIOConfig.Ai.IntegrationValue;
+                tempIntegrationValue = moduleIOConfig.Ai.IntegrationValue;
                 integrationCode = (int)AnalogInput.GetIntegrationCode(AdamType.Apax5000, tempIntegrationValue);
 
                 //取得CustomSampleRate
@@ -177,7 +177,7 @@ namespace Advantech.ApaxForm
             }
             else if (moduleIOConfig.Name == "5017PE")
             {
-                tempIntegrationValue = (int)moduleIOConfig.Ai.IntegrationValue;
+                tempIntegrationValue = moduleIOConfig.Ai.IntegrationValue;
                 integrationCode = (int)AnalogInput.GetIntegrationCode(AdamType.Apax5000, tempIntegrationValue);
             }
             else if (moduleIOConfig.Name == "5017H")
