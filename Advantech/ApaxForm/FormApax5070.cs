@@ -192,7 +192,7 @@ namespace Advantech.ApaxForm
             // Required for Windows Form Designer support
             InitializeComponent();
 
-            this.adamObject = (AdamInformation)adamObject;
+            this.adamObject = adamObject;
             this.m_statusBarMain = i_statusBarMain;
             this.selNode = e;
             this.m_TreeView = tree;
@@ -503,7 +503,7 @@ namespace Advantech.ApaxForm
             // Required for Windows Form Designer support
             InitializeComponent();
 
-            this.adamObject = (AdamInformation)adamObject;
+            this.adamObject = adamObject;
             this.m_statusBarMain = i_statusBarMain;
             this.selNode = e;
             this.m_TreeView = tree;
