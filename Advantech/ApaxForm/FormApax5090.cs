@@ -156,7 +156,7 @@ namespace Advantech.ApaxForm
 				RegistryKey rk = Registry.LocalMachine.OpenSubKey(keyName, true);
 				if (rk != null)
 				{
-					rk.SetValue(valueName, (Int32)valueData);
+					rk.SetValue(valueName, valueData);
 					rk.Close();
 					rslt = true;
 				}
