@@ -450,7 +450,7 @@ namespace Advantech.ApaxForm
         {
             // The button text is the mode flag. "Apply" starts a run; anything else, such as the
             // "Stop" text set below, requests a stop.
-            if ((string)btnApply.Text == "Apply")
+            if (btnApply.Text == "Apply")
             {
                 //keep TCP connection on
                 if (!CheckSocketConnection())
@@ -592,7 +592,7 @@ namespace Advantech.ApaxForm
                 if (m_configIsRunning == false)
                 {
                     //Sign confiuration flag 
-                    m_RowIndex = (int)m_ListSchedule[0];
+                    m_RowIndex = m_ListSchedule[0];
                     //Clear HwIoType List to zero
                     m_ListHwIoType = new List<byte>();
                     //Set index to datagridview
@@ -671,7 +671,7 @@ namespace Advantech.ApaxForm
                         // One I/O type per tick, always the head of m_ListHwIoType.
                         if (m_ListHwIoType.Count > 0 && m_KeepContinue)
                         {
-                            m_KeepContinue = LoadConfigInfoToModuleFun((byte)m_ListHwIoType[0], out strProcessingIoType);
+                            m_KeepContinue = LoadConfigInfoToModuleFun(m_ListHwIoType[0], out strProcessingIoType);
                             if (!m_KeepContinue)
                             {
 
@@ -754,7 +754,7 @@ namespace Advantech.ApaxForm
                     {
                         if (m_ListHwIoType.Count > 0 && m_KeepContinue)
                         {
-                            m_KeepContinue = LoadConfigInfoToModuleFun((byte)m_ListHwIoType[0], out strProcessingIoType);
+                            m_KeepContinue = LoadConfigInfoToModuleFun(m_ListHwIoType[0], out strProcessingIoType);
                             if (!m_KeepContinue)
                             {
                                 if (ModuleItemArray[m_RowIndex].retryLimit != 0) 
