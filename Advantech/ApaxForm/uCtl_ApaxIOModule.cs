@@ -1020,14 +1020,14 @@ namespace Advantech.ApaxForm
 
             if (adamCtl != null && adamSocket == null)
             {
-                if (adamCtl.AnalogOutput().SetCurrentValue(m_idxID, idxChannel, (ushort)m_usRanges[idxChannel], fVal))
+                if (adamCtl.AnalogOutput().SetCurrentValue(m_idxID, idxChannel, m_usRanges[idxChannel], fVal))
                 {
                     RefreshData();
                 }
             }
             else if (adamCtl == null && adamSocket != null)
             {
-                if (adamSocket.AnalogOutput().SetCurrentValue(m_idxID, idxChannel, (ushort)m_usRanges[idxChannel], fVal))
+                if (adamSocket.AnalogOutput().SetCurrentValue(m_idxID, idxChannel, m_usRanges[idxChannel], fVal))
                 {
                     RefreshData();
                 }
