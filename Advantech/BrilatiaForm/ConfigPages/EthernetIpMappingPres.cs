@@ -1260,8 +1260,8 @@ namespace Advantech.BrilatiaForm.ConfigPages
                 // in the "Dev#" index numbers.
                 if (deviceInfo.IsGroupIdComplict == false)
                 {
-                    jSubDeviceObject.Add(jsonDeviceNodeProductCode, (uint)(deviceInfo.ProductCode));
-                    jSubDeviceObject.Add(jsonDeviceNodeRevisionNum, (uint)(deviceInfo.Revision));
+                    jSubDeviceObject.Add(jsonDeviceNodeProductCode, deviceInfo.ProductCode);
+                    jSubDeviceObject.Add(jsonDeviceNodeRevisionNum, deviceInfo.Revision);
                     jSubDeviceObject.Add(jsonDeviceNodeDeviceName, deviceInfo.ProductType);
                     jBrilatiaDeviceListObject.Add(string.Format("{0}{1}", jsonDeviceNodeName, deviceIdx), jSubDeviceObject);
                     realDeviceCount++;
