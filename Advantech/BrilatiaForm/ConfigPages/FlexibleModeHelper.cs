@@ -260,7 +260,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
         /// </summary>
         private void MatchKeyNameWithModuleEntry(FmCatalog catalog, FmFunction function, EcatOdEntry  entry, int subDeviceId, ModbusCommandType modbusType, FlexibleModeGroupInfo groupInfo)
         {
-            ECatModule module = (ECatModule)m_currEcat.GetEcatModule(subDeviceId);
+            ECatModule module = m_currEcat.GetEcatModule(subDeviceId);
 
             if (entry.Name.Contains("Reserve"))
                 return;
@@ -336,7 +336,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
             {
                 if (subDeviceId >= 0)
                 {
-                    ECatModule module = (ECatModule)m_currEcat.GetEcatModule(subDeviceId);
+                    ECatModule module = m_currEcat.GetEcatModule(subDeviceId);
                     List<EcatOdEntry> featureMapEntryList;
                     module.GetFeatureList(out featureMapEntryList);
                     foreach (EcatOdEntry entry in featureMapEntryList)
