@@ -230,7 +230,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
                 deviceCount = 0;
                 for (int i = 0; i < subDevieCount; i++)
                 {
-                    var module = (ECatModule)ecatSys.GetEcatModule(i);
+                    var module = ecatSys.GetEcatModule(i);
                     
                     var info = module.GetDeviceInfo();
                     if (!info.IsGroupIdComplict && info.GroupId == groupId)
@@ -255,12 +255,12 @@ namespace Advantech.BrilatiaForm.ConfigPages
 
         public static List<FmDeviceInfo> GetCurrentDeviceList(ECatSys ecatSys, bool specifyGroup, int groupId = 0)
         {
-            int subDevieCount = (int)ecatSys.GetSubDeviceCount();
+            int subDevieCount = ecatSys.GetSubDeviceCount();
             List<FmDeviceInfo> currentDeviceInfoList = new List<FmDeviceInfo>();
 
             for (int i = 0; i < subDevieCount; i++)
             {
-                ECatModule module = (ECatModule)ecatSys.GetEcatModule(i);
+                ECatModule module = ecatSys.GetEcatModule(i);
                 var info = module.GetDeviceInfo();
                 if (!info.IsGroupIdComplict)
                 {
