@@ -238,7 +238,7 @@ namespace Advantech.BrilatiaForm.ConfigPages.PdoAssignmentSetting
                 DevicePdoAssignment devicePdoAssignment = new DevicePdoAssignment();
                 devicePdoAssignment.DeviceName = row.Cells[columnTitleDeviceName].Value.ToString();
                 DeviceInfoInTag infoInTag = (DeviceInfoInTag)row.Tag;
-                devicePdoAssignment.SubDeviceId = (int)infoInTag.SubDeviceId;
+                devicePdoAssignment.SubDeviceId = infoInTag.SubDeviceId;
 
                 if (infoInTag.IsSupportedPreDefine)
                 {
