@@ -270,10 +270,10 @@ namespace Advantech.BrilatiaForm
             SettingBrilatiaAI setting = new SettingBrilatiaAI();
             BrilatiaModuleInfoData brilatiaModuleInfoData = new BrilatiaModuleInfoData(setting, m_ecatSys.m_adamType, brilatia5072MappingMode);
             brilatia = new TabBrilatiaAiPage(ref m_ecatSys, m_subDeviceId, brilatiaModuleInfoData, setting);
-            ((TabBrilatiaAiPage)brilatia).SetTrendLogTimer(timer1);
-            InitBrilatiaBaseTab(((TabBrilatiaAiPage)brilatia), FunctionBitMap.cAI.ToString());
+            brilatia.SetTrendLogTimer(timer1);
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cAI.ToString());
             AddPageToTabCtrl(FunctionBitMap.cAI.ToString(), brilatiaModuleInfoData, CmpResource.IDX_IMGTPG_AI);
-            isSupportLoadSaveConfig |= ((TabBrilatiaAiPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void InitBrilatiaAoTab(ref Boolean isSupportLoadSaveConfig, int brilatia5072MappingMode)
@@ -282,9 +282,9 @@ namespace Advantech.BrilatiaForm
             SettingBrilatiaAO setting = new SettingBrilatiaAO();
             BrilatiaModuleInfoData brilatiaModuleInfoData = new BrilatiaModuleInfoData(setting, m_ecatSys.m_adamType, brilatia5072MappingMode);
             brilatia = new TabBrilatiaAoPage(ref m_ecatSys, m_subDeviceId, brilatiaModuleInfoData, setting);
-            InitBrilatiaBaseTab(((TabBrilatiaAoPage)brilatia), FunctionBitMap.cAO.ToString());
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cAO.ToString());
             AddPageToTabCtrl(FunctionBitMap.cAO.ToString(), brilatiaModuleInfoData, CmpResource.IDX_IMGTPG_AO);
-            isSupportLoadSaveConfig |= ((TabBrilatiaAoPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void InitBrilatiaDiTab(ref Boolean isSupportLoadSaveConfig, int brilatia5072MappingMode)
@@ -293,9 +293,9 @@ namespace Advantech.BrilatiaForm
             SettingBrilatiaDI setting = new SettingBrilatiaDI();
             BrilatiaModuleInfoData brilatiaModuleInfoData = new BrilatiaModuleInfoData(setting, m_ecatSys.m_adamType, brilatia5072MappingMode);
             brilatia = new TabBrilatiaDiPage(ref m_ecatSys, m_subDeviceId, brilatiaModuleInfoData, setting);
-            InitBrilatiaBaseTab(((TabBrilatiaDiPage)brilatia), FunctionBitMap.cDI.ToString());
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cDI.ToString());
             AddPageToTabCtrl(FunctionBitMap.cDI.ToString(), brilatiaModuleInfoData, CmpResource.IDX_IMGTPG_DI);
-            isSupportLoadSaveConfig |= ((TabBrilatiaDiPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void InitBrilatiaDoTab(ref Boolean isSupportLoadSaveConfig, int brilatia5072MappingMode)
@@ -304,9 +304,9 @@ namespace Advantech.BrilatiaForm
             SettingBrilatiaDO setting = new SettingBrilatiaDO();
             BrilatiaModuleInfoData brilatiaModuleInfoData = new BrilatiaModuleInfoData(setting, m_ecatSys.m_adamType, brilatia5072MappingMode);
             brilatia = new TabBrilatiaDoPage(ref m_ecatSys, m_subDeviceId, brilatiaModuleInfoData, setting);
-            InitBrilatiaBaseTab(((TabBrilatiaDoPage)brilatia), FunctionBitMap.cDO.ToString());
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cDO.ToString());
             AddPageToTabCtrl(FunctionBitMap.cDO.ToString(), brilatiaModuleInfoData, CmpResource.IDX_IMGTPG_DO);
-            isSupportLoadSaveConfig |= ((TabBrilatiaDoPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void InitBrilatiaCntTab(ref Boolean isSupportLoadSaveConfig, int brilatia5072MappingMode)
@@ -315,9 +315,9 @@ namespace Advantech.BrilatiaForm
             SettingBrilatiaCNT setting = new SettingBrilatiaCNT();
             BrilatiaModuleInfoData brilatiaModuleInfoData = new BrilatiaModuleInfoData(setting, m_ecatSys.m_adamType, brilatia5072MappingMode);
             brilatia = new TabBrilatiaCntPage(ref m_ecatSys, m_subDeviceId, brilatiaModuleInfoData, setting);
-            InitBrilatiaBaseTab(((TabBrilatiaCntPage)brilatia), FunctionBitMap.cCNT.ToString());
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cCNT.ToString());
             AddPageToTabCtrl(FunctionBitMap.cCNT.ToString(), brilatiaModuleInfoData, CmpResource.IDX_IMGTPG_CNT);
-            isSupportLoadSaveConfig |= ((TabBrilatiaCntPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void InitBrilatiaComPortTab(ref Boolean isSupportLoadSaveConfig, int brilatia5072MappingMode)
@@ -327,9 +327,9 @@ namespace Advantech.BrilatiaForm
             // The COM port page has no BrilatiaModuleInfoData; the setting control is hosted directly,
             // and the mapping mode is not used.
             brilatia = new TabBrilatiaComPortPage(ref m_ecatSys, m_subDeviceId, setting);
-            InitBrilatiaBaseTab(((TabBrilatiaComPortPage)brilatia), FunctionBitMap.cCOMPORT.ToString());
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cCOMPORT.ToString());
             AddPageToTabCtrl(FunctionBitMap.cCOMPORT.ToString(), setting, CmpResource.IDX_IMGTPG_COMPORT);
-            isSupportLoadSaveConfig |= ((TabBrilatiaComPortPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void InitBrilatiaPwrTab(ref Boolean isSupportLoadSaveConfig, int brilatia5072MappingMode)
@@ -338,9 +338,9 @@ namespace Advantech.BrilatiaForm
             SettingBrilatiaPower setting = new SettingBrilatiaPower();
             BrilatiaModuleInfoData brilatiaModuleInfoData = new BrilatiaModuleInfoData(setting, m_ecatSys.m_adamType, brilatia5072MappingMode);
             brilatia = new TabBrilatiaPowerPage(ref m_ecatSys, m_subDeviceId, brilatiaModuleInfoData, setting);
-            InitBrilatiaBaseTab(((TabBrilatiaPowerPage)brilatia), FunctionBitMap.cPWR.ToString());
+            InitBrilatiaBaseTab(brilatia, FunctionBitMap.cPWR.ToString());
             AddPageToTabCtrl(FunctionBitMap.cPWR.ToString(), brilatiaModuleInfoData, CmpResource.IDX_IMGTPG_DI);
-            isSupportLoadSaveConfig |= ((TabBrilatiaPowerPage)brilatia).IsSupportLoadSaveConfig();
+            isSupportLoadSaveConfig |= brilatia.IsSupportLoadSaveConfig();
         }
 
         private void SetTimerEnable(Boolean enable)
