@@ -173,7 +173,7 @@ namespace Advantech.BrilatiaForm
 
             foreach (KeyValuePair<int, int> f in m_fieldIndexMap)
             {
-                foo.Add((string)m_fieldNameMap[f.Key]);
+                foo.Add(m_fieldNameMap[f.Key]);
             }
 
             string[] fieldList = (string[])foo.ToArray(typeof(string));
