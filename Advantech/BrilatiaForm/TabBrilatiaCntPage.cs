@@ -878,12 +878,12 @@ namespace Advantech.BrilatiaForm
                         if (err == BrilatiaErr.BRILATIA_ERR_OK)
                         {
                             //Output width
-                            err = m_brilatiaCntModule.SetPositionCompareOutputWidth(ch, (uint)iWidth);
+                            err = m_brilatiaCntModule.SetPositionCompareOutputWidth(ch, iWidth);
                             if (err == BrilatiaErr.BRILATIA_ERR_OK)
                             {
                                 //Dir && Offset
                                 bool bIsReverse = (iDirIdx == CompareDirection.Reverse ? true : false);
-                                err = m_brilatiaCntModule.SetCompareOffsetValue(ch, (uint)iOffset, bIsReverse);
+                                err = m_brilatiaCntModule.SetCompareOffsetValue(ch, iOffset, bIsReverse);
                                 if (err == BrilatiaErr.BRILATIA_ERR_OK)
                                 {
                                     //Enable
