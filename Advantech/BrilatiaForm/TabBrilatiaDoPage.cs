@@ -794,13 +794,13 @@ namespace Advantech.BrilatiaForm
             int i;
             for (i = 0; i < channelCnt; i++)
             {
-                ret = m_brilatiaDoModule.SetSafetyValue(i, (bool)bVal[i]);
+                ret = m_brilatiaDoModule.SetSafetyValue(i, bVal[i]);
                 if (ret != BrilatiaErr.BRILATIA_SUCCESS)
                 {
                     break;
                 }
 
-                ret = m_brilatiaDoModule.SetSafetyValueEnable(i, (bool)bEnable[i]);
+                ret = m_brilatiaDoModule.SetSafetyValueEnable(i, bEnable[i]);
                 if (ret != BrilatiaErr.BRILATIA_SUCCESS)
                 {
                     break;
