@@ -236,7 +236,7 @@ namespace Advantech.BrilatiaForm
             {
                 string modbusTablePdoKey = null;
                 // Local I/O entries come from a generated list, and the base offset stays 0.
-                if (m_slaveId == (int)ECatSys.SLAVEID_LOCALIO)
+                if (m_slaveId == ECatSys.SLAVEID_LOCALIO)
                 {
                     Brilatia5072HelperFunc.GenerateBrilatia5072LocalIOPdoList(BrilatiaHelperFunc.DataSourceType.DataFromLiveInfo, out brilatia5072EcatOdEntryList);
                 }
@@ -257,7 +257,7 @@ namespace Advantech.BrilatiaForm
                 {
                     modbusTablePdoKey = fieldNameMap[fieldPair.Key];
                     EcatOdEntry ecatOdEntry = null;
-                    if (m_slaveId == (int)ECatSys.SLAVEID_LOCALIO)
+                    if (m_slaveId == ECatSys.SLAVEID_LOCALIO)
                     {
                         ecatOdEntry = GetBrilatia5072LocalIoEcatOdEntry(brilatia5072EcatOdEntryList, modbusTablePdoKey);
                     }
@@ -390,7 +390,7 @@ namespace Advantech.BrilatiaForm
                 string diTag = $"DI{idx}";
                 m_infoDataView.InitColumnTreeViewNode(diTag,diFieldArray);
                 int NormalChannelColumnIndex = (int)InformationDataPage.DataAreaListColumns.NormalChannel;
-                string diTypeValue = ((FunctionBitMap)FunctionBitMap.CATAPLT_DIO_DI).ToString();
+                string diTypeValue = FunctionBitMap.CATAPLT_DIO_DI.ToString();
                 m_infoDataView.UpdateColumnTreeViewNode(DiRootIndex + (int)idx, NormalChannelColumnIndex, m_diFieldIndexMap[(int)DiField.Type], diTypeValue); 
                 NormalChannelColumnIndex = (int)InformationDataPage.DataAreaListColumns.ModbusTable4x;
                 if ((int)m_eCatSys.m_adamType == (int)CATALOG_PRODUCT_ID.BRILATIA_35070)
@@ -410,7 +410,7 @@ namespace Advantech.BrilatiaForm
                     int totalInputOffset = 0;
                     string diStatusKeyName = diTag;
                     EcatOdEntry ecatOdEntry = null;
-                    if (m_slaveId == (int)ECatSys.SLAVEID_LOCALIO)
+                    if (m_slaveId == ECatSys.SLAVEID_LOCALIO)
                     {
                         List<EcatOdEntry> localIoEcatOdEntryList = null;
                         Brilatia5072HelperFunc.GenerateBrilatia5072LocalIOPdoList(BrilatiaHelperFunc.DataSourceType.DataFromLiveInfo, out localIoEcatOdEntryList);
@@ -464,7 +464,7 @@ namespace Advantech.BrilatiaForm
             // place.
             if ((int)m_eCatSys.m_adamType == (int)CATALOG_PRODUCT_ID.BRILATIA_35072)
             {
-                int curMappingMode = (int)(-1);
+                int curMappingMode = -1;
                 bool getModeResult = m_eCatSys.Brilatia5072GetMappingMode(ref curMappingMode);
                 if (getModeResult)
                 {
@@ -577,7 +577,7 @@ namespace Advantech.BrilatiaForm
                 try
                 {
                     PowerInputData powerInputData;
-                    if (m_slaveId == (int)ECatSys.SLAVEID_LOCALIO)
+                    if (m_slaveId == ECatSys.SLAVEID_LOCALIO)
                     {
                         BrilatiaCouplerModule lm = (BrilatiaCouplerModule)m_pwrInterface;
                         if (!lm.ReadInputData(out powerInputData))
