@@ -215,7 +215,7 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
             m_cloudIoCfg.DiChCfg[diChCfg.ChannelNumber] = diChCfg;
             if (m_cloudIoCfg.DiValueOrCfgInited[diChCfg.ChannelNumber] != IoInitValueUpdateState.Updated)
             {
-                UpdateDiIoInitValueState((int)diChCfg.ChannelNumber);
+                UpdateDiIoInitValueState(diChCfg.ChannelNumber);
             }
         }
         private void UpDateDoChCfg(ArraySegment<byte> payload)
@@ -237,7 +237,7 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
             var doChStatus = JsonConvert.DeserializeObject<JsonDoValue>(System.Text.Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count));
             m_cloudIoCfg.DoValue[doChStatus.ChannelNumber] = doChStatus;
             var mode = doChStatus.Mode;
-            m_view.UpdateDoStatus((int)doChStatus.ChannelNumber, mode, doChStatus.ChannelValue > 0 ? true : false);
+            m_view.UpdateDoStatus(doChStatus.ChannelNumber, mode, doChStatus.ChannelValue > 0 ? true : false);
         }
         /// <summary>
         /// Each DI channel needs two messages before anything is shown. The first message for a
@@ -293,7 +293,7 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
                     {
                         status = false;
                     }
-                    m_view.UpdateDiStatus((int)diChStatus.ChannelNumber, mode, status);
+                    m_view.UpdateDiStatus(diChStatus.ChannelNumber, mode, status);
                 }
                 else
                 {
@@ -306,7 +306,7 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
                     // update changes how the same count is displayed.
                     var counter_str_ = $"{counter_value_.ToString(Counter.GetFormat(m_a6type, (byte)mode))} {Counter.GetUnitName(m_a6type, (byte)mode)}";
                     // Rebases the DI channel number to a zero-based counter index for the view.
-                    m_view.UpdateCounterStatus((int)(diChStatus.ChannelNumber - (m_deviceInfo.Profile.DIn - ADAM6051_Counter_Count)), counter_str_);
+                    m_view.UpdateCounterStatus(diChStatus.ChannelNumber - (m_deviceInfo.Profile.DIn - ADAM6051_Counter_Count), counter_str_);
                 }
             }
             else
@@ -316,7 +316,7 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
                 {
                     value = false;
                 }
-                m_view.UpdateDiStatus((int)diChStatus.ChannelNumber, mode, value);
+                m_view.UpdateDiStatus(diChStatus.ChannelNumber, mode, value);
             }
         }
         private void UpdateDiStatus(ArraySegment<byte> payload)
@@ -329,11 +329,11 @@ namespace Advantech.Cloud.CloudIoPage.AdamDIO
             // drawn once the config has also arrived.
             if (m_cloudIoCfg.DiValueOrCfgInited[diChStatus.ChannelNumber] != IoInitValueUpdateState.Updated)
             {
-                UpdateDiIoInitValueState((int)diChStatus.ChannelNumber);
+                UpdateDiIoInitValueState(diChStatus.ChannelNumber);
             }
             else
             {
-                this.UpdateDiStatusHelper((int)diChStatus.ChannelNumber);
+                this.UpdateDiStatusHelper(diChStatus.ChannelNumber);
             }
         }
                 /// <summary>
