@@ -296,7 +296,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
                 var chCfg = m_cloudIoCfg.AiChCfg[i];
                 var chValue = m_cloudIoCfg.AiValue[i];
 
-                byte bRange = AiRangeCodeConverter.ToAdam((int)chCfg.InputRange);
+                byte bRange = AiRangeCodeConverter.ToAdam(chCfg.InputRange);
                 bool bEnable = (chCfg.ChannelEnable == 1 ? true : false);
                 // Input range codes whose values in the legacy "data" payload are 1000 times the
                 // displayed unit. For example, 2500 becomes 2.5. Other ranges are shown as
@@ -368,20 +368,20 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
 
             // The channel number from the payload indexes the list directly. A number outside 0 to
             // AIn-1 throws here.
-            m_cloudIoCfg.AiChCfg[(int)jssObj.ChannelNumber] = jssObj;
+            m_cloudIoCfg.AiChCfg[jssObj.ChannelNumber] = jssObj;
 
             // The first config or value message for a channel only moves the state to
             // WaitingForUpdate. The channel is shown only after both kinds have arrived at least
             // once, so a value is never drawn against a default range.
-            if (m_cloudIoCfg.AiValueOrCfgInited[(int)jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
+            if (m_cloudIoCfg.AiValueOrCfgInited[jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
             {
-                UpdateAiIoInitValueState((int)jssObj.ChannelNumber);
+                UpdateAiIoInitValueState(jssObj.ChannelNumber);
             }
 
-            byte bRange = AiRangeCodeConverter.ToAdam((int)jssObj.InputRange);
+            byte bRange = AiRangeCodeConverter.ToAdam(jssObj.InputRange);
 
-            m_view.RefreshAiChannelEnabled((int)jssObj.ChannelNumber, jssObj.ChannelEnable == 1);
-            m_view.RefreshAiRange((int)jssObj.ChannelNumber, bRange, true);
+            m_view.RefreshAiChannelEnabled(jssObj.ChannelNumber, jssObj.ChannelEnable == 1);
+            m_view.RefreshAiRange(jssObj.ChannelNumber, bRange, true);
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
         {
             var chValue = m_cloudIoCfg.AiValue[channel];
 
-            byte bRange = AiRangeCodeConverter.ToAdam((int)chValue.InputRange);
+            byte bRange = AiRangeCodeConverter.ToAdam(chValue.InputRange);
             bool bEnable = (chValue.ChannelEnable == 1 ? true : false);
             float fValue = AnalogInput.GetScaledValue(m_a6type, bRange, chValue.ChannelRawValue);
             int iChannelRawValue = chValue.ChannelRawValue;
@@ -437,18 +437,18 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
             var jssObj = JsonConvert.DeserializeObject<JsonAiValue>(Encoding.UTF8.GetString(
                 payload.Array, payload.Offset, payload.Count));
 
-            m_cloudIoCfg.AiValue[(int)jssObj.ChannelNumber] = jssObj;
+            m_cloudIoCfg.AiValue[jssObj.ChannelNumber] = jssObj;
 
             // Until the channel reaches Updated, a value message is only stored and counted toward
             // the handshake. The return prevents drawing it a second time, because
             // UpdateAiIoInitValueState already draws on the Updated transition.
-            if (m_cloudIoCfg.AiValueOrCfgInited[(int)jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
+            if (m_cloudIoCfg.AiValueOrCfgInited[jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
             {
-                UpdateAiIoInitValueState((int)jssObj.ChannelNumber);
+                UpdateAiIoInitValueState(jssObj.ChannelNumber);
                 return;
             }
 
-            UpdateAiStatusHelper((int)jssObj.ChannelNumber);
+            UpdateAiStatusHelper(jssObj.ChannelNumber);
         }
 
         void UpdateAoChCfg(ArraySegment<byte> payload)
@@ -456,16 +456,16 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
             var jssObj = JsonConvert.DeserializeObject<JsonAoChCfg>(Encoding.UTF8.GetString(
                 payload.Array, payload.Offset, payload.Count).Replace("+", ""));
 
-            m_cloudIoCfg.AoChCfg[(int)jssObj.ChannelNumber] = jssObj;
-            if (m_cloudIoCfg.AoValueOrCfgInited[(int)jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
+            m_cloudIoCfg.AoChCfg[jssObj.ChannelNumber] = jssObj;
+            if (m_cloudIoCfg.AoValueOrCfgInited[jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
             {
-                UpdateAoIoInitValueState((int)jssObj.ChannelNumber);
+                UpdateAoIoInitValueState(jssObj.ChannelNumber);
             }
 
-            byte bRange = AoRangeCodeConverter.ToAdam((int)jssObj.OutputRange);
+            byte bRange = AoRangeCodeConverter.ToAdam(jssObj.OutputRange);
 
-            m_view.RefreshAoRange((int)jssObj.ChannelNumber, bRange);
-            m_view.RefreshStartup((int)jssObj.ChannelNumber, bRange, jssObj.StartupValue);
+            m_view.RefreshAoRange(jssObj.ChannelNumber, bRange);
+            m_view.RefreshStartup(jssObj.ChannelNumber, bRange, jssObj.StartupValue);
         }
 
         private void UpdateAoIoInitValueState(int channelNumber)
@@ -484,7 +484,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
         {
             var chValue = m_cloudIoCfg.AoValue[channelNumber];
 
-            byte bRange = AoRangeCodeConverter.ToAdam((int)chValue.OutputRange);
+            byte bRange = AoRangeCodeConverter.ToAdam(chValue.OutputRange);
             // Engineering data in mV or V units arrives multiplied by 1000. For example, 10000 is
             // displayed as 10.0. Other units are shown unscaled.
             float fValue = (float)chValue.ChannelEngineeringData;
@@ -513,17 +513,17 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
             var jssObj = JsonConvert.DeserializeObject<JsonAoValue>(Encoding.UTF8.GetString(
                 payload.Array, payload.Offset, payload.Count));
 
-            m_cloudIoCfg.AoValue[(int)jssObj.ChannelNumber] = jssObj;
+            m_cloudIoCfg.AoValue[jssObj.ChannelNumber] = jssObj;
 
             // Mirrors UpdateAiStatus: a value that arrives before the output channel's handshake
             // completes is stored but not drawn.
-            if (m_cloudIoCfg.AoValueOrCfgInited[(int)jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
+            if (m_cloudIoCfg.AoValueOrCfgInited[jssObj.ChannelNumber] != IoInitValueUpdateState.Updated)
             {
-                UpdateAoIoInitValueState((int)jssObj.ChannelNumber);
+                UpdateAoIoInitValueState(jssObj.ChannelNumber);
                 return;
             }
 
-            UpdateAoStatusHelper((int)jssObj.ChannelNumber);
+            UpdateAoStatusHelper(jssObj.ChannelNumber);
         }
 
         /// <summary>
@@ -637,7 +637,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
 
         internal int GetAoStartup(int channel)
         {
-            return (int)m_cloudIoCfg.AoChCfg[channel].StartupValue;
+            return m_cloudIoCfg.AoChCfg[channel].StartupValue;
         }
 
         internal bool SetAoRange(int channel, byte range)
@@ -669,7 +669,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
             var jssObj = m_cloudIoCfg.AoChCfg[channel];
 
             // Startup is sent as a raw integer in the channel config, without unit scaling.
-            jssObj.StartupValue = (int)startup;
+            jssObj.StartupValue = startup;
             jssObj.ConfigId = cfgId;
 
             m_cfgId++;
