@@ -412,7 +412,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6024
         {
             // The startup value arrives as a raw count and is scaled into the range's units before
             // display.
-            float fScaleStartupValue = AnalogOutput.GetScaledValue(m_Adam6000Type, range, (int)startup);
+            float fScaleStartupValue = AnalogOutput.GetScaledValue(m_Adam6000Type, range, startup);
             string sFormat = AnalogOutput.GetFloatFormat(m_Adam6000Type, range);
             // The startup box always updates. The slider and output box follow the startup value
             // only after Set as startup.
