@@ -244,12 +244,12 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
 
             m_view.RefreshAoChannelValue(
                     channel,
-                    (ushort)range,
+                    range,
                     eng,
                     high16,
                     low16
                 );
-            m_view.RefreshOutputPanel((ushort)range);
+            m_view.RefreshOutputPanel(range);
         }
 
         private void UpdateAoStatus(ArraySegment<byte> payload)
