@@ -157,8 +157,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
                     if (m_Adam6000Type == Adam.Adam6000Type.ADAM_6217
                     || m_Adam6000Type == Adam.Adam6000Type.ADAM_6218)
                     {
-                        txtInputRange.Text = Adam.AnalogInput.GetRangeName((ushort)usRange);
-                        lblHighUnit.Text = Adam.AnalogInput.GetUnitName((ushort)usRange);
+                        txtInputRange.Text = Adam.AnalogInput.GetRangeName(usRange);
+                        lblHighUnit.Text = Adam.AnalogInput.GetUnitName(usRange);
                         lblLowUnit.Text = lblHighUnit.Text;
                     }
                     else if (m_Adam6000Type == Adam.Adam6000Type.ADAM_6015
@@ -166,8 +166,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
                     || m_Adam6000Type == Adam.Adam6000Type.ADAM_6018
                     || m_Adam6000Type == Adam.Adam6000Type.ADAM_6018P)
                     {
-                        txtInputRange.Text = Adam.AnalogInput.GetRangeName((ushort)usRange);
-                        lblHighUnit.Text = Adam.AnalogInput.GetUnitName((ushort)usRange);
+                        txtInputRange.Text = Adam.AnalogInput.GetRangeName(usRange);
+                        lblHighUnit.Text = Adam.AnalogInput.GetUnitName(usRange);
                         lblLowUnit.Text = lblHighUnit.Text;
                     }
                 }));
@@ -189,14 +189,14 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
                     {
                         // 6217 and 6218 read integration names from the ADAM_6200 table, while the
                         // other types use the ADAM_6000 table.
-                        txtIntegration.Text = Adam.AnalogInput.GetIntegrationName(Adam.AdamType.ADAM_6200, (byte)byIntegration);
+                        txtIntegration.Text = Adam.AnalogInput.GetIntegrationName(Adam.AdamType.ADAM_6200, byIntegration);
                     }
                     else if (m_Adam6000Type == Adam.Adam6000Type.ADAM_6015
                     || m_Adam6000Type == Adam.Adam6000Type.ADAM_6017
                     || m_Adam6000Type == Adam.Adam6000Type.ADAM_6018
                     || m_Adam6000Type == Adam.Adam6000Type.ADAM_6018P)
                     {
-                        txtIntegration.Text = Adam.AnalogInput.GetIntegrationName(Adam.AdamType.ADAM_6000, (byte)byIntegration);
+                        txtIntegration.Text = Adam.AnalogInput.GetIntegrationName(Adam.AdamType.ADAM_6000, byIntegration);
                     } 
                 }));
             }
@@ -556,7 +556,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
                     {
                         // Item i+1 of the channel list is DO channel i, so subtracting one gives
                         // the DO number; index 3 maps to DO 2.
-                        doChannel = (int)(cbxHighChannel.SelectedIndex - 1);
+                        doChannel = cbxHighChannel.SelectedIndex - 1;
                         btnResult = m_presenter.SetDoMapping(doChannel, AlarmFunction.HighAlarm, true, ref bConflict);
                     }
                 }
@@ -597,7 +597,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
                     }
                     else
                     {
-                        doChannel = (int)(cbxLowChannel.SelectedIndex - 1);
+                        doChannel = cbxLowChannel.SelectedIndex - 1;
                         btnResult = m_presenter.SetDoMapping(doChannel, AlarmFunction.LowAlarm, true, ref bConflict);
                     }
                 }
