@@ -160,7 +160,7 @@ namespace Advantech.Cloud.CloudIoPage.CloudDIO
                 // arrived.
                 if (m_cloudIoCfg.DiValueOrCfgInited[rcvDiChCfg.ChannelNumber] != IoInitValueUpdateState.Updated)
                 {
-                    UpdateDiIoInitValueState((int)rcvDiChCfg.ChannelNumber);
+                    UpdateDiIoInitValueState(rcvDiChCfg.ChannelNumber);
                 }
                 byte mode = (byte)rcvDiChCfg.Mode;
                 bool bRecordLast = rcvDiChCfg.KeepCounterValueWhenPoweroff == 1;
@@ -237,7 +237,7 @@ namespace Advantech.Cloud.CloudIoPage.CloudDIO
                 // not displayed directly.
                 if (m_cloudIoCfg.DiValueOrCfgInited[rcvDiValue.ChannelNumber] != IoInitValueUpdateState.Updated)
                 {
-                    UpdateDiIoInitValueState((int)rcvDiValue.ChannelNumber);
+                    UpdateDiIoInitValueState(rcvDiValue.ChannelNumber);
                     return;
                 }
                 UpdateDiCntStatusHelper(rcvDiValue.ChannelNumber);
