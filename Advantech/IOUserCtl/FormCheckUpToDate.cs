@@ -515,7 +515,7 @@ namespace Advantech.IOUserCtl
 				txRes = (HttpWebResponse)txReq.GetResponse();
 				lFileSize = txRes.ContentLength;
 
-				Invoke(callBackDownloadStatusSafe, new object[] { lFileSize, 0, (int)0 });
+				Invoke(callBackDownloadStatusSafe, new object[] { lFileSize, 0, 0 });
 
 				FileStream txStreamFile = new FileStream(m_sRevisionSavePath, FileMode.Create, FileAccess.Write);
 
@@ -527,7 +527,7 @@ namespace Advantech.IOUserCtl
 					if (bgWorkDownloadInternal.CancellationPending) break;
 
 					byte[] txBuffer = new byte[4096];
-					iBytesRead = txRes.GetResponseStream().Read(txBuffer, 0, (int)txBuffer.Length);
+					iBytesRead = txRes.GetResponseStream().Read(txBuffer, 0, txBuffer.Length);
 
 					iCurFilePosition += iBytesRead;
 					Int16 iCurPercent = (Int16)((iCurFilePosition * 100) / lFileSize);
@@ -536,7 +536,7 @@ namespace Advantech.IOUserCtl
 
 					if (iBytesRead == 0)
 						break;
-					txStreamFile.Write(txBuffer, 0, (int)iBytesRead);
+					txStreamFile.Write(txBuffer, 0, iBytesRead);
 				}
 				while (iBytesRead > 0);
 
