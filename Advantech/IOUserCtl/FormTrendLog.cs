@@ -365,14 +365,14 @@ namespace Advantech.IOUserCtl
 
 			// The swatches copy the pen colours so that re-checking a box can restore the pen from
 			// its swatch.
-			panelCh0.BackColor = (Color)adamTrend.Pen0Color;
-			panelCh1.BackColor = (Color)adamTrend.Pen1Color;
-			panelCh2.BackColor = (Color)adamTrend.Pen2Color;
-			panelCh3.BackColor = (Color)adamTrend.Pen3Color;
-			panelCh4.BackColor = (Color)adamTrend.Pen4Color;
-			panelCh5.BackColor = (Color)adamTrend.Pen5Color;
-			panelCh6.BackColor = (Color)adamTrend.Pen6Color;
-			panelCh7.BackColor = (Color)adamTrend.Pen7Color;
+			panelCh0.BackColor = adamTrend.Pen0Color;
+			panelCh1.BackColor = adamTrend.Pen1Color;
+			panelCh2.BackColor = adamTrend.Pen2Color;
+			panelCh3.BackColor = adamTrend.Pen3Color;
+			panelCh4.BackColor = adamTrend.Pen4Color;
+			panelCh5.BackColor = adamTrend.Pen5Color;
+			panelCh6.BackColor = adamTrend.Pen6Color;
+			panelCh7.BackColor = adamTrend.Pen7Color;
 
 			for (int i=0; i<8; i++) 
 			{
@@ -903,7 +903,7 @@ namespace Advantech.IOUserCtl
 					for (j=0; j<m_iChTotal; j++)
 					{
 						strText += "\t";
-						strText += ((double)dAry[i][j]).ToString("0.000");
+						strText += dAry[i][j].ToString("0.000");
 					}
 					strText += "\r\n";
 				}
@@ -1154,7 +1154,7 @@ namespace Advantech.IOUserCtl
 						for (j=0; j<m_iChTotal; j++)
 						{
 							strText += "\t";
-							strText += ((double)dAry[i][j]).ToString("0.000");
+							strText += dAry[i][j].ToString("0.000");
 						}
 						strText += "\n";
 					}
