@@ -1575,11 +1575,11 @@ namespace Advantech.IOUserCtl
 							m_dMax[i]=dValue[i];
 							if(i==cbxLab1.SelectedIndex)
 							{
-								this.labMax1.Text=((double)m_dMax[cbxLab1.SelectedIndex]).ToString("0.000");
+								this.labMax1.Text=m_dMax[cbxLab1.SelectedIndex].ToString("0.000");
 							}
 							if(i==cbxLab2.SelectedIndex)
 							{
-								this.labMax2.Text=((double)m_dMax[cbxLab2.SelectedIndex]).ToString("0.000");
+								this.labMax2.Text=m_dMax[cbxLab2.SelectedIndex].ToString("0.000");
 							}
 						}
 						if(dValue[i]<m_dMin[i])
@@ -1587,11 +1587,11 @@ namespace Advantech.IOUserCtl
 							m_dMin[i]=dValue[i];
 							if(i==cbxLab1.SelectedIndex)
 							{
-								this.labMin1.Text=((double)m_dMin[cbxLab1.SelectedIndex]).ToString("0.000");
+								this.labMin1.Text=m_dMin[cbxLab1.SelectedIndex].ToString("0.000");
 							}
 							if(i==cbxLab2.SelectedIndex)
 							{
-								this.labMin2.Text=((double)m_dMin[cbxLab2.SelectedIndex]).ToString("0.000");
+								this.labMin2.Text=m_dMin[cbxLab2.SelectedIndex].ToString("0.000");
 							}
 						}
 					}
@@ -1605,13 +1605,13 @@ namespace Advantech.IOUserCtl
 						m_dMin[i]=dValue[i];
 						if(i==cbxLab1.SelectedIndex)
 						{
-							this.labMax1.Text=((double)m_dMax[cbxLab1.SelectedIndex]).ToString("0.000");
-							this.labMin1.Text=((double)m_dMin[cbxLab1.SelectedIndex]).ToString("0.000");
+							this.labMax1.Text=m_dMax[cbxLab1.SelectedIndex].ToString("0.000");
+							this.labMin1.Text=m_dMin[cbxLab1.SelectedIndex].ToString("0.000");
 						}
 						if(i==cbxLab2.SelectedIndex)
 						{
-							this.labMax2.Text=((double)m_dMax[cbxLab2.SelectedIndex]).ToString("0.000");
-							this.labMin2.Text=((double)m_dMin[cbxLab2.SelectedIndex]).ToString("0.000");
+							this.labMax2.Text=m_dMax[cbxLab2.SelectedIndex].ToString("0.000");
+							this.labMin2.Text=m_dMin[cbxLab2.SelectedIndex].ToString("0.000");
 						}
 					}
 				}
@@ -1911,8 +1911,8 @@ namespace Advantech.IOUserCtl
 			// initial text.
 			if(m_bIsUpdateFirstTime)
 			{
-				this.labMax1.Text=((double)m_dMax[cbxLab1.SelectedIndex]).ToString("0.000");
-				this.labMin1.Text=((double)m_dMin[cbxLab1.SelectedIndex]).ToString("0.000");
+				this.labMax1.Text=m_dMax[cbxLab1.SelectedIndex].ToString("0.000");
+				this.labMin1.Text=m_dMin[cbxLab1.SelectedIndex].ToString("0.000");
 			}
 		}
 
@@ -1936,8 +1936,8 @@ namespace Advantech.IOUserCtl
 			}
 			if(m_bIsUpdateFirstTime)
 			{
-				this.labMax2.Text=((double)m_dMax[cbxLab2.SelectedIndex]).ToString("0.000");
-				this.labMin2.Text=((double)m_dMin[cbxLab2.SelectedIndex]).ToString("0.000");
+				this.labMax2.Text=m_dMax[cbxLab2.SelectedIndex].ToString("0.000");
+				this.labMin2.Text=m_dMin[cbxLab2.SelectedIndex].ToString("0.000");
 			}
 		}
 
@@ -1948,8 +1948,8 @@ namespace Advantech.IOUserCtl
 			DriveInfoSystem di=DriveInfo.GetInfo(strDrive);
 			this.lngFreeSpace=Convert.ToDouble(di.Available);
 			this.lngTotalSpace=Convert.ToDouble(di.Total);
-			double dFreeSpace=(double)this.lngFreeSpace/1024/1024;
-			double dTotalSpace=(double)this.lngTotalSpace/1024/1024;
+			double dFreeSpace=this.lngFreeSpace/1024/1024;
+			double dTotalSpace=this.lngTotalSpace/1024/1024;
 			this.labelResidual.Text=strDrive+"Residual Capacity is   :  "+dFreeSpace.ToString("0.0")+" Mb(free) / "+dTotalSpace.ToString("0.0")+" Mb(total)";
 		}
 		private void btnSaveFile_Click(object sender, System.EventArgs e)
