@@ -216,7 +216,7 @@ namespace Advantech.IOUserCtl
         {
             this.cbxLocalGateMapCh.BeginUpdate();
             this.cbxLocalGateMapCh.Items.Clear();
-            for (int i = 0; i < (int)iChNum; i++)
+            for (int i = 0; i < iChNum; i++)
             {
                 cbxLocalGateMapCh.Items.Add(i.ToString());
             }
