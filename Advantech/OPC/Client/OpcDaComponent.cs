@@ -1347,7 +1347,7 @@ namespace Advantech.OPC.Client
                 }
 
                 // create a new subscription.
-                subscription = (Subscription) server.CreateSubscription(state);
+                subscription = server.CreateSubscription(state);
             }
             catch (Exception excep)
             {
