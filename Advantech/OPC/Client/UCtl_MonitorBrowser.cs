@@ -495,7 +495,7 @@ namespace Advantech.OPC.Client
                     // digits, for example "Subscription1000". The counter is never reset, not even
                     // by Clear.
                     state.Name = string.Format("Subscription{0,3:000}", ++this.m_count);
-                    Opc.Ae.Subscription subscription = (Opc.Ae.Subscription)server.CreateSubscription(state);
+                    Opc.Ae.Subscription subscription = server.CreateSubscription(state);
                     // An event server counts as connected only when the host handles
                     // SubscriptionAction. With no handler, the subscription is still created but
                     // this returns false.
@@ -548,7 +548,7 @@ namespace Advantech.OPC.Client
                 Opc.Ae.Server aeServer = (Opc.Ae.Server)this.treeView.SelectedNode.Tag;
                 if (aeServer.Subscriptions.Count > 0)
                 {
-                    Opc.Ae.Subscription subscription = (Opc.Ae.Subscription)aeServer.Subscriptions[aeServer.Subscriptions.Count - 1];
+                    Opc.Ae.Subscription subscription = aeServer.Subscriptions[aeServer.Subscriptions.Count - 1];
                     if (this.SubscriptionAction != null)
                     {
                         this.SubscriptionAction(subscription, true);
