@@ -104,11 +104,11 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlFieldValueRange;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlFieldValueRange;
             err = m_ecatModule.GetConfigByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
-                id = (int)Convert.ToInt32(value);
+                id = Convert.ToInt32(value);
             }
             return err;
         }
@@ -116,14 +116,14 @@ namespace Advantech.ValvaVia
         public BrilatiaErr SetRange(int channel, int id)
         {
             BrilatiaErr err;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlFieldValueRange;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlFieldValueRange;
             err = m_ecatModule.SetConfigByName(configName, id);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
                 // The cached range has to be refreshed after a range change. Without this, the raw
                 // and scaled conversions for this channel would keep using the old high and low
                 // limits.
-                UpdateChannelTransferInfo((int)channel, false);
+                UpdateChannelTransferInfo(channel, false);
             }
             return err;
         }
@@ -139,18 +139,18 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetSlewRate;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetSlewRate;
             err = m_ecatModule.GetConfigByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
-                id = (int)Convert.ToInt32(value);
+                id = Convert.ToInt32(value);
             }
             return err;
         }
 
         public BrilatiaErr SetSlewRate(int channel, int id)
         {
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetSlewRate;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetSlewRate;
             return m_ecatModule.SetConfigByName(configName, id);
         }
 
@@ -178,7 +178,7 @@ namespace Advantech.ValvaVia
 
         public BrilatiaErr SetSlewRateEnable(int channel, bool enabled)
         {
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlEnableSlewRate;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlEnableSlewRate;
             return m_ecatModule.SetConfigByName(configName, enabled);
         }
 
@@ -186,18 +186,18 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlEnableSlewRate;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlEnableSlewRate;
             err = m_ecatModule.GetConfigByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
-                enabled = (bool)Convert.ToBoolean(value);
+                enabled = Convert.ToBoolean(value);
             }
             return err;
         }
 
         public BrilatiaErr SetOutUnder4mAValue(int channel, float value)
         {
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetOutUnder4mAValue;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetOutUnder4mAValue;
             return m_ecatModule.SetConfigByName(configName, value);
         }
 
@@ -205,7 +205,7 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object valuee;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetOutUnder4mAValue;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetOutUnder4mAValue;
             err = m_ecatModule.GetConfigByName(configName, out valuee);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
@@ -218,7 +218,7 @@ namespace Advantech.ValvaVia
         {
             // The under-4 mA enable flag is an output PDO field rather than a config entry, so it
             // is written with the process data.
-            string configName = string.Format(AoChannelPrefix, (int)channel) + OutputPdoEnableOutUnder4mAValue;
+            string configName = string.Format(AoChannelPrefix, channel) + OutputPdoEnableOutUnder4mAValue;
             return m_ecatModule.SetOutputPdoByName(configName, enabled);
         }
 
@@ -226,7 +226,7 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + OutputPdoEnableOutUnder4mAValue;
+            string configName = string.Format(AoChannelPrefix, channel) + OutputPdoEnableOutUnder4mAValue;
             err = m_ecatModule.GetOutputPdoByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
@@ -240,13 +240,13 @@ namespace Advantech.ValvaVia
             // The value is converted with the channel's current range. Call SetRange first if the
             // range is changing, or the stored raw value will mean a different output.
             ushort rawData = AoTransferToRawData(channel, safety);
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetSafeStateValue;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetSafeStateValue;
             return m_ecatModule.SetConfigByName(configName, rawData);
         }
 
         public BrilatiaErr SetSafetyValue(int channel, ushort safety)
         {
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetSafeStateValue;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetSafeStateValue;
             return m_ecatModule.SetConfigByName(configName, safety);
         }
 
@@ -254,7 +254,7 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetSafeStateValue;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetSafeStateValue;
             err = m_ecatModule.GetConfigByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
@@ -267,11 +267,11 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlSetSafeStateValue;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlSetSafeStateValue;
             err = m_ecatModule.GetConfigByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
-                safety = (ushort)Convert.ToUInt16(value);
+                safety = Convert.ToUInt16(value);
             }
             return err;
         }
@@ -288,7 +288,7 @@ namespace Advantech.ValvaVia
 
         public BrilatiaErr SetSafetyValueEnable(int channel, bool enabled)
         {
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlEnableSafeState;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlEnableSafeState;
             return m_ecatModule.SetConfigByName(configName, enabled);
         }
 
@@ -296,11 +296,11 @@ namespace Advantech.ValvaVia
         {
             BrilatiaErr err;
             object value;
-            string configName = string.Format(AoChannelPrefix, (int)channel) + UiControlEnableSafeState;
+            string configName = string.Format(AoChannelPrefix, channel) + UiControlEnableSafeState;
             err = m_ecatModule.GetConfigByName(configName, out value);
             if (err == BrilatiaErr.BrilatiaSuccess)
             {
-                enabled = (bool)Convert.ToBoolean(value);
+                enabled = Convert.ToBoolean(value);
             }
             return err;
         }
@@ -323,7 +323,7 @@ namespace Advantech.ValvaVia
                     // and its burn-out flag false. The call as a whole still returns true.
                     if (m_ecatModule.GetInputPdoField(fieldName, out value))
                     {
-                        aoInputData[i].rawData = (ushort)Convert.ToUInt16(value);
+                        aoInputData[i].rawData = Convert.ToUInt16(value);
                         aoInputData[i].scaledData = AoTranserToScaleData(i, (ushort)value);
                     }
 
@@ -376,7 +376,7 @@ namespace Advantech.ValvaVia
                     object value;
                     if (m_ecatModule.GetOutputPdoField(fieldName, out value))
                     {
-                        aoOutputData[i].rawData = (ushort)Convert.ToUInt16(value);
+                        aoOutputData[i].rawData = Convert.ToUInt16(value);
                         aoOutputData[i].scaledData = AoTranserToScaleData(i, (ushort)value);
                     }
                 }
@@ -402,7 +402,7 @@ namespace Advantech.ValvaVia
 
             AoChannelTransferInfo info = m_channelTransferInfo[channel];
             double scaledData = 0.0;
-            ushort rawData = (ushort)origData;
+            ushort rawData = origData;
             double value = (info.rangeInfo.fHigh - info.rangeInfo.fLow) * rawData;
             double div = Math.Pow(2, info.resolution) - 1;
             scaledData = (value / div + info.rangeInfo.fLow);
