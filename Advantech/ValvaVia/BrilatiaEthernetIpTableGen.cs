@@ -183,13 +183,13 @@ namespace ValvaVia
                 modbusInfo.lengthInfo = new ModbusLengthInfo();
                 if (pdoInfo.BitSize < 16)
                 {
-                    modbusInfo.addrInfo.subAddress = (int)(pdoInfo.BitOffs % 16);
+                    modbusInfo.addrInfo.subAddress = pdoInfo.BitOffs % 16;
                     modbusInfo.lengthInfo.length = pdoInfo.BitSize;
                     modbusInfo.lengthInfo.unit = "bit";
                 }
                 else
                 {
-                    modbusInfo.lengthInfo.length = (int)(pdoInfo.BitSize / 16);
+                    modbusInfo.lengthInfo.length = pdoInfo.BitSize / 16;
                     modbusInfo.lengthInfo.unit = "word";
                 }
                 modbusInfo.dataType = pdoInfo.Type;
