@@ -203,14 +203,14 @@ namespace Advantech.ValvaVia
                 // subAddress giving the bit position within the word.
                 if (PdoInfos[pdoInfosIndex].BitSize < 16) // if pdo type is boolean
                 {
-                    tmpModbusInfo.addrInfo.subAddress = (int)(PdoInfos[pdoInfosIndex].BitOffs % 16);
+                    tmpModbusInfo.addrInfo.subAddress = PdoInfos[pdoInfosIndex].BitOffs % 16;
                     tmpModbusInfo.lengthInfo.length = PdoInfos[pdoInfosIndex].BitSize;	//only length in bits
                     tmpModbusInfo.lengthInfo.unit = "bit";
                 }
                 else
                 {
                     // Integer division. A 32-bit entry spans 2 words.
-                    tmpModbusInfo.lengthInfo.length = (int)(PdoInfos[pdoInfosIndex].BitSize / 16);	//only length in words
+                    tmpModbusInfo.lengthInfo.length = PdoInfos[pdoInfosIndex].BitSize / 16;	//only length in words
                     tmpModbusInfo.lengthInfo.unit = "word";
                 }
                 tmpModbusInfo.dataType = PdoInfos[pdoInfosIndex].Type;
@@ -633,7 +633,7 @@ namespace Advantech.ValvaVia
             }
             else
             {   //Supported modbus data type of pdo.
-                startAddress = GenerateModbusInfo((BrilatiaGeneralModule)brilatiaGeneralModule, modbusCmdType, startAddress, isPdoOutEnabled, ref modbusInfos);
+                startAddress = GenerateModbusInfo(brilatiaGeneralModule, modbusCmdType, startAddress, isPdoOutEnabled, ref modbusInfos);
             }
             // A module whose PDO maps produce no entries is left out of the table.
             if ((modbusInfos.Count != 0))
