@@ -2003,7 +2003,7 @@ namespace Advantech.ValvaVia
             int bitLength = 0;
             foreach (var pair in pdoMap)
             {
-                bitLength = Math.Max(bitLength, (int)(pair.Value.BitOffs + pair.Value.BitSize));
+                bitLength = Math.Max(bitLength, pair.Value.BitOffs + pair.Value.BitSize);
             }
             return bitLength;
         }
@@ -2037,7 +2037,7 @@ namespace Advantech.ValvaVia
         private int GetDeviceIndex(EthercatTool.EtherCAT.ESI.EtherCATInfo etherCatInfo, string productCode, string revision)
         {
             int targetIndex = -1;
-            int totalCount = (int)etherCatInfo.Descriptions.Devices.Length;
+            int totalCount = etherCatInfo.Descriptions.Devices.Length;
             productCode = "#x" + productCode;
             revision = "#x" + revision;
             for (int i = 0; i < totalCount; i++)
