@@ -350,7 +350,7 @@ namespace Advantech.ApaxForm
                         // The UDP session must be closed before the same client reconnects over
                         // TCP.
                         client.Disconnect();
-                        if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+                        if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
                         {
                             int[] arrFpgaVersion;
                             if (client.Modbus().ReadAdvantechRegs(60014, 2, out arrFpgaVersion))
@@ -569,7 +569,7 @@ namespace Advantech.ApaxForm
         {
             int[] aryData;
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 if (client.Modbus().ReadAdvantechRegs(60042, 1, out aryData))
                 {
@@ -593,7 +593,7 @@ namespace Advantech.ApaxForm
         {
             int[] aryData;
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 aryData = new int[1];
                 aryData[0] = iID;
@@ -719,7 +719,7 @@ namespace Advantech.ApaxForm
             o_tcpPortMappingAry = new int[4];
             
             //config apax5000
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Udp, 1025))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Udp, ASCII_CMD_UDP_PORT))
             {
                 client.SetTimeout(5000, 5000, 5000);
                 bResult = client.Configuration().GetModuleCOMTcpPortMapping(i_intSlotId, out o_tcpPortMappingAry);
@@ -741,7 +741,7 @@ namespace Advantech.ApaxForm
         {
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
             bool bResult = false;
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Udp, 1025))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Udp, ASCII_CMD_UDP_PORT))
             {
                 client.SetTimeout(5000, 5000, 5000);
                 bResult = client.Configuration().SetModuleCOMTcpPortMapping(i_intSlotId, i_tcpPortMappingAry);
@@ -881,7 +881,7 @@ namespace Advantech.ApaxForm
             RefreshSerialModulesComPortSetting();
 
             //config apax5000
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Udp, 1025))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Udp, ASCII_CMD_UDP_PORT))
             {
                 client.SetTimeout(5000, 5000, 5000);
                 if (client.AdamTransaction(inputData, out echoData))
@@ -964,7 +964,7 @@ namespace Advantech.ApaxForm
         /// </summary>
         private bool RefreshStreamInfo(AdamSocket i_adamSocket)
         {
-            if (i_adamSocket.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (i_adamSocket.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 int iValue;
                 if (i_adamSocket.Configuration().GetDataStreamingInterval(out iValue))
@@ -1051,7 +1051,7 @@ namespace Advantech.ApaxForm
         private void RefreshAlarmInfo()
         {
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 this.colAlarmType.DataPropertyName = "AlatmTypeCode";
                 this.colAlarmType.DisplayMember = "Label";
@@ -1253,7 +1253,7 @@ namespace Advantech.ApaxForm
             BindingList<ComboBoxSlot> comboBoxSource = new BindingList<ComboBoxSlot>();
 
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 for (int i = 0; i < this.m_szSlotInfo.Length; i++)
                 {
@@ -1367,7 +1367,7 @@ namespace Advantech.ApaxForm
                 // The flag is cleared before connecting, so a failed connection still leaves the
                 // form marked as not in bootloader mode.
                 this.m_bIsBootLoader = false;
-                if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+                if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
                 {
                     if (client.RefreshIOInfo())
                     {
@@ -1641,7 +1641,7 @@ namespace Advantech.ApaxForm
             try
             {
                 string szFw = "";
-                client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502);
+                client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT);
                 client.GetDSPFWVer(ref szFw);
                 // Shows the part of the DSP version from the first 'B' to the end. A string
                 // without 'B' makes IndexOf return -1, Substring throws, and the catch shows the
@@ -2087,7 +2087,7 @@ namespace Advantech.ApaxForm
             string[] startAddress = new string[m_szSlotInfo.Length];
             int endAddress = 1;
 
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 for (int i = 0; i < m_szSlotInfo.Length; i++)
                 {
@@ -2156,7 +2156,7 @@ namespace Advantech.ApaxForm
             string[] startAddress = new string[m_szSlotInfo.Length];
             int endAddress1 = 1;
             int endAddress2 = 1;
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 for (int i = 0; i < m_szSlotInfo.Length; i++)
                 {
@@ -2221,7 +2221,7 @@ namespace Advantech.ApaxForm
             int intCalAddress;
             bool bValue = true;
 
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 if (modbusAddressSetting.IsFlexible)
                 {
@@ -2343,7 +2343,7 @@ namespace Advantech.ApaxForm
                 // The grid rows have to exist before the UpdateInfoString calls below fill them.
                 modbusAddressSetting.InitGridViewRow(m_szSlotInfo);
                 int[] wValue;
-                if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502)
+                if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT)
                     && client.Modbus().ReadAdvantechRegs(60009, 1, out wValue))
                 {
                     string[] mapTableString = new string[m_szSlotInfo.Length];
@@ -2496,7 +2496,7 @@ namespace Advantech.ApaxForm
         private void modbusAddressSetting_RadioBtnFlexClick()
         {
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 int[] wValue;
                 client.Modbus().ReadAdvantechRegs(60101, 64, out wValue);
@@ -2544,7 +2544,7 @@ namespace Advantech.ApaxForm
         private void btnApplyDatastreamPort_Click(object sender, EventArgs e)
         {
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 // The port text goes to Convert.ToInt32 unchecked. An empty box throws, and the
                 // key filter allows only digits, so it cannot be negative.
@@ -2619,7 +2619,7 @@ namespace Advantech.ApaxForm
             }
 
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 if (client.Configuration().SetDataStreamingInterval(iTimeValue))
                 {
@@ -2653,7 +2653,7 @@ namespace Advantech.ApaxForm
         private void btnApplyHosttoRecData_Click(object sender, EventArgs e)
         {
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 // The raw text of all eight host boxes is sent, including hosts whose box is
                 // unchecked. The enable state goes separately as the mask.
@@ -2918,7 +2918,7 @@ namespace Advantech.ApaxForm
                     iABTmpTargetValue[iSlotID] = System.Convert.ToInt32(this.gvAlarmTable[ALARM_TARGET_OUTPUT_VALUE, iSlotID].Value);
             }
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 if (!client.Configuration().SetAlarmInfoSetting(bABTmpIsEnable, bABTmpIsHighAlarm,
                                                                     iABTmpSlotID, iABTmpCh, iABTmpLimitValue,
@@ -3061,7 +3061,7 @@ namespace Advantech.ApaxForm
             if (e.ColumnIndex == ALARM_STATUS)
             {
                 AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-                if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502))
+                if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT))
                 {
                     bool[] clear = new bool[this.gvAlarmTable.Rows.Count];
                     for (int i = 0; i < this.gvAlarmTable.Rows.Count; i++)
@@ -3117,7 +3117,7 @@ namespace Advantech.ApaxForm
         {
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
             bool[] alarmLatch;
-            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, 502)
+            if (client.Connect(this.txtIPAddress.GetText(), ProtocolType.Tcp, TCP_MODBUS_PORT)
                     && client.Configuration().GetAlarmLatchStatus(out alarmLatch))
             {
                 // One grid row is addressed per returned flag, so the device must return no more
@@ -3365,7 +3365,7 @@ namespace Advantech.ApaxForm
             if (chbxEnCommFSV.Checked) intBuffer[0] = 1;
             else intBuffer[0] = 0;
 
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 if (client.Modbus().WriteAdvantechRegs(intAddress, intBuffer))
                 {
@@ -3432,7 +3432,7 @@ namespace Advantech.ApaxForm
             //read FSV
             int[] arrData;
             AdamSocket client = new AdamSocket(AdamType.Apax_5070);
-            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, 502))
+            if (client.Connect(this.txtIPAddress.Text, ProtocolType.Tcp, TCP_MODBUS_PORT))
             {
                 if (client.Modbus().ReadAdvantechRegs(60004, 2, out arrData))
                 {
