@@ -198,23 +198,23 @@ namespace Advantech.IOUserCtl
             }
             else
             {
-                dgvFileList.Rows[iRow].Cells[2].Value = iVal;
+                dgvFileList.Rows[iRow].Cells[m_ClmStatus].Value = iVal;
 
                 if (iVal.Contains("Processing") || iVal.Contains("Verifying") || iVal.Contains("Calculating"))
                 {
-                    dgvFileList.Rows[iRow].Cells[2].Style.BackColor = Color.Yellow;
+                    dgvFileList.Rows[iRow].Cells[m_ClmStatus].Style.BackColor = Color.Yellow;
                 }
                 else if (iVal.Contains("Failed") || iVal.Contains("failed") || iVal.Contains("Error") || iVal.Contains("error"))
                 {
-                    dgvFileList.Rows[iRow].Cells[2].Style.BackColor = Color.Red;
+                    dgvFileList.Rows[iRow].Cells[m_ClmStatus].Style.BackColor = Color.Red;
                 }
                 else if (iVal.Contains("Finish") || iVal.Contains("Done"))
                 {
-                    dgvFileList.Rows[iRow].Cells[2].Style.BackColor = Color.LightGreen;
+                    dgvFileList.Rows[iRow].Cells[m_ClmStatus].Style.BackColor = Color.LightGreen;
                 }
                 else
                 {
-                    dgvFileList.Rows[iRow].Cells[2].Style.BackColor = Color.Yellow;
+                    dgvFileList.Rows[iRow].Cells[m_ClmStatus].Style.BackColor = Color.Yellow;
                 }
 
 
@@ -368,7 +368,7 @@ namespace Advantech.IOUserCtl
 
             // Column 5 is the type column. Numbering is done after sorting, so "No." follows the
             // sorted display order, not the order Directory.GetFiles returned.
-            dgvFileList.Sort(dgvFileList.Columns[5], ListSortDirection.Ascending);
+            dgvFileList.Sort(dgvFileList.Columns[m_ClmType], ListSortDirection.Ascending);
 
             for (var i = 0; i < m_SourceFolderFilesAry.Length; i++)
             {
@@ -381,7 +381,7 @@ namespace Advantech.IOUserCtl
         {
             for (var i = 0; i < dgvFileList.Rows.Count; i++)
             {
-                dgvFileList.Rows[i].Cells[0].Value = cbxSelectAllFiles.Checked;
+                dgvFileList.Rows[i].Cells[m_ClmJoin].Value = cbxSelectAllFiles.Checked;
             }
         }
 
