@@ -581,8 +581,8 @@ namespace Advantech.Cloud.CloudGroupConfig
         {
             for (int i = 0; i < dgViewModuleList.Rows.Count; i++)
             {
-                dgViewModuleList.Rows[i].Cells[1].Value = "";
-                dgViewModuleList.Rows[i].Cells[1].Style.BackColor = Color.White;
+                dgViewModuleList.Rows[i].Cells[m_ClmStatusIndex].Value = "";
+                dgViewModuleList.Rows[i].Cells[m_ClmStatusIndex].Style.BackColor = Color.White;
             }
         }
         private void RefreshModuleItemArray(ref ModuleItem[] i_ModuleConfigQueueArray)
@@ -1029,11 +1029,11 @@ namespace Advantech.Cloud.CloudGroupConfig
             // overwritten, so a failure stays visible while later messages arrive.
             foreach (DataGridViewRow row in dgViewModuleList.Rows)
             {
-                if (row.Cells[3].Value.ToString().Replace("-", "").Equals(mac, StringComparison.OrdinalIgnoreCase)
-                    && row.Cells[1].Style.BackColor != Color.Red)
+                if (row.Cells[m_ClmMacAddr].Value.ToString().Replace("-", "").Equals(mac, StringComparison.OrdinalIgnoreCase)
+                    && row.Cells[m_ClmStatusIndex].Style.BackColor != Color.Red)
                 {
-                    row.Cells[1].Value = statusMsg;
-                    row.Cells[1].Style.BackColor = cellColor;
+                    row.Cells[m_ClmStatusIndex].Value = statusMsg;
+                    row.Cells[m_ClmStatusIndex].Style.BackColor = cellColor;
                 }
 
             }
