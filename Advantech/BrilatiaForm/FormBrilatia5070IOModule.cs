@@ -132,7 +132,7 @@ namespace Advantech.BrilatiaForm
                     DeviceInfo infoTmp = new DeviceInfo();
                     // -1 selects the lead coupler. groupId stays -1 for a device that is not a
                     // coupler, and the reset option is offered only for sub devices.
-                    if (m_subDeviceId != -1)
+                    if (m_subDeviceId != ECatSys.SLAVEID_LOCALIO)
                     {
                         m_ecatSys.GetDeviceInfo(m_subDeviceId, ref infoTmp);
                         if (infoTmp.IsCoupler)
@@ -151,7 +151,7 @@ namespace Advantech.BrilatiaForm
                     }
                     m_strModuleName = infoTmp.ProductType;
                     strDisplayName = m_strModuleName;
-                    if (infoTmp.SubDeviceId != -1)
+                    if (infoTmp.SubDeviceId != ECatSys.SLAVEID_LOCALIO)
                     {
                         // Hex without padding: product code 0x50A0 shows as "50A0", revision 1 as
                         // "1".

@@ -133,7 +133,7 @@ namespace Advantech.BrilatiaForm
             m_eCatSys = ecatSys;
             m_slaveId = slaveId;
 
-            if (slaveId == -1)
+            if (slaveId == ECatSys.SLAVEID_LOCALIO)
             {
                 BrilatiaCouplerModule couplerModule = null;
                 m_eCatSys.GetLeadCouplerModule(out couplerModule);

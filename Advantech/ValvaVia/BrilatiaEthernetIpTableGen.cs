@@ -226,7 +226,7 @@ namespace ValvaVia
             startAddress += bitSize;
 
             EthernetIpTable eipTableEntry = new EthernetIpTable();
-            eipTableEntry.SubDeviceId = -1;
+            eipTableEntry.SubDeviceId = ECatSys.SLAVEID_LOCALIO;
             eipTableEntry.ModuleNameWithID = $"{ECatSys.productNameOfBrilatia5070}(G{ECatSys.GroupIdOfLeadCoupler})";
             eipTableEntry.TotalBitSize = bitSize;
             eipTableEntry.EipInfoArray = new EipInfo[eipInfos.Count];

@@ -337,7 +337,7 @@ namespace Advantech.ValvaVia
 
             slaveModbusTable = new SlaveModbusTable();
             // -1 marks this entry as the coupler itself rather than a sub-device.
-            slaveModbusTable.SubDeviceId = -1;
+            slaveModbusTable.SubDeviceId = ECatSys.SLAVEID_LOCALIO;
             // Uses the same "(G<n>)" suffix that GetGroupIdFromModuleNameWithId parses.
             name = String.Format("{0}(G{1})", ECatSys.productNameOfBrilatia5070, ECatSys.GroupIdOfLeadCoupler);
             slaveModbusTable.ModuleNameWithID = name;

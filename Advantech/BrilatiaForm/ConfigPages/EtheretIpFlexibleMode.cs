@@ -103,7 +103,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
             string subDeviceName;
             // subDeviceId -1 stands for the controller's own local I/O rather than an EtherCAT
             // sub-device.
-            if (subDeviceId == -1)
+            if (subDeviceId == ECatSys.SLAVEID_LOCALIO)
                 subDeviceName = "BRILATIA-5072(G1)";
             else
                 subDeviceName = m_currEcat.GetEcatModule(subDeviceId).GetDeviceInfo().UniqueDeviceName;
@@ -169,7 +169,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
                         flexEntry.indexStart = entry.Index;
                         flexEntry.indexSubStart = entry.SubIndex;
                         flexEntry.dataType = entry.Type;
-                        if (subDeviceId != -1)
+                        if (subDeviceId != ECatSys.SLAVEID_LOCALIO)
                         {
                             // GetInstantInfo returns the instance count and also writes
                             // paraInterval. The InstantKey sizing below branches on paraInterval,

@@ -144,7 +144,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
                 if (
                     (table.SubDeviceId >= groupInfo.m_groupInfo.FirstSubDeviceId) &&
                      (table.SubDeviceId <= groupInfo.m_groupInfo.LastSubDeviceId) &&
-                     (table.SubDeviceId != -1)
+                     (table.SubDeviceId != ECatSys.SLAVEID_LOCALIO)
                    )
                 {
                     pdo_name = FlexibleModbusTableHelper.GetPdoName(m_currEcat.GetModule(table.SubDeviceId, function.functionBitMap), catalog.catalogType, function.key.keyName);
