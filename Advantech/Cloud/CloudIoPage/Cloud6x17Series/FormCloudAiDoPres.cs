@@ -264,9 +264,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = string.Format("Advantech/{0}/set/sensor/do_value/slot_0/ch_{1}", m_deviceInfo.MacId,jsonDoValue.ChannelNumber);
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload,configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload,configId, out dataArray);
         }
 
         void UpdateAiChCfg(ArraySegment<byte> payload)
@@ -389,9 +388,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = string.Format("Advantech/{0}/set/sensor/ai_config/slot_0/ch_{1}", m_deviceInfo.MacId, channel);
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
         }
 
         public bool SetIntergrationTime(AiFilterMode integrationTime)
@@ -407,9 +405,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = "Advantech/" + this.m_deviceInfo.MacId + "/set/sensor/ai_genconfig/slot_0";
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
         }
 
         public bool SetBurnoutMode(bool enable ,AiBurnOutScaleMode burnoutMode)
@@ -429,9 +426,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = "Advantech/" + this.m_deviceInfo.MacId + "/set/sensor/ai_genconfig/slot_0";
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
         }
 
         public bool SetChannelEnable(int channel, bool enable)
@@ -445,9 +441,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = string.Format("Advantech/{0}/set/sensor/ai_config/slot_0/ch_{1}", m_deviceInfo.MacId, channel);
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
         }
 
         public void Dispose()
@@ -474,9 +469,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = string.Format("Advantech/{0}/set/sensor/ai_value/slot_0/ch_{1}", m_deviceInfo.MacId, i_iChNo);
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
         }
 
         internal bool ClearMinValue(int i_iChNo)
@@ -490,9 +484,8 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6x17Series
             string topic = string.Format("Advantech/{0}/set/sensor/ai_value/slot_0/ch_{1}", m_deviceInfo.MacId, i_iChNo);
 
             byte[] dataArray = null;
-            bool retValue = this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
 
-            return retValue;
+            return this.m_adamMqttClient.PublishWithAck(topic, payload, configId, out dataArray);
         }
     }
 }
