@@ -153,8 +153,7 @@ namespace Advantech.ValvaVia
             // No range check here. An out-of-range channel gives a config name such as
             // "DO99_SafeStateValue", and the module layer decides the result.
             string configName = string.Format(DoChannelPrefix, channel) + UiControlSetSafeStateValue;
-            BrilatiaErr ret = m_ecatModule.SetConfigByName(configName, safety);
-            return ret;
+            return m_ecatModule.SetConfigByName(configName, safety);
         }
         /// <summary>
         /// Get safe state value
@@ -185,8 +184,7 @@ namespace Advantech.ValvaVia
         public BrilatiaErr SetSafetyValueEnable(int channel, bool enabled)
         {
             string configName = string.Format(DoChannelPrefix, channel) + UiControlEnableSafeState;
-            BrilatiaErr ret = m_ecatModule.SetConfigByName(configName, enabled);
-            return ret;
+            return m_ecatModule.SetConfigByName(configName, enabled);
         }
         /// <summary>
         /// Get enable safe state status
@@ -234,8 +232,7 @@ namespace Advantech.ValvaVia
         public BrilatiaErr SetLocateModuleEnable(bool enabled)
         {
             string configName = CfgFieldLocateModule;
-            BrilatiaErr ret = m_ecatModule.SetConfigByName(configName, enabled);
-            return ret;
+            return m_ecatModule.SetConfigByName(configName, enabled);
         }
         /// <summary>
         /// Get input pdo entry name
