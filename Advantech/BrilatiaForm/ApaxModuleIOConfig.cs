@@ -52,9 +52,8 @@ namespace Advantech.BrilatiaForm
 
         private bool CheckControllable()
         {
-            bool blnRet = true;
             
-            return blnRet;
+            return true;
         }
 
         /// <summary>

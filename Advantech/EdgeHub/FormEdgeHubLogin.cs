@@ -147,8 +147,7 @@ namespace Advantech.EdgeHub
                     rng.GetBytes(saltBytes);
                     // Substring counts base64 characters, not bytes: 32 random bytes give 44
                     // base64 characters, cut to the first 32.
-                    var salt= Convert.ToBase64String(saltBytes).Substring(0, length);
-                    return salt;
+                    return Convert.ToBase64String(saltBytes).Substring(0, length);
                 }
             }
 

@@ -250,9 +250,8 @@ namespace Advantech.IOUserCtl
         {
             // FindString matches the first item that starts with the text, ignoring case, and
             // returns -1 when nothing matches.
-            int i_iRangeIdx = cbxRange.FindString(o_szRangeName);
 
-            return i_iRangeIdx;
+            return cbxRange.FindString(o_szRangeName);
         }
 
         public void VisibleCalibration(

@@ -275,8 +275,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
         private void UpdateAoGenCfg(ArraySegment<byte> payload)
         {
             var json = Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count);
-            JsonAoGenCfg jsonConvertObj = JsonConvert.DeserializeObject<JsonAoGenCfg>(json);
-            m_cloudIoCfg.AoGenCfg = jsonConvertObj;
+            m_cloudIoCfg.AoGenCfg = JsonConvert.DeserializeObject<JsonAoGenCfg>(json);
             RefreshAoModbusSettingSafetyInfo();
         }
 
