@@ -150,7 +150,7 @@ namespace Advantech.BrilatiaForm
             m_infoDataView.CboTreeViewChInfo_SelectedIndexChanged += new BrilatiaModuleInfoData.EventHandler_CboTreeViewChInfo_SelectedIndexChanged(BrilatiaModuleInfoData_LvChInfo_SelectedIndexChanged);
 
             int index = 0;
-            ArrayList foo = new ArrayList();
+            ArrayList fieldNames = new ArrayList();
 
             m_fieldIndexMap.Add((int)FieldDefine.TYPE, index++);
             m_fieldIndexMap.Add((int)FieldDefine.RAW_VALUE, index++);
@@ -173,10 +173,10 @@ namespace Advantech.BrilatiaForm
 
             foreach (KeyValuePair<int, int> f in m_fieldIndexMap)
             {
-                foo.Add(m_fieldNameMap[f.Key]);
+                fieldNames.Add(m_fieldNameMap[f.Key]);
             }
 
-            string[] fieldList = (string[])foo.ToArray(typeof(string));
+            string[] fieldList = (string[])fieldNames.ToArray(typeof(string));
 
             m_infoDataView.DataListTreeView.BeginUpdate();
             // initial root node
