@@ -416,7 +416,7 @@ namespace Advantech.OPC.Client
                 activeToolStripMenuItem.Visible = true;
                 inactiveToolStripMenuItem.Visible = true;
                 toolStripSeparator1.Visible = true;
-                readwriteItemToolStripMenuItem.Visible = false; // bug 1017
+                readwriteItemToolStripMenuItem.Visible = false;
                 toolStripSeparator2.Visible = false;
                 deleteToolStripMenuItem.Visible = true;
             }
