@@ -128,7 +128,7 @@ namespace Advantech.BrilatiaForm
             {
                 if (m_ecatSys != null)
                 {
-                    int groupId = -1;
+                    int groupId = ECatSys.InvalidGroupId;
                     DeviceInfo infoTmp = new DeviceInfo();
                     // -1 selects the lead coupler. groupId stays -1 for a device that is not a
                     // coupler, and the reset option is offered only for sub devices.

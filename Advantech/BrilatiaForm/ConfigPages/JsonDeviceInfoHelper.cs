@@ -289,7 +289,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
         /// </summary>
         public static int SlotIdToDeviceNumber(int groupId, int slotId)
         {
-            if (groupId == 1)
+            if (groupId == ECatSys.GroupIdOfLeadCoupler)
                 return slotId;
             else
                 return slotId + 1;
@@ -297,7 +297,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
 
         public static int DeviceNumberToSlotId(int groupId, int deviceNumber)
         {
-            if (groupId == 1)
+            if (groupId == ECatSys.GroupIdOfLeadCoupler)
                 return deviceNumber;
             else
                 return deviceNumber - 1;
