@@ -144,7 +144,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
                 if (
                     (table.SubDeviceId >= groupInfo.m_groupInfo.FirstSubDeviceId) &&
                      (table.SubDeviceId <= groupInfo.m_groupInfo.LastSubDeviceId) &&
-                     (table.SubDeviceId != -1)
+                     (table.SubDeviceId != ECatSys.SLAVEID_LOCALIO)
                    )
                 {
                     pdo_name = FlexibleModbusTableHelper.GetPdoName(m_currEcat.GetModule(table.SubDeviceId, function.functionBitMap), catalog.catalogType, function.key.keyName);
@@ -260,7 +260,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
         /// </summary>
         private void MatchKeyNameWithModuleEntry(FmCatalog catalog, FmFunction function, EcatOdEntry  entry, int subDeviceId, ModbusCommandType modbusType, FlexibleModeGroupInfo groupInfo)
         {
-            ECatModule module = (ECatModule)m_currEcat.GetEcatModule(subDeviceId);
+            ECatModule module = m_currEcat.GetEcatModule(subDeviceId);
 
             if (entry.Name.Contains("Reserve"))
                 return;
@@ -336,7 +336,7 @@ namespace Advantech.BrilatiaForm.ConfigPages
             {
                 if (subDeviceId >= 0)
                 {
-                    ECatModule module = (ECatModule)m_currEcat.GetEcatModule(subDeviceId);
+                    ECatModule module = m_currEcat.GetEcatModule(subDeviceId);
                     List<EcatOdEntry> featureMapEntryList;
                     module.GetFeatureList(out featureMapEntryList);
                     foreach (EcatOdEntry entry in featureMapEntryList)

@@ -244,12 +244,12 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
 
             m_view.RefreshAoChannelValue(
                     channel,
-                    (ushort)range,
+                    range,
                     eng,
                     high16,
                     low16
                 );
-            m_view.RefreshOutputPanel((ushort)range);
+            m_view.RefreshOutputPanel(range);
         }
 
         private void UpdateAoStatus(ArraySegment<byte> payload)
@@ -275,8 +275,7 @@ namespace Advantech.Cloud.CloudIoPage.Cloud6224
         private void UpdateAoGenCfg(ArraySegment<byte> payload)
         {
             var json = Encoding.UTF8.GetString(payload.Array, payload.Offset, payload.Count);
-            JsonAoGenCfg jsonConvertObj = JsonConvert.DeserializeObject<JsonAoGenCfg>(json);
-            m_cloudIoCfg.AoGenCfg = jsonConvertObj;
+            m_cloudIoCfg.AoGenCfg = JsonConvert.DeserializeObject<JsonAoGenCfg>(json);
             RefreshAoModbusSettingSafetyInfo();
         }
 
