@@ -270,7 +270,7 @@ namespace Advantech.Graph
             {
                 // Lit count = ceiling((Value - Minimum) / ((Maximum - Minimum) / bar count)). With
                 // 0..100, 5 bars and Value 30: the step is 20, 30 / 20 = 1.5, so 2 bars are lit.
-                j = (int)Math.Ceiling( ( (float)m_Value - (float)m_Minimum ) * 1.0 / ( ( (float)m_Maximum - (float)m_Minimum ) * 1.0 / m_LineNum ) );
+                j = (int)Math.Ceiling( ( m_Value - m_Minimum ) * 1.0 / ( ( m_Maximum - m_Minimum ) * 1.0 / m_LineNum ) );
                 if( m_PreLineOnIndex < j )
                 {
                     for( i = m_PreLineOnIndex; i < j; i++ )
@@ -298,7 +298,7 @@ namespace Advantech.Graph
             }
             else
             {
-                j = (int)Math.Ceiling( ( (float)m_Value - (float)m_Minimum ) * 1.0 / ( ( (float)m_Maximum - (float)m_Minimum ) * 1.0 / m_LineNum ) );
+                j = (int)Math.Ceiling( ( m_Value - m_Minimum ) * 1.0 / ( ( m_Maximum - m_Minimum ) * 1.0 / m_LineNum ) );
                 if( m_PreLineOnIndex < j )
                 {
                     for( i = m_PreLineOnIndex; i < j; i++ )
@@ -349,7 +349,7 @@ namespace Advantech.Graph
                 {
                     // With a 15 pixel height and m_LineWidth 5, this gives 15 / 6 = 2 bars.
                     m_LineNum = offscreenSize.Height / ( m_LineWidth + 1 );
-                    j = (int)Math.Ceiling( ( (float)m_Value - (float)m_Minimum ) * 1.0 / ( ( (float)m_Maximum - (float)m_Minimum ) * 1.0 / m_LineNum ) );
+                    j = (int)Math.Ceiling( ( m_Value - m_Minimum ) * 1.0 / ( ( m_Maximum - m_Minimum ) * 1.0 / m_LineNum ) );
                     for( i = 0; i < m_LineNum; i++ )
                     {
                         y = offscreenSize.Height - i * ( m_LineWidth + 1 ) - m_LineWidth;
@@ -363,7 +363,7 @@ namespace Advantech.Graph
                     // With the 30 pixel default width and m_LineWidth 5, this gives 30 / 6 = 5
                     // bars.
                     m_LineNum = offscreenSize.Width / ( m_LineWidth + 1 );
-                    j = (int)Math.Ceiling( ( (float)m_Value - (float)m_Minimum ) * 1.0 / ( ( (float)m_Maximum - (float)m_Minimum ) * 1.0 / m_LineNum ) );
+                    j = (int)Math.Ceiling( ( m_Value - m_Minimum ) * 1.0 / ( ( m_Maximum - m_Minimum ) * 1.0 / m_LineNum ) );
                     for( i = 0; i < m_LineNum; i++ )
                     {
                         width = i * ( m_LineWidth + 1 );

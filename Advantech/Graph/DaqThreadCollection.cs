@@ -18,7 +18,7 @@ namespace Advantech.Graph
             // The cast throws InvalidCastException if a non-DaqThread was put in the list by other
             // means.
             get { return (DaqThread)List[index]; }
-            set { List[index] = (DaqThread)value; }
+            set { List[index] = value; }
         }
 
         /// <summary>

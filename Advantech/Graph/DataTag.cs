@@ -279,7 +279,7 @@ namespace Advantech.Graph
 				// A scaled value counts as false only when it equals TargetMin exactly; any other
 				// value, even one below it, reads as true.
 				if(m_dataScale!=null)
-					return (m_fScaledData[0]==((DataScale)m_dataScale).TargetMin)?false:true;
+					return (m_fScaledData[0]==m_dataScale.TargetMin)?false:true;
 				else
 					return (m_fScaledData[0]==0)?false:true;
 			}

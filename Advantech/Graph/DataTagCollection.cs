@@ -18,7 +18,7 @@ namespace Advantech.Graph
             // The cast throws InvalidCastException if a non-DataTag was put in the list by other
             // means.
             get { return (DataTag)List[index]; }
-            set { List[index] = (DataTag)value; }
+            set { List[index] = value; }
         }
 
         /// <summary>

@@ -646,7 +646,7 @@ namespace Advantech.Graph
 						sysTime = new SYSTEMTIME();
 						// A zero FILETIME is treated as no date, so the conversion is skipped and
 						// the date column stays blank.
-						if( ValidFileTime((FILETIME)findFileData.ftLastWriteTime)
+						if( ValidFileTime(findFileData.ftLastWriteTime)
 							&& FileTimeToLocalFileTime(ref findFileData.ftLastWriteTime, ref filetime )
 							&& FileTimeToSystemTime(ref filetime, ref sysTime ) )
 						{
