@@ -322,7 +322,7 @@ namespace Advantech.Adam5550
                     i32Count=0;
                     for(int i=0;i<m_node.Parent.Nodes.Count;i++)
                     {
-                        treenode = (TreeNode)m_node.Parent.Nodes[i];
+                        treenode = m_node.Parent.Nodes[i];
                         // Only siblings whose text reads "5091(S...)" take part; every other
                         // module in the rack is skipped.
                         if((int)GetAdam5091Type(treenode.Text)==5091)
@@ -391,7 +391,7 @@ namespace Advantech.Adam5550
             {
                 for(int i=0;i<m_node.Parent.Nodes.Count;i++)
                 {
-                    treenode = (TreeNode)m_node.Parent.Nodes[i];
+                    treenode = m_node.Parent.Nodes[i];
                     if((int)GetAdam5091Type(treenode.Text)==5091)
                     {
                         i32Type = (int)treenode.Tag;

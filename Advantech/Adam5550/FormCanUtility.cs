@@ -529,7 +529,7 @@ namespace Advantech.Adam5550
 			}
 			
 			// Set the Wait Event Mask
-			ulEvtMask = (uint)(Advantech_Can.CAN_EVENT_RXAVAIL     |
+			ulEvtMask = (Advantech_Can.CAN_EVENT_RXAVAIL     |
 				Advantech_Can.CAN_EVENT_STATUSCHANGE);
 
 			bRet = Advantech_Can.SetCommMask(hDevice, ulEvtMask);
@@ -632,7 +632,7 @@ namespace Advantech.Adam5550
 			CanPortName += ":";
 
 			m_hDevice = Advantech_Can.CreateFile(CanPortName, 
-				(uint )(Advantech_Can.GENERIC_READ | Advantech_Can.GENERIC_WRITE),
+				(Advantech_Can.GENERIC_READ | Advantech_Can.GENERIC_WRITE),
 				dwShareMode, 
 				0, 
 				Advantech_Can.OPEN_EXISTING, 
