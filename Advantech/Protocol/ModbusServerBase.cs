@@ -447,7 +447,7 @@ namespace Advantech.Protocol
             lock (m_byModbusReg3X)
             {
                 UInt32 iByte;
-                UInt32 byteCount = (UInt32)(i_uiLen * 2);
+                UInt32 byteCount = i_uiLen * 2;
                 o_ReturnLength = byteCount;
                 i_byBuf = new byte[byteCount];
                 for (iByte = 0; iByte < byteCount; iByte++)
@@ -461,7 +461,7 @@ namespace Advantech.Protocol
             lock (m_byModbusReg4X)
             {
                 UInt32 iByte;
-                UInt32 byteCount = (UInt32)(i_uiLen * 2);
+                UInt32 byteCount = i_uiLen * 2;
                 o_ReturnLength = byteCount;
                 i_byBuf = new byte[byteCount];
                 for (iByte = 0; iByte < byteCount; iByte++)
@@ -515,7 +515,7 @@ namespace Advantech.Protocol
                         // shifted out of range, then adds the low bits of the current source byte.
                         s_NewData[i] = (byte)(i_byBuf[i - 1] >> (byte)s_iTailShift);
                         if (i < s_iLen)
-                            s_NewData[i] += (byte)((byte)(i_byBuf[i]) << (byte)s_iBitShift);
+                            s_NewData[i] += (byte)(i_byBuf[i] << (byte)s_iBitShift);
                     }
                 }
 
@@ -539,7 +539,7 @@ namespace Advantech.Protocol
             lock (m_byModbusReg4X)
             {
                 UInt32 iByte;
-                UInt32 byteCount = (UInt32)(i_uiLen * 2);
+                UInt32 byteCount = i_uiLen * 2;
                 for (iByte = 0; iByte < byteCount; iByte++)
                     m_byModbusReg4X[i_uiStart * 2 + iByte] = i_byBuf[iByte];
             }
