@@ -297,7 +297,7 @@ namespace Mqtt_managedClient
                 lock(m_threadSafeLock)
                 {
                     var arraySegment = m_ackMessage;
-                    byte[] srcByte = (byte[])arraySegment.Array;
+                    byte[] srcByte = arraySegment.Array;
                     rxPayload = new byte[srcByte.Length];
                     Array.Copy(srcByte, rxPayload, srcByte.Length);
 
@@ -379,7 +379,7 @@ namespace Mqtt_managedClient
                         // The whole backing array is copied, not just the segment's offset and
                         // count, so a segment that is a slice of a larger buffer carries extra
                         // bytes.
-                        byte[] srcByte = (byte[])arraySegment.Array;
+                        byte[] srcByte = arraySegment.Array;
                         byte[] dstByte = new byte[srcByte.Length];
 
                         Array.Copy(srcByte, 0, dstByte, 0, srcByte.Length);
