@@ -2356,11 +2356,11 @@ namespace Advantech.WsnForm
                                         {
                                             // For example, registers 0x0001 and 0x2345 combine to
                                             // 0x12345 (74565).
-                                            iPassed = (int)((iDataSlotPassed[ii * 2] << 16) | (iDataSlotPassed[ii * 2 + 1]));
+                                            iPassed = (iDataSlotPassed[ii * 2] << 16) | (iDataSlotPassed[ii * 2 + 1]);
                                         }
                                         else
                                         {
-                                            iPassed = (int)((iDataSlotCount[(ii - 32) * 2] << 16) | (iDataSlotCount[(ii - 32) * 2 + 1]));
+                                            iPassed = (iDataSlotCount[(ii - 32) * 2] << 16) | (iDataSlotCount[(ii - 32) * 2 + 1]);
                                         }
 
                                         // For example, with a cycle of 60 and 45 already passed,
