@@ -2352,7 +2352,7 @@ namespace Adam5510S
 					// Range codes 7 to 13 map to combo items 0 to 6; for example, code 7 selects
 					// "4~20 mA". A code outside that span makes the SelectedIndex assignment
 					// throw. SummaryM5017 adds the 7 back.
-					k = (int)clsSlot[i].iRange[0]-7;
+					k = clsSlot[i].iRange[0]-7;
 					ComboBox cbxM5017 = (ComboBox)cbxList[i][0];
 					AssignM5017Combo( ref cbxM5017, k);
 
@@ -2440,7 +2440,7 @@ namespace Adam5510S
 					((Label)labList[i][0]).Text = "All";
 					// Codes 0 to 2 are used as item indexes unchanged, and one combo sets all four
 					// counter channels.
-					k = (int)clsSlot[i].iRange[0];
+					k = clsSlot[i].iRange[0];
 					ComboBox cbxM5080 = (ComboBox)cbxList[i][0];
 					AssignM5080Combo( ref cbxM5080, k);
 
@@ -2477,7 +2477,7 @@ namespace Adam5510S
 					((Label)labList[i][0]).Text = "All";
 					// iModuleID 8 and 9 both show as the 5013. Codes 32 to 41 map to items 0 to 9,
 					// so code 35 selects item 3.
-					k = (int)clsSlot[i].iRange[0]-32;
+					k = clsSlot[i].iRange[0]-32;
 					ComboBox cbxM5013 = (ComboBox)cbxList[i][0];
 					AssignM5013Combo( ref cbxM5013, k);
 
