@@ -59,7 +59,7 @@ namespace Dispatch.Services.Host
     public void DockRight(bool right)
     {
       // Right maps to BottomRight and anything else to BottomLeft.
-      var location = (DockLocation)(right ? DockLocation.BottomRight : DockLocation.BottomLeft);
+      var location = right ? DockLocation.BottomRight : DockLocation.BottomLeft;
       SetDockLocation(location);
     }
 
