@@ -205,13 +205,13 @@ namespace Advantech.WsnForm
             // bits: top nibble, bits 6-11, bits 0-5. Example: bytes 40=0x41, 41=0x10 give 0x1041,
             // shown as "1.1.1".
             EDinfo.u16Version = (UInt16)((GetDoData[41] * 256 & 0xFF00) + (GetDoData[40] & 0xFF));
-            int wifiHWTMP;
-            int Hb;
-            int Lb;
-            wifiHWTMP = (EDinfo.u16Version >> 12) & 0xF;
-            Hb = (EDinfo.u16Version >> 6) & 0x3F;
-            Lb = EDinfo.u16Version & 0x3F;
-            ShowData = wifiHWTMP + "." + Hb + "." + Lb; ;
+            int iFWVersion1;
+            int iFWVersion2;
+            int iFWVersion3;
+            iFWVersion1 = (EDinfo.u16Version >> 12) & 0xF;
+            iFWVersion2 = (EDinfo.u16Version >> 6) & 0x3F;
+            iFWVersion3 = EDinfo.u16Version & 0x3F;
+            ShowData = iFWVersion1 + "." + iFWVersion2 + "." + iFWVersion3; ;
             txtFwVersion.Text = Convert.ToString(ShowData);
 
 
