@@ -27,7 +27,7 @@ namespace Adam5510S
 		private System.ComponentModel.IContainer components;
 
 		private AdamCom						adamCom;
-		private bool						m_bTbkpFrst;
+		private bool						m_bBackup;
 		private bool						m_TrdFinish;
 		private System.Windows.Forms.Timer timer1;
 		private System.Windows.Forms.Timer timer2;
@@ -42,7 +42,7 @@ namespace Adam5510S
 		private System.IO.BinaryReader		srcReader;
 
 		
-		public FormAdamGhostThread(bool i_bTbkpFrst, ref AdamCom i_adamCom, string i_FilePath)
+		public FormAdamGhostThread(bool i_bBackup, ref AdamCom i_adamCom, string i_FilePath)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -51,7 +51,7 @@ namespace Adam5510S
 
 			// Init. Member
 			adamCom			= i_adamCom;
-			m_bTbkpFrst		= i_bTbkpFrst;
+			m_bBackup		= i_bBackup;
 			m_FilePath		= i_FilePath;
 			m_szErr			= "";
 		}
@@ -147,7 +147,7 @@ namespace Adam5510S
 
 		private void FormAdamGhostThread_Load(object sender, System.EventArgs e)
 		{
-			if (m_bTbkpFrst)
+			if (m_bBackup)
 			{
 				this.Text	= "Backup Image...";
 				TrdGhost	= new Thread(new ThreadStart(Backup_Thread));
