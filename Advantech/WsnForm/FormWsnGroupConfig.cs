@@ -1132,8 +1132,7 @@ namespace Advantech.WsnForm
         {
             TimeSpan tSpan1 = new TimeSpan(dt1.Ticks);
             TimeSpan tSpan2 = new TimeSpan(dt2.Ticks);
-            TimeSpan tSpan = tSpan1.Subtract(tSpan2).Duration();
-            return tSpan;
+            return tSpan1.Subtract(tSpan2).Duration();
         }
 
         /// <summary>

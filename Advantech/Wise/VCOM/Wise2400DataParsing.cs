@@ -891,8 +891,7 @@ namespace Advantech.WISE.VCOM
 
 		private static short BAToInt16(byte[] bytes, int index)
 		{
-			short val = BitConverter.ToInt16(bytes, index);
-			return val;
+			return BitConverter.ToInt16(bytes, index);
 		} 
 
 		private long DateTimeToUnixTimestamp(DateTime _DateTime)
