@@ -3000,8 +3000,7 @@ namespace Adam5510S
 
         private void menuItem16_Click(object sender, System.EventArgs e)
         {
-            String strTemp = "C:\\mem\r";
-            Sendcmd (strTemp, 50);
+            Sendcmd ("C:\\mem\r", 50);
         }
 
         /// <summary>

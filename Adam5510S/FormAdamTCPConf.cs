@@ -1568,8 +1568,7 @@ namespace Adam5510S
                 strItem += "tcp window 2920\n";
                 // Lines end in "\n" alone. ASCII encoding turns any non-ASCII character into '?'.
                 // Write(byte[]) writes the raw bytes with no length prefix.
-                byte[] m_text = Encoding.ASCII.GetBytes(strItem);
-                srcWriter.Write(m_text);
+                srcWriter.Write(Encoding.ASCII.GetBytes(strItem));
 
                 if (srcWriter != null)
                 {
@@ -1696,8 +1695,7 @@ namespace Adam5510S
                 // at the end.
                 strRet = strRet + this.szFTP + "\n\n";
                 strRet = strRet + this.szHTTP;
-                byte[] m_text = Encoding.ASCII.GetBytes(strRet);
-                srcWriter.Write(m_text);
+                srcWriter.Write(Encoding.ASCII.GetBytes(strRet));
 
                 if (srcWriter != null)
                 {
