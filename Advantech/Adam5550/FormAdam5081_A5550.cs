@@ -231,8 +231,7 @@ namespace Advantech.Adam5550
                 {
                     if (byMode == 4 || byMode == 5 || byMode == 6 || byMode == 0 || byMode == 1)
                     {
-                        int i_tmp = i_iChannel - 1;
-                        txtChannel.Text = i_tmp.ToString() + "(appendant)";
+                        txtChannel.Text = (i_iChannel - 1).ToString() + "(appendant)";
                     }
                     else
                     {
