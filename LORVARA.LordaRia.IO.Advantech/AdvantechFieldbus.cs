@@ -147,24 +147,20 @@ namespace LORVARA.LordaRia.IO.Advantech
                     switch (InstalledModulesTypes[i])
                     {
                         case "5040": //24 DI module
-                            DIModule DIModule0 = new DIModule(ExceptionHandler, i);
-                            Modules.Add(DIModule0);
+                            Modules.Add(new DIModule(ExceptionHandler, i));
                             TotalDIChannels += 24;
                             break;
                         case "5046": //24 DO module
-                            DOModule DOModule0 = new DOModule(ExceptionHandler, i);
-                            Modules.Add(DOModule0);
+                            Modules.Add(new DOModule(ExceptionHandler, i));
                             TotalDOChannels += 24;
                             break;
                         case "5017H": //12 AI module
-                            AIModule AIModule0 = new AIModule(ExceptionHandler, i, analogInputIndex);
-                            Modules.Add(AIModule0);
+                            Modules.Add(new AIModule(ExceptionHandler, i, analogInputIndex));
                             TotalAIChannels += 12;
                             analogInputIndex++;
                             break;
                         case "5028": //8 AO module
-                            AOModule AOModule0 = new AOModule(ExceptionHandler, i, analogOutputIndex);
-                            Modules.Add(AOModule0);
+                            Modules.Add(new AOModule(ExceptionHandler, i, analogOutputIndex));
                             TotalAOChannels += 8;
                             analogOutputIndex++;
                             break;
