@@ -159,7 +159,7 @@ namespace Advantech.Graph
                 }
                 this.m_canvas = new Bitmap(base.Width, base.Height);
                 Graphics graphics = Graphics.FromImage(this.m_canvas);
-                this.m_Rect = new Rectangle(0, 1, 0x1c, 0x1c);
+                this.m_Rect = new Rectangle(0, 1, NODE_WIDTH, NODE_HEIGHT);
                 this.m_brushColor = this.BrushColor;
                 // Maps percent to an alpha byte: 100 gives 255 and 50 gives 127 (integer
                 // division).
@@ -187,7 +187,7 @@ namespace Advantech.Graph
                 this.m_fontStyle = new Font("Arial", 16f, FontStyle.Bold | FontStyle.Italic);
                 // Centres the 16 pt letter in the 28 px circle. A line height of 24 px gives 1 +
                 // (28 - 24) / 2 = 3.
-                this.m_textPoint = new Point(1 + ((0x1c - Convert.ToInt32(this.m_fontStyle.GetHeight())) / 2), 1 + ((0x1c - Convert.ToInt32(this.m_fontStyle.GetHeight())) / 2));
+                this.m_textPoint = new Point(1 + ((NODE_WIDTH - Convert.ToInt32(this.m_fontStyle.GetHeight())) / 2), 1 + ((NODE_HEIGHT - Convert.ToInt32(this.m_fontStyle.GetHeight())) / 2));
                 // x 33 places the module name just right of the circle, which ends at x 28.
                 this.m_moduleTextPoint = new Point(0x21, 1);
                 graphics.Clear(this.BackColor);

@@ -1203,8 +1203,8 @@ namespace Advantech.Graph
 		{
 			//取node的中心點
 			m_centerPosition = new Point(
-				28/2 + this.Location.X,
-				28/2 + this.Location.Y );
+				NODE_WIDTH/2 + this.Location.X,
+				NODE_HEIGHT/2 + this.Location.Y );
 		}
 
 		private void AdamWSNNode_DoubleClick(object sender, System.EventArgs e)
