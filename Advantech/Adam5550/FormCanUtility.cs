@@ -13,7 +13,7 @@ namespace Advantech.Adam5550
 		public const short OPERATION_ERROR = -1;
 		public const uint INVALID_HANDLE_VALUE = 0xFFFFFFFF;
 		private uint hDevice = INVALID_HANDLE_VALUE;
-		private String m_StrTemp = "";
+		private String m_StrMessage = "";
 		private String m_StrError = "";
 		
 		private System.Windows.Forms.Panel panelBase;
@@ -993,7 +993,7 @@ namespace Advantech.Adam5550
 		/// </summary>
 		public void ListDelegate()
 		{
-			this.listBoxRecv.Items.Insert(0, m_StrTemp);
+			this.listBoxRecv.Items.Insert(0, m_StrMessage);
 			if (this.listBoxRecv.Items.Count > 50)
 			{
 				int j;
@@ -1114,9 +1114,9 @@ namespace Advantech.Adam5550
 			strMessage += "] ";
 			strMessage += sData;
 
-			// The message is passed through the m_StrTemp field rather than a delegate argument;
+			// The message is passed through the m_StrMessage field rather than a delegate argument;
 			// this relies on Invoke blocking until ListDelegate has run on the UI thread.
-			m_StrTemp = strMessage;
+			m_StrMessage = strMessage;
 			listBoxRecv.Invoke(trd1);
 
 		}
@@ -1171,7 +1171,7 @@ namespace Advantech.Adam5550
 						{
 							// Status and error code are shown in hex with no separator before ECC,
 							// e.g. status 0x3C and code 0x0 give "CAN: Status=0x3CECC=0x0".
-							m_StrTemp = "CAN: Status=0x" + CanStatus.status.ToString ("X") + "ECC=0x" + CanStatus.error_code.ToString ("X");
+							m_StrMessage = "CAN: Status=0x" + CanStatus.status.ToString ("X") + "ECC=0x" + CanStatus.error_code.ToString ("X");
 							listBoxRecv.Invoke(trd1);
 						}
 					}
