@@ -1143,7 +1143,7 @@ namespace Adam5510S
                     FormChoose5510_4500 frmChoose = new FormChoose5510_4500();
                     if (frmChoose.ShowDialog() == DialogResult.OK)
                     {
-                        if (frmChoose.m_bT5510F4500)
+                        if (frmChoose.m_bAdam5510)
                             ConfigADAM_5510S();
                         else
                             Simulation_4500S();

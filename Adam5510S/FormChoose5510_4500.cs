@@ -5,7 +5,7 @@ namespace Adam5510S
 {
 	/// <summary>
 	/// Chooses what the configuration button does: configure an ADAM-5510 controller
-	/// (m_bT5510F4500 true) or an ADAM-4500 (false).
+	/// (m_bAdam5510 true) or an ADAM-4500 (false).
 	/// </summary>
 	public class FormChoose5510_4500 : System.Windows.Forms.Form
 	{
@@ -13,7 +13,7 @@ namespace Adam5510S
 		private System.Windows.Forms.RadioButton rbt4500;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
-		public bool m_bT5510F4500 = true;
+		public bool m_bAdam5510 = true;
 
 		public FormChoose5510_4500()
 		{
@@ -45,7 +45,7 @@ namespace Adam5510S
 
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
-			m_bT5510F4500 = rbt5510.Checked;
+			m_bAdam5510 = rbt5510.Checked;
 			DialogResult = DialogResult.OK;
 		}
 	}
