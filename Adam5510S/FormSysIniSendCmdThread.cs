@@ -27,7 +27,7 @@ namespace Adam5510S
 		private Advantech.Adam.AdamCom adamCom;
 		private RichTextBox rtbCmd;
 		//----------------My Fuction--------------------
-		private int m_szValueBuffer;
+		private int m_iProgressValue;
 		System.Threading.Thread TrdInitial;
 		//------------------------------------------
 		private string m_szMsgBuffer;
@@ -43,7 +43,7 @@ namespace Adam5510S
 			adamCom=i_adamCom;
 			rtbCmd=i_rtbCmd;
 			m_TrdFinish=false;
-			m_szValueBuffer=0;
+			m_iProgressValue=0;
 			m_szMsgBuffer="";
 			m_bRet=false;
 			m_Port=i_Port;
@@ -135,15 +135,15 @@ namespace Adam5510S
 
 		public void UpdateProgressBar(int i_value)
 		{
-			m_szValueBuffer=i_value;
-			// Invoke blocks until the UI thread has read m_szValueBuffer, so the next call cannot
+			m_iProgressValue=i_value;
+			// Invoke blocks until the UI thread has read m_iProgressValue, so the next call cannot
 			// overwrite it first.
 			progressBar1.Invoke(new System.EventHandler(progressBar1_ThreadUpdate));
 		}
 
 		public void progressBar1_ThreadUpdate(object sender, EventArgs e)
 		{
-			progressBar1.Value=m_szValueBuffer;
+			progressBar1.Value=m_iProgressValue;
 		}
 
         private void FormSysIniSendCmdThread_Load(object sender, System.EventArgs e)
