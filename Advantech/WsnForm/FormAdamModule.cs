@@ -18,7 +18,7 @@ namespace Advantech.WsnForm
         StatusBar m_statusBarMain;
         AdamCom m_adamCom;
         Adam2000Config m_a2kConfig;
-        int m_strCoordinatorId;
+        int m_iCoordinatorId;
         int i_iSlaveID;
         ComPort com;
         int TotalEndDevice;
