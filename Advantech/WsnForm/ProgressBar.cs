@@ -188,16 +188,16 @@ namespace Advantech.WsnForm
         public void UpdateValue(int iVal, int iMax, int iMin)
         {
             int val;
-            float tmp = (iMax == iMin) ? 1 : (float)(iVal - iMin) / (float)(iMax - iMin);
+            float fFraction = (iMax == iMin) ? 1 : (float)(iVal - iMin) / (float)(iMax - iMin);
 
             // Only the upper end is capped. A value below iMin stays negative here and is clamped
             // by progressBarUpdate.
-            if (tmp > 1)
-            { tmp = 1; }
+            if (fFraction > 1)
+            { fFraction = 1; }
 
-            float tmpPersent = tmp * 100;
-            val = Convert.ToInt32(tmp * pBar.Maximum);
-            UpdateLabPercent(tmpPersent.ToString("#0.00") + " %");
+            float fPercent = fFraction * 100;
+            val = Convert.ToInt32(fFraction * pBar.Maximum);
+            UpdateLabPercent(fPercent.ToString("#0.00") + " %");
             UpdateProgressBar(val);
         }
 
