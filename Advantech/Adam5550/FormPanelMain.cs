@@ -118,35 +118,34 @@ namespace Advantech.Adam5550
 						// corner square.
 						hPanelx.Visible = false;
 						vScrollBar1.Minimum = 1;
-						// num is the visible height and num2 the overflow. With a view of 364 and
-						// a form of 500, the overflow is 136, giving Maximum 500 and LargeChange
+						// With a view of 364 and a form of 500, the overflow is 136, giving Maximum 500 and LargeChange
 						// 364. With a form of 400, the overflow of 36 is smaller than the view,
 						// giving Maximum 72 and LargeChange 36, so the thumb fills half the track.
-						int num = Height - hPanel.Height;
-						int num2 = m_frm.Height - num;
-						if (num2 > num)
+						int iVisibleHeight = Height - hPanel.Height;
+						int iOverflowHeight = m_frm.Height - iVisibleHeight;
+						if (iOverflowHeight > iVisibleHeight)
 						{
-							vScrollBar1.Maximum = num + num2;
-							vScrollBar1.LargeChange = num;
+							vScrollBar1.Maximum = iVisibleHeight + iOverflowHeight;
+							vScrollBar1.LargeChange = iVisibleHeight;
 						}
 						else
 						{
-							vScrollBar1.Maximum = 2 * num2;
-							vScrollBar1.LargeChange = num2;
+							vScrollBar1.Maximum = 2 * iOverflowHeight;
+							vScrollBar1.LargeChange = iOverflowHeight;
 						}
 						vScrollBar1.Value = 1;
 						hScrollBar1.Minimum = 1;
-						int num3 = Width - vPanel.Width;
-						int num4 = m_frm.Width - num3;
-						if (num4 > num3)
+						int iVisibleWidth = Width - vPanel.Width;
+						int iOverflowWidth = m_frm.Width - iVisibleWidth;
+						if (iOverflowWidth > iVisibleWidth)
 						{
-							hScrollBar1.Maximum = num3 + num4;
-							hScrollBar1.LargeChange = num3;
+							hScrollBar1.Maximum = iVisibleWidth + iOverflowWidth;
+							hScrollBar1.LargeChange = iVisibleWidth;
 						}
 						else
 						{
-							hScrollBar1.Maximum = 2 * num4;
-							hScrollBar1.LargeChange = num4;
+							hScrollBar1.Maximum = 2 * iOverflowWidth;
+							hScrollBar1.LargeChange = iOverflowWidth;
 						}
 						hScrollBar1.Value = 1;
 					}
@@ -156,17 +155,17 @@ namespace Advantech.Adam5550
 						// run the full height.
 						vPanelx.Visible = false;
 						vScrollBar1.Minimum = 1;
-						int num = Height - hPanel.Height;
-						int num2 = m_frm.Height - num;
-						if (num2 > num)
+						int iVisibleHeight = Height - hPanel.Height;
+						int iOverflowHeight = m_frm.Height - iVisibleHeight;
+						if (iOverflowHeight > iVisibleHeight)
 						{
-							vScrollBar1.Maximum = num + num2;
-							vScrollBar1.LargeChange = num;
+							vScrollBar1.Maximum = iVisibleHeight + iOverflowHeight;
+							vScrollBar1.LargeChange = iVisibleHeight;
 						}
 						else
 						{
-							vScrollBar1.Maximum = 2 * num2;
-							vScrollBar1.LargeChange = num2;
+							vScrollBar1.Maximum = 2 * iOverflowHeight;
+							vScrollBar1.LargeChange = iOverflowHeight;
 						}
 						vScrollBar1.Value = 1;
 					}
@@ -177,17 +176,17 @@ namespace Advantech.Adam5550
 					// run the full width.
 					hPanelx.Visible = false;
 					hScrollBar1.Minimum = 1;
-					int num3 = Width - vPanel.Width;
-					int num4 = m_frm.Width - num3;
-					if (num4 > num3)
+					int iVisibleWidth = Width - vPanel.Width;
+					int iOverflowWidth = m_frm.Width - iVisibleWidth;
+					if (iOverflowWidth > iVisibleWidth)
 					{
-						hScrollBar1.Maximum = num3 + num4;
-						hScrollBar1.LargeChange = num3;
+						hScrollBar1.Maximum = iVisibleWidth + iOverflowWidth;
+						hScrollBar1.LargeChange = iVisibleWidth;
 					}
 					else
 					{
-						hScrollBar1.Maximum = 2 * num4;
-						hScrollBar1.LargeChange = num4;
+						hScrollBar1.Maximum = 2 * iOverflowWidth;
+						hScrollBar1.LargeChange = iOverflowWidth;
 					}
 					hScrollBar1.Value = 1;
 				}
