@@ -205,34 +205,34 @@ namespace Advantech.WsnForm
                 int num = Convert.ToInt32(text);
                 if (num < MinValue || num > MaxValue)
                 {
-                    string text2;
+                    string strMessage;
                     // The message is picked by the control's Name, so a renamed TextBox falls
                     // through to the generic wording.
                     if ("txtPanId" == ((TextBox)iObj).Name)
                     {
-                        text2 = "Pan Id input value must between " + MinValue + " ~ " + MaxValue;
+                        strMessage = "Pan Id input value must between " + MinValue + " ~ " + MaxValue;
                     }
                     else if ("txtSlaveId" == ((TextBox)iObj).Name)
                     {
-                        text2 = "Slave Id input value must between " + MinValue + " ~ " + MaxValue;
+                        strMessage = "Slave Id input value must between " + MinValue + " ~ " + MaxValue;
                     }
                     else if ("txtChannel" == ((TextBox)iObj).Name)
                     {
-                        text2 = "RF Channel input value must between " + MinValue + " ~ " + MaxValue;
+                        strMessage = "RF Channel input value must between " + MinValue + " ~ " + MaxValue;
                     }
                     else if ("txtTxPow" == ((TextBox)iObj).Name)
                     {
-                        text2 = "Tx Power input value must between " + MinValue + " ~ " + MaxValue;
+                        strMessage = "Tx Power input value must between " + MinValue + " ~ " + MaxValue;
                     }
                     else if ("txtDataCycle" == ((TextBox)iObj).Name)
                     {
-                        text2 = "Data Cycle input value must between " + MinValue + " ~ " + MaxValue;
+                        strMessage = "Data Cycle input value must between " + MinValue + " ~ " + MaxValue;
                     }
                     else
                     {
-                        text2 = "Input value must between " + MinValue + " ~ " + MaxValue;
+                        strMessage = "Input value must between " + MinValue + " ~ " + MaxValue;
                     }
-                    MessageBox.Show(text2, "Invalid Range", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(strMessage, "Invalid Range", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
                 return true;
