@@ -324,12 +324,12 @@ namespace LORVARA.LordaRia.IO.Advantech
         {
             try
             {
-                var num = AnalogInput.GetRangeCode2Byte(value); // Translate to Advantech hex value
+                var rangeCode = AnalogInput.GetRangeCode2Byte(value); // Translate to Advantech hex value
                 // Range names the module does not support are ignored without an error.
-                if (LocalAvailableRanges.Contains(num)) // Check if the range is available in the module
+                if (LocalAvailableRanges.Contains(rangeCode)) // Check if the range is available in the module
                     lock (LockSetRange)
                     {
-                        LocalSetAIRanges.Add(num); 
+                        LocalSetAIRanges.Add(rangeCode); 
                         LocalSetAIChannel.Add(channel);
                     }
             }

@@ -313,13 +313,13 @@ namespace LORVARA.LordaRia.IO.Advantech
         {
             try
             {
-                var num = AnalogOutput.GetRangeCode2Byte(value); // Translate to Advantech hex value
+                var rangeCode = AnalogOutput.GetRangeCode2Byte(value); // Translate to Advantech hex value
                 // Range names the module does not support are ignored.
-                if (LocalAvailableRanges.Contains(num)) // Check if the range is available in the module
+                if (LocalAvailableRanges.Contains(rangeCode)) // Check if the range is available in the module
                 {
                     lock (LockSetRange)
                     {
-                        LocalSetAORanges.Add(num);
+                        LocalSetAORanges.Add(rangeCode);
                         LocalSetAORangesChannels.Add(channel);
                     }
                 }
