@@ -163,9 +163,9 @@ namespace Advantech.Graph
                 this.m_brushColor = this.BrushColor;
                 // Maps percent to an alpha byte: 100 gives 255 and 50 gives 127 (integer
                 // division).
-                int num = (this.opacity * 0xff) / 100;
+                int iAlpha = (this.opacity * 0xff) / 100;
                 this.m_pen = new Pen(Color.Black);
-                this.m_Brush = new SolidBrush(Color.FromArgb(num, this.m_brushColor));
+                this.m_Brush = new SolidBrush(Color.FromArgb(iAlpha, this.m_brushColor));
                 this.m_borderRect = new Rectangle();
                 this.m_borderRect.Width = base.Width;
                 this.m_borderRect.Height = base.Height;
