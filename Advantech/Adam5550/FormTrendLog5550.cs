@@ -60,7 +60,7 @@ namespace Advantech.Adam5550
 
 		private void FormTrendLog5550_Load(object sender, EventArgs e)
 		{
-			int num = 0;
+			int iAiCount = 0;
 			// Every failure path enables timer1 instead of closing here, so Close runs on a tick
 			// after Load has returned.
 			if (!adamCtl.OpenDevice())
@@ -86,12 +86,12 @@ namespace Advantech.Adam5550
 					// of Load. Keep the three lists in step.
 					if (arraySlotName[i] == "5013" || arraySlotName[i] == "5017" || arraySlotName[i] == "5018" || arraySlotName[i] == "5017UH")
 					{
-						num++;
+						iAiCount++;
 					}
 				}
-				if (num > 0)
+				if (iAiCount > 0)
 				{
-					m_cntAI = num;
+					m_cntAI = iAiCount;
 				}
 				else
 				{
