@@ -437,17 +437,17 @@ namespace Advantech.WISE.VCOM
         //Arreglo de extraccion de numeros desde el index 0 al final
         private static T[] FrontDivideTwoArrays<T>(T[] a1, int end)
         {
-            T[] brray = new T[end];
-            Array.Copy(a1, 0, brray, 0, end);
-            return brray;
+            T[] part = new T[end];
+            Array.Copy(a1, 0, part, 0, end);
+            return part;
         }
 
         //Arreglo de extraccion de numeros desde el index start        
         private static T[] BackDivideTwoArrays<T>(T[] a1, int start, int end)
         {
-            T[] aaa = new T[end];
-            Array.Copy(a1, start, aaa, 0, end);
-            return aaa;
+            T[] part = new T[end];
+            Array.Copy(a1, start, part, 0, end);
+            return part;
         }
 
         /// <summary>
@@ -540,10 +540,10 @@ namespace Advantech.WISE.VCOM
                 {
                     return null;
                 }
-                int aaa = 0;
+                int payloadOffset = 0;
 
                 string time = null;
-                int[] lll2 = new int[Segment_number1];
+                int[] segmentLengths = new int[Segment_number1];
                 for (int i = 0; i < Segment_number1; i++)
                 {
                     if (3 + (i * 5) >= array.Length)
@@ -563,7 +563,7 @@ namespace Advantech.WISE.VCOM
 					{
                         // A 0xFF descriptor ends this block; the bytes after all payloads become
                         // the next block and the loop parses it.
-                        int position = big_size + aaa;
+                        int position = big_size + payloadOffset;
                         if (position <= 0 || position > array.Length)
                         {
                             return null;
@@ -588,10 +588,10 @@ namespace Advantech.WISE.VCOM
                     Array.Reverse(Segment_length);
                     temp = ToHexString(Segment_length);
                     int Segment_length1 = int.Parse(temp, NumberStyles.HexNumber);  // Convert HEX to Int32 get data size
-                    lll2[i] = Segment_length1;
+                    segmentLengths[i] = Segment_length1;
                     // The long cast keeps offset plus length from overflowing int before the
                     // bounds test.
-                    if (Segment_length1 < 0 || (long)big_size + aaa + Segment_length1 > array.Length)
+                    if (Segment_length1 < 0 || (long)big_size + payloadOffset + Segment_length1 > array.Length)
                     {
                         return null;
                     }
@@ -602,8 +602,8 @@ namespace Advantech.WISE.VCOM
                         return null;
                     }
                     byte[] GPS_data1 = new byte[Segment_length1];
-                    Array.Copy(array, (big_size + aaa), GPS_data1, 0, Segment_length1); // ie Acceleration,GPS information           
-                    aaa += Segment_length1; //count 
+                    Array.Copy(array, (big_size + payloadOffset), GPS_data1, 0, Segment_length1); // ie Acceleration,GPS information           
+                    payloadOffset += Segment_length1; //count 
 
                     if (Segment_type[0] == 0x80) //Time different FFT Data
                     {
