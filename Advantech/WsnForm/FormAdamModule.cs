@@ -43,26 +43,26 @@ namespace Advantech.WsnForm
 
         private void RefreshTotalEndDevice()
         {
-            int m = 0;
-            int[] aa = new int[64];
+            int iCount = 0;
+            int[] iRegs = new int[64];
 
             // Reads ENDDEVICE_MAX_NUMBER (64) holding registers from 20001. Each nonzero register
             // counts as one end device, so 5 nonzero values give a count of 5. If the read fails,
             // the count stays 0.
-            if (m_adamCom.Modbus(0x41).ReadHoldingRegs(20001, ENDDEVICE_MAX_NUMBER, out aa))
+            if (m_adamCom.Modbus(0x41).ReadHoldingRegs(20001, ENDDEVICE_MAX_NUMBER, out iRegs))
             {
                 // This bound must stay equal to ENDDEVICE_MAX_NUMBER and to the 64-element buffer,
                 // so change all three together.
                 for (i = 0; i < 64; i++)
                 {
-                    if (aa[i] != 0)
+                    if (iRegs[i] != 0)
                     {
-                        m++;
+                        iCount++;
                     }
                 }
             }
 
-            TotalEndDevice = m;
+            TotalEndDevice = iCount;
 
             ListViewItem dataItem;
             SettingModuleInfo settingModuleInfo = settingModuleInfo1;
