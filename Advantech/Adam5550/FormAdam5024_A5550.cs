@@ -215,9 +215,9 @@ namespace Advantech.Adam5550
                     listViewChannel.Items[i].SubItems[1].Text = fs[i].ToString(strFormat);
                 }
 
-                string s0 = AnalogOutput.GetFloatFormat(m_Adam5000Type, m_byRange[i_iChannel]);
+                string strChannelFormat = AnalogOutput.GetFloatFormat(m_Adam5000Type, m_byRange[i_iChannel]);
 
-                txtCurrentValue.Text = fs[i_iChannel].ToString(s0) + " " + AnalogOutput.GetUnitName(m_Adam5000Type, m_byRange[i_iChannel]);
+                txtCurrentValue.Text = fs[i_iChannel].ToString(strChannelFormat) + " " + AnalogOutput.GetUnitName(m_Adam5000Type, m_byRange[i_iChannel]);
                 return true;
             }
             return false;
