@@ -1132,8 +1132,7 @@ namespace Advantech.WsnForm
         {
             TimeSpan tSpan1 = new TimeSpan(dt1.Ticks);
             TimeSpan tSpan2 = new TimeSpan(dt2.Ticks);
-            TimeSpan tSpan = tSpan1.Subtract(tSpan2).Duration();
-            return tSpan;
+            return tSpan1.Subtract(tSpan2).Duration();
         }
 
         /// <summary>
@@ -2356,11 +2355,11 @@ namespace Advantech.WsnForm
                                         {
                                             // For example, registers 0x0001 and 0x2345 combine to
                                             // 0x12345 (74565).
-                                            iPassed = (int)((iDataSlotPassed[ii * 2] << 16) | (iDataSlotPassed[ii * 2 + 1]));
+                                            iPassed = (iDataSlotPassed[ii * 2] << 16) | (iDataSlotPassed[ii * 2 + 1]);
                                         }
                                         else
                                         {
-                                            iPassed = (int)((iDataSlotCount[(ii - 32) * 2] << 16) | (iDataSlotCount[(ii - 32) * 2 + 1]));
+                                            iPassed = (iDataSlotCount[(ii - 32) * 2] << 16) | (iDataSlotCount[(ii - 32) * 2 + 1]);
                                         }
 
                                         // For example, with a cycle of 60 and 45 already passed,
