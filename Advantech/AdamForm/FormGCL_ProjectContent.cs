@@ -310,14 +310,14 @@ namespace Advantech.AdamForm
     private string GetStrInput(int idxRule, int idxInput)
     {
       string str = "";
-      byte num1 = this.m_Rules[idxRule].byInputType[idxInput];
-      byte num2 = this.m_Rules[idxRule].byInputIdxCh[idxInput];
+      byte type = this.m_Rules[idxRule].byInputType[idxInput];
+      byte channel = this.m_Rules[idxRule].byInputIdxCh[idxInput];
       RuleDetailsClass ruleDetail = this.m_Rules[idxRule].ruleDetails[idxInput];
-      if ((int) num1 == 0)
+      if ((int) type == 0)
         str = "NOP";
-      else if ((int) num1 == 1 || (int) num1 == 8 || (int) num1 == 9)
+      else if ((int) type == 1 || (int) type == 8 || (int) type == 9)
       {
-        str = (int) num1 != 1 ? ((int) num1 != 8 ? "AuxFlag" + num2.ToString() : "DO" + num2.ToString()) : "DI" + num2.ToString();
+        str = (int) type != 1 ? ((int) type != 8 ? "AuxFlag" + channel.ToString() : "DO" + channel.ToString()) : "DI" + channel.ToString();
         switch (ruleDetail.byPostOperationType)
         {
           case 4:
@@ -331,9 +331,9 @@ namespace Advantech.AdamForm
             break;
         }
       }
-      else if ((int) num1 == 2 || (int) num1 == 10)
+      else if ((int) type == 2 || (int) type == 10)
       {
-        str = num1 == (byte) 2 ? "DiCnt" + num2.ToString() : "Cnt" + num2.ToString();
+        str = type == (byte) 2 ? "DiCnt" + channel.ToString() : "Cnt" + channel.ToString();
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
           case 0:
@@ -351,9 +351,9 @@ namespace Advantech.AdamForm
         }
         str += ruleDetail.iScalingResult.ToString();
       }
-      else if ((int) num1 == 3)
+      else if ((int) type == 3)
       {
-        str = "DiFreq" + num2.ToString();
+        str = "DiFreq" + channel.ToString();
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
           case 0:
@@ -373,41 +373,41 @@ namespace Advantech.AdamForm
         // 1234 shows as 123(Hz).
         str = str + Convert.ToString(ruleDetail.iScalingResult / 10U) + "(Hz)";
       }
-      else if ((int) num1 == 4)
+      else if ((int) type == 4)
       {
-        str = "AI" + num2.ToString() + " ";
+        str = "AI" + channel.ToString() + " ";
         float engineerUnit;
-        string str1 = string.Empty;
+        string strValue = string.Empty;
         float Maximum;
         float Minimum;
         if ((int) this.m_AdamObject.DeviceID[0] == 98)
-          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 5)
-          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= 5)
-          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else
-          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         // Nonzero scaling bounds mean the raw value maps onto the user's scale instead of the
         // channel range; this is marked "(S)".
-        float num3 = ruleDetail.Get_ScalingsF(0);
-        float num4 = ruleDetail.Get_ScalingsF(1);
-        bool flag2 = (double) num3 != 0.0 || (double) num4 != 0.0;
+        float scaleLow = ruleDetail.Get_ScalingsF(0);
+        float scaleHigh = ruleDetail.Get_ScalingsF(1);
+        bool isScaled = (double) scaleLow != 0.0 || (double) scaleHigh != 0.0;
         if ((int) ruleDetail.byOperationType == 2)
         {
           // In percent mode the raw value is already a whole-number percentage of full scale.
           engineerUnit = (float) Convert.ToUInt32(ruleDetail.iScalingResult);
-          str1 = engineerUnit.ToString("0") + " % FSR";
+          strValue = engineerUnit.ToString("0") + " % FSR";
         }
         else
         {
-          if (!flag2)
+          if (!isScaled)
             engineerUnit = Minimum + Convert.ToSingle((float) ruleDetail.iScalingResult * (Maximum - Minimum) / 65535f);
           else
-            engineerUnit = num3 + Convert.ToSingle((float) ruleDetail.iScalingResult * (num4 - num3) / 65535f);
-          str1 = engineerUnit.ToString("0.00");
+            engineerUnit = scaleLow + Convert.ToSingle((float) ruleDetail.iScalingResult * (scaleHigh - scaleLow) / 65535f);
+          strValue = engineerUnit.ToString("0.00");
         }
-        if (flag2)
+        if (isScaled)
           str += "(S)";
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
@@ -424,38 +424,38 @@ namespace Advantech.AdamForm
             str += " >= ";
             break;
         }
-        str += str1;
+        str += strValue;
       }
-      else if ((int) num1 == 11)
+      else if ((int) type == 11)
       {
-        str = "AO" + num2.ToString() + " ";
+        str = "AO" + channel.ToString() + " ";
         float engineerUnit;
-        string str2 = string.Empty;
+        string strValue = string.Empty;
         float Maximum;
         float Minimum;
         if ((int) this.m_AdamObject.DeviceID[0] == 98)
-          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) num2], out Maximum, out Minimum);
+          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= 5)
-          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) num2], out Maximum, out Minimum);
+          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) channel], out Maximum, out Minimum);
         else
-          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAoRange[(int) num2], out Maximum, out Minimum);
-        float num3 = ruleDetail.Get_ScalingsF(0);
-        float num4 = ruleDetail.Get_ScalingsF(1);
-        bool flag2 = (double) num3 != 0.0 || (double) num4 != 0.0;
+          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAoRange[(int) channel], out Maximum, out Minimum);
+        float scaleLow = ruleDetail.Get_ScalingsF(0);
+        float scaleHigh = ruleDetail.Get_ScalingsF(1);
+        bool isScaled = (double) scaleLow != 0.0 || (double) scaleHigh != 0.0;
         if ((int) ruleDetail.byOperationType == 2)
         {
           engineerUnit = (float) Convert.ToUInt32(ruleDetail.iScalingResult);
-          str2 = engineerUnit.ToString("0") + " % FSR";
+          strValue = engineerUnit.ToString("0") + " % FSR";
         }
         else
         {
-          if (!flag2)
+          if (!isScaled)
             engineerUnit = Minimum + Convert.ToSingle((float) ruleDetail.iScalingResult * (Maximum - Minimum) / 65535f);
           else
-            engineerUnit = num3 + Convert.ToSingle((float) ruleDetail.iScalingResult * (num4 - num3) / 65535f);
-          str2 = engineerUnit.ToString("0.00");
+            engineerUnit = scaleLow + Convert.ToSingle((float) ruleDetail.iScalingResult * (scaleHigh - scaleLow) / 65535f);
+          strValue = engineerUnit.ToString("0.00");
         }
-        if (flag2)
+        if (isScaled)
           str += "(S)";
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
@@ -472,11 +472,11 @@ namespace Advantech.AdamForm
             str += " >= ";
             break;
         }
-        str += str2;
+        str += strValue;
       }
-      else if ((int) num1 == 7)
-        str = "Timer" + num2.ToString() + " >= " + Convert.ToString(ruleDetail.iScalingResult / 100U) + "(sec)";
-      else if ((int) num1 == 6)
+      else if ((int) type == 7)
+        str = "Timer" + channel.ToString() + " >= " + Convert.ToString(ruleDetail.iScalingResult / 100U) + "(sec)";
+      else if ((int) type == 6)
         str = "Rule" + Convert.ToString(idxRule - 1);
       else
         str = "Bypass";
@@ -486,14 +486,14 @@ namespace Advantech.AdamForm
     private string GetStrLogic(int idxRule)
     {
       string strLogic = "";
-      byte num = this.m_Rules[idxRule].byLogicType;
-      if ((int) num == 0)
+      byte logicType = this.m_Rules[idxRule].byLogicType;
+      if ((int) logicType == 0)
         strLogic = "AND";
-      else if ((int) num == 1)
+      else if ((int) logicType == 1)
         strLogic = "OR";
-      else if ((int) num == 4)
+      else if ((int) logicType == 4)
         strLogic = "NAND";
-      else if ((int) num == 5)
+      else if ((int) logicType == 5)
         strLogic = "NOR";
       else
         strLogic = "AND";
@@ -503,11 +503,11 @@ namespace Advantech.AdamForm
     private string GetStrCondition(int idxRule)
     {
       string strCondition = "";
-      byte num = this.m_Rules[idxRule].byConditionType;
+      byte conditionType = this.m_Rules[idxRule].byConditionType;
       uint iConditionParameter = this.m_Rules[idxRule].iConditionParameter;
-      if ((int) num == 1)
+      if ((int) conditionType == 1)
         strCondition = "Ex.Period " + Convert.ToString(iConditionParameter) + "(ms)";
-      else if ((int) num == 5)
+      else if ((int) conditionType == 5)
         strCondition = "SendToNextRule" + Convert.ToString(idxRule + 1);
       else
         strCondition = "???";
@@ -518,8 +518,8 @@ namespace Advantech.AdamForm
     {
       string strOutput = "";
       RuleDetailsClass ruleDetail = this.m_Rules[idxRule].ruleDetails[idxOutput];
-      byte num1 = this.m_Rules[idxRule].byOutputType[idxOutput];
-      byte num2 = (byte) this.m_Rules[idxRule].iOutputMbAddr[idxOutput];
+      byte type = this.m_Rules[idxRule].byOutputType[idxOutput];
+      byte mbAddr = (byte) this.m_Rules[idxRule].iOutputMbAddr[idxOutput];
       int index = (int) ruleDetail.byIdxIP;
       // Index 15 means the output goes to the local module; any other value indexes m_byIPs, which
       // must hold at least four bytes per entry.
@@ -528,19 +528,19 @@ namespace Advantech.AdamForm
       else
         strOutput = strOutput + string.Format("{0}.{1}.{2}.{3}", (object) this.m_byIPs[index][0], (object) this.m_byIPs[index][1], (object) this.m_byIPs[index][2], (object) this.m_byIPs[index][3]) + ":";
       // NOP and Bypass replace the whole string, dropping the target prefix.
-      if ((int) num1 == 0)
+      if ((int) type == 0)
         strOutput = "NOP";
-      else if ((int) num1 == 1 || (int) num1 == 7)
+      else if ((int) type == 1 || (int) type == 7)
       {
-        strOutput = num1 != (byte) 1 ? strOutput + "AuxFlag" + num2.ToString() : strOutput + "DO" + num2.ToString();
+        strOutput = type != (byte) 1 ? strOutput + "AuxFlag" + mbAddr.ToString() : strOutput + "DO" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 2 || (int) ruleDetail.byTargetRange[1] == 2)
           strOutput += " False";
         else if ((int) ruleDetail.byTargetRange[1] == 1 || (int) ruleDetail.byTargetRange[1] == 1)
           strOutput += " True";
       }
-      else if ((int) num1 == 3)
+      else if ((int) type == 3)
       {
-        strOutput = strOutput + "DiCnt" + num2.ToString();
+        strOutput = strOutput + "DiCnt" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 2)
           strOutput += " Stop";
         else if ((int) ruleDetail.byTargetRange[1] == 1)
@@ -548,17 +548,17 @@ namespace Advantech.AdamForm
         else if ((int) ruleDetail.byTargetRange[1] == 10)
           strOutput += " Reset";
       }
-      else if ((int) num1 == 8)
+      else if ((int) type == 8)
       {
-        strOutput = strOutput + "Cnt" + num2.ToString();
+        strOutput = strOutput + "Cnt" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 1)
           strOutput += " Positive edge trigger";
         else if ((int) ruleDetail.byTargetRange[1] == 10)
           strOutput += " Reset";
       }
-      else if ((int) num1 == 4)
+      else if ((int) type == 4)
       {
-        strOutput = strOutput + "Pulse" + num2.ToString();
+        strOutput = strOutput + "Pulse" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 1)
           strOutput += " Continue";
         else if ((int) ruleDetail.byTargetRange[1] == 2)
@@ -566,9 +566,9 @@ namespace Advantech.AdamForm
         else
           strOutput = strOutput + " Output #:" + ruleDetail.iOutputVal.ToString();
       }
-      else if ((int) num1 == 2)
+      else if ((int) type == 2)
       {
-        strOutput = strOutput + "AO" + num2.ToString() + " ";
+        strOutput = strOutput + "AO" + mbAddr.ToString() + " ";
         if ((int) ruleDetail.byTargetID[0] == 0 && (int) ruleDetail.byTargetID[1] == 36)
         {
           float Maximum;
@@ -608,11 +608,11 @@ namespace Advantech.AdamForm
           strOutput = strOutput + outputValue.ToString("0.0") + AnalogOutput.GetUnitName(code);
         }
       }
-      else if ((int) num1 == 5)
+      else if ((int) type == 5)
         strOutput += "RemoteMsg";
-      else if ((int) num1 == 6)
+      else if ((int) type == 6)
       {
-        strOutput = strOutput + "Timer" + num2.ToString();
+        strOutput = strOutput + "Timer" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 2)
           strOutput += " OFF-Delay";
         else
