@@ -673,51 +673,51 @@ namespace Advantech.AdamForm
         uint length = Convert.ToUInt32(24L + (long) (allBytesArray1.Length * 16) + 300L * (long) this.m_strNotes.Length + (long) (this.m_byIPs.Length * 4));
         byte[] dst = new byte[(int) length];
         Array.Copy((Array) bytes, 0, (Array) dst, 0, bytes.Length);
-        ulong num1 = 0;
-        int index1 = 0;
-        for (int count = this.m_Rules.Length; index1 < count; ++index1)
+        ulong sum = 0;
+        int iRule = 0;
+        for (int count = this.m_Rules.Length; iRule < count; ++iRule)
         {
-          byte[] allBytesArray2 = this.m_Rules[index1].GetAllBytesArray();
+          byte[] allBytesArray2 = this.m_Rules[iRule].GetAllBytesArray();
           // Each rule goes to a fixed slot sized by its own array length, so all rules must
           // serialise to the same length or slots overlap.
-          Array.Copy((Array) allBytesArray2, 0, (Array) dst, 24 + index1 * allBytesArray2.Length, allBytesArray2.Length);
-          int index2 = 0;
-          for (int length1 = allBytesArray2.Length; index2 < length1; ++index2)
-            num1 += (ulong) allBytesArray2[index2];
+          Array.Copy((Array) allBytesArray2, 0, (Array) dst, 24 + iRule * allBytesArray2.Length, allBytesArray2.Length);
+          int i = 0;
+          for (int length1 = allBytesArray2.Length; i < length1; ++i)
+            sum += (ulong) allBytesArray2[i];
         }
-        int index3 = 0;
-        for (int count = this.m_strNotes.Length; index3 < count; ++index3)
+        int iNote = 0;
+        for (int count = this.m_strNotes.Length; iNote < count; ++iNote)
         {
           // A note longer than 300 ASCII bytes spills into the next slot, or past the end of dst
           // for the last note; non-ASCII characters become '?'.
-          byte[] bytes1 = Encoding.ASCII.GetBytes(this.m_strNotes[index3]);
-          Array.Copy((Array) bytes1, 0, (Array) dst, 24 + 16 * allBytesArray1.Length + index3 * 300, bytes1.Length);
-          int index2 = 0;
-          for (int length1 = bytes1.Length; index2 < length1; ++index2)
-            num1 += (ulong) bytes1[index2];
+          byte[] noteBytes = Encoding.ASCII.GetBytes(this.m_strNotes[iNote]);
+          Array.Copy((Array) noteBytes, 0, (Array) dst, 24 + 16 * allBytesArray1.Length + iNote * 300, noteBytes.Length);
+          int i = 0;
+          for (int length1 = noteBytes.Length; i < length1; ++i)
+            sum += (ulong) noteBytes[i];
         }
-        int index4 = 0;
-        for (int count = this.m_byIPs.Length; index4 < count; ++index4)
+        int iIP = 0;
+        for (int count = this.m_byIPs.Length; iIP < count; ++iIP)
         {
-          Array.Copy((Array) this.m_byIPs[index4], 0, (Array) dst, 24 + 16 * allBytesArray1.Length + this.m_strNotes.Length * 300 + index4 * 4, 4);
-          for (int index2 = 0; index2 < 4; ++index2)
-            num1 += (ulong) this.m_byIPs[index4][index2];
+          Array.Copy((Array) this.m_byIPs[iIP], 0, (Array) dst, 24 + 16 * allBytesArray1.Length + this.m_strNotes.Length * 300 + iIP * 4, 4);
+          for (int i = 0; i < 4; ++i)
+            sum += (ulong) this.m_byIPs[iIP][i];
         }
         // The stored length excludes the header, matching the check in ProjectOpen.
-        uint num2 = length - 24U;
-        dst[12] = (byte) (num2 >> 24);
-        dst[13] = (byte) (num2 >> 16);
-        dst[14] = (byte) (num2 >> 8);
-        dst[15] = (byte) num2;
+        uint payloadLength = length - 24U;
+        dst[12] = (byte) (payloadLength >> 24);
+        dst[13] = (byte) (payloadLength >> 16);
+        dst[14] = (byte) (payloadLength >> 8);
+        dst[15] = (byte) payloadLength;
         // The sum is written big-endian over eight bytes.
-        dst[16] = (byte) (num1 >> 56);
-        dst[17] = (byte) (num1 >> 48);
-        dst[18] = (byte) (num1 >> 40);
-        dst[19] = (byte) (num1 >> 32);
-        dst[20] = (byte) (num1 >> 24);
-        dst[21] = (byte) (num1 >> 16);
-        dst[22] = (byte) (num1 >> 8);
-        dst[23] = (byte) num1;
+        dst[16] = (byte) (sum >> 56);
+        dst[17] = (byte) (sum >> 48);
+        dst[18] = (byte) (sum >> 40);
+        dst[19] = (byte) (sum >> 32);
+        dst[20] = (byte) (sum >> 24);
+        dst[21] = (byte) (sum >> 16);
+        dst[22] = (byte) (sum >> 8);
+        dst[23] = (byte) sum;
         binaryWriter.Write(dst);
         if (binaryWriter != null)
         {
@@ -749,7 +749,7 @@ namespace Advantech.AdamForm
 
     private bool ProjectOpen()
     {
-      bool flag = false;
+      bool bOpened = false;
       OpenFileDialog openFileDialog = new OpenFileDialog();
       openFileDialog.Filter = "GCL file (*.gcl)|*.gcl";
       openFileDialog.RestoreDirectory = true;
@@ -763,61 +763,61 @@ namespace Advantech.AdamForm
         binaryReader = new BinaryReader((Stream) fileStream);
         FileInfo fileInfo = new FileInfo(openFileDialog.FileName);
         int length = Convert.ToInt32(fileInfo.Length);
-        byte[] numArray1 = binaryReader.ReadBytes(length);
+        byte[] fileBytes = binaryReader.ReadBytes(length);
         if (length > 24)
         {
           // Payload length is stored big-endian in bytes 12..15 and counts everything after the
           // 24-byte header; a file of 24 bytes or fewer never gets here and is reported as
           // illegal.
-          uint num1 = Convert.ToUInt32((uint) numArray1[12] << 24) | Convert.ToUInt32((uint) numArray1[13] << 16) | Convert.ToUInt32((uint) numArray1[14] << 8) | Convert.ToUInt32((uint) numArray1[15]);
+          uint payloadLength = Convert.ToUInt32((uint) fileBytes[12] << 24) | Convert.ToUInt32((uint) fileBytes[13] << 16) | Convert.ToUInt32((uint) fileBytes[14] << 8) | Convert.ToUInt32((uint) fileBytes[15]);
           // Per-rule block size is derived from the payload by removing 4800 bytes of notes (16 x
           // 300) and 64 bytes of IPs (16 x 4), then dividing by 16 rules. Example: a 100-byte rule
           // gives payload 1600 + 4800 + 64 = 6464, and (6464 - 4864) / 16 = 100. A payload under
           // 4864 wraps the unsigned subtraction.
-          byte[] numArray2 = new byte[(int) ((num1 - 4800U - 64U) / 16U)];
+          byte[] ruleBytes = new byte[(int) ((payloadLength - 4800U - 64U) / 16U)];
           // The file size must equal header plus stored payload exactly, so truncated or padded
           // files fail before any rule is overwritten.
-          if ((long) ((ulong) num1 + 24UL) == (long) length)
+          if ((long) ((ulong) payloadLength + 24UL) == (long) length)
           {
-            ulong num2 = 0;
-            for (int index3 = 24; index3 < length; ++index3)
-              num2 += (ulong) numArray1[index3];
+            ulong sum = 0;
+            for (int i = 24; i < length; ++i)
+              sum += (ulong) fileBytes[i];
             // Bytes 16..19 and 20..23 are each shifted only up to 24 bits and ORed together, so
             // the result is the OR of the two 32-bit halves, not the 64-bit sum written by
             // ProjectSave. A file only passes when the stored sum fits in the low four bytes and
             // the high four bytes are zero.
-            ulong num3 = Convert.ToUInt64((int) numArray1[16] << 24) | Convert.ToUInt64((int) numArray1[17] << 16) | Convert.ToUInt64((int) numArray1[18] << 8) | Convert.ToUInt64((int) numArray1[19]) | Convert.ToUInt64((int) numArray1[20] << 24) | Convert.ToUInt64((int) numArray1[21] << 16) | Convert.ToUInt64((int) numArray1[22] << 8) | Convert.ToUInt64((int) numArray1[23]);
+            ulong storedSum = Convert.ToUInt64((int) fileBytes[16] << 24) | Convert.ToUInt64((int) fileBytes[17] << 16) | Convert.ToUInt64((int) fileBytes[18] << 8) | Convert.ToUInt64((int) fileBytes[19]) | Convert.ToUInt64((int) fileBytes[20] << 24) | Convert.ToUInt64((int) fileBytes[21] << 16) | Convert.ToUInt64((int) fileBytes[22] << 8) | Convert.ToUInt64((int) fileBytes[23]);
             // Rules, notes and IPs are only replaced after the size and checksum both match; a
             // mismatch leaves the current data untouched.
-            if (num3 == num2)
+            if (storedSum == sum)
             {
-              for (int index3 = 0; index3 < this.m_Rules.Length; ++index3)
+              for (int i = 0; i < this.m_Rules.Length; ++i)
               {
-                // Rule blocks sit back to back right after the header, each numArray2.Length bytes
+                // Rule blocks sit back to back right after the header, each ruleBytes.Length bytes
                 // long, in the same order ProjectSave wrote them.
-                Array.Copy((Array) numArray1, 24 + index3 * numArray2.Length, (Array) numArray2, 0, numArray2.Length);
+                Array.Copy((Array) fileBytes, 24 + i * ruleBytes.Length, (Array) ruleBytes, 0, ruleBytes.Length);
                 // The same buffer is reused for every rule, so SetAllBytesArray must take what it
                 // needs before the next copy overwrites it.
-                this.m_Rules[index3].SetAllBytesArray(ref numArray2);
+                this.m_Rules[i].SetAllBytesArray(ref ruleBytes);
               }
-              byte[] numArray3 = new byte[300];
-              for (int index3 = 0; index3 < this.m_Rules.Length; ++index3)
+              byte[] noteBytes = new byte[300];
+              for (int i = 0; i < this.m_Rules.Length; ++i)
               {
                 // Notes start after 16 rule blocks regardless of m_Rules.Length, and every note
                 // slot is a fixed 300 bytes.
-                Array.Copy((Array) numArray1, 24 + 16 * numArray2.Length + index3 * 300, (Array) numArray3, 0, 300);
+                Array.Copy((Array) fileBytes, 24 + 16 * ruleBytes.Length + i * 300, (Array) noteBytes, 0, 300);
                 // The whole 300-byte slot is decoded, so a note shorter than 300 bytes comes back
                 // with trailing NUL characters.
-                this.m_strNotes[index3] = Encoding.ASCII.GetString(numArray3);
+                this.m_strNotes[i] = Encoding.ASCII.GetString(noteBytes);
               }
               // IP entries follow the 16 x 300 note area at 4 bytes each and are copied into the
               // existing m_byIPs arrays, so callers holding those arrays see the new addresses.
-              for (int index3 = 0; index3 < this.m_Rules.Length; ++index3)
-                Array.Copy((Array) numArray1, 24 + 16 * numArray2.Length + 4800 + index3 * 4, (Array) this.m_byIPs[index3], 0, 4);
+              for (int i = 0; i < this.m_Rules.Length; ++i)
+                Array.Copy((Array) fileBytes, 24 + 16 * ruleBytes.Length + 4800 + i * 4, (Array) this.m_byIPs[i], 0, 4);
               // Marks that a load succeeded so ProjectOK returns DialogResult.OK and the caller
               // applies the rules.
               this.m_bIsOpen = true;
-              flag = true;
+              bOpened = true;
             }
           }
         }
@@ -831,7 +831,7 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        if (!flag)
+        if (!bOpened)
         {
           int num = (int) MessageBox.Show("The file format is illegal GCL project file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
           return false;
