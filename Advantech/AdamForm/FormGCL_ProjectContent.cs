@@ -729,7 +729,7 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        int num3 = (int) MessageBox.Show("Save GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Save GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
       }
       catch (Exception ex)
       {
@@ -743,7 +743,7 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        int num = (int) MessageBox.Show("Failed to save project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Failed to save project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
       }
     }
 
@@ -833,10 +833,10 @@ namespace Advantech.AdamForm
         }
         if (!bOpened)
         {
-          int num = (int) MessageBox.Show("The file format is illegal GCL project file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+          MessageBox.Show("The file format is illegal GCL project file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
           return false;
         }
-        int num4 = (int) MessageBox.Show("Open GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Open GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
         return true;
       }
       catch (Exception ex)
@@ -851,7 +851,7 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        int num = (int) MessageBox.Show("Failed to open project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Failed to open project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         return false;
       }
     }
