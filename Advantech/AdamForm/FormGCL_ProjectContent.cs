@@ -670,7 +670,7 @@ namespace Advantech.AdamForm
         // File size = 24-byte header + 16 rule blocks + 300 bytes per note + 4 bytes per IP. With
         // a 100-byte rule, 16 notes and 16 IPs this is 24 + 1600 + 4800 + 64 = 6488. The layout
         // assumes every rule serialises to the same length as rule 0.
-        uint length = Convert.ToUInt32(24L + (long) (allBytesArray1.Length * 16) + 300L * (long) this.m_strNotes.Length + (long) (this.m_byIPs.Length * 4));
+        uint length = Convert.ToUInt32(24L + (long) (allBytesArray1.Length * 16) + GCL_NoteMaxSize * (long) this.m_strNotes.Length + (long) (this.m_byIPs.Length * 4));
         byte[] dst = new byte[(int) length];
         Array.Copy((Array) bytes, 0, (Array) dst, 0, bytes.Length);
         ulong sum = 0;
@@ -691,7 +691,7 @@ namespace Advantech.AdamForm
           // A note longer than 300 ASCII bytes spills into the next slot, or past the end of dst
           // for the last note; non-ASCII characters become '?'.
           byte[] noteBytes = Encoding.ASCII.GetBytes(this.m_strNotes[iNote]);
-          Array.Copy((Array) noteBytes, 0, (Array) dst, 24 + 16 * allBytesArray1.Length + iNote * 300, noteBytes.Length);
+          Array.Copy((Array) noteBytes, 0, (Array) dst, 24 + 16 * allBytesArray1.Length + iNote * GCL_NoteMaxSize, noteBytes.Length);
           int i = 0;
           for (int length1 = noteBytes.Length; i < length1; ++i)
             sum += (ulong) noteBytes[i];
@@ -699,7 +699,7 @@ namespace Advantech.AdamForm
         int iIP = 0;
         for (int count = this.m_byIPs.Length; iIP < count; ++iIP)
         {
-          Array.Copy((Array) this.m_byIPs[iIP], 0, (Array) dst, 24 + 16 * allBytesArray1.Length + this.m_strNotes.Length * 300 + iIP * 4, 4);
+          Array.Copy((Array) this.m_byIPs[iIP], 0, (Array) dst, 24 + 16 * allBytesArray1.Length + this.m_strNotes.Length * GCL_NoteMaxSize + iIP * 4, 4);
           for (int i = 0; i < 4; ++i)
             sum += (ulong) this.m_byIPs[iIP][i];
         }
@@ -800,12 +800,12 @@ namespace Advantech.AdamForm
                 // needs before the next copy overwrites it.
                 this.m_Rules[i].SetAllBytesArray(ref ruleBytes);
               }
-              byte[] noteBytes = new byte[300];
+              byte[] noteBytes = new byte[GCL_NoteMaxSize];
               for (int i = 0; i < this.m_Rules.Length; ++i)
               {
                 // Notes start after 16 rule blocks regardless of m_Rules.Length, and every note
                 // slot is a fixed 300 bytes.
-                Array.Copy((Array) fileBytes, 24 + 16 * ruleBytes.Length + i * 300, (Array) noteBytes, 0, 300);
+                Array.Copy((Array) fileBytes, 24 + 16 * ruleBytes.Length + i * GCL_NoteMaxSize, (Array) noteBytes, 0, GCL_NoteMaxSize);
                 // The whole 300-byte slot is decoded, so a note shorter than 300 bytes comes back
                 // with trailing NUL characters.
                 this.m_strNotes[i] = Encoding.ASCII.GetString(noteBytes);
