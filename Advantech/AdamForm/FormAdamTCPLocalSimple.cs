@@ -332,10 +332,10 @@ namespace Advantech.AdamForm
 		}
 		private void RefreshProfinetPortEnable()
 		{
-			bool flag;
-			if (this.adamUDP.Configuration().GetProfinetEnable(out flag))
+			bool bEnable;
+			if (this.adamUDP.Configuration().GetProfinetEnable(out bEnable))
 			{
-				chbxProfinetPortEnable.Checked = flag;
+				chbxProfinetPortEnable.Checked = bEnable;
 			}
 			else
 			{
@@ -344,10 +344,10 @@ namespace Advantech.AdamForm
 		}
 		private void RefreshModbusTcpEnable()
 		{
-			bool flag;
-			if (this.adamUDP.Configuration().GetModbusTcpEnable(out flag))
+			bool bEnable;
+			if (this.adamUDP.Configuration().GetModbusTcpEnable(out bEnable))
 			{
-				chbxModbusTcpSrvEn.Checked = flag;
+				chbxModbusTcpSrvEn.Checked = bEnable;
 			}
 			else
 			{
@@ -441,9 +441,9 @@ namespace Advantech.AdamForm
 				if (this.rdobtDhcp.Checked || this.m_bIsDhcpMode != this.rdobtDhcp.Checked)
 				{
 					Advantech.Adam.AdamInformation adamInformation = (Advantech.Adam.AdamInformation)this.adamList[this.m_iIndex];
-					byte[] obj = new byte[6];
-					Array.Copy(adamInformation.Mac, obj, 6);
-					this.NetworkSettingChanged(obj);
+					byte[] byMac = new byte[6];
+					Array.Copy(adamInformation.Mac, byMac, 6);
+					this.NetworkSettingChanged(byMac);
 					return;
 				}
 				if (!this.txtHostIdle.ReadOnly)
@@ -463,11 +463,11 @@ namespace Advantech.AdamForm
 			Advantech.Adam.AdamInformation adamInformation2 = new Advantech.Adam.AdamInformation();
 			adamInformation.CopyTo(ref adamInformation2);
 			string text = strIP;
-			string[] array = this.txtMacAddress.Text.Split(new char[]
+			string[] strMacParts = this.txtMacAddress.Text.Split(new char[]
 			{
 				'-'
 			});
-			bool flag = true;
+			bool bValid = true;
 			// Addresses are validated only in Static mode. Each check runs only while the earlier
 			// ones passed, so at most one error box appears. The IP-class question may also cancel
 			// the change.
@@ -476,21 +476,21 @@ namespace Advantech.AdamForm
 				if (!UtClass.IsValidIP(strIP, ref adamInformation2))
 				{
 					MessageBox.Show("The IP address is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-					flag = false;
+					bValid = false;
 				}
-				if (flag && !UtClass.IsValidSubnet(strSubnet, ref adamInformation2))
+				if (bValid && !UtClass.IsValidSubnet(strSubnet, ref adamInformation2))
 				{
 					MessageBox.Show("The subnet address is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-					flag = false;
+					bValid = false;
 				}
-				if (flag && !ClassBasicFcn.IsValidIPClassWithYesNoQuestion(strIP, strSubnet))
+				if (bValid && !ClassBasicFcn.IsValidIPClassWithYesNoQuestion(strIP, strSubnet))
 				{
-					flag = false;
+					bValid = false;
 				}
-				if (flag && !UtClass.IsValidGateway(strGateway, ref adamInformation2))
+				if (bValid && !UtClass.IsValidGateway(strGateway, ref adamInformation2))
 				{
 					MessageBox.Show("The default gateway is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-					flag = false;
+					bValid = false;
 				}
 			}
 			switch (this.m_EthernetMode)
@@ -510,26 +510,26 @@ namespace Advantech.AdamForm
 			if (!bHostIdleReadOnly && !UtClass.IsValidIdle(strHostIdle, ref adamInformation2))
 			{
 				MessageBox.Show("The host idle time must be between 5~4095!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-				flag = false;
+				bValid = false;
 			}
 			// The MAC text is split on '-' and each part is parsed as hex. It is the same form
 			// that RefreshNetwork writes, for example "0A-1B-2C-3D-4E-5F".
 			if (this.m_bCanChangeMac)
 			{
-				byte[] array2 = new byte[6];
-				for (int i = 0; i < array.Length; i++)
+				byte[] byNewMac = new byte[6];
+				for (int i = 0; i < strMacParts.Length; i++)
 				{
-					array2[i] = Convert.ToByte(array[i], 16);
+					byNewMac[i] = Convert.ToByte(strMacParts[i], 16);
 				}
-				adamInformation2.NewMac = array2;
-				array2 = null;
+				adamInformation2.NewMac = byNewMac;
+				byNewMac = null;
 			}
-			bool flag3 = flag;
-			if (flag3)
+			bool bResult = bValid;
+			if (bResult)
 			{
 				Cursor.Current = Cursors.WaitCursor;
-				flag3 = UtClass.SetAdamInformationEx(Advantech.Adam.AdamInfoType.Set, this.m_iTimeout[2], adamInformation2);
-				if (flag3)
+				bResult = UtClass.SetAdamInformationEx(Advantech.Adam.AdamInfoType.Set, this.m_iTimeout[2], adamInformation2);
+				if (bResult)
 				{
 					// The module is asked to reboot after a successful Set. The modal wait comes
 					// before the completion message and any reconnect.
@@ -561,17 +561,17 @@ namespace Advantech.AdamForm
 					{
 						adamInformation2.CopyTo(ref adamInformation);
 					}
-					flag3 = true;
+					bResult = true;
 				}
 				else
 				{
-					flag3 = false;
+					bResult = false;
 					System.Windows.Forms.MessageBox.Show("Change network failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 				}
 				Cursor.Current = Cursors.Default;
 			}
 			adamInformation2 = null;
-			return flag3;
+			return bResult;
 		}
 		/// <summary>
 		/// MAC editing unlocks on the fourth double-click of the label. The counter goes 0→3 on the
@@ -614,17 +614,17 @@ namespace Advantech.AdamForm
 		{
 			this.txtFwVersion.Width = 390;
 			this.m_statusBarMain.Items[2].Text = string.Empty;
-			string empty = string.Empty;
-			string text;
-			if (this.adamUDP.Configuration().GetFirmwareVer(out empty))
+			string strFwVer = string.Empty;
+			string strModuleName;
+			if (this.adamUDP.Configuration().GetFirmwareVer(out strFwVer))
 			{
-				string text2;
-				float num;
-				int num2;
+				string strModel;
+				float fFwVer;
+				int iReleaseVer;
 				// ParseVersion takes the version by ref, so the text shown is whatever it leaves
 				// in the string.
-				Advantech.Adam.Configuration.ParseVersion(ref empty, out text2, out num, out num2);
-				this.txtFwVersion.Text = empty;
+				Advantech.Adam.Configuration.ParseVersion(ref strFwVer, out strModel, out fFwVer, out iReleaseVer);
+				this.txtFwVersion.Text = strFwVer;
 			}
 			else
 			{
@@ -633,29 +633,29 @@ namespace Advantech.AdamForm
 			Advantech.Adam.AdamInformation adamInformation = (Advantech.Adam.AdamInformation)this.adamList[this.m_iIndex];
 			byte[] ip = adamInformation.IP;
 			this.txtName.Text = adamInformation.DeviceName;
-			if (this.adamUDP.Configuration().GetModuleName(out text))
+			if (this.adamUDP.Configuration().GetModuleName(out strModuleName))
 			{
 				// Leading zeros are dropped from the module name, so "0123" is shown as
 				// "ADAM-123:".
-				text = text.TrimStart(new char[]
+				strModuleName = strModuleName.TrimStart(new char[]
 				{
 					'0'
 				});
-				this.m_statusBarMain.Items[0].Text = "ADAM-" + text + ":";
+				this.m_statusBarMain.Items[0].Text = "ADAM-" + strModuleName + ":";
 				this.listView1.Items.Clear();
 				this.listView1.Items.Add(new ListViewItem());
-				this.listView1.Items[0].SubItems.Add(text);
-				string text2 = UtClass.GetAdam6000Description(this.m_adam6000Type);
+				this.listView1.Items[0].SubItems.Add(strModuleName);
+				string strDescription = UtClass.GetAdam6000Description(this.m_adam6000Type);
 				// These two module names replace the description looked up from the Adam6000Type.
-				if (text == "250PN")
+				if (strModuleName == "250PN")
 				{
-					text2 = "ADAM-250PN 16DIO profinet I/O device module";
+					strDescription = "ADAM-250PN 16DIO profinet I/O device module";
 				}
-				else if (text == "518E")
+				else if (strModuleName == "518E")
 				{
-					text2 = "ADAM-518E 24-ch thermocouple input";
+					strDescription = "ADAM-518E 24-ch thermocouple input";
 				}
-				this.listView1.Items[0].SubItems.Add(text2);
+				this.listView1.Items[0].SubItems.Add(strDescription);
 				return;
 			}
 			this.m_statusBarMain.Items[2].Text += "GetModuleName() failed;";
@@ -666,12 +666,12 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private void btnEnableLocate_Click(object sender, EventArgs e)
 		{
-			string text = "#" + this.adamUDP.Modbus().Address.ToString("X02") + "FQ";
-			string text2;
+			string strCmd = "#" + this.adamUDP.Modbus().Address.ToString("X02") + "FQ";
+			string strRecv;
 			if (this.btnEnableLocate.Text == "Enable")
 			{
-				text += "1\r";
-				if (this.adamUDP.AdamTransaction(text, out text2))
+				strCmd += "1\r";
+				if (this.adamUDP.AdamTransaction(strCmd, out strRecv))
 				{
 					this.btnEnableLocate.Text = "Disable";
 					return;
@@ -681,8 +681,8 @@ namespace Advantech.AdamForm
 			}
 			else
 			{
-				text += "0\r";
-				if (this.adamUDP.AdamTransaction(text, out text2))
+				strCmd += "0\r";
+				if (this.adamUDP.AdamTransaction(strCmd, out strRecv))
 				{
 					this.btnEnableLocate.Text = "Enable";
 					return;
@@ -713,11 +713,11 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private void btnUpgrade_Click(object sender, EventArgs e)
 		{
-			string text = "Download file(s)?";
+			string strMessage = "Download file(s)?";
 			string caption = "Confirm";
 			MessageBoxButtons buttons = MessageBoxButtons.YesNo;
-			int num = 20000;
-			string text2;
+			int iResetMilliSecond = 20000;
+			string strIP;
 			DownloadType downloadType;
 			// fwType stays Firmware unless VerifyFwFile finds a boot-mode marker. Configuration
 			// uploads never change it, so they always use the combo item's command.
@@ -730,7 +730,7 @@ namespace Advantech.AdamForm
 			try
 			{
 				byte[] ip = ((Advantech.Adam.AdamInformation)this.adamList[this.m_iIndex]).IP;
-				text2 = string.Format("{0}.{1}.{2}.{3}", new object[]
+				strIP = string.Format("{0}.{1}.{2}.{3}", new object[]
 				{
 					ip[0],
 					ip[1],
@@ -742,7 +742,7 @@ namespace Advantech.AdamForm
 				switch (downloadType)
 				{
 					case Advantech.AdamForm.DownloadType.Firmware:
-						string text3;
+						string strError;
 						if (fileInfo.Extension.ToLower() != ".bin" && fileInfo.Extension.ToLower() != ".hex")
 						{
 							MessageBox.Show("Please select a firmware file (*.bin | *.hex) to download!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -750,7 +750,7 @@ namespace Advantech.AdamForm
 						}
 						try
 						{
-							if (!this.VerifyFwFile(out fwType, out text3))
+							if (!this.VerifyFwFile(out fwType, out strError))
 							{
 								MessageBox.Show("Failed to verify firmware file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 								return;
@@ -781,7 +781,7 @@ namespace Advantech.AdamForm
 				MessageBox.Show("Invalid file path!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 				return;
 			}
-			if (System.Windows.Forms.MessageBox.Show(this, text, caption, buttons, MessageBoxIcon.Question) != DialogResult.Yes)
+			if (System.Windows.Forms.MessageBox.Show(this, strMessage, caption, buttons, MessageBoxIcon.Question) != DialogResult.Yes)
 			{
 				return;
 			}
@@ -794,7 +794,7 @@ namespace Advantech.AdamForm
 			{
 				commandSet = ((FormAdamTCPLocalSimple.ComboItem)this.cbxUploadType.SelectedItem).GetCommand();
 			}
-			Advantech.AdamForm.FirmwareUpgrade.Upgrade6300Firmware(text2, this.txtFirmware.Text, downloadType, commandSet, num);
+			Advantech.AdamForm.FirmwareUpgrade.Upgrade6300Firmware(strIP, this.txtFirmware.Text, downloadType, commandSet, iResetMilliSecond);
 		}
 		/// <summary>
 		/// Accepts a .cfg file only if it is longer than the 128-byte header, its bytes 13–16 map
@@ -803,18 +803,18 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private bool VerifyConfigFile(Advantech.Adam.Adam6000Type a6type)
 		{
-			int num = 0;
+			int iLength = 0;
 			bool result = false;
-			byte[] array = null;
-			byte[] array2 = null;
+			byte[] fileBytes = null;
+			byte[] crcData = null;
 			try
 			{
-				string text2 = this.txtFirmware.Text.ToString().Trim();
-				FileInfo fileInfo = new FileInfo(text2);
-				num = Convert.ToInt32(fileInfo.Length);
-				FileStream input = new FileStream(text2, FileMode.Open, FileAccess.Read);
+				string strPath = this.txtFirmware.Text.ToString().Trim();
+				FileInfo fileInfo = new FileInfo(strPath);
+				iLength = Convert.ToInt32(fileInfo.Length);
+				FileStream input = new FileStream(strPath, FileMode.Open, FileAccess.Read);
 				BinaryReader binaryReader = new BinaryReader(input);
-				array = binaryReader.ReadBytes(num);
+				fileBytes = binaryReader.ReadBytes(iLength);
 				binaryReader.Close();
 				input.Close();
 			}
@@ -822,11 +822,11 @@ namespace Advantech.AdamForm
 			{
 				return result;
 			}
-			if (array == null || array.Length <= 128)
+			if (fileBytes == null || fileBytes.Length <= 128)
 			{
 				return result;
 			}
-			Advantech.Adam.Adam6000Type adam6000Type = UtClass.GetAdam6000Type(array[13], array[14], array[15], array[16]);
+			Advantech.Adam.Adam6000Type adam6000Type = UtClass.GetAdam6000Type(fileBytes[13], fileBytes[14], fileBytes[15], fileBytes[16]);
 			// An Adam16018 module is compared as Adam6018, so files stamped either way are
 			// accepted for it.
 			if (a6type == Advantech.Adam.Adam6000Type.Adam16018)
@@ -838,11 +838,11 @@ namespace Advantech.AdamForm
 				return result;
 			}
 			// The length check above guarantees this copy is at least 127 bytes long.
-			array2 = new byte[array.Length - 2];
-			Array.Copy(array, 2, array2, 0, array2.Length);
+			crcData = new byte[fileBytes.Length - 2];
+			Array.Copy(fileBytes, 2, crcData, 0, crcData.Length);
 			byte[] first;
-			Tool.CRC16(array2, array2.Length, out first);
-			if (first[0] != array[0] || first[1] != array[1])
+			Tool.CRC16(crcData, crcData.Length, out first);
+			if (first[0] != fileBytes[0] || first[1] != fileBytes[1])
 			{
 				return result;
 			}
@@ -893,8 +893,8 @@ namespace Advantech.AdamForm
 		private void Download6000_6200TCPFirmware(string i_szCommandSet)
 		{
 			string i_szCommandLine = i_szCommandSet;
-			string text;
-			if (this.adamUDP.AdamTransaction(i_szCommandLine, out text))
+			string strRecv;
+			if (this.adamUDP.AdamTransaction(i_szCommandLine, out strRecv))
 			{
 				Thread.Sleep(1000);
 				FormDownload2 formDownload = new FormDownload2(this.txtSavePath.Text, this.adamUDP.GetIP(), false, 0);
@@ -914,21 +914,21 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private void AddExternalHeaderInfo(Advantech.Adam.AdamInformation adamObject)
 		{
-			string empty = string.Empty;
-			string empty2 = string.Empty;
+			string strPath = string.Empty;
+			string strFwVer = string.Empty;
 			byte[] verBytes = null;
-			if (this.adamUDP.Configuration().GetFirmwareVer(out empty2))
+			if (this.adamUDP.Configuration().GetFirmwareVer(out strFwVer))
 			{
-				verBytes = Encoding.ASCII.GetBytes(empty2);
+				verBytes = Encoding.ASCII.GetBytes(strFwVer);
 			}
 			else
 			{
 				this.m_statusBarMain.Items[2].Text += "GetFirmwareVer() failed;";
 			}
-			empty = this.txtSavePath.Text.ToString().Trim();
-			FileInfo fileInfo = new FileInfo(empty);
+			strPath = this.txtSavePath.Text.ToString().Trim();
+			FileInfo fileInfo = new FileInfo(strPath);
 			int length = Convert.ToInt32(fileInfo.Length);
-			FileStream input = new FileStream(empty, FileMode.Open, FileAccess.Read);
+			FileStream input = new FileStream(strPath, FileMode.Open, FileAccess.Read);
 			BinaryReader binaryReader = new BinaryReader(input);
 			byte[] src = binaryReader.ReadBytes(length);
 			binaryReader.Close();
@@ -967,15 +967,15 @@ namespace Advantech.AdamForm
 			// The CRC covers the file without its first two bytes, so it has to be computed after
 			// every header byte is stamped. For a 300-byte file it runs over the 298 bytes from
 			// offset 2, and its two bytes land in bytes 0 and 1.
-			byte[] array = new byte[src.Length - 2];
-			Array.Copy(src, 2, array, 0, array.Length);
-			byte[] array2;
-			Tool.CRC16(array, array.Length, out array2);
-			src[0] = array2[0];
-			src[1] = array2[1];
+			byte[] crcData = new byte[src.Length - 2];
+			Array.Copy(src, 2, crcData, 0, crcData.Length);
+			byte[] crc;
+			Tool.CRC16(crcData, crcData.Length, out crc);
+			src[0] = crc[0];
+			src[1] = crc[1];
 			// FileMode.Open with write access overwrites the existing bytes in place. The array
 			// has the same length as the file, so the file size does not change.
-			FileStream output = new FileStream(empty, FileMode.Open, FileAccess.Write);
+			FileStream output = new FileStream(strPath, FileMode.Open, FileAccess.Write);
 			BinaryWriter binaryWriter = new BinaryWriter(output);
 			binaryWriter.Write(src);
 			binaryWriter.Close();
@@ -1005,20 +1005,20 @@ namespace Advantech.AdamForm
 		{
 			try
 			{
-				int num = 502;
+				int iPort = 502;
 				try
 				{
-					num = Convert.ToInt32(this.txtModbusTcpPort.Text);
+					iPort = Convert.ToInt32(this.txtModbusTcpPort.Text);
 				}
 				catch
 				{
 					MessageBox.Show("Invalid value!", "Error");
 				}
-				int num2 = 0;
-				this.adamUDP.Configuration().GetModbusTcpPort(out num2);
-				if (num2 != num)
+				int iCurrentPort = 0;
+				this.adamUDP.Configuration().GetModbusTcpPort(out iCurrentPort);
+				if (iCurrentPort != iPort)
 				{
-					if (this.adamUDP.Configuration().SetModbusTcpPort(num))
+					if (this.adamUDP.Configuration().SetModbusTcpPort(iPort))
 					{
 						MessageBox.Show("Set ModbusTcp port done!", "Information");
 					}
