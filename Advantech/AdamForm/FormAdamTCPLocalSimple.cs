@@ -822,11 +822,11 @@ namespace Advantech.AdamForm
 			{
 				return result;
 			}
-			if (fileBytes == null || fileBytes.Length <= 128)
+			if (fileBytes == null || fileBytes.Length <= m_ExternalHeaderMsg_Length)
 			{
 				return result;
 			}
-			Advantech.Adam.Adam6000Type adam6000Type = UtClass.GetAdam6000Type(fileBytes[13], fileBytes[14], fileBytes[15], fileBytes[16]);
+			Advantech.Adam.Adam6000Type adam6000Type = UtClass.GetAdam6000Type(fileBytes[m_ExternalHeaderMsg_ModuleDeviceInfo], fileBytes[m_ExternalHeaderMsg_ModuleDeviceInfo + 1], fileBytes[m_ExternalHeaderMsg_ModuleDeviceInfo + 2], fileBytes[m_ExternalHeaderMsg_ModuleDeviceInfo + 3]);
 			// An Adam16018 module is compared as Adam6018, so files stamped either way are
 			// accepted for it.
 			if (a6type == Advantech.Adam.Adam6000Type.Adam16018)
@@ -935,28 +935,28 @@ namespace Advantech.AdamForm
 			input.Close();
 			// Files of 128 bytes or fewer cannot hold the header, so nothing is stamped or
 			// written.
-			if (src != null && src.Length > 128)
+			if (src != null && src.Length > m_ExternalHeaderMsg_Length)
 			{
-				src[4] = 1;
+				src[m_ExternalHeaderMsg_SpecVersion] = 1;
 				DateTime now = DateTime.Now;
 				byte[] bytes = BitConverter.GetBytes((ushort)now.Year);
-				src[6] = bytes[0];
-				src[7] = bytes[1];
-				src[8] = (byte)now.Month;
-				src[9] = (byte)now.Day;
-				src[10] = (byte)now.Hour;
-				src[11] = (byte)now.Minute;
-				src[12] = (byte)now.Second;
-				src[13] = adamObject.DeviceID[0];
-				src[14] = adamObject.DeviceID[1];
-				src[15] = adamObject.HardwareType[0];
-				src[16] = adamObject.HardwareType[1];
+				src[m_ExternalHeaderMsg_YearInfo] = bytes[0];
+				src[m_ExternalHeaderMsg_YearInfo + 1] = bytes[1];
+				src[m_ExternalHeaderMsg_MonthInfo] = (byte)now.Month;
+				src[m_ExternalHeaderMsg_DayInfo] = (byte)now.Day;
+				src[m_ExternalHeaderMsg_HourInfo] = (byte)now.Hour;
+				src[m_ExternalHeaderMsg_MinuteInfo] = (byte)now.Minute;
+				src[m_ExternalHeaderMsg_SecondInfo] = (byte)now.Second;
+				src[m_ExternalHeaderMsg_ModuleDeviceInfo] = adamObject.DeviceID[0];
+				src[m_ExternalHeaderMsg_ModuleDeviceInfo + 1] = adamObject.DeviceID[1];
+				src[m_ExternalHeaderMsg_ModuleDeviceInfo + 2] = adamObject.HardwareType[0];
+				src[m_ExternalHeaderMsg_ModuleDeviceInfo + 3] = adamObject.HardwareType[1];
 				if (verBytes != null)
 				{
 					// A 10-character version string writes 10 into byte 17 and fills bytes 18–27.
 					// If no version was read, bytes 17 onward keep what the downloaded file held.
-					src[17] = (byte)verBytes.Length;
-					Array.Copy(verBytes, 0, src, 18, verBytes.Length);
+					src[m_ExternalHeaderMsg_FwInfoLength] = (byte)verBytes.Length;
+					Array.Copy(verBytes, 0, src, m_ExternalHeaderMsg_FwVersionInfo, verBytes.Length);
 				}
 			}
 			else
