@@ -127,16 +127,16 @@ namespace Advantech.AdamForm
 			if(((AdamInformation)adamList[m_iIndex]).DeviceID[0]==0x05)
 			{
 				byWatchDogState = 0;
-			}else if(((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6050) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6051) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6052) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6060) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6066) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6250) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6251) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6256) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6260) ||
-				((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6266))
+			}else if((m_Adam6000Type==Adam6000Type.Adam6050) ||
+				(m_Adam6000Type==Adam6000Type.Adam6051) ||
+				(m_Adam6000Type==Adam6000Type.Adam6052) ||
+				(m_Adam6000Type==Adam6000Type.Adam6060) ||
+				(m_Adam6000Type==Adam6000Type.Adam6066) ||
+				(m_Adam6000Type==Adam6000Type.Adam6250) ||
+				(m_Adam6000Type==Adam6000Type.Adam6251) ||
+				(m_Adam6000Type==Adam6000Type.Adam6256) ||
+				(m_Adam6000Type==Adam6000Type.Adam6260) ||
+				(m_Adam6000Type==Adam6000Type.Adam6266))
 			{
 				// These models use the overload without a group ID; all other models read the
 				// group ID as well, which is then ignored.
@@ -477,8 +477,8 @@ namespace Advantech.AdamForm
 			{
 				for (int i=0;i<m_iAiTotal;i++)
 				{
-					if(((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6217) ||
-						((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6218))
+					if((m_Adam6000Type==Adam6000Type.Adam6217) ||
+						(m_Adam6000Type==Adam6000Type.Adam6218))
 					{
 						if(adamUDP.AnalogInput().GetInputRange(i,out usRangeReturn))
 						{
@@ -529,7 +529,7 @@ namespace Advantech.AdamForm
 			{
 				for (int i=0;i<m_iAoTotal;i++)
 				{
-					if((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6224)
+					if(m_Adam6000Type==Adam6000Type.Adam6224)
 					{
 						if(adamUDP.AnalogOutput().GetOutputRange(i,out usRangeReturn))
 						{
@@ -581,7 +581,7 @@ namespace Advantech.AdamForm
 
 					// Both sides of this condition test the same model, so the counter modes are
 					// parsed only for that model.
-					if((Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6051 || (Adam6000Type)m_Adam6000Type==Adam6000Type.Adam6051)
+					if(m_Adam6000Type==Adam6000Type.Adam6051 || m_Adam6000Type==Adam6000Type.Adam6051)
 					{
 						iChStart = Advantech.Adam.Counter.GetChannelStart(m_Adam6000Type);
 						iChTotal = Advantech.Adam.Counter.GetChannelTotal(m_Adam6000Type);
