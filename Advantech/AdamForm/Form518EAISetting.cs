@@ -578,7 +578,7 @@ namespace Advantech.AdamForm
                     {
                         UInt16 iAiCurStatus = 0;
                         if (iAiStatus[i]) iAiCurStatus = 8;//burnout code
-                        RefreshSingleChannel((int)i, ref dgViewChannelMask, (float)fCurAiValue[i], iAiCurStatus);
+                        RefreshSingleChannel(i, ref dgViewChannelMask, fCurAiValue[i], iAiCurStatus);
                     }
                 }
                 if (formCJCCalibrationMultiCh != null)
@@ -1035,7 +1035,7 @@ namespace Advantech.AdamForm
                     // their measured value.
                     if (m_bChEnabled[i])
                     {
-                        iAiValue = (Int32)iAiData[i];
+                        iAiValue = iAiData[i];
                         iCurAiValue[i] = Advantech.Adam.AnalogInput.GetScaledValue(m_usRange[i], (UInt16)iAiValue);
                         strTemp = "0.00;-0.00";
                         dgViewModbus.Rows[i].Cells[3].Value = iAiValue.ToString();
@@ -1124,7 +1124,7 @@ namespace Advantech.AdamForm
         {
             timer1.Enabled = false;
             // The combo index is sent as the thermocouple mode index.
-            ApplyThermocoupleMode((int)cmbxThermoMode.SelectedIndex,true);
+            ApplyThermocoupleMode(cmbxThermoMode.SelectedIndex,true);
             timer1.Enabled = true;
         }
 
