@@ -1721,13 +1721,13 @@ namespace Advantech.AdamForm
                 long limit = Convert.ToInt32(txtHighLimit.Text);
                 if (null != adamCom)
                 {
-                    result = this.adamCom.Alarm(this.m_iAddr).SetLocalAlarmConfiguration(m_iSlot, (Int32)this.cbxHighChannelLocal.SelectedIndex - 1,
+                    result = this.adamCom.Alarm(this.m_iAddr).SetLocalAlarmConfiguration(m_iSlot, this.cbxHighChannelLocal.SelectedIndex - 1,
                                                                                             Advantech.Adam.Adam5000_CounterAlarmMode.LocalAlarm, Advantech.Adam.Adam_LocalAlarmType.Higher,
                                                                                             m_iCh, limit);
                 }
                 else
                 {
-                    result = this.adamUDP.Alarm().SetLocalAlarmConfiguration(m_iSlot, (Int32)this.cbxHighChannelLocal.SelectedIndex - 1,
+                    result = this.adamUDP.Alarm().SetLocalAlarmConfiguration(m_iSlot, this.cbxHighChannelLocal.SelectedIndex - 1,
                                                                                             Advantech.Adam.Adam5000_CounterAlarmMode.LocalAlarm, Advantech.Adam.Adam_LocalAlarmType.Higher,
                                                                                             m_iCh, limit);
                 }
@@ -1756,13 +1756,13 @@ namespace Advantech.AdamForm
                 long limit = Convert.ToInt32(txtLowLimit.Text);
                 if (null != adamCom)
                 {
-                    result = this.adamCom.Alarm(this.m_iAddr).SetLocalAlarmConfiguration(m_iSlot, (Int32)this.cbxLowChannelLocal.SelectedIndex - 1,
+                    result = this.adamCom.Alarm(this.m_iAddr).SetLocalAlarmConfiguration(m_iSlot, this.cbxLowChannelLocal.SelectedIndex - 1,
                                                                                             Advantech.Adam.Adam5000_CounterAlarmMode.LocalAlarm, Advantech.Adam.Adam_LocalAlarmType.Lower,
                                                                                             m_iCh, limit);
                 }
                 else
                 {
-                    result = this.adamUDP.Alarm().SetLocalAlarmConfiguration(m_iSlot, (Int32)this.cbxLowChannelLocal.SelectedIndex - 1,
+                    result = this.adamUDP.Alarm().SetLocalAlarmConfiguration(m_iSlot, this.cbxLowChannelLocal.SelectedIndex - 1,
                                                                                             Advantech.Adam.Adam5000_CounterAlarmMode.LocalAlarm, Advantech.Adam.Adam_LocalAlarmType.Lower,
                                                                                             m_iCh, limit);
                 }
