@@ -744,7 +744,7 @@ namespace Advantech.AdamForm
             mainTimer.Enabled = false;
             // The local buffer is updated only after the device accepts the write, so the buffer
             // keeps reflecting the device.
-            if (adamModbus.Pid().ModbusSetValue(m_loopBase, PID_Addr.PID_ControlMode, (int)cbxControl.SelectedIndex))
+            if (adamModbus.Pid().ModbusSetValue(m_loopBase, PID_Addr.PID_ControlMode, cbxControl.SelectedIndex))
             {
                 adamModbus.Pid().SetBufferInt(m_loopBase, PID_Addr.PID_ControlMode, cbxControl.SelectedIndex);
             }
@@ -772,7 +772,7 @@ namespace Advantech.AdamForm
             mainTimer.Enabled = false;
             // The selected index is written as is, so the combo position is taken as the source
             // number. The loop 1 labels 3 and 4 only change the display.
-            if (adamModbus.Pid().ModbusSetValue(m_loopBase, PID_Addr.PID_Source_Sel, (int)cbxPVSource.SelectedIndex))
+            if (adamModbus.Pid().ModbusSetValue(m_loopBase, PID_Addr.PID_Source_Sel, cbxPVSource.SelectedIndex))
             {
                 adamModbus.Pid().SetBufferInt(m_loopBase, PID_Addr.PID_Source_Sel, cbxPVSource.SelectedIndex);
             }
