@@ -2119,10 +2119,10 @@ namespace Advantech.AdamForm
 			{
 				// Each address is two bytes joined high byte first, e.g. 0x9C,0x41 gives 40001;
 				// bytes 2 and 3 give the end address the same way.
-				iStart2 = (int)(int.Parse(pAddress[0].ToString("X02") + pAddress[1].ToString("X02"),System.Globalization.NumberStyles.HexNumber));
+				iStart2 = int.Parse(pAddress[0].ToString("X02") + pAddress[1].ToString("X02"),System.Globalization.NumberStyles.HexNumber);
 				this.m_StarAddr = iStart2;
 
-				iStart2 = (int)(int.Parse(pAddress[2].ToString("X02") + pAddress[3].ToString("X02"),System.Globalization.NumberStyles.HexNumber));
+				iStart2 = int.Parse(pAddress[2].ToString("X02") + pAddress[3].ToString("X02"),System.Globalization.NumberStyles.HexNumber);
 				this.m_EndAddr = iStart2;
 			}
 			else
