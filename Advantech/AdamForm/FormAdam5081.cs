@@ -1448,11 +1448,11 @@ namespace Advantech.AdamForm
 						// sees which mode.
 						if (i_iChannel%2 == 0)
 						{
-							byValue = (byte)wdReg[1];
+							byValue = wdReg[1];
 						}
 						else
 						{
-							byValue = (byte)wdReg[0];						
+							byValue = wdReg[0];						
 						}
 					}
 				}
