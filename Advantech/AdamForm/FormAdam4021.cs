@@ -1342,7 +1342,7 @@ namespace Advantech.AdamForm
 					strTemp = "4021";
 			
 					m_ComTree.BeginUpdate();
-					m_ComTree.SelectedNode.Tag = (int)(Convert.ToInt32(numAddrDec.Value));
+					m_ComTree.SelectedNode.Tag = Convert.ToInt32(numAddrDec.Value);
 					m_ComTree.SelectedNode.Text = strTemp + "(" + Convert.ToInt32(numAddrDec.Value).ToString("X02") + ")";
 					m_ComTree.EndUpdate();
 					m_ComTree.Refresh();
