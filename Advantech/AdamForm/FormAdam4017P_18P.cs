@@ -2654,7 +2654,7 @@ namespace Advantech.AdamForm
                     m_ComTree.BeginUpdate();
                     TreeNode CurrentTn = m_ComTree.SelectedNode;
                     iAddr = Convert.ToInt32(numAddrDec.Value);
-                    CurrentTn.Tag = (int)iAddr;
+                    CurrentTn.Tag = iAddr;
                     CurrentTn.Text = typeName + "(" + iAddr.ToString("X02") + ")";
                     m_ComTree.EndUpdate();
                     m_ComTree.Refresh();
