@@ -1069,7 +1069,7 @@ namespace Advantech.AdamForm
 										{
 											listViewP2P_Adv.Items[iCh].SubItems.Add((byTargetModule-0x0B).ToString());
 										}
-										destType = GetAdam6000Type((byte)byVer);
+										destType = GetAdam6000Type(byVer);
 										if (destType == Adam6000Type.Adam6050)
 										{
 											listViewP2P_Adv.Items[iCh].SubItems.Add("ADAM-6050/W");
