@@ -18,7 +18,7 @@ namespace Advantech.AdamForm
         /// </summary>
         private void RefreshPicBoxOutput(int i_IdxOutput, byte i_OutputType)
         {
-            int iAddr = (int)m_Rules[m_IdxRule].iOutputMbAddr[(int)i_IdxOutput];
+            int iAddr = (int)m_Rules[m_IdxRule].iOutputMbAddr[i_IdxOutput];
             byte byIdx = m_Rules[m_IdxRule].ruleDetails[i_IdxOutput].byIdxIP;
 
             // An IP index of 15, or an output type of 0, leaves the IP label blank. Any other
