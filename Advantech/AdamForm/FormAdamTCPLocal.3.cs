@@ -744,7 +744,7 @@ namespace Advantech.AdamForm
             AdamInformation tmp_adam_info = (AdamInformation)adamList[m_iIndex];
             o_byFwVerIno = new byte[tmp_adam_info.FwVer.Length];
             int nCount;
-            int tmp_len = (int)tmp_adam_info.FwVer.Length;
+            int tmp_len = tmp_adam_info.FwVer.Length;
 
             try
             {
