@@ -236,20 +236,20 @@ namespace Advantech.AdamForm
 
         private void FormAOCalibration_Load(object sender, EventArgs e)
         {
-            bool flag;
+            bool bRet;
 
             // The output must be driven to a known value before trimming starts, so the meter
             // reads the point that Apply will store.
             if (m_iSlot >= 0)
             {
-                float num = (m_iType == 0) ? 4f : 20f;
+                float fValue = (m_iType == 0) ? 4f : 20f;
                 if (adamCom != null)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCurrentValue(m_iSlot, m_iChannel, num);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCurrentValue(m_iSlot, m_iChannel, fValue);
                 }
                 else
                 {
-                    flag = adamUDP.AnalogOutput().SetCurrentValue(m_iSlot, m_iChannel, num);
+                    bRet = adamUDP.AnalogOutput().SetCurrentValue(m_iSlot, m_iChannel, fValue);
                 }
             }
             else
@@ -264,55 +264,55 @@ namespace Advantech.AdamForm
                 {
                     if (m_iSlot == -1)
                     {
-                        float num = (m_iType == 0) ? 0f : 10f;
-                        flag = adamCom.AnalogOutput(m_iAddr).SetExcitationValue(num);
+                        float fValue = (m_iType == 0) ? 0f : 10f;
+                        bRet = adamCom.AnalogOutput(m_iAddr).SetExcitationValue(fValue);
                     }
                     else if (m_iSlot == -2)
                     {
-                        float num = (m_iType == 0) ? 4f : 20f;
+                        float fValue = (m_iType == 0) ? 4f : 20f;
                         // The byte cast selects the overload whose first argument is a byte, not
                         // the one taking a channel and a value.
-                        flag = adamCom.AnalogOutput(m_iAddr).SetCurrentValue((byte)0, num);
+                        bRet = adamCom.AnalogOutput(m_iAddr).SetCurrentValue((byte)0, fValue);
                     }
                     else if (m_iSlot == -3)
                     {
                         // The raw path starts from the count already stored on the device, so
                         // trimming begins at the current calibration rather than at a fixed value.
-                        flag = (m_iType == 0) ? adamCom.AnalogOutput(m_iAddr).GetZeroCalibrationRaw(m_iChannel, out m_iRaw) : adamCom.AnalogOutput(m_iAddr).GetSpanCalibrationRaw(m_iChannel, out m_iRaw);
-                        if (flag)
+                        bRet = (m_iType == 0) ? adamCom.AnalogOutput(m_iAddr).GetZeroCalibrationRaw(m_iChannel, out m_iRaw) : adamCom.AnalogOutput(m_iAddr).GetSpanCalibrationRaw(m_iChannel, out m_iRaw);
+                        if (bRet)
                         {
-                            flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationRawOutput(m_iChannel, m_iRaw);
+                            bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationRawOutput(m_iChannel, m_iRaw);
                         }
                     }
                     else if (m_iSlot == -4)
                     {
-                        float num = (m_iType == 0) ? 4f : 20f;
-                        flag = adamCom.AnalogOutput(m_iAddr).SetCurrentValue(m_iChannel, num);
+                        float fValue = (m_iType == 0) ? 4f : 20f;
+                        bRet = adamCom.AnalogOutput(m_iAddr).SetCurrentValue(m_iChannel, fValue);
                     }
                     else
                     {
                         // A negative slot outside -1..-4 is rejected, so the dialog shows the
                         // error and closes.
-                        flag = false;
+                        bRet = false;
                     }
                 }
                 else
                 {
                     // Over the network, every negative slot lands here and is treated as the raw
                     // path regardless of its value.
-                    flag = (m_iType == 0)
+                    bRet = (m_iType == 0)
                         ? adamUDP.AnalogOutput().GetZeroCalibrationRaw(m_iChannel, out m_iRaw)
                         : adamUDP.AnalogOutput().GetSpanCalibrationRaw(m_iChannel, out m_iRaw);
-                    if (flag)
+                    if (bRet)
                     {
-                        flag = adamUDP.AnalogOutput().SetCalibrationRawOutput(m_iChannel, m_iRaw);
+                        bRet = adamUDP.AnalogOutput().SetCalibrationRawOutput(m_iChannel, m_iRaw);
                     }
                 }
             }
 
             // If the output could not be set, trimming would adjust an unknown level, so the
             // dialog closes instead of staying open.
-            if (!flag)
+            if (!bRet)
             {
                 MessageBox.Show("Set startup value failed!",
                     "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -322,16 +322,16 @@ namespace Advantech.AdamForm
 
         private void btnMinus10_Click(object sender, EventArgs e)
         {
-            bool flag;
+            bool bRet;
 
             // In slot mode the device applies the step itself, so nothing is tracked locally. Each
             // button differs only in the signed step it sends.
             if (m_iSlot >= 0)
             {
-                flag = adamCom != null
+                bRet = adamCom != null
                     ? adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iSlot, m_iChannel, -10)
                     : adamUDP.AnalogOutput().SetCalibrationCounts(m_iSlot, m_iChannel, -10);
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -342,11 +342,11 @@ namespace Advantech.AdamForm
             {
                 if (m_iSlot == -1)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(-10);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(-10);
                 }
                 else if (m_iSlot == -2)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(-10);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(-10);
                 }
                 else if (m_iSlot == -3)
                 {
@@ -363,20 +363,20 @@ namespace Advantech.AdamForm
                             MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
 
-                    // The raw-output failure has already been reported, so flag is forced true to
+                    // The raw-output failure has already been reported, so bRet is forced true to
                     // avoid a second "counts failed" box.
-                    flag = true;
+                    bRet = true;
                 }
                 else if (m_iSlot == -4)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, -10);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, -10);
                 }
                 else
                 {
-                    flag = false;
+                    bRet = false;
                 }
 
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -402,14 +402,14 @@ namespace Advantech.AdamForm
 
         private void btnMinus1_Click(object sender, EventArgs e)
         {
-            bool flag;
+            bool bRet;
 
             if (m_iSlot >= 0)
             {
-                flag = adamCom != null
+                bRet = adamCom != null
                     ? adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iSlot, m_iChannel, -1)
                     : adamUDP.AnalogOutput().SetCalibrationCounts(m_iSlot, m_iChannel, -1);
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -420,11 +420,11 @@ namespace Advantech.AdamForm
             {
                 if (m_iSlot == -1)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(-1);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(-1);
                 }
                 else if (m_iSlot == -2)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(-1);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(-1);
                 }
                 else if (m_iSlot == -3)
                 {
@@ -440,18 +440,18 @@ namespace Advantech.AdamForm
                             MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
 
-                    flag = true;
+                    bRet = true;
                 }
                 else if (m_iSlot == -4)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, -1);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, -1);
                 }
                 else
                 {
-                    flag = false;
+                    bRet = false;
                 }
 
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -475,14 +475,14 @@ namespace Advantech.AdamForm
 
         private void btnPlus1_Click(object sender, EventArgs e)
         {
-            bool flag;
+            bool bRet;
 
             if (m_iSlot >= 0)
             {
-                flag = adamCom != null
+                bRet = adamCom != null
                     ? adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iSlot, m_iChannel, 1)
                     : adamUDP.AnalogOutput().SetCalibrationCounts(m_iSlot, m_iChannel, 1);
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -493,11 +493,11 @@ namespace Advantech.AdamForm
             {
                 if (m_iSlot == -1)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(1);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(1);
                 }
                 else if (m_iSlot == -2)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(1);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(1);
                 }
                 else if (m_iSlot == -3)
                 {
@@ -513,18 +513,18 @@ namespace Advantech.AdamForm
                             MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
 
-                    flag = true;
+                    bRet = true;
                 }
                 else if (m_iSlot == -4)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, 1);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, 1);
                 }
                 else
                 {
-                    flag = false;
+                    bRet = false;
                 }
 
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -548,14 +548,14 @@ namespace Advantech.AdamForm
 
         private void btnPlus10_Click(object sender, EventArgs e)
         {
-            bool flag;
+            bool bRet;
 
             if (m_iSlot >= 0)
             {
-                flag = adamCom != null
+                bRet = adamCom != null
                     ? adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iSlot, m_iChannel, 10)
                     : adamUDP.AnalogOutput().SetCalibrationCounts(m_iSlot, m_iChannel, 10);
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -566,11 +566,11 @@ namespace Advantech.AdamForm
             {
                 if (m_iSlot == -1)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(10);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetExcitationCalibrationCounts(10);
                 }
                 else if (m_iSlot == -2)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(10);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(10);
                 }
                 else if (m_iSlot == -3)
                 {
@@ -587,18 +587,18 @@ namespace Advantech.AdamForm
                             MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     }
 
-                    flag = true;
+                    bRet = true;
                 }
                 else if (m_iSlot == -4)
                 {
-                    flag = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, 10);
+                    bRet = adamCom.AnalogOutput(m_iAddr).SetCalibrationCounts(m_iChannel, 10);
                 }
                 else
                 {
-                    flag = false;
+                    bRet = false;
                 }
 
-                if (!flag)
+                if (!bRet)
                 {
                     MessageBox.Show("Set calibration counts failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand,
                         MessageBoxDefaultButton.Button1);
@@ -623,7 +623,7 @@ namespace Advantech.AdamForm
 
         private void Apply_Click(object sender, EventArgs e)
         {
-            bool flag;
+            bool bRet;
 
             // The calibration overwrites the stored value, so it requires an explicit Yes.
             // Answering No leaves the device untouched.
@@ -651,18 +651,18 @@ namespace Advantech.AdamForm
             {
                 if (adamCom != null)
                 {
-                    flag = (m_iType == 0)
+                    bRet = (m_iType == 0)
                         ? adamCom.AnalogOutput(m_iAddr).SetZeroCalibration(m_iSlot, m_iChannel)
                         : adamCom.AnalogOutput(m_iAddr).SetSpanCalibration(m_iSlot, m_iChannel);
                 }
                 else
                 {
-                    flag = (m_iType == 0)
+                    bRet = (m_iType == 0)
                         ? adamUDP.AnalogOutput().SetZeroCalibration(m_iSlot, m_iChannel)
                         : adamUDP.AnalogOutput().SetSpanCalibration(m_iSlot, m_iChannel);
                 }
 
-                if (flag)
+                if (bRet)
                 {
                     MessageBox.Show("Set calibration done!", "Information");
                     return;
@@ -677,13 +677,13 @@ namespace Advantech.AdamForm
             {
                 if (m_iSlot == -1)
                 {
-                    flag = (m_iType == 0)
+                    bRet = (m_iType == 0)
                         ? adamCom.AnalogOutput(m_iAddr).SetExcitationZeroCalibration()
                         : adamCom.AnalogOutput(m_iAddr).SetExcitationSpanCalibration();
                 }
                 else if (m_iSlot == -2)
                 {
-                    flag = (m_iType == 0)
+                    bRet = (m_iType == 0)
                         ? adamCom.AnalogOutput(m_iAddr).Set4mACalibration()
                         : adamCom.AnalogOutput(m_iAddr).Set20mACalibration();
                 }
@@ -691,13 +691,13 @@ namespace Advantech.AdamForm
                 {
                     // The raw path stores the locally tracked count, so the last value sent by the
                     // buttons becomes the calibration.
-                    flag = m_iType == 0
+                    bRet = m_iType == 0
                         ? adamCom.AnalogOutput(m_iAddr).SetZeroCalibrationRaw(m_iChannel, m_iRaw)
                         : adamCom.AnalogOutput(m_iAddr).SetSpanCalibrationRaw(m_iChannel, m_iRaw);
                 }
                 else if (m_iSlot == -4)
                 {
-                    flag = (m_iType == 0)
+                    bRet = (m_iType == 0)
                         ? adamCom.AnalogOutput(m_iAddr).Set4mACalibration(m_iChannel)
                         : adamCom.AnalogOutput(m_iAddr).Set20mACalibration(m_iChannel);
                 }
@@ -705,10 +705,10 @@ namespace Advantech.AdamForm
                 {
                     // An unknown negative slot reports failure here too. In practice it cannot be
                     // reached, because Load has already closed the dialog.
-                    flag = false;
+                    bRet = false;
                 }
 
-                if (flag)
+                if (bRet)
                 {
                     MessageBox.Show("Set calibration done!", "Information");
                     return;
@@ -721,10 +721,10 @@ namespace Advantech.AdamForm
 
             // The network path always stores the raw count for negative slots, matching how it was
             // read in Load.
-            flag = m_iType == 0
+            bRet = m_iType == 0
                 ? adamUDP.AnalogOutput().SetZeroCalibrationRaw(m_iChannel, m_iRaw)
                 : adamUDP.AnalogOutput().SetSpanCalibrationRaw(m_iChannel, m_iRaw);
-            if (flag)
+            if (bRet)
             {
                 MessageBox.Show("Set calibration done!", "Information");
                 return;
