@@ -82,16 +82,16 @@ namespace Advantech.AdamForm
 
         private void btnTurnOnPeriodTime_Click(object sender, EventArgs e)
         {
-            var flag = false;
-            bool flag2;
+            var bDone = false;
+            bool bOn;
             // Turning the state on counts as done only if the set succeeds, a read-back succeeds,
             // and that read-back reports on. Short-circuit evaluation skips the read-back when the
             // set fails.
-            if (SetP2P_PeriodTimeState(true) && GetP2P_PeriodTimeState(out flag2) && flag2)
+            if (SetP2P_PeriodTimeState(true) && GetP2P_PeriodTimeState(out bOn) && bOn)
             {
-                flag = true;
+                bDone = true;
             }
-            if (flag)
+            if (bDone)
             {
                 // The info group is hidden only after a confirmed on state. Every other outcome
                 // leaves it visible and shows the message.
@@ -146,16 +146,16 @@ namespace Advantech.AdamForm
         /// </summary>
         private bool RefreshStreamEvent_Config()
         {
-            var flag = false;
+            var bRet = false;
             int dataStreamingInterval;
             // The interval is read first. If that read fails, neither loop runs and the method
             // returns false.
             if (adamUDP.Configuration().GetDataStreamingInterval(out dataStreamingInterval))
             {
                 m_StreamInterval = dataStreamingInterval;
-                flag = true;
+                bRet = true;
             }
-            if (flag)
+            if (bRet)
             {
                 // Eight host slots are read. The loop breaks at the first slot whose mask or IP
                 // read fails, which can leave earlier slots updated and later ones stale.
@@ -170,15 +170,15 @@ namespace Advantech.AdamForm
                     }
                     else
                     {
-                        flag = false;
+                        bRet = false;
                     }
-                    if (!flag)
+                    if (!bRet)
                     {
                         break;
                     }
                 }
             }
-            if (flag)
+            if (bRet)
             {
                 // Loop index j maps directly onto event types 0 to 3, and m_EventMask[j] stores
                 // the result for type j.
@@ -201,24 +201,24 @@ namespace Advantech.AdamForm
                     {
                         evtType = (Adam_EventType)3;
                     }
-                    string text;
+                    string strMask;
                     // A mask string shorter than 32 characters counts as a failed read, so it is
                     // never stored.
-                    if (adamUDP.Configuration().GetEventTriggerMask(evtType, out text) && text.Length >= 32)
+                    if (adamUDP.Configuration().GetEventTriggerMask(evtType, out strMask) && strMask.Length >= 32)
                     {
-                        m_EventMask[j] = text;
+                        m_EventMask[j] = strMask;
                     }
                     else
                     {
-                        flag = false;
+                        bRet = false;
                     }
-                    if (!flag)
+                    if (!bRet)
                     {
                         break;
                     }
                 }
             }
-            return flag;
+            return bRet;
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace Advantech.AdamForm
         /// </summary>
         private bool ApplyStreamEvent_Config(int iInterval, bool[] StreamMask, string[] StreamIP, string[] EvenMask)
         {
-            var flag = false;
+            var bRet = false;
             bool result;
             if (StreamMask == null || StreamIP == null || EvenMask == null)
             {
@@ -238,13 +238,13 @@ namespace Advantech.AdamForm
             {
                 if (adamUDP.Configuration().SetDataStreamingInterval(iInterval))
                 {
-                    flag = true;
+                    bRet = true;
                 }
                 else
                 {
                     MessageBox.Show("Change interval failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
-                if (flag)
+                if (bRet)
                 {
                     // This loop always indexes slots 0 to 7, so StreamMask and StreamIP must each
                     // hold at least eight entries. A shorter array throws
@@ -256,11 +256,11 @@ namespace Advantech.AdamForm
                             continue;
                         }
                         MessageBox.Show("Change Host information failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-                        flag = false;
+                        bRet = false;
                         break;
                     }
                 }
-                if (flag)
+                if (bRet)
                 {
                     // Unlike the host loop, this loop follows the length of EvenMask, so fewer
                     // than four masks write only those types. Any index from 3 upward is sent as
@@ -289,11 +289,11 @@ namespace Advantech.AdamForm
                             continue;
                         }
                         MessageBox.Show("Change Event trigger mask failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-                        flag = false;
+                        bRet = false;
                         break;
                     }
                 }
-                result = flag;
+                result = bRet;
             }
             return result;
         }
@@ -497,34 +497,34 @@ namespace Advantech.AdamForm
                     {
                         // The values read here are combo-box indexes, matching what the save
                         // writes. Databits is stored in the file but is not read back.
-                        var num = Convert.ToInt16(table.Rows[0]["Baudrate"].ToString());
-                        var num2 = Convert.ToInt16(table.Rows[0]["Parity"].ToString());
-                        var num3 = Convert.ToInt16(table.Rows[0]["Stopbits"].ToString());
-                        ApplyRS485(num, num2, num3, bShowDone: false);
+                        var idxBaudrate = Convert.ToInt16(table.Rows[0]["Baudrate"].ToString());
+                        var idxParity = Convert.ToInt16(table.Rows[0]["Parity"].ToString());
+                        var idxStopbits = Convert.ToInt16(table.Rows[0]["Stopbits"].ToString());
+                        ApplyRS485(idxBaudrate, idxParity, idxStopbits, bShowDone: false);
                     }
                     // These defaults apply only if the Timeout table is missing, which the guard
                     // above already excludes.
-                    var text = "1";
-                    var num4 = 1;
+                    var strRTUTimeout = "1";
+                    var iWdtTime = 1;
                     table = dataSet.Tables["Timeout"];
                     if (table != null)
                     {
-                        text = table.Rows[0]["ModbusRTU"].ToString();
-                        num4 = Convert.ToInt16(table.Rows[0]["WDT"].ToString());
-                        ApplyModbus(text, bShowDone: false);
+                        strRTUTimeout = table.Rows[0]["ModbusRTU"].ToString();
+                        iWdtTime = Convert.ToInt16(table.Rows[0]["WDT"].ToString());
+                        ApplyModbus(strRTUTimeout, bShowDone: false);
                     }
-                    bool[] array = null;
+                    bool[] bWdtMask = null;
                     table = dataSet.Tables["WDTMask"];
                     if (table != null)
                     {
-                        array = new bool[table.Columns.Count];
+                        bWdtMask = new bool[table.Columns.Count];
                         var dataRow = table.Rows[0];
                         for (var i = 0; i < table.Columns.Count; i++)
                         {
-                            array[i] = Convert.ToBoolean(dataRow[i]);
+                            bWdtMask[i] = Convert.ToBoolean(dataRow[i]);
                         }
                     }
-                    ApplyWDT(num4, array, bShowDone: false);
+                    ApplyWDT(iWdtTime, bWdtMask, bShowDone: false);
                 }
                 if (dataSet.Tables["Stream"] != null && dataSet.Tables["StreamIP"] != null && dataSet.Tables["StreamMask"] != null)
                 {
@@ -536,42 +536,42 @@ namespace Advantech.AdamForm
                     {
                         iInterval = Convert.ToInt32(table.Rows[0]["Interval"].ToString());
                     }
-                    string[] array2 = null;
+                    string[] strStreamIP = null;
                     table = dataSet.Tables["StreamIP"];
                     if (table != null)
                     {
-                        array2 = new string[table.Columns.Count];
+                        strStreamIP = new string[table.Columns.Count];
                         var dataRow = table.Rows[0];
                         for (var j = 0; j < table.Columns.Count; j++)
                         {
-                            array2[j] = dataRow[j].ToString();
+                            strStreamIP[j] = dataRow[j].ToString();
                         }
                     }
-                    bool[] array3 = null;
+                    bool[] bStreamMask = null;
                     table = dataSet.Tables["StreamMask"];
                     if (table != null)
                     {
-                        array3 = new bool[table.Columns.Count];
+                        bStreamMask = new bool[table.Columns.Count];
                         var dataRow = table.Rows[0];
                         for (var k = 0; k < table.Columns.Count; k++)
                         {
-                            array3[k] = Convert.ToBoolean(dataRow[k]);
+                            bStreamMask[k] = Convert.ToBoolean(dataRow[k]);
                         }
                     }
-                    // EventMask is not part of the guard. If it is absent, array4 stays null,
+                    // EventMask is not part of the guard. If it is absent, strEventMask stays null,
                     // ApplyStreamEvent_Config returns false, and the failure message appears.
-                    string[] array4 = null;
+                    string[] strEventMask = null;
                     table = dataSet.Tables["EventMask"];
                     if (table != null)
                     {
-                        array4 = new string[table.Columns.Count];
+                        strEventMask = new string[table.Columns.Count];
                         var dataRow = table.Rows[0];
                         for (var l = 0; l < table.Columns.Count; l++)
                         {
-                            array4[l] = dataRow[l].ToString();
+                            strEventMask[l] = dataRow[l].ToString();
                         }
                     }
-                    if (ApplyStreamEvent_Config(iInterval, array3, array2, array4))
+                    if (ApplyStreamEvent_Config(iInterval, bStreamMask, strStreamIP, strEventMask))
                     {
                         // Clearing the flag forces the next save to re-read the stream and event
                         // settings from the module instead of reusing the old cache.
@@ -879,17 +879,17 @@ namespace Advantech.AdamForm
                 arg = "1.427";
                 try
                 {
-                    var num = 8168;
+                    var iPort = 8168;
                     try
                     {
-                        num = Convert.ToInt32(txtP2pGclPort.Text);
+                        iPort = Convert.ToInt32(txtP2pGclPort.Text);
                     }
                     catch
                     {
                         MessageBox.Show("Invalid value!", "Error");
                         return;
                     }
-                    if (adamUDP.Configuration().SetEventTriggerPort(num))
+                    if (adamUDP.Configuration().SetEventTriggerPort(iPort))
                     {
                         MessageBox.Show("Set event trigger port done!", "Information");
                         RefreshP2pGclPort();
