@@ -86,28 +86,28 @@ namespace Advantech.AdamForm
             // values are rewritten every tick.
             typeof (Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(listViewModbus, true, null);
             m_channelTotal = DigitalOutput.GetChannelTotal(Adam200Type.Adam250);
-            int num2 = m_channelTotal;
-            int num3 = m_channelTotal;
-            int num4 = 1;
+            int doTotal = m_channelTotal;
+            int diTotal = m_channelTotal;
+            int diAddr = 1;
             int index;
-            for (index = 0; index < num3; ++index)
+            for (index = 0; index < diTotal; ++index)
             {
-                listViewModbus.Items.Add(new ListViewItem(num4.ToString("00000")));
+                listViewModbus.Items.Add(new ListViewItem(diAddr.ToString("00000")));
                 listViewModbus.Items[index].SubItems.Add("Bit");
                 listViewModbus.Items[index].SubItems.Add("*");
                 listViewModbus.Items[index].SubItems.Add(string.Format("DI {0}", (object) index));
                 listViewModbus.Items[index].SubItems.Add("DI");
-                ++num4;
+                ++diAddr;
             }
-            int num5 = 17;
-            for (index = num3; index < num3 + num2; ++index)
+            int doAddr = 17;
+            for (index = diTotal; index < diTotal + doTotal; ++index)
             {
-                listViewModbus.Items.Add(new ListViewItem(num5.ToString("00000")));
+                listViewModbus.Items.Add(new ListViewItem(doAddr.ToString("00000")));
                 listViewModbus.Items[index].SubItems.Add("Bit");
                 listViewModbus.Items[index].SubItems.Add("*");
-                listViewModbus.Items[index].SubItems.Add(string.Format("DO {0}", (object) (index - num3)));
+                listViewModbus.Items[index].SubItems.Add(string.Format("DO {0}", (object) (index - diTotal)));
                 listViewModbus.Items[index].SubItems.Add("DO");
-                ++num5;
+                ++doAddr;
             }
         }
 
@@ -236,20 +236,20 @@ namespace Advantech.AdamForm
         {
             int address1 = 1;
             int address2 = 17;
-            bool[] source2;
-            bool[] source3;
-            bool flag = true;
-            int num1;
-            int num2 = num1 = m_channelTotal;
-            int length = num1 + num2;
+            bool[] diValues;
+            bool[] doValues;
+            bool bRet = true;
+            int diTotal;
+            int doTotal = diTotal = m_channelTotal;
+            int length = diTotal + doTotal;
             bool[] values = new bool[length];
-            if (num1 > 0 && (flag = m_adamModbus.Modbus().ReadCoilStatus(address1, num1, out source2)))
-                Array.Copy(source2, 0, values, 0, num1);
-            if (flag && num2 > 0 && (flag = m_adamModbus.Modbus().ReadCoilStatus(address2, num2, out source3)))
-                Array.Copy(source3, 0, values, num1, num2);
+            if (diTotal > 0 && (bRet = m_adamModbus.Modbus().ReadCoilStatus(address1, diTotal, out diValues)))
+                Array.Copy(diValues, 0, values, 0, diTotal);
+            if (bRet && doTotal > 0 && (bRet = m_adamModbus.Modbus().ReadCoilStatus(address2, doTotal, out doValues)))
+                Array.Copy(doValues, 0, values, diTotal, doTotal);
             // Rows update only when both reads succeed, so the table never shows half DI from one
             // poll and DO from an older one.
-            if (flag)
+            if (bRet)
             {
                 listViewModbus.BeginUpdate();
                 for (int index = 0; index < length; ++index)
@@ -263,7 +263,7 @@ namespace Advantech.AdamForm
                 }
                 listViewModbus.EndUpdate();
             }
-            return flag;
+            return bRet;
         }
 
         /// <summary>
