@@ -11,44 +11,44 @@ namespace Advantech.AdamForm
     {
         private void ApplyDIFilter(string strCntLow, string strCntHigh)
         {
-            uint num = 0;
-            uint num2 = 0;
-            bool flag = false;
+            uint uCntLow = 0;
+            uint uCntHigh = 0;
+            bool bRet = false;
             try
             {
-                num = Convert.ToUInt32(strCntLow);
-                num2 = Convert.ToUInt32(strCntHigh);
+                uCntLow = Convert.ToUInt32(strCntLow);
+                uCntHigh = Convert.ToUInt32(strCntHigh);
                 // The upper bound keeps both values inside 0..65535, so the later ushort casts
                 // lose nothing. Negative, non-numeric or oversized text makes Convert.ToUInt32
                 // throw, and that throw is caught below as a range error. For example, "70000"
                 // fails the check and "-1" throws.
-                if ((((num >= 0) && (num <= 0xffff)) && (num2 >= 0)) && (num2 <= 0xffff))
+                if ((((uCntLow >= 0) && (uCntLow <= 0xffff)) && (uCntHigh >= 0)) && (uCntHigh <= 0xffff))
                 {
-                    flag = true;
+                    bRet = true;
                 }
                 else
                 {
-                    flag = false;
+                    bRet = false;
                 }
             }
             catch
             {
-                flag = false;
+                bRet = false;
             }
-            if (flag)
+            if (bRet)
             {
                 // The serial link is used when adamCom is set. Otherwise the network object is
                 // used.
                 if (this.adamCom != null)
                 {
                     // The high width is passed before the low width.
-                    flag = this.adamCom.DigitalInput(this.m_iAddr).SetDigitalFilterMiniSignalWidth(this.m_iSlot, (ushort) num2, (ushort) num);
+                    bRet = this.adamCom.DigitalInput(this.m_iAddr).SetDigitalFilterMiniSignalWidth(this.m_iSlot, (ushort) uCntHigh, (ushort) uCntLow);
                 }
                 else
                 {
-                    flag = this.adamUDP.DigitalInput().SetDigitalFilterMiniSignalWidth(this.m_iSlot, (ushort) num2, (ushort) num);
+                    bRet = this.adamUDP.DigitalInput().SetDigitalFilterMiniSignalWidth(this.m_iSlot, (ushort) uCntHigh, (ushort) uCntLow);
                 }
-                if (flag)
+                if (bRet)
                 {
                     Thread.Sleep(100);
                     MessageBox.Show("Set digital filter width done!", "Information");
