@@ -1165,7 +1165,7 @@ namespace Advantech.AdamForm
 
         private void buttonApplyChange_Click(object sender, System.EventArgs e)
         {
-            long lOldPulseHighTime, lOldPulseLowTime, luOldSetime;
+            long lOldPulseHighTime, lOldPulseLowTime, lOldDelayTime;
             Boolean bRet = false;
             Int32 iDoCnt = DigitalOutput.GetChannelTotal(m_Adam6000Type);
             timer1.Enabled = false;
@@ -1201,7 +1201,7 @@ namespace Advantech.AdamForm
                     timer1.Enabled = true;
                     return;
                 }
-                luOldSetime = m_lDelayLow[m_iCh];
+                lOldDelayTime = m_lDelayLow[m_iCh];
                 try
                 {
                     m_lDelayLow[m_iCh] = Convert.ToUInt32(txtDelayTime.Text);
@@ -1222,7 +1222,7 @@ namespace Advantech.AdamForm
                 if (bRet == false)
                 {
                     System.Windows.Forms.MessageBox.Show("Change low to high delay time failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    m_lDelayLow[m_iCh] = luOldSetime;
+                    m_lDelayLow[m_iCh] = lOldDelayTime;
                     timer1.Enabled = true;
                     return;
                 }
@@ -1235,7 +1235,7 @@ namespace Advantech.AdamForm
                     timer1.Enabled = true;
                     return;
                 }
-                luOldSetime = m_lDelayHigh[m_iCh];
+                lOldDelayTime = m_lDelayHigh[m_iCh];
                 try
                 {
                     m_lDelayHigh[m_iCh] = Convert.ToUInt32(txtDelayTime.Text);
@@ -1254,7 +1254,7 @@ namespace Advantech.AdamForm
                 if (bRet == false)
                 {
                     System.Windows.Forms.MessageBox.Show("Change high to low delay time failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-                    m_lDelayHigh[m_iCh] = luOldSetime;
+                    m_lDelayHigh[m_iCh] = lOldDelayTime;
                     timer1.Enabled = true;
                     return;
                 }
@@ -1441,7 +1441,7 @@ namespace Advantech.AdamForm
         private void buttonApplyToAllSetting_Click(object sender, System.EventArgs e)
         {
             timer1.Enabled = false;
-            long lOldPulseHighTime, lOldPulseLowTime, luOldSetime;
+            long lOldPulseHighTime, lOldPulseLowTime, lOldDelayTime;
             int iDoCnt = DigitalOutput.GetChannelTotal(m_Adam6000Type);
             bool bRet;
 
@@ -1485,7 +1485,7 @@ namespace Advantech.AdamForm
                     timer1.Enabled = true;
                     return;
                 }
-                luOldSetime = m_lDelayLow[m_iCh];
+                lOldDelayTime = m_lDelayLow[m_iCh];
                 try
                 {
                     m_lDelayLow[m_iCh] = Convert.ToUInt32(txtDelayTime.Text);
@@ -1508,8 +1508,8 @@ namespace Advantech.AdamForm
                         System.Windows.Forms.MessageBox.Show("Change low to high delay time failed! (Ch" + i.ToString() + ")", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         if (i <= m_iCh)
                         {
-                            m_lDelayLow[i] = luOldSetime;
-                            m_lDelayLow[m_iCh] = luOldSetime;
+                            m_lDelayLow[i] = lOldDelayTime;
+                            m_lDelayLow[m_iCh] = lOldDelayTime;
                         }
                         timer1.Enabled = true;
                         return;
@@ -1524,7 +1524,7 @@ namespace Advantech.AdamForm
                     timer1.Enabled = true;
                     return;
                 }
-                luOldSetime = m_lDelayHigh[m_iCh];
+                lOldDelayTime = m_lDelayHigh[m_iCh];
                 try
                 {
                     m_lDelayHigh[m_iCh] = Convert.ToUInt32(txtDelayTime.Text);
@@ -1549,8 +1549,8 @@ namespace Advantech.AdamForm
                         System.Windows.Forms.MessageBox.Show("Change high to low delay time failed! (Ch" + i.ToString() + ")", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                         if (i <= m_iCh)
                         {
-                            m_lDelayHigh[i] = luOldSetime;
-                            m_lDelayHigh[m_iCh] = luOldSetime;
+                            m_lDelayHigh[i] = lOldDelayTime;
+                            m_lDelayHigh[m_iCh] = lOldDelayTime;
                         }
                         timer1.Enabled = true;
                         return;
