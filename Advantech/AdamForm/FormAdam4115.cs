@@ -2419,10 +2419,10 @@ namespace Advantech.AdamForm
 
 		private void RefreshBurnOut()
 		{
-			bool bBilusOutStatus = true;
-			if (adamCom.AnalogInput(m_iAddr).GetBurnoutDetect(out bBilusOutStatus))
+			bool bBurnOutDetect = true;
+			if (adamCom.AnalogInput(m_iAddr).GetBurnoutDetect(out bBurnOutDetect))
 			{
-				if (bBilusOutStatus == false)
+				if (bBurnOutDetect == false)
 					this.cbxBurnOut.SelectedIndex = 0;
 				else
 				{
