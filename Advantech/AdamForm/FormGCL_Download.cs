@@ -148,8 +148,8 @@ namespace Advantech.AdamForm
             // The command is plain ASCII text: status 0x55 becomes "#01VD55\r". The leading '#'
             // marks a set command and '$' a get command throughout this file.
             string szPacketSndData = "#" + ibuf.ToString("X2") + "VD" + i_byStatus.ToString("X2") + "\r";
-            byte[] uchging = Encoding.ASCII.GetBytes(szPacketSndData); //取得字串的編碼，並依據編碼把字串轉換為位元陣列
-            if (adamUDP.Send(uchging, uchging.Length) == true)
+            byte[] uchSend = Encoding.ASCII.GetBytes(szPacketSndData); //取得字串的編碼，並依據編碼把字串轉換為位元陣列
+            if (adamUDP.Send(uchSend, uchSend.Length) == true)
             {
                 byte[] uchmsg;
                 int stlength;
