@@ -141,14 +141,14 @@ namespace Advantech.AdamForm
 
             // Channel count for the first listed mode: AI if present, otherwise AO, and DI on
             // digital-only modules.
-            int index;
-            index = m_iAiTotal;
+            int iChTotal;
+            iChTotal = m_iAiTotal;
 
-            if (index == 0)
-                index = m_iAoTotal;
+            if (iChTotal == 0)
+                iChTotal = m_iAoTotal;
 
             if (m_bIsDIO == true)
-                index = m_iDiTotal;
+                iChTotal = m_iDiTotal;
 
             if (m_bIsDIO == true)
             {
@@ -226,13 +226,13 @@ namespace Advantech.AdamForm
             // Channel 0 is always present, even when the count is zero, so SelectedIndex = 0 below
             // cannot go out of range.
             cbxChannel.Items.Add("0");                       //set channel number per I/O type
-            for (int i = 1; i < index; i++)
+            for (int i = 1; i < iChTotal; i++)
                 cbxChannel.Items.Add(i.ToString());
 
             // Counter channels are numbered after the regular channels. For example, 8 DI plus 2
             // counters gives items 0..9, with the counters at 8 and 9.
             for (int i = 0; i < m_iCounterTotal; i++)
-                cbxChannel.Items.Add(Convert.ToString(index + i));
+                cbxChannel.Items.Add(Convert.ToString(iChTotal + i));
 
             // Setting SelectedIndex fires the change handlers, which rebuild the operator and
             // channel lists for the selected mode.
@@ -1628,19 +1628,19 @@ namespace Advantech.AdamForm
                 }
                 else
                 {
-                    int index;
+                    int iChTotal;
                     if ((GCL_InputType)cbxMode.SelectedItem == GCL_InputType.DI ||
                          (GCL_InputType)cbxMode.SelectedItem == GCL_InputType.DI_Counter ||
                          (GCL_InputType)cbxMode.SelectedItem == GCL_InputType.DI_Frequency)
-                        index = m_iDiTotal;
+                        iChTotal = m_iDiTotal;
                     else if ((GCL_InputType)cbxMode.SelectedItem == GCL_InputType.Counter)
-                        index = 8;
+                        iChTotal = 8;
                     else
-                        index = m_iDoTotal;
+                        iChTotal = m_iDoTotal;
 
                     cbxChannel.Items.Clear();                       //set channel number per I/O type
                     cbxChannel.Items.Add("0");
-                    for (int i = 1; i < index; i++)
+                    for (int i = 1; i < iChTotal; i++)
                         cbxChannel.Items.Add(i.ToString());
 
                     if ((GCL_InputType)cbxMode.SelectedItem != GCL_InputType.Counter)
@@ -1650,10 +1650,10 @@ namespace Advantech.AdamForm
                         {
                             // Counter channels are appended after the DI channels, matching
                             // InitializeCommon's numbering.
-                            int index2 = Counter.GetChannelTotal(m_Adam6000Type);
+                            int iCntTotal = Counter.GetChannelTotal(m_Adam6000Type);
 
-                            for (int i = 0; i < index2; i++)
-                                cbxChannel.Items.Add(Convert.ToString(index + i));
+                            for (int i = 0; i < iCntTotal; i++)
+                                cbxChannel.Items.Add(Convert.ToString(iChTotal + i));
                         }
                     }
 
@@ -1764,21 +1764,21 @@ namespace Advantech.AdamForm
                 }
                 else
                 {
-                    int index;
+                    int iChTotal;
                     if ((GCL_InputType)cbxMode.SelectedItem == GCL_InputType.AI)
-                        index = m_iAiTotal;
+                        iChTotal = m_iAiTotal;
                     else if ((GCL_InputType)cbxMode.SelectedItem == GCL_InputType.AO)
-                        index = m_iAoTotal;
+                        iChTotal = m_iAoTotal;
                     else if ((GCL_InputType)cbxMode.SelectedItem == GCL_InputType.DI)
-                        index = m_iDiTotal;
+                        iChTotal = m_iDiTotal;
                     else if ((GCL_InputType)cbxMode.SelectedItem == GCL_InputType.Counter)
-                        index = 8;
+                        iChTotal = 8;
                     else
-                        index = m_iDoTotal;
+                        iChTotal = m_iDoTotal;
 
                     cbxChannel.Items.Clear();                       //set channel number per I/O type
                     cbxChannel.Items.Add("0");
-                    for (int i = 1; i < index; i++)
+                    for (int i = 1; i < iChTotal; i++)
                         cbxChannel.Items.Add(i.ToString());
                 }
                 cbxChannel.SelectedIndex = 0;
