@@ -431,7 +431,7 @@ namespace Advantech.AdamForm
                             {
                                 o_byOutputType[i] = byRecv[tLen + 1 + i * 3];
                                 o_iOutputMbAddr[i] = (UInt32)byRecv[tLen + 1 + i * 3 + 1] << 8;
-                                o_iOutputMbAddr[i] = (UInt32)(o_iOutputMbAddr[i] | (UInt32)byRecv[tLen + 1 + i * 3 + 2]);
+                                o_iOutputMbAddr[i] = o_iOutputMbAddr[i] | (UInt32)byRecv[tLen + 1 + i * 3 + 2];
                             }
                             tLen += 3 * byOutputCount;
 
