@@ -978,7 +978,7 @@ namespace Advantech.AdamForm
 				return;
 			}
 
-			int iSelect = (int)listViewAP.SelectedIndices[0];
+			int iSelect = listViewAP.SelectedIndices[0];
 			txtSSID.Text = listViewAP.Items[iSelect].SubItems[1].Text;
 
 			if(listViewAP.Items[iSelect].SubItems[4].Text == "Infrastructure")
@@ -1403,7 +1403,7 @@ namespace Advantech.AdamForm
         {
             if (listViewAP.SelectedIndices.Count > 0)
             {
-                int iSelect = (int)listViewAP.SelectedIndices[0];
+                int iSelect = listViewAP.SelectedIndices[0];
                 if (listViewAP.Items[iSelect].SubItems[5].Text == "No")
                 {
                     btnApplyAP.Enabled = true;
