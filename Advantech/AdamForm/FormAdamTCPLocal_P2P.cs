@@ -937,7 +937,7 @@ namespace Advantech.AdamForm
 					txtNameP2P_Adv.Text = adamInfo.DeviceName;
 
 					// 查詢目前Adam 模組為幾點
-					destType = GetAdam6000Type((byte)adamInfo.DeviceID[1]);
+					destType = GetAdam6000Type(adamInfo.DeviceID[1]);
 					if (IsDioModule())
 					{
 						// For 6051 modules, counter channels are listed after the digital inputs,
