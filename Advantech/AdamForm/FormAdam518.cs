@@ -1770,7 +1770,7 @@ namespace Advantech.AdamForm
 				m_adamConfig.Checksum = Adam_Checksum.Disable;
 			}
 			Adam500_Integration i_integration = (Adam500_Integration)AnalogInput.GetIntegrationCode(AdamType.Adam500, idxIntegration);
-			m_adamConfig.Integration500 = (Adam500_Integration)(byte)AnalogInput.GetIntegrationCode(AdamType.Adam500, idxIntegration);
+			m_adamConfig.Integration500 = (Adam500_Integration)AnalogInput.GetIntegrationCode(AdamType.Adam500, idxIntegration);
 
 			// A failed thermocouple-mode write is only logged, and the rest of the configuration
 			// is still applied.
@@ -1780,7 +1780,7 @@ namespace Advantech.AdamForm
 			}
 
 			m_adamConfig.Protocol = (Adam_Protocol)(byte)idxProtocol;
-			m_adamConfig.Format = (Adam4000_DataFormat)(byte)AnalogInput.GetDataFormatCode(m_Adam500Type, idxDataformat);
+			m_adamConfig.Format = (Adam4000_DataFormat)AnalogInput.GetDataFormatCode(m_Adam500Type, idxDataformat);
 
 			string module;
 			int addr;
