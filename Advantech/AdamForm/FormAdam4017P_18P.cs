@@ -2592,11 +2592,11 @@ namespace Advantech.AdamForm
                 // that flag.
                 if (idxIntegration == 0)
                 {
-                    m_adamConfig.Integration4100 = (Adam4100_Integration)(byte)AnalogInput.GetIntegrationCode(AdamType.Adam_4000, 0);
+                    m_adamConfig.Integration4100 = (Adam4100_Integration)AnalogInput.GetIntegrationCode(AdamType.Adam_4000, 0);
                 }
                 else
                 {
-                    m_adamConfig.Integration4100 = (Adam4100_Integration)(byte)AnalogInput.GetIntegrationCode(AdamType.Adam_4000, 1);
+                    m_adamConfig.Integration4100 = (Adam4100_Integration)AnalogInput.GetIntegrationCode(AdamType.Adam_4000, 1);
                 }
 
                 if (idxIntegration == 2)
@@ -2610,7 +2610,7 @@ namespace Advantech.AdamForm
             }
             else
             {
-                m_adamConfig.Integration = (Adam4000_Integration)(byte)AnalogInput.GetIntegrationCode(AdamType.Adam_4000, idxIntegration);
+                m_adamConfig.Integration = (Adam4000_Integration)AnalogInput.GetIntegrationCode(AdamType.Adam_4000, idxIntegration);
             }
 
             // The thermocouple mode is written on its own. Its failure is only logged and does not
