@@ -1558,7 +1558,7 @@ namespace Advantech.AdamForm
 				{
 					string strCount = "4016";
 					m_ComTree.BeginUpdate();
-					TreeNode nodToUpdate = (TreeNode)m_ComTree.SelectedNode;
+					TreeNode nodToUpdate = m_ComTree.SelectedNode;
 					int iCount = Convert.ToInt32(numAddrDec.Value);
 					nodToUpdate.Tag = iCount;
 					nodToUpdate.Text = strCount + '(' + iCount.ToString("X02") + ')';
