@@ -1079,7 +1079,7 @@ namespace Advantech.AdamForm
                     {
                         iReadAddr = m_iAiAvgStart;
                     }
-                    if (this.adamModbus.Modbus().ReadInputRegs(iReadAddr, (Int32)1, out iValues))
+                    if (this.adamModbus.Modbus().ReadInputRegs(iReadAddr, 1, out iValues))
                     {
                         // The raw register is one unsigned 16-bit word. It is scaled and formatted
                         // by m_usRange, so a wrong range gives wrong values without any error.
