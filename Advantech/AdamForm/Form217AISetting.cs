@@ -1094,7 +1094,7 @@ namespace Advantech.AdamForm
             m_iFailCount = 0;
             m_iScanCount = 0;
             // m_iTimeout[3] is the polling period in milliseconds.
-            timer1.Interval = (Int32)(m_iTimeout[3]);
+            timer1.Interval = m_iTimeout[3];
 
             // Ends the wait cursor set in the constructor once the initial reads are done.
             Cursor.Current = Cursors.Default;
@@ -1475,7 +1475,7 @@ namespace Advantech.AdamForm
 
             // Polling restarts at the configured period, whatever the dialog did with the shared
             // timer.
-            timer1.Interval = (Int32)(m_iTimeout[3]);
+            timer1.Interval = m_iTimeout[3];
             timer1.Enabled = true;
         }
 
