@@ -98,7 +98,7 @@ namespace Advantech.AdamForm
                         {
                             if (listViewP2P_Basic.Items[i].Checked)
                             {
-                                iValue += ((Int32)0x01 << i);
+                                iValue += (0x01 << i);
                             }
                         }
 

@@ -172,7 +172,7 @@ namespace Advantech.AdamForm
 			uint dwCompareIndex = 0;
 
 			adamInfo = (AdamInformation)this.adamList[m_iIndex];
-			adam6000Type = GetAdam6000Type(((byte)adamInfo.DeviceID[0]), ((byte)adamInfo.DeviceID[1]));
+			adam6000Type = GetAdam6000Type(adamInfo.DeviceID[0], adamInfo.DeviceID[1]);
 
 			try
 			{

@@ -791,12 +791,12 @@ namespace Advantech.AdamForm
 			k = i_iInterval;
 			// Splits a millisecond total into h/min/s/ms fields, the inverse of the sum in
 			// btnApplyStream_Click. Example: 3723050 gives 1, 2, 3 and 50.
-			txtStreamHours.Text = ((int)(k/3600000)).ToString();
-			k -= (((int)(k/3600000))*3600000);
-			txtStreamMins.Text = ((int)(k/60000)).ToString();
-			k -= (((int)(k/60000))*60000);
-			txtStreamSecs.Text = ((int)(k/1000)).ToString();
-			k -= (((int)(k/1000))*1000);
+			txtStreamHours.Text = (k/3600000).ToString();
+			k -= ((k/3600000)*3600000);
+			txtStreamMins.Text = (k/60000).ToString();
+			k -= ((k/60000)*60000);
+			txtStreamSecs.Text = (k/1000).ToString();
+			k -= ((k/1000)*1000);
 			txtStreamMSecs.Text = k.ToString();
 		}
 		private void UpdateEventMask(string i_szEventMask)
