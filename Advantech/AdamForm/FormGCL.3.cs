@@ -618,7 +618,7 @@ namespace Advantech.AdamForm
 							// C. The codes are 1–3 from A, 4–6 from B and 7–9 from C, each going
 							// to A, B or C in turn. Code 10 is any other change, and 0 means the
 							// counter did not change.
-							if ((int)(byNum_Old[i] - m_byStatusChangeNum[i]) != 0)
+							if ((byNum_Old[i] - m_byStatusChangeNum[i]) != 0)
 							{
 								if (bStatus_Old[i][0] || bStatus_Old[i][1] || bStatus_Old[i][2])
 								{
