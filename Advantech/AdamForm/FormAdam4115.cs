@@ -1615,9 +1615,9 @@ namespace Advantech.AdamForm
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
 				if (m_iAddr == 0)
-					txtAddrHex.Text = "*" + ((byte)m_adamConfig.Address).ToString("X02");
+					txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");
 				else
-					txtAddrHex.Text = ((byte)m_adamConfig.Address).ToString("X02");
+					txtAddrHex.Text = m_adamConfig.Address.ToString("X02");
 				numAddrDec.Value = (decimal)m_adamConfig.Address;
 
 				cbxBaud.SelectedIndex = Configuration.GetBaudrateIndex(m_adamConfig.Baudrate);
