@@ -928,7 +928,7 @@ namespace Advantech.AdamForm
 					// Casting an out-of-range protocol value does not throw; the catch is there
 					// for the ArgumentOutOfRangeException that SelectedIndex raises when the index
 					// is not in the list.
-					cbxProtocol.SelectedIndex = (int)(Adam_Protocol)(m_adamConfig.Protocol4024);
+					cbxProtocol.SelectedIndex = (int)m_adamConfig.Protocol4024;
 				}
 				catch
 				{
