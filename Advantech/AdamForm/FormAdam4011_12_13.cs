@@ -898,7 +898,7 @@ namespace Advantech.AdamForm
                 this.numAddrDec.Value = this.m_adamConfig.Address;
                 this.cbxBaud.SelectedIndex = Configuration.GetBaudrateIndex(this.m_adamConfig.Baudrate);
                 this.chkboxChecksum.Checked = (this.m_adamConfig.Checksum == Adam_Checksum.Enabled);
-                this.cbxInputRange.SelectedIndex = AnalogInput.GetRangeIndex(this.m_Adam4000Type, (byte)this.m_adamConfig.TypeCode);
+                this.cbxInputRange.SelectedIndex = AnalogInput.GetRangeIndex(this.m_Adam4000Type, this.m_adamConfig.TypeCode);
                 this.cbxDataformat.SelectedIndex = AnalogInput.GetDataFormatIndex(this.m_Adam4000Type, (byte)this.m_adamConfig.Format);
                 this.cbxIntegration.SelectedIndex = AnalogInput.GetIntegrationIndex(AdamType.Adam4000, (byte)this.m_adamConfig.Integration);
                 this.RefreshMeterSetting();
