@@ -650,9 +650,8 @@ namespace Advantech.AdamForm
       int[] iAiAddr, iStatus;
       float[] fValue = new float[iAiChTotal];
       int okCount = 0;
-      int iStart = iAiChStart;
 
-      if (adamModbus.Modbus().ReadHoldingRegs(iStart, iAiChTotal, out iAiAddr))
+      if (adamModbus.Modbus().ReadHoldingRegs(iAiChStart, iAiChTotal, out iAiAddr))
       {
         for (int i = 0; i < iAiChTotal; i++)
         {
