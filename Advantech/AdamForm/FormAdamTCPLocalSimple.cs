@@ -892,9 +892,8 @@ namespace Advantech.AdamForm
 		/// </summary>
 		private void Download6000_6200TCPFirmware(string i_szCommandSet)
 		{
-			string i_szCommandLine = i_szCommandSet;
 			string strRecv;
-			if (this.adamUDP.AdamTransaction(i_szCommandLine, out strRecv))
+			if (this.adamUDP.AdamTransaction(i_szCommandSet, out strRecv))
 			{
 				Thread.Sleep(1000);
 				FormDownload2 formDownload = new FormDownload2(this.txtSavePath.Text, this.adamUDP.GetIP(), false, 0);
