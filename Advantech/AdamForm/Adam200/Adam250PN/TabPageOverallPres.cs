@@ -85,7 +85,7 @@ namespace Advantech.AdamForm.Adam200.Adam250PN
         public bool RefreshDiValue()
         {
             int[] diValArray;
-            if (m_adamModbus.Modbus().ReadInputRegs(301, 1, out diValArray))
+            if (m_adamModbus.Modbus().ReadInputRegs(A250PnMbAddr.Addr4xDiValue, 1, out diValArray))
             {
                 // An empty reply still counts as success but updates nothing.
                 if (diValArray.Length != 0)
@@ -112,7 +112,7 @@ namespace Advantech.AdamForm.Adam200.Adam250PN
         private bool RefreshDoValue()
         {
             int[] doValArray;
-            if (m_adamModbus.Modbus().ReadInputRegs(303, 1, out doValArray))
+            if (m_adamModbus.Modbus().ReadInputRegs(A250PnMbAddr.Addr4xDoValue, 1, out doValArray))
             {
                 if (doValArray.Length != 0)
                 {
@@ -140,7 +140,7 @@ namespace Advantech.AdamForm.Adam200.Adam250PN
             int[] diagnosticStatusArray;
             // Reads one diagnostic register per channel starting at 331, so element i belongs to
             // channel i.
-            if (m_adamModbus.Modbus().ReadInputRegs(331, m_channelTotal, out diagnosticStatusArray))
+            if (m_adamModbus.Modbus().ReadInputRegs(A250PnMbAddr.Addr4xChannelDiagInfo, m_channelTotal, out diagnosticStatusArray))
             {
                 if (diagnosticStatusArray.Length != 0)
                 {
@@ -211,7 +211,7 @@ namespace Advantech.AdamForm.Adam200.Adam250PN
                 mixedVal |= doStatus[i] ? (1 << i) : 0;
             }
 
-            if (m_adamModbus.Modbus().PresetMultiRegs(303, new int[] { mixedVal }))
+            if (m_adamModbus.Modbus().PresetMultiRegs(A250PnMbAddr.Addr4xDoValue, new int[] { mixedVal }))
             {
                 // Reads the register back so the view shows the state the module actually
                 // accepted.
@@ -231,7 +231,7 @@ namespace Advantech.AdamForm.Adam200.Adam250PN
         private bool RefreshOperationMode()
         {
             int[] dioMode;
-            if (m_adamModbus.Modbus().ReadInputRegs(309, 1, out dioMode))
+            if (m_adamModbus.Modbus().ReadInputRegs(A250PnMbAddr.Addr4xIoMode, 1, out dioMode))
             {
                 if (dioMode.Length != 0)
                 {
