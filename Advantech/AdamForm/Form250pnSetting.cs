@@ -88,7 +88,7 @@ namespace Advantech.AdamForm
             m_channelTotal = DigitalOutput.GetChannelTotal(Adam200Type.Adam250);
             int doTotal = m_channelTotal;
             int diTotal = m_channelTotal;
-            int diAddr = 1;
+            int diAddr = A250PnMbAddr.Addr0xDiValue;
             int index;
             for (index = 0; index < diTotal; ++index)
             {
@@ -99,7 +99,7 @@ namespace Advantech.AdamForm
                 listViewModbus.Items[index].SubItems.Add("DI");
                 ++diAddr;
             }
-            int doAddr = 17;
+            int doAddr = A250PnMbAddr.Addr0xDoValue;
             for (index = diTotal; index < diTotal + doTotal; ++index)
             {
                 listViewModbus.Items.Add(new ListViewItem(doAddr.ToString("00000")));
@@ -234,8 +234,8 @@ namespace Advantech.AdamForm
         /// </summary>
         private bool RefreshModbusValue()
         {
-            int address1 = 1;
-            int address2 = 17;
+            int address1 = A250PnMbAddr.Addr0xDiValue;
+            int address2 = A250PnMbAddr.Addr0xDoValue;
             bool[] diValues;
             bool[] doValues;
             bool bRet = true;
