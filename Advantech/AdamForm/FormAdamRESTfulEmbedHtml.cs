@@ -110,7 +110,7 @@ namespace Advantech.AdamForm {
 
             // Site survey is offered only when HardwareType[1] is 0x02 and both WirelessMode and
             // ModuleStatus[1] are 0.
-            if ((this.m_adamObject.HardwareType[1] == 0x02) &&
+            if ((this.m_adamObject.HardwareType[1] == HW_WIFI_TYPE_MODULE) &&
                 (this.m_adamObject.WirelessMode == 0x00) &&
                 (this.m_adamObject.ModuleStatus[1] == 0x00)) {
                 this.toolStripBtnWifiSiteSurvey.Visible = true;
