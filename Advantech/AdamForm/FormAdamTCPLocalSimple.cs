@@ -462,7 +462,7 @@ namespace Advantech.AdamForm
 			Advantech.Adam.AdamInformation adamInformation = (Advantech.Adam.AdamInformation)this.adamList[this.m_iIndex];
 			Advantech.Adam.AdamInformation adamInformation2 = new Advantech.Adam.AdamInformation();
 			adamInformation.CopyTo(ref adamInformation2);
-			string text = strIP;
+			string strNewIP = strIP;
 			string[] strMacParts = this.txtMacAddress.Text.Split(new char[]
 			{
 				'-'
@@ -555,7 +555,7 @@ namespace Advantech.AdamForm
 						// the new connection.
 						Advantech.Adam.AdamType adamSeriesType = this.adamUDP.AdamSeriesType;
 						this.adamUDP.Disconnect();
-						this.adamUDP.Connect(adamSeriesType, text, System.Net.Sockets.ProtocolType.Udp);
+						this.adamUDP.Connect(adamSeriesType, strNewIP, System.Net.Sockets.ProtocolType.Udp);
 					}
 					else
 					{
