@@ -12,27 +12,27 @@ namespace Advantech.AdamForm
     {
         private bool SetP2P_PeriodTimeState(bool i_bTon_Foff)
         {
-            string text;
+            string cmd;
             try
             {
                 byte destAdr = 1;
                 // The set command always targets address 01 and ends with a single state character
                 // followed by a carriage return: "1" for on, "0" for off. The payload between the
                 // address and that character is sent exactly as written here.
-                text = "#" + destAdr.ToString("X02") + "SaFFFFFFFFFFFFFFFFFFGGG";
+                cmd = "#" + destAdr.ToString("X02") + "SaFFFFFFFFFFFFFFFFFFGGG";
                 if (i_bTon_Foff)
                 {
-                    text += "1\r";
+                    cmd += "1\r";
                 }
                 else
                 {
-                    text += "0\r";
+                    cmd += "0\r";
                 }
                 string cmdAck;
                 // Success requires both a completed transaction and a reply that begins with
                 // ">01". Any exception, including a reply shorter than three characters, makes
                 // Substring throw, and the catch turns that into false.
-                if (adamUDP.AdamTransaction(text, out cmdAck) && cmdAck.Substring(0, 3) == ">01")
+                if (adamUDP.AdamTransaction(cmd, out cmdAck) && cmdAck.Substring(0, 3) == ">01")
                 {
                     return true;
                 }
@@ -55,10 +55,10 @@ namespace Advantech.AdamForm
                 var destAdr = (byte)1;
                 // The query goes to the same fixed address 01 as the set command in
                 // SetP2P_PeriodTimeState, so the two stay paired.
-                var text = "$" + destAdr.ToString("X02") + "SaFFFFGGG\r";
+                var cmd = "$" + destAdr.ToString("X02") + "SaFFFFGGG\r";
                 // The reply must be at least four characters long, because the state is read from
                 // the single character at index 3.
-                if (adamUDP.AdamTransaction(text, out cmdAck) && cmdAck.Length >= 4)
+                if (adamUDP.AdamTransaction(cmd, out cmdAck) && cmdAck.Length >= 4)
                 {
                     // Only the character "1" means on. Any other character at index 3 reads as
                     // off, yet the read still counts as successful.
