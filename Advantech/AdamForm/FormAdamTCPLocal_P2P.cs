@@ -1916,7 +1916,7 @@ namespace Advantech.AdamForm
 			BinaryWriter bw = null;
 			string sFileName = "";
 			string sContext = "";
-			byte[] A;
+			byte[] byContext;
 			
 			int	iCh = 0;
 			int	iChTemp;
@@ -2008,16 +2008,16 @@ namespace Advantech.AdamForm
 					// including "@@@@ End", appended as eight uppercase hex digits. For example,
 					// bytes "AB" give 65 + 66 = 131, written as "00000083". Nothing may follow it,
 					// because Load compares the whole remainder of the file.
-					A = Encoding.ASCII.GetBytes(sContext);
+					byContext = Encoding.ASCII.GetBytes(sContext);
 					iCh = 0;
-					for (iChTemp=0; iChTemp<A.Length; iChTemp++)
+					for (iChTemp=0; iChTemp<byContext.Length; iChTemp++)
 					{
-						iCh = iCh + A[iChTemp];
+						iCh = iCh + byContext[iChTemp];
 					}
 					sContext += iCh.ToString("X08");
 		
-					A = Encoding.ASCII.GetBytes(sContext);
-					bw.Write(A);
+					byContext = Encoding.ASCII.GetBytes(sContext);
+					bw.Write(byContext);
 
 					if (bw != null) 
 					{
@@ -2057,10 +2057,10 @@ namespace Advantech.AdamForm
 			OpenFileDialog m_openConfigFile = new OpenFileDialog();  
 			m_openConfigFile.Filter = "Config file (*.cfg)|*.cfg|All files (*.*)|*.*";
 			FileStream stream = null;
-			BinaryReader bw = null;
+			BinaryReader br = null;
 			string sFileName = "";
 			string sContext = "";
-			byte[] A;
+			byte[] byContext;
 			int	iCh;
 			int	i;
 			bool bResult;
@@ -2073,14 +2073,14 @@ namespace Advantech.AdamForm
 				{
 					if (stream == null)         
 						stream = new FileStream(sFileName, FileMode.Open, FileAccess.Read);
-					if (bw == null)         
-						bw = new BinaryReader(stream);
+					if (br == null)         
+						br = new BinaryReader(stream);
 
 					FileInfo objFileInfo = new FileInfo(sFileName);
 					iCh = Convert.ToInt32(objFileInfo.Length);
-					A=new byte[iCh]; 
-					A = bw.ReadBytes(iCh);
-					sContext = Encoding.ASCII.GetString(A, 0, A.Length);
+					byContext=new byte[iCh]; 
+					byContext = br.ReadBytes(iCh);
+					sContext = Encoding.ASCII.GetString(byContext, 0, byContext.Length);
 					bResult = true;
 					if (IsDioModule())
 					{
@@ -2116,11 +2116,11 @@ namespace Advantech.AdamForm
 						// The offset of 8 is the length of "@@@@ End". The text after that marker
 						// must equal the recomputed sum exactly, so a trailing newline added by an
 						// editor makes the check fail.
-						A = Encoding.ASCII.GetBytes(sContext.Substring(0, (sContext.IndexOf("@@@@ End")+8)));
+						byContext = Encoding.ASCII.GetBytes(sContext.Substring(0, (sContext.IndexOf("@@@@ End")+8)));
 						iCh = 0;
-						for (i=0; i<A.Length; i++)
+						for (i=0; i<byContext.Length; i++)
 						{
-							iCh = iCh + A[i];
+							iCh = iCh + byContext[i];
 						}
 						if (iCh.ToString("X08") != sContext.Substring(sContext.IndexOf("@@@@ End")+8))
 						{
@@ -2260,10 +2260,10 @@ namespace Advantech.AdamForm
 							"\rOtherwise, you could reset to the current setting.","Information",MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 					}
 
-					if (bw != null) 
+					if (br != null) 
 					{
-						bw.Close();
-						bw = null;
+						br.Close();
+						br = null;
 					}
 					if (stream != null) 
 					{
@@ -2279,10 +2279,10 @@ namespace Advantech.AdamForm
 				}
 				catch
 				{
-					if (bw != null) 
+					if (br != null) 
 					{
-						bw.Close();
-						bw = null;
+						br.Close();
+						br = null;
 					}
 					if (stream != null) 
 					{
