@@ -746,9 +746,9 @@ namespace Advantech.AdamForm
                     return;
                 }
 
-                float m_fV = AnalogInput.GetScaledValue(this.m_Adam500Type, this.m_byRange[i_iCh],
+                float fValue = AnalogInput.GetScaledValue(this.m_Adam500Type, this.m_byRange[i_iCh],
                    i_iValue);
-                i_txtCh = m_fV.ToString(AnalogInput
+                i_txtCh = fValue.ToString(AnalogInput
                     .GetFloatFormat(this.m_Adam500Type, this.m_byRange[i_iCh]))
                     + " " + AnalogInput.GetUnitName(this.m_Adam500Type, this.m_byRange[i_iCh]);
             }
