@@ -2018,10 +2018,10 @@ namespace Advantech.AdamForm
 				// 更新畫面: 位址、型態
 				if (m_iAddr != 0 && m_iAddr != Convert.ToInt32(numAddrDec.Value))
 				{
-					string m_txtComType = "4115";
+					string strComType = "4115";
 					m_ComTree.BeginUpdate();
 					m_ComTree.SelectedNode.Tag = Convert.ToInt32(numAddrDec.Value);
-					m_ComTree.SelectedNode.Text = m_txtComType + "(" + Convert.ToInt32(numAddrDec.Value).ToString("X02") + ")";
+					m_ComTree.SelectedNode.Text = strComType + "(" + Convert.ToInt32(numAddrDec.Value).ToString("X02") + ")";
 					m_ComTree.EndUpdate();
 					m_ComTree.Refresh();
 					m_iAddr = Convert.ToInt32(numAddrDec.Value);
