@@ -1441,8 +1441,7 @@ namespace Advantech.AdamForm
 					// Any range not named above, such as an I5024 range or "Num of pulse", takes
 					// its value from txtMapping. MappingProcess must run first so that the hex
 					// text is current.
-					uint tmp = Convert.ToUInt32(txtMapping.Text, 16);
-					ruleDetails.iOutputVal = tmp;
+					ruleDetails.iOutputVal = Convert.ToUInt32(txtMapping.Text, 16);
 					if(targetType == GCL_OutputType.DO_Pulse)
 					{
 						ruleDetails.byTargetRange[1] = 3; //DO_Pulse
