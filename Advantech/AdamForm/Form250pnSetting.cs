@@ -291,16 +291,14 @@ namespace Advantech.AdamForm
             string rep;
             if (btnEnableLocate.Text == "Enable")
             {
-                string str = cmd + "1\r";
-                if (adamUDP.AdamTransaction(str, out rep))
+                if (adamUDP.AdamTransaction(cmd + "1\r", out rep))
                     btnEnableLocate.Text = "Disable";
                 else
                     MessageBox.Show("Locate module failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {
-                string str = cmd + "0\r";
-                if (adamUDP.AdamTransaction(str, out rep))
+                if (adamUDP.AdamTransaction(cmd + "0\r", out rep))
                     btnEnableLocate.Text = "Enable";
                 else
                     MessageBox.Show("Locate module failed!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
