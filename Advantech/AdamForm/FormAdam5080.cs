@@ -2391,8 +2391,7 @@ namespace Advantech.AdamForm
 				catch (Exception err)
 				{
 					string errMsg = err.Message;
-					string str = "Exception";
-					MessageBox.Show(errMsg, str,
+					MessageBox.Show(errMsg, "Exception",
 						MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
 			}
