@@ -928,7 +928,7 @@ namespace Advantech.AdamForm
 					// Casting an out-of-range protocol value does not throw; the catch is there
 					// for the ArgumentOutOfRangeException that SelectedIndex raises when the index
 					// is not in the list.
-					cbxProtocol.SelectedIndex = (int)(Adam_Protocol)(m_adamConfig.Protocol4024);
+					cbxProtocol.SelectedIndex = (int)m_adamConfig.Protocol4024;
 				}
 				catch
 				{
@@ -1342,7 +1342,7 @@ namespace Advantech.AdamForm
 					strTemp = "4021";
 			
 					m_ComTree.BeginUpdate();
-					m_ComTree.SelectedNode.Tag = (int)(Convert.ToInt32(numAddrDec.Value));
+					m_ComTree.SelectedNode.Tag = Convert.ToInt32(numAddrDec.Value);
 					m_ComTree.SelectedNode.Text = strTemp + "(" + Convert.ToInt32(numAddrDec.Value).ToString("X02") + ")";
 					m_ComTree.EndUpdate();
 					m_ComTree.Refresh();

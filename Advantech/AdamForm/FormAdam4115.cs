@@ -1615,9 +1615,9 @@ namespace Advantech.AdamForm
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
 				if (m_iAddr == 0)
-					txtAddrHex.Text = "*" + ((byte)m_adamConfig.Address).ToString("X02");
+					txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");
 				else
-					txtAddrHex.Text = ((byte)m_adamConfig.Address).ToString("X02");
+					txtAddrHex.Text = m_adamConfig.Address.ToString("X02");
 				numAddrDec.Value = (decimal)m_adamConfig.Address;
 
 				cbxBaud.SelectedIndex = Configuration.GetBaudrateIndex(m_adamConfig.Baudrate);
@@ -2018,10 +2018,10 @@ namespace Advantech.AdamForm
 				// 更新畫面: 位址、型態
 				if (m_iAddr != 0 && m_iAddr != Convert.ToInt32(numAddrDec.Value))
 				{
-					string m_txtComType = "4115";
+					string strComType = "4115";
 					m_ComTree.BeginUpdate();
 					m_ComTree.SelectedNode.Tag = Convert.ToInt32(numAddrDec.Value);
-					m_ComTree.SelectedNode.Text = m_txtComType + "(" + Convert.ToInt32(numAddrDec.Value).ToString("X02") + ")";
+					m_ComTree.SelectedNode.Text = strComType + "(" + Convert.ToInt32(numAddrDec.Value).ToString("X02") + ")";
 					m_ComTree.EndUpdate();
 					m_ComTree.Refresh();
 					m_iAddr = Convert.ToInt32(numAddrDec.Value);
@@ -2419,10 +2419,10 @@ namespace Advantech.AdamForm
 
 		private void RefreshBurnOut()
 		{
-			bool bBilusOutStatus = true;
-			if (adamCom.AnalogInput(m_iAddr).GetBurnoutDetect(out bBilusOutStatus))
+			bool bBurnOutDetect = true;
+			if (adamCom.AnalogInput(m_iAddr).GetBurnoutDetect(out bBurnOutDetect))
 			{
-				if (bBilusOutStatus == false)
+				if (bBurnOutDetect == false)
 					this.cbxBurnOut.SelectedIndex = 0;
 				else
 				{

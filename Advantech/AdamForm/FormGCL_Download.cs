@@ -148,8 +148,8 @@ namespace Advantech.AdamForm
             // The command is plain ASCII text: status 0x55 becomes "#01VD55\r". The leading '#'
             // marks a set command and '$' a get command throughout this file.
             string szPacketSndData = "#" + ibuf.ToString("X2") + "VD" + i_byStatus.ToString("X2") + "\r";
-            byte[] uchging = Encoding.ASCII.GetBytes(szPacketSndData); //取得字串的編碼，並依據編碼把字串轉換為位元陣列
-            if (adamUDP.Send(uchging, uchging.Length) == true)
+            byte[] uchSend = Encoding.ASCII.GetBytes(szPacketSndData); //取得字串的編碼，並依據編碼把字串轉換為位元陣列
+            if (adamUDP.Send(uchSend, uchSend.Length) == true)
             {
                 byte[] uchmsg;
                 int stlength;
@@ -431,7 +431,7 @@ namespace Advantech.AdamForm
                             {
                                 o_byOutputType[i] = byRecv[tLen + 1 + i * 3];
                                 o_iOutputMbAddr[i] = (UInt32)byRecv[tLen + 1 + i * 3 + 1] << 8;
-                                o_iOutputMbAddr[i] = (UInt32)(o_iOutputMbAddr[i] | (UInt32)byRecv[tLen + 1 + i * 3 + 2]);
+                                o_iOutputMbAddr[i] = o_iOutputMbAddr[i] | (UInt32)byRecv[tLen + 1 + i * 3 + 2];
                             }
                             tLen += 3 * byOutputCount;
 

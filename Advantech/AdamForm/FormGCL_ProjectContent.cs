@@ -310,14 +310,14 @@ namespace Advantech.AdamForm
     private string GetStrInput(int idxRule, int idxInput)
     {
       string str = "";
-      byte num1 = this.m_Rules[idxRule].byInputType[idxInput];
-      byte num2 = this.m_Rules[idxRule].byInputIdxCh[idxInput];
+      byte type = this.m_Rules[idxRule].byInputType[idxInput];
+      byte channel = this.m_Rules[idxRule].byInputIdxCh[idxInput];
       RuleDetailsClass ruleDetail = this.m_Rules[idxRule].ruleDetails[idxInput];
-      if ((int) num1 == 0)
+      if ((int) type == 0)
         str = "NOP";
-      else if ((int) num1 == 1 || (int) num1 == 8 || (int) num1 == 9)
+      else if ((int) type == 1 || (int) type == 8 || (int) type == 9)
       {
-        str = (int) num1 != 1 ? ((int) num1 != 8 ? "AuxFlag" + num2.ToString() : "DO" + num2.ToString()) : "DI" + num2.ToString();
+        str = (int) type != 1 ? ((int) type != 8 ? "AuxFlag" + channel.ToString() : "DO" + channel.ToString()) : "DI" + channel.ToString();
         switch (ruleDetail.byPostOperationType)
         {
           case 4:
@@ -331,9 +331,9 @@ namespace Advantech.AdamForm
             break;
         }
       }
-      else if ((int) num1 == 2 || (int) num1 == 10)
+      else if ((int) type == 2 || (int) type == 10)
       {
-        str = num1 == (byte) 2 ? "DiCnt" + num2.ToString() : "Cnt" + num2.ToString();
+        str = type == (byte) 2 ? "DiCnt" + channel.ToString() : "Cnt" + channel.ToString();
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
           case 0:
@@ -351,9 +351,9 @@ namespace Advantech.AdamForm
         }
         str += ruleDetail.iScalingResult.ToString();
       }
-      else if ((int) num1 == 3)
+      else if ((int) type == 3)
       {
-        str = "DiFreq" + num2.ToString();
+        str = "DiFreq" + channel.ToString();
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
           case 0:
@@ -373,41 +373,41 @@ namespace Advantech.AdamForm
         // 1234 shows as 123(Hz).
         str = str + Convert.ToString(ruleDetail.iScalingResult / 10U) + "(Hz)";
       }
-      else if ((int) num1 == 4)
+      else if ((int) type == 4)
       {
-        str = "AI" + num2.ToString() + " ";
+        str = "AI" + channel.ToString() + " ";
         float engineerUnit;
-        string str1 = string.Empty;
+        string strValue = string.Empty;
         float Maximum;
         float Minimum;
         if ((int) this.m_AdamObject.DeviceID[0] == 98)
-          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 5)
-          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= 5)
-          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else
-          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAiRange[(int) num2], out Maximum, out Minimum);
+          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         // Nonzero scaling bounds mean the raw value maps onto the user's scale instead of the
         // channel range; this is marked "(S)".
-        float num3 = ruleDetail.Get_ScalingsF(0);
-        float num4 = ruleDetail.Get_ScalingsF(1);
-        bool flag2 = (double) num3 != 0.0 || (double) num4 != 0.0;
+        float scaleLow = ruleDetail.Get_ScalingsF(0);
+        float scaleHigh = ruleDetail.Get_ScalingsF(1);
+        bool isScaled = (double) scaleLow != 0.0 || (double) scaleHigh != 0.0;
         if ((int) ruleDetail.byOperationType == 2)
         {
           // In percent mode the raw value is already a whole-number percentage of full scale.
           engineerUnit = (float) Convert.ToUInt32(ruleDetail.iScalingResult);
-          str1 = engineerUnit.ToString("0") + " % FSR";
+          strValue = engineerUnit.ToString("0") + " % FSR";
         }
         else
         {
-          if (!flag2)
+          if (!isScaled)
             engineerUnit = Minimum + Convert.ToSingle((float) ruleDetail.iScalingResult * (Maximum - Minimum) / 65535f);
           else
-            engineerUnit = num3 + Convert.ToSingle((float) ruleDetail.iScalingResult * (num4 - num3) / 65535f);
-          str1 = engineerUnit.ToString("0.00");
+            engineerUnit = scaleLow + Convert.ToSingle((float) ruleDetail.iScalingResult * (scaleHigh - scaleLow) / 65535f);
+          strValue = engineerUnit.ToString("0.00");
         }
-        if (flag2)
+        if (isScaled)
           str += "(S)";
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
@@ -424,38 +424,38 @@ namespace Advantech.AdamForm
             str += " >= ";
             break;
         }
-        str += str1;
+        str += strValue;
       }
-      else if ((int) num1 == 11)
+      else if ((int) type == 11)
       {
-        str = "AO" + num2.ToString() + " ";
+        str = "AO" + channel.ToString() + " ";
         float engineerUnit;
-        string str2 = string.Empty;
+        string strValue = string.Empty;
         float Maximum;
         float Minimum;
         if ((int) this.m_AdamObject.DeviceID[0] == 98)
-          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) num2], out Maximum, out Minimum);
+          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= 5)
-          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) num2], out Maximum, out Minimum);
+          AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) channel], out Maximum, out Minimum);
         else
-          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAoRange[(int) num2], out Maximum, out Minimum);
-        float num3 = ruleDetail.Get_ScalingsF(0);
-        float num4 = ruleDetail.Get_ScalingsF(1);
-        bool flag2 = (double) num3 != 0.0 || (double) num4 != 0.0;
+          AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAoRange[(int) channel], out Maximum, out Minimum);
+        float scaleLow = ruleDetail.Get_ScalingsF(0);
+        float scaleHigh = ruleDetail.Get_ScalingsF(1);
+        bool isScaled = (double) scaleLow != 0.0 || (double) scaleHigh != 0.0;
         if ((int) ruleDetail.byOperationType == 2)
         {
           engineerUnit = (float) Convert.ToUInt32(ruleDetail.iScalingResult);
-          str2 = engineerUnit.ToString("0") + " % FSR";
+          strValue = engineerUnit.ToString("0") + " % FSR";
         }
         else
         {
-          if (!flag2)
+          if (!isScaled)
             engineerUnit = Minimum + Convert.ToSingle((float) ruleDetail.iScalingResult * (Maximum - Minimum) / 65535f);
           else
-            engineerUnit = num3 + Convert.ToSingle((float) ruleDetail.iScalingResult * (num4 - num3) / 65535f);
-          str2 = engineerUnit.ToString("0.00");
+            engineerUnit = scaleLow + Convert.ToSingle((float) ruleDetail.iScalingResult * (scaleHigh - scaleLow) / 65535f);
+          strValue = engineerUnit.ToString("0.00");
         }
-        if (flag2)
+        if (isScaled)
           str += "(S)";
         switch ((int) ruleDetail.byPostOperationType - 1)
         {
@@ -472,11 +472,11 @@ namespace Advantech.AdamForm
             str += " >= ";
             break;
         }
-        str += str2;
+        str += strValue;
       }
-      else if ((int) num1 == 7)
-        str = "Timer" + num2.ToString() + " >= " + Convert.ToString(ruleDetail.iScalingResult / 100U) + "(sec)";
-      else if ((int) num1 == 6)
+      else if ((int) type == 7)
+        str = "Timer" + channel.ToString() + " >= " + Convert.ToString(ruleDetail.iScalingResult / 100U) + "(sec)";
+      else if ((int) type == 6)
         str = "Rule" + Convert.ToString(idxRule - 1);
       else
         str = "Bypass";
@@ -486,14 +486,14 @@ namespace Advantech.AdamForm
     private string GetStrLogic(int idxRule)
     {
       string strLogic = "";
-      byte num = this.m_Rules[idxRule].byLogicType;
-      if ((int) num == 0)
+      byte logicType = this.m_Rules[idxRule].byLogicType;
+      if ((int) logicType == 0)
         strLogic = "AND";
-      else if ((int) num == 1)
+      else if ((int) logicType == 1)
         strLogic = "OR";
-      else if ((int) num == 4)
+      else if ((int) logicType == 4)
         strLogic = "NAND";
-      else if ((int) num == 5)
+      else if ((int) logicType == 5)
         strLogic = "NOR";
       else
         strLogic = "AND";
@@ -503,11 +503,11 @@ namespace Advantech.AdamForm
     private string GetStrCondition(int idxRule)
     {
       string strCondition = "";
-      byte num = this.m_Rules[idxRule].byConditionType;
+      byte conditionType = this.m_Rules[idxRule].byConditionType;
       uint iConditionParameter = this.m_Rules[idxRule].iConditionParameter;
-      if ((int) num == 1)
+      if ((int) conditionType == 1)
         strCondition = "Ex.Period " + Convert.ToString(iConditionParameter) + "(ms)";
-      else if ((int) num == 5)
+      else if ((int) conditionType == 5)
         strCondition = "SendToNextRule" + Convert.ToString(idxRule + 1);
       else
         strCondition = "???";
@@ -518,8 +518,8 @@ namespace Advantech.AdamForm
     {
       string strOutput = "";
       RuleDetailsClass ruleDetail = this.m_Rules[idxRule].ruleDetails[idxOutput];
-      byte num1 = this.m_Rules[idxRule].byOutputType[idxOutput];
-      byte num2 = (byte) this.m_Rules[idxRule].iOutputMbAddr[idxOutput];
+      byte type = this.m_Rules[idxRule].byOutputType[idxOutput];
+      byte mbAddr = (byte) this.m_Rules[idxRule].iOutputMbAddr[idxOutput];
       int index = (int) ruleDetail.byIdxIP;
       // Index 15 means the output goes to the local module; any other value indexes m_byIPs, which
       // must hold at least four bytes per entry.
@@ -528,19 +528,19 @@ namespace Advantech.AdamForm
       else
         strOutput = strOutput + string.Format("{0}.{1}.{2}.{3}", (object) this.m_byIPs[index][0], (object) this.m_byIPs[index][1], (object) this.m_byIPs[index][2], (object) this.m_byIPs[index][3]) + ":";
       // NOP and Bypass replace the whole string, dropping the target prefix.
-      if ((int) num1 == 0)
+      if ((int) type == 0)
         strOutput = "NOP";
-      else if ((int) num1 == 1 || (int) num1 == 7)
+      else if ((int) type == 1 || (int) type == 7)
       {
-        strOutput = num1 != (byte) 1 ? strOutput + "AuxFlag" + num2.ToString() : strOutput + "DO" + num2.ToString();
+        strOutput = type != (byte) 1 ? strOutput + "AuxFlag" + mbAddr.ToString() : strOutput + "DO" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 2 || (int) ruleDetail.byTargetRange[1] == 2)
           strOutput += " False";
         else if ((int) ruleDetail.byTargetRange[1] == 1 || (int) ruleDetail.byTargetRange[1] == 1)
           strOutput += " True";
       }
-      else if ((int) num1 == 3)
+      else if ((int) type == 3)
       {
-        strOutput = strOutput + "DiCnt" + num2.ToString();
+        strOutput = strOutput + "DiCnt" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 2)
           strOutput += " Stop";
         else if ((int) ruleDetail.byTargetRange[1] == 1)
@@ -548,17 +548,17 @@ namespace Advantech.AdamForm
         else if ((int) ruleDetail.byTargetRange[1] == 10)
           strOutput += " Reset";
       }
-      else if ((int) num1 == 8)
+      else if ((int) type == 8)
       {
-        strOutput = strOutput + "Cnt" + num2.ToString();
+        strOutput = strOutput + "Cnt" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 1)
           strOutput += " Positive edge trigger";
         else if ((int) ruleDetail.byTargetRange[1] == 10)
           strOutput += " Reset";
       }
-      else if ((int) num1 == 4)
+      else if ((int) type == 4)
       {
-        strOutput = strOutput + "Pulse" + num2.ToString();
+        strOutput = strOutput + "Pulse" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 1)
           strOutput += " Continue";
         else if ((int) ruleDetail.byTargetRange[1] == 2)
@@ -566,9 +566,9 @@ namespace Advantech.AdamForm
         else
           strOutput = strOutput + " Output #:" + ruleDetail.iOutputVal.ToString();
       }
-      else if ((int) num1 == 2)
+      else if ((int) type == 2)
       {
-        strOutput = strOutput + "AO" + num2.ToString() + " ";
+        strOutput = strOutput + "AO" + mbAddr.ToString() + " ";
         if ((int) ruleDetail.byTargetID[0] == 0 && (int) ruleDetail.byTargetID[1] == 36)
         {
           float Maximum;
@@ -608,11 +608,11 @@ namespace Advantech.AdamForm
           strOutput = strOutput + outputValue.ToString("0.0") + AnalogOutput.GetUnitName(code);
         }
       }
-      else if ((int) num1 == 5)
+      else if ((int) type == 5)
         strOutput += "RemoteMsg";
-      else if ((int) num1 == 6)
+      else if ((int) type == 6)
       {
-        strOutput = strOutput + "Timer" + num2.ToString();
+        strOutput = strOutput + "Timer" + mbAddr.ToString();
         if ((int) ruleDetail.byTargetRange[1] == 2)
           strOutput += " OFF-Delay";
         else
@@ -670,54 +670,54 @@ namespace Advantech.AdamForm
         // File size = 24-byte header + 16 rule blocks + 300 bytes per note + 4 bytes per IP. With
         // a 100-byte rule, 16 notes and 16 IPs this is 24 + 1600 + 4800 + 64 = 6488. The layout
         // assumes every rule serialises to the same length as rule 0.
-        uint length = Convert.ToUInt32(24L + (long) (allBytesArray1.Length * 16) + 300L * (long) this.m_strNotes.Length + (long) (this.m_byIPs.Length * 4));
+        uint length = Convert.ToUInt32(24L + (long) (allBytesArray1.Length * 16) + GCL_NoteMaxSize * (long) this.m_strNotes.Length + (long) (this.m_byIPs.Length * 4));
         byte[] dst = new byte[(int) length];
         Array.Copy((Array) bytes, 0, (Array) dst, 0, bytes.Length);
-        ulong num1 = 0;
-        int index1 = 0;
-        for (int count = this.m_Rules.Length; index1 < count; ++index1)
+        ulong sum = 0;
+        int iRule = 0;
+        for (int count = this.m_Rules.Length; iRule < count; ++iRule)
         {
-          byte[] allBytesArray2 = this.m_Rules[index1].GetAllBytesArray();
+          byte[] allBytesArray2 = this.m_Rules[iRule].GetAllBytesArray();
           // Each rule goes to a fixed slot sized by its own array length, so all rules must
           // serialise to the same length or slots overlap.
-          Array.Copy((Array) allBytesArray2, 0, (Array) dst, 24 + index1 * allBytesArray2.Length, allBytesArray2.Length);
-          int index2 = 0;
-          for (int length1 = allBytesArray2.Length; index2 < length1; ++index2)
-            num1 += (ulong) allBytesArray2[index2];
+          Array.Copy((Array) allBytesArray2, 0, (Array) dst, 24 + iRule * allBytesArray2.Length, allBytesArray2.Length);
+          int i = 0;
+          for (int length1 = allBytesArray2.Length; i < length1; ++i)
+            sum += (ulong) allBytesArray2[i];
         }
-        int index3 = 0;
-        for (int count = this.m_strNotes.Length; index3 < count; ++index3)
+        int iNote = 0;
+        for (int count = this.m_strNotes.Length; iNote < count; ++iNote)
         {
           // A note longer than 300 ASCII bytes spills into the next slot, or past the end of dst
           // for the last note; non-ASCII characters become '?'.
-          byte[] bytes1 = Encoding.ASCII.GetBytes(this.m_strNotes[index3]);
-          Array.Copy((Array) bytes1, 0, (Array) dst, 24 + 16 * allBytesArray1.Length + index3 * 300, bytes1.Length);
-          int index2 = 0;
-          for (int length1 = bytes1.Length; index2 < length1; ++index2)
-            num1 += (ulong) bytes1[index2];
+          byte[] noteBytes = Encoding.ASCII.GetBytes(this.m_strNotes[iNote]);
+          Array.Copy((Array) noteBytes, 0, (Array) dst, 24 + 16 * allBytesArray1.Length + iNote * GCL_NoteMaxSize, noteBytes.Length);
+          int i = 0;
+          for (int length1 = noteBytes.Length; i < length1; ++i)
+            sum += (ulong) noteBytes[i];
         }
-        int index4 = 0;
-        for (int count = this.m_byIPs.Length; index4 < count; ++index4)
+        int iIP = 0;
+        for (int count = this.m_byIPs.Length; iIP < count; ++iIP)
         {
-          Array.Copy((Array) this.m_byIPs[index4], 0, (Array) dst, 24 + 16 * allBytesArray1.Length + this.m_strNotes.Length * 300 + index4 * 4, 4);
-          for (int index2 = 0; index2 < 4; ++index2)
-            num1 += (ulong) this.m_byIPs[index4][index2];
+          Array.Copy((Array) this.m_byIPs[iIP], 0, (Array) dst, 24 + 16 * allBytesArray1.Length + this.m_strNotes.Length * GCL_NoteMaxSize + iIP * 4, 4);
+          for (int i = 0; i < 4; ++i)
+            sum += (ulong) this.m_byIPs[iIP][i];
         }
         // The stored length excludes the header, matching the check in ProjectOpen.
-        uint num2 = length - 24U;
-        dst[12] = (byte) (num2 >> 24);
-        dst[13] = (byte) (num2 >> 16);
-        dst[14] = (byte) (num2 >> 8);
-        dst[15] = (byte) num2;
+        uint payloadLength = length - 24U;
+        dst[12] = (byte) (payloadLength >> 24);
+        dst[13] = (byte) (payloadLength >> 16);
+        dst[14] = (byte) (payloadLength >> 8);
+        dst[15] = (byte) payloadLength;
         // The sum is written big-endian over eight bytes.
-        dst[16] = (byte) (num1 >> 56);
-        dst[17] = (byte) (num1 >> 48);
-        dst[18] = (byte) (num1 >> 40);
-        dst[19] = (byte) (num1 >> 32);
-        dst[20] = (byte) (num1 >> 24);
-        dst[21] = (byte) (num1 >> 16);
-        dst[22] = (byte) (num1 >> 8);
-        dst[23] = (byte) num1;
+        dst[16] = (byte) (sum >> 56);
+        dst[17] = (byte) (sum >> 48);
+        dst[18] = (byte) (sum >> 40);
+        dst[19] = (byte) (sum >> 32);
+        dst[20] = (byte) (sum >> 24);
+        dst[21] = (byte) (sum >> 16);
+        dst[22] = (byte) (sum >> 8);
+        dst[23] = (byte) sum;
         binaryWriter.Write(dst);
         if (binaryWriter != null)
         {
@@ -729,7 +729,7 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        int num3 = (int) MessageBox.Show("Save GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Save GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
       }
       catch (Exception ex)
       {
@@ -743,13 +743,13 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        int num = (int) MessageBox.Show("Failed to save project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Failed to save project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
       }
     }
 
     private bool ProjectOpen()
     {
-      bool flag = false;
+      bool bOpened = false;
       OpenFileDialog openFileDialog = new OpenFileDialog();
       openFileDialog.Filter = "GCL file (*.gcl)|*.gcl";
       openFileDialog.RestoreDirectory = true;
@@ -763,61 +763,61 @@ namespace Advantech.AdamForm
         binaryReader = new BinaryReader((Stream) fileStream);
         FileInfo fileInfo = new FileInfo(openFileDialog.FileName);
         int length = Convert.ToInt32(fileInfo.Length);
-        byte[] numArray1 = binaryReader.ReadBytes(length);
+        byte[] fileBytes = binaryReader.ReadBytes(length);
         if (length > 24)
         {
           // Payload length is stored big-endian in bytes 12..15 and counts everything after the
           // 24-byte header; a file of 24 bytes or fewer never gets here and is reported as
           // illegal.
-          uint num1 = Convert.ToUInt32((uint) numArray1[12] << 24) | Convert.ToUInt32((uint) numArray1[13] << 16) | Convert.ToUInt32((uint) numArray1[14] << 8) | Convert.ToUInt32((uint) numArray1[15]);
+          uint payloadLength = Convert.ToUInt32((uint) fileBytes[12] << 24) | Convert.ToUInt32((uint) fileBytes[13] << 16) | Convert.ToUInt32((uint) fileBytes[14] << 8) | Convert.ToUInt32((uint) fileBytes[15]);
           // Per-rule block size is derived from the payload by removing 4800 bytes of notes (16 x
           // 300) and 64 bytes of IPs (16 x 4), then dividing by 16 rules. Example: a 100-byte rule
           // gives payload 1600 + 4800 + 64 = 6464, and (6464 - 4864) / 16 = 100. A payload under
           // 4864 wraps the unsigned subtraction.
-          byte[] numArray2 = new byte[(int) ((num1 - 4800U - 64U) / 16U)];
+          byte[] ruleBytes = new byte[(int) ((payloadLength - 4800U - 64U) / 16U)];
           // The file size must equal header plus stored payload exactly, so truncated or padded
           // files fail before any rule is overwritten.
-          if ((long) ((ulong) num1 + 24UL) == (long) length)
+          if ((long) ((ulong) payloadLength + 24UL) == (long) length)
           {
-            ulong num2 = 0;
-            for (int index3 = 24; index3 < length; ++index3)
-              num2 += (ulong) numArray1[index3];
+            ulong sum = 0;
+            for (int i = 24; i < length; ++i)
+              sum += (ulong) fileBytes[i];
             // Bytes 16..19 and 20..23 are each shifted only up to 24 bits and ORed together, so
             // the result is the OR of the two 32-bit halves, not the 64-bit sum written by
             // ProjectSave. A file only passes when the stored sum fits in the low four bytes and
             // the high four bytes are zero.
-            ulong num3 = Convert.ToUInt64((int) numArray1[16] << 24) | Convert.ToUInt64((int) numArray1[17] << 16) | Convert.ToUInt64((int) numArray1[18] << 8) | Convert.ToUInt64((int) numArray1[19]) | Convert.ToUInt64((int) numArray1[20] << 24) | Convert.ToUInt64((int) numArray1[21] << 16) | Convert.ToUInt64((int) numArray1[22] << 8) | Convert.ToUInt64((int) numArray1[23]);
+            ulong storedSum = Convert.ToUInt64((int) fileBytes[16] << 24) | Convert.ToUInt64((int) fileBytes[17] << 16) | Convert.ToUInt64((int) fileBytes[18] << 8) | Convert.ToUInt64((int) fileBytes[19]) | Convert.ToUInt64((int) fileBytes[20] << 24) | Convert.ToUInt64((int) fileBytes[21] << 16) | Convert.ToUInt64((int) fileBytes[22] << 8) | Convert.ToUInt64((int) fileBytes[23]);
             // Rules, notes and IPs are only replaced after the size and checksum both match; a
             // mismatch leaves the current data untouched.
-            if (num3 == num2)
+            if (storedSum == sum)
             {
-              for (int index3 = 0; index3 < this.m_Rules.Length; ++index3)
+              for (int i = 0; i < this.m_Rules.Length; ++i)
               {
-                // Rule blocks sit back to back right after the header, each numArray2.Length bytes
+                // Rule blocks sit back to back right after the header, each ruleBytes.Length bytes
                 // long, in the same order ProjectSave wrote them.
-                Array.Copy((Array) numArray1, 24 + index3 * numArray2.Length, (Array) numArray2, 0, numArray2.Length);
+                Array.Copy((Array) fileBytes, 24 + i * ruleBytes.Length, (Array) ruleBytes, 0, ruleBytes.Length);
                 // The same buffer is reused for every rule, so SetAllBytesArray must take what it
                 // needs before the next copy overwrites it.
-                this.m_Rules[index3].SetAllBytesArray(ref numArray2);
+                this.m_Rules[i].SetAllBytesArray(ref ruleBytes);
               }
-              byte[] numArray3 = new byte[300];
-              for (int index3 = 0; index3 < this.m_Rules.Length; ++index3)
+              byte[] noteBytes = new byte[GCL_NoteMaxSize];
+              for (int i = 0; i < this.m_Rules.Length; ++i)
               {
                 // Notes start after 16 rule blocks regardless of m_Rules.Length, and every note
                 // slot is a fixed 300 bytes.
-                Array.Copy((Array) numArray1, 24 + 16 * numArray2.Length + index3 * 300, (Array) numArray3, 0, 300);
+                Array.Copy((Array) fileBytes, 24 + 16 * ruleBytes.Length + i * GCL_NoteMaxSize, (Array) noteBytes, 0, GCL_NoteMaxSize);
                 // The whole 300-byte slot is decoded, so a note shorter than 300 bytes comes back
                 // with trailing NUL characters.
-                this.m_strNotes[index3] = Encoding.ASCII.GetString(numArray3);
+                this.m_strNotes[i] = Encoding.ASCII.GetString(noteBytes);
               }
               // IP entries follow the 16 x 300 note area at 4 bytes each and are copied into the
               // existing m_byIPs arrays, so callers holding those arrays see the new addresses.
-              for (int index3 = 0; index3 < this.m_Rules.Length; ++index3)
-                Array.Copy((Array) numArray1, 24 + 16 * numArray2.Length + 4800 + index3 * 4, (Array) this.m_byIPs[index3], 0, 4);
+              for (int i = 0; i < this.m_Rules.Length; ++i)
+                Array.Copy((Array) fileBytes, 24 + 16 * ruleBytes.Length + 4800 + i * 4, (Array) this.m_byIPs[i], 0, 4);
               // Marks that a load succeeded so ProjectOK returns DialogResult.OK and the caller
               // applies the rules.
               this.m_bIsOpen = true;
-              flag = true;
+              bOpened = true;
             }
           }
         }
@@ -831,12 +831,12 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        if (!flag)
+        if (!bOpened)
         {
-          int num = (int) MessageBox.Show("The file format is illegal GCL project file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+          MessageBox.Show("The file format is illegal GCL project file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
           return false;
         }
-        int num4 = (int) MessageBox.Show("Open GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Open GCL project successfully.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
         return true;
       }
       catch (Exception ex)
@@ -851,7 +851,7 @@ namespace Advantech.AdamForm
           fileStream.Close();
           fileStream = (FileStream) null;
         }
-        int num = (int) MessageBox.Show("Failed to open project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+        MessageBox.Show("Failed to open project.\n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         return false;
       }
     }
