@@ -57,7 +57,7 @@ namespace AdamNET
                         tn = new TreeNode("Ch-" + i.ToString());
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)i;
+                        tn.Tag = i;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -121,7 +121,7 @@ namespace AdamNET
                         tn = new TreeNode("DI_" + i.ToString("00"));
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)i;
+                        tn.Tag = i;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -141,7 +141,7 @@ namespace AdamNET
                         }
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)(i + 100);
+                        tn.Tag = i + 100;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -155,7 +155,7 @@ namespace AdamNET
                         tn = new TreeNode("DO_" + i.ToString("00"));
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)(iRelayTotal + i + 100);
+                        tn.Tag = iRelayTotal + i + 100;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -165,7 +165,7 @@ namespace AdamNET
                         tn = new TreeNode("Cnt_" + i.ToString("00"));
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)(i + 200);
+                        tn.Tag = i + 200;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -190,7 +190,7 @@ namespace AdamNET
                                     tn = new TreeNode("AI_" + i.ToString("00"));
                                     tn.ImageIndex = 25;
                                     tn.SelectedImageIndex = 26;
-                                    tn.Tag = (int)i;
+                                    tn.Tag = i;
                                     selectedNode.Nodes.Add(tn);
                                 }
                                 treeView1.EndUpdate();
@@ -249,7 +249,7 @@ namespace AdamNET
                     tn = new TreeNode("DI-" + i.ToString());
                     tn.ImageIndex = 25;
                     tn.SelectedImageIndex = 26;
-                    tn.Tag = (int)i;
+                    tn.Tag = i;
                     selectedNode.Nodes.Add(tn);
                 }
 
@@ -259,7 +259,7 @@ namespace AdamNET
                     tn = new TreeNode("DO-" + i.ToString());
                     tn.ImageIndex = 25;
                     tn.SelectedImageIndex = 26;
-                    tn.Tag = (int)(i + 100);
+                    tn.Tag = i + 100;
                     selectedNode.Nodes.Add(tn);
                 }
 
@@ -269,7 +269,7 @@ namespace AdamNET
                     tn = new TreeNode("Cnt-" + i.ToString());
                     tn.ImageIndex = 25;
                     tn.SelectedImageIndex = 26;
-                    tn.Tag = (int)(i + 200);
+                    tn.Tag = i + 200;
                     selectedNode.Nodes.Add(tn);
                 }
 
@@ -290,7 +290,7 @@ namespace AdamNET
                     tn = new TreeNode("DI_" + i.ToString());
                     tn.ImageIndex = 25;
                     tn.SelectedImageIndex = 26;
-                    tn.Tag = (int)i;
+                    tn.Tag = i;
                     selectedNode.Nodes.Add(tn);
                 }
 
@@ -301,7 +301,7 @@ namespace AdamNET
                     tn = new TreeNode("Relay_" + i.ToString("00"));
                     tn.ImageIndex = 25;
                     tn.SelectedImageIndex = 26;
-                    tn.Tag = (int)(i + 100);
+                    tn.Tag = i + 100;
                     selectedNode.Nodes.Add(tn);
                 }
                 treeView1.EndUpdate();
@@ -319,7 +319,7 @@ namespace AdamNET
                     tn = new TreeNode("Ch-" + i.ToString());
                     tn.ImageIndex = 25;
                     tn.SelectedImageIndex = 26;
-                    tn.Tag = (int)i;
+                    tn.Tag = i;
                     selectedNode.Nodes.Add(tn);
                 }
                 // As for the 6000 AI models, Average always takes Tag 8.
@@ -380,7 +380,7 @@ namespace AdamNET
                         tn = new TreeNode("Ch-" + i.ToString());
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)i;
+                        tn.Tag = i;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -423,7 +423,7 @@ namespace AdamNET
                         tn = new TreeNode("DI_" + i.ToString("00"));
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)i;
+                        tn.Tag = i;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -433,7 +433,7 @@ namespace AdamNET
                         tn = new TreeNode("DO_" + i.ToString("00"));
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)(i + 100);
+                        tn.Tag = i + 100;
                         selectedNode.Nodes.Add(tn);
                     }
 
@@ -443,7 +443,7 @@ namespace AdamNET
                         tn = new TreeNode("Cnt_" + i.ToString("00"));
                         tn.ImageIndex = 25;
                         tn.SelectedImageIndex = 26;
-                        tn.Tag = (int)(i + 200);
+                        tn.Tag = i + 200;
                         selectedNode.Nodes.Add(tn);
                     }
 
