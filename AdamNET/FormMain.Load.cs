@@ -330,7 +330,7 @@ namespace AdamNET
                 {
                     // m_Scaling is assigned directly here, not through the scaling parameter, so
                     // the field is overwritten.
-                    m_Scaling = (float)(scaling / 1);
+                    m_Scaling = scaling / 1;
                     scalingDPI = ScalingDPI.Rate100;
                 }
                 else if (gSys.DpiX == (float)120)
@@ -350,7 +350,7 @@ namespace AdamNET
                 }
                 else if (gSys.DpiX == (float)192)
                 {
-                    m_Scaling = (float)(scaling / 2);
+                    m_Scaling = scaling / 2;
                     scalingDPI = ScalingDPI.Rate200;
                 }
                 else
