@@ -159,33 +159,33 @@ namespace AdamNET
 
         private void SaveFileInitial_COM()
         {
-            int colu = 0;
+            int nCol = 0;
             int i = 0;
 
             string DataSet = "AdvInitialCOM", Table = "COMport";
             DataSet dlgDS = new DataSet(DataSet);
             DataTable tblDlg = new DataTable(Table);
             DataColumn[] dlgCol = new DataColumn[256];
-            for (colu = 0; colu < 256; colu++)
-                dlgCol[colu] = new DataColumn();
+            for (nCol = 0; nCol < 256; nCol++)
+                dlgCol[nCol] = new DataColumn();
 
-            for (colu = 0; colu < 256; colu++)
+            for (nCol = 0; nCol < 256; nCol++)
             {
-                dlgCol[colu].ColumnName = "COM" + colu;
-                tblDlg.Columns.Add(dlgCol[colu]);
+                dlgCol[nCol].ColumnName = "COM" + nCol;
+                tblDlg.Columns.Add(dlgCol[nCol]);
             }
             dlgDS.Tables.Add(tblDlg);
 
             DataRow tblRow = dlgDS.Tables[Table].NewRow();
 
-            for (colu = 0; colu < 256; colu++)
+            for (nCol = 0; nCol < 256; nCol++)
             {
-                tblRow[colu] = "0";
+                tblRow[nCol] = "0";
                 for (i = 0; i < treeView1.Nodes[0].Nodes.Count; i++)
                 {
-                    if ((int)treeView1.Nodes[0].Nodes[i].Tag == colu)
+                    if ((int)treeView1.Nodes[0].Nodes[i].Tag == nCol)
                     {
-                        tblRow[colu] = "1";
+                        tblRow[nCol] = "1";
                         break;
                     }
                 }
