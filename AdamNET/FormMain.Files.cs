@@ -102,12 +102,12 @@ namespace AdamNET
             }
         }
 
-        private void RefreshCOMnode(int m_IdxTree)
+        private void RefreshCOMnode(int i_IdxTree)
         {
             int j, i;
             int m = 999;
             int k = 0;
-            int count = this.treeView1.Nodes[m_IdxTree].Nodes.Count;
+            int count = this.treeView1.Nodes[i_IdxTree].Nodes.Count;
             int[] COMN = new int[count];
             i = 0;
 
@@ -117,21 +117,21 @@ namespace AdamNET
                 k = 0;
                 for (j = 0; j < count; j++)
                 {
-                    if ((int)this.treeView1.Nodes[m_IdxTree].Nodes[j].Tag < m)
+                    if ((int)this.treeView1.Nodes[i_IdxTree].Nodes[j].Tag < m)
                     {
-                        m = (int)this.treeView1.Nodes[m_IdxTree].Nodes[j].Tag;
+                        m = (int)this.treeView1.Nodes[i_IdxTree].Nodes[j].Tag;
                         k = j;
                     }
                 }
-                COMN[i] = (int)this.treeView1.Nodes[m_IdxTree].Nodes[k].Tag;
-                this.treeView1.Nodes[m_IdxTree].Nodes[k].Tag = 9999;
+                COMN[i] = (int)this.treeView1.Nodes[i_IdxTree].Nodes[k].Tag;
+                this.treeView1.Nodes[i_IdxTree].Nodes[k].Tag = 9999;
                 i += 1;
             }
             i = 0;
             while (i < count)
             {
-                this.treeView1.Nodes[m_IdxTree].Nodes[i].Tag = COMN[i];
-                this.treeView1.Nodes[m_IdxTree].Nodes[i].Text = "COM" + COMN[i];
+                this.treeView1.Nodes[i_IdxTree].Nodes[i].Tag = COMN[i];
+                this.treeView1.Nodes[i_IdxTree].Nodes[i].Text = "COM" + COMN[i];
                 i += 1;
             }
         }
