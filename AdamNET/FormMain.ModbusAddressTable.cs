@@ -62,10 +62,10 @@ namespace AdamNET
                 {
                     var d = new FormCloudGroupConfig(ref m_adamCloudList, false);
                     d.ReSearch += new FormCloudGroupConfig.EventHandler_ReSearch(this.CallBack_CloudGroupConfig_ReSearch);
-                    using (var ppp = new CloudGroupConfigPst(d, false)) {
+                    using (var presenter = new CloudGroupConfigPst(d, false)) {
                         if (m_DisplayMode == DisplayMode.Hdpi && m_Scaling != 1) {
                             UtClass.ResizeFont(d.Controls, m_Scaling); }
-                        ppp.ShowDialog();
+                        presenter.ShowDialog();
                     }
                 }
                 else if (treeView1.SelectedNode.ImageIndex == 79) // IsEdgeHubEthernetGroup
@@ -73,13 +73,13 @@ namespace AdamNET
                     var d = new FormCloudGroupConfig(ref m_edgeHubDeviceInfoList, true);
                     d.ReSearch += new FormCloudGroupConfig.EventHandler_ReSearch(this.CallBack_EdgeHubGroupConfig_ReSearch);
                     d.SwithToLogoutState += new FormCloudGroupConfig.EventHandler_SwithToLogoutState(this.CallBack_EdgeHubSwitchToLogoutState);
-                    using (var ppp = new CloudGroupConfigPst(d, true, m_edgeHubLib))
+                    using (var presenter = new CloudGroupConfigPst(d, true, m_edgeHubLib))
                     {
                         if (m_DisplayMode == DisplayMode.Hdpi && m_Scaling != 1)
                         {
                             UtClass.ResizeFont(d.Controls, m_Scaling);
                         }
-                        ppp.ShowDialog();
+                        presenter.ShowDialog();
                     }
                 }
                 else if (treeView1.SelectedNode.ImageIndex == 5) // IsSerial485Group
