@@ -82,21 +82,21 @@ namespace AdamNET
                     // Each detected port gets its own node under roots 0, 3 and 4. All three carry
                     // the port number in Tag, so the same number resolves to the same port
                     // whichever root is clicked.
-                    string s0 = "COM" + i.ToString();
+                    string szComName = "COM" + i.ToString();
 
-                    TreeNode tn3 = new TreeNode(s0);
+                    TreeNode tn3 = new TreeNode(szComName);
                     tn3.Tag = i;
                     tn3.ImageIndex = 5;
                     tn3.SelectedImageIndex = 6;
                     treeView1.Nodes[0].Nodes.Add(tn3);
 
-                    TreeNode tn32 = new TreeNode(s0);
+                    TreeNode tn32 = new TreeNode(szComName);
                     tn32.Tag = i;
                     tn32.ImageIndex = 5;
                     tn32.SelectedImageIndex = 6;
                     treeView1.Nodes[3].Nodes.Add(tn32);
 
-                    TreeNode tn33 = new TreeNode(s0);
+                    TreeNode tn33 = new TreeNode(szComName);
                     tn33.Tag = i;
                     tn33.ImageIndex = 5;
                     tn33.SelectedImageIndex = 6;
