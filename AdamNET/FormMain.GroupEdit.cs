@@ -271,10 +271,10 @@ public partial class FormMain : Form
 					case AdamType.Wise4000:
 					case AdamType.Wise4000E:
 					{
-						int Af = 65501;
-						int An = 3;
+						int iStart = 65501;
+						int iTotal = 3;
 						szId = string.Empty;
-						if (m_adamUDP.Modbus().ReadHoldingRegs(Af, An, out int[] values))
+						if (m_adamUDP.Modbus().ReadHoldingRegs(iStart, iTotal, out int[] values))
 						{
 							// Each register is formatted in hex, and its upper and lower bytes are
 							// taken as two-character slices. This assumes four hex digits; for
@@ -317,10 +317,10 @@ public partial class FormMain : Form
 					{
 						if (commonType == AdamType.Adam3600)
 						{
-							int Af2 = 65501;
-							int An2 = 2;
+							int iStart2 = 65501;
+							int iTotal2 = 2;
 							szId = string.Empty;
-							if (m_adamUDP.Modbus().ReadHoldingRegs(Af2, An2, out int[] values2))
+							if (m_adamUDP.Modbus().ReadHoldingRegs(iStart2, iTotal2, out int[] values2))
 							{
 								// The first register gives four hex digits and the second gives
 								// the first three characters of its padded hex form. For example,
