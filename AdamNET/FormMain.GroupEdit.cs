@@ -238,12 +238,12 @@ public partial class FormMain : Form
 				treeView1.SelectedNode.Nodes.Clear();
 				return;
 			}
-			int Timeout = Convert.ToInt32(currentRow["Timeout0"].ToString());
-			int TO = Convert.ToInt32(currentRow["Timeout1"].ToString());
-			int TO_count = Convert.ToInt32(currentRow["Timeout2"].ToString());
+			int iConnectTimeout = Convert.ToInt32(currentRow["Timeout0"].ToString());
+			int iSendTimeout = Convert.ToInt32(currentRow["Timeout1"].ToString());
+			int iRecvTimeout = Convert.ToInt32(currentRow["Timeout2"].ToString());
 			// The three socket timeout values come from the row's Timeout0, Timeout1 and Timeout2
 			// columns.
-			m_adamUDP.SetTimeout(Timeout, TO, TO_count);
+			m_adamUDP.SetTimeout(iConnectTimeout, iSendTimeout, iRecvTimeout);
 			if (m_adamUDP.Connect(commonType, ip, ProtocolType.Tcp))
 			{
 				string ModuleType = currentRow["ModuleType"].ToString();
