@@ -17,7 +17,7 @@ public partial class FormMain : Form
 	/// </summary>
 	private void DiagnoseTheDevice()
 	{
-		int esPort;
+		int iComPort;
 		int iAddress;
 		string szId = "";
 		string szAdamType;
@@ -47,9 +47,9 @@ public partial class FormMain : Form
 		protocol = currentRow["Protocol"].ToString();
 		if (szAdamType == "Adam4000" || szAdamType == "Adam5000")
 		{
-			esPort = Convert.ToInt32(currentRow["ComPort"].ToString());
+			iComPort = Convert.ToInt32(currentRow["ComPort"].ToString());
 			iAddress = Convert.ToInt32(currentRow["Address"].ToString());
-			m_adamCom = new AdamCom(esPort);
+			m_adamCom = new AdamCom(iComPort);
 			if (m_adamCom.OpenComPort())
 			{
 				// Timeout0 and the serial settings passed in are replaced by what GetCOMsetting
