@@ -505,10 +505,7 @@ public partial class FormMain : Form
 	/// </summary>
 	private void DeleteAllGroups()
 	{
-		string wm_delete = "Delete all group?";
-		string caption = "Delete message";
-		MessageBoxButtons mb_button = MessageBoxButtons.YesNo;
-		if (MessageBox.Show(this, wm_delete, caption, mb_button) != DialogResult.Yes)
+		if (MessageBox.Show(this, "Delete all group?", "Delete message", MessageBoxButtons.YesNo) != DialogResult.Yes)
 		{
 			return;
 		}
@@ -744,8 +741,7 @@ public partial class FormMain : Form
 
 	private void DeleteTheGroup()
 	{
-		string s_delete = "Delete the group '" + treeView1.SelectedNode.Text + "'?";
-		if (MessageBox.Show(s_delete, "Delete Group", MessageBoxButtons.YesNo) == DialogResult.Yes)
+		if (MessageBox.Show("Delete the group '" + treeView1.SelectedNode.Text + "'?", "Delete Group", MessageBoxButtons.YesNo) == DialogResult.Yes)
 		{
 			TreeNode tnReplace;
 			TreeNode tnCurNode = treeView1.SelectedNode;
@@ -794,8 +790,7 @@ public partial class FormMain : Form
 	/// </summary>
 	private void deleteTheCOMPortToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		string s_delete = "Delete the '" + treeView1.SelectedNode.Text + "'?";
-		if (MessageBox.Show(s_delete, "Delete COM port", MessageBoxButtons.YesNo) == DialogResult.Yes)
+		if (MessageBox.Show("Delete the '" + treeView1.SelectedNode.Text + "'?", "Delete COM port", MessageBoxButtons.YesNo) == DialogResult.Yes)
 		{
 			TreeNode tnCurNode = treeView1.SelectedNode;
 			TreeNode tnReplace;
