@@ -320,8 +320,7 @@ namespace AdamNET
 				this.treeView1.Nodes[1].Nodes.Clear();
                 this.m_szAdapters = "";
 				string[] array;
-				bool localNetwork = AdamSocket.GetLocalNetwork(out array);
-				if (localNetwork)
+				if (AdamSocket.GetLocalNetwork(out array))
 				{
 					if (array != null)
 					{
