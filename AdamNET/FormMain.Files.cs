@@ -605,8 +605,7 @@ namespace AdamNET
         {
             {
                 int i;
-                int loopTo = menuStrip.Items.Count;
-                for (i = 0; i < loopTo; i++)
+                for (i = 0; i < menuStrip.Items.Count; i++)
                 {
                     menuStrip.Items[i].Enabled = false;
                     menuStrip.Items[i].Visible = false;
