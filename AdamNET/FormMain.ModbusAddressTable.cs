@@ -319,13 +319,13 @@ namespace AdamNET
 				this.m_adamList = new ArrayList();
 				this.treeView1.Nodes[1].Nodes.Clear();
                 this.m_szAdapters = "";
-				string[] array;
-				if (AdamSocket.GetLocalNetwork(out array))
+				string[] szLocalAdapter;
+				if (AdamSocket.GetLocalNetwork(out szLocalAdapter))
 				{
-					if (array != null)
+					if (szLocalAdapter != null)
 					{
-						int num = array.Length;
-						for (int i = 0; i < num; i++)
+						int nCount = szLocalAdapter.Length;
+						for (int i = 0; i < nCount; i++)
 						{
 							// The adapter names are joined with ";  " to form m_szAdapters. An
 							// "Others" node is always added when the local network query succeeds,
@@ -334,8 +334,8 @@ namespace AdamNET
 							{
 								this.m_szAdapters += ";  ";
 							}
-							this.m_szAdapters += array[i];
-							TreeNode n = new TreeNode(array[i])
+							this.m_szAdapters += szLocalAdapter[i];
+							TreeNode n = new TreeNode(szLocalAdapter[i])
 							{
 								ImageIndex = 7,
 								SelectedImageIndex = 8
