@@ -581,8 +581,8 @@ namespace AdamNET
                 LoggerInitializer.NLogInit();
                 // The logger is local to this block; it is used only for the single start-up
                 // entry.
-                IMyLogger m_logger = new NLogAdapter(typeof(FormMain));
-                m_logger.Info("Utility Start ========================================");
+                IMyLogger logger = new NLogAdapter(typeof(FormMain));
+                logger.Info("Utility Start ========================================");
             } catch {
                 MessageBox.Show("NLog initialization failed, please check the NLog.config file.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
