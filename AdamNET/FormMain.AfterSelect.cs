@@ -752,15 +752,15 @@ namespace AdamNET
 
                                 // The type comes from the text of the device's first child, as in
                                 // the 6300 branch above.
-                                Adam500Type good_type = GetAdam500Type(e.Node.Parent.Nodes[0].Text);
+                                Adam500Type a500type = GetAdam500Type(e.Node.Parent.Nodes[0].Text);
 
                                 if (e.Node.ImageIndex == 88)
                                 {
-                                    AfterSelect_ADAM500DeviceSub(good_type, e.Node, ref m_adamList, iIndex, m_iTimeout);
+                                    AfterSelect_ADAM500DeviceSub(a500type, e.Node, ref m_adamList, iIndex, m_iTimeout);
                                 }
                                 else if (e.Node.ImageIndex == 32) // for ADAM-User defined: Adam-5024D, Adam-5028D
                                 {
-                                    AfterSelect_ADAM500GCL(good_type, e.Node, ref m_adamList, iIndex, m_iTimeout);
+                                    AfterSelect_ADAM500GCL(a500type, e.Node, ref m_adamList, iIndex, m_iTimeout);
                                 }
                             }
                             else if (e.Node.Parent.ImageIndex == 90) // ADAM-6300 TCP(application case)
