@@ -129,7 +129,7 @@ namespace AdamNET
                 {
                     rNodes.ImageIndex = (int)TreeViewImageIndex.Brilatia5070WarnCp;
                 }
-                rNodes.SelectedImageIndex = 36;
+                rNodes.SelectedImageIndex = (int)TreeViewImageIndex.DeviceSelect;
 
                 parentNode.Nodes.Add(rNodes);
       
@@ -158,7 +158,7 @@ namespace AdamNET
                     {
                         rNodes_.ImageIndex = (int)TreeViewImageIndex.Brilatia5070;
                     }
-                    rNodes_.SelectedImageIndex= 36; // select
+                    rNodes_.SelectedImageIndex= (int)TreeViewImageIndex.DeviceSelect; // select
 
                     rNodes.Nodes.Add(rNodes_);
                 }
