@@ -370,12 +370,12 @@ namespace AdamNET
                                         m_adamUDP.Connect(AdamType.Adam5000TCP, szIP, ProtocolType.Udp);
                                         AfterSelect_OtherLanDevice(e.Node);
                                     }
-                                    else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] < 5))
+                                    else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] < m_NewAdam6000FwVer))
                                     {
                                         m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                         AfterSelect_OtherLanDevice(e.Node);
                                     }
-                                    else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] >= 5))
+                                    else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] >= m_NewAdam6000FwVer))
                                     {
                                         m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                         AfterSelect_OtherLanDevice2(e.Node);
@@ -487,13 +487,13 @@ namespace AdamNET
                                     m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                     AfterSelect_ADAM500_ADAM200Device(e.Node, ref m_adamList, iIndex, true, m_iTimeout);
                                 }
-                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] < 5))
+                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] < m_NewAdam6000FwVer))
                                 {
                                     // ADAM-6000
                                     m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                     AfterSelect_ADAM6000Device(e.Node, ref m_adamList, iIndex, true, m_iTimeout);
                                 }
-                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] >= 5))
+                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] >= m_NewAdam6000FwVer))
                                 {
                                     // ADAM-6000  FW 006bxx
                                     m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
@@ -578,12 +578,12 @@ namespace AdamNET
                                     m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                     AfterSelect_OtherLanDevice2(e.Node);
                                 }
-                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] < 5))
+                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] < m_NewAdam6000FwVer))
                                 {
                                     m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                     AfterSelect_OtherLanDevice(e.Node);
                                 }
-                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] >= 5))
+                                else if (e.Node.ImageIndex == 53 && (adamInfo.FwVer[1] >= m_NewAdam6000FwVer))
                                 {
                                     m_adamUDP.Connect(AdamType.Adam6000, szIP, ProtocolType.Udp);
                                     AfterSelect_OtherLanDevice2(e.Node);
@@ -822,7 +822,7 @@ namespace AdamNET
                                 // The device is read again from the list instead of using
                                 // adamInfo, because the password check above received adamInfo by
                                 // ref.
-                                if (((AdamInformation)m_adamList[iIndex]).FwVer[1] >= 5)
+                                if (((AdamInformation)m_adamList[iIndex]).FwVer[1] >= m_NewAdam6000FwVer)
                                 {
                                     // For firmware 5 and later, the Modbus address table has to be
                                     // refreshed before the Modbus socket is created. The
@@ -981,7 +981,7 @@ namespace AdamNET
                                 // For firmware 5 and later, the Modbus table must be refreshed
                                 // before the socket is built. When that fails, the handler returns
                                 // without showing a page.
-                                if (adamInfo.FwVer[1] >= 5)
+                                if (adamInfo.FwVer[1] >= m_NewAdam6000FwVer)
                                 {
                                     // ADAM-6000  FW 006bxx
                                     if (false == RefreshModbusTable()) // should get modbus address from m_udpRef, thus we need to use it before setting up modbus connection below.
@@ -1003,7 +1003,7 @@ namespace AdamNET
                                     Adam6000Type type = UtClass.GetAdam6000Type(e.Node.Parent.Text);
                                     // The firmware split decides which channel page is used. The
                                     // Modbus connection above is the same for both.
-                                    if (adamInfo.FwVer[1] < 5)
+                                    if (adamInfo.FwVer[1] < m_NewAdam6000FwVer)
                                     {
                                         // ADAM-6000
                                         AfterSelect_ADAM6000Channel(type, iCh, iTimeout);
@@ -1230,7 +1230,7 @@ namespace AdamNET
                                     {
                                         // The query succeeds only when the module answered, so
                                         // index 0 is its entry.
-                                        if (((AdamInformation)(m_adamList_Group[0])).FwVer[1] < 5)
+                                        if (((AdamInformation)(m_adamList_Group[0])).FwVer[1] < m_NewAdam6000FwVer)
                                         {
                                             // ADAM-6000
                                             AfterSelect_ADAM6000Device(e.Node, ref m_adamList_Group, 0, false, m_iFavoriteTimeout);
@@ -1626,7 +1626,7 @@ namespace AdamNET
                                         }
 
                                         // FW 5+ supports flexible modbus address so we need to retrieve modbus info first before assign
-                                        if (((AdamInformation)(m_adamList_Group[0])).FwVer[1] >= 5)
+                                        if (((AdamInformation)(m_adamList_Group[0])).FwVer[1] >= m_NewAdam6000FwVer)
                                         {
                                             if (false == RefreshModbusTable())
                                             {
@@ -1964,7 +1964,7 @@ namespace AdamNET
 
                                             int iCh = Convert.ToInt32(e.Node.Tag);
                                             Adam6000Type type = UtClass.GetAdam6000Type(e.Node.Parent.Text);
-                                            if (adamInfo.FwVer[1] < 5)
+                                            if (adamInfo.FwVer[1] < m_NewAdam6000FwVer)
                                             {
                                                 // ADAM-6000
                                                 AfterSelect_ADAM6000Channel(type, iCh, iSupportingMs);

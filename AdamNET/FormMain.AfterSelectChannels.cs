@@ -72,7 +72,7 @@ namespace AdamNET
 
                     // Firmware with FwVer[1] below 0x05 gets the older form. That form is not
                     // given m_szLastModbusXml.
-                    if (((AdamInformation)i_adamList[iIndex]).FwVer[1] < 0x05)
+                    if (((AdamInformation)i_adamList[iIndex]).FwVer[1] < m_NewAdam6000FwVer)
                     {
                         frmAdam6015_17_18 = new FormAdam6015_17_18(ref statusStripMain, ref treeView1, iIndex, ref i_adamList, ref m_adamUDP, ref m_adamModbusSocket, a6type, iTimeOutParameters_lclone, m_tlsServer);
                         SetActiveForm(frmAdam6015_17_18);
@@ -201,7 +201,7 @@ namespace AdamNET
                         default:
                             // This repeats the firmware split: below 0x05 the form is built
                             // without m_szLastModbusXml.
-                            if (((AdamInformation)i_adamList[iIndex]).FwVer[1] < 0x05)
+                            if (((AdamInformation)i_adamList[iIndex]).FwVer[1] < m_NewAdam6000FwVer)
                             {
                                 frmAdam60XXDIO = new FormAdam60XXDIO(ref statusStripMain, ref treeView1, iIndex, ref i_adamList, ref m_adamUDP, ref m_adamModbusSocket, a6type, iTimeOutParameters_lclone, m_tlsServer);
                             }
@@ -738,7 +738,7 @@ namespace AdamNET
         /// </summary>
         private void AfterSelect_ADAM6000GCL(Adam6000Type a6type, TreeNode selectedNode, ref ArrayList i_adamList, int iIndex, int[] iTimeOutParameters)
         {
-            if (((AdamInformation)i_adamList[iIndex]).FwVer[1] < 0x05)
+            if (((AdamInformation)i_adamList[iIndex]).FwVer[1] < m_NewAdam6000FwVer)
             {
                 frmGCL = new FormGCL(ref statusStripMain, ref m_adamUDP, ref m_adamModbusSocket, a6type, iIndex, ref i_adamList, iTimeOutParameters);
             }
