@@ -433,7 +433,7 @@ namespace Advantech.AdamForm
                     m_iCounterFrequencyStart = 1;
                     m_iBurnStart = 121;
                 }
-			}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=5)
+			}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=m_NewAdam6000FwVer)
 			{
                 if(m_szXmlContent!=string.Empty)
                 {
@@ -488,7 +488,7 @@ namespace Advantech.AdamForm
 							m_statusBarMain.Items[2].Text += "GetInputRangeCode(Channel:" + i.ToString()
 								+ ") failed;";
 						}
-					}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=5)
+					}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=m_NewAdam6000FwVer)
 					{
 						if(adamUDP.AnalogInput().GetInputRange(i,out usRangeReturn))
 						{
@@ -691,7 +691,7 @@ namespace Advantech.AdamForm
 				strFormat = AnalogOutput.GetFloatFormat(m_usAoRange[i_iIndex]);
 				labCh.Text = fValue.ToString(strFormat) + " " 
 							+ AnalogOutput.GetUnitName(m_usAoRange[i_iIndex]);
-			}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=5)
+			}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=m_NewAdam6000FwVer)
 			{
 				strFormat = AnalogOutput.GetFloatFormat(m_usAoRange[i_iIndex]);
 				labCh.Text = fValue.ToString(strFormat) + " " 
@@ -717,7 +717,7 @@ namespace Advantech.AdamForm
 					strFormat = AnalogInput.GetFloatFormat(m_usAiRange[i_iIndex]);
 					labCh.Text = fValue.ToString(strFormat) + " " 
 						+ AnalogInput.GetUnitName(m_usAiRange[i_iIndex]);
-				}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=5)
+				}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=m_NewAdam6000FwVer)
 				{
 					strFormat = AnalogInput.GetFloatFormat(m_usAiRange[i_iIndex]);
 					labCh.Text = fValue.ToString(strFormat) + " " 
@@ -758,7 +758,7 @@ namespace Advantech.AdamForm
 						strFormat = AnalogInput.GetFloatFormat(m_usAiRange[i_iIndex]);
 						labCh.Text = i_fValue.ToString(strFormat) + " " 
 							+ AnalogInput.GetUnitName(m_usAiRange[i_iIndex]);
-					}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=5)
+					}else if(SensingInfo.DeviceID[0]==96 && SensingInfo.FwVer[1]>=m_NewAdam6000FwVer)
 					{
 						strFormat = AnalogInput.GetFloatFormat(m_usAiRange[i_iIndex]);
 						labCh.Text = i_fValue.ToString(strFormat) + " " 

@@ -118,7 +118,7 @@ namespace Advantech.AdamForm
 					(m_Adam6000Type == Adam6000Type.Adam6055) ||
 					(m_Adam6000Type == Adam6000Type.Adam6060) ||
 					(m_Adam6000Type == Adam6000Type.Adam6066) ||
-					(adamInfo.FwVer[1] >= 5) ||
+					(adamInfo.FwVer[1] >= m_NewAdam6000FwVer) ||
 					(m_Adam500Type == Adam500Type.Adam500_518) ||
 					(adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5018_P)
 					)
@@ -293,7 +293,7 @@ namespace Advantech.AdamForm
 							fValueAI[j] = Advantech.Adam.AnalogInput.GetScaledValue(m_usAiRange[j], (UInt16)values[j]);
 						}
 						else if ((adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5000)
-						  && (adamInfo.FwVer[1] >= 5))
+						  && (adamInfo.FwVer[1] >= m_NewAdam6000FwVer))
 						{
 							fValueAI[j] = Advantech.Adam.AnalogInput.GetScaledValue(m_usAiRange[j], (UInt16)values[j]);
 						}
@@ -330,7 +330,7 @@ namespace Advantech.AdamForm
 							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(values[j]), resolution);
 						}
 						else if ((adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5000)
-						  && (adamInfo.FwVer[1] >= 5))
+						  && (adamInfo.FwVer[1] >= m_NewAdam6000FwVer))
 						{
 							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(values[j]), resolution);
 						}

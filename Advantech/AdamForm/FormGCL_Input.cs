@@ -207,7 +207,7 @@ namespace Advantech.AdamForm
                 // this.
                 if (m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.G4P))
                     cbxMode.Items.Add(GCL_InputType.Counter);
-                else if ((m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000)) && (m_AdamObject.FwVer[1] >= 5))
+                else if ((m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000)) && (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer))
                     cbxMode.Items.Add(GCL_InputType.Counter);
                 else if (m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_4000))
                     cbxMode.Items.Add(GCL_InputType.Counter);
@@ -949,7 +949,7 @@ namespace Advantech.AdamForm
                         {
                             // From firmware 5 the range code is looked up on its own. Older
                             // firmware needs the module type and only the low byte of the code.
-                            if (m_AdamObject.FwVer[1] >= 5)
+                            if (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer)
                             {
                                 AnalogInput.GetRangeHighLow(m_usAiRange[idxCh], out fMaximun, out fMinimun);
 
@@ -991,7 +991,7 @@ namespace Advantech.AdamForm
                             labAiRangeUnitMin.Text = AnalogInput.GetUnitName(m_usAoRange[idxCh]);
                             labAiRangeUnitMax.Text = AnalogInput.GetUnitName(m_usAoRange[idxCh]);
                         }
-                        else if ((m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000)) && (m_AdamObject.FwVer[1] >= 5))
+                        else if ((m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000)) && (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer))
                         {
                             AnalogOutput.GetRangeHighLow(m_usAoRange[idxCh], out fMaximun, out fMinimun);
 
@@ -1426,7 +1426,7 @@ namespace Advantech.AdamForm
                     {
                         if (m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000))
                         {
-                            if (m_AdamObject.FwVer[1] >= 5)
+                            if (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer)
                                 AnalogInput.GetRangeHighLow(m_usAiRange[iChIdx], out fInputUpperLimit, out fInputLowerLimit);
                             else
                                 AnalogInput.GetRangeHighLow(m_Adam6000Type, (byte)m_usAiRange[iChIdx], out fInputUpperLimit, out fInputLowerLimit);
@@ -1455,7 +1455,7 @@ namespace Advantech.AdamForm
                         {
                             AnalogInput.GetRangeHighLow(m_Adam6000Type, (byte)m_usAoRange[iChIdx], out fInputUpperLimit, out fInputLowerLimit);
                         }
-                        else if (m_AdamObject.FwVer[1] >= 5)
+                        else if (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer)
                         {
                             AnalogOutput.GetRangeHighLow(m_usAoRange[iChIdx], out fInputUpperLimit, out fInputLowerLimit);
                         }
@@ -1907,7 +1907,7 @@ namespace Advantech.AdamForm
                     int idxCh = cbxChannel.SelectedIndex;
                     if (m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000))
                     {
-                        if (m_AdamObject.FwVer[1] >= 5)
+                        if (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer)
                         {
                             AnalogInput.GetRangeHighLow(m_usAiRange[idxCh], out fMax, out fMin);
 
@@ -1952,7 +1952,7 @@ namespace Advantech.AdamForm
                         labAiRangeUnitMin.Text = AnalogInput.GetUnitName(m_usAoRange[idxCh]);
                         labAiRangeUnitMax.Text = AnalogInput.GetUnitName(m_usAoRange[idxCh]);
                     }
-                    else if ((m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000)) && (m_AdamObject.FwVer[1] >= 5))
+                    else if ((m_AdamObject.DeviceID[0] == ((byte)CmdSet.AdamType.ADAM_6000)) && (m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer))
                     {
                         AnalogOutput.GetRangeHighLow(m_usAoRange[idxCh], out fMax, out fMin);
 

@@ -384,7 +384,7 @@ namespace Advantech.AdamForm
           AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else if ((int) this.m_AdamObject.DeviceID[0] == 5)
           AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
-        else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= 5)
+        else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer)
           AnalogInput.GetRangeHighLow(this.m_usAiRange[(int) channel], out Maximum, out Minimum);
         else
           AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAiRange[(int) channel], out Maximum, out Minimum);
@@ -435,7 +435,7 @@ namespace Advantech.AdamForm
         float Minimum;
         if ((int) this.m_AdamObject.DeviceID[0] == 98)
           AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) channel], out Maximum, out Minimum);
-        else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= 5)
+        else if ((int) this.m_AdamObject.DeviceID[0] == 96 && (int) this.m_AdamObject.FwVer[1] >= m_NewAdam6000FwVer)
           AnalogOutput.GetRangeHighLow(this.m_usAoRange[(int) channel], out Maximum, out Minimum);
         else
           AnalogInput.GetRangeHighLow(this.m_Adam6000Type, (byte) this.m_usAoRange[(int) channel], out Maximum, out Minimum);
