@@ -113,7 +113,8 @@ namespace AdamNET
         /// </summary>
         DataSet dsUserDfd = null;
         /// <summary>
-        /// Firmware version at or above which an ADAM-6000 stores its e-mail password encrypted.
+        /// Firmware major version of the new ADAM-6000 (which stores its e-mail password encrypted): from
+        /// it on, the tree opens the new ADAM-6000 pages and Modbus table.
         /// </summary>
         const int m_NewAdam6000FwVer = 5;					// new Adam-6000 (with encrypted email password) .
 
