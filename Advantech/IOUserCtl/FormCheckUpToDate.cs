@@ -71,12 +71,12 @@ namespace Advantech.IOUserCtl
 		///		The address of the XML file with the latest version and download information
 		/// </summary>
 		string m_sUpdateProfileUrl = String.Empty;
-		internal const string STR_UTILITY_UPDATE_PROFILE_URL = "http://updates.example/ProductFile/CUtility/AdamApaxUtilityUpdateServiceProfile.xml";
+		internal const string STR_UTILITY_UPDATE_PROFILE_URL = "https://updates.example/ProductFile/CUtility/AdamApaxUtilityUpdateServiceProfile.xml";
 
-		internal const string STR_ADAM6200_UPDATE_PROFILE_URL = "http://updates.example/ProductFile/CUtility/Adam6200SeriesModuleFirmwareUpdateServiceProfile.xml";
-		internal const string STR_ADAM6000_UPDATE_PROFILE_URL = "http://updates.example/ProductFile/CUtility/Adam6000SeriesModuleFirmwareUpdateServiceProfile.xml";
-		internal const string STR_ADAM5000TCP_UPDATE_PROFILE_URL = "http://updates.example/ProductFile/CUtility/Adam5000TcpSeriesModuleFirmwareUpdateServiceProfile.xml";
-		internal const string STR_APAX5070_UPDATE_PROFILE_URL = "http://updates.example/ProductFile/CUtility/Apax5070SeriesModuleUpdateServiceProfile.xml";
+		internal const string STR_ADAM6200_UPDATE_PROFILE_URL = "https://updates.example/ProductFile/CUtility/Adam6200SeriesModuleFirmwareUpdateServiceProfile.xml";
+		internal const string STR_ADAM6000_UPDATE_PROFILE_URL = "https://updates.example/ProductFile/CUtility/Adam6000SeriesModuleFirmwareUpdateServiceProfile.xml";
+		internal const string STR_ADAM5000TCP_UPDATE_PROFILE_URL = "https://updates.example/ProductFile/CUtility/Adam5000TcpSeriesModuleFirmwareUpdateServiceProfile.xml";
+		internal const string STR_APAX5070_UPDATE_PROFILE_URL = "https://updates.example/ProductFile/CUtility/Apax5070SeriesModuleUpdateServiceProfile.xml";
 
 		internal const string STR_FW_CPU = "CPU";
 		internal const string STR_FW_DSP = "DSP";
