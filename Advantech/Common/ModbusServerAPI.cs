@@ -87,10 +87,10 @@ public class ModbusServerAPI
 		/// Get the Client IP if Client IP restriction is enable.
 		/// </summary>
 		/// <param name="i_iIndex">Client Number (1 - 100)</param>
-		/// <param name="o_szIp">Client IP</param>
+		/// <param name="o_szIp">Client IP, written into this buffer (the caller gives it room for 16 characters)</param>
 		/// <returns>MODERR_SUCCESS (OK)</returns>
 		[DllImport(KernelDll, SetLastError = true)]
-		public static extern int	MOD_GetTcpServerClientIp (int i_iIndex, string o_szIp);
+		public static extern int	MOD_GetTcpServerClientIp (int i_iIndex, System.Text.StringBuilder o_szIp);
 		/// <summary>
 		/// Set the Client IP if Client IP restriction is enable.
 		/// </summary>
