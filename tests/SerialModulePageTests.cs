@@ -456,6 +456,35 @@ namespace AdamNET.Tests
             }
         }
 
+        // On D3 firmware a channel on a table range goes to the trend log as its page shows it,
+        // on its range and not on the extended Pt100(385) -60..280 'C.
+        [Fact]
+        public void Adam4015TModbusTrendLogScalesATableRangeOnD3Firmware()
+        {
+            byte byRange = AnalogInput.GetRangeCode(Adam4000Type.Adam_4015T, 0);
+            m_module.Registers[212] = 0xD310;	// firmware D3.10
+            m_module.Registers[200] = byRange;
+            m_module.Registers[0] = 0x8000;
+            using (FormAdam4015_15TMod form = new FormAdam4015_15TMod(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.Adam_4015T, 9600, 50000))	// the trend log takes at most 50 s
+            {
+                form.Show();
+                Find<TabControl>(form, "tabControlChannel").SelectedIndex = 1;
+                float[] fHigh = null;
+                double[] dValue = null;
+                GclPageTests.OnDialog<Advantech.IOUserCtl.FormWaveScan>(() => typeof(FormAdam4015_15TMod).GetMethod("btnWaveScan_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty }), dlg =>
+                {
+                    typeof(FormAdam4015_15TMod).GetMethod("RefreshAIValues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    fHigh = (float[])typeof(Advantech.IOUserCtl.FormWaveScan).GetField("m_fHigh", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+                    dValue = (double[])((System.Collections.ArrayList)typeof(Advantech.IOUserCtl.FormWaveScan).GetField("m_ValueList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg)).Cast<object>().Last();
+                    dlg.Close();
+                });
+                float fMax, fMin;
+                AnalogInput.GetRangeHighLow(Adam4000Type.Adam_4015T, byRange, out fMax, out fMin);
+                Assert.Equal(fMax, fHigh[0]);
+                Assert.Equal(AnalogInput.GetScaledValue(Adam4000Type.Adam_4015T, byRange, 0x8000), dValue[0], 3);
+            }
+        }
+
         // Pages given an address no module answers at: they say what failed, leave the apply
         // buttons off where there is nothing to apply to, and a set says it failed.
         [Fact]

@@ -996,7 +996,7 @@ namespace Advantech.AdamForm
                                 // end.
                                 dValue[i] = ((dHigh - dLow) * Convert.ToDouble(iRegs[i])) / (0xffff + 1) + dLow;
                             }
-                            else if (m_byFwVersion[0].ToString("X") == "D2" && m_byFwVersion[1] >= 0x11 && m_byRange[i] == m_byPt385_Neg60To280_RangeCode || txtVersion.Text.IndexOf("D3.") != -1)
+                            else if ((m_byFwVersion[0].ToString("X") == "D2" && m_byFwVersion[1] >= 0x11 || txtVersion.Text.IndexOf("D3.") != -1) && m_byRange[i] == m_byPt385_Neg60To280_RangeCode)
                             {
                                 //-60 to +280 'C.
                                 double dHigh = 280;//'C.
@@ -1661,9 +1661,9 @@ namespace Advantech.AdamForm
             string[] szUnit = new string[m_iChTotal];
             for (int ch = 0; ch < m_iChTotal; ch++)
             {
-                // Operator precedence makes any D3 firmware use the fixed -60..280 'C bounds on
-                // every channel. On D2 only extended-code channels use them.
-                if (m_byFwVersion[0].ToString("X") == "D2" && m_byFwVersion[1] >= 0x11 && m_byRange[ch] == m_byPt385_Neg60To280_RangeCode || txtVersion.Text.IndexOf("D3.") != -1)
+                // On D2 (0x11 or later) and D3 firmware only extended-code channels use the fixed
+                // -60..280 'C bounds; the others take their range's bounds.
+                if ((m_byFwVersion[0].ToString("X") == "D2" && m_byFwVersion[1] >= 0x11 || txtVersion.Text.IndexOf("D3.") != -1) && m_byRange[ch] == m_byPt385_Neg60To280_RangeCode)
                 {
                     fUpper[ch] = 280;//---->'C.
                     fLower[ch] = -60;//---->'C.
