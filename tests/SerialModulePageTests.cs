@@ -485,6 +485,42 @@ namespace AdamNET.Tests
             }
         }
 
+        // A configuration file loaded at the module's own address sets its host watchdog too,
+        // not only at address 0 (the file as the page saves it).
+        [Fact]
+        public void Adam4021PageLoadsAFilesWatchdogAtTheModulesAddress()
+        {
+            m_module.ModuleName = "4021";
+            System.Data.DataSet ds = new System.Data.DataSet("CFG_" + Adam4000Type.Adam4021);
+            System.Data.DataTable dt = ds.Tables.Add("Module");
+            foreach (string szColumn in "Baudrate,Checksum,OutputRange,Dataformat,SlewRate,Protocol,CommWDT".Split(','))
+                dt.Columns.Add(szColumn);
+            dt.Rows.Add("3", "False", "0", "0", "0", "0", "12.5");
+            string szFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            ds.WriteXml(szFile, System.Data.XmlWriteMode.WriteSchema);
+            using (FormAdam4021 form = new FormAdam4021(ref m_status, ref m_tree, ref m_adamCom, 3, Adam4000Type.Adam4021, Scan))
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                form.Show();
+                // picks the file in the open dialog and closes the message boxes
+                timer.Tick += delegate
+                {
+                    Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" || f.GetType().Name.Contains("MessageBox"));
+                    if (dlg != null && dlg.GetType().Name.Contains("MessageBox"))
+                        dlg.Close();
+                    else if (dlg != null)
+                    {
+                        dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = szFile;
+                        dlg.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }
+                };
+                timer.Start();
+                Find<Button>(form, "btnLoad").PerformClick();
+            }
+            File.Delete(szFile);
+            Assert.Equal("107D", m_module.Settings["~2"]);	// on, 12.5 s
+        }
+
         // Pages given an address no module answers at: they say what failed, leave the apply
         // buttons off where there is nothing to apply to, and a set says it failed.
         [Fact]

@@ -1751,14 +1751,14 @@ namespace Advantech.AdamForm
 						DataRow dr;
                         if (dt != null)
                         {                       
+                            if (dt.Columns.Contains("CommWDT"))
+                                str = dt.Rows[0]["CommWDT"].ToString();
                             if (m_iAddr == 0)
                             {
                                 int protocol = cbxProtocol.SelectedIndex;
                                 int ComSetting = cbxCOMSetting.SelectedIndex;
                                 if (dt.Columns.Contains("Protocol"))
 									protocol = Convert.ToInt32(dt.Rows[0]["Protocol"].ToString());
-								if (dt.Columns.Contains("CommWDT"))
-									str = dt.Rows[0]["CommWDT"].ToString();
 								if (dt.Columns.Contains("ComSetting"))
 									ComSetting = Convert.ToInt32(dt.Rows[0]["ComSetting"].ToString());
 
