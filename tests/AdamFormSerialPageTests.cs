@@ -173,6 +173,33 @@ namespace AdamNET.Tests
             }
         }
 
+        // A PV under the graph low (0, the SV low limit) but above PV_LO_LIM (-50) moves the low
+        // to PV - 1, as a PV over the graph high moves the high to PV + 1.
+        [Fact]
+        public void Adam4022TModbusPidPollMovesTheGraphLowJustBelowAFallenPv()
+        {
+            SetFloatRegs(46, -10f);
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022TMod form = new FormAdam4022TMod(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 9600, 60000))
+                {
+                    form.Show();
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    typeof(FormAdam4022TMod).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("-11.000", form.Controls.Find("txtGraphLow", true)[0].Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

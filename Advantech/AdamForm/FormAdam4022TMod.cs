@@ -2148,7 +2148,7 @@ namespace Advantech.AdamForm {
                     // PV_LO_LIM.
                     if (adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) >
                     adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV_LO_LIM) - 1.0f) {
-                        m_pv1LblLow[Convert.ToInt32(m_loopBase)] = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) - 1000.0f;
+                        m_pv1LblLow[Convert.ToInt32(m_loopBase)] = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) - 1.0f;
                     } else {
                         m_pv1LblLow[Convert.ToInt32(m_loopBase)] = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV_LO_LIM);
                     }
