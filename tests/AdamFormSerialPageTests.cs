@@ -200,6 +200,34 @@ namespace AdamNET.Tests
             }
         }
 
+        // A PV past the graph range (160 over the PV range's 150, where the page's band stops
+        // widening) fills the Tune window's PV bar.
+        [Fact]
+        public void Adam4022TTuneShowsAPvOverTheGraphRangeAtTheBarsEnd()
+        {
+            m_module.Settings["$PR012"] = BitConverter.ToUInt32(BitConverter.GetBytes(160f), 0).ToString("X08");
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            float[] pv1High = { 150, 150 }, pv1Low = { 0, 0 }, pv2High = { 100, 100 }, pv2Low = { 0, 0 };
+            int iTrack = 0;
+            System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+            try
+            {
+                Assert.True(adamCom.Pid(2).AsciiRefreshBuffer(PID_Loop.Loop_0));
+                using (FormAdam4022TTune tune = new FormAdam4022TTune(ref iTrack, ref pv1High, ref pv1Low, ref pv2High, ref pv2Low, ref timer1, ref adamCom, 0, 2, PID_Loop.Loop_0))
+                {
+                    tune.Show();
+                    typeof(FormAdam4022TTune).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tune, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(100, ((ProgressBar)tune.Controls.Find("progressBarPV", true)[0]).Value);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

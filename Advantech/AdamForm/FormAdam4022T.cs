@@ -2397,10 +2397,10 @@ namespace Advantech.AdamForm
                     this.txtPV.Text = "*****";
                 }
                 // PV as a percentage of the display band. It feeds a progress bar with the default
-                // 0..100 range, so a value outside that range makes the assignment throw. The band
-                // widening above is what keeps PV inside it.
+                // 0..100 range. The band widening above keeps PV inside it up to the PV range
+                // limits; a PV past them is shown at the bar's nearer end.
                 iPV1 = System.Convert.ToInt32((this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV_Input) - m_pv1LblLow[(int)m_loopBase]) * 100.0f / (m_pv1LblHigh[(int)m_loopBase] - m_pv1LblLow[(int)m_loopBase]));
-                this.progressBarPV.Value = iPV1;
+                this.progressBarPV.Value = Math.Max(this.progressBarPV.Minimum, Math.Min(this.progressBarPV.Maximum, iPV1));
                 // MV as a percentage of the output span. Example: low 4, high 20, present 12 gives
                 // (12-4)*100/16 = 50.
                 fValue = (this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_Present) - this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_OutputLow)) * 100.0f / (this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_OutputHigh) - this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_OutputLow));

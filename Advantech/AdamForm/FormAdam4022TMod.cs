@@ -2171,7 +2171,7 @@ namespace Advantech.AdamForm {
                 // This is the same percent mapping for PV. It feeds both the progress bar and the
                 // second trend pen.
                 iPV1 = Convert.ToInt32((adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) - m_pv1LblLow[Convert.ToInt32(m_loopBase)]) * 100 / (m_pv1LblHigh[Convert.ToInt32(m_loopBase)] - m_pv1LblLow[Convert.ToInt32(m_loopBase)]));
-                progressBarPV.Value = iPV1;
+                progressBarPV.Value = Math.Max(progressBarPV.Minimum, Math.Min(progressBarPV.Maximum, iPV1));
                 // MV is shown as a percent of the span between LO_ANGLE and HI_ANGLE. Example:
                 // output 30 with angles 10..110 gives 20.0.
                 fdata = (adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_OP)

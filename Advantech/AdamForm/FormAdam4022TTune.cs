@@ -658,11 +658,10 @@ namespace Advantech.AdamForm
             else
                 txtPV.Text = "*****";
             // PV as a percent of the graph range, same scale as SV. ProgressBar defaults to
-            // 0..100, so a PV outside the graph range gives a value that the assignment below
-            // rejects.
+            // 0..100, so a PV outside the graph range is shown at the bar's nearer end.
             j = Convert.ToInt32((adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)18) - m_pv1LblLow[Convert.ToInt32(m_loopBase)]) * 100 /
                 (m_pv1LblHigh[Convert.ToInt32(m_loopBase)] - m_pv1LblLow[Convert.ToInt32(m_loopBase)]));
-            progressBarPV.Value = j;
+            progressBarPV.Value = Math.Max(progressBarPV.Minimum, Math.Min(progressBarPV.Maximum, j));
 
             //-- MV
             fvalue = (adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)20) - adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, (PID_Addr)17)) * 100 /
