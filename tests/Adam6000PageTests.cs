@@ -195,6 +195,25 @@ namespace AdamNET.Tests
         }
 
         [Fact]
+        public void PidTuneWindowShowsAPvOverItsEngineeringRangeAtTheBarsEnd()
+        {
+            // loop 0's PV 0 (40137, high word first) at 160.0, over its engineering range -50~150
+            using (Module module = new Module("127.0.15.30", AdamType.Adam6000, "--type", "6022", "--reg", "137=17184"))
+            {
+                float[] pv1High = { 150, 150 }, pv1Low = { -50, -50 }, pv2High = { 150, 150 }, pv2Low = { -50, -50 };
+                int iTrack = 0;
+                System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+                Assert.True(module.Modbus.Pid().ModbusRefreshBuffer(PID_Loop.Loop_0));
+                using (FormAdam6022Tune tune = new FormAdam6022Tune(ref iTrack, ref pv1High, ref pv1Low, ref pv2High, ref pv2Low, ref timer1, ref module.Modbus, PID_Loop.Loop_0))
+                {
+                    tune.Show();
+                    Tick(tune, typeof(FormAdam6022Tune));
+                    Assert.Equal(100, Find<ProgressBar>(tune, "progressBarPV").Value);
+                }
+            }
+        }
+
+        [Fact]
         public void DioPageBeforeFirmware5SwitchesAnOutputAtTheFixedCoils()
         {
             using (Module module = new Module("127.0.15.7", AdamType.Adam6000, "--type", "6050"))

@@ -656,12 +656,12 @@ namespace Advantech.AdamForm
                     txtPV.Text = "*****";
                 }
                 // PV as a percent of the graph range, whether or not the burnout flag marked it
-                // valid. A PV outside the graph range gives a value the ProgressBar rejects.
+                // valid. A PV outside the graph range is shown at the ProgressBar's nearer end.
                 iDataTrack = Convert.ToInt32(
                             (adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_PV0) - 
                                 m_pv1LblLow[(int)m_loopBase]) * 100.0F / 
                             (m_pv1LblHigh[(int)m_loopBase] - m_pv1LblLow[(int)m_loopBase]));
-                progressBarPV.Value = iDataTrack;
+                progressBarPV.Value = Math.Max(progressBarPV.Minimum, Math.Min(progressBarPV.Maximum, iDataTrack));
 
                 // MV percent = (output - low limit) * 100 / (high limit - low limit). With output
                 // 12, low 4 and high 20, this gives 50.
@@ -697,7 +697,7 @@ namespace Advantech.AdamForm
                             (adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_PV1) -
                                 m_pv2LblLow[(int)m_loopBase]) * 100.0F /
                             (m_pv2LblHigh[(int)m_loopBase] - m_pv2LblLow[(int)m_loopBase]));
-                progressBarPV.Value = iDataTrack;
+                progressBarPV.Value = Math.Max(progressBarPV.Minimum, Math.Min(progressBarPV.Maximum, iDataTrack));
                 dValue = (adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_OpValue) -
                     adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_MV_Low_Limit)) * 100.0F /
                         (adamModbus.Pid().GetBufferFloat(m_loopBase, PID_Addr.PID_MV_Hi_Limit) -
