@@ -228,6 +228,34 @@ namespace AdamNET.Tests
             }
         }
 
+        // The PID tab's first read finds no module (another address); a later poll that reads the
+        // loop counts as a failure, the bands not yet read, where it threw NullReferenceException.
+        [Fact]
+        public void Adam4022TPidPollAfterAFailedFirstReadCountsAFailure()
+        {
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022T form = new FormAdam4022T(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 60000))
+                {
+                    form.Show();
+                    m_module.Address = 3;
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    m_module.Address = 2;
+                    typeof(FormAdam4022T).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.EndsWith("1 failures...", status.Items[1].Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

@@ -136,10 +136,10 @@ namespace Advantech.AdamForm
 		private Graph.AdamLight adamLightPV;
         private bool[] m_bChEnabled;
         public PID_Loop m_loopBase;
-        public float[] m_pv1LblHigh;
-        public float[] m_pv1LblLow;
-        public float[] m_pv2LblHigh;
-        public float[] m_pv2LblLow;
+        public float[] m_pv1LblHigh = new float[2];
+        public float[] m_pv1LblLow = new float[2];
+        public float[] m_pv2LblHigh = new float[2];
+        public float[] m_pv2LblLow = new float[2];
         private Button btnWaveScan;
 		private GroupBox gbxConfig;
 		private Button btnSave;
@@ -1934,8 +1934,8 @@ namespace Advantech.AdamForm
                 else
                 {
                     // On the first visit to the PID page the display bands for both loops are
-                    // seeded from the device label limits. The arrays stay null if either buffer
-                    // refresh fails.
+                    // seeded from the device label limits. The bands stay empty (0 to 0, so each
+                    // poll fails until the page is selected again) if either buffer refresh fails.
                     m_loopBase = PID_Loop.Loop_0;
                     // Both loops are read up front because switching loops later reads the cached
                     // bands without another refresh.

@@ -144,10 +144,10 @@ namespace Advantech.AdamForm {
         private Advantech.IOUserCtl.FormWaveScan frmWaveScan;
 
         public PID_Loop m_loopBase;
-        public float[] m_pv1LblHigh;
-        public float[] m_pv1LblLow;
-        public float[] m_pv2LblHigh;
-        public float[] m_pv2LblLow;
+        public float[] m_pv1LblHigh = new float[2];
+        public float[] m_pv1LblLow = new float[2];
+        public float[] m_pv2LblHigh = new float[2];
+        public float[] m_pv2LblLow = new float[2];
         public int trackSVValue;
         private Button btnWaveScan;
 
