@@ -173,6 +173,89 @@ namespace AdamNET.Tests
             }
         }
 
+        // A PV under the graph low (0, the SV low limit) but above PV_LO_LIM (-50) moves the low
+        // to PV - 1, as a PV over the graph high moves the high to PV + 1.
+        [Fact]
+        public void Adam4022TModbusPidPollMovesTheGraphLowJustBelowAFallenPv()
+        {
+            SetFloatRegs(46, -10f);
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022TMod form = new FormAdam4022TMod(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 9600, 60000))
+                {
+                    form.Show();
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    typeof(FormAdam4022TMod).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("-11.000", form.Controls.Find("txtGraphLow", true)[0].Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
+        // A PV past the graph range (160 over the PV range's 150, where the page's band stops
+        // widening) fills the Tune window's PV bar.
+        [Fact]
+        public void Adam4022TTuneShowsAPvOverTheGraphRangeAtTheBarsEnd()
+        {
+            m_module.Settings["$PR012"] = BitConverter.ToUInt32(BitConverter.GetBytes(160f), 0).ToString("X08");
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            float[] pv1High = { 150, 150 }, pv1Low = { 0, 0 }, pv2High = { 100, 100 }, pv2Low = { 0, 0 };
+            int iTrack = 0;
+            System.Windows.Forms.Timer timer1 = new System.Windows.Forms.Timer();
+            try
+            {
+                Assert.True(adamCom.Pid(2).AsciiRefreshBuffer(PID_Loop.Loop_0));
+                using (FormAdam4022TTune tune = new FormAdam4022TTune(ref iTrack, ref pv1High, ref pv1Low, ref pv2High, ref pv2Low, ref timer1, ref adamCom, 0, 2, PID_Loop.Loop_0))
+                {
+                    tune.Show();
+                    typeof(FormAdam4022TTune).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tune, new object[] { null, EventArgs.Empty });
+                    Assert.Equal(100, ((ProgressBar)tune.Controls.Find("progressBarPV", true)[0]).Value);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
+        // The PID tab's first read finds no module (another address); a later poll that reads the
+        // loop counts as a failure, the bands not yet read, where it threw NullReferenceException.
+        [Fact]
+        public void Adam4022TPidPollAfterAFailedFirstReadCountsAFailure()
+        {
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022T form = new FormAdam4022T(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 60000))
+                {
+                    form.Show();
+                    m_module.Address = 3;
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    m_module.Address = 2;
+                    typeof(FormAdam4022T).GetMethod("timer1_Tick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.EndsWith("1 failures...", status.Items[1].Text);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

@@ -136,10 +136,10 @@ namespace Advantech.AdamForm
 		private Graph.AdamLight adamLightPV;
         private bool[] m_bChEnabled;
         public PID_Loop m_loopBase;
-        public float[] m_pv1LblHigh;
-        public float[] m_pv1LblLow;
-        public float[] m_pv2LblHigh;
-        public float[] m_pv2LblLow;
+        public float[] m_pv1LblHigh = new float[2];
+        public float[] m_pv1LblLow = new float[2];
+        public float[] m_pv2LblHigh = new float[2];
+        public float[] m_pv2LblLow = new float[2];
         private Button btnWaveScan;
 		private GroupBox gbxConfig;
 		private Button btnSave;
@@ -1934,8 +1934,8 @@ namespace Advantech.AdamForm
                 else
                 {
                     // On the first visit to the PID page the display bands for both loops are
-                    // seeded from the device label limits. The arrays stay null if either buffer
-                    // refresh fails.
+                    // seeded from the device label limits. The bands stay empty (0 to 0, so each
+                    // poll fails until the page is selected again) if either buffer refresh fails.
                     m_loopBase = PID_Loop.Loop_0;
                     // Both loops are read up front because switching loops later reads the cached
                     // bands without another refresh.
@@ -2397,10 +2397,10 @@ namespace Advantech.AdamForm
                     this.txtPV.Text = "*****";
                 }
                 // PV as a percentage of the display band. It feeds a progress bar with the default
-                // 0..100 range, so a value outside that range makes the assignment throw. The band
-                // widening above is what keeps PV inside it.
+                // 0..100 range. The band widening above keeps PV inside it up to the PV range
+                // limits; a PV past them is shown at the bar's nearer end.
                 iPV1 = System.Convert.ToInt32((this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV_Input) - m_pv1LblLow[(int)m_loopBase]) * 100.0f / (m_pv1LblHigh[(int)m_loopBase] - m_pv1LblLow[(int)m_loopBase]));
-                this.progressBarPV.Value = iPV1;
+                this.progressBarPV.Value = Math.Max(this.progressBarPV.Minimum, Math.Min(this.progressBarPV.Maximum, iPV1));
                 // MV as a percentage of the output span. Example: low 4, high 20, present 12 gives
                 // (12-4)*100/16 = 50.
                 fValue = (this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_Present) - this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_OutputLow)) * 100.0f / (this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_OutputHigh) - this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.MV_OutputLow));

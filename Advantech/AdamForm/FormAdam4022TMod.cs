@@ -144,10 +144,10 @@ namespace Advantech.AdamForm {
         private Advantech.IOUserCtl.FormWaveScan frmWaveScan;
 
         public PID_Loop m_loopBase;
-        public float[] m_pv1LblHigh;
-        public float[] m_pv1LblLow;
-        public float[] m_pv2LblHigh;
-        public float[] m_pv2LblLow;
+        public float[] m_pv1LblHigh = new float[2];
+        public float[] m_pv1LblLow = new float[2];
+        public float[] m_pv2LblHigh = new float[2];
+        public float[] m_pv2LblLow = new float[2];
         public int trackSVValue;
         private Button btnWaveScan;
 
@@ -2148,7 +2148,7 @@ namespace Advantech.AdamForm {
                     // PV_LO_LIM.
                     if (adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) >
                     adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV_LO_LIM) - 1.0f) {
-                        m_pv1LblLow[Convert.ToInt32(m_loopBase)] = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) - 1000.0f;
+                        m_pv1LblLow[Convert.ToInt32(m_loopBase)] = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) - 1.0f;
                     } else {
                         m_pv1LblLow[Convert.ToInt32(m_loopBase)] = adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV_LO_LIM);
                     }
@@ -2171,7 +2171,7 @@ namespace Advantech.AdamForm {
                 // This is the same percent mapping for PV. It feeds both the progress bar and the
                 // second trend pen.
                 iPV1 = Convert.ToInt32((adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_PV) - m_pv1LblLow[Convert.ToInt32(m_loopBase)]) * 100 / (m_pv1LblHigh[Convert.ToInt32(m_loopBase)] - m_pv1LblLow[Convert.ToInt32(m_loopBase)]));
-                progressBarPV.Value = iPV1;
+                progressBarPV.Value = Math.Max(progressBarPV.Minimum, Math.Min(progressBarPV.Maximum, iPV1));
                 // MV is shown as a percent of the span between LO_ANGLE and HI_ANGLE. Example:
                 // output 30 with angles 10..110 gives 20.0.
                 fdata = (adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.CURRENT_OP)
