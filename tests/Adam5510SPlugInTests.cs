@@ -128,6 +128,24 @@ namespace AdamNET.Tests
             Assert.Contains("ip address 10.0.0.5/24\n", System.Text.Encoding.ASCII.GetString(m_controller.Files["\\CONF\\SOCKET.CFG"]));
         }
 
+        // DHCP chosen, with no static update before it: Update sends the DHCP address line.
+        [Fact]
+        public void TcpConfigurationDialogSendsTheControllerDhcp()
+        {
+            m_controller.Folders.Add("\\CONF");
+            Assembly plugin = Assembly.LoadFrom(Path.GetDirectoryName(typeof(Adam5510SPlugInTests).Assembly.Location) + "\\Plug\\Adam5510S.dll");
+            Type dialogType = plugin.GetType("Adam5510S.FormAdamTCPConf");
+            object[] args = { null, new RichTextBox(), 1474260, 190 };
+            using (Form dialog = (Form)Activator.CreateInstance(dialogType, args))
+            {
+                dialog.Show();
+                dialogType.GetField("m_AppPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, m_pty.Dir + "/");
+                ((RadioButton)dialog.Controls.Find("RBt_DHCP", true)[0]).Checked = true;
+                ((Button)dialog.Controls.Find("Bt_IPUpdate", true)[0]).PerformClick();
+            }
+            Assert.Contains("ip address 0.0.0.1/0\n", System.Text.Encoding.ASCII.GetString(m_controller.Files["\\CONF\\SOCKET.CFG"]));
+        }
+
         // A letter typed in a subnet box (those boxes take any key): Update says the subnet is
         // illegal and sends nothing.
         [Fact]
