@@ -1512,8 +1512,7 @@ namespace Adam5510S
             }
             else
             {
-                // 0.0.0.1 starts the DHCP client, which takes the mask from the server as well,
-                // so the address line is written as 0.0.0.1/0.
+                // DHCP gives no mask of its own: the address line is written as 0.0.0.1/0.
                 this.m_strIP = "0.0.0.1";
                 this.m_strSubnet = "0.0.0.0";
             }
