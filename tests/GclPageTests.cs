@@ -302,6 +302,44 @@ namespace AdamNET.Tests
             }
         }
 
+        // A rule on an ADAM-6024 with an AI input and an AO input: the AI input's scaled value
+        // comes from its own channel's word (AI 4 at register 5, half scale: 5.000 over 0~10).
+        [Fact]
+        public void RuleWithAnAiAndAnAoInputScalesTheAiFromItsOwnWord()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.43", "--type", "6024", "--reg", "5=32768" });
+            module.Start();
+            AdamSocket adamUDP = new AdamSocket(), adamModbus = new AdamSocket();
+            ArrayList adamList = new ArrayList { new AdamInformation { DeviceID = new byte[] { 0x60, 0x24 }, FwVer = new byte[] { 1, 2 }, IP = new byte[] { 127, 0, 16, 43 } } };
+            StatusStrip status = NewStatusStrip();
+            FormGCL form = null;
+            try
+            {
+                adamUDP.SetTimeout(1000, 1000, 1000);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.16.43", ProtocolType.Udp));
+                Assert.True(adamModbus.Connect("127.0.16.43", ProtocolType.Tcp, 502));
+                form = new FormGCL(ref status, ref adamUDP, ref adamModbus, Adam6000Type.Adam6024, 0, ref adamList, new int[] { 1000, 1000, 1000 });
+                form.Show();
+                Application.DoEvents();
+                RuleClass rule = Field<RuleClass[]>(form, "m_Rules")[0];
+                rule.byInputType[0] = (byte)InputType.AI;
+                rule.byInputIdxCh[0] = 4;
+                rule.byInputType[1] = (byte)InputType.AO;
+                rule.ruleDetails[0].byOperationType = rule.ruleDetails[1].byOperationType = (byte)OperationType.Normal;
+                rule.ruleDetails[0].Set_ScalingsF(1, 10f);
+                Call(form, "RefreshInputValue");
+                Assert.Equal("5.000", Field<Label[]>(form, "labInputS_All")[0].Text);
+            }
+            finally
+            {
+                if (form != null)
+                    form.Close();
+                adamUDP.Disconnect();
+                adamModbus.Disconnect();
+                module.Stop();
+            }
+        }
+
         [Fact]
         public void IPTableRefusesAnEntryThatIsNoAddress()
         {

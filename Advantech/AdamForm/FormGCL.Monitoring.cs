@@ -13,7 +13,7 @@ namespace Advantech.AdamForm
 		private Boolean RefreshInputValue()
 		{
 			int i = 0, j = 0;
-			int[] values = null;
+			int[] values = null, aoValues = null;
 			float[] fValueAI = new float[m_iAiTotal];
 			float[] fValueAO = new float[m_iAoTotal];
 			float high_limit = 0, low_limit = 0, scale_value = 0;
@@ -281,8 +281,8 @@ namespace Advantech.AdamForm
 
 			if (bAI)
 			{
-				// values is shared by the AI and AO reads. When both are requested, the AO read
-				// replaces it, and the AI scaled display below then reads AO raw words.
+				// values holds the AI raw words and aoValues the AO ones, so a rule with both kinds
+				// of input scales each from its own read.
 				if (adamModbus.Modbus().ReadInputRegs(m_iAiStart, m_iAiTotal, out values))
 				{
 					j = 0;
@@ -320,23 +320,23 @@ namespace Advantech.AdamForm
 				//Resolution
 				byte resolution = 12;
 
-				if (adamModbus.Modbus().ReadInputRegs(m_iAoStart, m_iAoTotal, out values))
+				if (adamModbus.Modbus().ReadInputRegs(m_iAoStart, m_iAoTotal, out aoValues))
 				{
 					j = 0;
 					while (j < m_iAoTotal)
 					{
 						if (adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5018_P)
 						{
-							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(values[j]), resolution);
+							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(aoValues[j]), resolution);
 						}
 						else if ((adamInfo.DeviceID[0] == (int)Adam5000Type.Adam5000)
 						  && (adamInfo.FwVer[1] >= m_NewAdam6000FwVer))
 						{
-							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(values[j]), resolution);
+							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValueWithResolution(m_usAoRange[j], Convert.ToUInt16(aoValues[j]), resolution);
 						}
 						else
 						{
-							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValue(m_Adam6000Type, (Byte)m_usAoRange[j], values[j]);
+							fValueAO[j] = Advantech.Adam.AnalogOutput.GetScaledValue(m_Adam6000Type, (Byte)m_usAoRange[j], aoValues[j]);
 						}
 						j++;
 					}
@@ -496,7 +496,7 @@ namespace Advantech.AdamForm
 						}
 						else if (m_Rules[m_IdxRule].byInputType[i] == (byte)InputType.AO)
 						{
-							if (values != null)
+							if (aoValues != null)
 							{
 								//Show current value
 								RefreshAoSingleChannel(idx_ch, ref labInput_All[i], fValueAO[idx_ch]);
@@ -512,7 +512,7 @@ namespace Advantech.AdamForm
 								}
 								else
 								{
-									scale_value = low_limit + Convert.ToSingle(values[idx_ch] * (high_limit - low_limit) / 65535f);
+									scale_value = low_limit + Convert.ToSingle(aoValues[idx_ch] * (high_limit - low_limit) / 65535f);
 									labInputS_All[i].Text = scale_value.ToString("0.000");
 								}
 							}
