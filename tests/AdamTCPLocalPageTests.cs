@@ -134,6 +134,41 @@ namespace AdamNET.Tests
             });
         }
 
+        // the simple device page with its MAC unlocked (the label's fourth double-click): a MAC
+        // of seven parts is refused with a message and nothing is sent
+        [Fact]
+        public void SimplePageRefusesAMacOfSevenParts()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.27", "--type", "6050" });
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            FormAdamTCPLocalSimple form = new FormAdamTCPLocalSimple();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.27");
+                adamUDP.SetTimeout(500, 500, 500);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.27", ProtocolType.Udp));
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
+                form.Show();
+                Find<TabControl>(form, "tabControlMain").SelectedTab = Find<TabPage>(form, "tabPageNetwork");
+                for (int i = 0; i < 4; i++)
+                    FormMainTests.Call(form, "label4_DoubleClick", null, EventArgs.Empty);
+                Find<TextBox>(form, "txtIPAddress").Text = "192.168.14.27";
+                Find<TextBox>(form, "txtMacAddress").Text = "00-D0-C9-12-34-56-78";
+                Assert.Contains("The MAC address is invalid!", Answer(Find<Button>(form, "btnApplyNetwork").PerformClick));
+                Assert.Null(module.NetworkIP);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
         // an ADAM-5000/TCP's Stream/Event tab lists the event types and shows the first one's
         // trigger mask as the module holds it; Apply Event sets the chosen type's mask. Its
         // RS-485 / WDT tab shows the port, frame timeout and watchdog the module holds, and its

@@ -513,13 +513,22 @@ namespace Advantech.AdamForm
 				bValid = false;
 			}
 			// The MAC text is split on '-' and each part is parsed as hex. It is the same form
-			// that RefreshNetwork writes, for example "0A-1B-2C-3D-4E-5F".
+			// that RefreshNetwork writes, for example "0A-1B-2C-3D-4E-5F". A part that is not
+			// hex, or more than six parts, shows an error and stops the apply.
 			if (this.m_bCanChangeMac)
 			{
 				byte[] byNewMac = new byte[6];
-				for (int i = 0; i < strMacParts.Length; i++)
+				try
 				{
-					byNewMac[i] = Convert.ToByte(strMacParts[i], 16);
+					for (int i = 0; i < strMacParts.Length; i++)
+					{
+						byNewMac[i] = Convert.ToByte(strMacParts[i], 16);
+					}
+				}
+				catch
+				{
+					MessageBox.Show("The MAC address is invalid!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+					bValid = false;
 				}
 				adamInformation2.NewMac = byNewMac;
 				byNewMac = null;
