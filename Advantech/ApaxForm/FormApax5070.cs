@@ -1724,14 +1724,22 @@ namespace Advantech.ApaxForm
             }
 
             // The new MAC is sent only after label4 has been double-clicked enough times to unlock
-            // it. Each '-' separated part is parsed as hex, and more than six parts would overrun
-            // aMac.
+            // it. Each '-' separated part is parsed as hex. A part that is not hex, or more than
+            // six parts, shows an error and stops the apply.
             if (m_bCanChangeMac)
             {
                 byte[] aMac = new byte[6];
-                for (int i = 0; i < aStrHostMac.Length; i++)
+                try
                 {
-                    aMac[i] = Convert.ToByte(aStrHostMac[i], 16);
+                    for (int i = 0; i < aStrHostMac.Length; i++)
+                    {
+                        aMac[i] = Convert.ToByte(aStrHostMac[i], 16);
+                    }
+                }
+                catch
+                {
+                    MessageBox.Show("The MAC address is invalid!", "Error");
+                    return;
                 }
                 adamObject.NewMac = aMac;
             }
