@@ -283,6 +283,33 @@ namespace AdamNET.Tests
             }
         }
 
+        // A Z pin refreshed with a function its list does not hold (a 5080 whose Z pin can only
+        // reset reads a disabled pin as latch) has no function selected: the external pin Apply
+        // leaves that pin alone and still applies the L pin.
+        [Fact]
+        public void ExternalPinApplySkipsAPinWithNoFunctionSelected()
+        {
+            using (Form form = new Form())
+            {
+                SettingBrilatiaCNT settingCnt = new SettingBrilatiaCNT();
+                form.Controls.Add(settingCnt);
+                settingCnt.SetZpinPolarityComboBox(new[] { "Rising" });
+                settingCnt.SetZpinFunctionComboBox(new[] { ExternalPinFunction.RESET.ToString() });
+                settingCnt.SetLpinPolarityComboBox(new[] { "Rising" });
+                settingCnt.SetLpinFunctionComboBox(new[] { ExternalPinFunction.LATCH.ToString() });
+                settingCnt.SetZpinFunctionVisable(true);
+                settingCnt.SetLpinFunctionVisable(true);
+                settingCnt.SetExternalPinSettingVisable(true);
+                form.Show();
+                settingCnt.RefreshZPinSetting(false, 0, ExternalPinFunction.LATCH.ToString());
+                List<string> applied = new List<string>();
+                settingCnt.ApplyZPinSettingClick += (bEnable, iPolarity, szFunction, bAll) => applied.Add("Z " + szFunction);
+                settingCnt.ApplyLPinSettingClick += (bEnable, iPolarity, szFunction, bAll) => applied.Add("L " + szFunction);
+                FormMainTests.Call(settingCnt, "btnApplyExternalPinSetting_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "L " + ExternalPinFunction.LATCH.ToString() }, applied);
+            }
+        }
+
         // The COM page shows the port settings the coupler holds in the module's objects, and a
         // baud rate applied there arrives in its object (38400: 2).
         [Fact]

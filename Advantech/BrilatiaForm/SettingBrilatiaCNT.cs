@@ -340,11 +340,11 @@ namespace Advantech.BrilatiaForm
         private void btnApplyExternalPinSetting_Click(object sender, EventArgs e)
 		{
 			// Only panels that are currently visible are applied, with Z before L, through the
-			// shared Apply button. Each visible function box needs a selected item, because
-			// SelectedItem.ToString() is called on it.
-			if (panelZpinSetting.Visible && ApplyZPinSettingClick != null)
+			// shared Apply button. A pin whose function box has no selected item (a function the
+			// refresh did not find in the list) is not applied, and no event is raised for it.
+			if (panelZpinSetting.Visible && ApplyZPinSettingClick != null && cbxZpinFunction.SelectedItem != null)
 				ApplyZPinSettingClick(chbxZpinEnable.Checked, cbxZpinPolarity.SelectedIndex, cbxZpinFunction.SelectedItem.ToString(), chbxApplyAll.Checked);
-			if (panelLpinSetting.Visible && ApplyLPinSettingClick != null)
+			if (panelLpinSetting.Visible && ApplyLPinSettingClick != null && cbxLpinFunction.SelectedItem != null)
 				ApplyLPinSettingClick(chbxLpinEnable.Checked, cbxLpinPolarity.SelectedIndex, cbxLpinFunction.SelectedItem.ToString(), chbxApplyAll.Checked);
 		}
 
