@@ -108,6 +108,20 @@ namespace AdamNET.Tests
             });
         }
 
+        // The configuration a slot page saves for an AO module of another name than 5028 holds
+        // each output channel's range.
+        [Fact]
+        public void Apax5070SlotPageSavesTheChannelsOfAnAoModuleOfAnotherName()
+        {
+            EthernetModule module = StartApax5070("127.0.33.9", 0x50290000u, 4);     // "5029", AO
+            OnSlotPage(module, "127.0.33.9", (list, form) =>
+            {
+                object[] args = { FormMainTests.Field<Apax5000Config>(form, "m_aConf"), 0, new ModuleIOConfig { Name = "5029" } };
+                typeof(FormApax5070IOModule).GetMethod("SetAOConfigSave", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, args);
+                Assert.Equal(0x0148, ((ModuleIOConfig)args[2]).Ao.ChannelStatus[7].RangeCode);
+            });
+        }
+
         // An AI setting through the slot page over the coupler's socket: the range of the two
         // selected channels is set by the coupler's slot command and read back from the slot's
         // configuration block.

@@ -148,8 +148,8 @@ namespace Advantech.ApaxForm
             if (moduleIOConfig.Name == "5028")
             {
                 moduleIOConfig.Ao.SafetyFunctionEnable = m_bIsEnableSafetyFcn;
-                moduleIOConfig.Ao.ChannelStatus = new AoChannelStatus[moduleIOConfig.Ao.AoTotal];
             }
+            moduleIOConfig.Ao.ChannelStatus = new AoChannelStatus[moduleIOConfig.Ao.AoTotal];
             for (int i = 0; i < moduleIOConfig.Ao.AoTotal; i++)
             {
                 moduleIOConfig.Ao.ChannelStatus[i] = new AoChannelStatus();
