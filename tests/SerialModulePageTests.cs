@@ -515,6 +515,9 @@ namespace AdamNET.Tests
                     }
                 };
                 timer.Start();
+                // the dialog opens in the folder it last showed, which Mono keeps in ~/.mono and
+                // which an earlier run's removed checkout leaves behind: it is the file's folder
+                Type.GetType("System.Windows.Forms.MWFConfig, System.Windows.Forms").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Path.GetTempPath() });
                 Find<Button>(form, "btnLoad").PerformClick();
             }
             File.Delete(szFile);
