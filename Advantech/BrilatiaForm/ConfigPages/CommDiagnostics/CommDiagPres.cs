@@ -328,6 +328,8 @@ namespace Advantech.BrilatiaForm.ConfigPages.CommDiagnostics
                     DeviceInfo deviceInfo = subDevice.GetDeviceInfo();
                     deviceInfoList.Add(deviceInfo);
                 }
+                else  //no module: an entry in its place, in the state of a device that can't be read
+                    deviceInfoList.Add(new DeviceInfo { SubDeviceId = i, CurrentState = ErrSubDeviceState.ScanBusy });
             }
             // With no devices this returns false, and callers report that as a timeout.
             return bRet;
@@ -393,8 +395,8 @@ namespace Advantech.BrilatiaForm.ConfigPages.CommDiagnostics
                 List<TreeNode> allSubDeviceTreeNodeList = GetAllSubDeviceTreeNode();
                 for (int i = 0; i < errorSum.Count; i++) 
                 {
-                    // This indexes deviceInfoList by device number. If GetSubDeviceInfo skipped a
-                    // null module, the entries are out of step with the devices.
+                    // This indexes deviceInfoList by device number. GetSubDeviceInfo keeps an entry
+                    // for a device without a module too, so the entries are in step with the devices.
                     m_view.UpdateIconByCommStatusErrorSum(allSubDeviceTreeNodeList[i], 
                                                           errorSum[i],
                                                           deviceInfoList[i].IsCoupler,
