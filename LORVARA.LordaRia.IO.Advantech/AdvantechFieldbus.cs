@@ -361,7 +361,6 @@ namespace LORVARA.LordaRia.IO.Advantech
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 GC.Collect();
-                RequestDisconnection = false;
             }
             catch (Exception e)
             {
@@ -370,6 +369,7 @@ namespace LORVARA.LordaRia.IO.Advantech
             }
             finally
             {
+                RequestDisconnection = false;
                 Connected = false;
             }
 

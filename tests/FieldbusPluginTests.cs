@@ -127,5 +127,35 @@ namespace AdamNET.Tests
                 module.Stop();
             }
         }
+
+        [Fact]
+        public void FieldbusPollsAgainAfterADisconnectThatFailedAndAReconnect()
+        {
+            // the 24-channel DI card (5040) in slot 0 with input 3 on; a second Disconnect, on a
+            // fieldbus already disconnected, fails, and the fieldbus is then connected again
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.16.31", "--type", "5070",
+                "--reg", "20002=1", "--reg", "8=20544", "--reg", "9=24", "--reg", "46=24",
+                "--reg", "212=1", "--reg", "214=25600", "--coil", "4=1" });
+            module.Start();
+            Errors errors = new Errors();
+            AdvantechFieldbus fieldbus = new AdvantechFieldbus(errors, new Constants());
+            try
+            {
+                Assert.True(fieldbus.Connect("127.0.16.31"));
+                Assert.True(fieldbus.SendReceive());
+                Assert.True(fieldbus.Disconnect());
+                Assert.False(fieldbus.Disconnect());
+
+                Assert.True(fieldbus.Connect("127.0.16.31"));
+                Assert.True(fieldbus.SendReceive());
+                Assert.True(fieldbus.DI[3]);
+            }
+            finally
+            {
+                fieldbus.Disconnect();
+                fieldbus.Dispose();
+                module.Stop();
+            }
+        }
     }
 }
