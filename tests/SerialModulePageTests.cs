@@ -575,6 +575,23 @@ namespace AdamNET.Tests
             }
         }
 
+        // An ADAM-4016 page opened while its module was silent turns Apply back on when the
+        // Module tab, selected again, reads the configuration.
+        [Fact]
+        public void Adam4016PageAppliesAgainOnceARefreshReadsTheConfiguration()
+        {
+            m_module.ModuleName = "4016";
+            using (FormAdam4016 form = new FormAdam4016(ref m_status, ref m_tree, ref m_adamCom, 9, Adam4000Type.Adam4016, Scan))
+            {
+                form.Show();
+                Assert.False(Find<Button>(form, "btnApplyModule").Enabled);
+                m_module.Address = 9;
+                Find<TabControl>(form, "tabControlChannel").SelectedIndex = 1;
+                Find<TabControl>(form, "tabControlChannel").SelectedIndex = 0;
+                Assert.True(Find<Button>(form, "btnApplyModule").Enabled);
+            }
+        }
+
         // Values the pages refuse never reach the module: an output past its range, a low alarm
         // limit above the high one, a negative counter alarm limit.
         [Fact]

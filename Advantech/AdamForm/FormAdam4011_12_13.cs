@@ -889,6 +889,7 @@ namespace Advantech.AdamForm
             }
             if (this.adamCom.Configuration(this.m_iAddr).GetModuleConfig(out this.m_adamConfig))
             {
+                this.btnApplyModule.Enabled = true;
                 // The "*" marks a module that answered at initial address 0 while its stored
                 // address may differ.
                 if (this.m_iAddr == 0)

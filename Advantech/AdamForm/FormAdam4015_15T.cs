@@ -1037,6 +1037,7 @@ namespace Advantech.AdamForm
 
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+				this.btnApplyModule.Enabled = true;
 				// The "*" prefix shows the form was opened at address 0 while the module reports
 				// its stored address.
 				if (m_iAddr == 0)

@@ -1122,6 +1122,7 @@ namespace Advantech.AdamForm
 			// check, so the other tabs depend on this read having worked at least once.
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+				btnApplyModule.Enabled = true;
 				// The leading "*" marks that the module was reached at address 0.
 				if (m_iAddr == 0)
 					txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");

@@ -1973,6 +1973,7 @@ namespace Advantech.AdamForm
 
             if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
             {
+                btnApplyModule.Enabled = true;
                 if (m_iAddr == 0)
                 {
                     // The asterisk marks that the module answered at the init address.

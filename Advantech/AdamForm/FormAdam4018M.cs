@@ -233,6 +233,7 @@ namespace Advantech.AdamForm
 
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+				btnApplyModule.Enabled = true;
 				// The leading "*" marks initial mode. For example, address 0x05 read at address 0
 				// shows "*05".
 				if (m_iAddr == 0)

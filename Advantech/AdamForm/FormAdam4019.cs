@@ -815,6 +815,7 @@ namespace Advantech.AdamForm
 
 			if(adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+				btnApplyModule.Enabled = true;
 				//Address Dec, Hex
 				if(m_iAddr == 0)
 					txtAddrHex.Text          = "*" + m_adamConfig.Address.ToString("X02");

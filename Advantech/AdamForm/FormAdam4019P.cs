@@ -259,6 +259,7 @@ namespace Advantech.AdamForm
             //取得組態設定
             if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
             {
+                btnApplyModule.Enabled = true;
                 //Show the normal Address or the initial mode Address
                 if (m_iAddr == 0)
                 {

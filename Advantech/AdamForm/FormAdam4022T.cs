@@ -1589,6 +1589,7 @@ namespace Advantech.AdamForm
             }
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+                btnApplyModule.Enabled = true;
                 if (m_iAddr == 0)
                 {
                     this.txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");

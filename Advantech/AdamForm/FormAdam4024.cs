@@ -984,6 +984,7 @@ namespace Advantech.AdamForm
             // m_adamConfig.
             if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
             {
+                btnApplyModule.Enabled = true;
                 if (m_iAddr == 0)
                 {
                     // The star marks that the module is being addressed in initial mode.

@@ -188,6 +188,7 @@ namespace Advantech.AdamForm
 			}
 			else if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+				btnApplyModule.Enabled = true;
 				if (m_iAddr == 0)
 					txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");
 				else

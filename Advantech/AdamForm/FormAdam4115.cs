@@ -1614,6 +1614,7 @@ namespace Advantech.AdamForm
 			// 取得模組設定
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig))
 			{
+				btnApplyModule.Enabled = true;
 				if (m_iAddr == 0)
 					txtAddrHex.Text = "*" + m_adamConfig.Address.ToString("X02");
 				else

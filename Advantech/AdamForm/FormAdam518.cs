@@ -1219,6 +1219,7 @@ namespace Advantech.AdamForm
 
 			if (adamCom.Configuration(m_iAddr).GetModuleConfig(out m_adamConfig) == true)
 			{
+				btnApplyModule.Enabled = true;
 				// Refrsh address
 				if (m_iAddr == 0)
 				{
