@@ -256,6 +256,38 @@ namespace AdamNET.Tests
             }
         }
 
+        // Enter on a set point that is no number ("1-2") keeps the loop's set point and polls
+        // again, where it threw FormatException with the timer stopped.
+        [Fact]
+        public void Adam4022TPidSetPointThatIsNoNumberKeepsTheSetPoint()
+        {
+            string szSV = BitConverter.ToUInt32(BitConverter.GetBytes(42.5f), 0).ToString("X08");
+            m_module.Settings["$PR00A"] = szSV;
+            AdamCom adamCom = new AdamCom(42);
+            adamCom.SetComPortTimeout(100, 500, 0, 500, 0);
+            Assert.True(adamCom.OpenComPort());
+            StatusStrip status = AdamTCPLocalPageTests.MainStatus();
+            TreeView tree = new TreeView();
+            try
+            {
+                using (FormAdam4022T form = new FormAdam4022T(ref status, ref tree, ref adamCom, 2, Adam4000Type.Adam4022T, 60000))
+                {
+                    form.Show();
+                    ((TabControl)form.Controls.Find("tabControlChannel", true)[0]).SelectedIndex = 3;
+                    Control txtSV = form.Controls.Find("txtSV", true)[0];
+                    txtSV.Text = "1-2";
+                    typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(txtSV, new object[] { new KeyPressEventArgs('\r') });
+                    Assert.Equal(szSV, m_module.Settings["$PR00A"]);
+                    Assert.Equal("42.500", txtSV.Text);
+                    Assert.True(((System.Windows.Forms.Timer)typeof(FormAdam4022T).GetField("timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Enabled);
+                }
+            }
+            finally
+            {
+                adamCom.CloseComPort();
+            }
+        }
+
         [Fact]
         public void DioPagePollShowsTheInputsAndOutputsTheModuleReports()
         {

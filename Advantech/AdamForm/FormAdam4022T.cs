@@ -2576,7 +2576,7 @@ namespace Advantech.AdamForm
         private void txtSV_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
             // Only digits, backspace, separators and signs reach the box, and Enter commits. A
-            // badly formed number such as "1-2" still makes Convert.ToSingle throw.
+            // badly formed number such as "1-2" keeps the current SV.
             if ((e.KeyChar>='0' && e.KeyChar <='9') || (e.KeyChar==(char)8) || (e.KeyChar=='.') || (e.KeyChar==',') || (e.KeyChar=='+') || (e.KeyChar=='-'))
             {
                 e.Handled = false;
@@ -2587,7 +2587,7 @@ namespace Advantech.AdamForm
                 if (txtSV.Text.Length > 0)
                 {
                     timer1.Enabled = false;
-                    fSV = System.Convert.ToSingle(this.txtSV.Text);
+                    fSV = FormAdam4022TSet.ParseOrKeep(this.txtSV.Text, this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SV_Setpoint));
                     if (fSV != this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.SV_Setpoint))
                     {
                         fSVHigh = this.adamCom.Pid(m_iAddr).GetBufferFloat(m_loopBase, PID_Addr.PV1_LblHigh);
@@ -2638,7 +2638,7 @@ namespace Advantech.AdamForm
                 if (txtMV.Text.Length > 0)
                 {
                     timer1.Enabled = false;
-                    fValue = System.Convert.ToSingle(this.txtMV.Text);
+                    fValue = FormAdam4022TSet.ParseOrKeep(this.txtMV.Text, float.NaN);
                     if ((fValue>=0) && (fValue<=100))
                     {
                         // Converts the typed percent into engineering units of the output span.
@@ -2700,7 +2700,7 @@ namespace Advantech.AdamForm
                 if (txtGraphHigh.Text.Length > 0)
                 {
                     timer1.Enabled = false;
-                    fValue = System.Convert.ToSingle(this.txtGraphHigh.Text);
+                    fValue = FormAdam4022TSet.ParseOrKeep(this.txtGraphHigh.Text, m_pv1LblHigh[(int)m_loopBase]);
                     // Only a changed value is checked. The new display high must be at least the
                     // setpoint and the current PV, and at most the device PV range high.
                     if (fValue != m_pv1LblHigh[(int)m_loopBase])
@@ -2756,7 +2756,7 @@ namespace Advantech.AdamForm
                 if (txtGraphLow.Text.Length > 0)
                 {
                     timer1.Enabled = false;
-                    fValue = System.Convert.ToSingle(this.txtGraphLow.Text);
+                    fValue = FormAdam4022TSet.ParseOrKeep(this.txtGraphLow.Text, m_pv1LblLow[(int)m_loopBase]);
                     // The new display low must be at least the device PV range low, and at most
                     // both the setpoint and the current PV.
                     if (fValue != m_pv1LblLow[(int)m_loopBase])
