@@ -169,6 +169,38 @@ namespace AdamNET.Tests
             }
         }
 
+        // the simple device page of a module in boot-loader mode (hardware type 05 00): its
+        // firmware tab offers no file export, so Save as finds no export type to cast
+        [Fact]
+        public void SimplePageInBootLoaderModeOffersNoFileExport()
+        {
+            EthernetModule module = EthernetModule.FromArgs(new[] { "--ip", "127.0.14.28", "--type", "6050", "--hardware-type", "0500" });
+            module.Start();
+            StatusStrip status = MainStatus();
+            TreeView tree = new TreeView();
+            AdamSocket adamUDP = new AdamSocket();
+            FormAdamTCPLocalSimple form = new FormAdamTCPLocalSimple();
+            try
+            {
+                ArrayList adamList = Search("127.0.14.28");
+                adamUDP.SetTimeout(500, 500, 500);
+                Assert.True(adamUDP.Connect(AdamType.Adam6000, "127.0.14.28", ProtocolType.Udp));
+                form.ReInitialize(ref status, ref tree, 0, ref adamList, ref adamUDP, new int[] { 500, 500, 500 });
+                form.Show();
+                Find<TabControl>(form, "tabControlMain").SelectedTab = Find<TabPage>(form, "tabPageFirmware");
+                Assert.Equal(1, Find<ComboBox>(form, "cbxUploadType").Items.Count);
+                Assert.False(Find<GroupBox>(form, "gbxFileExport").Visible);
+                Find<Button>(form, "btnSaveAs").PerformClick();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADAM_SEARCH_IP", null);
+                form.Dispose();
+                adamUDP.Disconnect();
+                module.Stop();
+            }
+        }
+
         // an ADAM-5000/TCP's Stream/Event tab lists the event types and shows the first one's
         // trigger mask as the module holds it; Apply Event sets the chosen type's mask. Its
         // RS-485 / WDT tab shows the port, frame timeout and watchdog the module holds, and its

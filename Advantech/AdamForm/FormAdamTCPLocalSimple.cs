@@ -1211,6 +1211,7 @@ namespace Advantech.AdamForm
 			this.cbxUploadType.SelectedIndex = 0;
 			if (this.m_bootLoaderMode)
 			{
+				this.gbxFileExport.Visible = false;
 				return;
 			}
             if (adamInformation.DeviceID[0] == 0x5)
