@@ -113,5 +113,15 @@ namespace AdamNET.Tests
                     lit++;
             Assert.Equal(2, lit);
         }
+
+        // A WSN node given a red border before it is first painted draws its border red.
+        [Fact]
+        public void WsnNodeBorderColorSetBeforeItsFirstPaintIsDrawn()
+        {
+            var node = new AdamWSNNode("ADAM-2017PZ(02h)", 0x1234, false, 0, false, 100) { BorderColor = Color.Red };
+            var bmp = new Bitmap(node.Width, node.Height);
+            node.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+            Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(bmp.Width / 2, 0).ToArgb());
+        }
     }
 }

@@ -636,7 +636,7 @@ namespace Advantech.Graph
 		
 		//border旗標
 		bool m_showSignal;								//是否要顯示signal strength
-		Pen    m_borderPen;								//用來flashing的pen
+		Pen    m_borderPen = new Pen( Color.MidnightBlue, 2.0f );	//用來flashing的pen
 		Rectangle m_borderRect;							//用來flashing的rectangle
 
 		//顯示模式用
@@ -838,7 +838,6 @@ namespace Advantech.Graph
 				m_borderRect = new Rectangle();
 				m_borderRect.Width = this.Width;
 				m_borderRect.Height = this.Height;
-				m_borderPen = new Pen( Color.MidnightBlue, 2.0f );
 				
 				// Node type letter picks the gradient: C for coordinator, R for router, anything
 				// else for end device. The brush is built only here, so a later NodeType change
