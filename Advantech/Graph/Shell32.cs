@@ -369,7 +369,7 @@ namespace Advantech.Graph
 		private int					m_order;
 		private int					m_preColumn;
 		private int					m_lastComboSelect;
-		private uint                m_sizeTotal;
+		private ulong               m_sizeTotal;
 		private string				m_remoteLastPath;
 		private IntPtr				m_remoteFolderPidl;
 		private ArrayList			m_remoteFIDList;
@@ -637,8 +637,9 @@ namespace Advantech.Graph
 						else
 							item.IsFolder = false;
 						// Size is shown in KB rounded up, so 1 byte shows as 1 KB and 2049 bytes
-						// as 3 KB. Only the low 32 bits of the file size are used.
-						item.Size = findFileData.nFileSizeLow / 1024;
+						// as 3 KB. The high 32 bits of the file size count too; ByteSize keeps only
+						// the low 32 bits.
+						item.Size = (uint)( ( ( (ulong)findFileData.nFileSizeHigh << 32 ) + findFileData.nFileSizeLow ) / 1024 );
 						if( findFileData.nFileSizeLow % 1024 > 0 )
 							item.Size++;
 						item.ByteSize = findFileData.nFileSizeLow;
@@ -661,7 +662,7 @@ namespace Advantech.Graph
 						item.Empty = false;
 						//
 						m_FIDList.Add( item );
-						m_sizeTotal += findFileData.nFileSizeLow;
+						m_sizeTotal += ( (ulong)findFileData.nFileSizeHigh << 32 ) + findFileData.nFileSizeLow;
 					}
 				}
 			}
