@@ -639,7 +639,8 @@ namespace Advantech.Graph
 						// Size is shown in KB rounded up, so 1 byte shows as 1 KB and 2049 bytes
 						// as 3 KB. The high 32 bits of the file size count too; ByteSize keeps only
 						// the low 32 bits.
-						item.Size = (uint)( ( ( (ulong)findFileData.nFileSizeHigh << 32 ) + findFileData.nFileSizeLow ) / 1024 );
+						ulong fileSize = ( (ulong)findFileData.nFileSizeHigh << 32 ) + findFileData.nFileSizeLow;
+						item.Size = (uint)( fileSize / 1024 );
 						if( findFileData.nFileSizeLow % 1024 > 0 )
 							item.Size++;
 						item.ByteSize = findFileData.nFileSizeLow;
@@ -662,7 +663,7 @@ namespace Advantech.Graph
 						item.Empty = false;
 						//
 						m_FIDList.Add( item );
-						m_sizeTotal += ( (ulong)findFileData.nFileSizeHigh << 32 ) + findFileData.nFileSizeLow;
+						m_sizeTotal += fileSize;
 					}
 				}
 			}
